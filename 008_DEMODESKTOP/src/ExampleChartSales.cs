@@ -1,0 +1,386 @@
+using SydeMex.WinForms;
+using System.Windows.Forms;
+using SydeMex.WinForms.Grid;
+using SydeMex.Common;
+using SydeMex.WinForms.GridChart;
+using System.Drawing;
+using SydeMex.CommonChart;
+
+namespace DEMO.DESKTOP
+{
+    /// <summary>
+    /// Sales over dates as 3D bubble scatter series, one per shipper, with one shipper highlighted.
+    /// </summary>
+    class TExampleSimpleSalesChart : TExampleDESKTOP<TOLAPChart>
+    {
+        public TExampleSimpleSalesChart(TfmMain AGrid)
+            :base(AGrid)
+        {
+        }
+
+        public override void Init()
+        {
+            base.Init();
+            Grid.BeginUpdate();
+            try
+            {
+                // drop hierarchy
+                THierarchy cur = Grid.Dimensions.FindHierarchyByDisplayName("Date");
+                if (cur != null)
+                    Grid.PivotingLast(cur, TLayoutArea.Y);
+                // Level index 2 of the Date hierarchy is made visible, so points are plotted at
+                // that finer level rather than only the top one.
+                cur.Levels[2].Visible = true;
+
+                // drop measure
+                TMeasure item = Grid.Measures.FindByDisplayName("Sales");
+                if (item != null)
+                    Grid.Pivoting(item, TLayoutArea.X);
+
+                // drop hierarchy
+                cur = Grid.Dimensions.FindHierarchyByDisplayName("Shippers");
+                if (cur != null)
+                    Grid.PivotingLast(cur, TLayoutArea.ColumnSets);
+
+                // set bubbles chart
+                TChartSettingLayer layer = Grid.GetChartSettingLayer(item);
+                layer.ChartView = TChartView.ScatterChart;
+                TChartSettingSeries series = Grid.GetChartSettingSeries(item);
+                series.Points.View = TMarkerType.Marker3dBubbles;
+                series.Lines.View = TLinesView.Line;
+                TMember mem = cur.FindMemberByName("Federal Shipping");
+                if (mem != null)
+                    Grid.MemberModificator(mem).Background = Color.Green;
+            }
+            finally
+            {
+                Grid.EndUpdate();
+            }
+        }
+
+        public override string DisplayName
+        {
+            get
+            {
+                return "Simple Sales";
+            }
+        }
+
+        public override string FileShortDescription
+        {
+            get
+            {
+                return @"html\descrSimpleSalesChart.htm";
+            }
+        }
+
+        public override string FileDescription
+        {
+            get
+            {
+                return @"SimpleSalesChart.htm";
+            }
+        }
+    }
+
+    /// <summary>
+    /// Sales against Quantity as a cross plot, with 3D cube markers per customer. Shippers sits in
+    /// the page area as a filter.
+    /// </summary>
+    class TExampleCrossSalesChart : TExampleDESKTOP<TOLAPChart>
+    {
+        public TExampleCrossSalesChart(TfmMain AGrid)
+            :base(AGrid)
+        {
+        }
+
+        public override void Init()
+        {
+            base.Init();
+            Grid.BeginUpdate();
+            try
+            {
+                // drop measure
+                TMeasure item = Grid.Measures.FindByDisplayName("Sales");
+                if (item != null)
+                    Grid.Pivoting(item, TLayoutArea.X);
+
+                // drop measure
+                TMeasure item2 = Grid.Measures.FindByDisplayName("Quantity");
+                if (item2 != null)
+                    Grid.Pivoting(item2, TLayoutArea.Y);
+
+                // drop hierarchy
+                THierarchy cur = Grid.Dimensions.FindHierarchyByDisplayName("Shippers");
+                if (cur != null)
+                    Grid.PivotingLast(cur, TLayoutArea.Page);
+
+                // drop hierarchy
+                cur = Grid.Dimensions.FindHierarchyByDisplayName("Customers");
+                if (cur != null)
+                    Grid.PivotingLast(cur, TLayoutArea.ColumnSets);
+
+                TChartSettingSeries series = Grid.GetChartSettingSeries(item);
+                series.Points.View = TMarkerType.Marker3dCubes;
+            }
+            finally
+            {
+                Grid.EndUpdate();
+            }
+        }
+
+        public override string FileShortDescription
+        {
+            get
+            {
+                return @"html\descrCrossSalesChart.htm";
+            }
+        }
+
+        public override string DisplayName
+        {
+            get
+            {
+                return "Cross Sales vs Quantity";
+            }
+        }
+
+        public override string FileDescription
+        {
+            get
+            {
+                return @"CrossSalesChart.htm";
+            }
+        }
+    }
+
+    /// <summary>
+    /// Sales bars per category, broken down by shipper on the vertical side.
+    /// </summary>
+    class TExampleSalesByCategories : TExampleDESKTOP<TOLAPChart>
+    {
+        public TExampleSalesByCategories(TfmMain AGrid)
+            :base(AGrid)
+        {
+        }
+
+        public override void Init()
+        {
+            base.Init();
+            Grid.BeginUpdate();
+            try
+            {
+                // drop measure
+                TMeasure item = Grid.Measures.FindByDisplayName("Sales");
+                if (item != null)
+                {
+                    // Sales is pivoted to Y and then to ColumnSets, so it ends up in the area
+                    // assigned last.
+                    Grid.Pivoting(item, TLayoutArea.Y);
+                    Grid.Pivoting(item, TLayoutArea.ColumnSets);
+                }
+                // drop hierarchy
+                THierarchy cur = Grid.Dimensions.FindHierarchyByDisplayName("Shippers");
+                if (cur != null)
+                    Grid.PivotingLast(cur, TLayoutArea.Y);
+
+                // drop hierarchy
+                cur = Grid.Dimensions.FindHierarchyByDisplayName("Categories");
+                if (cur != null)
+                    Grid.PivotingLast(cur, TLayoutArea.X);
+
+                // The chart type is set on the Sales measure's layer, so all Sales series are
+                // drawn as bars.
+                TChartSettingLayer layer = Grid.GetChartSettingLayer(item);
+                layer.ChartView = TChartView.Bar;
+            }
+            finally
+            {
+                Grid.EndUpdate();
+            }
+
+        }
+
+        public override string DisplayName
+        {
+            get
+            {
+                return "Sales by Categories";
+            }
+        }
+
+        public override string FileShortDescription
+        {
+            get
+            {
+                return @"html\descrSalesByCategoriesChart.htm";
+            }
+        }
+
+        public override string FileDescription
+        {
+            get
+            {
+                return @"SalesByCategoriesChart.htm";
+            }
+        }
+    }
+
+    /// <summary>
+    /// Overlays Sales as 3D bubbles and Quantity as bars over the same date axis. Each measure gets
+    /// its own layer and chart type.
+    /// </summary>
+    class TExampleCompareSalesQuantity : TExampleDESKTOP<TOLAPChart>
+    {
+        public TExampleCompareSalesQuantity(TfmMain AGrid)
+            :base(AGrid)
+        {
+        }
+
+        public override void Init()
+        {
+            base.Init();
+            Grid.BeginUpdate();
+            try
+            {
+                // drop hierarchy
+                THierarchy cur = Grid.Dimensions.FindHierarchyByDisplayName("Date");
+                if (cur != null)
+                    Grid.PivotingLast(cur, TLayoutArea.Y);
+                cur.Levels[2].Visible = true;
+
+                // drop measure
+                TMeasure item = Grid.Measures.FindByDisplayName("Sales");
+                if (item != null)
+                    Grid.Pivoting(item, TLayoutArea.X);
+
+                // drop hierarchy
+                cur = Grid.Dimensions.FindHierarchyByDisplayName("Shippers");
+                if (cur != null)
+                    Grid.PivotingLast(cur, TLayoutArea.ColumnSets);
+                // The shipper lookup reuses cur, which now points at Shippers rather than Date.
+                TMember mem = cur.FindMemberByName("Federal Shipping");
+                if (mem != null)
+                    Grid.MemberModificator(mem).Background = Color.Cyan;
+
+                TChartSettingLayer layer = Grid.GetChartSettingLayer(item);
+                layer.ChartView = TChartView.ScatterChart;
+                TChartSettingSeries series = Grid.GetChartSettingSeries(item);
+                series.Points.View = TMarkerType.Marker3dBubbles;
+                series.Lines.View = TLinesView.Line;
+
+                // drop measure
+                TMeasure item2 = Grid.Measures.FindByDisplayName("Quantity");
+                // A second measure on X adds a separate layer, and that layer can carry a
+                // different ChartView from Sales.
+                if (item2 != null)
+                    Grid.Pivoting(item2, TLayoutArea.X);
+                // layer is reassigned here, so the Bar view applies to Quantity only and Sales
+                // keeps its scatter view.
+                layer = Grid.GetChartSettingLayer(item2);
+                layer.ChartView = TChartView.Bar;
+            }
+            finally
+            {
+                Grid.EndUpdate();
+            }
+
+        }
+
+        public override string DisplayName
+        {
+            get
+            {
+                return "Compare Sales & Quantity";
+            }
+        }
+
+        public override string FileShortDescription
+        {
+            get
+            {
+                return @"html\descrCompareSalesQuantityChart.htm";
+            }
+        }
+
+        public override string FileDescription
+        {
+            get
+            {
+                return @"CompareSalesQuantityChart.htm";
+            }
+        }
+    }
+
+    /// <summary>
+    /// Sales against Quantity over dates, one series per category. The Quarter hierarchy controls
+    /// the marker shape.
+    /// </summary>
+    class TExampleShapes : TExampleDESKTOP<TOLAPChart>
+    {
+        public TExampleShapes(TfmMain AGrid)
+            :base(AGrid)
+        {
+        }
+
+        public override void Init()
+        {
+            base.Init();
+            Grid.BeginUpdate();
+            try
+            {
+                // drop hierarchy
+                THierarchy cur = Grid.Dimensions.FindHierarchyByDisplayName("Date");
+                if (cur != null)
+                    Grid.PivotingLast(cur, TLayoutArea.Y);
+
+                // drop measure
+                TMeasure item = Grid.Measures.FindByDisplayName("Sales");
+                if (item != null)
+                    Grid.Pivoting(item, TLayoutArea.X);
+
+                // drop measure
+                TMeasure item2 = Grid.Measures.FindByDisplayName("Quantity");
+                if (item2 != null)
+                    Grid.Pivoting(item2, TLayoutArea.Y);
+
+                // drop hierarchy
+                cur = Grid.Dimensions.FindHierarchyByDisplayName("Categories");
+                if (cur != null)
+                    Grid.PivotingLast(cur, TLayoutArea.ColumnSets);
+
+                cur = Grid.Dimensions.FindHierarchyByDisplayName("Quarter");
+                if (cur != null)
+                    Grid.PivotingLast(cur, TLayoutArea.Shape);
+            }
+            finally
+            {
+                Grid.EndUpdate();
+            }
+        }
+
+        public override string DisplayName
+        {
+            get
+            {
+                return "Shapes";
+            }
+        }
+
+        public override string FileShortDescription
+        {
+            get
+            {
+                return @"html\descrShapes.htm";
+            }
+        }
+
+        public override string FileDescription
+        {
+            get
+            {
+                return @"ShapesChart.htm";
+            }
+        }
+    }
+}

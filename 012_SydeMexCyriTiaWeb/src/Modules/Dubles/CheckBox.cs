@@ -1,0 +1,12 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace SydeMex.CyriTia.Web.Modules.Dubles
+{
+    /// <summary>
+    /// Inside this namespace the name resolves to this class, not WPF's CheckBox.
+    /// </summary>
+    public class CheckBox : TContentControl
+    {
+    }
+}

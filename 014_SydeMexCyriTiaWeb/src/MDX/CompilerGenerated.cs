@@ -1,0 +1,10 @@
+namespace MDX
+{
+  /// <summary>
+  /// Empty class with no members.
+  /// </summary>
+  internal class CompilerGenerated
+  {
+  }
+
+}

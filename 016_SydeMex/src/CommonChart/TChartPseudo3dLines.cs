@@ -1,0 +1,8 @@
+namespace SydeMex.CommonChart
+{
+    /// <summary>
+    /// Defines how the lines drawing in TChart.
+    /// </summary>
+    public enum TChartPseudo3dLines { None }
+
+}

@@ -1,0 +1,11 @@
+namespace SydeMex.WinForms
+{
+    /// <summary>
+    /// Header and Value are object, so any type can be stored, including null.
+    /// </summary>
+    public interface ICellValue
+    {
+        object Header { get;  set;}
+        object Value { get; set; }
+    }
+}

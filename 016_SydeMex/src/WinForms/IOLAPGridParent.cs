@@ -1,0 +1,10 @@
+using System.Windows.Forms;
+
+namespace SydeMex.WinForms
+{
+    internal interface IOLAPGridParent
+    {
+        TOLAPControlGeneral Grid { get; }
+        void Init(TOLAPControlGeneral AGrid);
+    }
+}

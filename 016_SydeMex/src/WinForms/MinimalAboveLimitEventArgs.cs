@@ -1,0 +1,19 @@
+namespace SydeMex.WinForms
+{
+    /// <summary>
+    /// A class that implements the descendant <see cref="LimitEventArgs"/> class.
+    /// </summary>
+    internal class MinimalAboveLimitEventArgs : LimitEventArgs
+    {
+        #region Initialization
+        /// <summary>
+        /// This adds nothing to the base class. Only the type itself tells handlers which kind of
+        /// limit was crossed.
+        /// </summary>
+        internal MinimalAboveLimitEventArgs(string value, IoOperation operation)
+            : base(value, operation)
+        {
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,31 @@
+using System;
+
+namespace SydeMex.WinForms.Desktop
+{
+    /// <summary>
+    /// Carries an optional payload raised after a manager action. It is null when built without an
+    /// argument.
+    /// </summary>
+    internal class TEventAfterManageringArgs : EventArgs
+    {
+        object data;
+        public object Data
+        {
+            get
+            {
+                return data;
+            }
+        }
+        public TEventAfterManageringArgs()
+            : base()
+        {
+            data = null;
+        }
+
+        public TEventAfterManageringArgs(object AData)
+            : this()
+        {
+            data = AData;
+        }
+    }
+}

@@ -1,0 +1,3 @@
+namespace SydeMex.WinForms.MSAS
+{
+}
