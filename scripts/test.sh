@@ -1,0 +1,24 @@
+#!/usr/bin/env bash
+# The one command: installs what is missing, builds everything and runs the tests.
+# Its last line is "N passed, F failed"; it fails when the build or a test fails.
+set -uo pipefail
+root=$(cd "$(dirname "$0")/.." && pwd)
+cd "$root"
+need=()
+for p in mono-complete xvfb libgdiplus nginx-light mono-fastcgi-server4; do
+  dpkg -s "$p" >/dev/null 2>&1 || need+=("$p")
+done
+if [ ${#need[@]} -gt 0 ]; then
+  sudo=""; [ "$(id -u)" = 0 ] || sudo=sudo
+  $sudo apt-get update -q && DEBIAN_FRONTEND=noninteractive $sudo apt-get install -y -q "${need[@]}" || exit 1
+fi
+dotnet build SydeMex.slnx -nologo -v q || { echo "0 passed, 1 failed"; exit 1; }
+runner=$(ls -d ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48)/xunit.console.exe
+xvfb-run -a mono "$runner" out/Tests/Tests.dll -noshadow 2>&1 | tee /tmp/sydemex-tests.log
+rc=${PIPESTATUS[0]}
+line=$(grep -E 'Total: [0-9]+' /tmp/sydemex-tests.log | tail -1)
+total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$line"); failed=$(sed -E 's/.*Failed: ([0-9]+).*/\1/' <<<"$line")
+errors=$(sed -E 's/.*Errors: ([0-9]+).*/\1/' <<<"$line"); skipped=$(sed -E 's/.*Skipped: ([0-9]+).*/\1/' <<<"$line")
+total=${total:-0}; failed=$(( ${failed:-1} + ${errors:-0} )); skipped=${skipped:-0}
+echo "$(( total - failed - skipped )) passed, $failed failed"
+[ "$rc" = 0 ] && [ "$failed" = 0 ] && [ "$total" -gt 0 ]
