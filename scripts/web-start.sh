@@ -1,7 +1,9 @@
 #!/usr/bin/env bash
 # Serves the project's web applications on 127.0.0.1 with nginx in front of fastcgi-mono-server4
 # (IIS is not on these machines). Every virtual directory that InstallToolboxControls -Install
-# recorded ($IIS_VROOTS, default ~/.iis-vroots) is served at /<name>/.
+# recorded ($IIS_VROOTS, default ~/.iis-vroots) is served at /<name>/, and so is each
+# argument given as <name>=<folder>.
+# Usage: scripts/web-start.sh [name=folder ...]
 # Settings: WEB_PORT (8080), FCGI_PORT (9000), WEB_RUN (run folder, /tmp/sydemex-web-$WEB_PORT).
 # Runs in the foreground until stopped; Ctrl+C or a TERM stops both servers.
 set -euo pipefail
@@ -24,6 +26,9 @@ if [ -f "$vroots" ]; then
     [ -n "$name" ] && add_app "/$name/" "$folder"
   done < "$vroots"
 fi
+for arg in "$@"; do
+  add_app "/${arg%%=*}/" "$(cd "${arg#*=}" && pwd)"
+done
 [ ${#apps[@]} -gt 0 ] || { echo "nothing to serve: no virtual directory recorded in $vroots" >&2; exit 1; }
 
 cat > "$WEB_RUN/nginx.conf" <<CONF
