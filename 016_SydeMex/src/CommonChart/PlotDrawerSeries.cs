@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using SydeMex.Common;
 
 namespace SydeMex.CommonChart {
-    public delegate void TEventOnSetModified(object sender, TEventOnSetModifiedArgs e);
 
     abstract class TPlotDrawerSeries {
         protected TRadarChartAdaptor _ChartAdaptor;

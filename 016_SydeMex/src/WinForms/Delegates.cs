@@ -3,8 +3,6 @@ using System.Drawing;
 
 namespace SydeMex.WinForms
 {
-    public delegate void SelectionInfoResultFormatHandler(object sender, SelectionInfoResultFormatHandlerArgs e);
-
     public delegate void ShowToolboxButtonEventHandler(object sender, ShowToolboxButtonEventArgs e);
 
     internal delegate void TAPDragHandler(IAPDragContainer container);

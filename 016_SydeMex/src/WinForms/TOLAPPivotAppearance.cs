@@ -87,11 +87,8 @@ namespace SydeMex.WinForms
             set { this[TPivotElement.PivotColumn] = value; Reset(); }
         }
 		
-		[MethodImpl(MethodImplOptions.NoInlining)]
         internal TSettings PivotColumn { get { return PivotList; } }
-		[MethodImpl(MethodImplOptions.NoInlining)]
         internal TSettings PivotRow { get { return PivotList; } }
-		[MethodImpl(MethodImplOptions.NoInlining)]
         internal TSettings PivotPage { get { return PivotList; } }
 
         public TSettings PivotHierarchyItem

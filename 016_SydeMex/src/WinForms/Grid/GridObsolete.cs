@@ -52,7 +52,6 @@ namespace SydeMex.WinForms.Grid
 			get { return _VM_AxisLayout; }
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private VM_GridAxisLayout _VM_AxisLayout { get { return _mobileAxisLayout ?? (_mobileAxisLayout = new VM_GridAxisLayout(_AxisLayout, this)); } }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -92,7 +92,6 @@ namespace SydeMex.WinForms.Grid
 		{
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private IOLAPGrid Grid2 { get { return (IOLAPGrid)base.Grid; } }
 
 		public TInternalGrid InternalGridInner { get { return OLAPToVM_AxisConverter.GetSliceGrid(Grid) as TInternalGrid; } }
@@ -274,7 +273,6 @@ namespace SydeMex.WinForms.Grid
 
 	internal class TExportToPrintGrid : TExportToPrintBase
 	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private IOLAPGrid Grid2 { get { return (IOLAPGrid)base.Grid; } }
 
 		public TConditionalFormat ConditionalFormat { get { return OLAPToVM_AxisConverter.GetConditionalFormat(Grid); } }

@@ -7,7 +7,7 @@ using System.Drawing;
 
 namespace SydeMex.WinForms.Grid
 {
-    internal class TSkinFactory:
+    internal partial class TSkinFactory:
         TSkinFactoryBase<TOLAPControlGeneral, TSettingsFull>,
     IDisposable
     {
