@@ -4,7 +4,6 @@ using SydeMex.WinForms.Docking;
 
 namespace SydeMex.Common
 {
-	using SydeMex.PropertyGrid;
 
 	public interface IAssignable
 	{

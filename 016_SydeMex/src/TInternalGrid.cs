@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Drawing.Design;
 using System.Runtime.CompilerServices;
 using SydeMex.Common;
-using SydeMex.Data.OLAP;
 
 
 namespace SydeMex

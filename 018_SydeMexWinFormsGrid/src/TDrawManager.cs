@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
 
-using Excel;
 using SydeMex.Common;
 #if WINFORMS
 using System.Drawing.Printing;

@@ -1,4 +1,3 @@
-using SydeMex.Common.Properties;
 using System;
 using System.Collections.Generic;
 using System.Drawing.Drawing2D;

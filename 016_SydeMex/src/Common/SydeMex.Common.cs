@@ -12,11 +12,8 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 
 using SydeMex;
-using SydeMex.Design;
 
-using RSSerializableObjectTypesFactory = System.Collections.Generic.Dictionary<System.Type, SydeMex.Common.Types.TSerializableObjectClassInfo>;
 
-using SydeMex.Common.Types;
 using System.IO.Packaging;
 
 

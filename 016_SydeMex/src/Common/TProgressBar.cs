@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using SydeMex.Common.Properties;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.ComponentModel;

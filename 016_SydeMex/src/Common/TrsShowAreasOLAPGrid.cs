@@ -1,5 +1,3 @@
-using DocumentFormat.OpenXml;
-using DocumentFormat.OpenXml.Packaging;
 using System.Security.Cryptography;
 using System.Web;
 using System.Windows.Forms;

@@ -1,9 +1,6 @@
 using System;
 using System.ComponentModel;
-using SydeMex.CommonChart.MathLib.Common;
 using SydeMex.WinForms;
-using SydeMex.DrawOne;
-using SydeMex.Printing;
 
 namespace SydeMex.Common
 {

@@ -1,5 +1,4 @@
 using System;
-using SydeMex.RadarControls;
 using SydeMex.Common;
 using System.Collections.Generic;
 using Icon = System.Drawing.Icon;

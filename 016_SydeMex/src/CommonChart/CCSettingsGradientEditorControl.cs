@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
 using SydeMex.Common;
-using SydeMex.Common.Design;
 
 namespace SydeMex.CommonChart
 {

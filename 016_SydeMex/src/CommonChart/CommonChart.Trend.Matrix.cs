@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SydeMex.CommonChart.MathLib.LinearAlgebra;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 

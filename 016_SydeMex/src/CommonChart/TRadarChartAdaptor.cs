@@ -4,7 +4,6 @@ using System.Collections;
 using System;
 using System.Collections.Generic;
 using System.Drawing.Drawing2D;
-using SydeMex.DataGridCommon;
 
 
 namespace SydeMex.CommonChart

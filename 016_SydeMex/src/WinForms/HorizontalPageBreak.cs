@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Xml.Serialization;
-using DocumentFormat.OpenXml;
 using System.IO.Packaging;
 using System.Web.UI.WebControls;
 using System.Drawing.Printing;

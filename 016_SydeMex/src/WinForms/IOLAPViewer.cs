@@ -3,7 +3,6 @@ using System.Xml.Serialization;
 using System.Xml.Schema;
 using System.ComponentModel.DataAnnotations;
 using SydeMex.Common;
-using SydeMex.MVVM;
 using System.Drawing.Imaging;
 
 namespace SydeMex.WinForms

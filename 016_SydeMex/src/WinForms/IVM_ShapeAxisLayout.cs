@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.Xml.Schema;
 using SydeMex.Common;
-using SydeMex.MVVM;
 
 namespace SydeMex.WinForms
 {

@@ -5,7 +5,6 @@ using System.Xml.Serialization;
 using System.Xml.Schema;
 using System.ComponentModel.DataAnnotations;
 using SydeMex.Common;
-using SydeMex.MVVM;
 
 namespace SydeMex.WinForms
 {

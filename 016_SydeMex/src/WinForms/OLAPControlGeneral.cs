@@ -1,8 +1,6 @@
 namespace SydeMex.WinForms
 {
     using SydeMex.Common;
-    using SydeMex.WinForms.Localization;
-    using SydeMex.WinForms.StyleLibrary;
     using System;
     using System.Data;
     using System.Diagnostics.CodeAnalysis;

@@ -5,9 +5,7 @@ using System.ComponentModel;
 using System.Globalization;
 using SydeMex.WinForms.Grid;
 using SydeMex.WinForms.GridChart;
-using OlapInfoBase;
 using SydeMex.WinForms.Analysis;
-using SydeMex.Common.ConvertersImpl;
 
 namespace SydeMex.WinForms {
 	/// <summary>

@@ -9,7 +9,6 @@ namespace SydeMex.WinForms
 	using System.Windows.Forms;
 	using System.ComponentModel;
 	using SydeMex.Common;
-	using SydeMex.MVVM;
 
 	/// <summary>
 	/// A measure item that can show up to two legend combo boxes, one for background colour and one

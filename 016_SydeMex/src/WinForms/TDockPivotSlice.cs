@@ -5,7 +5,6 @@ using System.Drawing.Imaging;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using SydeMex.Common;
-using SydeMex.SoftCube;
 using SydeMex.WinForms.Docking;
 
 namespace SydeMex.WinForms

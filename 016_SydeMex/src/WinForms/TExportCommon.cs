@@ -1,6 +1,5 @@
 using SydeMex;
 using SydeMex.Common;
-using SydeMex.Extensions;
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 
 using SydeMex.Common;
-using SydeMex.RadarDB;
 
 namespace SydeMex.WinForms
 {

@@ -1,6 +1,5 @@
 using System.Drawing.Imaging;
 using SydeMex.Common;
-using SydeMex.OLAP;
 using System.ComponentModel;
 using System.IO;
 

@@ -1,7 +1,6 @@
 using System.Drawing.Imaging;
 using SydeMex.Common;
 using System.ComponentModel;
-using SydeMex.OLAP;
 
 namespace SydeMex.WinForms
 {

@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.Drawing.Imaging;
 using SydeMex.Common;
-using SydeMex.OLAP;
 using System.ComponentModel;
 
 namespace SydeMex.WinForms

@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using SydeMex.OLAP;
 using SydeMex.Common;
 
 namespace SydeMex.WinForms

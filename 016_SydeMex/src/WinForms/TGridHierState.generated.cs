@@ -9,7 +9,6 @@ namespace SydeMex.WinForms
 	
 	
 	using SydeMex.Common;
-	using SydeMex.WebGrid;
 	
 	/// <summary>
 	/// Internal class. Stores hierarchies state.

@@ -4,7 +4,6 @@ using System.Drawing.Drawing2D;
 using SydeMex.Common;
 using SydeMex.WinForms.Grid;
 using System.Windows.Forms;
-using TypeOverflowStyle = SydeMex.Grid.TypeOverflowStyle;
 
 namespace SydeMex.WinForms
 {

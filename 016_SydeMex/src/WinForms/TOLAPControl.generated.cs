@@ -7,7 +7,6 @@ namespace SydeMex.WinForms
 	using System.Diagnostics;
 	using SydeMex.Common;
 	using System.Windows.Forms;
-	using SydeMex.WebGrid;
 	
 	
 	

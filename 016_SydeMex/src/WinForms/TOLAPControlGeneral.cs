@@ -1,7 +1,6 @@
 namespace SydeMex.WinForms
 {
     using SydeMex.Common;
-    using SydeMex.WinForms.StyleLibrary;
     using System;
     using System.ComponentModel;
     using System.Diagnostics;

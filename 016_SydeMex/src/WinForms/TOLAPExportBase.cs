@@ -11,7 +11,6 @@ namespace SydeMex.WinForms {
 	using SydeMex.Common;
 	using SydeMex.WinForms.Analysis;
 	using System.Data;
-	using SydeMex.WinForms.Analysis.Grid;
 #if !NET35
 	using System.Drawing.Imaging;
 #endif

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using SydeMex.WinForms.Design;
 using SydeMex.Common;
 using SydeMex.CyriTia;
 using System.Reflection;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using SydeMex.Common;
 using System.Drawing;
-using SydeMex.DataLink.Clients.WCF.DataService.Transport;
 using System.Runtime.CompilerServices;
 
 namespace SydeMex.WinForms

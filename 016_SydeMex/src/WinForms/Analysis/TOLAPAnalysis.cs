@@ -1,7 +1,6 @@
 using ClosedXML.Excel.CalcEngine;
 using SydeMex.Common;
 using SydeMex.CommonChart;
-using SydeMex.WinForms.CommonToolbox;
 using SydeMex.WinForms.Docking;
 using SydeMex.WinForms.Grid;
 using SydeMex.WinForms.GridChart;

@@ -2,9 +2,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
 
-using SydeMex.Core;
 using System.Runtime.CompilerServices;
-using SydeMex.WinForms.Docking.Resources;
 
 namespace SydeMex.WinForms.Docking
 {

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 using System.Xml.Serialization;
-using SydeMex.SydeMexModel;
 using SydeMex.WinForms.Grid;
 
 namespace SydeMex.WinForms.Docking

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing.Design;
 using SydeMex.WinForms.Grid;
 using SydeMex.WinForms.Analysis;
-using SydeMex.SydeMexModel;
 using WeifenLuo.WinFormsUI.Docking;
 using DockContent = WeifenLuo.WinFormsUI.Docking.DockContent;
 using Common = SydeMex.Common;

@@ -10,7 +10,6 @@ using System.Security.Permissions;
 using System.Web;
 using SydeMex.Common;
 using SydeMex.WinForms.Analysis;
-using SydeMex.WinForms.GridDesigners;
 using Font = System.Drawing.Font;
 using Image = System.Drawing.Image;
 

@@ -5,7 +5,6 @@ namespace SydeMex.WinForms.Grid
 	using System.Runtime.CompilerServices;
 	using System.Windows.Forms;
 	using SydeMex.Common;
-	using SydeMex.WinForms.Grid.Core;
 	using SydeMex.WinForms.Grid;
 
 	using DrillAction = SydeMex.Common.TPossibleDrillActions;

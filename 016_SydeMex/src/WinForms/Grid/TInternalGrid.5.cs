@@ -5,15 +5,6 @@ using SydeMex.Common;
 using System.Windows.Forms;
 using System.Drawing;
 
-using SydeMex.WinForms.Grid.Settings;
-using SydeMex.WinForms.Design;
-using SydeMex.WinForms.Grid.Customization;
-using SydeMex.WinForms.Grid.Export;
-using SydeMex.WinForms.Grid.Export.Excel;
-using SydeMex.WinForms.Olap.Grid;
-using SydeMex.WinForms.Olap;
-using SydeMex.WinForms.Export;
-using SydeMex.WinForms.Dialogs;
 
 namespace SydeMex.WinForms.Grid
 {

@@ -8,7 +8,6 @@ using System.Drawing;
 using System.Windows.Forms;
 #endif
 using SydeMex.Common;
-using SydeMex.CrossTab;
 
 namespace SydeMex.WinForms.Grid
 {

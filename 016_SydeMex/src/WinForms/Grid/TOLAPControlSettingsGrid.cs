@@ -1,4 +1,3 @@
-using SydeMex.RadarOLAPCore;
 
 using SydeMex.Common;
 

@@ -3,7 +3,6 @@ using System.Drawing;
 using SydeMex.Common;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using TPr = SydeMex.Common.TPropNames;
 
 namespace SydeMex.WinForms.Grid
 {

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 
 using SydeMex.Common;
-using SydeMex.OLAP;
 
 
 namespace SydeMex.WinForms.Grid

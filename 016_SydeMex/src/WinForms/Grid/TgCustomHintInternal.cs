@@ -2,7 +2,6 @@ using System;
 using SydeMex.Common;
 using System.Drawing;
 using System.Windows.Forms;
-using SydeMex.Common.TreeView;
 using SydeMex.WinForms.Grid;
 namespace SydeMex.WinForms.Grid
 {

@@ -2,7 +2,6 @@ using System;
 using SydeMex.Common;
 using System.Drawing;
 using System.Windows.Forms;
-using SydeMex.Common.TreeView;
 namespace SydeMex.WinForms.Grid
 {
     /// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using SydeMex.Analysis;
 using SydeMex.WinForms.Analysis;
 using SydeMex.Common;
 using System.Runtime.CompilerServices;

@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using SydeMex.WinForms.GridChart;
-using SydeMex.Analysis;
 using SydeMex.Common;
 using System.Runtime.CompilerServices;
 

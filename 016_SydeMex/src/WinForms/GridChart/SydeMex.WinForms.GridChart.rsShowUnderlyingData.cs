@@ -6,7 +6,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
-using SydeMex.Analysis;
 
 namespace SydeMex.WinForms.GridChart
 {

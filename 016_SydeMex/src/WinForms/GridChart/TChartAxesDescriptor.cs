@@ -5,7 +5,6 @@ using SydeMex.Common;
 
 
 using SydeMex.WinForms.Analysis;
-using DocumentFormat.OpenXml;
 
 #pragma warning disable 618, 612
 

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 
-using Er = SydeMex.Common.Resource.ResourceC;
 
 using SydeMex.Common;
 using SydeMex.CommonChart;

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Xml;
 using System.Xml.Schema;
 using System.Xml.Serialization;
-using SydeMex.Analysis.Localization;
 using SydeMex.Common;
 using SydeMex.CommonChart;
 using SydeMex.WinForms.Analysis;

@@ -7,7 +7,6 @@ using SydeMex;
 using SydeMex.Common;
 
 using SydeMex.WinForms.Analysis;
-using DocumentFormat.OpenXml;
 
 namespace SydeMex.WinForms.GridChart
 {

@@ -1,11 +1,8 @@
 using System;
 using System.Linq;
 
-using DocumentFormat.OpenXml.Spreadsheet;
 
 using SydeMex.CommonChart;
-using SydeMex.WinForms.Chart;
-using SydeMex.WinForms.ChartConnection.ChartConnectionStorage;
 using System.Drawing;
 
 namespace SydeMex.WinForms.GridChart

@@ -6,12 +6,10 @@ namespace SydeMex.WinForms.GridChart {
     using System.Collections.ObjectModel;
     using SydeMex.Common;
     using SydeMex.WinForms.Docking;
-    using SydeMex.WinForms.Controls;
     using SydeMex.CommonChart;
     using System.ComponentModel;
     using System.ComponentModel.Design.Serialization;
     using System.ComponentModel.Design;
-    using SydeMex.CommonChart.Serializer;
     using System.Linq;
 
     /// <summary>

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using SydeMex.Common;
-using SydeMex.CommonOLAP;
 using SydeMex.CommonChart;
-using SydeMex.Collections;
 using System.Runtime.CompilerServices;
 
 namespace SydeMex.WinForms.GridChart

@@ -5,7 +5,6 @@ using System.Xml.Serialization;
 using SydeMex.Common;
 using System.ComponentModel;
 using SydeMex.CommonChart;
-using SydeMex.RadarOLAP.Classes;
 
 namespace SydeMex.WinForms.GridChart
 {

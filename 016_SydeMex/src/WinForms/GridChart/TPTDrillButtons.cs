@@ -4,7 +4,6 @@ using System.Linq;
 using System.Drawing;
 using SydeMex.Common;
 using SydeMex.CommonChart;
-using SydeMex.WinForms.GridChart.Olap;
 using System.Runtime.CompilerServices;
 
 namespace SydeMex.WinForms.GridChart

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using SydeMex.Common;
 using SydeMex.CommonChart;
-using SydeMex.WinForms.GridChart.Olap;
 using SydeMex.WinForms.GridChart;
 using System.Runtime.CompilerServices;
 

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using SydeMex.Common;
-using SydeMex.CommonOLAP;
 using SydeMex.CommonChart;
 
 namespace SydeMex.WinForms.GridChart

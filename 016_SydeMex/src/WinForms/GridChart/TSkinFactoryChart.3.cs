@@ -1,8 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
 using SydeMex.Common;
-using SydeMex.GridChartCore;
-using SydeMex.GridCore;
 
 namespace SydeMex.WinForms.GridChart
 {

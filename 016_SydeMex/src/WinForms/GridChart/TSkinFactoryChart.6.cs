@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 
 using SydeMex.Common;
-using SydeMex.OLAPChart;
 
 
 using SydeMex.CommonChart;

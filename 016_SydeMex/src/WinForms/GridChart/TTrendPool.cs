@@ -8,7 +8,6 @@ using SydeMex.Common;
 using SydeMex.CommonChart;
 
 using SydeMex.WinForms.Analysis;
-using DocumentFormat.OpenXml;
 
 namespace SydeMex.WinForms.GridChart
 {

@@ -2,14 +2,11 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Er = SydeMex.Common.Resource.ResourceC;
 
 using SydeMex.Common;
 using SydeMex.CommonChart;
 using Drawing = System.Drawing;
 
-using Adding = SydeMex.Common.TCMDAddingInformation;
-using Modifications = SydeMex.Common.TCMDModificationGC;
 
 namespace SydeMex.WinForms.GridChart
 {

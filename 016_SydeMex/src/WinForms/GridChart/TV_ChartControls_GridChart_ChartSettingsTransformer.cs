@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using SydeMex.Common;
 using SydeMex.CommonChart;
-using SydeMex.Common.Resource;
 
 namespace SydeMex.WinForms.GridChart
 {

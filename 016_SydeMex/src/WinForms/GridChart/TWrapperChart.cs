@@ -10,7 +10,6 @@ using System.Web;
 using System.Windows.Forms;
 using SydeMex.Common;
 using SydeMex.CommonChart;
-using SydeMex.WinForms.GridDesigners;
 using DrawingPath = System.Drawing.Drawing2D.GraphicsPath;
 using Timer = System.Windows.Forms.Timer;
 

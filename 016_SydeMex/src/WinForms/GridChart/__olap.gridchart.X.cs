@@ -1,6 +1,5 @@
 using SydeMex.Common;
 using SydeMex.CommonChart;
-using SydeMex.WinForms.Controls;
 using SydeMex.WinForms.Grid;
 using System;
 using System.Collections.Generic;

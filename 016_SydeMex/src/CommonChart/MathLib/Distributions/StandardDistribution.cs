@@ -1,6 +1,5 @@
 using System;
 using SydeMex.CommonChart.MathLib.RandomSources;
-using SydeMex.CommonChart.MathLib.Properties;
 
 namespace SydeMex.CommonChart.MathLib.Distributions
 {

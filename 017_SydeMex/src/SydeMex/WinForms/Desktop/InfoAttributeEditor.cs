@@ -7,7 +7,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 using SydeMex.Common;
-using SydeMex.WinForms.Controls;
 using SydeMex.WinForms.Desktop;
 using SydeMex.WinForms.Desktop.Controls;
 

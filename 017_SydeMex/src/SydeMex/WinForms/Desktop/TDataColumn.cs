@@ -4,8 +4,6 @@ using System.Drawing.Design;
 using System.Windows.Forms.Design;
 using System.ComponentModel.Design;
 using System.ComponentModel.Design.Serialization;
-using SydeMex.WinForms.Controls.Desktop.Design;
-using SydeMex.WinForms.Controls.Desktop;
 using SydeMex.Common;
 using Common = SydeMex.Common;
 using System.IO;

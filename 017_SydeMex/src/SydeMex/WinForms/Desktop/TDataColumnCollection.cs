@@ -9,8 +9,6 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Drawing.Design;
 using System.Drawing;
-using SydeMex.WinForms.Controls.Desktop.Design;
-using SydeMex.WinForms.Controls.Desktop;
 using System.IO;
 using SydeMex.Common;
 

@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.Text;
 using System.ComponentModel.Design;
-using SydeMex.WinForms.Controls.Desktop.Design;
 using SydeMex.Common;
 using Common = SydeMex.Common;
 using System.IO;
-using SydeMex.WinForms.Controls.Desktop;
 
 namespace SydeMex.WinForms.Desktop
 {

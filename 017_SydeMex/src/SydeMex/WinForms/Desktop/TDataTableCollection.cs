@@ -2,8 +2,6 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 using System.Linq;
-using SydeMex.WinForms.Controls.Desktop.Design;
-using SydeMex.WinForms.Controls.Desktop;
 using SydeMex.Common;
 
 namespace SydeMex.WinForms.Desktop

@@ -8,7 +8,6 @@ using System.Globalization;
 using System.Runtime.CompilerServices;
 
 using SydeMex.Common;
-using SydeMex.WinForms.Controls;
 using MDX;
 
 namespace SydeMex.WinForms.Desktop

@@ -1,4 +1,3 @@
-using SydeMex.Orm;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using SydeMex.CyriTiaChart;
 using SydeMex.WinForms.Desktop.Design;
-using SydeMex.WinForms.DropDownControl;
 using SydeMex.WinForms.Desktop.Controls;
 
 namespace SydeMex.WinForms.Desktop.Controls
