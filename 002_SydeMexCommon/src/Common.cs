@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using SydeMex.WinForms.Docking;
 using System.Windows.Forms.VisualStyles;
+using WeifenLuo.WinFormsUI.Docking;
 
 namespace SydeMex.Common
 {   

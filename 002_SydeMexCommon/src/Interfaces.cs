@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using SydeMex.WinForms.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 
 namespace SydeMex.Common
 {

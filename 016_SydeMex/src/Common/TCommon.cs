@@ -16,6 +16,7 @@ using System.Drawing.Imaging;
 using System.Runtime.CompilerServices;
 using SydeMex.WinForms;
 using SydeMex.WinForms.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 
 namespace SydeMex.Common
 {

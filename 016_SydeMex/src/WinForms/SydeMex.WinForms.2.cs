@@ -15,6 +15,7 @@ namespace SydeMex.WinForms {
 	using System.ComponentModel.Design;
 	using System.Resources;
 	using System.Runtime.CompilerServices;
+	using WeifenLuo.WinFormsUI.Docking;
 
 	[ToolboxItem(true)]
 	[System.ComponentModel.Designer(typeof(TDashDockPanel.Designer))]
@@ -22,17 +23,17 @@ namespace SydeMex.WinForms {
 
 		private struct DefaultDockItem {
 			public SydeMex.WinForms.Docking.TPivotType PivotType;
-			public SydeMex.WinForms.Docking.DockState State;
+			public WeifenLuo.WinFormsUI.Docking.DockState State;
 			public double Portion;
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			public DefaultDockItem(SydeMex.WinForms.Docking.TPivotType pivotType, SydeMex.WinForms.Docking.DockState state, double portion) {
+			public DefaultDockItem(SydeMex.WinForms.Docking.TPivotType pivotType, WeifenLuo.WinFormsUI.Docking.DockState state, double portion) {
 				PivotType = pivotType;
 				State = state;
 				Portion = portion;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			public static TDashDockPanel.DefaultDockItem Create(SydeMex.WinForms.Docking.TPivotType pivotType, SydeMex.WinForms.Docking.DockState state, double portion) {
+			public static TDashDockPanel.DefaultDockItem Create(SydeMex.WinForms.Docking.TPivotType pivotType, WeifenLuo.WinFormsUI.Docking.DockState state, double portion) {
 				return new TDashDockPanel.DefaultDockItem(pivotType, state, portion);
 			}
 		}
@@ -43,7 +44,7 @@ namespace SydeMex.WinForms {
 
 		public delegate void DashGridListEvent(object sender, TDashDockPanel.DashGridListEventArgs e);
 
-		public interface IDashContent : SydeMex.WinForms.Docking.IDockContent {
+		public interface IDashContent : WeifenLuo.WinFormsUI.Docking.IDockContent {
 			TDashDockPanel OwnerPanel { get; }
 			SydeMex.WinForms.Docking.TPivotType PivotType { get; }
 			bool Sticked { get; set; }
@@ -230,7 +231,7 @@ namespace SydeMex.WinForms {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public bool IsPivotShow(SydeMex.WinForms.Docking.TPivotType pivotType) {
 				if (grid != null && grid.OLAPDockPanel != null) {
-					SydeMex.WinForms.Docking.IDockContent dockContent = grid.OLAPDockPanel.GetDockContentInner(pivotType);
+					WeifenLuo.WinFormsUI.Docking.IDockContent dockContent = grid.OLAPDockPanel.GetDockContentInner(pivotType);
 					if (dockContent != null && dockContent.DockHandler != null) {
 						return !dockContent.DockHandler.IsHidden;
 					}
@@ -669,7 +670,7 @@ namespace SydeMex.WinForms {
 				// Grid tabs can only be documents and have a Close menu item. Side panels have a
 				// Sticked toggle that starts checked, and may float only outside design mode.
 				if (pivotType == SydeMex.WinForms.Docking.TPivotType.Grid) {
-					DockAreas = SydeMex.WinForms.Docking.DockAreas.Document;
+					DockAreas = WeifenLuo.WinFormsUI.Docking.DockAreas.Document;
 					TabPageContextMenuStrip = new ContextMenuStrip();
 					ToolStripMenuItem closeItem = new ToolStripMenuItem("Close");
 					closeItem.Click += new EventHandler(OnCloseClick);
@@ -677,10 +678,10 @@ namespace SydeMex.WinForms {
 				}
 				else {
 					if (ownerPanel != null && !ownerPanel.DesignMode) {
-						DockAreas = SydeMex.WinForms.Docking.DockAreas.Float | SydeMex.WinForms.Docking.DockAreas.DockLeft | SydeMex.WinForms.Docking.DockAreas.DockRight | SydeMex.WinForms.Docking.DockAreas.DockTop | SydeMex.WinForms.Docking.DockAreas.DockBottom;
+						DockAreas = WeifenLuo.WinFormsUI.Docking.DockAreas.Float | WeifenLuo.WinFormsUI.Docking.DockAreas.DockLeft | WeifenLuo.WinFormsUI.Docking.DockAreas.DockRight | WeifenLuo.WinFormsUI.Docking.DockAreas.DockTop | WeifenLuo.WinFormsUI.Docking.DockAreas.DockBottom;
 					}
 					else {
-						DockAreas = SydeMex.WinForms.Docking.DockAreas.DockLeft | SydeMex.WinForms.Docking.DockAreas.DockRight | SydeMex.WinForms.Docking.DockAreas.DockTop | SydeMex.WinForms.Docking.DockAreas.DockBottom;
+						DockAreas = WeifenLuo.WinFormsUI.Docking.DockAreas.DockLeft | WeifenLuo.WinFormsUI.Docking.DockAreas.DockRight | WeifenLuo.WinFormsUI.Docking.DockAreas.DockTop | WeifenLuo.WinFormsUI.Docking.DockAreas.DockBottom;
 					}
 					TabPageContextMenuStrip = new ContextMenuStrip();
 					stickedMenuItem = new ToolStripMenuItem("Sticked");
@@ -798,7 +799,7 @@ namespace SydeMex.WinForms {
 				if (grid != null) {
 					Control ctrl = GetGridControl();
 					{
-						SydeMex.WinForms.Docking.DockContent dockContent = ctrl as SydeMex.WinForms.Docking.DockContent;
+						WeifenLuo.WinFormsUI.Docking.DockContent dockContent = ctrl as WeifenLuo.WinFormsUI.Docking.DockContent;
 						if (dockContent != null) {
 							if (dockContent.IsHidden) {
 								ctrl = null;
@@ -1328,7 +1329,7 @@ namespace SydeMex.WinForms {
 				}
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			internal override void BeginDrag(SydeMex.WinForms.Docking.IDockDragSource sourceControl) {
+			internal override void BeginDrag(WeifenLuo.WinFormsUI.Docking.IDockDragSource sourceControl) {
 				base.BeginDrag(sourceControl);
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1919,13 +1920,13 @@ namespace SydeMex.WinForms {
 		public class GetContentFromPersistStringEventArgs : System.EventArgs {
 			private TDashDockPanel dashPanel;
 			private string persistString;
-			private SydeMex.WinForms.Docking.IDockContent dockContent;
+			private WeifenLuo.WinFormsUI.Docking.IDockContent dockContent;
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public GetContentFromPersistStringEventArgs() {
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			public GetContentFromPersistStringEventArgs(TDashDockPanel dashPanel, string persistString, SydeMex.WinForms.Docking.IDockContent dockContent) {
+			public GetContentFromPersistStringEventArgs(TDashDockPanel dashPanel, string persistString, WeifenLuo.WinFormsUI.Docking.IDockContent dockContent) {
 				this.dashPanel = dashPanel;
 				this.persistString = persistString;
 				this.dockContent = dockContent;
@@ -1942,7 +1943,7 @@ namespace SydeMex.WinForms {
 					return persistString;
 				}
 			}
-			public SydeMex.WinForms.Docking.IDockContent DockContent {
+			public WeifenLuo.WinFormsUI.Docking.IDockContent DockContent {
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get {
 					return dockContent;
@@ -2010,8 +2011,8 @@ namespace SydeMex.WinForms {
 			innerDockPanel.Settings = new SydeMex.Common.TOLAPDockSettings();
 			innerDockPanel.ActiveContentChanged += new EventHandler(OnInnerActiveContentChanged);
 			innerDockPanel.ActiveDocumentChanged += new EventHandler(OnInnerActiveContentChanged);
-			innerDockPanel.ContentHide += new EventHandler<SydeMex.WinForms.Docking.DockContentEventArgs>(OnInnerContentHide);
-			innerDockPanel.DeserializeDockContent += new SydeMex.WinForms.Docking.DeserializeDockContent(ResolveDockContent);
+			innerDockPanel.ContentHide += new EventHandler<WeifenLuo.WinFormsUI.Docking.DockContentEventArgs>(OnInnerContentHide);
+			innerDockPanel.DeserializeDockContent += new WeifenLuo.WinFormsUI.Docking.DeserializeDockContent(ResolveDockContent);
 			toolbox.Dock = DockStyle.Top;
 			toolbox.Parent = this;
 			messagePanel.Parent = this;
@@ -2096,12 +2097,12 @@ namespace SydeMex.WinForms {
 						index = customContents.Count;
 						while (index > 0) {
 							index--;
-							SydeMex.WinForms.Docking.IDockContent content = customContents[index];
-							if (content is SydeMex.WinForms.Docking.DockContent) {
-								if (!((SydeMex.WinForms.Docking.DockContent)content).IsHidden) {
-									((SydeMex.WinForms.Docking.DockContent)content).IsHidden = true;
+							WeifenLuo.WinFormsUI.Docking.IDockContent content = customContents[index];
+							if (content is WeifenLuo.WinFormsUI.Docking.DockContent) {
+								if (!((WeifenLuo.WinFormsUI.Docking.DockContent)content).IsHidden) {
+									((WeifenLuo.WinFormsUI.Docking.DockContent)content).IsHidden = true;
 								}
-								((SydeMex.WinForms.Docking.DockContent)content).Dispose();
+								((WeifenLuo.WinFormsUI.Docking.DockContent)content).Dispose();
 							}
 						}
 						customContents.Clear();
@@ -2123,22 +2124,22 @@ namespace SydeMex.WinForms {
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void CreateDefaultContents() {
-			foreach (SydeMex.WinForms.Docking.DockState state in new SydeMex.WinForms.Docking.DockState[] {
-				SydeMex.WinForms.Docking.DockState.DockBottom,
-				SydeMex.WinForms.Docking.DockState.DockRight,
-				SydeMex.WinForms.Docking.DockState.DockTop,
-				SydeMex.WinForms.Docking.DockState.DockLeft
+			foreach (WeifenLuo.WinFormsUI.Docking.DockState state in new WeifenLuo.WinFormsUI.Docking.DockState[] {
+				WeifenLuo.WinFormsUI.Docking.DockState.DockBottom,
+				WeifenLuo.WinFormsUI.Docking.DockState.DockRight,
+				WeifenLuo.WinFormsUI.Docking.DockState.DockTop,
+				WeifenLuo.WinFormsUI.Docking.DockState.DockLeft
 			}) {
-				SydeMex.WinForms.Docking.DockPane pane = null;
+				WeifenLuo.WinFormsUI.Docking.DockPane pane = null;
 				foreach (TDashDockPanel.DefaultDockItem item in new TDashDockPanel.DefaultDockItem[] {
-					TDashDockPanel.DefaultDockItem.Create(SydeMex.WinForms.Docking.TPivotType.Tree, SydeMex.WinForms.Docking.DockState.DockLeft, 0.5),
-					TDashDockPanel.DefaultDockItem.Create(SydeMex.WinForms.Docking.TPivotType.Row, SydeMex.WinForms.Docking.DockState.DockLeft, 0.6),
-					TDashDockPanel.DefaultDockItem.Create(SydeMex.WinForms.Docking.TPivotType.Measure, SydeMex.WinForms.Docking.DockState.DockLeft, 0.5),
-					TDashDockPanel.DefaultDockItem.Create(SydeMex.WinForms.Docking.TPivotType.Page, SydeMex.WinForms.Docking.DockState.DockTop, 0.5),
-					TDashDockPanel.DefaultDockItem.Create(SydeMex.WinForms.Docking.TPivotType.Column, SydeMex.WinForms.Docking.DockState.DockTop, 0.4),
-					TDashDockPanel.DefaultDockItem.Create(SydeMex.WinForms.Docking.TPivotType.QuickFilter, SydeMex.WinForms.Docking.DockState.DockRight, 0.5),
-					TDashDockPanel.DefaultDockItem.Create(SydeMex.WinForms.Docking.TPivotType.Modificators, SydeMex.WinForms.Docking.DockState.DockRight, 0.7),
-					TDashDockPanel.DefaultDockItem.Create(SydeMex.WinForms.Docking.TPivotType.ModificatorsSettings, SydeMex.WinForms.Docking.DockState.DockRight, 0.4)
+					TDashDockPanel.DefaultDockItem.Create(SydeMex.WinForms.Docking.TPivotType.Tree, WeifenLuo.WinFormsUI.Docking.DockState.DockLeft, 0.5),
+					TDashDockPanel.DefaultDockItem.Create(SydeMex.WinForms.Docking.TPivotType.Row, WeifenLuo.WinFormsUI.Docking.DockState.DockLeft, 0.6),
+					TDashDockPanel.DefaultDockItem.Create(SydeMex.WinForms.Docking.TPivotType.Measure, WeifenLuo.WinFormsUI.Docking.DockState.DockLeft, 0.5),
+					TDashDockPanel.DefaultDockItem.Create(SydeMex.WinForms.Docking.TPivotType.Page, WeifenLuo.WinFormsUI.Docking.DockState.DockTop, 0.5),
+					TDashDockPanel.DefaultDockItem.Create(SydeMex.WinForms.Docking.TPivotType.Column, WeifenLuo.WinFormsUI.Docking.DockState.DockTop, 0.4),
+					TDashDockPanel.DefaultDockItem.Create(SydeMex.WinForms.Docking.TPivotType.QuickFilter, WeifenLuo.WinFormsUI.Docking.DockState.DockRight, 0.5),
+					TDashDockPanel.DefaultDockItem.Create(SydeMex.WinForms.Docking.TPivotType.Modificators, WeifenLuo.WinFormsUI.Docking.DockState.DockRight, 0.7),
+					TDashDockPanel.DefaultDockItem.Create(SydeMex.WinForms.Docking.TPivotType.ModificatorsSettings, WeifenLuo.WinFormsUI.Docking.DockState.DockRight, 0.4)
 				}) {
 					if (state == item.State) {
 						TDashDockPanel.DashContent content = new TDashDockPanel.DashContent(this, item.PivotType);
@@ -2147,7 +2148,7 @@ namespace SydeMex.WinForms {
 							content.Show(innerDockPanel, item.State);
 						}
 						else {
-							content.DockHandler.Show(pane, SydeMex.WinForms.Docking.DockAlignment.Bottom, item.Portion);
+							content.DockHandler.Show(pane, WeifenLuo.WinFormsUI.Docking.DockAlignment.Bottom, item.Portion);
 						}
 						pane = content.Pane;
 						content.IsHidden = true;
@@ -2159,43 +2160,43 @@ namespace SydeMex.WinForms {
 			// grid in DoUpdate.
 			foreach (SydeMex.WinForms.Docking.TPivotType pivotType in Enum.GetValues(typeof(SydeMex.WinForms.Docking.TPivotType))) {
 				if (dashContents.IndexOf(pivotType) < 0) {
-					SydeMex.WinForms.Docking.DockState dockState = SydeMex.WinForms.Docking.DockState.Unknown;
+					WeifenLuo.WinFormsUI.Docking.DockState dockState = WeifenLuo.WinFormsUI.Docking.DockState.Unknown;
 					switch (pivotType) {
 						case SydeMex.WinForms.Docking.TPivotType.Grid:
-							dockState = SydeMex.WinForms.Docking.DockState.Document;
+							dockState = WeifenLuo.WinFormsUI.Docking.DockState.Document;
 							break;
 						case SydeMex.WinForms.Docking.TPivotType.Column:
-							dockState = SydeMex.WinForms.Docking.DockState.DockTop;
+							dockState = WeifenLuo.WinFormsUI.Docking.DockState.DockTop;
 							break;
 						case SydeMex.WinForms.Docking.TPivotType.Row:
-							dockState = SydeMex.WinForms.Docking.DockState.DockLeft;
+							dockState = WeifenLuo.WinFormsUI.Docking.DockState.DockLeft;
 							break;
 						case SydeMex.WinForms.Docking.TPivotType.Measure:
-							dockState = SydeMex.WinForms.Docking.DockState.DockLeft;
+							dockState = WeifenLuo.WinFormsUI.Docking.DockState.DockLeft;
 							break;
 						case SydeMex.WinForms.Docking.TPivotType.Page:
-							dockState = SydeMex.WinForms.Docking.DockState.DockTop;
+							dockState = WeifenLuo.WinFormsUI.Docking.DockState.DockTop;
 							break;
 						case SydeMex.WinForms.Docking.TPivotType.Tree:
-							dockState = SydeMex.WinForms.Docking.DockState.DockLeft;
+							dockState = WeifenLuo.WinFormsUI.Docking.DockState.DockLeft;
 							break;
 						case SydeMex.WinForms.Docking.TPivotType.QuickFilter:
-							dockState = SydeMex.WinForms.Docking.DockState.DockRight;
+							dockState = WeifenLuo.WinFormsUI.Docking.DockState.DockRight;
 							break;
 						case SydeMex.WinForms.Docking.TPivotType.Modificators:
-							dockState = SydeMex.WinForms.Docking.DockState.DockRight;
+							dockState = WeifenLuo.WinFormsUI.Docking.DockState.DockRight;
 							break;
 						case SydeMex.WinForms.Docking.TPivotType.ModificatorsSettings:
-							dockState = SydeMex.WinForms.Docking.DockState.DockRight;
+							dockState = WeifenLuo.WinFormsUI.Docking.DockState.DockRight;
 							break;
 						default:
-							dockState = SydeMex.WinForms.Docking.DockState.Hidden;
+							dockState = WeifenLuo.WinFormsUI.Docking.DockState.Hidden;
 							break;
 					}
 					switch (dockState) {
-						case SydeMex.WinForms.Docking.DockState.Unknown:
-						case SydeMex.WinForms.Docking.DockState.Document:
-						case SydeMex.WinForms.Docking.DockState.Hidden:
+						case WeifenLuo.WinFormsUI.Docking.DockState.Unknown:
+						case WeifenLuo.WinFormsUI.Docking.DockState.Document:
+						case WeifenLuo.WinFormsUI.Docking.DockState.Hidden:
 							break;
 						default:
 							TDashDockPanel.DashContent content = new TDashDockPanel.DashContent(this, pivotType);
@@ -2227,7 +2228,7 @@ namespace SydeMex.WinForms {
 		/// show it again.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void OnInnerContentHide(object sender, SydeMex.WinForms.Docking.DockContentEventArgs e) {
+		private void OnInnerContentHide(object sender, WeifenLuo.WinFormsUI.Docking.DockContentEventArgs e) {
 			if (e != null) {
 				if (e.Content != null) {
 					TDashDockPanel.DashContent content = e.Content as TDashDockPanel.DashContent;
@@ -2259,7 +2260,7 @@ namespace SydeMex.WinForms {
 									content.Grid = null;
 									if (grid != null) {
 										if (grid.OLAPDockPanel != null) {
-											SydeMex.WinForms.Docking.IDockContent con = grid.OLAPDockPanel.GetDockContentInner(content.PivotType);
+											WeifenLuo.WinFormsUI.Docking.IDockContent con = grid.OLAPDockPanel.GetDockContentInner(content.PivotType);
 											if (con != null) {
 												if (con.DockHandler != null) {
 													con.DockHandler.IsHidden = true;
@@ -2287,9 +2288,9 @@ namespace SydeMex.WinForms {
 		/// GetContentFromPersistString may substitute another content.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private SydeMex.WinForms.Docking.IDockContent ResolveDockContent(string persistString) {
-			foreach (SydeMex.WinForms.Docking.IDockContent custom in customContents) {
-				if (custom is SydeMex.WinForms.Docking.DockContent) {
+		private WeifenLuo.WinFormsUI.Docking.IDockContent ResolveDockContent(string persistString) {
+			foreach (WeifenLuo.WinFormsUI.Docking.IDockContent custom in customContents) {
+				if (custom is WeifenLuo.WinFormsUI.Docking.DockContent) {
 					if (custom.GetType().Name == persistString.Split('|')[0]) {
 						if (getContentFromPersistStringHandler != null) {
 							TDashDockPanel.GetContentFromPersistStringEventArgs e = new TDashDockPanel.GetContentFromPersistStringEventArgs(this, persistString, custom);
@@ -2371,7 +2372,7 @@ namespace SydeMex.WinForms {
 				}
 			}
 			if (getContentFromPersistStringHandler != null) {
-				SydeMex.WinForms.Docking.IDockContent defaultContent = innerDockPanel.DefaultGetContentFromPersistString(persistString);
+				WeifenLuo.WinFormsUI.Docking.IDockContent defaultContent = innerDockPanel.DefaultGetContentFromPersistString(persistString);
 				TDashDockPanel.GetContentFromPersistStringEventArgs e = new TDashDockPanel.GetContentFromPersistStringEventArgs(this, persistString, defaultContent);
 				getContentFromPersistStringHandler(this, e);
 				if (e.DockContent != null) {
@@ -3094,7 +3095,7 @@ namespace SydeMex.WinForms {
 					if (dashContents.IndexOfGrid(activeGrid) < 0) {
 						TDashDockPanel.DashContent content = new TDashDockPanel.DashContent(this, SydeMex.WinForms.Docking.TPivotType.Grid);
 						content.Grid = activeGrid;
-						content.Show(innerDockPanel, SydeMex.WinForms.Docking.DockState.Document);
+						content.Show(innerDockPanel, WeifenLuo.WinFormsUI.Docking.DockState.Document);
 					}
 				}
 				// Pivot panels always follow the active grid. Grid document tabs keep their own
@@ -3116,7 +3117,7 @@ namespace SydeMex.WinForms {
 						if (dashContents.IndexOfGrid(dashGrid) < 0) {
 							DashContent content = new TDashDockPanel.DashContent(this, SydeMex.WinForms.Docking.TPivotType.Grid);
 							content.Grid = dashGrid;
-							content.Show(innerDockPanel, SydeMex.WinForms.Docking.DockState.Document);
+							content.Show(innerDockPanel, WeifenLuo.WinFormsUI.Docking.DockState.Document);
 						}
 					}
 				}
@@ -3505,7 +3506,7 @@ namespace SydeMex.WinForms {
 			}
 			return defaultResult;
 		}
-		protected internal SydeMex.WinForms.Docking.DockPanel InnerDockPanel {
+		protected internal WeifenLuo.WinFormsUI.Docking.DockPanel InnerDockPanel {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
 				return this.innerDockPanel;
@@ -3516,7 +3517,7 @@ namespace SydeMex.WinForms {
 		/// Exposes the shared inner dock panel. Its contents are managed by this control, so
 		/// changes made through it directly can be undone by the next DoUpdate.
 		/// </summary>
-		public SydeMex.WinForms.Docking.DockPanel DockPanel {
+		public WeifenLuo.WinFormsUI.Docking.DockPanel DockPanel {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
 				return this.innerDockPanel;

@@ -17,6 +17,7 @@ using System.Runtime.CompilerServices;
 using SydeMex.WinForms;
 using System.Linq;
 using System.Collections.ObjectModel;
+using WeifenLuo.WinFormsUI.Docking;
 
 namespace SydeMex.WinForms
 {
@@ -1544,7 +1545,7 @@ namespace SydeMex.WinForms
         /// <param name="dockcontent">docking dialog</param>
         /// <param name="dockState">state of docking</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void Show(IDockContent dockcontent, Docking.DockState dockState)
+        public void Show(IDockContent dockcontent, DockState dockState)
         {
             dockcontent.DockHandler.Show(DockPanel, dockState);
         }
@@ -2276,7 +2277,7 @@ namespace SydeMex.WinForms
            ((sender as ToolStripMenuItem)).Tag = null;
         }
 
-        private Boolean IsDockContentPresent(TPivotType a) { return SydeMex.WinForms.Docking.TDockPanel.PresentOn(_DockPanel.GetDockContentInner(a) as SydeMex.WinForms.Docking.DockContent); }
+        private Boolean IsDockContentPresent(TPivotType a) { return SydeMex.WinForms.Docking.TDockPanel.PresentOn(_DockPanel.GetDockContentInner(a) as WeifenLuo.WinFormsUI.Docking.DockContent); }
 
         #region BEGIN! DOCK PANFELS EVENTS
 

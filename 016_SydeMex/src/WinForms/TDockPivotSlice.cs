@@ -6,6 +6,7 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using SydeMex.Common;
 using SydeMex.WinForms.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 
 namespace SydeMex.WinForms
 {
@@ -347,7 +348,7 @@ namespace SydeMex.WinForms
                         | DockAreas.Document)));
             this.HideOnClose = true;
             this.Name = "TDockPivotGrid";
-            this.ShowHint = SydeMex.WinForms.Docking.DockState.Document;
+            this.ShowHint = WeifenLuo.WinFormsUI.Docking.DockState.Document;
             this.TabText = "OLAP Grid";
             this.Text = "OLAP Grid";
             this.tsMain.ResumeLayout(false);

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using SydeMex.WinForms.Docking;
 using SydeMex.Common;
 using SydeMex.WinForms.Analysis;
+using WeifenLuo.WinFormsUI.Docking;
 
 namespace SydeMex.WinForms 
 {

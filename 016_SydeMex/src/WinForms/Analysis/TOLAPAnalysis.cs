@@ -13,6 +13,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;
+using WeifenLuo.WinFormsUI.Docking;
 
 namespace SydeMex.WinForms.Analysis
 {

@@ -11,6 +11,7 @@ using SydeMex.Common;
 using SydeMex.WinForms.Docking;
 using SydeMex.WinForms.GridChart;
 using SydeMex.WinForms.Grid;
+using WeifenLuo.WinFormsUI.Docking;
 
 #endregion
 

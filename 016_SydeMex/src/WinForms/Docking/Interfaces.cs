@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using WeifenLuo.WinFormsUI.Docking;
 
 namespace SydeMex.WinForms.Docking
 {
@@ -16,43 +17,6 @@ namespace SydeMex.WinForms.Docking
         void RemoveFromList(IDockContent content);
     }
 
-    public interface IDockContent
-    {
-        DockContentHandler DockHandler { get; }
-    }
-
-    internal interface IDragSource
-    {
-        Control DragControl { get; }
-    }
-
-    /// <summary>
-    /// DockTo has two targets: a pane, with the insert position given by contentIndex, or a side of
-    /// the whole panel given by dockStyle.
-    /// </summary>
-    internal interface IDockDragSource : IDragSource
-    {
-        Rectangle BeginDrag(Point ptMouse);
-        bool IsDockStateValid(DockState dockState);
-        bool CanDockTo(DockPane pane);
-        void FloatAt(Rectangle floatWindowBounds);
-        void DockTo(DockPane pane, DockStyle dockStyle, int contentIndex);
-        void DockTo(DockPanel panel, DockStyle dockStyle);
-    }
-
-    /// <summary>
-    /// VisibleNestedPanes is a separate collection from NestedPanes, so code that lays out panes
-    /// should choose the one it means.
-    /// </summary>
-    public interface INestedPanesContainer
-    {
-        DockState DockState { get; }
-        Rectangle DisplayingRectangle { get; }
-        NestedPaneCollection NestedPanes { get; }
-        VisibleNestedPaneCollection VisibleNestedPanes { get; }
-        bool IsFloat { get; }
-    }
-
     /// <summary>
     /// The three Show overloads place content floating within given bounds, in a given dock state,
     /// or with no placement given.
@@ -63,19 +27,6 @@ namespace SydeMex.WinForms.Docking
         void Show(IDockContent dockcontent, Rectangle floatWindowBounds);
         void Show(IDockContent dockcontent, DockState dockState);
         void Show(IDockContent dockcontent);
-    }
-
-    /// <summary>
-    /// BeginDrag and EndDrag bracket a splitter drag. MoveSplitter takes an offset along the axis
-    /// chosen by IsVertical.
-    /// </summary>
-    internal interface ISplitterDragSource : IDragSource
-    {
-        void BeginDrag(Rectangle rectSplitter);
-        void EndDrag();
-        bool IsVertical { get; }
-        Rectangle DragLimitBounds { get; }
-        void MoveSplitter(int offset);
     }
 
     internal interface ITOLAPControlGeneral

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using System.Runtime.CompilerServices;
+using WeifenLuo.WinFormsUI.Docking;
 
 namespace SydeMex.WinForms.Docking
 {

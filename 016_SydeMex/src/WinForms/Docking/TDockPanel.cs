@@ -7,7 +7,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Text;
-using static SydeMex.WinForms.Docking.DockPanel;
+using WeifenLuo.WinFormsUI.Docking;
 
 namespace SydeMex.WinForms.Docking
 {
@@ -39,7 +39,7 @@ namespace SydeMex.WinForms.Docking
         public TDockPanel()
         {
             IsLoadDockFromProcessed = false;
-            DocumentStyle = SydeMex.WinForms.Docking.DocumentStyle.DockingSdi;
+            DocumentStyle = WeifenLuo.WinFormsUI.Docking.DocumentStyle.DockingSdi;
             InitializeComponent();
             m_deserializeDockContentRoot = new DeserializeDockContent(GetContentFromPersistString);
         }
@@ -49,7 +49,7 @@ namespace SydeMex.WinForms.Docking
             // 
             // TDockPanel
             // 
-            this.DocumentStyle = SydeMex.WinForms.Docking.DocumentStyle.DockingSdi;
+            this.DocumentStyle = WeifenLuo.WinFormsUI.Docking.DocumentStyle.DockingSdi;
             this.Name = "DockPanel"; 
             this.Size = new System.Drawing.Size(305, 237);
             this.ResumeLayout(false);

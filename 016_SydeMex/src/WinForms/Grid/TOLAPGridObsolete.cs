@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using SydeMex.Common;
 using SydeMex.WinForms.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 
 namespace SydeMex.WinForms.Grid
 {

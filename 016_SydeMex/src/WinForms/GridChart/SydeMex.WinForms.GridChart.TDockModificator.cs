@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using SydeMex.WinForms.Analysis;
 using SydeMex.Common;
 using System.Runtime.CompilerServices;
+using WeifenLuo.WinFormsUI.Docking;
 
 namespace SydeMex.WinForms.GridChart
 {

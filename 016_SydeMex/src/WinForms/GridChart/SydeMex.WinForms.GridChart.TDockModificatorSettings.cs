@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using SydeMex.Common;
 using System.Runtime.CompilerServices;
+using WeifenLuo.WinFormsUI.Docking;
 
 namespace SydeMex.WinForms.GridChart
 {

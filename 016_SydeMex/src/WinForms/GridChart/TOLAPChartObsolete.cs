@@ -11,6 +11,7 @@ namespace SydeMex.WinForms.GridChart {
     using System.ComponentModel.Design.Serialization;
     using System.ComponentModel.Design;
     using System.Linq;
+    using WeifenLuo.WinFormsUI.Docking;
 
     /// <summary>
     /// The control for displayng OLAP-slice as a set of charts

@@ -4,6 +4,7 @@ using SydeMex.Common;
 using SydeMex.CommonChart;
 using SydeMex.WinForms.Docking;
 using System.Runtime.CompilerServices;
+using WeifenLuo.WinFormsUI.Docking;
 
 namespace SydeMex.WinForms.GridChart
 {
