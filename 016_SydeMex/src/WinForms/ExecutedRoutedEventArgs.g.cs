@@ -2,8 +2,6 @@
 
 namespace SydeMex.WinForms
 {
-	using RadarUtils = SydeMex.Common.RadarUtils;
-	using TCommonWF = SydeMex.WinForms.TCommonWF;
 	using System.Collections.Generic;
 	using System.Web;
 	using System.Windows.Forms;

@@ -3,8 +3,6 @@
 namespace SydeMex.WinForms
 {
     using System;
-	using RadarUtils = SydeMex.Common.RadarUtils;
-	using TCommonWF = SydeMex.WinForms.TCommonWF;
 	using System.Collections.Generic;
 	using System.Web;
 	using System.Drawing;

@@ -4,8 +4,6 @@ namespace SydeMex.WinForms
 {
     using SydeMex.Common;
 	using System;
-	using RadarUtils = SydeMex.Common.RadarUtils;
-	using TCommonWF = SydeMex.WinForms.TCommonWF;
 	using System.Collections.Generic;
 	using System.Web;
 	using System.Windows.Forms;

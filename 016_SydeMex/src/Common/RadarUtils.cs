@@ -1,0 +1,174 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Globalization;
+using System.Resources;
+
+namespace SydeMex.Common
+{
+    /// <summary>
+    /// Helpers shared by the controls and the cube: the assembly's resource strings, value tests and
+    /// formatting, unique names, colours and time members.
+    /// </summary>
+    internal static class RadarUtils
+    {
+        /// <summary>Product identifiers written into saved cube and grid streams.</summary>
+        internal const string rsWinFormsDesktop = "WinForms Desktop";
+        internal const string rsWinFormsMSAS = "WinForms MSAS";
+        internal const string rsAspNetDesktop = "ASP.NET Desktop";
+        internal const string rsAspNetMSAS = "ASP.NET MSAS";
+        internal const string rsWpfDesktop = "WPF Desktop";
+        internal const string rsWpfMSAS = "WPF MSAS";
+
+        /// <summary>File dialog filter of saved grid states.</summary>
+        internal const string __FILTER_RSDATA_XML = "Saved states (*.rsdata)|*.rsdata|XML files (*.xml)|*.xml|All files (*.*)|*.*";
+
+        /// <summary>The assembly's string table that GetResStr reads.</summary>
+        internal static ResourceManager ResourceManager
+        {
+            get { return SydeMex.WinForms.Properties.Resources.ResourceManager; }
+        }
+
+        /// <summary>The string stored under the name, or null when there is none.</summary>
+        internal static string GetResStr(string name)
+        {
+            return ResourceManager.GetString(name);
+        }
+
+        /// <summary>True when the value converts to a double (a null converts to 0).</summary>
+        internal static bool IsNumeric(object value)
+        {
+            try
+            {
+                Convert.ToDouble(value);
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>"[name]" for a dimension, "parent.[name]" below it.</summary>
+        internal static string MakeUniqueName(string name, string parentUniqueName)
+        {
+            string own = "[" + name + "]";
+            return string.IsNullOrEmpty(parentUniqueName) ? own : parentUniqueName + "." + own;
+        }
+
+        /// <summary>
+        /// Formats a cell value: null gives the empty-data text; the format is the given one or else
+        /// the default; "Currency" stands for the currency format, "Standard" and "Percent" for the
+        /// usual number formats, any other text is a .NET format string.
+        /// </summary>
+        internal static string InternalFormatValue(object value, string format, string defaultFormat, string currencyFormat, string emptyDataString)
+        {
+            if (value == null || value is DBNull) return emptyDataString;
+            string f = string.IsNullOrEmpty(format) ? defaultFormat : format;
+            if (f == "Currency") f = currencyFormat;
+            else if (f == "Standard") f = "#,0.00";
+            else if (f == "Percent") f = "0.00%";
+            if (string.IsNullOrEmpty(f) || !(value is IFormattable fv)) return Convert.ToString(value);
+            return fv.ToString(f, CultureInfo.CurrentCulture);
+        }
+
+        internal static string ToDisplayName(object value)
+        {
+            return value == null || value is DBNull ? string.Empty : Convert.ToString(value);
+        }
+
+        internal static string Join(string separator, List<string> values)
+        {
+            return string.Join(separator, values.ToArray());
+        }
+
+        /// <summary>
+        /// True when the text is longer than maxLength: then result holds it cut, at a space among
+        /// the last five characters if there is one, with "..." added.
+        /// </summary>
+        internal static bool CutText(string source, int maxLength, out string result)
+        {
+            if (source.Length <= maxLength)
+            {
+                result = source;
+                return false;
+            }
+            int i = maxLength - 1;
+            for (int j = i; j > i - 5 && j >= 0; j--)
+            {
+                if (source[j] == ' ')
+                {
+                    i = j - 1;
+                    break;
+                }
+            }
+            result = source.Substring(0, Math.Max(i, 0)) + "...";
+            return true;
+        }
+
+        internal static bool IsEqualsArrayFloat(float[] a, float[] b)
+        {
+            if (ReferenceEquals(a, b)) return true;
+            if (a == null || b == null || a.Length != b.Length) return false;
+            for (int i = 0; i < a.Length; i++)
+                if (a[i] != b[i]) return false;
+            return true;
+        }
+
+        /// <summary>"#AARRGGBB", the text form that GetColorFromString reads back.</summary>
+        internal static string ColorToStringMedia(Color color)
+        {
+            return string.Format("#{0:X2}{1:X2}{2:X2}{3:X2}", color.A, color.R, color.G, color.B);
+        }
+
+        /// <summary>Reads "#AARRGGBB", "#RRGGBB" or a colour name.</summary>
+        internal static Color GetColorFromString(string value)
+        {
+            if (string.IsNullOrEmpty(value)) return Color.Empty;
+            string s = value.Trim();
+            if (s.StartsWith("#") && s.Length == 9)
+                return Color.FromArgb(int.Parse(s.Substring(1), NumberStyles.HexNumber));
+            return ColorTranslator.FromHtml(s);
+        }
+
+        /// <summary>The enum value's Description attribute, or its name.</summary>
+        internal static string GetlocalizedDescription(object value, Type enumType)
+        {
+            string name = Enum.GetName(enumType, value);
+            if (name == null) return Convert.ToString(value);
+            var field = enumType.GetField(name);
+            var attrs = (DescriptionAttribute[])field.GetCustomAttributes(typeof(DescriptionAttribute), false);
+            return attrs.Length > 0 ? attrs[0].Description : name;
+        }
+
+        /// <summary>
+        /// The member name of a date on a time level, and its rank (the number the members sort by).
+        /// </summary>
+        internal static void DateToMemberName(DateTime date, TBIMembersType type, out double id, out string name)
+        {
+            DateTimeFormatInfo fi = CultureInfo.CurrentCulture.DateTimeFormat;
+            switch (type)
+            {
+                case TBIMembersType.ltTimeYear: id = date.Year; name = date.Year.ToString(); break;
+                case TBIMembersType.ltTimeHalfYear: id = (date.Month - 1) / 6 + 1; name = "Half " + id; break;
+                case TBIMembersType.ltTimeQuarter: id = (date.Month - 1) / 3 + 1; name = "Quarter " + id; break;
+                case TBIMembersType.ltTimeMonthLong: id = date.Month; name = fi.GetMonthName(date.Month); break;
+                case TBIMembersType.ltTimeMonthShort: id = date.Month; name = fi.GetAbbreviatedMonthName(date.Month); break;
+                case TBIMembersType.ltTimeMonthNumber: id = date.Month; name = date.Month.ToString(); break;
+                case TBIMembersType.ltTimeWeekOfYear:
+                    id = fi.Calendar.GetWeekOfYear(date, fi.CalendarWeekRule, fi.FirstDayOfWeek); name = id.ToString(); break;
+                case TBIMembersType.ltTimeDayOfYear: id = date.DayOfYear; name = id.ToString(); break;
+                case TBIMembersType.ltTimeDayOfMonth: id = date.Day; name = id.ToString(); break;
+                case TBIMembersType.ltTimeDayOfWeekLong:
+                    id = ((int)date.DayOfWeek - (int)fi.FirstDayOfWeek + 7) % 7; name = fi.GetDayName(date.DayOfWeek); break;
+                case TBIMembersType.ltTimeDayOfWeekShort:
+                    id = ((int)date.DayOfWeek - (int)fi.FirstDayOfWeek + 7) % 7; name = fi.GetAbbreviatedDayName(date.DayOfWeek); break;
+                case TBIMembersType.ltTimeHour: id = date.Hour; name = id.ToString(); break;
+                case TBIMembersType.ltTimeMinute: id = date.Minute; name = id.ToString(); break;
+                case TBIMembersType.ltTimeSecond: id = date.Second; name = id.ToString(); break;
+                default: id = date.ToOADate(); name = date.ToString(CultureInfo.CurrentCulture); break;
+            }
+        }
+    }
+}
