@@ -4,8 +4,6 @@ namespace SydeMex.WinForms.GridChart
 	using System.Drawing;
 	using System.Runtime.CompilerServices;
 	using SydeMex.Common;
-	using SydeMex.CyriTia;
-	using SydeMex.CyriTia.Address;
 
 	/// <summary>
 	/// A grid cell that holds charts, addressed by a cube address and its row and column members.

@@ -8,19 +8,11 @@ using System.Resources;
 namespace SydeMex.Common
 {
     /// <summary>
-    /// Helpers shared by the controls and the cube: the assembly's resource strings, value tests and
-    /// formatting, unique names, colours and time members.
+    /// The controls' part of the product's utilities: the assembly's resource strings, text, colours
+    /// and time members (the cube model's part is CubeModel/RadarUtils.Model.cs).
     /// </summary>
-    internal static class RadarUtils
+    public static partial class RadarUtils
     {
-        /// <summary>Product identifiers written into saved cube and grid streams.</summary>
-        internal const string rsWinFormsDesktop = "WinForms Desktop";
-        internal const string rsWinFormsMSAS = "WinForms MSAS";
-        internal const string rsAspNetDesktop = "ASP.NET Desktop";
-        internal const string rsAspNetMSAS = "ASP.NET MSAS";
-        internal const string rsWpfDesktop = "WPF Desktop";
-        internal const string rsWpfMSAS = "WPF MSAS";
-
         /// <summary>File dialog filter of saved grid states.</summary>
         internal const string __FILTER_RSDATA_XML = "Saved states (*.rsdata)|*.rsdata|XML files (*.xml)|*.xml|All files (*.*)|*.*";
 
@@ -34,48 +26,6 @@ namespace SydeMex.Common
         internal static string GetResStr(string name)
         {
             return ResourceManager.GetString(name);
-        }
-
-        /// <summary>True when the value converts to a double (a null converts to 0).</summary>
-        internal static bool IsNumeric(object value)
-        {
-            try
-            {
-                Convert.ToDouble(value);
-                return true;
-            }
-            catch (Exception)
-            {
-                return false;
-            }
-        }
-
-        /// <summary>"[name]" for a dimension, "parent.[name]" below it.</summary>
-        internal static string MakeUniqueName(string name, string parentUniqueName)
-        {
-            string own = "[" + name + "]";
-            return string.IsNullOrEmpty(parentUniqueName) ? own : parentUniqueName + "." + own;
-        }
-
-        /// <summary>
-        /// Formats a cell value: null gives the empty-data text; the format is the given one or else
-        /// the default; "Currency" stands for the currency format, "Standard" and "Percent" for the
-        /// usual number formats, any other text is a .NET format string.
-        /// </summary>
-        internal static string InternalFormatValue(object value, string format, string defaultFormat, string currencyFormat, string emptyDataString)
-        {
-            if (value == null || value is DBNull) return emptyDataString;
-            string f = string.IsNullOrEmpty(format) ? defaultFormat : format;
-            if (f == "Currency") f = currencyFormat;
-            else if (f == "Standard") f = "#,0.00";
-            else if (f == "Percent") f = "0.00%";
-            if (string.IsNullOrEmpty(f) || !(value is IFormattable fv)) return Convert.ToString(value);
-            return fv.ToString(f, CultureInfo.CurrentCulture);
-        }
-
-        internal static string ToDisplayName(object value)
-        {
-            return value == null || value is DBNull ? string.Empty : Convert.ToString(value);
         }
 
         internal static string Join(string separator, List<string> values)

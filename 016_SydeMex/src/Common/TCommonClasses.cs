@@ -1,6 +1,5 @@
 namespace SydeMex.Common
 {
-    using SydeMex.CyriTia;
     using System;
     using System.ComponentModel;
 

@@ -2,7 +2,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using System.Windows.Forms;
-using SydeMex.CyriTia;
 using System;
 using System.Runtime.CompilerServices;
 

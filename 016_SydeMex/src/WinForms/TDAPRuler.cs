@@ -1,7 +1,5 @@
 using System.Drawing;
 using System.Windows.Forms;
-using SydeMex.CyriTia;
-using SydeMex.CyriTia.Utils;
 
 namespace SydeMex.WinForms
 {

@@ -1,6 +1,5 @@
 using System.Drawing.Printing;
 using System.Runtime.CompilerServices;
-using SydeMex.CyriTia;
 
 namespace SydeMex.WinForms
 {

@@ -5,7 +5,6 @@ using System.Drawing.Printing;
 using System.IO;
 using System.Reflection;
 using System.Runtime.CompilerServices;
-using SydeMex.CyriTia;
 
 namespace SydeMex.WinForms
 {

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using SydeMex.Common;
-using SydeMex.CyriTia;
 using System.Reflection;
 using System.Reflection.Emit;
 using System.Linq;

@@ -1,6 +1,5 @@
 using System;
 using SydeMex.Common;
-using SydeMex.CyriTia;
 using System.Runtime.CompilerServices;
 
 namespace SydeMex.WinForms.GridChart

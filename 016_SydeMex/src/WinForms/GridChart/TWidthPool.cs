@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
-using SydeMex.CyriTia;
 using SydeMex.WinForms.Analysis;
 
 namespace SydeMex.WinForms.GridChart

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using SydeMex.Common;
-using SydeMex.CyriTia;
 using System.Runtime.CompilerServices;
 
 namespace SydeMex.WinForms.GridChart

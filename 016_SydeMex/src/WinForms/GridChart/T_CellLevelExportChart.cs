@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using SydeMex.Common;
-using SydeMex.CyriTia;
 using System.Drawing;
 using System.Runtime.CompilerServices;
 

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 using SydeMex.Common;
-using SydeMex.CyriTia.Common;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Runtime.CompilerServices;
