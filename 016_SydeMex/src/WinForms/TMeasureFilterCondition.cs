@@ -206,7 +206,7 @@ namespace SydeMex.WinForms
 
       if (dialog.ShowDialog() == DialogResult.OK)
       {
-        (filter.Measure.Grid as SydeMex.CyriTia.Winforms.TOLAPControlGeneral).CellSet.Rebuild();
+        (filter.Measure.Grid as SydeMex.WinForms.TOLAPControlGeneral).CellSet.Rebuild();
         return true;
       }
       else

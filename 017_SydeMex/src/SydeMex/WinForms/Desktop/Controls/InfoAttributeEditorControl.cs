@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using SydeMex.CyriTiaChart;
 using SydeMex.WinForms.Desktop.Design;
 using SydeMex.WinForms.Desktop.Controls;
 

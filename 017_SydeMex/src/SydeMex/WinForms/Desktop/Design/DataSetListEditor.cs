@@ -7,7 +7,6 @@ using System.Drawing.Design;
 using System.Windows.Forms.Design;
 using System.Windows.Forms;
 using SydeMex.Common;
-using SydeMex.CyriTiaChart;
 
 namespace SydeMex.WinForms.Desktop.Design
 {

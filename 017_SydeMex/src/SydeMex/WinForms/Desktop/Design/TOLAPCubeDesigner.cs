@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Windows.Forms.Design;
-using SydeMex.CyriTiaChart;
 
 namespace SydeMex.WinForms.Desktop.Design
 {
