@@ -220,7 +220,7 @@ namespace HelpdeskResponder
             string now = CaseStore.Now();
             cols["EntryID"] = CaseStore.NewEntryId();
             cols["CaseType"] = "Ongoing";
-            cols["Author"] = r.Has("WorkedBy") && r["WorkedBy"] != "" ? r["WorkedBy"] : r["CallerEmail"];
+            cols["Author"] = r["WorkedBy"] != "" ? r["WorkedBy"] : r["CallerEmail"];
             cols["DateCreated"] = now;
             cols["DateReceived"] = r.Received;
             cols["Attachments"] = r["Attachments"];
