@@ -1,7 +1,6 @@
 using ClosedXML.Excel.CalcEngine;
 using SydeMex.Common;
 using SydeMex.CommonChart;
-using SydeMex.WinForms.CommonToolbox;
 using SydeMex.WinForms.Docking;
 using SydeMex.WinForms.Grid;
 using SydeMex.WinForms.GridChart;
@@ -14,6 +13,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;
+using WeifenLuo.WinFormsUI.Docking;
 
 namespace SydeMex.WinForms.Analysis
 {

@@ -10,7 +10,6 @@ using System.Security.Permissions;
 using System.Web;
 using SydeMex.Common;
 using SydeMex.WinForms.Analysis;
-using SydeMex.WinForms.GridDesigners;
 using Font = System.Drawing.Font;
 using Image = System.Drawing.Image;
 
@@ -52,7 +51,6 @@ namespace SydeMex.WinForms.Grid
 			get { return _VM_AxisLayout; }
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private VM_GridAxisLayout _VM_AxisLayout { get { return _mobileAxisLayout ?? (_mobileAxisLayout = new VM_GridAxisLayout(_AxisLayout, this)); } }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
