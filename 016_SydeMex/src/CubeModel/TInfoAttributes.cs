@@ -1,0 +1,30 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Text;
+#if CYRITIA_WEB
+using SydeMex.CyriTia.Common;
+using TCustomOLAPControl = SydeMex.CyriTia.Web.TCustomOLAPGrid;
+namespace SydeMex.CyriTia.Web
+#else
+using SydeMex.Common;
+namespace SydeMex.WinForms
+#endif
+{
+    public class TInfoAttributes : List<TInfoAttribute>
+    {
+        /// <summary>The attribute with that display name (or unique name).</summary>
+        public TInfoAttribute Find(string name)
+        {
+            foreach (TInfoAttribute a in this)
+                if (string.Compare(a.FDisplayName, name, StringComparison.CurrentCultureIgnoreCase) == 0)
+                    return a;
+            foreach (TInfoAttribute a in this)
+                if (a.FUniqueName == name)
+                    return a;
+            return null;
+        }
+    }
+}

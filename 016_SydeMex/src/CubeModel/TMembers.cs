@@ -1,0 +1,38 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Text;
+#if CYRITIA_WEB
+using SydeMex.CyriTia.Common;
+using TCustomOLAPControl = SydeMex.CyriTia.Web.TCustomOLAPGrid;
+namespace SydeMex.CyriTia.Web
+#else
+using SydeMex.Common;
+namespace SydeMex.WinForms
+#endif
+{
+    public class TMembers : List<TMember>
+    {
+        public TMember Find(string uniqueName)
+        {
+            foreach (TMember m in this)
+                if (m.FUniqueName == uniqueName) return m;
+            return null;
+        }
+
+        public TMember FindByDisplayName(string displayName)
+        {
+            foreach (TMember m in this)
+                if (string.Compare(m.FDisplayName, displayName, StringComparison.CurrentCultureIgnoreCase) == 0)
+                    return m;
+            return null;
+        }
+
+        public TMember this[string uniqueName]
+        {
+            get { return Find(uniqueName); }
+        }
+    }
+}
