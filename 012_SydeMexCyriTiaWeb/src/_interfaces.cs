@@ -154,28 +154,6 @@ namespace SydeMex.CyriTia.Web
         Rows
     }
 
-    public interface ILevelCell : ICell
-    {
-        TLevel Level
-        {
-            get;
-        }
-        void ExpandAllNodes(TPossibleDrillActions Mode);
-        void CollapseAllNodes();
-        TPossibleDrillActions PossibleDrillActions
-        {
-            get;
-        }
-        TInfoAttribute Attribute
-        {
-            get;
-        }
-        byte Indent
-        {
-            get;
-        }
-    }
-
     internal interface IEntryAble
     {
         System.Windows.FrameworkElement Entry

@@ -1,11 +1,19 @@
 using System;
 using System.Collections.Generic;
+#if CYRITIA_WEB
 using SydeMex.CyriTia.Common;
 using SydeMex.CyriTia.OleDb;
+#else
+using SydeMex.Common;
+#endif
 using System.Xml.Serialization;
 using System.Runtime.CompilerServices;
 
+#if CYRITIA_WEB
 namespace SydeMex.CyriTia.Web
+#else
+namespace SydeMex.WinForms
+#endif
 {
 	/// <summary>
     /// Список иерархий

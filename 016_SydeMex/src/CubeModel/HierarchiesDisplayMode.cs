@@ -1,0 +1,22 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Text;
+#if CYRITIA_WEB
+using SydeMex.CyriTia.Common;
+using TCustomOLAPControl = SydeMex.CyriTia.Web.TCustomOLAPGrid;
+namespace SydeMex.CyriTia.Web
+#else
+using SydeMex.Common;
+namespace SydeMex.WinForms
+#endif
+{
+    /// <summary>How the levels of a hierarchy show on an axis: as a tree in one column, or one column a level.</summary>
+    public enum HierarchiesDisplayMode
+    {
+        TreeLike,
+        TableLike
+    }
+}

@@ -1,0 +1,158 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Text;
+#if CYRITIA_WEB
+using SydeMex.CyriTia.Common;
+using TCustomOLAPControl = SydeMex.CyriTia.Web.TCustomOLAPGrid;
+namespace SydeMex.CyriTia.Web
+#else
+using SydeMex.Common;
+namespace SydeMex.WinForms
+#endif
+{
+    /// <summary>The cell of a node of a cellset axis: a member, a total, a measure or a show mode.</summary>
+    internal class TCellSetMemberCell : IMemberCell
+    {
+        internal readonly TCellSet FCellSet;
+        internal readonly TCellsetMember FNode;
+
+        internal TCellSetMemberCell(TCellSet cellSet, TCellsetMember node)
+        {
+            FCellSet = cellSet;
+            FNode = node;
+        }
+
+        public int StartColumn { get { return FNode.FStartColumn; } }
+        public int StartRow { get { return FNode.FStartRow; } }
+        public int PagedStartColumn { get { return FNode.FStartColumn; } }
+        public int PagedStartRow { get { return FNode.FStartRow; } }
+        public int ColSpan { get { return FNode.FColSpan; } }
+        public int RowSpan { get { return FNode.FRowSpan; } }
+
+        public string Value
+        {
+            get
+            {
+                if (FNode.FMeasure != null && (FNode.FMember == null || FNode.FMember.FMemberType == TMemberType.mtMeasure))
+                {
+                    if (FNode.FMode != null && FNode.FMode.FMode != TMeasureShowModeType.smNormal && FNode.FParent != null && FNode.FParent.FMeasure == FNode.FMeasure)
+                        return FNode.FMode.FCaption;
+                    return FNode.FMeasure.DisplayName;
+                }
+                if (FNode.FIsTotal)
+                {
+                    if (FNode.FMember == null) return RadarUtils.GetTotalCaption(null);
+                    return RadarUtils.GetTotalCaption(FNode.FMember.DisplayName);
+                }
+                return FNode.FMember != null ? FNode.FMember.DisplayName : "";
+            }
+        }
+
+        public string Description
+        {
+            get { return FNode.FMember != null ? FNode.FMember.Description : (FNode.FMeasure != null ? FNode.FMeasure.Description : ""); }
+        }
+
+        public System.Drawing.ContentAlignment Alignment { get { return System.Drawing.ContentAlignment.MiddleLeft; } }
+
+        public TCellType CellType { get { return TCellType.ctMember; } }
+
+        public TCellSet CellSet { get { return FCellSet; } }
+
+        public List<TCubeAction> CubeActions { get { return new List<TCubeAction>(); } }
+
+        public TMember Member { get { return FNode.FMember; } }
+
+        public TLevel Level
+        {
+            get
+            {
+                if (FNode.FMember != null) return FNode.FMember.FLevel;
+                if (FNode.FMeasure != null) return FCellSet.FGrid.Measures.Level;
+                return null;
+            }
+        }
+
+        private IMemberCell CellOf(TCellsetMember n)
+        {
+            return n == null ? null : (IMemberCell)FCellSet.Cells(n.FStartColumn, n.FStartRow);
+        }
+
+        public IMemberCell Parent { get { return CellOf(FNode.FParent); } }
+
+        public IMemberCell HierarchyMemberCell
+        {
+            get
+            {
+                if (!FNode.FIsTotal) return this;
+                return FNode.FParent != null && FNode.FParent.FMember == FNode.FMember ? CellOf(FNode.FParent) : null;
+            }
+        }
+
+        private List<TCellsetMember> SiblingNodes
+        {
+            get
+            {
+                List<TCellsetMember> list = FNode.FParent != null ? FNode.FParent.FChildren :
+                    (FNode.FIsRow ? FCellSet.FRowMembers : FCellSet.FColumnMembers);
+                return list.Where(n => !n.FIsTotal).ToList();
+            }
+        }
+
+        public int SiblingsCount { get { return SiblingNodes.Count; } }
+
+        public IMemberCell Siblings(int index)
+        {
+            return CellOf(SiblingNodes[index]);
+        }
+
+        public int ChildrenCount { get { return FNode.FChildren.Count; } }
+
+        public IMemberCell Children(int index)
+        {
+            return CellOf(FNode.FChildren[index]);
+        }
+
+        public ICubeAddress Address { get { return FNode.GetAddress(); } }
+
+        public bool IsTotal { get { return FNode.FIsTotal; } }
+
+        public bool IsGroup { get { return FNode.FMember is TGroupMember; } }
+
+        public bool IsPager { get { return false; } }
+
+        public int CurrentPage { get { return 1; } }
+
+        public void PageTo(int page)
+        {
+        }
+
+        public byte Indent { get { return (byte)Math.Min(255, FNode.FIndent); } }
+
+        public bool IsRow { get { return FNode.FIsRow; } }
+
+        public TPossibleDrillActions PossibleDrillActions
+        {
+            get
+            {
+                TPossibleDrillActions a = FNode.FPossibleDrillActions;
+                if (FNode.FOpened != TPossibleDrillActions.esNone)
+                    a |= TPossibleDrillActions.esCollapsed;
+                return a;
+            }
+        }
+
+        public void DrillAction(TPossibleDrillActions action)
+        {
+            FCellSet.DoDrillAction(FNode, action);
+        }
+
+        public override string ToString()
+        {
+            return Value;
+        }
+    }
+}
