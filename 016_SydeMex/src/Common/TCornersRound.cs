@@ -1,0 +1,12 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace SydeMex.Common
+{
+    [Flags]
+    public enum TCornersRound
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace SydeMex.WinForms
+{
+    internal class THashPages
+    {
+    }
+}
