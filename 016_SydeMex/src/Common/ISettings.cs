@@ -1,11 +1,9 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.Windows.Forms;
-
 namespace SydeMex.Common
 {
-    public interface ISettings
+    /// <summary>
+    /// The whole look of a cell or panel: colours, text and geometry together.
+    /// </summary>
+    internal interface ISettings : ISettingsColor, ISettingsText, ISettingsSizing
     {
     }
 }

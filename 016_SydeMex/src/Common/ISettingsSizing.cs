@@ -1,11 +1,16 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace SydeMex.Common
 {
-    public interface ISettingsSizing
+    /// <summary>
+    /// Geometry part of a cell's look: border width, inner decreases, image placement and corner radiuses.
+    /// </summary>
+    internal interface ISettingsSizing
     {
+        float BorderWidth { get; set; }
+        Padding Decreases { get; set; }
+        TImagePosition ImagePosition { get; set; }
+        bool ImageStretch { get; set; }
+        TRadiuses Radiuses { get; set; }
     }
 }

@@ -1,11 +1,18 @@
-using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
 namespace SydeMex.Common
 {
-    public interface ISettingsText
+    /// <summary>
+    /// Text part of a cell's look: font, alignment, wrapping and the gap around the text.
+    /// </summary>
+    internal interface ISettingsText
     {
+        StringAlignment AlignLine { get; set; }
+        StringAlignment AlignText { get; set; }
+        bool AllowHyphernation { get; set; }
+        Font Font { get; set; }
+        VM_StringFormat StringFormat { get; set; }
+        Padding TextGap { get; set; }
     }
 }

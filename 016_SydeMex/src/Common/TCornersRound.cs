@@ -1,12 +1,17 @@
 using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.Windows.Forms;
 
 namespace SydeMex.Common
 {
+    /// <summary>
+    /// The corners of a rectangle that are drawn rounded.
+    /// </summary>
     [Flags]
     public enum TCornersRound
     {
+        crNone = 0,
+        crLeftTop = 1,
+        crRightTop = 2,
+        crLeftBottom = 4,
+        crRightBottom = 8
     }
 }

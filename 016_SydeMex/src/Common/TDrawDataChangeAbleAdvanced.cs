@@ -1,11 +1,22 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.Windows.Forms;
-
 namespace SydeMex.Common
 {
-    internal class TDrawDataChangeAbleAdvanced
+    /// <summary>
+    /// A changeable copy of the settings of a pivot panel item.
+    /// </summary>
+    internal class TDrawDataChangeAbleAdvanced : TDrawDataChangeAble<ISettings>
     {
+        public TDrawDataChangeAbleAdvanced(ISettings ASettings)
+            : base(ASettings)
+        {
+        }
+
+        public override TDrawDataChangeAble Clone(bool ResetToDefault)
+        {
+            if (ResetToDefault)
+                ResetChanges();
+            TDrawDataChangeAbleAdvanced clone = new TDrawDataChangeAbleAdvanced(new TSettings());
+            LoadToClone(clone, this);
+            return clone;
+        }
     }
 }

@@ -1,11 +1,24 @@
-using System;
-using System.Collections.Generic;
 using System.Drawing;
-using System.Windows.Forms;
 
 namespace SydeMex.Common
 {
+    /// <summary>
+    /// One stop of a gradient: a colour at a position from 0 to 1.
+    /// </summary>
     internal class TPair
     {
+        public TPair(Color AColor, float APosition)
+        {
+            Color = AColor;
+            Position = APosition;
+        }
+
+        public Color Color { get; set; }
+        public float Position { get; set; }
+
+        public override string ToString()
+        {
+            return string.Format("Color={0} Position={1}", Color, Position);
+        }
     }
 }

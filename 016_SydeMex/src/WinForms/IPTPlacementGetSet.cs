@@ -1,11 +1,13 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.Windows.Forms;
-
 namespace SydeMex.WinForms
 {
+    /// <summary>
+    /// Position and size of an item placed on a pivot panel, whether it is a control or only drawn.
+    /// </summary>
     internal interface IPTPlacementGetSet
     {
+        int Left { get; set; }
+        int Top { get; set; }
+        int Width { get; set; }
+        int Height { get; set; }
     }
 }
