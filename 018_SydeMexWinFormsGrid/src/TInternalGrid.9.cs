@@ -11,7 +11,7 @@ namespace SydeMex.WinForms.Grid
 internal partial class TInternalGrid : TInternalGridGeneral,
     IAPContainer
 {
-    internal TOLAPGridSettings VisualSettings
+    internal IOLAPGridSettings VisualSettings
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         get { return ParentOLAP.OLAPGridSettings; }
@@ -25,7 +25,7 @@ internal partial class TInternalGrid : TInternalGridGeneral,
         get { return ParentOLAP.CellSet; }
     }
 
-    internal TOLAPGrid ParentOLAP
+    internal TOLAPControlGeneral ParentOLAP
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         get { return FParentOLAP; }

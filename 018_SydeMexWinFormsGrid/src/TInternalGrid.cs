@@ -86,7 +86,7 @@ namespace SydeMex.WinForms.Grid
         TCustomSpan _DrawingCellUnderMouse;
         TSettings _Settings;
         TDrawDataAdvanced _DrawData;
-        TOLAPGrid FParentOLAP;
+        TOLAPControlGeneral FParentOLAP;
         TDesignMessageHelp _DesignMessageHelp;
         Dictionary<string, int> storedWidths = new Dictionary<string, int>();
 
