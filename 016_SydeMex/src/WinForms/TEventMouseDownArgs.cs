@@ -1,11 +1,46 @@
-using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using SydeMex.Common;
 
 namespace SydeMex.WinForms
 {
-    public class TEventMouseDownArgs : EventArgs
+    /// <summary>
+    /// A mouse button pressed over the grid, with the cell under the mouse (null off the cells)
+    /// and that cell's rectangle.
+    /// </summary>
+    public class TEventMouseDownArgs : MouseEventArgs
     {
+        private readonly ICell FCell;
+        private readonly Rectangle FCellRect;
+
+        public TEventMouseDownArgs(ICell ACell, MouseEventArgs e, Rectangle ACellRect)
+            : base(e.Button, e.Clicks, e.X, e.Y, e.Delta)
+        {
+            FCell = ACell;
+            FCellRect = ACellRect;
+        }
+
+        public TEventMouseDownArgs(MouseEventArgs e)
+            : this(null, e, Rectangle.Empty)
+        {
+        }
+
+        public ICell Cell
+        {
+            get { return FCell; }
+        }
+
+        public Rectangle CellRect
+        {
+            get { return FCellRect; }
+        }
+
+        /// <summary>
+        /// The plain mouse arguments, for the control's own mouse events.
+        /// </summary>
+        public MouseEventArgs AsBaseInstance()
+        {
+            return new MouseEventArgs(Button, Clicks, X, Y, Delta);
+        }
     }
 }
