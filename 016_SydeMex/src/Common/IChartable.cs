@@ -1,0 +1,9 @@
+namespace SydeMex.Common
+{
+    /// <summary>
+    /// What a chart layer is drawn for: a measure group on the Y axis or the measure on the X axis.
+    /// </summary>
+    public interface IChartable : IDescriptionable
+    {
+    }
+}

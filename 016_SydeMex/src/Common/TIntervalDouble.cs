@@ -1,0 +1,6 @@
+namespace SydeMex.Common
+{
+    public class TIntervalDouble
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace SydeMex.CommonChart
+{
+    internal class TPalettePool
+    {
+    }
+}

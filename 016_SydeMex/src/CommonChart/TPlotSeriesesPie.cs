@@ -1,0 +1,11 @@
+using System.Drawing;
+
+namespace SydeMex.CommonChart
+{
+    internal class TPlotSeriesesPie : TPlotDrawerSeries
+    {
+        internal TPlotSeriesesPie(TChartLayer ASeriesCollection) : base(ASeriesCollection) { }
+        public override TChartView PlotView { get { return TChartView.pvPoint; } }
+        public override void Draw(Graphics g) { }
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+using System.Collections.Generic;
+using SydeMex.Common;
+using SydeMex.CommonChart;
+
+namespace SydeMex.WinForms.GridChart
+{
+    public class TChartCellDetails
+    {
+    }
+}

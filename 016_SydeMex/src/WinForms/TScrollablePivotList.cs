@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace SydeMex.WinForms
+{
+    internal class TScrollablePivotList : Panel
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace SydeMex.WinForms
+{
+    public class TToolWindow : Panel
+    {
+    }
+}
