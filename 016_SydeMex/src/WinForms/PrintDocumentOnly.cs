@@ -78,7 +78,7 @@ namespace SydeMex.WinForms
         e.Cancel = true;
       }
 
-      CubeBase source = FGrid.CellSet;
+      TCellSet source = FGrid.CellSet;
       if (source == null)
       {
         e.Cancel = true;

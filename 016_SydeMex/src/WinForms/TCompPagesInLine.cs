@@ -24,7 +24,7 @@ namespace SydeMex.WinForms
 		{
 			base.Compose();
 			TExportOptions options = ExportMain.Options;
-			TExportOptionsPDF pdfoptions = ExportMain.OLAPExport.OptionsPDF;
+			TFormatOptionsPDF pdfoptions = ExportMain.OLAPExport.OptionsPDF;
 			Padding pagepadding = ExportMain.Options.PagePadding;
 			Size pagesize = ExportMain.Options.SizePageInPixels;
 			Padding padding = new Padding(Convert.ToInt32(TExportCommon.UnitsToDot((double)pagepadding.Left, ExportMain.Options.Unit)), Convert.ToInt32(TExportCommon.UnitsToDot((double)pagepadding.Top, ExportMain.Options.Unit)), Convert.ToInt32(TExportCommon.UnitsToDot((double)pagepadding.Right, ExportMain.Options.Unit)), Convert.ToInt32(TExportCommon.UnitsToDot((double)pagepadding.Bottom, ExportMain.Options.Unit)));

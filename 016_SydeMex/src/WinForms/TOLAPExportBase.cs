@@ -227,8 +227,8 @@ namespace SydeMex.WinForms {
 			if (FChange)
 				Grid.EndUpdate();
 		}
-		TExportToPDF FExportToPrint;
-		internal TExportToPDF ExportPrint {
+		TExportToPrintBase FExportToPrint;
+		internal TExportToPrintBase ExportPrint {
 			get {
 				if (FExportToPrint == null)
 					InitExportToPrint();

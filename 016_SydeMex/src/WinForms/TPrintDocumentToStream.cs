@@ -100,7 +100,7 @@ namespace SydeMex.WinForms
 
       OLAPExport.ExportPrint.ExportBegin();
 
-      Stream[] streams = exp.ExportTo(OLAPExport.ExportPrint.Cells2Dim, OLAPExport.ExportPrint.Composition);
+      Stream[] streams = exp.ExportTo(OLAPExport.ExportPrint.Cells2Dim, OLAPExport.ExportPrint.Composition).ToArray();
       foreach (Stream str in streams)
       {
         MemoryStream memstream = str as MemoryStream;
@@ -117,7 +117,7 @@ namespace SydeMex.WinForms
       base.OnBeginPrint(e);
       // Base rebuilt the paper size just before, so scaling never compounds. If the enum value
       // were 144, 800 would become 1600.
-      if (OLAPExport.Options.Unit == TUnit.tuPixel && this.FResolution != TPrintResolution.pr72)
+      if (OLAPExport.Options.Unit == TMeasureUnits.muDot && this.FResolution != TPrintResolution.pr72)
       {
         int koef = Convert.ToInt32(FResolution);
         int width = this.DefaultPageSettings.PaperSize.Width;
