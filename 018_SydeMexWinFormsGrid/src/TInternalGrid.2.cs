@@ -104,17 +104,6 @@ namespace SydeMex.WinForms.Grid
 			return sz;
 		}
 
-		struct TSearchHelp
-		{
-			public int width;
-			public double ratio;
-			public double mark;
-			public double MarkGoodRect;
-			public double MarkNowWraps;
-			public double MarkSanction;
-			public double MarkOnceString;
-		};
-
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void FocusCell(int ACol, int ARow, bool MoveAnchor)
 		{

@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Windows;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.ComponentModel.Design;
