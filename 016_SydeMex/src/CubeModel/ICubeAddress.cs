@@ -24,6 +24,8 @@ namespace SydeMex.WinForms
         internal SortedList<int, TMember> FLevelsAndMembers = new SortedList<int, TMember>();
         internal TMeasure FMeasure;
         internal TMeasureShowMode FMeasureMode;
+        /// <summary>Any value a caller keeps with the address (part of its text key).</summary>
+        internal object FTag;
 
         public ICubeAddress(TCustomOLAPControl grid)
         {
@@ -61,6 +63,16 @@ namespace SydeMex.WinForms
                 return FMeasureMode;
             }
             set { FMeasureMode = value; }
+        }
+
+        /// <summary>The position of the show mode in the measure's modes (0 for the plain value).</summary>
+        internal int FModeID
+        {
+            get
+            {
+                TMeasureShowMode m = MeasureMode;
+                return m == null || FMeasure == null ? 0 : Math.Max(0, FMeasure.FShowModes.IndexOf(m));
+            }
         }
 
         public int LevelsCount { get { return FLevelsAndMembers.Count; } }

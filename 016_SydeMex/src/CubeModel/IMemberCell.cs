@@ -19,7 +19,10 @@ namespace SydeMex.WinForms
     public interface IMemberCell : ICell
     {
         TMember Member { get; }
-        TLevel Level { get; }
+        /// <summary>The cell of the level the member is on.</summary>
+        ILevelCell Level { get; }
+        /// <summary>The member of the given type on the cell's path (the cell's own member, or one of an outer cell).</summary>
+        TMember GetMember(TMemberType memberType);
         /// <summary>The member cell this one is nested in (the outer member or the parent).</summary>
         IMemberCell Parent { get; }
         /// <summary>The member cell of this cell's hierarchy that carries the member (itself, or the member of a total).</summary>

@@ -1,4 +1,17 @@
-HEADER
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Text;
+#if CYRITIA_WEB
+using SydeMex.CyriTia.Common;
+using TCustomOLAPControl = SydeMex.CyriTia.Web.TCustomOLAPGrid;
+namespace SydeMex.CyriTia.Web
+#else
+using SydeMex.Common;
+namespace SydeMex.WinForms
+#endif
 {
     /// <summary>
     /// Where a control's hierarchies and measures stand: the rows, columns and page (filter) axes,

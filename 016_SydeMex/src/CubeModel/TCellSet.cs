@@ -487,22 +487,22 @@ namespace SydeMex.WinForms
             if (AColumn < FFixedColumns && ARow < FFixedRows)
             {
                 if (ARow == FFixedRows - 1 && AColumn < FRowLevels.Count && FRowLevels[AColumn].FLevel != null)
-                    return new TCellSetLevelCell(this, FRowLevels[AColumn], AColumn, ARow);
+                    return new T_LevelCell(this, FRowLevels[AColumn], AColumn, ARow);
                 if (AColumn == FFixedColumns - 1 && ARow < FColumnLevels.Count && FColumnLevels[ARow].FLevel != null)
-                    return new TCellSetLevelCell(this, FColumnLevels[ARow], AColumn, ARow);
+                    return new T_LevelCell(this, FColumnLevels[ARow], AColumn, ARow);
                 return new TCellSetEmptyCell(this, AColumn, ARow);
             }
             if (ARow < FFixedRows)
             {
                 TCellsetMember n = ColumnNode(AColumn, ARow);
                 if (n == null) return new TCellSetEmptyCell(this, AColumn, ARow);
-                return new TCellSetMemberCell(this, n);
+                return new T_MemberCell(this, n);
             }
             if (AColumn < FFixedColumns)
             {
                 TCellsetMember n = RowNode(AColumn, ARow);
                 if (n == null) return new TCellSetEmptyCell(this, AColumn, ARow);
-                return new TCellSetMemberCell(this, n);
+                return new T_MemberCell(this, n);
             }
             return new TCellSetDataCell(this, AColumn, ARow);
         }
@@ -571,6 +571,16 @@ namespace SydeMex.WinForms
                 FDrillActions.Add(new DrillAction(action, h));
             }
             if (!FGrid.IsUpdating) Rebuild();
+        }
+
+        /// <summary>Closes every member of the level (its drills and those of its hierarchy go).</summary>
+        public void CollapseAllNodes(TLevel level)
+        {
+            if (level == null || level.FHierarchy == null) return;
+            THierarchy h = level.FHierarchy;
+            FDrillActions.RemoveAll(d => d.FHierarchy == h &&
+                (d.FMembers.Count == 0 || (d.Member != null && d.Member.FLevel == level)));
+            if (FGrid != null && !FGrid.IsUpdating) Rebuild();
         }
 
         /// <summary>Drops the drills of hierarchies no longer on the rows or columns.</summary>

@@ -38,6 +38,12 @@ namespace SydeMex.WinForms
         [Browsable(false)]
         public TCyriTia Cube { get { return FCube; } }
 
+        /// <summary>True for a dimension of dates.</summary>
+        public bool IsTimeDimension
+        {
+            get { return fDimensionType == TDimensionType.dtTime || FHierarchies.Any(h => h.IsDate); }
+        }
+
         public string DisplayName
         {
             get { return FDisplayName; }
@@ -58,7 +64,7 @@ namespace SydeMex.WinForms
         }
 
         [DefaultValue(TDimensionType.dtNormal)]
-        public TDimensionType DimensionType
+        internal TDimensionType DimensionType
         {
             get { return fDimensionType; }
             set { fDimensionType = value; }

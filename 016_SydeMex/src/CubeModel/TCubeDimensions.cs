@@ -13,8 +13,31 @@ using SydeMex.Common;
 namespace SydeMex.WinForms
 #endif
 {
-    public class TCubeDimensions : List<TCubeDimension>
+    public class TCubeDimensions : List<TCubeDimension>, IStreamedObject
     {
+        /// <summary>The cube, set when the dimensions are read from a stream.</summary>
+        internal TCyriTia FCube;
+
+        void IStreamedObject.WriteStream(BinaryWriter writer, object options)
+        {
+            TCubeMetadataStream.WriteDimensions(writer, this);
+        }
+
+        void IStreamedObject.ReadStream(BinaryReader reader, object options)
+        {
+            TCubeMetadataStream.ReadDimensions(reader, this, FCube ?? options as TCyriTia);
+        }
+
+        /// <summary>The dimension that has a hierarchy on the same table and field as the measure.</summary>
+        internal TCubeDimension FindByMeasure(TCubeMeasure measure)
+        {
+            foreach (TCubeDimension d in this)
+                foreach (TCubeHierarchy h in d.FHierarchies)
+                    if (h.FDataTable == measure.FDataTable && h.FDisplayField == measure.FSourceField)
+                        return d;
+            return null;
+        }
+
         public TCubeDimension Find(string uniqueName)
         {
             foreach (TCubeDimension d in this)

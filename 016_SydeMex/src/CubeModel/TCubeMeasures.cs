@@ -13,8 +13,21 @@ using SydeMex.Common;
 namespace SydeMex.WinForms
 #endif
 {
-    public class TCubeMeasures : List<TCubeMeasure>
+    public class TCubeMeasures : List<TCubeMeasure>, IStreamedObject
     {
+        /// <summary>The cube, set when the measures are read from a stream.</summary>
+        internal TCyriTia FCube;
+
+        void IStreamedObject.WriteStream(BinaryWriter writer, object options)
+        {
+            TCubeMetadataStream.WriteMeasures(writer, this);
+        }
+
+        void IStreamedObject.ReadStream(BinaryReader reader, object options)
+        {
+            TCubeMetadataStream.ReadMeasures(reader, this, FCube ?? options as TCyriTia);
+        }
+
         public TCubeMeasure Find(string uniqueName)
         {
             foreach (TCubeMeasure m in this)

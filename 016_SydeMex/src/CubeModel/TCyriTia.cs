@@ -38,6 +38,8 @@ namespace SydeMex.WinForms
 
         protected TCyriTia()
         {
+            frcDimensions.FCube = this;
+            frcMeasures.FCube = this;
         }
 
         #region Metadata

@@ -120,8 +120,9 @@ namespace SydeMex.WinForms
         }
 
         /// <summary>Rebinds the dimensions and hierarchies to the cube after a read from a stream.</summary>
-        internal void RestoreAfterSerialization(TCyriTia cube)
+        internal void RestoreAfterSerialization(TCustomOLAPControl grid)
         {
+            TCyriTia cube = grid != null ? grid.Cube : null;
             if (cube == null) return;
             foreach (TDimension d in this)
             {

@@ -41,6 +41,8 @@ namespace SydeMex.WinForms
         internal int FUpdateCounter;
         internal bool FInitEventFired;
         internal List<TMember> FCustomMembers = new List<TMember>();
+        /// <summary>The user moved members by hand; sorting keeps their order.</summary>
+        internal bool FCustomOrder;
 
         internal THierarchy(TDimension dimension)
         {
@@ -146,6 +148,7 @@ namespace SydeMex.WinForms
             {
                 if (FSortType == value) return;
                 FSortType = value;
+                FCustomOrder = false;
                 Sort();
             }
         }
@@ -333,6 +336,7 @@ namespace SydeMex.WinForms
 
         internal void SortMembers()
         {
+            if (FCustomOrder) return;
             Comparison<TMember> cmp = CompareMembers;
             foreach (TLevel l in FLevels)
             {
@@ -592,6 +596,45 @@ namespace SydeMex.WinForms
             }
             m.FLevel.RemoveMember(m);
             SortMembers();
+        }
+
+        /// <summary>Puts the members into the group.</summary>
+        public void MoveToGroup(TGroupMember group, IEnumerable<TMember> members)
+        {
+            foreach (TMember m in members)
+            {
+                if (m == group || group.FGroupedMembers.Contains(m)) continue;
+                TMembers sib = m.SiblingsList;
+                if (sib != null) sib.Remove(m);
+                TGroupMember old = m.FParent as TGroupMember;
+                if (old != null) { old.FGroupedMembers.Remove(m); old.FChildren.Remove(m); }
+                group.FGroupedMembers.Add(m);
+                group.FChildren.Add(m);
+                m.FParent = group;
+            }
+            SortMembers();
+            DataChanged();
+        }
+
+        /// <summary>Takes the members out of their groups, back to their places.</summary>
+        public void MoveFromGroup(IEnumerable<TMember> members)
+        {
+            foreach (TMember m in members)
+            {
+                TGroupMember g = m.FParent as TGroupMember;
+                if (g == null) continue;
+                g.FGroupedMembers.Remove(m);
+                g.FChildren.Remove(m);
+                m.FParent = null;
+                if (m.FCubeMember != null && m.FCubeMember.FParent != null)
+                    m.FParent = FindMemberByUniqueName(m.FCubeMember.FParent.FUniqueName);
+                TMembers list = m.FParent == null ? m.FLevel.FMembers :
+                    (m.FParent.FLevel == m.FLevel ? m.FParent.FChildren : m.FParent.FNextLevelChildren);
+                if (!list.Contains(m)) list.Add(m);
+                if (g.FGroupedMembers.Count == 0) DeleteCustomMember(g);
+            }
+            SortMembers();
+            DataChanged();
         }
 
         internal void DeleteGroups()

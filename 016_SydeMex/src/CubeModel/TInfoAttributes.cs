@@ -15,6 +15,17 @@ namespace SydeMex.WinForms
 {
     public class TInfoAttributes : List<TInfoAttribute>
     {
+        public TInfoAttributes()
+        {
+        }
+
+        /// <summary>A copy of the attributes of the hierarchy.</summary>
+        public TInfoAttributes(TCubeHierarchy hierarchy)
+        {
+            if (hierarchy != null)
+                AddRange(hierarchy.FInfoAttributes);
+        }
+
         /// <summary>The attribute with that display name (or unique name).</summary>
         public TInfoAttribute Find(string name)
         {

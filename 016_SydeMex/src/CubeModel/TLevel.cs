@@ -110,6 +110,25 @@ namespace SydeMex.WinForms
             }
         }
 
+        /// <summary>The kind of the level's members (htMeasures for the level of measures).</summary>
+        public THierarchyDataType LevelType
+        {
+            get
+            {
+                if (FMeasures != null) return THierarchyDataType.htMeasures;
+                if (FCubeLevel != null) return FCubeLevel.FLevelType;
+                return THierarchyDataType.htCommon;
+            }
+        }
+
+        private TPagerSettings FPagerSettings;
+
+        /// <summary>How the members of the level are split into pages.</summary>
+        public TPagerSettings PagerSettings
+        {
+            get { return FPagerSettings ?? (FPagerSettings = new TPagerSettings()); }
+        }
+
         public TTotalAppearance TotalAppearance
         {
             get { return FHierarchy != null ? FHierarchy.TotalAppearance : TTotalAppearance.taInvisible; }

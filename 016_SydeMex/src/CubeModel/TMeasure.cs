@@ -57,6 +57,12 @@ namespace SydeMex.WinForms
 
         public TCubeMeasure CubeMeasure { get { return FCubeMeasure; } }
 
+        /// <summary>The measure whose data the item shows (the measure itself).</summary>
+        public TMeasure MeasureData { get { return this; } }
+
+        /// <summary>True while the measure is shown.</summary>
+        public bool IsActive { get { return FVisible; } }
+
         public string UniqueName { get { return FUniqueName; } }
 
         public string DisplayName

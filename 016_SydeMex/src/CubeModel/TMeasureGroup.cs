@@ -19,6 +19,11 @@ namespace SydeMex.WinForms
         IChartable,
         IDescriptionable
     {
+        /// <summary>The measures of the group.</summary>
+        public IList<TMeasure> Measures { get { return this; } }
+
+        public string UniqueName { get { return ((IDescriptionable)this).UniqueName; } }
+
         #region IDescriptionable Members
 
         string IDescriptionable.DisplayName

@@ -45,6 +45,9 @@ namespace SydeMex.WinForms
 
         public string UniqueName { get { return FUniqueName; } }
 
+        /// <summary>The picture of the mode in menus (none by default).</summary>
+        public System.Drawing.Image Bitmap { get; set; }
+
         public bool Visible
         {
             get { return FVisible; }

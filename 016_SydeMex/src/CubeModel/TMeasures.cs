@@ -82,8 +82,9 @@ namespace SydeMex.WinForms
         }
 
         /// <summary>Rebinds the measures to the cube's measures after a read from a stream.</summary>
-        internal void RestoreAfterSerialization(TCyriTia cube)
+        internal void RestoreAfterSerialization(TCustomOLAPControl grid)
         {
+            TCyriTia cube = grid != null ? grid.Cube : null;
             if (cube == null) return;
             foreach (TMeasure m in this)
                 if (m.FCubeMeasure == null)

@@ -30,6 +30,18 @@ namespace SydeMex.WinForms
             return null;
         }
 
+        /// <summary>
+        /// Moves the member to the position; the members keep this order until they are sorted
+        /// again by a new sort type.
+        /// </summary>
+        public void MoveMember(TMember member, int index)
+        {
+            if (!Remove(member)) return;
+            Insert(Math.Max(0, Math.Min(index, Count)), member);
+            if (member.FLevel != null && member.FLevel.FHierarchy != null)
+                member.FLevel.FHierarchy.FCustomOrder = true;
+        }
+
         public TMember this[string uniqueName]
         {
             get { return Find(uniqueName); }

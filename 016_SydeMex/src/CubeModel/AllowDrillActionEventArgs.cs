@@ -1,7 +1,15 @@
 using System;
+#if CYRITIA_WEB
 using SydeMex.CyriTia.Common;
+#else
+using SydeMex.Common;
+#endif
 
+#if CYRITIA_WEB
 namespace SydeMex.CyriTia.Web
+#else
+namespace SydeMex.WinForms
+#endif
 {
     /// <summary>
     /// Provides data for the <see cref="TPivotTable.OnAllowDrillAction"/> event.

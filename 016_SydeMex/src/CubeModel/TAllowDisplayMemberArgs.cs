@@ -1,9 +1,15 @@
+#if CYRITIA_WEB
 using SydeMex.CyriTiaCore;
+#endif
 using System;
 using System.Runtime.CompilerServices;
 using System.Web;
 
+#if CYRITIA_WEB
 namespace SydeMex.CyriTia.Web
+#else
+namespace SydeMex.WinForms
+#endif
 {
     /// <summary>
     /// Event data for deciding whether one cube member is displayed. Only Allow can be changed; the

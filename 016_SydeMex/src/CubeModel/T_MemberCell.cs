@@ -14,12 +14,12 @@ namespace SydeMex.WinForms
 #endif
 {
     /// <summary>The cell of a node of a cellset axis: a member, a total, a measure or a show mode.</summary>
-    internal class TCellSetMemberCell : IMemberCell
+    internal class T_MemberCell : IMemberCell
     {
         internal readonly TCellSet FCellSet;
         internal readonly TCellsetMember FNode;
 
-        internal TCellSetMemberCell(TCellSet cellSet, TCellsetMember node)
+        internal T_MemberCell(TCellSet cellSet, TCellsetMember node)
         {
             FCellSet = cellSet;
             FNode = node;
@@ -66,14 +66,27 @@ namespace SydeMex.WinForms
 
         public TMember Member { get { return FNode.FMember; } }
 
-        public TLevel Level
+        public ILevelCell Level
         {
             get
             {
-                if (FNode.FMember != null) return FNode.FMember.FLevel;
-                if (FNode.FMeasure != null) return FCellSet.FGrid.Measures.Level;
-                return null;
+                TLevel l = null;
+                if (FNode.FMember != null) l = FNode.FMember.FLevel;
+                else if (FNode.FMeasure != null) l = FCellSet.FGrid.Measures.Level;
+                if (l == null) return null;
+                List<TCellsetLevel> levels = FNode.FIsRow ? FCellSet.FRowLevels : FCellSet.FColumnLevels;
+                TCellsetLevel cl = levels.FirstOrDefault(x => x.FLevel == l) ?? new TCellsetLevel(l, FNode.FAxisLevel, FNode.FIsRow);
+                return FNode.FIsRow ? new T_LevelCell(FCellSet, cl, cl.FIndex, Math.Max(0, FCellSet.FFixedRows - 1))
+                                    : new T_LevelCell(FCellSet, cl, Math.Max(0, FCellSet.FFixedColumns - 1), cl.FIndex);
             }
+        }
+
+        public TMember GetMember(TMemberType memberType)
+        {
+            for (TCellsetMember n = FNode; n != null; n = n.FParent)
+                if (n.FMember != null && !n.FIsTotal && n.FMember.FMemberType == memberType)
+                    return n.FMember;
+            return null;
         }
 
         private IMemberCell CellOf(TCellsetMember n)
@@ -149,6 +162,48 @@ namespace SydeMex.WinForms
         {
             FCellSet.DoDrillAction(FNode, action);
         }
+
+        /// <summary>The axis of the cell: laRow or laColumn.</summary>
+        public TLayoutArea Area { get { return FNode.FIsRow ? TLayoutArea.laRow : TLayoutArea.laColumn; } }
+
+        /// <summary>The member's data (its value in the table), or the cell's text.</summary>
+        public object Data
+        {
+            get
+            {
+                if (FNode.FMember != null && !FNode.FIsTotal && FNode.FMember.FCubeMember != null)
+                    return FNode.FMember.DisplayName;
+                return Value;
+            }
+        }
+
+        private IEnumerable<ICellValue> Attributes(bool asColumn)
+        {
+            List<ICellValue> result = new List<ICellValue>();
+            TMember m = FNode.FIsTotal ? null : FNode.FMember;
+            if (m == null || m.FCubeMember == null || m.FLevel == null || m.FLevel.FCubeLevel == null) return result;
+            TCyriTia cube = FCellSet.FGrid.Cube;
+            foreach (TInfoAttribute a in m.FLevel.FCubeLevel.InfoAttributes)
+            {
+                if (asColumn ? !a.IsDisplayModeAsColumn : !a.IsDisplayModeAsTooltip) continue;
+                object v = null;
+                try
+                {
+                    v = cube.RetrieveInfoAttribute(m.FCubeMember, a.DisplayName);
+                }
+                catch (InvalidOperationException)
+                {
+                }
+                result.Add(new TCellValue(a.DisplayName, v));
+            }
+            return result;
+        }
+
+        /// <summary>The member's info attributes shown beside it.</summary>
+        public IEnumerable<ICellValue> Values { get { return Attributes(true); } }
+
+        /// <summary>The member's info attributes shown in its tooltip.</summary>
+        public IEnumerable<ICellValue> Descriptions { get { return Attributes(false); } }
 
         public override string ToString()
         {

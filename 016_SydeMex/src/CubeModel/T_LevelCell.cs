@@ -14,14 +14,14 @@ namespace SydeMex.WinForms
 #endif
 {
     /// <summary>The caption cell of a level shown on an axis (in the top left corner of a cellset).</summary>
-    internal class TCellSetLevelCell : ILevelCell
+    internal class T_LevelCell : ILevelCell
     {
         private readonly TCellSet FCellSet;
         private readonly TCellsetLevel FLevel;
         private readonly int FColumn;
         private readonly int FRow;
 
-        internal TCellSetLevelCell(TCellSet cellSet, TCellsetLevel level, int column, int row)
+        internal T_LevelCell(TCellSet cellSet, TCellsetLevel level, int column, int row)
         {
             FCellSet = cellSet;
             FLevel = level;
