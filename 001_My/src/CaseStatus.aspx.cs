@@ -159,7 +159,7 @@ public partial class _CaseStatus : System.Web.UI.Page
 
     private string GetCaseStatusPath(string strCaseID)
     {
-        string strTempFolder = Path.GetFullPath(Server.MapPath(".") + "\\Temp\\");
+        string strTempFolder = Path.GetFullPath(Path.Combine(Server.MapPath("."), "Temp") + Path.DirectorySeparatorChar);
         string strXMLPath = Path.GetFullPath(strTempFolder + "CaseStatus_" + strCaseID + ".xml");
         if (!strXMLPath.StartsWith(strTempFolder, StringComparison.OrdinalIgnoreCase))
         {
@@ -248,7 +248,7 @@ public partial class _CaseStatus : System.Web.UI.Page
 
         xmlDoc.AppendChild(xmlNode);
       
-        xmlDoc.Save(Server.MapPath(".") + "\\Temp\\SupportRequest_" + Strings.Replace(Strings.Replace(Strings.Replace(Conversions.ToString(DateAndTime.Now), "/", ".", 1, -1, CompareMethod.Binary), ":", ".", 1, -1, CompareMethod.Binary), " ", ".", 1, -1, CompareMethod.Binary) + ".xml");
+        xmlDoc.Save(Path.Combine(Server.MapPath("."), "Temp", "SupportRequest_" + Strings.Replace(Strings.Replace(Strings.Replace(Conversions.ToString(DateAndTime.Now), "/", ".", 1, -1, CompareMethod.Binary), ":", ".", 1, -1, CompareMethod.Binary), " ", ".", 1, -1, CompareMethod.Binary) + ".xml"));
         xmlDoc = null;
         xmlNode = null;
         xmlChildNode = null;

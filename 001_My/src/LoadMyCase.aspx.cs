@@ -143,7 +143,7 @@ public partial class _LoadMyCase : System.Web.UI.Page
     }
     private string GetTempFilePath(string strFileName)
     {
-        string strTempFolder = Path.GetFullPath(Server.MapPath(".") + "\\Temp\\");
+        string strTempFolder = Path.GetFullPath(Path.Combine(Server.MapPath("."), "Temp") + Path.DirectorySeparatorChar);
         string strFullPath = Path.GetFullPath(strTempFolder + strFileName);
         if (strFullPath.StartsWith(strTempFolder, StringComparison.OrdinalIgnoreCase))
             return strFullPath;
@@ -296,7 +296,7 @@ protected void RequestCaseNumber(string strCaseNumber)
         }
 
         objXMLDoc.AppendChild(objParent);
-        objXMLDoc.Save(Server.MapPath(".") + "\\Temp\\SupportRequest_" + Strings.Replace(Strings.Replace(Strings.Replace(Conversions.ToString(DateAndTime.Now), "/", ".", 1, -1, Microsoft.VisualBasic.CompareMethod.Binary), ":", ".", 1, -1, Microsoft.VisualBasic.CompareMethod.Binary), " ", ".", 1, -1, Microsoft.VisualBasic.CompareMethod.Binary) + ".xml");
+        objXMLDoc.Save(Path.Combine(Server.MapPath("."), "Temp", "SupportRequest_" + Strings.Replace(Strings.Replace(Strings.Replace(Conversions.ToString(DateAndTime.Now), "/", ".", 1, -1, Microsoft.VisualBasic.CompareMethod.Binary), ":", ".", 1, -1, Microsoft.VisualBasic.CompareMethod.Binary), " ", ".", 1, -1, Microsoft.VisualBasic.CompareMethod.Binary) + ".xml"));
         objXMLDoc = null;
         objParent = null;
         objNewXMLNode = null;
@@ -528,6 +528,14 @@ protected void RequestCaseNumber(string strCaseNumber)
         }
         objXMLNode = null;
         return strResult;
+    }
+    /// <summary>
+    /// The name an attachment is shown under: the stored name is relative to Temp and may hold
+    /// folders, the link text is the file's own name.
+    /// </summary>
+    private string GetActualAttachmentName(string strStoredName)
+    {
+        return Path.GetFileName(strStoredName);
     }
     private string GetAttachmentHTML(System.Xml.XmlDocument objXMLFile , string strTagName)
     {

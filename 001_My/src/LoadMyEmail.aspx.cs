@@ -68,7 +68,7 @@ public partial class _LoadMyEmail : System.Web.UI.Page, System.Web.SessionState.
 
     private string GetTempFilePath(string strFileName)
     {
-        string strTempFolder = Path.GetFullPath(base.Server.MapPath(".") + @"\Temp\");
+        string strTempFolder = Path.GetFullPath(Path.Combine(base.Server.MapPath("."), "Temp") + Path.DirectorySeparatorChar);
         string strFilePath = Path.GetFullPath(strTempFolder + strFileName);
         if (!strFilePath.StartsWith(strTempFolder, StringComparison.OrdinalIgnoreCase))
         {
@@ -228,7 +228,7 @@ public partial class _LoadMyEmail : System.Web.UI.Page, System.Web.SessionState.
         node.InnerText = strvalue2;
         element2 = null;
         document.AppendChild(element);
-        document.Save(base.Server.MapPath(".")+@"\Temp\SupportRequest_" + Strings.Replace(Strings.Replace(Strings.Replace(Conversions.ToString(DateAndTime.Now), "/", ".", 1, -1, CompareMethod.Binary), ":", ".", 1, -1, CompareMethod.Binary), " ", ".", 1, -1, CompareMethod.Binary) + ".xml");
+        document.Save(Path.Combine(base.Server.MapPath("."), "Temp", "SupportRequest_" + Strings.Replace(Strings.Replace(Strings.Replace(Conversions.ToString(DateAndTime.Now), "/", ".", 1, -1, CompareMethod.Binary), ":", ".", 1, -1, CompareMethod.Binary), " ", ".", 1, -1, CompareMethod.Binary) + ".xml"));
         document = null;
         element = null;
         node = null;
@@ -276,6 +276,15 @@ public partial class _LoadMyEmail : System.Web.UI.Page, System.Web.SessionState.
         }
         node = null;
         return text;
+    }
+
+    /// <summary>
+    /// The name an attachment is shown under: the stored name is relative to Temp and may hold
+    /// folders, the link text is the file's own name.
+    /// </summary>
+    private string GetActualAttachmentName(string strStoredName)
+    {
+        return Path.GetFileName(strStoredName);
     }
 
     private string GetAttachmentHTML(XmlDocument objXMLFile, string strTagName)

@@ -140,7 +140,7 @@ public class _MyCases : System.Web.UI.Page, System.Web.SessionState.IRequiresSes
 	/// </summary>
 	private string GetMyCasesListFilePath()
 	{
-		string strTempFolder = System.IO.Path.GetFullPath(Server.MapPath(".") + "\\Temp\\");
+		string strTempFolder = System.IO.Path.GetFullPath(System.IO.Path.Combine(Server.MapPath("."), "Temp") + System.IO.Path.DirectorySeparatorChar);
 		string strFilePath = System.IO.Path.GetFullPath(strTempFolder + "MyCases_" + lblCustomerEmail.Text + ".xml");
 
 		// GetFullPath collapses any ".." in the email text, so this prefix test keeps the list
@@ -459,7 +459,7 @@ public class _MyCases : System.Web.UI.Page, System.Web.SessionState.IRequiresSes
 		xDoc.AppendChild(reRootElement);
 		 
 		// Save the XML File Locally on the server
-		xDoc.Save(Server.MapPath(".") + "\\Temp\\SupportRequest_" + Microsoft.VisualBasic.Strings.Replace(Microsoft.VisualBasic.Strings.Replace(Microsoft.VisualBasic.Strings.Replace(Microsoft.VisualBasic.CompilerServices.Conversions.ToString(Microsoft.VisualBasic.DateAndTime.Now), "/", ".", 1, -1, Microsoft.VisualBasic.CompareMethod.Binary), ":", ".", 1, -1, Microsoft.VisualBasic.CompareMethod.Binary), " ", ".", 1, -1, Microsoft.VisualBasic.CompareMethod.Binary) + ".xml");
+		xDoc.Save(System.IO.Path.Combine(Server.MapPath("."), "Temp", "SupportRequest_" + Microsoft.VisualBasic.Strings.Replace(Microsoft.VisualBasic.Strings.Replace(Microsoft.VisualBasic.Strings.Replace(Microsoft.VisualBasic.CompilerServices.Conversions.ToString(Microsoft.VisualBasic.DateAndTime.Now), "/", ".", 1, -1, Microsoft.VisualBasic.CompareMethod.Binary), ":", ".", 1, -1, Microsoft.VisualBasic.CompareMethod.Binary), " ", ".", 1, -1, Microsoft.VisualBasic.CompareMethod.Binary) + ".xml"));
 
 		xDoc = null;
 		reRootElement = null;

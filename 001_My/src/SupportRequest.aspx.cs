@@ -161,7 +161,7 @@ public class _SupportRequest : System.Web.UI.Page
         ddlProblemType.Items.Add(li);
 
        
-        string sFile = Server.MapPath(".") + @"\Bin\ProblemTypes.xml";
+        string sFile = Path.Combine(Server.MapPath("."), "Bin", "ProblemTypes.xml");
         FileInfo info = new System.IO.FileInfo(sFile);
         if (info.Exists)
         {
@@ -234,7 +234,7 @@ public class _SupportRequest : System.Web.UI.Page
         if (!IsPostBack)
             ddl.Items.Clear();
 
-        string sFile = Server.MapPath(".") + @"\bin\" + strXMLName;
+        string sFile = Path.Combine(Server.MapPath("."), "Bin", strXMLName);
         FileInfo info = new System.IO.FileInfo(sFile);
         if (info.Exists)
         {
@@ -395,7 +395,7 @@ public class _SupportRequest : System.Web.UI.Page
         // The file name comes from the current time with "/", ":" and spaces turned into dots, so
         // its resolution is one second; two requests in the same second write the same file name
         // and the later one overwrites the earlier.
-        doc.Save(Server.MapPath(".") + @"\Temp\SupportRequest_" + Strings.Replace(Strings.Replace(Strings.Replace(Conversions.ToString(DateAndTime.Now), "/", ".", 1, -1, CompareMethod.Binary), ":", ".", 1, -1, CompareMethod.Binary), " ", ".", 1, -1, CompareMethod.Binary) + ".xml");
+        doc.Save(Path.Combine(Server.MapPath("."), "Temp", "SupportRequest_" + Strings.Replace(Strings.Replace(Strings.Replace(Conversions.ToString(DateAndTime.Now), "/", ".", 1, -1, CompareMethod.Binary), ":", ".", 1, -1, CompareMethod.Binary), " ", ".", 1, -1, CompareMethod.Binary) + ".xml"));
 
         doc = null;
         root = null;
@@ -522,14 +522,14 @@ public class _SupportRequest : System.Web.UI.Page
             int loop4 = 0;
             int loop5 = dicList.Count - 1;
             string strList = "";
-            string tempFolder = Path.GetFullPath(Server.MapPath(".") + @"\Temp\");
+            string tempFolder = Path.GetFullPath(Path.Combine(Server.MapPath("."), "Temp") + Path.DirectorySeparatorChar);
             for (int count4 = loop4; count4 <= loop5; count4++)
             {
-                string sFile = Conversions.ToString(Operators.ConcatenateObject(Server.MapPath(".") + @"\Temp\", dicList[count4]));
+                string sFile = Path.Combine(Server.MapPath("."), "Temp", Conversions.ToString(dicList[count4]));
                 FileInfo info = new System.IO.FileInfo(sFile);
                 // Only files that exist and resolve inside the Temp folder are listed; a name such
                 // as "..\x" resolves outside it and is dropped, and the StartsWith check relies on
-                // tempFolder ending in a backslash.
+                // tempFolder ending in a separator.
                 if (info.Exists && info.FullName.StartsWith(tempFolder, StringComparison.OrdinalIgnoreCase))
                 {
                     if (strList == "")
@@ -559,7 +559,7 @@ public class _SupportRequest : System.Web.UI.Page
      
         // The knowledge-base file name is built from the category text, one file per category,
         // e.g. "Data_Printing.xml".
-        string sFile = Server.MapPath(".") + @"\Bin\Data_" + ddlProblemCategory.SelectedItem.Text + ".xml";
+        string sFile = Path.Combine(Server.MapPath("."), "Bin", "Data_" + ddlProblemCategory.SelectedItem.Text + ".xml");
 
         try
         {

@@ -46,7 +46,7 @@ public partial class _newCase : System.Web.UI.Page
 		li.Text = CHOOSE;
 		ddlProblemType.Items.Add(li);
 		//Check if XML file exists
-		string strFileIO = Server.MapPath(".") + "\\Bin\\ProblemTypes.xml";
+		string strFileIO = Path.Combine(Server.MapPath("."), "Bin", "ProblemTypes.xml");
 		FileInfo fi = new FileInfo(strFileIO);
 		if (fi.Exists)
 		{
@@ -139,7 +139,7 @@ public partial class _newCase : System.Web.UI.Page
         // The list is cleared only on the first load. If this ran on a postback, the new items
         // would be added after the existing ones.
         if (IsPostBack == false) ddl.Items.Clear();
-        string strFileIO = Server.MapPath(".") + "\\Bin\\" + strXMLName;
+        string strFileIO = Path.Combine(Server.MapPath("."), "Bin", strXMLName);
         FileInfo fi = new FileInfo(strFileIO);
         if (fi.Exists)
         {
@@ -270,7 +270,7 @@ public partial class _newCase : System.Web.UI.Page
 		// The file name comes from the current date and time with "/", ":" and spaces turned into
 		// dots. Two submissions within the same second produce the same name, and the later one
 		// overwrites the earlier.
-		objXMLDoc.Save(Server.MapPath(".") + "\\Temp\\SupportRequest_" + Strings.Replace(Strings.Replace(Strings.Replace(Convert.ToString(DateAndTime.Now), "/", ".", 1, -1), ":", ".", 1, -1), " ", ".", 1, -1) + ".xml");
+		objXMLDoc.Save(Path.Combine(Server.MapPath("."), "Temp", "SupportRequest_" + Strings.Replace(Strings.Replace(Strings.Replace(Convert.ToString(DateAndTime.Now), "/", ".", 1, -1), ":", ".", 1, -1), " ", ".", 1, -1) + ".xml"));
 		objXMLDoc = null;
 		objRequestRoot = null;
 		objNode = null;
@@ -349,13 +349,13 @@ public partial class _newCase : System.Web.UI.Page
         if (dicList.Count > 0)
         {
             FileInfo fi = default(FileInfo);
-            string strTempFolder = Path.GetFullPath(Server.MapPath(".") + "\\Temp\\");
+            string strTempFolder = Path.GetFullPath(Path.Combine(Server.MapPath("."), "Temp") + Path.DirectorySeparatorChar);
             for (i = 0; i <= dicList.Count -1; i++)
             {
                 // Each entry is resolved under Temp and kept only if the file exists and its full
                 // path still starts with the Temp folder, so names that climb out with ".." are
                 // skipped. Kept names are joined with "/", e.g. "a.txt/b.png".
-                strFilename = Path.GetFullPath(Convert.ToString(Server.MapPath(".") + "\\Temp\\" + dicList[i]));
+                strFilename = Path.GetFullPath(Path.Combine(Server.MapPath("."), "Temp", Convert.ToString(dicList[i])));
                 fi = new FileInfo(strFilename);
                 if (fi.Exists && strFilename.StartsWith(strTempFolder, StringComparison.OrdinalIgnoreCase))
                         if (strAttachments == "")
@@ -380,7 +380,7 @@ public partial class _newCase : System.Web.UI.Page
 		DataSet ds = new DataSet();
 		int i = 0;
 		//***
-		string strFileIO = Server.MapPath(".") + "\\Bin\\Data_" + ddlProblemCategory.SelectedItem.Text + ".xml";
+		string strFileIO = Path.Combine(Server.MapPath("."), "Bin", "Data_" + ddlProblemCategory.SelectedItem.Text + ".xml");
 		try
 		{
 			//Check if a knowledge base for this category exists. XML naming is hard-coded

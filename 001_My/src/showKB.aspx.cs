@@ -22,9 +22,9 @@ public class showKB : System.Web.UI.Page {
     /// Any failure while loading or querying is swallowed, leaving the span as it was.
     /// </summary>
     private void listArticles(string strCategory, string strType, string strKBid) {
-        string sPath = Server.MapPath(".") + @"\Bin\Data_" + strCategory + ".xml";
+        string sPath = Path.Combine(Server.MapPath("."), "Bin", "Data_" + strCategory + ".xml");
         try {
-            string sBase = Path.GetFullPath(Server.MapPath(".") + @"\Bin\");
+            string sBase = Path.GetFullPath(Path.Combine(Server.MapPath("."), "Bin") + Path.DirectorySeparatorChar);
             // Resolving the full path collapses any ".." in the category, so a data file resolving
             // outside Bin ends the request with nothing shown.
             if (!Path.GetFullPath(sPath).StartsWith(sBase, StringComparison.OrdinalIgnoreCase)) return;

@@ -1,0 +1,3 @@
+<%@ Control Language="C#" %>
+<hr />
+<p><small>Helpdesk web access</small></p>
