@@ -1,10 +1,10 @@
 using System;
 using System.Drawing;
 using SydeMex.WinForms.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 
 namespace SydeMex.Common
 {
-	using SydeMex.PropertyGrid;
 
 	public interface IAssignable
 	{
