@@ -93,7 +93,7 @@ using System.IO;
             {
                 // The file is looked for in Temp under the page's folder and is named after the
                 // technician's e-mail shown on the page.
-                string FileName = Server.MapPath(".") + @"\Temp\Confirmation_" + lblTechnicianEmail.Text + ".xml";
+                string FileName = Path.Combine(Server.MapPath("."), "Temp", "Confirmation_" + lblTechnicianEmail.Text + ".xml");
                 var ConfirmationFile = new FileInfo(FileName);
                 if (ConfirmationFile != null && ConfirmationFile.Exists)
                 {

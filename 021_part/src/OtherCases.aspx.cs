@@ -179,7 +179,7 @@ public class _OtherCases : System.Web.UI.Page, System.Web.SessionState.IRequires
             ddl.Items.Clear();
 
         //Intialize the list by reading the given xml file from Bin
-        string fn = Server.MapPath(".") + "\\Bin\\" + strXMLName;
+        string fn = System.IO.Path.Combine(Server.MapPath("."), "bin", strXMLName);
         System.IO.FileInfo tel = new System.IO.FileInfo(fn);
         // If the file is missing, the list stays empty with no CHOOSE item, so SelectedIndex is -1
         // and the search is refused.
@@ -315,7 +315,7 @@ public class _OtherCases : System.Web.UI.Page, System.Web.SessionState.IRequires
             try
             {
                 // Delete the old file
-                string strOutXMLName = Server.MapPath(".") + "\\Temp\\OtherCases_" + lblTechnicianEmail.Text + ".xml";
+                string strOutXMLName = System.IO.Path.Combine(Server.MapPath("."), "Temp", "OtherCases_" + lblTechnicianEmail.Text + ".xml");
                 System.IO.FileInfo fn = new System.IO.FileInfo(strOutXMLName);
                 if (fn.Exists)
                     DeleteMyCasesXML(strOutXMLName);
@@ -472,7 +472,7 @@ public class _OtherCases : System.Web.UI.Page, System.Web.SessionState.IRequires
     protected void TimerListAllMyCases_Tick(object sender, EventArgs e)
     {
 
-        string strOutXMLName = Server.MapPath(".") + "\\Temp\\OtherCases_" + lblTechnicianEmail.Text + ".xml";
+        string strOutXMLName = System.IO.Path.Combine(Server.MapPath("."), "Temp", "OtherCases_" + lblTechnicianEmail.Text + ".xml");
         if (lblTechnicianEmail.Text != "")
         {
             try
@@ -556,7 +556,7 @@ public class _OtherCases : System.Web.UI.Page, System.Web.SessionState.IRequires
         xmlDoc.AppendChild(root);
 
         //save
-        xmlDoc.Save(Server.MapPath(".") + "\\Temp\\SupportRequest_" + Microsoft.VisualBasic.Strings.Replace(Microsoft.VisualBasic.Strings.Replace(Microsoft.VisualBasic.Strings.Replace(Microsoft.VisualBasic.CompilerServices.Conversions.ToString(DateTime.Now),"/",".",1,-1,Microsoft.VisualBasic.CompareMethod.Binary),":",".",1,-1,Microsoft.VisualBasic.CompareMethod.Binary)," ",".",1,-1,Microsoft.VisualBasic.CompareMethod.Binary) + ".xml");
+        xmlDoc.Save(System.IO.Path.Combine(Server.MapPath("."), "Temp", "SupportRequest_" + Microsoft.VisualBasic.Strings.Replace(Microsoft.VisualBasic.Strings.Replace(Microsoft.VisualBasic.Strings.Replace(Microsoft.VisualBasic.CompilerServices.Conversions.ToString(DateTime.Now),"/",".",1,-1,Microsoft.VisualBasic.CompareMethod.Binary),":",".",1,-1,Microsoft.VisualBasic.CompareMethod.Binary)," ",".",1,-1,Microsoft.VisualBasic.CompareMethod.Binary) + ".xml"));
         //Dispose
         xmlDoc = null;
         root = null;
@@ -611,7 +611,7 @@ public class _OtherCases : System.Web.UI.Page, System.Web.SessionState.IRequires
     {
         // The result file is removed at the end of every request, including the tick that read it.
         // A later postback can't reload the same result without filing a new request.
-        string strListXMLFile = Server.MapPath(".") + "\\Temp\\OtherCases_" + lblTechnicianEmail.Text + ".xml";
+        string strListXMLFile = System.IO.Path.Combine(Server.MapPath("."), "Temp", "OtherCases_" + lblTechnicianEmail.Text + ".xml");
 
         //Force delete an xml
         System.IO.FileInfo fn = new System.IO.FileInfo(strListXMLFile);

@@ -69,7 +69,7 @@ public partial class _LoadCase : Page
     ///<remarks></remarks>
     protected void GetSelectedSLADetails(string strSLA)
     {
-        string strFile = Server.MapPath(".") + @"\Bin\" + "SLAs.xml";
+        string strFile = Path.Combine(Server.MapPath("."), "bin", "SLAs.xml");
         FileInfo objfile = new FileInfo(strFile);
         if (objfile.Exists)
         {
@@ -342,7 +342,7 @@ public partial class _LoadCase : Page
     {
         try
         {
-            string strTempFolder = Path.GetFullPath(Server.MapPath(".") + @"\Temp\");
+            string strTempFolder = Path.GetFullPath(Path.Combine(Server.MapPath("."), "Temp") + Path.DirectorySeparatorChar);
             string strFullPath = Path.GetFullPath(strTempFolder + strFileName);
             if (strFullPath.StartsWith(strTempFolder, StringComparison.OrdinalIgnoreCase))
                 return strFullPath;
@@ -544,7 +544,7 @@ public partial class _LoadCase : Page
         System.Data.DataSet ds = new System.Data.DataSet();
 
         //Get the calller details to the database
-        string strXMLName = Server.MapPath(".") + @"\Bin\CallerDetails.xml";
+        string strXMLName = Path.Combine(Server.MapPath("."), "bin", "CallerDetails.xml");
         FileInfo objXML = new FileInfo(strXMLName);
         if (objXML.Exists)
         {
@@ -613,7 +613,7 @@ public partial class _LoadCase : Page
         this.ddlProblemType.Items.Add(li);
 
         //Get the problem type area to the database
-        string strXMLName = Server.MapPath(".") + @"\Bin\" + "ProblemTypes.xml";
+        string strXMLName = Path.Combine(Server.MapPath("."), "bin", "ProblemTypes.xml");
         FileInfo objXML = new FileInfo(strXMLName);
         if (objXML.Exists)
         {
@@ -651,7 +651,7 @@ public partial class _LoadCase : Page
             ddl.Items.Clear();
 
         //Get the dropdown XML list
-        string strXMLPath = Server.MapPath(".") + @"\Bin\" + strXMLName;
+        string strXMLPath = Path.Combine(Server.MapPath("."), "bin", strXMLName);
         FileInfo objXML = new FileInfo(strXMLPath);
         if (objXML.Exists)
         {
@@ -698,7 +698,7 @@ public partial class _LoadCase : Page
 
         //Save the document into XML file format
         objXMLFile.AppendChild(objBody);
-        objXMLFile.Save(Server.MapPath(".") + @"\Temp\SupportRequest_" + Strings.Replace(Strings.Replace(Strings.Replace(Conversions.ToString(DateAndTime.Now), @"/", ".", 1, -1, CompareMethod.Binary), @":", ".", 1, -1, CompareMethod.Binary), @" ", ".", 1, -1, CompareMethod.Binary) + @".xml");
+        objXMLFile.Save(Path.Combine(Server.MapPath("."), "Temp", "SupportRequest_" + Strings.Replace(Strings.Replace(Strings.Replace(Conversions.ToString(DateAndTime.Now), @"/", ".", 1, -1, CompareMethod.Binary), @":", ".", 1, -1, CompareMethod.Binary), @" ", ".", 1, -1, CompareMethod.Binary) + @".xml"));
 
         objXMLFile = null;
         objBody = null;
@@ -1274,7 +1274,7 @@ public partial class _LoadCase : Page
         System.Data.DataSet ds = new System.Data.DataSet();
 
         //Get the asset details from the database
-        string strXMLName = Server.MapPath(".") + @"\Bin\" + "AssetDetails.xml";
+        string strXMLName = Path.Combine(Server.MapPath("."), "bin", "AssetDetails.xml");
         FileInfo objXML = new FileInfo(strXMLName);
         if (objXML.Exists)
         {

@@ -257,7 +257,7 @@ public partial class _LoadEmail: System.Web.UI.Page
                 strEntryID = lblEmailEntryID.Text;
 
                 //define file to be loaded
-                strWorkingDir = Server.MapPath(".") + @"\Temp\";
+                strWorkingDir = System.IO.Path.Combine(Server.MapPath("."), "Temp") + System.IO.Path.DirectorySeparatorChar;
 
                 //define full filename
 
@@ -327,7 +327,7 @@ public partial class _LoadEmail: System.Web.UI.Page
                 string strFileName;
 
                 strTechnicianEmail = lblTechnicianEmail.Text;
-                strWorkingDir = Server.MapPath(".") + @"\Temp\";
+                strWorkingDir = System.IO.Path.Combine(Server.MapPath("."), "Temp") + System.IO.Path.DirectorySeparatorChar;
 
                 strFileName = strEmailEntryID + ".xml";
                 strXMLfile = strWorkingDir + strFileName;
@@ -396,7 +396,7 @@ public partial class _LoadEmail: System.Web.UI.Page
 
 
         xmlDoc.AppendChild(documentRoot);
-        xmlDoc.Save(Server.MapPath(".") + @"\Temp\SupportRequest_" + Strings.Replace(Strings.Replace(Strings.Replace(Conversions.ToString(DateAndTime.Now), "/", ".", 1, -1, CompareMethod.Binary), ":", ".", 1, -1, CompareMethod.Binary), " ", ".", 1, -1, CompareMethod.Binary) + ".xml");
+        xmlDoc.Save(System.IO.Path.Combine(Server.MapPath("."), "Temp", "SupportRequest_" + Strings.Replace(Strings.Replace(Strings.Replace(Conversions.ToString(DateAndTime.Now), "/", ".", 1, -1, CompareMethod.Binary), ":", ".", 1, -1, CompareMethod.Binary), " ", ".", 1, -1, CompareMethod.Binary) + ".xml"));
 
         xmlDoc = null;
         documentRoot = null;
@@ -438,7 +438,7 @@ public partial class _LoadEmail: System.Web.UI.Page
         {
             for (i = 0; i <= dicList.Count - 1; i++)
             {
-                strFileNamePath = Server.MapPath(".") + @"\Temp\" + dicList[i];
+                strFileNamePath = System.IO.Path.Combine(Server.MapPath("."), "Temp", dicList[i].ToString());
                 //-- print this on the client screen (attachments)                       
                 ff = new System.IO.FileInfo(strFileNamePath);
                 if (ff.Exists)
@@ -619,7 +619,7 @@ public partial class _LoadEmail: System.Web.UI.Page
         string strFile;
         string strWorkingDir;
         string strFileName = lblEmailEntryID.Text + ".xml"; ;
-        strWorkingDir = Server.MapPath(".") + @"\Temp\";
+        strWorkingDir = System.IO.Path.Combine(Server.MapPath("."), "Temp") + System.IO.Path.DirectorySeparatorChar;
         strFile = strWorkingDir + strFileName;
         if (IsInsideFolder(strFile, strWorkingDir))
         {
@@ -659,11 +659,13 @@ public partial class _LoadEmail: System.Web.UI.Page
 
         lblEmailAction.Text = "reply";
         EmailDisplayMode(lblEmailAction.Text);
+        // the shown e-mail's file is gone (Page_Unload deletes it): reply to the sender on the page
+        txtTo.Text = txtFrom.Text;
 
         string strFile;
         string strWorkingDir;
         string strFileName = lblEmailEntryID.Text + ".xml"; ;
-        strWorkingDir = Server.MapPath(".") + @"\Temp\";
+        strWorkingDir = System.IO.Path.Combine(Server.MapPath("."), "Temp") + System.IO.Path.DirectorySeparatorChar;
         strFile = strWorkingDir + strFileName;
         System.IO.FileInfo ff = new System.IO.FileInfo(strFile);
 
@@ -685,7 +687,7 @@ public partial class _LoadEmail: System.Web.UI.Page
         string strFile;
         string strWorkingDir;
         string strFileName = lblEmailEntryID.Text + ".xml"; ;
-        strWorkingDir = Server.MapPath(".") + @"\Temp\";
+        strWorkingDir = System.IO.Path.Combine(Server.MapPath("."), "Temp") + System.IO.Path.DirectorySeparatorChar;
         strFile = strWorkingDir + strFileName;
         System.IO.FileInfo ff = new System.IO.FileInfo(strFile);
 
