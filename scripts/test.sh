@@ -14,7 +14,7 @@ if [ ${#need[@]} -gt 0 ]; then
 fi
 dotnet build SydeMex.slnx -nologo -v q || { echo "0 passed, 1 failed"; exit 1; }
 runner=$(ls -d ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48)/xunit.console.exe
-xvfb-run -a mono "$runner" out/Tests/Tests.dll -noshadow 2>&1 | tee /tmp/sydemex-tests.log
+xvfb-run -a mono "$runner" out/Tests/Tests.dll -noshadow < /dev/null 2>&1 | tee /tmp/sydemex-tests.log
 rc=${PIPESTATUS[0]}
 line=$(grep -E 'Total: [0-9]+' /tmp/sydemex-tests.log | tail -1)
 total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$line"); failed=$(sed -E 's/.*Failed: ([0-9]+).*/\1/' <<<"$line")

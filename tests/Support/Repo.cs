@@ -31,6 +31,7 @@ namespace Tests
             psi.UseShellExecute = false;
             psi.RedirectStandardOutput = true;
             psi.RedirectStandardError = true;
+            psi.RedirectStandardInput = true; // Mono programs left on the test's stdin would read it
             for (int i = 0; i + 1 < environment.Length; i += 2)
                 psi.EnvironmentVariables[environment[i]] = environment[i + 1];
             using (Process p = Process.Start(psi))

@@ -25,10 +25,11 @@ namespace Tests
                 lines += nameAndFolder[i] + "\t" + nameAndFolder[i + 1] + "\n";
             File.WriteAllText(vroots, lines);
             int port = FreePort(), fcgi = FreePort();
-            ProcessStartInfo psi = new ProcessStartInfo("setsid", Path.Combine(Repo.Root, "scripts", "web-start.sh"));
+            ProcessStartInfo psi = new ProcessStartInfo(Path.Combine(Repo.Root, "scripts", "web-start.sh"));
             psi.UseShellExecute = false;
             psi.RedirectStandardOutput = true;
             psi.RedirectStandardError = true;
+            psi.RedirectStandardInput = true; // Mono programs left on the test's stdin would read it
             psi.EnvironmentVariables["IIS_VROOTS"] = vroots;
             psi.EnvironmentVariables["WEB_PORT"] = port.ToString();
             psi.EnvironmentVariables["FCGI_PORT"] = fcgi.ToString();
@@ -84,7 +85,8 @@ namespace Tests
 
         public void Dispose()
         {
-            try { Process.Start("kill", "-TERM -" + server.Id).WaitForExit(); } catch { }
+            // TERM to the script alone: its trap stops nginx and the FastCGI server
+            try { Process.Start("kill", "-TERM " + server.Id).WaitForExit(); } catch { }
             server.WaitForExit(10000);
         }
     }
