@@ -179,7 +179,7 @@ public class _OtherCases : System.Web.UI.Page, System.Web.SessionState.IRequires
             ddl.Items.Clear();
 
         //Intialize the list by reading the given xml file from Bin
-        string fn = System.IO.Path.Combine(Server.MapPath("."), "bin", strXMLName);
+        string fn = System.IO.Path.Combine(Server.MapPath("."), "Bin", strXMLName);
         System.IO.FileInfo tel = new System.IO.FileInfo(fn);
         // If the file is missing, the list stays empty with no CHOOSE item, so SelectedIndex is -1
         // and the search is refused.

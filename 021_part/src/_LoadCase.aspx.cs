@@ -69,7 +69,7 @@ public partial class _LoadCase : Page
     ///<remarks></remarks>
     protected void GetSelectedSLADetails(string strSLA)
     {
-        string strFile = Path.Combine(Server.MapPath("."), "bin", "SLAs.xml");
+        string strFile = Path.Combine(Server.MapPath("."), "Bin", "SLAs.xml");
         FileInfo objfile = new FileInfo(strFile);
         if (objfile.Exists)
         {
@@ -544,7 +544,7 @@ public partial class _LoadCase : Page
         System.Data.DataSet ds = new System.Data.DataSet();
 
         //Get the calller details to the database
-        string strXMLName = Path.Combine(Server.MapPath("."), "bin", "CallerDetails.xml");
+        string strXMLName = Path.Combine(Server.MapPath("."), "Bin", "CallerDetails.xml");
         FileInfo objXML = new FileInfo(strXMLName);
         if (objXML.Exists)
         {
@@ -613,7 +613,7 @@ public partial class _LoadCase : Page
         this.ddlProblemType.Items.Add(li);
 
         //Get the problem type area to the database
-        string strXMLName = Path.Combine(Server.MapPath("."), "bin", "ProblemTypes.xml");
+        string strXMLName = Path.Combine(Server.MapPath("."), "Bin", "ProblemTypes.xml");
         FileInfo objXML = new FileInfo(strXMLName);
         if (objXML.Exists)
         {
@@ -651,7 +651,7 @@ public partial class _LoadCase : Page
             ddl.Items.Clear();
 
         //Get the dropdown XML list
-        string strXMLPath = Path.Combine(Server.MapPath("."), "bin", strXMLName);
+        string strXMLPath = Path.Combine(Server.MapPath("."), "Bin", strXMLName);
         FileInfo objXML = new FileInfo(strXMLPath);
         if (objXML.Exists)
         {
@@ -1274,7 +1274,7 @@ public partial class _LoadCase : Page
         System.Data.DataSet ds = new System.Data.DataSet();
 
         //Get the asset details from the database
-        string strXMLName = Path.Combine(Server.MapPath("."), "bin", "AssetDetails.xml");
+        string strXMLName = Path.Combine(Server.MapPath("."), "Bin", "AssetDetails.xml");
         FileInfo objXML = new FileInfo(strXMLName);
         if (objXML.Exists)
         {
