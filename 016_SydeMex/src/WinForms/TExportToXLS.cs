@@ -43,7 +43,7 @@ namespace SydeMex.WinForms
             CreateExcelFile();
             ExportOnReadyData(ACells2Dim, AComposition);
             _stream = new MemoryStream();
-            _ExcelFile.SaveXls(_stream);
+            SaveExcelFile(_ExcelFile, _stream);
             _ListStreams.Add(_stream);
             return _ListStreams;
         }
@@ -61,7 +61,15 @@ namespace SydeMex.WinForms
             
             ExportLegends(legends);
 
-            _ExcelFile.SaveXls(AStream);
+            SaveExcelFile(_ExcelFile, AStream);
+        }
+
+        /// <summary>
+        /// Writes the workbook as an .xls file; the XLSX export writes the same workbook as .xlsx.
+        /// </summary>
+        protected virtual void SaveExcelFile(ExcelFile AFile, Stream AStream)
+        {
+            AFile.SaveXls(AStream);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,0 +1,11 @@
+// Stand-in for the product's spreadsheet component (see ExcelFile.cs).
+namespace SydeMex.WinForms
+{
+    /// <summary>
+    /// A worksheet column; Width is in 1/256 of a character, 0 meaning the default width.
+    /// </summary>
+    internal class ExcelColumn
+    {
+        public int Width;
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for the product's spreadsheet component (see ExcelFile.cs).
+namespace SydeMex.WinForms
+{
+    /// <summary>
+    /// A worksheet row; Height is in 1/20 of a point, 0 meaning the default height.
+    /// </summary>
+    internal class ExcelRow
+    {
+        public int Height;
+    }
+}

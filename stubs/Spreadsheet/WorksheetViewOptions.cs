@@ -1,0 +1,11 @@
+// Stand-in for the product's spreadsheet component (see ExcelFile.cs).
+namespace SydeMex.WinForms
+{
+    /// <summary>
+    /// How a worksheet is shown: whether the row and column headings are visible.
+    /// </summary>
+    internal class WorksheetViewOptions
+    {
+        public bool ShowSheetHeaders = true;
+    }
+}
