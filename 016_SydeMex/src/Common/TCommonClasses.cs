@@ -465,7 +465,9 @@ namespace SydeMex.Common
         geCancelHistory,
         geChangeCubeStructure,
         geAnalysisTypeChanged,
-        geActiveSliceChanged
+        geActiveSliceChanged,
+        geBeforeChange,
+        geStructureChanged
     }
 
     /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using SydeMex.WinForms;
+using TDockPanelArea = SydeMex.WinForms.Docking.TPivotType;
 
 namespace SydeMex.Common
 {

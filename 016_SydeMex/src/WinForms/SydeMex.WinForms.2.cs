@@ -3506,7 +3506,7 @@ namespace SydeMex.WinForms {
 			}
 			return defaultResult;
 		}
-		protected internal WeifenLuo.WinFormsUI.Docking.DockPanel InnerDockPanel {
+		protected internal SydeMex.WinForms.Docking.TDockPanel InnerDockPanel {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
 				return this.innerDockPanel;

@@ -10,7 +10,7 @@ using WeifenLuo.WinFormsUI.Docking;
 
 namespace SydeMex.WinForms
 {
-    internal class TDockPivotSlice: DockContent, IMediator
+    internal class TDockPivotSlice: TDockContent, IMediator
     {
         private TOLAPControlGeneral cgridMain;
         private Common.TPanelTransparent pnToolboxInner;

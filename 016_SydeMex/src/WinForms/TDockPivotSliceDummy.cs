@@ -9,7 +9,7 @@ using WeifenLuo.WinFormsUI.Docking;
 namespace SydeMex.WinForms 
 {
 
-    class TDockPivotSliceDummy : DockContent, IMediator
+    class TDockPivotSliceDummy : TDockContent, IMediator
     {
         
         bool IMediator.IsExtracted

@@ -134,11 +134,11 @@ namespace SydeMex.WinForms.Analysis
 		{
 			var grid = (TOLAPAnalysis) Grid;
 
-			// In One mode the grid is shown. In MDI mode each slice gets its own tab. Any other
+			// In SDI mode the grid is shown. In MDI mode each slice gets its own tab. Any other
 			// mode adds nothing.
 			switch (grid.OLAPDocumentMode)
 			{
-				case OLAPDocumentMode.One:
+				case OLAPDocumentMode.SDI:
 					ShowGrid = true;
 					break;
 				case OLAPDocumentMode.MDI:

@@ -13,7 +13,7 @@ namespace SydeMex.WinForms.Docking
 {
     [ToolboxItem(false)]
     [ToolboxBitmap(typeof(TDockPanel), "TDockPanel.bmp")]
-    public class TDockPanel : DockPanel, ITDockPanel
+    public partial class TDockPanel : DockPanel, ITDockPanel
     {
         /// <summary>
         /// Built once in the constructor so every LoadFromXml overload resolves persist strings
@@ -92,6 +92,7 @@ namespace SydeMex.WinForms.Docking
             try
             {
                 LoadFromXml(stream, m_deserializeDockContentRoot) ;
+                LoadFromXml_Finished();
             }
             finally
             {
@@ -108,10 +109,12 @@ namespace SydeMex.WinForms.Docking
                cd.DockHandler.Close();
             
             LoadFromXml(stream, m_deserializeDockContentRoot);
+            LoadFromXml_Finished();
         }
         public void LoadFromXml(Stream stream)
         {
             LoadFromXml(stream, m_deserializeDockContentRoot);
+            LoadFromXml_Finished();
         }
 
         public void SaveAsXml(Stream stream)
@@ -164,7 +167,7 @@ namespace SydeMex.WinForms.Docking
                 // other documents are left for CloseAllDocuments.
                 if (l.Contains(content)) continue;
                 if (!content.DockHandler.HideOnClose) continue;
-                var dc = content as DockContent;
+                var dc = content as TDockContent;
                 if (dc == null) continue;
                 if (dc.IsPersistStringByName) l.Add(content);
             }
