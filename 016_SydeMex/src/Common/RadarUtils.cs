@@ -73,7 +73,7 @@ namespace SydeMex.Common
         }
 
         /// <summary>Reads "#AARRGGBB", "#RRGGBB" or a colour name.</summary>
-        internal static Color GetColorFromString(string value)
+        internal static Color GetColorFromString(this string value)
         {
             if (string.IsNullOrEmpty(value)) return Color.Empty;
             string s = value.Trim();

@@ -247,5 +247,13 @@ namespace SydeMex.WinForms
 		{
 			return RestoreFromSerializedGradient(GetSerializedGradient());
 		}
+
+		/// <summary>
+		/// The colour at APart (0 to 1) of the gradient as it is shown, stepped when discrete.
+		/// </summary>
+		internal Color ColorBetween(double APart)
+		{
+			return ViewBrush.ColorBetween(APart);
+		}
 	}
 }
