@@ -1,0 +1,184 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Threading;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The customer portal (001_My/src) served as the README starts it; one server for the class.</summary>
+    public sealed class CustomerPortalSite : IDisposable
+    {
+        public static readonly string Folder = Path.Combine(Repo.Root, "001_My", "src");
+        public readonly WebSite Site = new WebSite("My", Folder);
+
+        public void Dispose()
+        {
+            Site.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// The customer's jobs, done as a browser does them, with the helpdesk stand-in answering the
+    /// site's requests from a new case store for each test.
+    /// </summary>
+    public class CustomerPortalTests : IClassFixture<CustomerPortalSite>, IDisposable
+    {
+        readonly WebSite site;
+        readonly Process responder;
+        readonly CookieContainer browser = new CookieContainer();
+
+        public CustomerPortalTests(CustomerPortalSite portal)
+        {
+            site = portal.Site;
+            string db = Path.Combine(Repo.NewTempFolder(), "helpdesk.db");
+            ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Repo.Out("HelpdeskResponder", "HelpdeskResponder.exe") + "\" \"" + CustomerPortalSite.Folder + "\"");
+            psi.UseShellExecute = false;
+            psi.RedirectStandardInput = true;
+            psi.EnvironmentVariables["HELPDESK_DB"] = db;
+            responder = Process.Start(psi);
+        }
+
+        public void Dispose()
+        {
+            responder.Kill();
+            responder.WaitForExit();
+        }
+
+        WebPage Open(string page)
+        {
+            return new WebPage(site, browser, "My/" + page);
+        }
+
+        WebPage SubmitSupportRequest(string email, string subject)
+        {
+            WebPage request = Open("SupportRequest.aspx");
+            request.Post("ddlProblemCategory", "", "ddlProblemCategory", "Hardware");
+            request.Post("ddlProblemType", "", "ddlProblemType", "Printer");
+            request.Post(null, null, "btnSubmit", "Submit", "txtCallerName", "Ann", "txtCallerEmail", email,
+                "txtSubject", subject, "oEdit1", "It jams on every page.");
+            Answered();
+            return request;
+        }
+
+        /// <summary>
+        /// Waits until the stand-in has taken the requests in Temp, and for the next second: the pages
+        /// name their request files by the second, so a second request in one second replaces the first.
+        /// </summary>
+        static void Answered()
+        {
+            for (int i = 0; i < 100 && Directory.GetFiles(Path.Combine(CustomerPortalSite.Folder, "Temp"), "SupportRequest_*.xml").Length > 0; i++)
+                Thread.Sleep(100);
+            Thread.Sleep(1000);
+        }
+
+        /// <summary>Logs in, lists my cases and opens the one of the given number.</summary>
+        WebPage OpenMyCase(string email, int number)
+        {
+            WebPage list = Open("login.aspx").Post(null, null, "txtEmail", email, "btnLogin", "Log in").Tick("TimerListAllMyCases", "Please wait");
+            list.Post("tvMyCases", list.PostBackArgument("[" + number + "] - Mail bounces"));
+            return new WebPage(site, browser, list.Link("hlOpenCase")).Tick("TimerLoadCase", "Please wait");
+        }
+
+        [Fact]
+        public void SubmittingASupportRequestShowsTheConfirmation()
+        {
+            WebPage confirmation = SubmitSupportRequest("ann@example.com", "Printer jams");
+            Assert.Contains("Your support request has been received", confirmation.Text);
+        }
+
+        [Fact]
+        public void PickingAProblemTypeListsItsArticlesAndOneShowsTheAnswer()
+        {
+            WebPage request = Open("SupportRequest.aspx");
+            request.Post("ddlProblemCategory", "", "ddlProblemCategory", "Hardware");
+            request.Post("ddlProblemType", "", "ddlProblemType", "Printer");
+            Assert.DoesNotContain("The monitor shows no picture", request.Text);
+
+            WebPage article = new WebPage(site, browser, request.LinkTo("The printer is shown offline"));
+            Assert.Contains("Q. The printer is shown offline", article.Text);
+            Assert.Contains("Turn the printer off and on again", article.Text);
+        }
+
+        [Fact]
+        public void CaseStatusShowsTheCaseAndSaysWhenTheCaseIdIsWrong()
+        {
+            SubmitSupportRequest("ann@example.com", "Printer jams");
+
+            WebPage status = Open("CaseStatus.aspx");
+            status.Post(null, null, "txtEmail", "ann@example.com", "txtCaseID", "1", "btnSubmit", "Submit").Tick("TimerStatus", "Please wait");
+            Assert.Contains("Case Status Retrieved!", status.Text);
+            Assert.Contains("Printer jams", status.Text);
+            Assert.Contains("Ongoing", status.Text);
+
+            status = Open("CaseStatus.aspx");
+            status.Post(null, null, "txtEmail", "ann@example.com", "txtCaseID", "2", "btnSubmit", "Submit").Tick("TimerStatus", "Please wait");
+            Assert.Contains("The Case ID specified is invalid/does not exist!", status.Text);
+            Assert.DoesNotContain("Printer jams", status.Text);
+        }
+
+        [Fact]
+        public void ALoggedInCustomerOpensListsAddsToReopensAndDeletesACase()
+        {
+            Open("login.aspx").Post(null, null, "txtEmail", "bob@example.com", "btnLogin", "Log in");
+            Answered();
+            WebPage newCase = Open("newCase.aspx");
+            newCase.Post("ddlProblemCategory", "", "ddlProblemCategory", "Software");
+            newCase.Post(null, null, "ddlProblemType", "E-mail", "txtSubject", "Mail bounces", "oEdit1", "Every mail to the sales list bounces.", "btnSubmit", "Submit");
+            Assert.Contains("Your new case has been received", newCase.Text);
+            Answered();
+
+            WebPage myCase = OpenMyCase("bob@example.com", 1);
+            Assert.Contains("Case 1 ( Ongoing )", myCase.Text);
+            Assert.Contains("Every mail to the sales list bounces.", myCase.Text);
+            myCase.Post(null, null, "oEdit1", "It started on Monday.", "btnSubmit", "Submit");
+            Assert.Contains("Case 1 has been submitted successfully", myCase.Text);
+            Answered();
+
+            // the technician closes the case, as the technician portal asks the helpdesk to
+            File.WriteAllText(Path.Combine(CustomerPortalSite.Folder, "Temp", "SupportRequest_close.xml"),
+                "<SupportRequest><Operation>SCO_CASE_CLOSE</Operation><Parameter1>" + EntryId(myCase) + "</Parameter1><Parameter2 /></SupportRequest>");
+            Answered();
+            myCase = OpenMyCase("bob@example.com", 1);
+            Assert.Contains("Case 1 ( Resolved )", myCase.Text);
+            Assert.Equal(2, Count(myCase.Html, "Mail bounces [1]"));
+            myCase.Post(null, null, "cmdReOpen", "Reopen");
+            Assert.Contains("Case 1 is being submitted for re-opening", myCase.Text);
+            Answered();
+
+            myCase = OpenMyCase("bob@example.com", 1);
+            Assert.Contains("Case 1 ( Ongoing )", myCase.Text);
+            myCase.Post(null, null, "cmdDelete", "Delete");
+            Assert.Contains("Case 1 is being submitted for support cancellation", myCase.Text);
+            Answered();
+
+            WebPage list = Open("MyCases.aspx").Tick("TimerListAllMyCases", "Please wait");
+            Assert.Contains("This case list is extracted on", list.Text);
+            Assert.DoesNotContain("Mail bounces", list.Text);
+        }
+
+        [Fact]
+        public void AnEMailOfTheCaseHistoryOpens()
+        {
+            SubmitSupportRequest("carl@example.com", "Mail bounces");
+
+            WebPage myCase = OpenMyCase("carl@example.com", 1);
+            myCase.Post("gvEmailHistory", "Select$0");
+            WebPage email = new WebPage(site, browser, myCase.Link("hlEmailHistoryDisplay")).Tick("TimerLoadEmail", "Please wait");
+            Assert.Contains("Mail bounces [1]", email.Text);
+            Assert.Contains("It jams on every page.", email.Text);
+        }
+
+        static string EntryId(WebPage myCase)
+        {
+            string link = myCase.Html.Substring(myCase.Html.IndexOf("entryid=") + 8);
+            return link.Substring(0, link.IndexOfAny(new[] { '&', '"' }));
+        }
+
+        static int Count(string text, string part)
+        {
+            return (text.Length - text.Replace(part, "").Length) / part.Length;
+        }
+    }
+}
