@@ -14,9 +14,10 @@ if [ ${#need[@]} -gt 0 ]; then
 fi
 dotnet build SydeMex.slnx -nologo -v q || { echo "0 passed, 1 failed"; exit 1; }
 runner=$(ls -d ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48)/xunit.console.exe
-xvfb-run -a mono "$runner" out/Tests/Tests.dll -noshadow < /dev/null 2>&1 | tee /tmp/sydemex-tests.log
+log=$(mktemp /tmp/sydemex-tests-XXXXXX.log)   # one log a run: other checkouts on this machine run tests too
+xvfb-run -a mono "$runner" out/Tests/Tests.dll -noshadow < /dev/null 2>&1 | tee "$log"
 rc=${PIPESTATUS[0]}
-line=$(grep -E 'Total: [0-9]+' /tmp/sydemex-tests.log | tail -1)
+line=$(grep -aE 'Total: [0-9]+' "$log" | tail -1); rm -f "$log"
 total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$line"); failed=$(sed -E 's/.*Failed: ([0-9]+).*/\1/' <<<"$line")
 errors=$(sed -E 's/.*Errors: ([0-9]+).*/\1/' <<<"$line"); skipped=$(sed -E 's/.*Skipped: ([0-9]+).*/\1/' <<<"$line")
 total=${total:-0}; failed=$(( ${failed:-1} + ${errors:-0} )); skipped=${skipped:-0}

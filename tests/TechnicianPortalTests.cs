@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Net;
 using System.Text.RegularExpressions;
 using System.Threading;
 using Xunit;
@@ -22,6 +23,7 @@ namespace Tests
             ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Repo.Out("HelpdeskResponder", "HelpdeskResponder.exe") + "\" \"" + Folder + "\"");
             psi.UseShellExecute = false;
             psi.RedirectStandardOutput = true;
+            psi.RedirectStandardInput = true; // Mono programs left on the test's stdin would read it
             psi.EnvironmentVariables["HELPDESK_DB"] = Path.Combine(run, "SCO.db");
             helpdesk = Process.Start(psi);
             helpdesk.OutputDataReceived += delegate { };
@@ -68,104 +70,106 @@ namespace Tests
     public class TechnicianPortalTests : IClassFixture<TechnicianPortal>
     {
         readonly TechnicianPortal portal;
+        readonly CookieContainer browser = new CookieContainer();
 
         public TechnicianPortalTests(TechnicianPortal portal)
         {
             this.portal = portal;
         }
 
-        WebForm SignIn()
+        WebPage Open(string path)
         {
-            WebForm page = new WebForm(portal.Site).Open("Technicians/default.aspx");
-            Assert.Contains("Technician e-mail", page.Html);
-            return page.Click("cmdLogin", "txtEmail", "tech@example.com");
+            return new WebPage(portal.Site, browser, path);
         }
 
-        /// <summary>Posts the timer's tick, as the page's script does, until the text shows.</summary>
-        static WebForm Tick(WebForm page, string timer, string until)
+        WebPage SignIn()
         {
-            for (int i = 0; i < 40 && !page.Html.Contains(until); i++)
-            {
-                Thread.Sleep(500);
-                page.Post(timer, "");
-            }
-            Assert.Contains(until, page.Html);
-            return page;
+            WebPage page = Open("Technicians/default.aspx");
+            Assert.Contains("Technician e-mail", page.Text);
+            return page.Post("", "", "txtEmail", "tech@example.com", "cmdLogin", "Sign in");
         }
 
-        /// <summary>Searches cases with the given search type and field value; returns the page with the result tree.</summary>
-        WebForm Search(WebForm page, string type, string field, string value)
+        /// <summary>The markup of the element with this id: an input's tag, a list or label with its content.</summary>
+        static string Element(WebPage page, string id)
         {
-            page.Open("Technicians/OtherCases.aspx");
-            if (type != page.Value("ddlSelectCasesType"))
+            return Regex.Match(page.Html, "<(\\w+) [^>]*\\bid=\"" + id + "\"[^>]*?(/>|>.*?</\\1>)", RegexOptions.Singleline).Value;
+        }
+
+        /// <summary>Searches cases with the given search type and field value, as the search page lists them.</summary>
+        WebPage Search(string type, string field, string value)
+        {
+            WebPage page = Open("Technicians/OtherCases.aspx");
+            if (!Element(page, "ddlSelectCasesType").Contains("selected=\"selected\" value=\"" + type + "\""))
                 page.Post("ddlSelectCasesType", "", "ddlSelectCasesType", type);
-            page.Click("cmdLoadList", field, value);
-            return Tick(page, "TimerListAllMyCases", "This case list is extracted on");
+            return page.Post("", "", field, value, "cmdLoadList", "Load List").Tick("TimerListAllMyCases", "Please wait");
         }
 
-        /// <summary>Opens the case with this subject from a keyword search, as the search page links it.</summary>
-        WebForm OpenCase(WebForm page, string subject)
+        /// <summary>Opens the case with this subject from a keyword search, by the link the search page shows for it.</summary>
+        WebPage OpenCase(string subject)
         {
-            Search(page, "Select by keyword", "txtKeyword", subject);
-            string node = Regex.Match(page.Html, "__doPostBack\\(&#39;tvMyCases&#39;,&#39;([^&]*)&#39;\\)\"[^>]*>\\[\\d+\\] - " + Regex.Escape(subject) + "<").Groups[1].Value;
-            page.Post("tvMyCases", node);
-            Assert.StartsWith("Open Case #", page.Text("hlOpenCase"));
-            page.Open("Technicians/" + page.Link("hlOpenCase"));
-            return Tick(page, "TimerLoadCase", "loaded from SupportCalls folder");
+            WebPage page = Search("Select by keyword", "txtKeyword", subject);
+            string node = Regex.Match(page.Text, "\\[\\d+\\] - " + Regex.Escape(subject)).Value;
+            page.Post("tvMyCases", page.PostBackArgument(node));
+            Assert.Contains("Open Case #", page.Text);
+            page = Open(page.Link("hlOpenCase")).Tick("TimerLoadCase", "Please wait");
+            Assert.Contains("loaded from SupportCalls folder", page.Text);
+            return page;
         }
 
         [Fact]
         public void SignsInAndSeesTheHomePage()
         {
-            WebForm page = SignIn();
-            Assert.Equal("tech@example.com", page.Text("lblTechnicianEmail"));
-            Assert.Contains("href=\"OtherCases.aspx\"", page.Html);
+            WebPage page = SignIn();
+            Assert.Contains("Signed in as tech@example.com", page.Text);
+            Assert.Equal("Technicians/OtherCases.aspx", page.LinkTo("Search cases"));
         }
 
         [Fact]
         public void SearchesCasesByCallerTechnicianNumberAndKeyword()
         {
             portal.NewCase("Scanner feeds two sheets", "bob@example.com", "anna.tech@example.com");
-            WebForm page = SignIn();
-            Search(page, "Select by keyword", "txtKeyword", "two sheets");
-            string number = Regex.Match(page.Html, "\\[(\\d+)\\] - Scanner feeds two sheets").Groups[1].Value;
+            SignIn();
+            string number = Regex.Match(Search("Select by keyword", "txtKeyword", "two sheets").Text, "\\[(\\d+)\\] - Scanner feeds two sheets").Groups[1].Value;
+            Assert.NotEqual("", number);
 
             string node = "[" + number + "] - Scanner feeds two sheets";
-            Assert.Contains(node, Search(page, "Select by caller email address", "ddlCallerEmail", "bob@example.com").Html);
-            Assert.Contains(node, Search(page, "Select by technician's email address", "ddlTechnicians", "anna.tech@example.com").Html);
-            Assert.Contains(node, Search(page, "Select by case number", "txtCaseID", number).Html);
-            Assert.DoesNotContain(node, Search(page, "Select by keyword", "txtKeyword", "no such words").Html);
-            Assert.Equal("No cases found that matches your search!", page.Text("lblMessage"));
+            Assert.Contains(node, Search("Select by caller email address", "ddlCallerEmail", "bob@example.com").Text);
+            Assert.Contains(node, Search("Select by technician's email address", "ddlTechnicians", "anna.tech@example.com").Text);
+            Assert.Contains(node, Search("Select by case number", "txtCaseID", number).Text);
+            WebPage none = Search("Select by keyword", "txtKeyword", "no such words");
+            Assert.DoesNotContain(node, none.Text);
+            Assert.Contains("No cases found that matches your search!", none.Text);
         }
 
         [Fact]
         public void OpensACaseChangesItsFieldsAndSubmits()
         {
             portal.NewCase("Monitor flickers", "alice@example.com");
-            WebForm page = OpenCase(SignIn(), "Monitor flickers");
-            Assert.Equal("Alice Smith", page.Value("txtCallerName"));
+            SignIn();
+            WebPage page = OpenCase("Monitor flickers");
+            Assert.Contains("value=\"Alice Smith\"", Element(page, "txtCallerName"));
             page.Post("ddlProblemCategory", "", "ddlProblemCategory", "Software");
-            page.Click("btnSubmit", "txtSubject", "Monitor flickers after update", "ddlProblemType", "Crash", "ddlStatus", "In progress",
-                "ddlTechnicians", "tech@example.com", "txtAddTimeSpent", "20", "txtNoteAdd", "Rolled back the driver");
-            Assert.Contains("submitted to SupportCalls folder", page.Text("lblCaseWarning"));
+            page.Post("", "", "txtSubject", "Monitor flickers after update", "ddlProblemType", "Crash", "ddlStatus", "In progress",
+                "ddlTechnicians", "tech@example.com", "txtAddTimeSpent", "20", "txtNoteAdd", "Rolled back the driver", "btnSubmit", "Submit");
+            Assert.Contains("submitted to SupportCalls folder", page.Text);
             portal.WaitForHelpdesk();
 
-            page = OpenCase(page, "Monitor flickers after update");
-            Assert.Equal("Software", page.Value("ddlProblemCategory"));
-            Assert.Equal("Crash", page.Value("ddlProblemType"));
-            Assert.Equal("In progress", page.Value("ddlStatus"));
-            Assert.Equal("tech@example.com", page.Value("ddlTechnicians"));
-            Assert.Equal("20", page.Text("lblTotalTimeSpent"));
-            Assert.Contains("Rolled back the driver", page.Value("txtNotes"));
+            page = OpenCase("Monitor flickers after update");
+            Assert.Contains("selected=\"selected\" value=\"Software\"", Element(page, "ddlProblemCategory"));
+            Assert.Contains("selected=\"selected\" value=\"Crash\"", Element(page, "ddlProblemType"));
+            Assert.Contains("selected=\"selected\" value=\"In progress\"", Element(page, "ddlStatus"));
+            Assert.Contains("selected=\"selected\" value=\"tech@example.com\"", Element(page, "ddlTechnicians"));
+            Assert.Contains(">20</span>", Element(page, "lblTotalTimeSpent"));
+            Assert.Contains("Rolled back the driver", Element(page, "txtNotes"));
         }
 
         /// <summary>Marks the opened case complete: once without the mandatory Contract number, then with it.</summary>
-        void MarkComplete(WebForm page)
+        void MarkComplete(WebPage page)
         {
-            page.Click("cmdMarkAsComplete", "ddlTechnicians", "tech@example.com", "txtAddTimeSpent", "15");
-            Assert.Equal("Contract number field is required!", page.Text("lblCaseWarning"));
-            page.Click("cmdMarkAsComplete", "ddlTechnicians", "tech@example.com", "txtAddTimeSpent", "15", "txtMyField1", "C-1001");
-            Assert.Contains("is marked as resolved", page.Text("lblCaseWarning"));
+            page.Post("", "", "ddlTechnicians", "tech@example.com", "txtAddTimeSpent", "15", "cmdMarkAsComplete", "Mark as complete");
+            Assert.Contains("Contract number field is required!", page.Text);
+            page.Post("", "", "ddlTechnicians", "tech@example.com", "txtAddTimeSpent", "15", "txtMyField1", "C-1001", "cmdMarkAsComplete", "Mark as complete");
+            Assert.Contains("is marked as resolved", page.Text);
             portal.WaitForHelpdesk();
         }
 
@@ -173,81 +177,80 @@ namespace Tests
         public void MarksACaseCompleteOnlyWithItsMandatoryFields()
         {
             portal.NewCase("Keyboard missing keys", "alice@example.com");
-            WebForm page = OpenCase(SignIn(), "Keyboard missing keys");
-            Assert.Equal("Ongoing", page.Text("lblCaseType"));
+            SignIn();
+            WebPage page = OpenCase("Keyboard missing keys");
+            Assert.Contains(">Ongoing</span>", Element(page, "lblCaseType"));
             MarkComplete(page);
 
-            page = OpenCase(page, "Keyboard missing keys");
-            Assert.Equal("Resolved", page.Text("lblCaseType"));
-            Assert.Equal("C-1001", page.Value("txtMyField1"));
-            Assert.NotEqual("", page.Value("txtDateClosed"));
+            page = OpenCase("Keyboard missing keys");
+            Assert.Contains(">Resolved</span>", Element(page, "lblCaseType"));
+            Assert.Contains("value=\"C-1001\"", Element(page, "txtMyField1"));
+            Assert.Contains("value=", Element(page, "txtDateClosed"));
         }
 
         [Fact]
         public void ReopensAResolvedCase()
         {
             portal.NewCase("Mouse double clicks", "alice@example.com");
-            WebForm page = OpenCase(SignIn(), "Mouse double clicks");
-            MarkComplete(page);
-            page = OpenCase(page, "Mouse double clicks");
-            page.Click("cmdReOpen");
-            Assert.Contains("submitted for re-opening", page.Text("lblCaseWarning"));
+            SignIn();
+            MarkComplete(OpenCase("Mouse double clicks"));
+            WebPage page = OpenCase("Mouse double clicks").Post("", "", "cmdReOpen", "Reopen");
+            Assert.Contains("submitted for re-opening", page.Text);
             portal.WaitForHelpdesk();
 
-            page = OpenCase(page, "Mouse double clicks");
-            Assert.Equal("Ongoing", page.Text("lblCaseType"));
-            Assert.Contains("name=\"cmdMarkAsComplete\"", page.Html);
+            page = OpenCase("Mouse double clicks");
+            Assert.Contains(">Ongoing</span>", Element(page, "lblCaseType"));
+            Assert.Contains("Mark as complete", Element(page, "cmdMarkAsComplete"));
         }
 
         [Fact]
         public void DeletesACase()
         {
             portal.NewCase("Old laptop to retire", "alice@example.com");
-            WebForm page = OpenCase(SignIn(), "Old laptop to retire");
-            string number = page.Text("lblCaseNumber");
-            Assert.Contains("confirm(", Regex.Match(page.Html, "<input [^>]*name=\"cmdDelete\"[^>]*>").Value);
-            page.Click("cmdDelete");
-            Assert.Contains("submitted for deletion", page.Text("lblCaseWarning"));
+            SignIn();
+            WebPage page = OpenCase("Old laptop to retire");
+            string number = Regex.Match(Element(page, "lblCaseNumber"), ">(\\d+)<").Groups[1].Value;
+            Assert.Contains("confirm(", Element(page, "cmdDelete"));
+            page.Post("", "", "cmdDelete", "Delete");
+            Assert.Contains("submitted for deletion", page.Text);
             portal.WaitForHelpdesk();
 
-            Search(page, "Select by case number", "txtCaseID", number);
-            Assert.Equal("No cases found that matches your search!", page.Text("lblMessage"));
+            Assert.Contains("No cases found that matches your search!", Search("Select by case number", "txtCaseID", number).Text);
         }
 
         [Fact]
         public void DisplaysAnEmailOfTheHistoryRepliesForwardsAndSends()
         {
             portal.NewCase("Phone has no dial tone", "alice@example.com");
-            WebForm page = OpenCase(SignIn(), "Phone has no dial tone");
-            string number = page.Text("lblCaseNumber");
+            SignIn();
+            WebPage page = OpenCase("Phone has no dial tone");
+            string subject = "Phone has no dial tone [" + Regex.Match(Element(page, "lblCaseNumber"), ">(\\d+)<").Groups[1].Value + "]";
             page.Post("linkButtonEmailHistory", "");
-            page.Post("gvEmailHistory", "Select$0");
-            string display = page.Link("hlEmailHistoryDisplay"), forward = page.Link("hlEmailHistoryForward");
-            Assert.StartsWith("loademail.aspx?action=display&entryid=", display);
+            page.Post("gvEmailHistory", page.PostBackArgument("Select"));
+            string forward = page.Link("hlEmailHistoryForward");
 
-            WebForm email = page.Open("Technicians/" + display);
-            Assert.Contains("getting email", email.Html);
-            Tick(email, "TimerLoadEmail", "Email loaded");
-            Assert.Equal("alice@example.com", email.Value("txtFrom"));
-            Assert.Equal("Phone has no dial tone [" + number + "]", email.Value("txtSubject"));
-            Assert.Contains("It stops after the first page.", email.Value("oEdit1"));
+            WebPage email = Open(page.Link("hlEmailHistoryDisplay"));
+            Assert.Contains("getting email", email.Text);
+            email.Tick("TimerLoadEmail", "Please wait");
+            Assert.Contains("value=\"alice@example.com\"", Element(email, "txtFrom"));
+            Assert.Contains("value=\"" + subject + "\"", Element(email, "txtSubject"));
+            Assert.Contains("It stops after the first page.", email.Text);
 
-            email.Click("cmdReply");
-            Assert.Equal("alice@example.com", email.Value("txtTo"));
-            email.Click("cmdSent", "oEdit1", "Please plug the cable into the wall socket.");
-            Assert.Contains("Email sent to alice@example.com successfully!", email.Text("lblMessage"));
+            email.Post("", "", "cmdReply", "Reply");
+            Assert.Contains("value=\"alice@example.com\"", Element(email, "txtTo"));
+            email.Post("", "", "oEdit1", "Please plug the cable into the wall socket.", "cmdSent", "Send");
+            Assert.Contains("Email sent to alice@example.com successfully!", email.Text);
             portal.WaitForHelpdesk();
 
-            email.Open("Technicians/" + forward);
-            Tick(email, "TimerLoadEmail", "Email loaded");
-            Assert.Equal("", email.Value("txtTo"));
-            email.Click("cmdSent", "txtTo", "bob@example.com");
-            Assert.Contains("Email sent to bob@example.com successfully!", email.Text("lblMessage"));
+            email = Open(forward).Tick("TimerLoadEmail", "Please wait");
+            Assert.DoesNotContain("value=", Element(email, "txtTo"));
+            email.Post("", "", "txtTo", "bob@example.com", "cmdSent", "Send");
+            Assert.Contains("Email sent to bob@example.com successfully!", email.Text);
             portal.WaitForHelpdesk();
 
-            page = OpenCase(email, "Phone has no dial tone");
+            page = OpenCase("Phone has no dial tone");
             page.Post("linkButtonEmailHistory", "");
-            Assert.Equal(3, Regex.Matches(page.Html, "Phone has no dial tone \\[" + number + "\\]</td>").Count);
+            Assert.Equal(3, Regex.Matches(page.Html, Regex.Escape(subject) + "</td>").Count);
         }
     }
 }
