@@ -30,7 +30,7 @@ namespace SydeMex.WinForms
         internal TCubeMembers FChildren = new TCubeMembers();
         internal TCubeMembers FNextLevelChildren = new TCubeMembers();
         internal int FID = -1;
-        internal int FRank;
+        internal double FRank;
         internal int FMDXLevelIndex = -1;
         internal DateTime fBIDate;
         internal object _data;
@@ -75,7 +75,7 @@ namespace SydeMex.WinForms
 
         public TCubeMembers NextLevelChildren { get { return FNextLevelChildren; } }
 
-        public int Rank { get { return FRank; } }
+        public double Rank { get { return FRank; } }
 
         public object Data { get { return _data ?? fDisplayName; } }
 

@@ -219,7 +219,7 @@ namespace SydeMex.WinForms
                 TCubeMember m = new TCubeMember(l.FHierarchy, l, (string)md[0], (string)md[3], (string)md[1], (string)md[2], false, null);
                 parents.Add((int)md[4]);
                 onLevel.Add((bool)md[5]);
-                m.FRank = (int)md[6];
+                m.FRank = Convert.ToDouble(md[6]);
                 m.FStringID = (string)md[7];
                 m.FStringParentID = (string)md[8];
                 m._data = md[9];

@@ -29,7 +29,7 @@ namespace SydeMex.WinForms
         internal string FDisplayName;
         internal string FDescription;
         internal int FID = -1;
-        internal int FRank;
+        internal double FRank;
         internal int FDepth;
         internal bool FVisible = true;
         internal bool FTag;
@@ -80,7 +80,7 @@ namespace SydeMex.WinForms
         /// <summary>The member's number in its level; data are keyed by it.</summary>
         public int ID { get { return FID; } }
 
-        public int Rank { get { return FRank; } }
+        public double Rank { get { return FRank; } }
 
         public int Depth { get { return FDepth; } }
 

@@ -596,7 +596,7 @@ namespace SydeMex.WinForms
                     }
 
                 if (Source != null)
-                    if (CalcBehavior(DestArea) == TLayoutArea.laRow)
+                    if (CalcBehavior(DestArea) == PivotingBehavior.Excel2010)
                     {
                         // Auto-expansion is skipped while reading XML, so restored drill state is
                         // kept.

@@ -350,7 +350,7 @@ namespace SydeMex.WinForms
                 throw new ApplicationException(RadarUtils.GetResStr("rsCantSaveInactiveGrid"));
 
             TStreamUtils.WriteURCFHeader(writer, Cube.GetProductID(), TCyriTia.VersionNumber, 
-                (int)TStreamCompressionMethod.UserReadable);
+                (int)TStreamCompressionMethod.scmCustom);
 
             // Eight bytes are reserved here and patched once the body is written, so the target
             // stream must support Seek. If the position is 100 before the placeholder and 1108
@@ -378,7 +378,7 @@ namespace SydeMex.WinForms
                 throw new ApplicationException(RadarUtils.GetResStr("rsCantSaveInactiveGrid"));
 
             TStreamUtils.WriteURCFHeader(writer, Cube.GetProductID(), TCyriTia.VersionNumber, 
-                (int)TStreamCompressionMethod.Compressed);
+                (int)TStreamCompressionMethod.scmBuiltIn);
 
             long lPrevPosition = writer.BaseStream.Position;
 
@@ -451,11 +451,11 @@ namespace SydeMex.WinForms
 
             lUserData = null;
 
-            if (lProps.CompressionMethod == (int)TStreamCompressionMethod.UserReadable)
+            if (lProps.CompressionMethod == (int)TStreamCompressionMethod.scmCustom)
             {
                 ReadForRegularness(reader, out lUserData);
             }
-            else if (lProps.CompressionMethod == (int)TStreamCompressionMethod.Compressed)
+            else if (lProps.CompressionMethod == (int)TStreamCompressionMethod.scmBuiltIn)
             {
                 Int32 uncompressedSize = reader.ReadInt32();
  

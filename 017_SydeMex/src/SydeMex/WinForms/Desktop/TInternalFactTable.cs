@@ -41,7 +41,7 @@ namespace SydeMex.WinForms.Desktop
                 fTemporalIndexes = new int[LevelCount];
                 for (int i = 0; i < LevelCount; ++i)
                 {
-                    if ((Cube.FLevelsList[i].FLevelType == THierarchyDataType.hdtDate) || (Cube.FLevelsList[i].BIMembersType != TBIMembersType.btNone))
+                    if ((Cube.FLevelsList[i].FLevelType == THierarchyDataType.htDates) || (Cube.FLevelsList[i].BIMembersType != TBIMembersType.ltNone))
                     {
                         //this is a level of a temporal dimension <=> the fact binds to two fields, Since-date & Till-date
                         fTemporalIndexes[i] = fTemporalCount; fTemporalCount += 1;
@@ -70,7 +70,7 @@ namespace SydeMex.WinForms.Desktop
                 fTemporalIndexes = new int[LevelCount];
                 for (int i = 0; i < LevelCount; ++i)
                 {
-                    if ((Cube.FLevelsList[i].FLevelType == THierarchyDataType.hdtDate) || (Cube.FLevelsList[i].BIMembersType != TBIMembersType.btNone))
+                    if ((Cube.FLevelsList[i].FLevelType == THierarchyDataType.htDates) || (Cube.FLevelsList[i].BIMembersType != TBIMembersType.ltNone))
                     {
                         //this is a level of a temporal dimension <=> the fact binds to two fields, Since-date & Till-date
                         fTemporalIndexes[i] = fTemporalCount; fTemporalCount += 1;
@@ -181,26 +181,26 @@ namespace SydeMex.WinForms.Desktop
         [MethodImpl(MethodImplOptions.NoInlining)]
         void IStreamedObject.WriteStream(BinaryWriter writer, object options)
         {
-            TStreamUtils.WriteTag(writer, Tags.FactRecords);
-            TStreamUtils.WriteTag(writer, Tags.Count);
+            TStreamUtils.WriteTag(writer, Tags.tgInternalFactTable);
+            TStreamUtils.WriteTag(writer, Tags.tgInternalFactTable_RecordCount);
             TStreamUtils.WriteInt32(writer, fRecords.Count);
-            TStreamUtils.WriteTag(writer, Tags.LevelCount);
+            TStreamUtils.WriteTag(writer, Tags.tgInternalFactTable_LevelCount);
             TStreamUtils.WriteInt32(writer, fLevelCount);
-            TStreamUtils.WriteTag(writer, Tags.MeasureCount);
+            TStreamUtils.WriteTag(writer, Tags.tgInternalFactTable_MeasureCount);
             TStreamUtils.WriteInt32(writer, fMeasureCount);
             if (fCube.noDataSteamed == 0)
             {
                 if (fTemporalCount > 0)
                 {
                     //number of temporal dimensions, if any
-                    TStreamUtils.WriteTag(writer, Tags.TemporalDimensionCount);
+                    TStreamUtils.WriteTag(writer, Tags.tgInternalFactTable_DateCount);
                     TStreamUtils.WriteInt32(writer, fTemporalCount);
                 }
 
                 for (int recordIndex = 0; recordIndex < fRecords.Count; recordIndex++)
                 {
                     int memberId;
-                    TStreamUtils.WriteTag(writer, Tags.FactItem);
+                    TStreamUtils.WriteTag(writer, Tags.tgInternalFactTable_Row);
                     var record = fRecords[recordIndex];
                     writer.Write(record.fIgnore);
                     foreach (var member in record.fMembers)
@@ -222,7 +222,7 @@ namespace SydeMex.WinForms.Desktop
                 }
             }
 
-            TStreamUtils.WriteTag(writer, Tags.End);
+            TStreamUtils.WriteTag(writer, Tags.tgInternalFactTable_EOT);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -230,7 +230,7 @@ namespace SydeMex.WinForms.Desktop
         {
             bool datesAreValid = false;     //this will help us to read the fact items with and without the temporal dimension specifications
 
-            TStreamUtils.CheckTag(reader, Tags.FactRecords);
+            TStreamUtils.CheckTag(reader, Tags.tgInternalFactTable);
             if (fRecords == null)
                 fRecords = new List<TInternalFactTableItem>();
             else
@@ -241,19 +241,19 @@ namespace SydeMex.WinForms.Desktop
                 var tag = TStreamUtils.ReadTag(reader);
                 switch (tag)
                 {
-                    case Tags.Count:
+                    case Tags.tgInternalFactTable_RecordCount:
                         int fRecordsCount = TStreamUtils.ReadInt32(reader);
                         break;
-                    case Tags.LevelCount:
+                    case Tags.tgInternalFactTable_LevelCount:
                         fLevelCount = TStreamUtils.ReadInt32(reader);
                         break;
-                    case Tags.MeasureCount:
+                    case Tags.tgInternalFactTable_MeasureCount:
                         fMeasureCount = TStreamUtils.ReadInt32(reader);
                         break;
-                    case Tags.TemporalDimensionCount:
+                    case Tags.tgInternalFactTable_DateCount:
                         datesAreValid = TStreamUtils.ReadInt32(reader) > 0;
                         break;
-                    case Tags.FactItem:
+                    case Tags.tgInternalFactTable_Row:
                         TInternalFactTableItem item = Add();
                         item.fIgnore = reader.ReadBoolean();
                         List<TCubeLevel> levels = fCube.FLevelsList;
@@ -284,7 +284,7 @@ namespace SydeMex.WinForms.Desktop
                                 if (fTemporalIndexes[i] >= 0)
                                     item.SetDate(i, DateTime.FromBinary(reader.ReadInt64()));
                         break;
-                    case Tags.End:
+                    case Tags.tgInternalFactTable_EOT:
                         finished = true;
                         break;
                     default:

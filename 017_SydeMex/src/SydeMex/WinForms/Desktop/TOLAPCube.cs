@@ -603,7 +603,7 @@ namespace SydeMex.WinForms.Desktop
 			switch (Hierarchy.DiscretizationMethod)
 			{
 
-				case TDiscretizationMethod.dmEqualWidth:
+				case TDiscretizationMethod.dmEqualAreas:
 
 					records = CollectionRecords(Hierarchy, fieldType);
 
@@ -622,7 +622,7 @@ namespace SydeMex.WinForms.Desktop
 
 
 					break;
-				case TDiscretizationMethod.dmDiscretized:
+				case TDiscretizationMethod.dmEqualRanges:
 
 					records = CollectionRecords(Hierarchy, fieldType);
 
@@ -670,7 +670,7 @@ namespace SydeMex.WinForms.Desktop
 			switch (Hierarchy.DiscretizationMethod)
 			{
 
-				case TDiscretizationMethod.dmEqualWidth:
+				case TDiscretizationMethod.dmEqualAreas:
 
 					// In the equal-width loop, buckets are filled by sorted position, so the map
 					// is indexed by sorted position rather than by the original record index.
@@ -702,7 +702,7 @@ namespace SydeMex.WinForms.Desktop
 
 					break;
 
-				case TDiscretizationMethod.dmDiscretized:
+				case TDiscretizationMethod.dmEqualRanges:
 					while (usedRecordsCount < recordsCout && steps <= initialBucketCount - 1)
 					{
 						bucket = buckets.AddAndReturn();
@@ -887,7 +887,7 @@ namespace SydeMex.WinForms.Desktop
 
 			t.fUsedInCube = true;
 
-			if (Hierarchy.BIMembersType != TBIMembersType.bimNone)
+			if (Hierarchy.BIMembersType != TBIMembersType.ltNone)
 			{
 				Hierarchy.FCalculatedByRows = true;
 				Hierarchy.Dimension.fDimensionType = TDimensionType.dtTime;
@@ -1042,7 +1042,7 @@ namespace SydeMex.WinForms.Desktop
 				// IDs are used only when the level has an ID column; this keeps the unique name
 				// tied to the key so equal display names with different keys stay separate
 				// members.
-				if (ACubeLevel.BIMembersType == TBIMembersType.bimNone && ACubeLevel.fIDField >= 0)
+				if (ACubeLevel.BIMembersType == TBIMembersType.ltNone && ACubeLevel.fIDField >= 0)
 					IDFieldValue = (row[ACubeLevel.fIDField]).ToKeyName();
 
 
@@ -1092,7 +1092,7 @@ namespace SydeMex.WinForms.Desktop
 
 			
 			// The key part is "[id<delimiter>name]" when an ID exists, else "[name]".
-			if (ACubeLevel.BIMembersType == TBIMembersType.bimNone && IDFieldValue.IsFill())
+			if (ACubeLevel.BIMembersType == TBIMembersType.ltNone && IDFieldValue.IsFill())
 			{
 				SB.Append(Info.rsLeftBracket);
 				SB.Append(IDFieldValue);
@@ -1157,8 +1157,8 @@ namespace SydeMex.WinForms.Desktop
 				
 					// Date and BI levels store the parsed date per level in the internal row; a
 					// string that does not parse becomes the default DateTime.
-					if (ACubeLevel.FLevelType == THierarchyDataType.hdtDate ||
-						ACubeLevel.BIMembersType != TBIMembersType.bimNone)
+					if (ACubeLevel.FLevelType == THierarchyDataType.htDates ||
+						ACubeLevel.BIMembersType != TBIMembersType.ltNone)
 					{
 						// Date type
 						if (ACubeLevel.SourceHierarchy.CalculatedByRows)
@@ -1296,7 +1296,7 @@ namespace SydeMex.WinForms.Desktop
 			string displayName = ADataRow[ACubeLevel.fDisplayField].ToDisplayName();
 			
 			string fMemberName = null;
-			if ((ACubeLevel.BIMembersType == TBIMembersType.bimNone) && (ACubeLevel.fIDField >= 0))
+			if ((ACubeLevel.BIMembersType == TBIMembersType.ltNone) && (ACubeLevel.fIDField >= 0))
 			{
 				object val = ADataRow[ACubeLevel.fIDField];
 				if (val != null)
@@ -1355,7 +1355,7 @@ namespace SydeMex.WinForms.Desktop
 				string displayName = string.Empty;
 				displayName = RadarUtils.ToDisplayName(ADataRowParent[ACubeLevel.fDisplayField]);
 				string fMemberName = null;
-				if ((ACubeLevel.BIMembersType == TBIMembersType.bimNone) && (ACubeLevel.fIDField >= 0))
+				if ((ACubeLevel.BIMembersType == TBIMembersType.ltNone) && (ACubeLevel.fIDField >= 0))
 					fMemberName = (ADataRowParent[ACubeLevel.fIDField]).ToKeyName();
 				string shortName, uniqueName; TCubeMember result;
 
@@ -1598,7 +1598,7 @@ namespace SydeMex.WinForms.Desktop
 					{
 						// A grid whose layout cannot be saved is skipped and keeps whatever layout
 						// the reread leaves.
-						save.Grid.SaveCompressed(save.Stream, TStreamContent.scLayout);
+						save.Grid.SaveCompressed(save.Stream, TStreamContent.GridState);
 						save.Stream.Seek(0, SeekOrigin.Begin);
 						grids.Add(save);
 					}
@@ -2967,21 +2967,21 @@ namespace SydeMex.WinForms.Desktop
 			// The write order here must match the tag cases in _DoReadStream; levels are written
 			// by unique name and resolved on read against the dimensions already loaded, so
 			// dimensions must come before the level names.
-			TStreamUtils.WriteTag(writer, Tags.rtOLAPCubeData);
-			TStreamUtils.WriteStreamedObject(writer, fDataSet, Tags.rtOLAPCubeDataSet, true);
-			TStreamUtils.WriteTag(writer, Tags.rtOLAPCubeFactTableName);
+			TStreamUtils.WriteTag(writer, Tags.tgPermanentCubeData);
+			TStreamUtils.WriteStreamedObject(writer, fDataSet, Tags.tgPermanentCubeData_Dataset, true);
+			TStreamUtils.WriteTag(writer, Tags.tgPermanentCubeData_FactTableName);
 			// fFactTable must be set before saving; DoSaveUncompressed and DoSaveCompressed only
 			// check that the cube is active.
 			TStreamUtils.WriteString(writer, fFactTable.fTableName);
 
 
-			TStreamUtils.WriteStreamedObject(writer, Measures, Tags.rtOLAPCubeMeasures);
-			TStreamUtils.WriteStreamedObject(writer, Dimensions, Tags.rtOLAPCubeDimensions);
+			TStreamUtils.WriteStreamedObject(writer, Measures, Tags.tgVariableCubeData_Measures);
+			TStreamUtils.WriteStreamedObject(writer, Dimensions, Tags.tgVariableCubeData_Dimensions);
 
 			for (int i = 0; i < FLevelsList.Count; i++)
 			{
 				TCubeLevel cl = FLevelsList[i];
-				TStreamUtils.WriteTag(writer, Tags.rtOLAPCubeMembers);
+				TStreamUtils.WriteTag(writer, Tags.tgVariableCubeData_LevelsList);
 				if (cl == null)
 					TStreamUtils.WriteString(writer, "");
 				else
@@ -2989,14 +2989,14 @@ namespace SydeMex.WinForms.Desktop
 			}
 
 			TStreamUtils.WriteStreamedObject(writer, fInternalFactTable,
-				Tags.rtOLAPCubeInternalFactTable);
+				Tags.tgPermanentCubeData_InternalFactTable);
 
-			TStreamUtils.WriteTag(writer, Tags.rtOLAPCubeEOF);
+			TStreamUtils.WriteTag(writer, Tags.tgPermanentCubeData_EOT);
 		}
 
 		internal override void _DoReadStream(BinaryReader reader, object options)
 		{
-			TStreamUtils.CheckTag(reader, Tags.rtOLAPCubeData);
+			TStreamUtils.CheckTag(reader, Tags.tgPermanentCubeData);
 			// Dimensions, measures and levels are cleared first because the stream rebuilds them;
 			// unknown tags are skipped so newer streams can still be read.
 			frcDimensions.Clear();
@@ -3008,29 +3008,29 @@ namespace SydeMex.WinForms.Desktop
 				Tags tag = TStreamUtils.ReadTag(reader);
 				switch (tag)
 				{
-					case Tags.rtOLAPCubeDataSet:
+					case Tags.tgPermanentCubeData_Dataset:
 						TStreamUtils.ReadStreamedObject(reader, fDataSet, true);
 						fDataSource.SetSource(fDataSet, this);
 						break;
-					case Tags.rtOLAPCubeFactTableName:
+					case Tags.tgPermanentCubeData_FactTableName:
 						{
 							String FactTableName = TStreamUtils.ReadString(reader);
 							fFactTable = fDataSet.fTables[FactTableName];
 						}
 						break;
-					case Tags.rtOLAPCubeMeasures:
+					case Tags.tgVariableCubeData_Measures:
 						TStreamUtils.ReadStreamedObject(reader, Measures);
 						break;
-					case Tags.rtOLAPCubeDimensions:
+					case Tags.tgVariableCubeData_Dimensions:
 						TStreamUtils.ReadStreamedObject(reader, frcDimensions);
 						break;
-					case Tags.rtOLAPCubeMembers:
+					case Tags.tgVariableCubeData_LevelsList:
 						{
 							String uniqueName = TStreamUtils.ReadString(reader);
 							FLevelsList.Add(frcDimensions.FindLevel(uniqueName));
 						}
 						break;
-					case Tags.rtOLAPCubeInternalFactTable:
+					case Tags.tgPermanentCubeData_InternalFactTable:
 						{
 							// The internal fact table is sized from the level and measure counts
 							// read earlier in the same stream, so its tag must come after them.
@@ -3041,7 +3041,7 @@ namespace SydeMex.WinForms.Desktop
 							TStreamUtils.ReadStreamedObject(reader, fInternalFactTable);
 						}
 						break;
-					case Tags.rtOLAPCubeEOF:
+					case Tags.tgPermanentCubeData_EOT:
 						if (AfterReadDatabaseAssigned())
 						{
 							TAfterReadDatabaseArgs args = new TAfterReadDatabaseArgs();
@@ -3062,10 +3062,10 @@ namespace SydeMex.WinForms.Desktop
 
 		private void WriteCubeData(BinaryWriter writer, byte[] UserData)
 		{
-			TStreamUtils.WriteTag(writer, Tags.rtOLAPCubeDataManager);
-			TStreamUtils.WriteStreamedObject(writer, this, Tags.rtOLAPCubeDataManagerCube);
-			TStreamUtils.WriteBinary(writer, UserData, Tags.rtOLAPCubeUserDataArray);
-			TStreamUtils.WriteTag(writer, Tags.rtOLAPCubeDataManagerEOF);
+			TStreamUtils.WriteTag(writer, Tags.tgCommonStream);
+			TStreamUtils.WriteStreamedObject(writer, this, Tags.tgCommonStream_OLAPCube);
+			TStreamUtils.WriteBinary(writer, UserData, Tags.tgCommonStream_UserData);
+			TStreamUtils.WriteTag(writer, Tags.tgCommonStream_EOT);
 		}
 
 		private void DoSaveUncompressed(BinaryWriter writer, byte[] UserData)
@@ -3223,7 +3223,7 @@ namespace SydeMex.WinForms.Desktop
 
 		private void DoLoadDataSetCustom(BinaryReader reader, out byte[] UserData)
 		{
-			TStreamUtils.CheckTag(reader, Tags.rtOLAPCubeDataManager);
+			TStreamUtils.CheckTag(reader, Tags.tgCommonStream);
 			bool cubeDataRead = false;
 			UserData = null;
 			List<Stream> savepoints = new List<Stream>();
@@ -3235,7 +3235,7 @@ namespace SydeMex.WinForms.Desktop
 					Tags tag = TStreamUtils.ReadTag(reader);
 					switch (tag)
 					{
-						case Tags.rtOLAPCubeDataManagerCube:
+						case Tags.tgCommonStream_OLAPCube:
 							{
 								cubeDataRead = true;
 								// Grid layouts are saved as XML before the cube is overwritten,
@@ -3255,10 +3255,10 @@ namespace SydeMex.WinForms.Desktop
 								TStreamUtils.ReadStreamedObject(reader, this);
 							}
 							break;
-						case Tags.rtOLAPCubeUserDataArray:
+						case Tags.tgCommonStream_UserData:
 							UserData = TStreamUtils.ReadBinary(reader);
 							break;
-						case Tags.rtOLAPCubeDataManagerEOF:
+						case Tags.tgCommonStream_EOT:
 							eof = true;
 							if (cubeDataRead)
 							{

@@ -423,7 +423,7 @@ namespace SydeMex.WinForms.Desktop
         public override void Drillthrough(ICubeAddress Address, DataTable dataTable, int RowsToFetch, ICollection<string> columns)
         {
             // A single-address call always uses the default-measures drillthrough.
-            Drillthrough(new ICubeAddress[] { Address }, null, dataTable, RowsToFetch, columns, TDrillThroughMethod.DefaultMeasures);
+            Drillthrough(new ICubeAddress[] { Address }, null, dataTable, RowsToFetch, columns, TDrillThroughMethod.EntireSchemaMembers);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -438,9 +438,9 @@ namespace SydeMex.WinForms.Desktop
             // A method other than these two leaves dataTable unchanged.
             switch (DrillThroughMethod)
             {
-                case TDrillThroughMethod.FilterByMeasures:
+                case TDrillThroughMethod.PureFactTable:
                     { DrillthroughFactTable(addresses, dataTable, RowsToFetch, columns); break; }
-                case TDrillThroughMethod.DefaultMeasures:
+                case TDrillThroughMethod.EntireSchemaMembers:
                     { DrillthroughDefaultMeasures(addresses, dataTable, RowsToFetch, columns); break; }
             }
         }
