@@ -194,7 +194,7 @@ namespace SydeMex.WinForms
         dialog.rbAggregates.Text = RadarUtils.GetResStr("rsAggregatedValues");
         dialog.rbFactTableValues.Text = RadarUtils.GetResStr("rsFactTableValues");
         // rbAggregates is checked in the designer, so only the table restriction needs setting.
-        if (filter.RestrictsTo == TMeasureFilterRestriction.fTable)
+        if (filter.RestrictsTo == TMeasureFilterRestriction.mfrFactTable)
           dialog.rbFactTableValues.Checked = true;
 
       }
@@ -272,8 +272,8 @@ namespace SydeMex.WinForms
       // When the panel is hidden, rbAggregates keeps its designer default and the filter restricts
       // to aggregates.
       FParam.RestrictsTo = rbAggregates.Checked
-          ? TMeasureFilterRestriction.fAggregated
-          : TMeasureFilterRestriction.fTable;
+          ? TMeasureFilterRestriction.mfrAggregatedValues
+          : TMeasureFilterRestriction.mfrFactTable;
 
       // Only here does the edited copy replace the measure's filter; Cancel leaves the original
       // filter in place.

@@ -29,37 +29,37 @@ namespace SydeMex.WinForms.Desktop {
 
     public void WriteStream( BinaryWriter writer, object options ) {
 
-      TStreamUtils.WriteTag( writer, Tags.MyPairStart );
+      TStreamUtils.WriteTag( writer, Tags.tgMyPair );
 
       if( fValue != null ) {
-        TStreamUtils.WriteTag( writer, Tags.Value );
+        TStreamUtils.WriteTag( writer, Tags.tgMyPair_Value );
         TStreamUtils.WriteObject( writer, fValue );
       }
 
       if( fHelper != null ) {
-        TStreamUtils.WriteTag( writer, Tags.Helper );
+        TStreamUtils.WriteTag( writer, Tags.tgMyPair_Helper );
         TStreamUtils.WriteObject( writer, fHelper );
       }
 
-      TStreamUtils.WriteTag( writer, Tags.MyPairEnd );
+      TStreamUtils.WriteTag( writer, Tags.tgMyPair_EOT );
 
     }
 
     public void ReadStream( BinaryReader reader, object options ) {
-      TStreamUtils.CheckTag( reader, Tags.MyPairStart );
+      TStreamUtils.CheckTag( reader, Tags.tgMyPair );
       bool ex = false;
       while( !ex ) {
         switch( TStreamUtils.ReadTag( reader ) ) {
           
-          case Tags.Value:
+          case Tags.tgMyPair_Value:
             fValue = TStreamUtils.ReadObject( reader );
             break;
          
-          case Tags.Helper:
+          case Tags.tgMyPair_Helper:
             fHelper = TStreamUtils.ReadObject( reader );
             break;
 
-          case Tags.MyPairEnd:
+          case Tags.tgMyPair_EOT:
             ex = true;
             break;
 

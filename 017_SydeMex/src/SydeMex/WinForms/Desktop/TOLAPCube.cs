@@ -67,7 +67,7 @@ namespace SydeMex.WinForms.Desktop
 		/// </summary>
 		private void SetErrorsInDims(TCubeHierarchy a)
 		{
-			a.FOrigin = THierarchyOrigin.hoComposite;
+			a.FOrigin = THierarchyOrigin.hoUserDefined;
 		}
 
 		internal override void ConvertParentChildToMultilevel()
@@ -97,20 +97,19 @@ namespace SydeMex.WinForms.Desktop
 		{
 			// Dimension filters are always allowed; measure filters only for the comparison and
 			// top/bottom count conditions.
-			if (filter.FilterType == TOLAPFilterType.ftDimension) return true;
+			if (filter.FilterType == TOLAPFilterType.ftOnCaption || filter.FilterType == TOLAPFilterType.ftOnDate) return true;
 
-			if (filter.FilterType == TOLAPFilterType.ftMeasure)
+			if (filter.FilterType == TOLAPFilterType.ftOnValue)
 			{
 				switch (filter.FilterCondition)
 				{
 					case TOLAPFilterCondition.fcEqual:
-					case TOLAPFilterCondition.fcLarger:
-					case TOLAPFilterCondition.fcLargerOrEqual:
+					case TOLAPFilterCondition.fcGreater:
+					case TOLAPFilterCondition.fcNotLess:
 					case TOLAPFilterCondition.fcLess:
-					case TOLAPFilterCondition.fcLessOrEqual:
+					case TOLAPFilterCondition.fcNotGreater:
 					case TOLAPFilterCondition.fcNotEqual:
-					case TOLAPFilterCondition.fcTopCount:
-					case TOLAPFilterCondition.fcBottomCount:
+					case TOLAPFilterCondition.fcFirstTen:
 						return true;
 					default:
 						return false;
@@ -397,7 +396,7 @@ namespace SydeMex.WinForms.Desktop
 			{
 				foreach (TCubeHierarchy h in dim.Hierarchies)
 				{
-					if (h.Origin == THierarchyOrigin.hoComposite)
+					if (h.Origin == THierarchyOrigin.hoUserDefined)
 					{
 						foreach(TCubeHierarchy childH in h.FChildrenList)
 							HierarchyTableCheck(childH);
@@ -466,7 +465,7 @@ namespace SydeMex.WinForms.Desktop
 
 			if (ACubeHierarchy.Levels.Count > 0) return;
 
-			if ((ACubeHierarchy.FOrigin == THierarchyOrigin.hoSimple) ||
+			if ((ACubeHierarchy.FOrigin == THierarchyOrigin.hoAttribute) ||
 				(ACubeHierarchy.FOrigin == THierarchyOrigin.hoParentChild))
 			{
                 TCubeLevel Level = new TCubeLevel(ACubeHierarchy, null, ACubeHierarchy.FDisplayName, ACubeHierarchy.FDescription, ACubeHierarchy.UniqueName);
@@ -475,7 +474,7 @@ namespace SydeMex.WinForms.Desktop
 				LevelsInit(Level, 0);
 			}
 
-			if (ACubeHierarchy.FOrigin == THierarchyOrigin.hoComposite)
+			if (ACubeHierarchy.FOrigin == THierarchyOrigin.hoUserDefined)
 			{
 
 				for (int i = 0; i < ACubeHierarchy.ChildrenList.Count; i++)
@@ -807,7 +806,7 @@ namespace SydeMex.WinForms.Desktop
 			{
 				foreach (TCubeHierarchy h in dim.Hierarchies)
 				{
-					if (h.FOrigin != THierarchyOrigin.hoComposite)
+					if (h.FOrigin != THierarchyOrigin.hoUserDefined)
 						HierarchyTableDefine(h);
 				}
 			}
@@ -1057,12 +1056,12 @@ namespace SydeMex.WinForms.Desktop
 			{
 				// Null handling follows MemberIsNull: mnClosePath throws, mnPruneDimension drops
 				// the whole row, the others use the unknown member name, hidden for mnHide.
-				if (levelHierarchy.MemberIsNull == TMemberIsNull.mnClosePath)
+				if (levelHierarchy.MemberIsNull == TMemberIsNull.nmRaiseException)
 				{
 					throw new OlapCubeException(string.Format(OLAPRes.rsecMemberIsNullError, ACubeHierarchy.Dimension.DisplayName, ACubeHierarchy.DisplayName, fFactTable.fTableName));
 				}
 
-				if (levelHierarchy.MemberIsNull == TMemberIsNull.mnPruneDimension)
+				if (levelHierarchy.MemberIsNull == TMemberIsNull.nmIgnoreRecord)
 				{
 					factTableRow.fIgnore = true;
 					fInternalRow.fIgnore = true;
@@ -1070,7 +1069,7 @@ namespace SydeMex.WinForms.Desktop
 				}
 
 				displayName = levelHierarchy.UnknownMemberName;
-				HideSystemGeneratedMember = levelHierarchy.MemberIsNull == TMemberIsNull.mnHide;
+				HideSystemGeneratedMember = levelHierarchy.MemberIsNull == TMemberIsNull.nmUnknownMemberHidden;
 			}
 
 			// For discretized levels the bucket name replaces the raw value, so all rows in one
@@ -1133,18 +1132,18 @@ namespace SydeMex.WinForms.Desktop
 			{
 				switch (levelHierarchy.MembersWithData)
 				{
-					case TMembersWithData.mdVisible:
+					case TMembersWithData.dmNonLeafDataException:
 						throw new OlapCubeException(string.Format(OLAPRes.rsecNonLeafDataMember, ACubeHierarchy.Dimension.DisplayName, ACubeHierarchy.DisplayName,
 							uniqueName));
 						
-					case TMembersWithData.mdHidden:
+					case TMembersWithData.dmLeafMembersOnly:
 						factTableRow.fIgnore = true;
 						fInternalRow.fIgnore = true;
 						return true;
 					
 					default:
 						ACubeMemberNonVirtual = fVirtualMemberFill(row, ACubeLevel);
-						if (levelHierarchy.MembersWithData == TMembersWithData.mdHideTotals)
+						if (levelHierarchy.MembersWithData == TMembersWithData.dmNonLeafDataHidden)
 							ACubeMemberNonVirtual.FHideSystemGeneratedMember = true;
 						break;					
 				}
@@ -1238,8 +1237,8 @@ namespace SydeMex.WinForms.Desktop
 					{
 						switch (levelHierarchy.MemberIsNull)
 						{
-							case TMemberIsNull.mnUnknownMember:
-							case TMemberIsNull.mnHide:
+							case TMemberIsNull.nmUnknownMemberVisible:
+							case TMemberIsNull.nmUnknownMemberHidden:
 								{
 									var memberName = row[ACubeLevel.fIDField];
 									ACubeMember.FStringID = memberName != null?memberName.ToKeyName( ):
@@ -1775,7 +1774,7 @@ namespace SydeMex.WinForms.Desktop
 		{
             if(m.ParentLevel != null && m.ParentLevel.Hierarchy != null)
             {
-                if(m.ParentLevel.Hierarchy.Origin == THierarchyOrigin.hoParentChild || m.ParentLevel.Hierarchy.Origin == THierarchyOrigin.hoComposite)
+                if(m.ParentLevel.Hierarchy.Origin == THierarchyOrigin.hoParentChild || m.ParentLevel.Hierarchy.Origin == THierarchyOrigin.hoUserDefined)
                 {
                     if (m.Children != null && m.Children.Count > 0)
                     {
@@ -2631,7 +2630,7 @@ namespace SydeMex.WinForms.Desktop
 			result.FDataTable = SourceTable.TableName;
 			result.FDisplayField = SourceField;
 			result.FDisplayFieldType = Field.fDataType;
-			result.FOrigin = THierarchyOrigin.hoSimple;
+			result.FOrigin = THierarchyOrigin.hoAttribute;
 			// Giving a parent field makes the hierarchy parent-child.
 			if (!string.IsNullOrEmpty(ParentField))
 			{
@@ -2707,7 +2706,7 @@ namespace SydeMex.WinForms.Desktop
 			result.FDataTable = SourceTable.TableName;
 			result.FDisplayField = DisplayName;
 			result.FDisplayFieldType = DataType;
-			result.FOrigin = THierarchyOrigin.hoSimple;
+			result.FOrigin = THierarchyOrigin.hoAttribute;
 
 
 			dim.Hierarchies.Add(result);
@@ -2753,7 +2752,7 @@ namespace SydeMex.WinForms.Desktop
 			result.FDataTable = SourceTable.TableName;
 			result.FDisplayField = DisplayName;
 			result.FDisplayFieldType = typeof(string);
-			result.FOrigin = THierarchyOrigin.hoSimple;
+			result.FOrigin = THierarchyOrigin.hoAttribute;
 
 			result.BIMembersType = BIType;
 			dim.Hierarchies.Add(result);
@@ -2802,7 +2801,7 @@ namespace SydeMex.WinForms.Desktop
 				composite.Init(dim);
 				composite.FDisplayName = CompositeHierarchyName;
 				composite.UniqueName = RadarUtils.MakeUniqueName(composite.FDisplayName, dim.UniqueName);
-				composite.FOrigin = THierarchyOrigin.hoComposite;
+				composite.FOrigin = THierarchyOrigin.hoUserDefined;
 
 				dim.Hierarchies.Add(composite);
 			}

@@ -76,38 +76,38 @@ namespace SydeMex.WinForms.Desktop
         {
             // Text filters compare the member's display name, and date filters compare the date
             // read from the fact row; any other filter type passes.
-            if (filter.FilterType == TOLAPFilterType.TextFilter)
+            if (filter.FilterType == TOLAPFilterType.ftOnCaption)
             {
                 switch (filter.FilterCondition)
                 {
                     // String.Compare with no comparison argument is culture-sensitive and
                     // case-sensitive, so Equal can differ from an ordinal equality check.
-                    case TOLAPFilterCondition.Equal: { return String.Compare(member.DisplayName, filter.FirstValue) == 0; }
-                    case TOLAPFilterCondition.NotEqual: { return String.Compare(member.DisplayName, filter.FirstValue) != 0; }
-                    case TOLAPFilterCondition.BeginsWith: { return member.DisplayName.StartsWith(filter.FirstValue, StringComparison.CurrentCulture); }
-                    case TOLAPFilterCondition.NotBeginsWith: { return !member.DisplayName.StartsWith(filter.FirstValue, StringComparison.CurrentCulture); }
-                    case TOLAPFilterCondition.EndsWith: { return member.DisplayName.EndsWith(filter.FirstValue, StringComparison.CurrentCulture); }
-                    case TOLAPFilterCondition.NotEndsWith: { return !member.DisplayName.EndsWith(filter.FirstValue, StringComparison.CurrentCulture); }
+                    case TOLAPFilterCondition.fcEqual: { return String.Compare(member.DisplayName, filter.FirstValue) == 0; }
+                    case TOLAPFilterCondition.fcNotEqual: { return String.Compare(member.DisplayName, filter.FirstValue) != 0; }
+                    case TOLAPFilterCondition.fcStartsWith: { return member.DisplayName.StartsWith(filter.FirstValue, StringComparison.CurrentCulture); }
+                    case TOLAPFilterCondition.fcNotStartsWith: { return !member.DisplayName.StartsWith(filter.FirstValue, StringComparison.CurrentCulture); }
+                    case TOLAPFilterCondition.fcEndsWith: { return member.DisplayName.EndsWith(filter.FirstValue, StringComparison.CurrentCulture); }
+                    case TOLAPFilterCondition.fcNotEndsWith: { return !member.DisplayName.EndsWith(filter.FirstValue, StringComparison.CurrentCulture); }
                     // Contains is an ordinal, case-sensitive match, unlike BeginsWith and
                     // EndsWith, which use the current culture.
-                    case TOLAPFilterCondition.Contains: { return member.DisplayName.Contains(filter.FirstValue); }
-                    case TOLAPFilterCondition.NotContains: { return !member.DisplayName.Contains(filter.FirstValue); }
+                    case TOLAPFilterCondition.fcContains: { return member.DisplayName.Contains(filter.FirstValue); }
+                    case TOLAPFilterCondition.fcNotContains: { return !member.DisplayName.Contains(filter.FirstValue); }
 
-                    case TOLAPFilterCondition.LessThan: { return String.Compare(member.DisplayName, filter.FirstValue) < 0; }
-                    case TOLAPFilterCondition.GreaterThanOrEqual: { return String.Compare(member.DisplayName, filter.FirstValue) >= 0; }
-                    case TOLAPFilterCondition.GreaterThan: { return String.Compare(member.DisplayName, filter.FirstValue) > 0; }
-                    case TOLAPFilterCondition.LessThanOrEqual: { return String.Compare(member.DisplayName, filter.FirstValue) <= 0; }
+                    case TOLAPFilterCondition.fcLess: { return String.Compare(member.DisplayName, filter.FirstValue) < 0; }
+                    case TOLAPFilterCondition.fcNotLess: { return String.Compare(member.DisplayName, filter.FirstValue) >= 0; }
+                    case TOLAPFilterCondition.fcGreater: { return String.Compare(member.DisplayName, filter.FirstValue) > 0; }
+                    case TOLAPFilterCondition.fcNotGreater: { return String.Compare(member.DisplayName, filter.FirstValue) <= 0; }
                     // Both bounds are inclusive. For example, with "B" and "D", the names "B", "C"
                     // and "D" pass, and "Da" fails because it sorts after "D".
-                    case TOLAPFilterCondition.Between: { return String.Compare(member.DisplayName, filter.FirstValue) >= 0 && String.Compare(member.DisplayName, filter.SecondValue) <= 0; }
-                    case TOLAPFilterCondition.NotBetween: { return String.Compare(member.DisplayName, filter.FirstValue) < 0 || String.Compare(member.DisplayName, filter.SecondValue) > 0; }
+                    case TOLAPFilterCondition.fcBetween: { return String.Compare(member.DisplayName, filter.FirstValue) >= 0 && String.Compare(member.DisplayName, filter.SecondValue) <= 0; }
+                    case TOLAPFilterCondition.fcNotBetween: { return String.Compare(member.DisplayName, filter.FirstValue) < 0 || String.Compare(member.DisplayName, filter.SecondValue) > 0; }
 
                     // A condition that is not handled lets the member through, so it never hides
                     // data.
                     default: return true;
                 }
             }
-            else if (filter.FilterType == TOLAPFilterType.DateFilter)
+            else if (filter.FilterType == TOLAPFilterType.ftOnDate)
             {
                 // A date filter on a hierarchy that is not a date hierarchy is treated as a setup
                 // error and throws, instead of quietly passing or failing the row.
@@ -123,20 +123,20 @@ namespace SydeMex.WinForms.Desktop
                 {
                     // The comparison uses the full DateTime, so a fact date with a time part is
                     // not Equal to a date-only filter value.
-                    case TOLAPFilterCondition.Equal: return factDate == sv;
-                    case TOLAPFilterCondition.NotEqual: return factDate != sv;
-                    case TOLAPFilterCondition.LessThan: return factDate < sv;
-                    case TOLAPFilterCondition.GreaterThanOrEqual: return factDate >= sv;
-                    case TOLAPFilterCondition.GreaterThan: return factDate > sv;
-                    case TOLAPFilterCondition.LessThanOrEqual: return factDate <= sv;
-                    case TOLAPFilterCondition.Between:
+                    case TOLAPFilterCondition.fcEqual: return factDate == sv;
+                    case TOLAPFilterCondition.fcNotEqual: return factDate != sv;
+                    case TOLAPFilterCondition.fcLess: return factDate < sv;
+                    case TOLAPFilterCondition.fcNotLess: return factDate >= sv;
+                    case TOLAPFilterCondition.fcGreater: return factDate > sv;
+                    case TOLAPFilterCondition.fcNotGreater: return factDate <= sv;
+                    case TOLAPFilterCondition.fcBetween:
                         {
                             // SecondValue is parsed only for the two range conditions, so the
                             // other conditions do not need it.
                             DateTime se = DateTime.Parse(filter.SecondValue, DateTimeFormatInfo.InvariantInfo);
                             return factDate >= sv && factDate <= se;
                         }
-                    case TOLAPFilterCondition.NotBetween:
+                    case TOLAPFilterCondition.fcNotBetween:
                         {
                             DateTime se = DateTime.Parse(filter.SecondValue, DateTimeFormatInfo.InvariantInfo);
                             // This is the exact negation of Between, so a date equal to either
@@ -181,7 +181,7 @@ namespace SydeMex.WinForms.Desktop
                 {
                     TMember mbr = record.fMembers[y.FCubeLevel.fID].RetrieveGridMember(y);
                     DateTime sv = default(DateTime);
-                    if (y.Filter.FilterType == TOLAPFilterType.DateFilter)
+                    if (y.Filter.FilterType == TOLAPFilterType.ftOnDate)
                     { sv = record.GetDate(y.FCubeLevel.fID); }
                     if (!MeetsFilter(mbr, y.Filter, sv)) return;
                 }
@@ -249,7 +249,7 @@ namespace SydeMex.WinForms.Desktop
                 {
                     TMember mbr = record.fMembers[y.FCubeLevel.fID].RetrieveGridMember(y);
                     DateTime sv = default(DateTime);
-                    if (y.Filter.FilterType == TOLAPFilterType.DateFilter)
+                    if (y.Filter.FilterType == TOLAPFilterType.ftOnDate)
                     { sv = record.GetDate(y.FCubeLevel.fID); }
                     if (!MeetsFilter(mbr, y.Filter, sv)) return;
                 }
@@ -345,10 +345,7 @@ namespace SydeMex.WinForms.Desktop
 
             // These functions are driven by scanning every fact record in table order. The other
             // functions instead go through the measure's own list of rows.
-            if (_Func == TFunction.Median || 
-                _Func == TFunction.Percentile || 
-                _Func == TFunction.Percentage || 
-                _Func == TFunction.Fraction)
+            if (_Func == TFunction.stMedian)
             {
                 for (int i = 0; i < _Records.fRecords.Count; i++)
                 {
@@ -361,7 +358,7 @@ namespace SydeMex.WinForms.Desktop
                 List<TSortedColumnDataItem> _MData = (FCube as TOLAPCube).GetMeasureData(ALine.Measure);
                 // For Distinct, the measure data is sorted first, so equal values reach Merge next
                 // to each other.
-                if (ALine.Measure.AggregateFunction == TFunction.Distinct)
+                if (ALine.Measure.AggregateFunction == TFunction.stCustomAggregated)
                 { _MData.Sort(); }
                 // This starts a second merge series with no capacity hint. It is closed after the
                 // loop, and closed again after the measure filter.
@@ -399,7 +396,7 @@ namespace SydeMex.WinForms.Desktop
             TMeasureFilter mf = line.Measure.Filter;
             // This step applies only filters that restrict values; filters with other restriction
             // kinds are left alone here.
-            if (mf.RestrictsTo != TMeasureFilterRestriction.Values)
+            if (mf.RestrictsTo != TMeasureFilterRestriction.mfrAggregatedValues)
                 return;
 
             // Keys to remove are gathered first and removed afterwards, because a dictionary
@@ -631,8 +628,6 @@ namespace SydeMex.WinForms.Desktop
                 foreach (TCubeHierarchy qc in iv.Hierarchies)
                 {
                     // The measures hierarchy is skipped because measures were already added above.
-                    if (qc.Origin == THierarchyOrigin.Measures)
-                        continue;
                     foreach (TCubeLevel rq in qc.Levels)
                     {
                         TDataTable d = cv.fDataSet.Tables[rq.SourceHierarchy.DataTable];

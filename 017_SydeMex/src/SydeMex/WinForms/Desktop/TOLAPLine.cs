@@ -265,7 +265,7 @@ namespace SydeMex.WinForms.Desktop
 
       // Only filters with no restriction apply here, row by row; other restriction kinds are not
       // handled in this method.
-      if(Measure.Filter != null && Measure.Filter.RestrictsTo == TMeasureFilterRestriction.None)
+      if(Measure.Filter != null && Measure.Filter.RestrictsTo == TMeasureFilterRestriction.mfrFactTable)
       {
         if(!Info.MeetsMeasureFilter(Value, Column.fDataType, Measure.Filter))
           return;
@@ -283,7 +283,7 @@ namespace SydeMex.WinForms.Desktop
 
       switch(Measure.AggregateFunction)
       {
-        case TFunction.Sum:
+        case TFunction.stSum:
           if(Column.IsFloat)
           {
             double d = Convert.ToDouble(Value);
@@ -314,7 +314,7 @@ namespace SydeMex.WinForms.Desktop
             throw(new OlapCubeException(string.Format(OLAPRes.rsecUnsupportedAggregationType, Column.DataType.ToString(), string.Format("TFunction.{0}", Measure.FFunction.ToString()))));
         break;
 
-        case TFunction.Count:
+        case TFunction.stCount:
           if(!hasP)
             fLineData.Add(LineIdx, new MyPair(1L));
           else
@@ -323,7 +323,7 @@ namespace SydeMex.WinForms.Desktop
 
         // fValue holds the running sum and fHelper the count; EndMergeSeries divides them. For
         // example, 2, 4 and 9 give 15/3 = 5.
-        case TFunction.Average:
+        case TFunction.stAverage:
           if(Column.IsNumeric)
           {
             double d = Convert.ToDouble(Value);
@@ -341,7 +341,7 @@ namespace SydeMex.WinForms.Desktop
 
         // Collects every raw value; the cube's OnAggregate handler reduces the list in
         // EndMergeSeries.
-        case TFunction.Distinct:
+        case TFunction.stCustomAggregated:
           if(Column.IsFloat)
           {
             List<double> h;
@@ -397,7 +397,7 @@ namespace SydeMex.WinForms.Desktop
             throw(new OlapCubeException(string.Format(OLAPRes.rsecUnsupportedAggregationType, Column.DataType.ToString(), string.Format("TFunction.{0}", Measure.FFunction.ToString()))));
         break;
 
-        case TFunction.Min:
+        case TFunction.stMin:
           if(Column.IsFloat)
           {
             double d = Convert.ToDouble(Value);
@@ -441,7 +441,7 @@ namespace SydeMex.WinForms.Desktop
             throw(new OlapCubeException(string.Format(OLAPRes.rsecUnsupportedAggregationType, Column.DataType.ToString(), string.Format("TFunction.{0}", Measure.FFunction.ToString()))));
         break;
 
-        case TFunction.Max:
+        case TFunction.stMax:
           if(Column.IsFloat)
           {
             double d = Convert.ToDouble(Value);
@@ -488,11 +488,11 @@ namespace SydeMex.WinForms.Desktop
 
         // These keep all values as doubles because the result needs the whole set, not a running
         // total.
-        case TFunction.Variance:
-        case TFunction.VarP:
-        case TFunction.StdDev:
-        case TFunction.StdDevP:
-        case TFunction.Median:
+        case TFunction.stVariance:
+        case TFunction.stVarianceB:
+        case TFunction.stStdDev:
+        case TFunction.stStdDevB:
+        case TFunction.stMedian:
           if(Column.IsNumeric)
           {
             List<double> h;
@@ -511,7 +511,7 @@ namespace SydeMex.WinForms.Desktop
 
         // Counts changes from the last seen value held in fHelper, so it counts distinct values
         // only when equal values arrive next to each other. For example, 1,1,2,1 counts 3.
-        case TFunction.CountDistinct:
+        case TFunction.stDistinctCount:
           if(Column.IsFloat)
           {
             double d = Convert.ToDouble(Value);
@@ -572,8 +572,8 @@ namespace SydeMex.WinForms.Desktop
             throw(new OlapCubeException(string.Format(OLAPRes.rsecUnsupportedAggregationType, Column.DataType.ToString(), string.Format("TFunction.{0}", Measure.FFunction.ToString()))));
         break;
 
-        case TFunction.Nothing:
-        case TFunction.Formula:
+        case TFunction.stInherited:
+        case TFunction.stCalculated:
         break;
       }
     }
@@ -592,7 +592,7 @@ namespace SydeMex.WinForms.Desktop
       
       // Only one of the blocks below runs, chosen by the measure's function; each turns its helper
       // into a final fValue and clears fHelper so a later pass does not convert it twice.
-      if(Measure.FFunction == TFunction.Average)
+      if(Measure.FFunction == TFunction.stAverage)
       {
         foreach(MyPair p in fLineData.Values)
         {
@@ -605,7 +605,7 @@ namespace SydeMex.WinForms.Desktop
         }
       }
       
-      if(Measure.FFunction == TFunction.Variance)
+      if(Measure.FFunction == TFunction.stVariance)
       {
         foreach(MyPair p in fLineData.Values)
         {
@@ -618,7 +618,7 @@ namespace SydeMex.WinForms.Desktop
         }
       }
       
-      if(Measure.FFunction == TFunction.VarP)
+      if(Measure.FFunction == TFunction.stVarianceB)
       {
         foreach(MyPair p in fLineData.Values)
         {
@@ -631,7 +631,7 @@ namespace SydeMex.WinForms.Desktop
         }
       }
 
-      if(Measure.FFunction == TFunction.StdDev)
+      if(Measure.FFunction == TFunction.stStdDev)
       {
         foreach(MyPair p in fLineData.Values)
         {
@@ -644,7 +644,7 @@ namespace SydeMex.WinForms.Desktop
         }
       }
       
-      if(Measure.FFunction == TFunction.StdDevP)
+      if(Measure.FFunction == TFunction.stStdDevB)
       {
         foreach(MyPair p in fLineData.Values)
         {
@@ -657,7 +657,7 @@ namespace SydeMex.WinForms.Desktop
         }
       }
       
-      if(Measure.FFunction == TFunction.Median)
+      if(Measure.FFunction == TFunction.stMedian)
       {
         foreach(MyPair p in fLineData.Values)
         {
@@ -672,7 +672,7 @@ namespace SydeMex.WinForms.Desktop
 
 
 
-      if(Measure.FFunction == TFunction.Distinct)
+      if(Measure.FFunction == TFunction.stCustomAggregated)
       { 
         TOLAPCube LocalCube = (TOLAPCube)(fM.FGrid.Cube);
         // Distinct has no built-in reduction, so the cube must have an OnAggregate handler
