@@ -683,7 +683,7 @@ namespace SydeMex.WinForms.Grid
 		/// caller dispose it without touching pooled ones.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal TSpanData CalcPaintRectDataCell(SydeMex.Common.IDataCell DCell, TSpanType AST, string ATextMaxLength, int ACol, int ARow, ref int MinColWidthAll)
+		internal TSpanData CalcPaintRectDataCell(IDataCell DCell, TSpanType AST, string ATextMaxLength, int ACol, int ARow, ref int MinColWidthAll)
 		{
 			Point Pkey = new Point(ACol, ARow);
 			TSpanData sp = null;

@@ -44,6 +44,14 @@ namespace SydeMex.Common
             return Convert.ToString(value, CultureInfo.InvariantCulture).Trim();
         }
 
+#if !CYRITIA_WEB
+        /// <summary>True for the analysis control (grid and chart in one).</summary>
+        internal static bool IsOLAPAnalysis(this SydeMex.WinForms.TCustomOLAPControl grid)
+        {
+            return grid is SydeMex.WinForms.Analysis.TOLAPAnalysis;
+        }
+#endif
+
         public static void ForEach<T>(this IEnumerable<T> source, Action<T> action)
         {
             foreach (T item in source)

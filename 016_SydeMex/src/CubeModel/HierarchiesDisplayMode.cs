@@ -5,12 +5,9 @@ using System.IO;
 using System.Linq;
 using System.Text;
 #if CYRITIA_WEB
-using SydeMex.CyriTia.Common;
-using TCustomOLAPControl = SydeMex.CyriTia.Web.TCustomOLAPGrid;
-namespace SydeMex.CyriTia.Web
+namespace SydeMex.CyriTia.Common
 #else
-using SydeMex.Common;
-namespace SydeMex.WinForms
+namespace SydeMex.Common
 #endif
 {
     /// <summary>How the levels of a hierarchy show on an axis: as a tree in one column, or one column a level.</summary>

@@ -23,6 +23,8 @@ namespace SydeMex.WinForms
         ILevelCell Level { get; }
         /// <summary>The member of the given type on the cell's path (the cell's own member, or one of an outer cell).</summary>
         TMember GetMember(TMemberType memberType);
+        /// <summary>The cell of the nearest ordinary member on the cell's path (itself, or an outer cell).</summary>
+        IMemberCell GetMemberCell();
         /// <summary>The member cell this one is nested in (the outer member or the parent).</summary>
         IMemberCell Parent { get; }
         /// <summary>The member cell of this cell's hierarchy that carries the member (itself, or the member of a total).</summary>

@@ -58,6 +58,11 @@ namespace SydeMex.WinForms
 
         public int FixedColumns { get { return FFixedColumns; } }
 
+        /// <summary>The rows of the current pages (all the rows: the cellset shows every member).</summary>
+        public int PagedRowCount { get { return FRowCount; } }
+
+        public int PagedColumnCount { get { return FColumnCount; } }
+
         public int FixedRows { get { return FFixedRows; } }
 
         public List<TCellsetLevel> RowLevels { get { return FRowLevels; } }

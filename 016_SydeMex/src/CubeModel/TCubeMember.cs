@@ -91,6 +91,13 @@ namespace SydeMex.WinForms
             }
         }
 
+        /// <summary>The value of the member's info attribute, read from the cube's tables.</summary>
+        public object GetAttributeValue(string attributeName)
+        {
+            TCyriTia cube = FHierarchy != null && FHierarchy.FDimension != null ? FHierarchy.FDimension.FCube : null;
+            return cube == null ? null : cube.RetrieveInfoAttribute(this, attributeName);
+        }
+
         internal void SetParent(TCubeMember parent)
         {
             FParent = parent;

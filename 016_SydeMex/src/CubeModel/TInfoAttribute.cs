@@ -78,6 +78,11 @@ namespace SydeMex.WinForms
             set { FIsDisplayModeAsTooltip = value; }
         }
 
+#if !CYRITIA_WEB
+        /// <summary>Where the attribute is shown (the grid's menus set it).</summary>
+        public AttributeDispalyMode DisplayMode { get; set; }
+#endif
+
         public override string ToString()
         {
             return FDisplayName;

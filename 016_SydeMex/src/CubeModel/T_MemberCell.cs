@@ -81,6 +81,14 @@ namespace SydeMex.WinForms
             }
         }
 
+        public IMemberCell GetMemberCell()
+        {
+            for (TCellsetMember n = FNode; n != null; n = n.FParent)
+                if (n.FMember != null && !n.FIsTotal && n.FMember.FMemberType != TMemberType.mtMeasure)
+                    return CellOf(n);
+            return null;
+        }
+
         public TMember GetMember(TMemberType memberType)
         {
             for (TCellsetMember n = FNode; n != null; n = n.FParent)

@@ -265,22 +265,22 @@ namespace SydeMex.WinForms
         }
 
         #region TAxisLayout
-        internal bool ForegroundMembers_Contains(Common.TMember AMember)
+        internal bool ForegroundMembers_Contains(TMember AMember)
         {
             return ForegroundMembers.Contains(AMember);
         }
 
-        void IVM_ForeAxisLayout.ForegroundMembers_Add(Common.TMember AMember)
+        void IVM_ForeAxisLayout.ForegroundMembers_Add(TMember AMember)
         {
             ForegroundMembers_Add(AMember);
         }
 
-        void IVM_ForeAxisLayout.ForegroundMembers_Add(Common.TMember AMember, System.Drawing.Color AColor)
+        void IVM_ForeAxisLayout.ForegroundMembers_Add(TMember AMember, System.Drawing.Color AColor)
         {
             ForegroundMembers_Add(AMember, AColor);
         }
 
-        void IVM_ForeAxisLayout.ForegroundMembers_Remove(Common.TMember AMember)
+        void IVM_ForeAxisLayout.ForegroundMembers_Remove(TMember AMember)
         {
             ForegroundMembers_Remove(AMember);
         }
