@@ -308,7 +308,7 @@ namespace SydeMex.WinForms
             TLevel level = s.Hierarchy.Levels[s.FirstLevel];
             List<TCellsetMember> nodes = new List<TCellsetMember>();
             foreach (TMember m in level.Members)
-                if (m.FVisible)
+                if (m.FVisible && (path.Count == 0 || HasData(path, m)))
                     AddMemberNode(slots, slot, m, 0, parent, path, nodes, isRow);
             SortByValue(nodes, isRow);
             TTotalAppearance ta = s.Hierarchy.TotalAppearance;
@@ -323,6 +323,27 @@ namespace SydeMex.WinForms
             if (total != null && ta == TTotalAppearance.taFirst) list.Add(total);
             list.AddRange(nodes);
             if (total != null && ta != TTotalAppearance.taFirst) list.Add(total);
+        }
+
+        /// <summary>
+        /// Whether a member nested in the members of the path has a value for a visible measure;
+        /// nested members without data are left out, as the fact table has no such combination.
+        /// Calculated and group members are always shown.
+        /// </summary>
+        private bool HasData(List<TMember> path, TMember m)
+        {
+            if (FVisibleMeasures.Count == 0 || FGrid.Engine == null || m.FCubeMember == null) return true;
+            ICubeAddress a = new ICubeAddress(FGrid);
+            foreach (TMember p in path) a.AddMember(p);
+            a.AddMember(m);
+            if (a.HasCustomMembers) return true;
+            foreach (TMeasure measure in FVisibleMeasures)
+            {
+                a.Measure = measure;
+                object v;
+                if (FGrid.Engine.GetValue(a, out v) && v != null) return true;
+            }
+            return false;
         }
 
         /// <summary>Totals continue only into the measures, so every total row has its measures.</summary>
