@@ -129,7 +129,7 @@ namespace SydeMex.WinForms.Grid
                  (firstColumn > 0) &&
                  (FParentGRID != null) &&
                  (FParentGRID.Grid != null) &&
-                 (FParentGRID.Grid.HierarchiesDisplayMode == SydeMex.Common.HierarchiesDisplayMode.SingleColumn)
+                 (FParentGRID.Grid.HierarchiesDisplayMode == SydeMex.Common.HierarchiesDisplayMode.TreeLike)
                )
                 result = firstColumn;
 
@@ -205,7 +205,7 @@ namespace SydeMex.WinForms.Grid
                      (firstColumn > 0) &&
                      (FParentGRID != null) &&
                      (FParentGRID.Grid != null) &&
-                     (FParentGRID.Grid.HierarchiesDisplayMode == SydeMex.Common.HierarchiesDisplayMode.SingleColumn)
+                     (FParentGRID.Grid.HierarchiesDisplayMode == SydeMex.Common.HierarchiesDisplayMode.TreeLike)
                    )
                     res = firstColumn;
 
@@ -249,7 +249,7 @@ namespace SydeMex.WinForms.Grid
                          (firstColumn > 0) &&
                          (FParentGRID != null) &&
                          (FParentGRID.Grid != null) &&
-                         (FParentGRID.Grid.HierarchiesDisplayMode == SydeMex.Common.HierarchiesDisplayMode.SingleColumn)
+                         (FParentGRID.Grid.HierarchiesDisplayMode == SydeMex.Common.HierarchiesDisplayMode.TreeLike)
                    )
                     minh = firstColumn;
 
@@ -272,7 +272,7 @@ namespace SydeMex.WinForms.Grid
             // dropped in every other mode.
             if ((FParentGRID == null) ||
                 (FParentGRID.Grid == null) ||
-                (FParentGRID.Grid.HierarchiesDisplayMode != SydeMex.Common.HierarchiesDisplayMode.SingleColumn)
+                (FParentGRID.Grid.HierarchiesDisplayMode != SydeMex.Common.HierarchiesDisplayMode.TreeLike)
                )
                 firstColumn = -1;
 
@@ -372,7 +372,7 @@ namespace SydeMex.WinForms.Grid
                 if (
                          (FParentGRID != null) &&
                          (FParentGRID.Grid != null) &&
-                         (FParentGRID.Grid.HierarchiesDisplayMode == SydeMex.Common.HierarchiesDisplayMode.SingleColumn)
+                         (FParentGRID.Grid.HierarchiesDisplayMode == SydeMex.Common.HierarchiesDisplayMode.TreeLike)
                    )
                 {
                     if (OldWidth >= 0)
