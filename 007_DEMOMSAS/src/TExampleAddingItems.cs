@@ -48,8 +48,8 @@ namespace DEMO.MSAS
 	             // Pivoting inside BeginUpdate/EndUpdate lets the grid rebuild once instead of
 	             // after each change.
 	             Grid.BeginUpdate();
-                 Grid.PivotingFirst(Grid.Dimensions.FindHierarchy("[Product]"), SydeMex.Common.TLayoutArea.laRows);
-	             Grid.PivotingFirst(Grid.Dimensions.FindHierarchy("[Time]"), SydeMex.Common.TLayoutArea.laCols);
+                 Grid.PivotingFirst(Grid.Dimensions.FindHierarchy("[Product]"), SydeMex.Common.TLayoutArea.laRow);
+	             Grid.PivotingFirst(Grid.Dimensions.FindHierarchy("[Time]"), SydeMex.Common.TLayoutArea.laColumn);
                 Grid.Measures.Find("[Measures].[Warehouse Sales]").Visible = true;
 
                  Grid.OnGetPopupMenu += new TEventPopupMenu(Grid_OnGetPopupMenu);

@@ -43,17 +43,17 @@ namespace DEMO.MSAS
             Grid.BeginUpdate();
 
             measure = Grid.Measures.Find("[Measures].[Sales Count]");
-            Grid.Pivoting(measure, TLayoutArea.Row, null);
+            Grid.Pivoting(measure, TLayoutArea.laRow, null);
             measure = Grid.Measures.Find("[Measures].[Warehouse Sales]");
             // Putting a second measure on columns gives a measure against measure layout, each
             // with its own axis.
-            Grid.Pivoting(measure, TLayoutArea.Column, null);
+            Grid.Pivoting(measure, TLayoutArea.laColumn, null);
 
             h = Grid.Dimensions.FindHierarchy("[Time]");
             // PivotingFirst puts Time in front of the Warehouse Sales measure on the column axis.
-            Grid.PivotingFirst(h, TLayoutArea.Column);
+            Grid.PivotingFirst(h, TLayoutArea.laColumn);
             h = Grid.Dimensions.FindHierarchy("[Product]");
-            Grid.PivotingFirst(h, TLayoutArea.Series);
+            Grid.PivotingFirst(h, TLayoutArea.laColor);
 
             // Lets add second hierarchy to see sales rosult for all members of the sceond level (not only non-consumable and others)
             // Without this line the second level will be empty

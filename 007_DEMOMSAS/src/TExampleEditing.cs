@@ -37,8 +37,8 @@ namespace DEMO.MSAS
             // Switched to multi-cell selection for this demo and returned to single cell in Close.
             Grid.OLAPGridSettings.ConditionalFormat.SelectionMode = TConditionalSelectionMode.csmCells;
             Grid.BeginUpdate();
-            Grid.PivotingFirst(Grid.Dimensions.FindHierarchy("[Product]"), TLayoutArea.xlaVerticalArea);
-            Grid.PivotingFirst(Grid.Dimensions.FindHierarchy("[Time]"), TLayoutArea.xlaHorizontalArea);
+            Grid.PivotingFirst(Grid.Dimensions.FindHierarchy("[Product]"), TLayoutArea.laRow);
+            Grid.PivotingFirst(Grid.Dimensions.FindHierarchy("[Time]"), TLayoutArea.laColumn);
             Grid.Measures.Find("[Measures].[Warehouse Sales]").Visible = true;
 
             // Editing is enabled on the main form's grid table rather than through Grid.

@@ -68,14 +68,14 @@ namespace DEMO.MSAS
                 Grid.PivotingFirst
                 (
                     Grid.Dimensions.FindHierarchy("[Product]"),
-                    SydeMex.Common.TLayoutArea.laRows
+                    SydeMex.Common.TLayoutArea.laRow
                 );
 
                 // sets Time hierarhy for columns
                 Grid.PivotingFirst
                 (
                     Grid.Dimensions.FindHierarchy("[Time]"),
-                    SydeMex.Common.TLayoutArea.laCols 
+                    SydeMex.Common.TLayoutArea.laColumn 
                 );
 
                 // sets measure for Analysis
@@ -88,10 +88,10 @@ namespace DEMO.MSAS
                 Grid.CellSet.FindMember("Food");
                 // The cell set is rebuilt first so that members such as "Food" and "1997" can be
                 // found before they are expanded.
-                Grid.CellSet.FindMember("Food").DrillAction(SydeMex.Common.TPossibleDrillActions.paExpand);
+                Grid.CellSet.FindMember("Food").DrillAction(SydeMex.Common.TPossibleDrillActions.esNextLevel);
 
                 //sets expanded 1997 element in Time dimention
-                Grid.CellSet.FindMember("1997").DrillAction(SydeMex.Common.TPossibleDrillActions.paExpand);
+                Grid.CellSet.FindMember("1997").DrillAction(SydeMex.Common.TPossibleDrillActions.esNextLevel);
 
                 // sort by value 
                 Grid.CellSet.ValueSortedColumn = 6;

@@ -49,14 +49,14 @@ namespace DEMO.MSAS
 
             // Arrange 1st mesaure and 2nd and 3rd hierarchies
             measure = Grid.Measures.Find("[Measures].[Sales Count]");
-            Grid.Pivoting(measure, TLayoutArea.Row, null);
+            Grid.Pivoting(measure, TLayoutArea.laRow, null);
             h = Grid.Dimensions.FindHierarchy("[Time]");
-            Grid.PivotingFirst(h, TLayoutArea.Column);
+            Grid.PivotingFirst(h, TLayoutArea.laColumn);
             // Shows the third level of Time, so the columns break down to a finer level than the
             // top.
             h.Levels[2].Visible = true;
             h = Grid.Dimensions.FindHierarchy("[Product]");
-            Grid.PivotingFirst(h, TLayoutArea.Series);
+            Grid.PivotingFirst(h, TLayoutArea.laColor);
             // Rebuilds the cell set before chart settings are applied, so the settings act on the
             // new layout.
             Grid.CellSet.Rebuild();

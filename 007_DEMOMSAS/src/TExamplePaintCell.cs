@@ -40,16 +40,16 @@ namespace DEMO.MSAS
         {
             base.Init();
             Grid.BeginUpdate();
-            Grid.PivotingFirst(Grid.Dimensions.FindHierarchy("[Product]"), TLayoutArea.xlaVerticalArea);
+            Grid.PivotingFirst(Grid.Dimensions.FindHierarchy("[Product]"), TLayoutArea.laRow);
             THierarchy hrTime = Grid.Dimensions.FindHierarchy("[Time]");
             hrTime.InitHierarchy(-1);
-            Grid.PivotingFirst(hrTime, TLayoutArea.xlaHorizontalArea);
+            Grid.PivotingFirst(hrTime, TLayoutArea.laColumn);
             // Define calculated members
-            hrTime.CreateCalculatedMember("1998 January forecasted", "", hrTime.Levels[0], null, TCustomMemberPosition.cmpEnd);
-            hrTime.CreateCalculatedMember("1998 Q1 forecasted", "", hrTime.Levels[0], null, TCustomMemberPosition.cmpEnd);
-            hrTime.CreateCalculatedMember("Trend, °", "", hrTime.Levels[0], null, TCustomMemberPosition.cmpEnd);
+            hrTime.CreateCalculatedMember("1998 January forecasted", "", hrTime.Levels[0], null, TCustomMemberPosition.cmpLast);
+            hrTime.CreateCalculatedMember("1998 Q1 forecasted", "", hrTime.Levels[0], null, TCustomMemberPosition.cmpLast);
+            hrTime.CreateCalculatedMember("Trend, °", "", hrTime.Levels[0], null, TCustomMemberPosition.cmpLast);
             Grid.CellSet.Rebuild();
-            Grid.CellSet.FindMember("Drink").DrillAction(TPossibleDrillActions.pdaExpand);
+            Grid.CellSet.FindMember("Drink").DrillAction(TPossibleDrillActions.esNextLevel);
             // Kept as a field so the paint handler can test data cell addresses without searching
             // each time.
             this.FMemberTrendPaint = hrTime.FindMemberByName("Trend, °");
@@ -152,15 +152,15 @@ namespace DEMO.MSAS
             // Drill and fictive cells return first; other cell types besides captions and data
             // leave this null.
             ICubeAddress _address = null;
-            if (e.Cell.CellType == TCellType.ctDrillCell)
+            if (e.Cell.CellType == TCellType.ctNone)
             {
                 return;
             }
-            if (e.Cell.CellType == TCellType.ctFictive)
+            if (e.Cell.CellType == TCellType.ctNone)
             {
                 return;
             }
-            if (e.Cell.CellType == TCellType.ctMemberCaption)
+            if (e.Cell.CellType == TCellType.ctMember)
             {
                 _address = ((IMemberCell)e.Cell).Address;
             }

@@ -37,18 +37,18 @@ namespace DEMO.MSAS
         {
             base.Init();
             Grid.BeginUpdate();
-            Grid.PivotingFirst(Grid.Dimensions.FindHierarchy("[Time]"), TLayoutArea.xlaVerticalArea);
+            Grid.PivotingFirst(Grid.Dimensions.FindHierarchy("[Time]"), TLayoutArea.laRow);
             Grid.Measures.Find("[Measures].[Warehouse Sales]").Visible = true;
             Grid.CellSet.Rebuild();
             // Expands the level cells at (0,1) and (1,1) in turn; the second is read only if the
             // first was a level cell.
             ILevelCell LevelCell = Grid.CellSet.Cells(0, 1) as ILevelCell;
             if (LevelCell != null)
-                LevelCell.ExpandAllNodes(TPossibleDrillActions.pdaExpand);
+                LevelCell.ExpandAllNodes(TPossibleDrillActions.esNextLevel);
             if (LevelCell != null) 
                 LevelCell = Grid.CellSet.Cells(1, 1) as ILevelCell;
             if (LevelCell != null) 
-                LevelCell.ExpandAllNodes(TPossibleDrillActions.pdaExpand);
+                LevelCell.ExpandAllNodes(TPossibleDrillActions.esNextLevel);
             Grid.EndUpdate();
         }
 
@@ -74,7 +74,7 @@ namespace DEMO.MSAS
 
         private void Grid_OnDrawCell(object Sender, TEventDrawCellArgs e)
         {
-            if (e.Cell.CellType != TCellType.ctMemberCaption)
+            if (e.Cell.CellType != TCellType.ctMember)
                 return;
             IMemberCell _cell = (IMemberCell)e.Cell;
             if (_cell.Member == null)

@@ -47,26 +47,26 @@ namespace DEMO.MSAS
             measure = Grid.Measures.Find("[Measures].[Store Sales]");
             // The returned group is kept so the next measure joins it rather than starting a new
             // group.
-            group = Grid.Pivoting(measure, TLayoutArea.Row, null);
+            group = Grid.Pivoting(measure, TLayoutArea.laRow, null);
             measure = Grid.Measures.Find("[Measures].[Store Sales Net]");
-            Grid.Pivoting(measure, TLayoutArea.Row, group);
+            Grid.Pivoting(measure, TLayoutArea.laRow, group);
             measure = Grid.Measures.Find("[Measures].[Store Cost]");
             // Passing null starts a new group, so Store Cost stands apart from the two sales
             // measures.
-            Grid.Pivoting(measure, TLayoutArea.Row, null);
+            Grid.Pivoting(measure, TLayoutArea.laRow, null);
 
             h = Grid.Dimensions.FindHierarchy("[Education Level]");
             // Loads Education Level with InitHierarchy(1) before it is pivoted, so the member
             // lookup below has members to search.
             h.InitHierarchy(1);
-            Grid.PivotingFirst(h, TLayoutArea.Column);
+            Grid.PivotingFirst(h, TLayoutArea.laColumn);
             // Hides the empty-named Education Level member, so it gets no column.
             h.FindMemberByName("").Visible = false;
 
             h = Grid.Dimensions.FindHierarchy("[Gender]");
             // PivotingLast puts Gender after Education Level, so gender nests inside each
             // education column.
-            Grid.PivotingLast(h, TLayoutArea.Column);
+            Grid.PivotingLast(h, TLayoutArea.laColumn);
 
             Grid.EndUpdate();
         }

@@ -30,24 +30,24 @@ namespace DEMO.MSAS
                 Grid.BeginUpdate();
 
                 TMeasure meas = Grid.Measures.Find("[Measures].[Sales Count]");
-                Grid.Pivoting(meas, TLayoutArea.Row, null);
+                Grid.Pivoting(meas, TLayoutArea.laRow, null);
 
                 meas = Grid.Measures.Find("[Measures].[Warehouse Sales]");
-                Grid.Pivoting(meas, TLayoutArea.Col, null);
+                Grid.Pivoting(meas, TLayoutArea.laColumn, null);
 
                 THierarchy hier = Grid.Dimensions.FindHierarchy("[Time]");
-                Grid.PivotingFirst(hier, TLayoutArea.Details);
+                Grid.PivotingFirst(hier, TLayoutArea.laDetails);
                 // Levels[1] is the second level of Time, so details split one step below the top.
                 hier.DetailsHierarchyTo(hier.Levels[1]);
                 
                 hier = Grid.Dimensions.FindHierarchy("[Product]");
-                Grid.PivotingFirst(hier, TLayoutArea.Color);
+                Grid.PivotingFirst(hier, TLayoutArea.laColor);
 
                 // A colour palette is set because Product drives the Color area.
                 Grid.OLAPChartSettings.Chart.PaletteType = TPaletteKind.Color;
             
                 hier = Grid.Dimensions.FindHierarchy("[Store]");
-                Grid.PivotingFirst(hier, TLayoutArea.Shape);
+                Grid.PivotingFirst(hier, TLayoutArea.laShape);
                 // Store shapes are drawn at the second level of the hierarchy.
                 hier.DetailsHierarchyTo(hier.Levels[1]);
 

@@ -44,20 +44,20 @@ namespace DEMO.MSAS
             Grid.OnCalcMember += Grid_OnCalcMember;
             Grid.OnDrawCell += Grid_OnDrawCell;
             
-            Grid.PivotingFirst(Grid.Dimensions.FindHierarchy("[Product]"), TLayoutArea.xlaVerticalArea);
+            Grid.PivotingFirst(Grid.Dimensions.FindHierarchy("[Product]"), TLayoutArea.laRow);
             THierarchy hrTime = Grid.Dimensions.FindHierarchy("[Time]");
             hrTime.InitHierarchy(-1);
-            Grid.PivotingFirst(hrTime, TLayoutArea.xlaHorizontalArea);
+            Grid.PivotingFirst(hrTime, TLayoutArea.laColumn);
             Grid.CellSet.Rebuild();
             // The hierarchy is looked up again after the rebuild rather than reusing the earlier
             // reference.
             hrTime = Grid.Dimensions.FindHierarchy("[Time]");
             // All three members go at the end of the top Time level; their values come only from
             // Grid_OnCalcMember, which matches on these exact display names.
-            TMember member1 = hrTime.CreateCalculatedMember("1998 January forecasted", "", hrTime.Levels[0], null, TCustomMemberPosition.cmpEnd);
-            TMember member2 = hrTime.CreateCalculatedMember("1998 Q1 forecasted", "", hrTime.Levels[0], null, TCustomMemberPosition.cmpEnd);
-            TMember member3 = hrTime.CreateCalculatedMember("Trend", "", hrTime.Levels[0], null, TCustomMemberPosition.cmpEnd);
-            Grid.CellSet.FindMember("Drink").DrillAction(TPossibleDrillActions.pdaExpand);
+            TMember member1 = hrTime.CreateCalculatedMember("1998 January forecasted", "", hrTime.Levels[0], null, TCustomMemberPosition.cmpLast);
+            TMember member2 = hrTime.CreateCalculatedMember("1998 Q1 forecasted", "", hrTime.Levels[0], null, TCustomMemberPosition.cmpLast);
+            TMember member3 = hrTime.CreateCalculatedMember("Trend", "", hrTime.Levels[0], null, TCustomMemberPosition.cmpLast);
+            Grid.CellSet.FindMember("Drink").DrillAction(TPossibleDrillActions.esNextLevel);
             Grid.Measures.Find("[Measures].[Warehouse Sales]").Visible = true;
             Grid.EndUpdate();
         }
@@ -66,7 +66,7 @@ namespace DEMO.MSAS
         {
             // Calculated member captions are drawn bold navy; the null check skips caption cells
             // that carry no member.
-            if (e.Cell.CellType == TCellType.ctMemberCaption 
+            if (e.Cell.CellType == TCellType.ctMember 
                 && ((IMemberCell)e.Cell).Member != null 
                 && ((IMemberCell)e.Cell).Member.MemberType == TMemberType.mtCalculated)
             {

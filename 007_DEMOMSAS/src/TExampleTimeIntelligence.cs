@@ -47,23 +47,23 @@ namespace DEMO.MSAS
             Grid.BeginUpdate();
 
             measure = Grid.Measures.Find("[Measures].[Sales Count]");
-            Grid.Pivoting(measure, TLayoutArea.Row, null);
+            Grid.Pivoting(measure, TLayoutArea.laRow, null);
 
             h = Grid.Dimensions.FindHierarchy("[Time]");
-            Grid.PivotingFirst(h, TLayoutArea.Column);
+            Grid.PivotingFirst(h, TLayoutArea.laColumn);
             h.Levels[1].Visible = true;
             h = Grid.Dimensions.FindHierarchy("[Product]");
             // Product is placed in Series and right away moved to Row; only the second call
             // decides where it ends up.
-            Grid.PivotingFirst(h, TLayoutArea.Series);
+            Grid.PivotingFirst(h, TLayoutArea.laColor);
             h = Grid.Dimensions.FindHierarchy("[Product]");
-            Grid.PivotingFirst(h, TLayoutArea.Row);
+            Grid.PivotingFirst(h, TLayoutArea.laRow);
 
             h = Grid.Dimensions.FindHierarchy("[Customers]");
             // We can use various init's to load full or partial hierarchy
             // In case of load the 'Country' hierarchy in a large Unit Sales cube we read all cube (10 seconds delay)
             h.InitHierarchy(1);
-            Grid.PivotingFirst(h, TLayoutArea.Series);
+            Grid.PivotingFirst(h, TLayoutArea.laColor);
             // Lets add second hierarchy to see sales rosult for all members of the sceond level (not only non-consumable and others)
             // Without this line the second level will be empty
             h.DetailsHierarchyTo(h.Levels[1]); // "City"

@@ -29,14 +29,14 @@ namespace DEMO.MSAS
                 Grid.BeginUpdate();
                        
                     TMeasure meas = Grid.Measures.Find("[Measures].[Store Sales]");
-                    Grid.Pivoting(meas, TLayoutArea.Row);
+                    Grid.Pivoting(meas, TLayoutArea.laRow);
                     
 
                     THierarchy hier = Grid.Dimensions.FindHierarchy("[Education Level]");
                     // The hierarchy is initialised before its members are read, so the lookup by
                     // name below has members to search.
                     hier.InitHierarchy(1);       
-                    Grid.PivotingFirst(hier, TLayoutArea.Col);
+                    Grid.PivotingFirst(hier, TLayoutArea.laColumn);
                     // Hides the member found by an empty name so it gets no column.
                     hier.FindMemberByName("").Visible = false;
                     
@@ -44,10 +44,10 @@ namespace DEMO.MSAS
                     hier = Grid.Dimensions.FindHierarchy("[Gender]");
                     // PivotingLast puts Gender after Education Level, so gender splits each
                     // education column.
-                    Grid.PivotingLast(hier, TLayoutArea.Col);
+                    Grid.PivotingLast(hier, TLayoutArea.laColumn);
 
                     hier = Grid.Dimensions.FindHierarchy("[Product]");
-                    Grid.PivotingFirst(hier, TLayoutArea.Details);
+                    Grid.PivotingFirst(hier, TLayoutArea.laDetails);
                     // Levels[3] is the fourth level of Product, giving one bubble per product at
                     // that depth.
                     hier.DetailsHierarchyTo(hier.Levels[3]);

@@ -46,12 +46,12 @@ namespace DEMO.MSAS
             // Arrange hierarchies and measure
             measure = Grid.Measures.Find("[Measures].[Sales Count]");
             // The measure goes to columns first and is later moved to Series.
-            Grid.Pivoting(measure, TLayoutArea.Column, null);
+            Grid.Pivoting(measure, TLayoutArea.laColumn, null);
             h = Grid.Dimensions.FindHierarchy("[Time]");
-            Grid.PivotingFirst(h, TLayoutArea.Column);
+            Grid.PivotingFirst(h, TLayoutArea.laColumn);
             h = Grid.Dimensions.FindHierarchy("[Customers]");
             // Customers on rows; the levels below decide how deep the rows go.
-            Grid.PivotingFirst(h, TLayoutArea.Row);
+            Grid.PivotingFirst(h, TLayoutArea.laRow);
             // Lets add second hierarchy to see sales rosult for all members of the sceond level (not only non-consumable and others)
             // Without this line the second level will be empty
             h.DetailsHierarchyTo(h.Levels[1]); // "City"
@@ -60,7 +60,7 @@ namespace DEMO.MSAS
             h.Levels[2].Visible = true; // "Country"
 
             // Show measures as Series and make it as Cilinder chart
-            Grid.Pivoting(measure, TLayoutArea.Series, null);
+            Grid.Pivoting(measure, TLayoutArea.laColor, null);
             // Time to chart it!
             s = Grid.GetChartSettingLayer(measure);
             s.ChartView = TChartView.ColumnCylinderMulti;

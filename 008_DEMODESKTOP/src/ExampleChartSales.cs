@@ -27,7 +27,7 @@ namespace DEMO.DESKTOP
                 // drop hierarchy
                 THierarchy cur = Grid.Dimensions.FindHierarchyByDisplayName("Date");
                 if (cur != null)
-                    Grid.PivotingLast(cur, TLayoutArea.Y);
+                    Grid.PivotingLast(cur, TLayoutArea.laRow);
                 // Level index 2 of the Date hierarchy is made visible, so points are plotted at
                 // that finer level rather than only the top one.
                 cur.Levels[2].Visible = true;
@@ -35,12 +35,12 @@ namespace DEMO.DESKTOP
                 // drop measure
                 TMeasure item = Grid.Measures.FindByDisplayName("Sales");
                 if (item != null)
-                    Grid.Pivoting(item, TLayoutArea.X);
+                    Grid.Pivoting(item, TLayoutArea.laColumn);
 
                 // drop hierarchy
                 cur = Grid.Dimensions.FindHierarchyByDisplayName("Shippers");
                 if (cur != null)
-                    Grid.PivotingLast(cur, TLayoutArea.ColumnSets);
+                    Grid.PivotingLast(cur, TLayoutArea.laColumn);
 
                 // set bubbles chart
                 TChartSettingLayer layer = Grid.GetChartSettingLayer(item);
@@ -103,22 +103,22 @@ namespace DEMO.DESKTOP
                 // drop measure
                 TMeasure item = Grid.Measures.FindByDisplayName("Sales");
                 if (item != null)
-                    Grid.Pivoting(item, TLayoutArea.X);
+                    Grid.Pivoting(item, TLayoutArea.laColumn);
 
                 // drop measure
                 TMeasure item2 = Grid.Measures.FindByDisplayName("Quantity");
                 if (item2 != null)
-                    Grid.Pivoting(item2, TLayoutArea.Y);
+                    Grid.Pivoting(item2, TLayoutArea.laRow);
 
                 // drop hierarchy
                 THierarchy cur = Grid.Dimensions.FindHierarchyByDisplayName("Shippers");
                 if (cur != null)
-                    Grid.PivotingLast(cur, TLayoutArea.Page);
+                    Grid.PivotingLast(cur, TLayoutArea.laPage);
 
                 // drop hierarchy
                 cur = Grid.Dimensions.FindHierarchyByDisplayName("Customers");
                 if (cur != null)
-                    Grid.PivotingLast(cur, TLayoutArea.ColumnSets);
+                    Grid.PivotingLast(cur, TLayoutArea.laColumn);
 
                 TChartSettingSeries series = Grid.GetChartSettingSeries(item);
                 series.Points.View = TMarkerType.Marker3dCubes;
@@ -176,18 +176,18 @@ namespace DEMO.DESKTOP
                 {
                     // Sales is pivoted to Y and then to ColumnSets, so it ends up in the area
                     // assigned last.
-                    Grid.Pivoting(item, TLayoutArea.Y);
-                    Grid.Pivoting(item, TLayoutArea.ColumnSets);
+                    Grid.Pivoting(item, TLayoutArea.laRow);
+                    Grid.Pivoting(item, TLayoutArea.laColumn);
                 }
                 // drop hierarchy
                 THierarchy cur = Grid.Dimensions.FindHierarchyByDisplayName("Shippers");
                 if (cur != null)
-                    Grid.PivotingLast(cur, TLayoutArea.Y);
+                    Grid.PivotingLast(cur, TLayoutArea.laRow);
 
                 // drop hierarchy
                 cur = Grid.Dimensions.FindHierarchyByDisplayName("Categories");
                 if (cur != null)
-                    Grid.PivotingLast(cur, TLayoutArea.X);
+                    Grid.PivotingLast(cur, TLayoutArea.laColumn);
 
                 // The chart type is set on the Sales measure's layer, so all Sales series are
                 // drawn as bars.
@@ -246,18 +246,18 @@ namespace DEMO.DESKTOP
                 // drop hierarchy
                 THierarchy cur = Grid.Dimensions.FindHierarchyByDisplayName("Date");
                 if (cur != null)
-                    Grid.PivotingLast(cur, TLayoutArea.Y);
+                    Grid.PivotingLast(cur, TLayoutArea.laRow);
                 cur.Levels[2].Visible = true;
 
                 // drop measure
                 TMeasure item = Grid.Measures.FindByDisplayName("Sales");
                 if (item != null)
-                    Grid.Pivoting(item, TLayoutArea.X);
+                    Grid.Pivoting(item, TLayoutArea.laColumn);
 
                 // drop hierarchy
                 cur = Grid.Dimensions.FindHierarchyByDisplayName("Shippers");
                 if (cur != null)
-                    Grid.PivotingLast(cur, TLayoutArea.ColumnSets);
+                    Grid.PivotingLast(cur, TLayoutArea.laColumn);
                 // The shipper lookup reuses cur, which now points at Shippers rather than Date.
                 TMember mem = cur.FindMemberByName("Federal Shipping");
                 if (mem != null)
@@ -274,7 +274,7 @@ namespace DEMO.DESKTOP
                 // A second measure on X adds a separate layer, and that layer can carry a
                 // different ChartView from Sales.
                 if (item2 != null)
-                    Grid.Pivoting(item2, TLayoutArea.X);
+                    Grid.Pivoting(item2, TLayoutArea.laColumn);
                 // layer is reassigned here, so the Bar view applies to Quantity only and Sales
                 // keeps its scatter view.
                 layer = Grid.GetChartSettingLayer(item2);
@@ -332,26 +332,26 @@ namespace DEMO.DESKTOP
                 // drop hierarchy
                 THierarchy cur = Grid.Dimensions.FindHierarchyByDisplayName("Date");
                 if (cur != null)
-                    Grid.PivotingLast(cur, TLayoutArea.Y);
+                    Grid.PivotingLast(cur, TLayoutArea.laRow);
 
                 // drop measure
                 TMeasure item = Grid.Measures.FindByDisplayName("Sales");
                 if (item != null)
-                    Grid.Pivoting(item, TLayoutArea.X);
+                    Grid.Pivoting(item, TLayoutArea.laColumn);
 
                 // drop measure
                 TMeasure item2 = Grid.Measures.FindByDisplayName("Quantity");
                 if (item2 != null)
-                    Grid.Pivoting(item2, TLayoutArea.Y);
+                    Grid.Pivoting(item2, TLayoutArea.laRow);
 
                 // drop hierarchy
                 cur = Grid.Dimensions.FindHierarchyByDisplayName("Categories");
                 if (cur != null)
-                    Grid.PivotingLast(cur, TLayoutArea.ColumnSets);
+                    Grid.PivotingLast(cur, TLayoutArea.laColumn);
 
                 cur = Grid.Dimensions.FindHierarchyByDisplayName("Quarter");
                 if (cur != null)
-                    Grid.PivotingLast(cur, TLayoutArea.Shape);
+                    Grid.PivotingLast(cur, TLayoutArea.laShape);
             }
             finally
             {

@@ -507,7 +507,7 @@ namespace DEMO.DESKTOP
 
                 foreach (TMember IM in L.Members)
                 {
-                    if ((IM.MemberType != TMemberType.mtAll) && (string.Compare(IM.DisplayName, "Beverages") != 0))
+                    if ((IM.MemberType != TMemberType.mtUnknown) && (string.Compare(IM.DisplayName, "Beverages") != 0))
                     {
                         M.Add(IM);
                     }
@@ -516,7 +516,7 @@ namespace DEMO.DESKTOP
                 // With no matching members no group is created, so an empty group never appears.
                 if (M.Count > 0)
                 {
-                    H.CreateGroup("All but Beverages", TCustomMemberPosition.mpPosFirst, M);
+                    H.CreateGroup("All but Beverages", TCustomMemberPosition.cmpFirst, M);
                 }
             }
         }
@@ -594,7 +594,7 @@ namespace DEMO.DESKTOP
 
                 if (MemberCell != null)
                 {
-                    MemberCell.DrillAction(TPossibleDrillActions.paDrillDown);
+                    MemberCell.DrillAction(TPossibleDrillActions.esNextLevel);
                 }
 
                 ForecastedCreated = false;
@@ -633,7 +633,7 @@ namespace DEMO.DESKTOP
             {
                 Grid.OnCalcMember += Grid_OnCalcMember;
                 H.CreateCalculatedMember("3rd Quarter", "This calculated member displays the forecasted values for the 3rd quarter of 1998", H.Levels[1],
-                    H.FindMemberByName("1998"), TCustomMemberPosition.mpPosFirst);
+                    H.FindMemberByName("1998"), TCustomMemberPosition.cmpFirst);
                 ForecastedCreated = true;
             }
         }
@@ -656,7 +656,7 @@ namespace DEMO.DESKTOP
                     // trend input; a missing value counts as 0.
                     foreach (TMember M in L.Members)
                     {
-                        if (M.MemberType != TMemberType.mtCalculatedMember)
+                        if (M.MemberType != TMemberType.mtCalculated)
                         {
                             object o = e.Evaluator.SiblingValue(M);
                             Vals.Add(o == null ? 0 : Convert.ToDouble(o));
@@ -687,11 +687,11 @@ namespace DEMO.DESKTOP
         {
             ICubeAddress Addr;
 
-            if (e.Cell.CellType == TCellType.ctMemberCell)
+            if (e.Cell.CellType == TCellType.ctMember)
             {
                 Addr = ((IMemberCell)e.Cell).Address;
             }
-            else if (e.Cell.CellType == TCellType.ctDataCell)
+            else if (e.Cell.CellType == TCellType.ctData)
             {
                 Addr = ((IDataCell)e.Cell).Address;
             }
@@ -706,7 +706,7 @@ namespace DEMO.DESKTOP
                 // continues after a match and applies the same style again for each further match.
                 for (int i = 0; i < Addr.LevelsCount; i++)
                 {
-                    if (Addr.Members(i).MemberType == TMemberType.mtCalculatedMember)
+                    if (Addr.Members(i).MemberType == TMemberType.mtCalculated)
                     {
                         e.Font = new Font(e.Font, FontStyle.Bold);
                     }
@@ -811,7 +811,7 @@ namespace DEMO.DESKTOP
 
         private void Grid_OnDrawCell(object Sender, TEventDrawCellArgs e)
         {
-            if (e.Cell.CellType == TCellType.ctMemberCell)
+            if (e.Cell.CellType == TCellType.ctMember)
             {
                 IMemberCell Cell = (IMemberCell)e.Cell;
 

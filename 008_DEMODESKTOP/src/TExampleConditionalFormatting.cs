@@ -41,11 +41,11 @@ namespace DEMO.DESKTOP
                 // Each hierarchy or measure is looked up by display name and skipped if it is
                 // missing, so the layout still builds when the cube lacks one of them.
                 if (cur != null)
-                    Grid.PivotingLast(cur, TLayoutArea.X);
+                    Grid.PivotingLast(cur, TLayoutArea.laColumn);
                 // drop hierarchy
                 cur = Grid.Dimensions.FindHierarchyByDisplayName("Date");
                 if (cur != null)
-                    Grid.PivotingLast(cur, TLayoutArea.Y);
+                    Grid.PivotingLast(cur, TLayoutArea.laRow);
 
                 // set measures of sales visible
                 TMeasure item = Grid.Measures.FindByDisplayName("Sales");

@@ -23,15 +23,15 @@ namespace DEMO.DESKTOP
             {
                 THierarchy hier = Grid.Dimensions.FindHierarchyByDisplayName("Year");
                 if (hier != null)
-                    Grid.PivotingLast(hier, TLayoutArea.Rows);
+                    Grid.PivotingLast(hier, TLayoutArea.laRow);
                 TMeasure meas = Grid.Measures.FindByDisplayName("Sales");
                 if (meas != null)
-                    Grid.Pivoting(meas, TLayoutArea.Values);
+                    Grid.Pivoting(meas, TLayoutArea.laRow);
                 // Shippers goes after Year in the row area, so years form the outer level and
                 // shippers nest inside each year.
                 hier = Grid.Dimensions.FindHierarchyByDisplayName("Shippers");
                 if (hier != null)
-                    Grid.PivotingLast(hier, TLayoutArea.Rows);
+                    Grid.PivotingLast(hier, TLayoutArea.laRow);
 
                 // ChartSettings
                 TChartSettingLayer chartSetLayer = Grid.GetChartSettingLayer(meas);
@@ -42,11 +42,11 @@ namespace DEMO.DESKTOP
 
                 hier = Grid.Dimensions.FindHierarchyByDisplayName("Customers");
                 if (hier != null)
-                    Grid.PivotingLast(hier, TLayoutArea.Columns);
+                    Grid.PivotingLast(hier, TLayoutArea.laColumn);
                 // Categories is added last, so it nests inside Customers on the column axis.
                 hier = Grid.Dimensions.FindHierarchyByDisplayName("Categories");
                 if (hier != null)
-                    Grid.PivotingLast(hier, TLayoutArea.Columns);
+                    Grid.PivotingLast(hier, TLayoutArea.laColumn);
 
             }
             finally

@@ -90,7 +90,7 @@ namespace DEMO.DESKTOP
             {
                 IDataCell dataCell = (IDataCell)Grid.CellSet.Cells(DrillthroughDataCell.X, DrillthroughDataCell.Y);
                 // The table is filled with all source rows behind the cell.
-                dataCell.Drillthrough(DT, 0, TDrillThroughMethod.dtmFullData);
+                dataCell.Drillthrough(DT, 0, TDrillThroughMethod.PureFactTable);
                 DrillthroughForm.DataSource = DT;
                 DrillthroughForm.ShowDialog();
             }

@@ -56,11 +56,11 @@ namespace DEMO.DESKTOP
                     // The forecast member sits at the quarter level, right after the 1998 member,
                     // so it reads as the next quarter of that year.
                     H.CreateCalculatedMember("3rd Quarter", "This calculated member displays the forecasted values for the 3rd quarter of 1998",
-                        H.Levels[1], H.FindMemberByName("1998"), TCustomMemberPosition.After);
+                        H.Levels[1], H.FindMemberByName("1998"), TCustomMemberPosition.cmpLast);
 
                     // With a null parent, the member goes at the top level, after the years, so
                     // every row gets one trend cell.
-                    H.CreateCalculatedMember("Trend", "Displays the trend of the previuos sales", H.Levels[0], null, TCustomMemberPosition.After);
+                    H.CreateCalculatedMember("Trend", "Displays the trend of the previuos sales", H.Levels[0], null, TCustomMemberPosition.cmpLast);
                 }
 
                 TMeasure measure = Grid.Measures.FindByDisplayName("Sales");

@@ -46,11 +46,11 @@ namespace DEMO.DESKTOP
                     this.Grid.PivotingLast(H, TLayoutArea.laColumn);
 
                     H.CreateCalculatedMember("3rd Quarter", "This calculated member displays the forecasted values for the 3rd quarter of 1998",
-                        H.Levels[1], H.FindMemberByName("1998"), TCustomMemberPosition.After);
+                        H.Levels[1], H.FindMemberByName("1998"), TCustomMemberPosition.cmpLast);
 
                     // The display name, including the degree sign, must match exactly the name
                     // looked up in PaintTrend and OnCalcTrendMembers2.
-                    H.CreateCalculatedMember("Trend, °", "Displays the trend of the previuos sales", H.Levels[0], null, TCustomMemberPosition.After);
+                    H.CreateCalculatedMember("Trend, °", "Displays the trend of the previuos sales", H.Levels[0], null, TCustomMemberPosition.cmpLast);
                 }
 
                 TMeasure measure = Grid.Measures.FindByDisplayName("Sales");

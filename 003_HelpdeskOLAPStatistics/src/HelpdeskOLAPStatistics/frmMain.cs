@@ -186,24 +186,24 @@ namespace HelpdeskOLAPStatistics
                     measure.DefaultFormat = "";
                     // Avg is set explicitly on these measures. The plain column measures added
                     // without an AggregateFunction keep the cube's default.
-                    measure.AggregateFunction = TFunction.Avg;
+                    measure.AggregateFunction = TFunction.stAverage;
                     measure = cube.AddMeasure(Mytable, "TimeSpent", "Time Spent (mins)");
                     measure.DefaultFormat = "";
-                    measure.AggregateFunction = TFunction.Avg;
+                    measure.AggregateFunction = TFunction.stAverage;
                     measure = cube.AddMeasure(Mytable, "Importance", "Importance");
                     measure.DefaultFormat = "";
-                    measure.AggregateFunction = TFunction.Sum;
+                    measure.AggregateFunction = TFunction.stSum;
                     // "Cases" sums the CaseNumber column, so the figure is a count only if each
                     // row carries 1 in that column.
                     measure = cube.AddMeasure(Mytable, "CaseNumber", "Cases");
                     measure.DefaultFormat = "";
-                    measure.AggregateFunction = TFunction.Sum;
+                    measure.AggregateFunction = TFunction.stSum;
                     measure = cube.AddCalculatedMeasure(Mytable, typeof(double), "Average Time Spent (hrs)");
                     measure.DefaultFormat = "";
-                    measure.AggregateFunction = TFunction.Avg;
+                    measure.AggregateFunction = TFunction.stAverage;
                     measure = cube.AddCalculatedMeasure(Mytable, typeof(double), "Average Time Spent (mins)");
                     measure.DefaultFormat = "";
-                    measure.AggregateFunction = TFunction.Avg;
+                    measure.AggregateFunction = TFunction.stAverage;
 
                     // Dimensions
 
@@ -295,15 +295,15 @@ namespace HelpdeskOLAPStatistics
             // calendar part. Hierarchy names carry the caption as a suffix, so the four date
             // fields never clash. For example, "Month - Date Closed" and "Month - Date Created"
             // stay distinct.
-            cube.AddBIHierarchy(strFieldCaption, Mytable, "Year - " + strFieldCaption, strFieldName, TBIMembersType.Year);
-            cube.AddBIHierarchy(strFieldCaption, Mytable, "Quarter - " + strFieldCaption, strFieldName, TBIMembersType.Quarter);
-            cube.AddBIHierarchy(strFieldCaption, Mytable, "Month - " + strFieldCaption, strFieldName, TBIMembersType.Month);
-            cube.AddBIHierarchy(strFieldCaption, Mytable, "Day of the Week - " + strFieldCaption, strFieldName, TBIMembersType.WeekDay);
-            cube.AddBIHierarchy(strFieldCaption, Mytable, "Day of the Month - " + strFieldCaption, strFieldName, TBIMembersType.Day);
-            cube.AddBIHierarchy(strFieldCaption, Mytable, "Day of the Year - " + strFieldCaption, strFieldName, TBIMembersType.DayOfYear);
-            cube.AddBIHierarchy(strFieldCaption, Mytable, "Week Of the year - " + strFieldCaption, strFieldName, TBIMembersType.WeekOfYear);
-            cube.AddBIHierarchy(strFieldCaption, Mytable, "Month Number - " + strFieldCaption, strFieldName, TBIMembersType.MonthNumber);
-            cube.AddBIHierarchy(strFieldCaption, Mytable, "Hour - " + strFieldCaption, strFieldName, TBIMembersType.Hour);
+            cube.AddBIHierarchy(strFieldCaption, Mytable, "Year - " + strFieldCaption, strFieldName, TBIMembersType.ltTimeYear);
+            cube.AddBIHierarchy(strFieldCaption, Mytable, "Quarter - " + strFieldCaption, strFieldName, TBIMembersType.ltTimeQuarter);
+            cube.AddBIHierarchy(strFieldCaption, Mytable, "Month - " + strFieldCaption, strFieldName, TBIMembersType.ltTimeMonthLong);
+            cube.AddBIHierarchy(strFieldCaption, Mytable, "Day of the Week - " + strFieldCaption, strFieldName, TBIMembersType.ltTimeDayOfWeekLong);
+            cube.AddBIHierarchy(strFieldCaption, Mytable, "Day of the Month - " + strFieldCaption, strFieldName, TBIMembersType.ltTimeDayOfMonth);
+            cube.AddBIHierarchy(strFieldCaption, Mytable, "Day of the Year - " + strFieldCaption, strFieldName, TBIMembersType.ltTimeDayOfYear);
+            cube.AddBIHierarchy(strFieldCaption, Mytable, "Week Of the year - " + strFieldCaption, strFieldName, TBIMembersType.ltTimeWeekOfYear);
+            cube.AddBIHierarchy(strFieldCaption, Mytable, "Month Number - " + strFieldCaption, strFieldName, TBIMembersType.ltTimeMonthNumber);
+            cube.AddBIHierarchy(strFieldCaption, Mytable, "Hour - " + strFieldCaption, strFieldName, TBIMembersType.ltTimeHour);
             // The composite drill path runs Year, Quarter, Month, Day of the Month, Hour. It
             // leaves out Day of the Week, Day of the Year, Week of the Year and Month Number,
             // which stay available only as separate hierarchies. Each name must match one added
@@ -347,11 +347,11 @@ namespace HelpdeskOLAPStatistics
                                     // PivotingLast appends to the row axis while PivotingFirst
                                     // prepends to the column axis. Column fields therefore end up
                                     // in the reverse order of the list.
-                                    TolapChart1.PivotingLast(h, TLayoutArea.RowAxis);
+                                    TolapChart1.PivotingLast(h, TLayoutArea.laRow);
                                 }
                                 else
                                 {
-                                    TolapChart1.PivotingFirst(h, TLayoutArea.ColumnAxis);
+                                    TolapChart1.PivotingFirst(h, TLayoutArea.laColumn);
                                 }
                             }
                             else
@@ -360,11 +360,11 @@ namespace HelpdeskOLAPStatistics
                                 // If measure is in Row in Chart format, that measure will be placed in same place in Grid format also
                                 if (objField.IsColumnField)
                                 {
-                                    TolapChart1.PivotingLast(h, TLayoutArea.RowAxis);
+                                    TolapChart1.PivotingLast(h, TLayoutArea.laRow);
                                 }
                                 else
                                 {
-                                    TolapChart1.PivotingFirst(h, TLayoutArea.ColumnAxis);
+                                    TolapChart1.PivotingFirst(h, TLayoutArea.laColumn);
                                 }
 
 
@@ -387,18 +387,18 @@ namespace HelpdeskOLAPStatistics
                         {
                             if (objField.IsColumnField == false)
                             {
-                                TolapChart1.Pivoting(myMeasure, TLayoutArea.ColumnAxis);
+                                TolapChart1.Pivoting(myMeasure, TLayoutArea.laColumn);
                             }
                             else
                             {
-                                TolapChart1.Pivoting(myMeasure, TLayoutArea.RowAxis);
+                                TolapChart1.Pivoting(myMeasure, TLayoutArea.laRow);
                             }
                         }
                         else
                         {
                             // In grid mode every measure goes to the row axis whatever its stored
                             // flag.
-                            TolapChart1.Pivoting(myMeasure, TLayoutArea.RowAxis);
+                            TolapChart1.Pivoting(myMeasure, TLayoutArea.laRow);
                         }
 
                         // The measure position is set through the shared layout, so the last
@@ -456,11 +456,11 @@ namespace HelpdeskOLAPStatistics
                             {
                                 // The index is cast to short for Pivoting. Positions come from
                                 // axis IndexOf, so they stay small.
-                                TolapGrid1.Pivoting(h, TLayoutArea.RowAxis, (short)objField.IndexNumber);
+                                TolapGrid1.Pivoting(h, TLayoutArea.laRow, (short)objField.IndexNumber);
                             }
                             else
                             {
-                                TolapGrid1.Pivoting(h, TLayoutArea.ColumnAxis, (short)objField.IndexNumber);
+                                TolapGrid1.Pivoting(h, TLayoutArea.laColumn, (short)objField.IndexNumber);
                             }
                         }
                         else
@@ -468,11 +468,11 @@ namespace HelpdeskOLAPStatistics
                             // If the mode is in Chart, then the position of dimensions are reversed
                             if (objField.IsColumnField)
                             {
-                                TolapGrid1.Pivoting(h, TLayoutArea.RowAxis, (short)objField.IndexNumber);
+                                TolapGrid1.Pivoting(h, TLayoutArea.laRow, (short)objField.IndexNumber);
                             }
                             else
                             {
-                                TolapGrid1.Pivoting(h, TLayoutArea.ColumnAxis, (short)objField.IndexNumber);
+                                TolapGrid1.Pivoting(h, TLayoutArea.laColumn, (short)objField.IndexNumber);
                             }
                         }
 
@@ -1548,12 +1548,12 @@ namespace HelpdeskOLAPStatistics
                 h = TolapGrid1.Dimensions.FindHierarchyByDisplayName(RowDimension);
                 // A name with no matching hierarchy, including an empty one, is silently skipped.
                 if (h != null)
-                    TolapGrid1.PivotingLast(h, TLayoutArea.RowAxis);
+                    TolapGrid1.PivotingLast(h, TLayoutArea.laRow);
 
                 // put column dimension
                 h = TolapGrid1.Dimensions.FindHierarchyByDisplayName(ColDimension);
                 if (h != null)
-                    TolapGrid1.PivotingLast(h, TLayoutArea.ColumnAxis);
+                    TolapGrid1.PivotingLast(h, TLayoutArea.laColumn);
 
                 // put measure
                 myMeasure = TolapGrid1.Measures.FindByDisplayName(sMeasure);
@@ -1602,12 +1602,12 @@ namespace HelpdeskOLAPStatistics
                 // put row dimension
                 h = TolapChart1.Dimensions.FindHierarchyByDisplayName(rowDimension);
                 if (h != null)
-                    TolapChart1.PivotingLast(h, TLayoutArea.RowAxis);
+                    TolapChart1.PivotingLast(h, TLayoutArea.laRow);
 
                 // put column dimension
                 h = TolapChart1.Dimensions.FindHierarchyByDisplayName(colDimension);
                 if (h != null)
-                    TolapChart1.PivotingLast(h, TLayoutArea.ColumnAxis);
+                    TolapChart1.PivotingLast(h, TLayoutArea.laColumn);
 
                 // put measure
                 r = 280;
@@ -1619,11 +1619,11 @@ namespace HelpdeskOLAPStatistics
                     // the column axis.
                     if (blnRow)
                     {
-                        TolapChart1.Pivoting(myMeasure, TLayoutArea.RowAxis);
+                        TolapChart1.Pivoting(myMeasure, TLayoutArea.laRow);
                     }
                     else
                     {
-                        TolapChart1.Pivoting(myMeasure, TLayoutArea.ColumnAxis);
+                        TolapChart1.Pivoting(myMeasure, TLayoutArea.laColumn);
                     }
                     r = 300;
                     r = 310;

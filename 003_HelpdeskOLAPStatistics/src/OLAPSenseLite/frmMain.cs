@@ -125,22 +125,22 @@ namespace OLAPSenseLite
                     // under this exact name. Renaming it here needs the same change there.
                     Measure = Cube.AddCalculatedMeasure(Mytable, typeof(double), "Time Spent (hrs)");
                     Measure.DefaultFormat = "";
-                    Measure.AggregateFunction = SydeMex.Common.TFunction.Sum;
+                    Measure.AggregateFunction = SydeMex.Common.TFunction.stSum;
                     Measure = Cube.AddMeasure(Mytable, "TimeSpent", "Time Spent (mins)");
                     Measure.DefaultFormat = "";
-                    Measure.AggregateFunction = SydeMex.Common.TFunction.Sum;
+                    Measure.AggregateFunction = SydeMex.Common.TFunction.stSum;
                     Measure = Cube.AddMeasure(Mytable, "Importance", "Importance");
                     Measure.DefaultFormat = "";
-                    Measure.AggregateFunction = SydeMex.Common.TFunction.Average;
+                    Measure.AggregateFunction = SydeMex.Common.TFunction.stAverage;
                     Measure = Cube.AddMeasure(Mytable, "CaseNumber", "Cases");
                     Measure.DefaultFormat = "";
-                    Measure.AggregateFunction = SydeMex.Common.TFunction.Average;
+                    Measure.AggregateFunction = SydeMex.Common.TFunction.stAverage;
                     Measure = Cube.AddCalculatedMeasure(Mytable, typeof(double), "Average Time Spent (hrs)");
                     Measure.DefaultFormat = "";
-                    Measure.AggregateFunction = SydeMex.Common.TFunction.Sum;
+                    Measure.AggregateFunction = SydeMex.Common.TFunction.stSum;
                     Measure = Cube.AddCalculatedMeasure(Mytable, typeof(double), "Average Time Spent (mins)");
                     Measure.DefaultFormat = "";
-                    Measure.AggregateFunction = SydeMex.Common.TFunction.Sum;
+                    Measure.AggregateFunction = SydeMex.Common.TFunction.stSum;
 
                     // Creating Composite Hierarchy for Problems 
                     ProblemHierarchy = Cube.AddHierarchy("Problems", Mytable, "ProblemType", "", "Problem Type");
@@ -187,23 +187,23 @@ namespace OLAPSenseLite
                     Cube.AddHierarchy("Custom Fields", Mytable, Mytable.Columns[27].Caption, "", Mytable.Columns[27].Caption);
 
                     // Creating Date Hierarchies
-                    Cube.AddBIHierarchy("Date Created", Mytable, "Year", "DateCreated", SydeMex.Common.TBIMembersType.Year);
-                    Cube.AddBIHierarchy("Date Created", Mytable, "Quarter", "DateCreated", SydeMex.Common.TBIMembersType.QuarterNumber);
-                    Cube.AddBIHierarchy("Date Created", Mytable, "Month", "DateCreated", SydeMex.Common.TBIMembersType.MonthName);
+                    Cube.AddBIHierarchy("Date Created", Mytable, "Year", "DateCreated", SydeMex.Common.TBIMembersType.ltTimeYear);
+                    Cube.AddBIHierarchy("Date Created", Mytable, "Quarter", "DateCreated", SydeMex.Common.TBIMembersType.ltTimeQuarter);
+                    Cube.AddBIHierarchy("Date Created", Mytable, "Month", "DateCreated", SydeMex.Common.TBIMembersType.ltTimeMonthLong);
                     Cube.MakeUpCompositeHierarchy("Date Created", "Date Created", new[] { "Year", "Quarter", "Month" });
-                    Cube.AddBIHierarchy("Date Closed", Mytable, "Year", "DateClosed", SydeMex.Common.TBIMembersType.Year);
-                    Cube.AddBIHierarchy("Date Closed", Mytable, "Quarter", "DateClosed", SydeMex.Common.TBIMembersType.QuarterNumber);
-                    Cube.AddBIHierarchy("Date Closed", Mytable, "Month", "DateClosed", SydeMex.Common.TBIMembersType.MonthName);
+                    Cube.AddBIHierarchy("Date Closed", Mytable, "Year", "DateClosed", SydeMex.Common.TBIMembersType.ltTimeYear);
+                    Cube.AddBIHierarchy("Date Closed", Mytable, "Quarter", "DateClosed", SydeMex.Common.TBIMembersType.ltTimeQuarter);
+                    Cube.AddBIHierarchy("Date Closed", Mytable, "Month", "DateClosed", SydeMex.Common.TBIMembersType.ltTimeMonthLong);
                     Cube.MakeUpCompositeHierarchy("Date Closed", "Date Closed", new[] { "Year", "Quarter", "Month" });
-                    Cube.AddBIHierarchy("Date Due", Mytable, "Year", "DueDate", SydeMex.Common.TBIMembersType.Year);
-                    Cube.AddBIHierarchy("Date Due", Mytable, "Quarter", "DueDate", SydeMex.Common.TBIMembersType.QuarterNumber);
-                    Cube.AddBIHierarchy("Date Due", Mytable, "Month", "DueDate", SydeMex.Common.TBIMembersType.MonthName);
-                    Cube.AddBIHierarchy("Date Due", Mytable, "Day of the Week", "DueDate", SydeMex.Common.TBIMembersType.DayOfTheWeekName);
-                    Cube.AddBIHierarchy("Date Due", Mytable, "Day of the Month", "DueDate", SydeMex.Common.TBIMembersType.DayOfTheMonth);
-                    Cube.AddBIHierarchy("Date Due", Mytable, "Day of the Year", "DueDate", SydeMex.Common.TBIMembersType.DayOfTheYear);
-                    Cube.AddBIHierarchy("Date Due", Mytable, "Week Of the year", "DueDate", SydeMex.Common.TBIMembersType.WeekOfTheYear);
-                    Cube.AddBIHierarchy("Date Due", Mytable, "Month Number", "DueDate", SydeMex.Common.TBIMembersType.MonthNumber);
-                    Cube.AddBIHierarchy("Date Due", Mytable, "Hour", "DueDate", SydeMex.Common.TBIMembersType.Hour);
+                    Cube.AddBIHierarchy("Date Due", Mytable, "Year", "DueDate", SydeMex.Common.TBIMembersType.ltTimeYear);
+                    Cube.AddBIHierarchy("Date Due", Mytable, "Quarter", "DueDate", SydeMex.Common.TBIMembersType.ltTimeQuarter);
+                    Cube.AddBIHierarchy("Date Due", Mytable, "Month", "DueDate", SydeMex.Common.TBIMembersType.ltTimeMonthLong);
+                    Cube.AddBIHierarchy("Date Due", Mytable, "Day of the Week", "DueDate", SydeMex.Common.TBIMembersType.ltTimeDayOfWeekLong);
+                    Cube.AddBIHierarchy("Date Due", Mytable, "Day of the Month", "DueDate", SydeMex.Common.TBIMembersType.ltTimeDayOfMonth);
+                    Cube.AddBIHierarchy("Date Due", Mytable, "Day of the Year", "DueDate", SydeMex.Common.TBIMembersType.ltTimeDayOfYear);
+                    Cube.AddBIHierarchy("Date Due", Mytable, "Week Of the year", "DueDate", SydeMex.Common.TBIMembersType.ltTimeWeekOfYear);
+                    Cube.AddBIHierarchy("Date Due", Mytable, "Month Number", "DueDate", SydeMex.Common.TBIMembersType.ltTimeMonthNumber);
+                    Cube.AddBIHierarchy("Date Due", Mytable, "Hour", "DueDate", SydeMex.Common.TBIMembersType.ltTimeHour);
                     // Day of the Week, Day of the Year, Week Of the year and Month Number stay
                     // separate hierarchies outside the Date Due composite.
                     Cube.MakeUpCompositeHierarchy("Date Due", "Date Due", new[] { "Year", "Quarter", "Month", "Day of the Month", "Hour" });
@@ -765,13 +765,13 @@ namespace OLAPSenseLite
                 var d = TolapGrid1.Dimensions.FindHierarchyByDisplayName(sDimension2);
                 if (d is object)
                 {
-                    TolapGrid1.PivotingLast(d, SydeMex.Common.TLayoutArea.Row);
+                    TolapGrid1.PivotingLast(d, SydeMex.Common.TLayoutArea.laRow);
                 }
 
                 d = TolapGrid1.Dimensions.FindHierarchyByDisplayName(sDimension1);
                 if (d is object)
                 {
-                    TolapGrid1.PivotingLast(d, SydeMex.Common.TLayoutArea.Column);
+                    TolapGrid1.PivotingLast(d, SydeMex.Common.TLayoutArea.laColumn);
                 }
 
                 var m = TolapGrid1.Measures.FindByDisplayName(sMeasure);
@@ -806,13 +806,13 @@ namespace OLAPSenseLite
                 var d = TolapChart1.Dimensions.FindHierarchyByDisplayName(sDimension2);
                 if (d is object)
                 {
-                    TolapChart1.PivotingLast(d, SydeMex.Common.TLayoutArea.Row);
+                    TolapChart1.PivotingLast(d, SydeMex.Common.TLayoutArea.laRow);
                 }
 
                 d = TolapChart1.Dimensions.FindHierarchyByDisplayName(sDimension1);
                 if (d is object)
                 {
-                    TolapChart1.PivotingLast(d, SydeMex.Common.TLayoutArea.Column);
+                    TolapChart1.PivotingLast(d, SydeMex.Common.TLayoutArea.laColumn);
                 }
 
                 var m = TolapChart1.Measures.FindByDisplayName(sMeasure);
@@ -820,7 +820,7 @@ namespace OLAPSenseLite
                 {
                     // On the chart the measure is pivoted into the row area before being made
                     // visible, unlike the grid, which only makes it visible.
-                    TolapChart1.Pivoting(m, SydeMex.Common.TLayoutArea.Row);
+                    TolapChart1.Pivoting(m, SydeMex.Common.TLayoutArea.laRow);
                     m.Visible = true;
                 }
 
@@ -993,7 +993,7 @@ namespace OLAPSenseLite
                         if (!blnFirstHierarchy)
                         {
                             ErrSection = 170;
-                            TolapChart1.PivotingLast(objHierarchy, SydeMex.Common.TLayoutArea.Row);
+                            TolapChart1.PivotingLast(objHierarchy, SydeMex.Common.TLayoutArea.laRow);
                             ErrSection = 180;
                             blnFirstHierarchy = true;
                             ErrSection = 190;
@@ -1001,7 +1001,7 @@ namespace OLAPSenseLite
                         else
                         {
                             ErrSection = 200;
-                            TolapChart1.PivotingLast(objHierarchy, SydeMex.Common.TLayoutArea.Column);
+                            TolapChart1.PivotingLast(objHierarchy, SydeMex.Common.TLayoutArea.laColumn);
                             ErrSection = 210;
                             blnFirstHierarchy = false;
                             ErrSection = 220;
@@ -1032,7 +1032,7 @@ namespace OLAPSenseLite
                         if (!blnFirstHierarchy)
                         {
                             ErrSection = 310;
-                            TolapChart1.Pivoting(measure, SydeMex.Common.TLayoutArea.Row);
+                            TolapChart1.Pivoting(measure, SydeMex.Common.TLayoutArea.laRow);
                             ErrSection = 320;
                             blnFirstHierarchy = true;
                             ErrSection = 330;
@@ -1040,7 +1040,7 @@ namespace OLAPSenseLite
                         else
                         {
                             ErrSection = 340;
-                            TolapChart1.Pivoting(measure, SydeMex.Common.TLayoutArea.Column);
+                            TolapChart1.Pivoting(measure, SydeMex.Common.TLayoutArea.laColumn);
                             ErrSection = 350;
                             blnFirstHierarchy = false;
                             ErrSection = 360;
@@ -1104,7 +1104,7 @@ namespace OLAPSenseLite
                         if (!blnFirstHierarchy)
                         {
                             ErrSection = 170;
-                            TolapGrid1.PivotingLast(objHierarchy, SydeMex.Common.TLayoutArea.Row);
+                            TolapGrid1.PivotingLast(objHierarchy, SydeMex.Common.TLayoutArea.laRow);
                             ErrSection = 180;
                             blnFirstHierarchy = true;
                             ErrSection = 190;
@@ -1112,7 +1112,7 @@ namespace OLAPSenseLite
                         else
                         {
                             ErrSection = 200;
-                            TolapGrid1.PivotingLast(objHierarchy, SydeMex.Common.TLayoutArea.Column);
+                            TolapGrid1.PivotingLast(objHierarchy, SydeMex.Common.TLayoutArea.laColumn);
                             ErrSection = 210;
                             blnFirstHierarchy = false;
                             ErrSection = 220;

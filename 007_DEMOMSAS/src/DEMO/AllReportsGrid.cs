@@ -227,7 +227,7 @@ namespace DEMO
             // The order is ascending by number. For descending it is reversed here, because
             // OverrideSortMethods makes the grid use this result as it stands.
             e.Result = Math.Sign(Convert.ToInt32(low) - Convert.ToInt32(high));
-            if (e.SortingMethod == TMembersSortType.mstDesc)
+            if (e.SortingMethod == TMembersSortType.msNameDesc)
               e.Result = -e.Result;
           }
         }
@@ -288,10 +288,10 @@ namespace DEMO
         TMember a = hierarchy.FindMemberByName("High School Degree");
         TMember b = hierarchy.FindMemberByName("Partial High School");
         TMember c = hierarchy.FindMemberByName("Partial College");
-        TGroupMember group = hierarchy.CreateGroup("Primary Level", TCustomMemberPosition.Last, new[] {a, b, c});
+        TGroupMember group = hierarchy.CreateGroup("Primary Level", TCustomMemberPosition.cmpLast, new[] {a, b, c});
         // Reset redraws the member with the new group in place. FindMember has to run after
         // CreateGroup, because the group has no cell until then.
-        Grid.CellSet.FindMember(group).DrillAction(TPossibleDrillActions.Reset);
+        Grid.CellSet.FindMember(group).DrillAction(TPossibleDrillActions.esCollapsed);
       }
     }
 
@@ -331,7 +331,7 @@ namespace DEMO
         // Rebuild fills the cell set so that cell [1, 0] exists for the drill below.
         Grid.CellSet.Rebuild();
 
-        ((IMemberCell)Grid.CellSet[1, 0]).DrillAction(TPossibleDrillActions.AllChilds);
+        ((IMemberCell)Grid.CellSet[1, 0]).DrillAction(TPossibleDrillActions.esNextLevel);
 
         Grid.Measures.Find("[Measures].[Warehouse Sales]").Visible = true;
         Grid.OnDrawCell += Grid_OnDrawCell;
@@ -355,7 +355,7 @@ namespace DEMO
         ICubeAddress address = null;
         if (e.Cell.CellType == TCellType.ctLevel)
           return;
-        if (e.Cell.CellType == TCellType.ctInfo)
+        if (e.Cell.CellType == TCellType.ctNone)
           return;
         if (e.Cell.CellType == TCellType.ctMember)
           address = ((IMemberCell)e.Cell).Address;
@@ -381,8 +381,8 @@ namespace DEMO
         hierarchy.InitHierarchy(-1);
         // Both members are added to level 0 with no expression. Their values come only from
         // Grid_OnCalcMember, which picks the member by its display name.
-        hierarchy.CreateCalculatedMember("1998 January forecasted", "", hierarchy.Levels[0], null, TCustomMemberPosition.Last);
-        hierarchy.CreateCalculatedMember("1998 Q1 forecasted", "", hierarchy.Levels[0], null, TCustomMemberPosition.Last);
+        hierarchy.CreateCalculatedMember("1998 January forecasted", "", hierarchy.Levels[0], null, TCustomMemberPosition.cmpLast);
+        hierarchy.CreateCalculatedMember("1998 Q1 forecasted", "", hierarchy.Levels[0], null, TCustomMemberPosition.cmpLast);
         Grid.EndUpdate();
       }
 

@@ -54,6 +54,12 @@ namespace SydeMex.WinForms
 
         public int ColumnCount { get { return FColumnCount; } }
 
+        /// <summary>The cell at the column and row (column first), as Cells.</summary>
+        public ICell this[int Column, int Row]
+        {
+            get { return Cells(Column, Row); }
+        }
+
         public int RowCount { get { return FRowCount; } }
 
         public int FixedColumns { get { return FFixedColumns; } }
