@@ -114,25 +114,25 @@ namespace SydeMex.WinForms
 
         internal void EventCalcMember(TCalcMemberArgs E)
         {
-            if (a1JESqZtQ6B != null)
+            if (fAfterCalcMember != null)
             {
                 // The flag is true only while the handler runs. There is no try/finally, so an
                 // exception from the handler propagates with isCalculatedState still true.
                 isCalculatedState = true;
-                a1JESqZtQ6B(this, E);
+                fAfterCalcMember(this, E);
                 isCalculatedState = false;
             }
         }
         internal void EventInitHierarchy(THierarchy h)
         {
-            if (df0ESFwcoK7 != null)
+            if (fOnInitHierarchy != null)
             {
                 TEventInitHierarchyArgs E = new TEventInitHierarchyArgs();
                 E.H = h;
                 // BeginUpdate/EndUpdate bracket the handler, so everything it changes on the
                 // hierarchy is applied as one update.
                 h.BeginUpdate();
-                df0ESFwcoK7(this, E);
+                fOnInitHierarchy(this, E);
                 h.EndUpdate();
             }
         }
@@ -141,21 +141,21 @@ namespace SydeMex.WinForms
         {
             // The handler is invoked without a null check, so call this only when
             // EventMemberSortAssigned is true.
-            uwwESt8tQLr(this, E);
+            fOnMemberSort(this, E);
         }
         internal bool EventMemberSortAssigned
         {
-            get { return uwwESt8tQLr != null; }
+            get { return fOnMemberSort != null; }
         }
 
         internal void EventShowMeasure(TShowMeasureArgs E)
         {
             // Invoked without a null check; call only when EventShowMeasureAssigned is true.
-            l3YESokF1g3(this, E);
+            fOnShowMeasure(this, E);
         }
         internal bool EventShowMeasureAssigned
         {
-            get { return l3YESokF1g3 != null; }
+            get { return fOnShowMeasure != null; }
         }
         #endregion
 

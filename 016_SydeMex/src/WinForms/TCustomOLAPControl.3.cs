@@ -338,7 +338,7 @@ namespace SydeMex.WinForms
                     return false;
             }
 
-            if (zfTESOVnON2 != null)
+            if (fOnPivot != null)
             {
                 TPivotEventArgs e = new TPivotEventArgs(h, from, to);
                 // BeforePivot handlers may veto the move or redirect it by changing e.To. The
@@ -355,7 +355,7 @@ namespace SydeMex.WinForms
         internal virtual bool IsAllowPivoting(TMeasure m, TLayoutArea? from, ref TLayoutArea to)
         {
             // Measures get no compatibility check, only the BeforePivot handlers.
-            if (zfTESOVnON2 != null)
+            if (fOnPivot != null)
             {
                 TPivotEventArgs e = new TPivotEventArgs(m, from, to);
                 BeforePivot(this, e);
@@ -369,29 +369,29 @@ namespace SydeMex.WinForms
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal virtual void BeforePivot(object sender, TPivotEventArgs e)
         {
-            if (zfTESOVnON2 != null)
-                zfTESOVnON2(sender, e);
+            if (fOnPivot != null)
+                fOnPivot(sender, e);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected virtual void DoAfterPivoting(THierarchy h, TLayoutArea? from, TLayoutArea to)
         {
-            if (E6REScAJudZ != null)
+            if (fAfterPivot != null)
                 AfterPivoting(this, new TPivotEventArgs(h, from, to));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected virtual void DoAfterPivoting(TMeasure m, TLayoutArea? from, TLayoutArea to)
         {
-            if (E6REScAJudZ != null)
+            if (fAfterPivot != null)
                 AfterPivoting(this, new TPivotEventArgs(m, from, to));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal virtual void AfterPivoting(object sender, TPivotEventArgs e)
         {
-            if (E6REScAJudZ != null)
-                E6REScAJudZ(sender, e);
+            if (fAfterPivot != null)
+                fAfterPivot(sender, e);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

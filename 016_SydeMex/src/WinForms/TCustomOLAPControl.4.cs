@@ -808,11 +808,11 @@ namespace SydeMex.WinForms
         {
             add
             {
-                zfTESOVnON2 += value;
+                fOnPivot += value;
             }
             remove
             {
-                zfTESOVnON2 -= value;
+                fOnPivot -= value;
             }
         }
     }

@@ -25,8 +25,8 @@ namespace SydeMex.WinForms
         [Category("Appearance")]
         public event EventHandler<TPivotEventArgs> OnAfterPivot
         {
-            add { E6REScAJudZ += value; }
-            remove { E6REScAJudZ -= value; }
+            add { fAfterPivot += value; }
+            remove { fAfterPivot -= value; }
         }
 
         /// <summary>
@@ -60,8 +60,8 @@ namespace SydeMex.WinForms
         [Description("The event is raised at the hierarchy members' sorting if their OverrideSortMethods property is set to True.")]
         public event EventHandler<TEventMemberSortArgs> OnMemberSort
         {
-            add { uwwESt8tQLr += value; }
-            remove { uwwESt8tQLr -= value; }
+            add { fOnMemberSort += value; }
+            remove { fOnMemberSort -= value; }
         }
 
         /// <summary>
@@ -71,8 +71,8 @@ namespace SydeMex.WinForms
         [Description("Raised at the hierarchy initialization. Can be used for initializing some hierarchy properties like TotalAppearance, AllowFilter etc, defining the behavior of the hierarchy.")]
         public event EventHandler<TEventInitHierarchyArgs> OnInitHierarchy
         {
-            add { df0ESFwcoK7 += value; }
-            remove { df0ESFwcoK7 -= value; }
+            add { fOnInitHierarchy += value; }
+            remove { fOnInitHierarchy -= value; }
         }
 
         /// <summary>
@@ -82,8 +82,8 @@ namespace SydeMex.WinForms
         [Description("This event handler calculated the values of the calculated measures (third type) and hierarchy members.")]
         public event EventHandler<TCalcMemberArgs> OnCalcMember
         {
-            add { a1JESqZtQ6B += value; }
-            remove { a1JESqZtQ6B -= value; }
+            add { fAfterCalcMember += value; }
+            remove { fAfterCalcMember -= value; }
         }
 
         /// <summary>
@@ -104,8 +104,8 @@ namespace SydeMex.WinForms
         [Description("A handler for this event should implement the function calculating values of the previously added custom measure mode.")]
         public event EventHandler<TShowMeasureArgs> OnShowMeasure
         {
-            add { l3YESokF1g3 += value; }
-            remove { l3YESokF1g3 -= value; }
+            add { fOnShowMeasure += value; }
+            remove { fOnShowMeasure -= value; }
         }
 
         /// <summary>
