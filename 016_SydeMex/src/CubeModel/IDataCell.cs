@@ -32,6 +32,8 @@ namespace SydeMex.WinForms
         double? FontSize { get; }
         /// <summary>Fills the table with the fact rows of the cell.</summary>
         void Drillthrough(System.Data.DataTable table, string columns);
+        /// <summary>Fills the table with at most rowsToFetch (0: all) fact rows of the cell.</summary>
+        void Drillthrough(System.Data.DataTable table, int rowsToFetch, TDrillThroughMethod method);
         void Writeback(object newValue, TWritebackMethod method);
     }
 }

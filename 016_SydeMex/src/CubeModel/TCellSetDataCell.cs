@@ -109,6 +109,12 @@ namespace SydeMex.WinForms
             FCellSet.FGrid.Engine.Drillthrough(FAddress, table, 0, cols);
         }
 
+        public void Drillthrough(System.Data.DataTable table, int rowsToFetch, TDrillThroughMethod method)
+        {
+            if (FAddress == null) return;
+            FCellSet.FGrid.Engine.Drillthrough(FAddress, table, rowsToFetch, null, method);
+        }
+
         public void Writeback(object newValue, TWritebackMethod method)
         {
             if (FAddress == null) return;
