@@ -840,7 +840,7 @@ namespace MDX
             TLevel level = ToLevel(pars[0]);
 
             if(level != null)
-                return level.Members.Where(item => item.MemberType == SydeMex.Common.TMemberType.Regular).ToList();
+                return level.Members.Where(item => item.MemberType == SydeMex.Common.TMemberType.mtCommon).ToList();
 
             THierarchy hier = ToHierarchy(pars[0]);
 
@@ -849,7 +849,7 @@ namespace MDX
                 if(hier.Levels == null)
                     hier.InitHierarchy(-1);
 
-                return hier.Levels.SelectMany(item => item.Members).Where(item => item.MemberType == SydeMex.Common.TMemberType.Regular).ToList();
+                return hier.Levels.SelectMany(item => item.Members).Where(item => item.MemberType == SydeMex.Common.TMemberType.mtCommon).ToList();
             }
 
             return null;
