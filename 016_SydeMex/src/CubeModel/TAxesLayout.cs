@@ -20,10 +20,10 @@ namespace SydeMex.WinForms
     public class TAxesLayout : IStreamedObject
     {
         internal TCustomOLAPControl fGrid;
-        internal List<THierarchy> fRowAxis = new List<THierarchy>();
-        internal List<THierarchy> fColumnAxis = new List<THierarchy>();
-        internal List<THierarchy> fPageAxis = new List<THierarchy>();
-        internal List<THierarchy> fDetailsAxis = new List<THierarchy>();
+        internal TObservableCollection<THierarchy> fRowAxis = new TObservableCollection<THierarchy>();
+        internal TObservableCollection<THierarchy> fColumnAxis = new TObservableCollection<THierarchy>();
+        internal TObservableCollection<THierarchy> fPageAxis = new TObservableCollection<THierarchy>();
+        internal TObservableCollection<THierarchy> fDetailsAxis = new TObservableCollection<THierarchy>();
         /// <summary>The unique names of the hierarchies of each axis, to find them again when the cube's structure is read anew.</summary>
         internal List<string> fRowNodes = new List<string>();
         internal List<string> fColumnNodes = new List<string>();
@@ -47,13 +47,13 @@ namespace SydeMex.WinForms
 
         public TCustomOLAPControl Grid { get { return fGrid; } }
 
-        public IList<THierarchy> RowAxis { get { return fRowAxis.AsReadOnly(); } }
+        public IList<THierarchy> RowAxis { get { return fRowAxis; } }
 
-        public IList<THierarchy> ColumnAxis { get { return fColumnAxis.AsReadOnly(); } }
+        public IList<THierarchy> ColumnAxis { get { return fColumnAxis; } }
 
-        public IList<THierarchy> PageAxis { get { return fPageAxis.AsReadOnly(); } }
+        public IList<THierarchy> PageAxis { get { return fPageAxis; } }
 
-        public IList<THierarchy> DetailsAxis { get { return fDetailsAxis.AsReadOnly(); } }
+        public IList<THierarchy> DetailsAxis { get { return fDetailsAxis; } }
 
         /// <summary>The axis the measures are shown on (laRow or laColumn).</summary>
         public TLayoutArea MeasureLayout
@@ -111,12 +111,12 @@ namespace SydeMex.WinForms
 
         #region Nodes
 
-        private List<string> Names(List<THierarchy> axis)
+        private List<string> Names(IEnumerable<THierarchy> axis)
         {
             return axis.Select(h => h.UniqueName).ToList();
         }
 
-        private void Resolve(List<string> names, List<THierarchy> axis)
+        private void Resolve(List<string> names, IList<THierarchy> axis)
         {
             List<string> copy = new List<string>(names);
             axis.Clear();

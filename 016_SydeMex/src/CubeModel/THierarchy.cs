@@ -79,7 +79,19 @@ namespace SydeMex.WinForms
             }
         }
 
-        public THierarchyState State { get { return FState; } }
+        /// <summary>Initialized once the members are read; active while on the rows, columns or page.</summary>
+        public THierarchyState State
+        {
+            get
+            {
+                THierarchyState s = FState;
+                TCustomOLAPControl g = Grid;
+                if (g != null && g.FLayout != null &&
+                    (g.FLayout.fRowAxis.Contains(this) || g.FLayout.fColumnAxis.Contains(this) || g.FLayout.fPageAxis.Contains(this)))
+                    s |= THierarchyState.hsActive;
+                return s;
+            }
+        }
 
         public bool Visible
         {
@@ -453,6 +465,23 @@ namespace SydeMex.WinForms
                             if (k.IsAncestorFor(m) || m.IsAncestorFor(k)) { v = true; break; }
                         m.FVisible = v;
                     }
+            }
+            finally
+            {
+                EndUpdate();
+            }
+        }
+
+        /// <summary>Shows (or hides) every member of the hierarchy.</summary>
+        internal void DoSetFilter(bool visible)
+        {
+            InitHierarchy(-1);
+            BeginUpdate();
+            try
+            {
+                foreach (TLevel l in FLevels)
+                    foreach (TMember m in l.FAllMembers)
+                        if (m != null) m.FVisible = visible;
             }
             finally
             {

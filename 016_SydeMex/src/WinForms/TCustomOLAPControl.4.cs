@@ -600,7 +600,7 @@ namespace SydeMex.WinForms
                 {
                     // Only hierarchies with the esNormal state flag are searched. The first match
                     // in dimension order wins, and null is returned when nothing matches.
-                    if ((tHierarchy.State & TElementState.esNormal) == TElementState.esNormal)
+                    if ((tHierarchy.State & THierarchyState.hsInitialized) == THierarchyState.hsInitialized)
                     {
                         foreach (TLevel tLevel in tHierarchy.Levels)
                         {
