@@ -13,6 +13,7 @@ using SydeMex.Common;
 namespace SydeMex.WinForms
 #endif
 {
+#if !CYRITIA_WEB
     /// <summary>A captioned value shown with a member (an info attribute).</summary>
     internal class TCellValue : ICellValue
     {
@@ -26,4 +27,5 @@ namespace SydeMex.WinForms
 
         public object Value { get; set; }
     }
+#endif
 }

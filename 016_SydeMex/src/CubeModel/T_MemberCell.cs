@@ -185,6 +185,7 @@ namespace SydeMex.WinForms
             }
         }
 
+#if !CYRITIA_WEB
         private IEnumerable<ICellValue> Attributes(bool asColumn)
         {
             List<ICellValue> result = new List<ICellValue>();
@@ -212,6 +213,7 @@ namespace SydeMex.WinForms
 
         /// <summary>The member's info attributes shown in its tooltip.</summary>
         public IEnumerable<ICellValue> Descriptions { get { return Attributes(false); } }
+#endif
 
         public override string ToString()
         {
