@@ -31,7 +31,7 @@ namespace SydeMex.WinForms.Grid {
             // just above, so those must exist first.
             FRowHeights = new TLimitedArray(0, FMINHeights);
             FColWidths = new TLimitedArray(0, FMINWidths);
-            FScrollBars = TScrollStyle.Both;
+            FScrollBars = TScrollStyle.ssBoth;
             FScrollBarV = new TgScrollBarV(this);
             ScrollBarV.Scroll += new ScrollEventHandler(this.OnScrollBarV);
             ScrollBarV.ValueChanged += new EventHandler(this.OnScrollBarVValueChanged);
@@ -42,9 +42,9 @@ namespace SydeMex.WinForms.Grid {
             ScrollBarH.ValueChanged += new EventHandler(this.OnScrollBarHValueChanged);
             ScrollBarH.Parent = this;
             ScrollBarH.Visible = false;
-            FOptions = TrsGridOptions.AlwaysShowColsNames | TrsGridOptions.AlwaysShowRowsNames;
-            FBtnUnderMouseLast = TPossibleDrillActions.dpNone;
-            FBtnUnderMouse = TPossibleDrillActions.dpNone;
+            FOptions = TrsGridOptions.goRangeSelect | TrsGridOptions.goEditing;
+            FBtnUnderMouseLast = TPossibleDrillActions.esNone;
+            FBtnUnderMouse = TPossibleDrillActions.esNone;
             ag += new EventHandlerCellPaint(OnCellEnter);
             ah += new EventHandlerCellPaint(OnCellLeave);
             ai += new EventHandlerCellPaint(OnCellDBtnEnter);
@@ -83,7 +83,7 @@ namespace SydeMex.WinForms.Grid {
         private void TInternalGrid_LostFocus(object sender, EventArgs e) {
             TEditMode mode = this.VisualSettings.EditorMode;
             // The editor is hidden on focus loss only when the grid is not in edit mode.
-            if (mode != TEditMode.emNotEdit) return;
+            if (mode != TEditMode.InputEdit) return;
             HideEditor(false);
         }
 
@@ -151,7 +151,7 @@ namespace SydeMex.WinForms.Grid {
 
         private TPointClass FAnchor = new TPointClass();
 
-        private TrsGridOptions FOptions = TrsGridOptions.AlwaysShowColsNames | TrsGridOptions.AlwaysShowRowsNames | TrsGridOptions.ShowHints;
+        private TrsGridOptions FOptions = TrsGridOptions.goRangeSelect | TrsGridOptions.goEditing | TrsGridOptions.goColSizing;
 
         private TgGridDrawInfo FGridDrawInfo = new TgGridDrawInfo();
 
@@ -319,7 +319,7 @@ namespace SydeMex.WinForms.Grid {
             for (int i = 0; i < sList.Count; i++) {
                 TSpanMember cs = sList[i];
 
-                if (cs.Cell.CellType == TCellType.ctMemberCell && cs.Cell is T_MemberCell) {
+                if (cs.Cell.CellType == TCellType.ctMember && cs.Cell is T_MemberCell) {
                     // Once a level cell has been seen, member cells below it are not part of the
                     // key; the loop stops at the first member cell after a level.
                     if (levels) break;
@@ -352,7 +352,7 @@ namespace SydeMex.WinForms.Grid {
 
                     k.Append("|");
                 }
-                else if (cs.Cell.CellType == TCellType.ctLevelCell && cs.Cell is T_LevelCell) {
+                else if (cs.Cell.CellType == TCellType.ctLevel && cs.Cell is T_LevelCell) {
                     k.Append(cs.Row + "");
                     k.Append(":");
                     k.Append(cs.Text); // имя уровня в иерархии

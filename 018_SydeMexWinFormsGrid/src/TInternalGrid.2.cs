@@ -213,7 +213,7 @@ namespace SydeMex.WinForms.Grid
 			OIColorer.Hide();
 			if (!VisualSettings.ConditionalFormatEnabled)
 				return;
-			if (GridState == TrsGridState.FixedAll)
+			if (GridState == TrsGridState.gsUpdating)
 				return;
 			TConditionalSelectionMode Mode = OIColorer.ColorerOptions.SelectionMode;
 			MouseButtons BS = MouseButtons;
@@ -473,14 +473,14 @@ namespace SydeMex.WinForms.Grid
 				bool NeedTorefresh = false;
 				switch (VisualSettings.AutoSizeCellsMode)
 				{
-					case TAutoSizeCellsMode.AllLevel:
+					case TAutoSizeCellsMode.asNone:
 						NeedTorefresh = true;
 						break;
-					case TAutoSizeCellsMode.LastLevelAlways:
+					case TAutoSizeCellsMode.asAllCellsExceptColumnHeader:
 						{
-							if (next.Cell.CellType == SydeMex.Common.TCellType.Set)
+							if (next.Cell.CellType == SydeMex.Common.TCellType.ctLevel)
 							{
-								if (next.SpanType == TSpanType.LeverNameProperties)
+								if (next.SpanType == TSpanType.rsCaption)
 								{
 									if (next.Cell is T_LevelCell)
 									{
@@ -489,12 +489,12 @@ namespace SydeMex.WinForms.Grid
 								}
 							}
 							else
-								if (next.Cell.CellType == SydeMex.Common.TCellType.Member)
+								if (next.Cell.CellType == SydeMex.Common.TCellType.ctMember)
 								{
-									if (next.SpanType == TSpanType.nameMember || next.SpanType == TSpanType.nameMemberWithProperties)
+									if (next.SpanType == TSpanType.rsMember || next.SpanType == TSpanType.rsTotal)
 										if (next.Cell is T_MemberCell)
 										{
-											NeedTorefresh = ((T_MemberCell)next.Cell).Area == SydeMex.Common.TLayoutArea.RowArea;
+											NeedTorefresh = ((T_MemberCell)next.Cell).Area == SydeMex.Common.TLayoutArea.laColumn;
 										}
 								}
 							break;
@@ -614,7 +614,7 @@ namespace SydeMex.WinForms.Grid
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal string GetFormattedValue(TCustomOLAPControl G, int ACol)
 		{
-			if (((TCustomOLAPControl)ParentOLAP).fMode == OLAPGridMode.ModeEval)
+			if (ParentOLAP.Mode == OLAPGridMode.gmQueryResult)
 				return "000000000";
 
 			ICell ddd = G.CellSet.Cells(ACol, G.CellSet.FixedRows - 1);
@@ -745,7 +745,7 @@ namespace SydeMex.WinForms.Grid
 					if (datacell.IsTotal)
 						sptotal = CalcPaintRectDataCell(datacell, SydeMex.Common.TSpanType.TotalData, ATextMaxLength, ACol, SpanDataNow, ref MinColWidthAll);
 					else
-						sptotal = CalcPaintRectDataCell(datacell, SydeMex.Common.TSpanType.Data, ATextMaxLength, ACol, SpanDataNow, ref MinColWidthAll);
+						sptotal = CalcPaintRectDataCell(datacell, SydeMex.Common.TSpanType.rsData, ATextMaxLength, ACol, SpanDataNow, ref MinColWidthAll);
 					if (sptotal != null)
 						sptotal.Dispose();
 					cell = null;
@@ -796,14 +796,14 @@ namespace SydeMex.WinForms.Grid
 					bool NeedTorefresh = false;
 					switch (VisualSettings.AutoSizeCellsMode)
 					{
-						case TAutoSizeCellsMode.AllLevel:
+						case TAutoSizeCellsMode.asNone:
 							NeedTorefresh = true;
 							break;
-						case TAutoSizeCellsMode.LastLevelAlways:
+						case TAutoSizeCellsMode.asAllCellsExceptColumnHeader:
 							{
-								if (c.Cell.CellType == SydeMex.Common.TCellType.Set)
+								if (c.Cell.CellType == SydeMex.Common.TCellType.ctLevel)
 								{
-									if (c.SpanType == TSpanType.LeverNameProperties)
+									if (c.SpanType == TSpanType.rsCaption)
 									{
 										if (c.Cell is T_LevelCell)
 										{
@@ -812,11 +812,11 @@ namespace SydeMex.WinForms.Grid
 									}
 								}
 								else
-									if (c.Cell.CellType == SydeMex.Common.TCellType.Member)
-										if (c.SpanType == TSpanType.nameMember || c.SpanType == TSpanType.nameMemberWithProperties)
+									if (c.Cell.CellType == SydeMex.Common.TCellType.ctMember)
+										if (c.SpanType == TSpanType.rsMember || c.SpanType == TSpanType.rsTotal)
 											if (c.Cell is T_MemberCell)
 											{
-												NeedTorefresh = ((T_MemberCell)c.Cell).Area == SydeMex.Common.TLayoutArea.RowArea;
+												NeedTorefresh = ((T_MemberCell)c.Cell).Area == SydeMex.Common.TLayoutArea.laColumn;
 											}
 								break;
 							}

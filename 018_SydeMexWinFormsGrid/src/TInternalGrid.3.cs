@@ -145,17 +145,17 @@ namespace SydeMex.WinForms.Grid
             if (ACell.Row >= FixedRows && ACell.Col < FixedCols && FixedHeight > ACell.Rect.Y)
                 refYPos -= FixedHeight - ACell.Rect.Y;
 
-            if (VisibleBtn(TPossibleDrillActions.Collapse, ACell) && TCommon.PointInRect(refXPos, refYPos, ACell.RectCollapse))
-                result = TPossibleDrillActions.Collapse;
+            if (VisibleBtn(TPossibleDrillActions.esCollapsed, ACell) && TCommon.PointInRect(refXPos, refYPos, ACell.RectCollapse))
+                result = TPossibleDrillActions.esCollapsed;
             else
-                if (VisibleBtn(TPossibleDrillActions.Expand, ACell) && TCommon.PointInRect(refXPos, refYPos, ACell.RectCollapse))
-                result = TPossibleDrillActions.Expand;
+                if (VisibleBtn(TPossibleDrillActions.esNextHierarchy, ACell) && TCommon.PointInRect(refXPos, refYPos, ACell.RectCollapse))
+                result = TPossibleDrillActions.esNextHierarchy;
             else
-                    if (VisibleBtn(TPossibleDrillActions.DrillDown, ACell) && TCommon.PointInRect(refXPos, refYPos, ACell.RectParendCh))
-                result = TPossibleDrillActions.DrillDown;
+                    if (VisibleBtn(TPossibleDrillActions.esParentChild, ACell) && TCommon.PointInRect(refXPos, refYPos, ACell.RectParendCh))
+                result = TPossibleDrillActions.esParentChild;
             else
-                        if (VisibleBtn(TPossibleDrillActions.DrillFilt, ACell) && TCommon.PointInRect(refXPos, refYPos, ACell.RectNextLevl))
-                result = TPossibleDrillActions.DrillFilt;
+                        if (VisibleBtn(TPossibleDrillActions.esNextLevel, ACell) && TCommon.PointInRect(refXPos, refYPos, ACell.RectNextLevl))
+                result = TPossibleDrillActions.esNextLevel;
 
             return result;
         }
@@ -167,16 +167,16 @@ namespace SydeMex.WinForms.Grid
 
             if ((Kind & ACell.PossibleDrillActions) != 0)
             {
-                if ((Kind & TPossibleDrillActions.Collapse) != 0)
+                if ((Kind & TPossibleDrillActions.esCollapsed) != 0)
                     Result = !TCommon.IsRectEmpty(ACell.RectCollapse);
                 else
-                    if ((Kind & TPossibleDrillActions.DrillDown) != 0)
+                    if ((Kind & TPossibleDrillActions.esParentChild) != 0)
                     Result = !TCommon.IsRectEmpty(ACell.RectParendCh);
                 else
-                        if ((Kind & TPossibleDrillActions.DrillFilt) != 0)
+                        if ((Kind & TPossibleDrillActions.esNextLevel) != 0)
                     Result = !TCommon.IsRectEmpty(ACell.RectNextLevl);
                 else
-                            if ((Kind & TPossibleDrillActions.Expand) != 0)
+                            if ((Kind & TPossibleDrillActions.esNextHierarchy) != 0)
                     Result = !TCommon.IsRectEmpty(ACell.RectCollapse);
                 else
                     Result = false;
@@ -206,7 +206,7 @@ namespace SydeMex.WinForms.Grid
             Size siz = VisualSettings.DrillButtonSize;
 
 
-            if ((Int32)TPossibleDrillActions.Collapse == ((Int32)cm.PossibleDrillActions & (Int32)TPossibleDrillActions.Collapse))
+            if ((Int32)TPossibleDrillActions.esCollapsed == ((Int32)cm.PossibleDrillActions & (Int32)TPossibleDrillActions.esCollapsed))
             {
                 cm.RectCollapse = new Rectangle(Rsx + 2 + 1, Rsy + 1, siz.Width, siz.Height);
 
@@ -214,7 +214,7 @@ namespace SydeMex.WinForms.Grid
                 Rsx = mr.Right;
             }
             else
-                if ((Int32)TPossibleDrillActions.Expand == ((Int32)cm.PossibleDrillActions & (Int32)TPossibleDrillActions.Expand))
+                if ((Int32)TPossibleDrillActions.esNextHierarchy == ((Int32)cm.PossibleDrillActions & (Int32)TPossibleDrillActions.esNextHierarchy))
             {
                 cm.RectCollapse = new Rectangle(Rsx + 2 + 1, Rsy + 1, siz.Width, siz.Height);
 
@@ -222,7 +222,7 @@ namespace SydeMex.WinForms.Grid
                 Rsx = mr.Right;
             }
 
-            if ((Int32)TPossibleDrillActions.DrillDown == ((Int32)cm.PossibleDrillActions & (Int32)TPossibleDrillActions.DrillDown))
+            if ((Int32)TPossibleDrillActions.esParentChild == ((Int32)cm.PossibleDrillActions & (Int32)TPossibleDrillActions.esParentChild))
             {
                 cm.RectParendCh = new Rectangle(Rsx + 2 + 1, Rsy + 1, siz.Width, siz.Height);
 
@@ -230,7 +230,7 @@ namespace SydeMex.WinForms.Grid
                 Rsx = mr.Right;
             }
 
-            if ((Int32)TPossibleDrillActions.DrillFilt == ((Int32)cm.PossibleDrillActions & (Int32)TPossibleDrillActions.DrillFilt))
+            if ((Int32)TPossibleDrillActions.esNextLevel == ((Int32)cm.PossibleDrillActions & (Int32)TPossibleDrillActions.esNextLevel))
             {
                 cm.RectNextLevl = new Rectangle(Rsx + 2 + 1, Rsy + 1, siz.Width, siz.Height);
                 Rsx = cm.RectNextLevl.Right;
@@ -242,7 +242,7 @@ namespace SydeMex.WinForms.Grid
         [MethodImpl(MethodImplOptions.NoInlining)]
         void MoveAnchor(Point NewAnchor)
         {
-            if ((Int32)TrsGridOptions.RowSelect == ((Int32)Options & (Int32)TrsGridOptions.RowSelect))
+            if ((Int32)TrsGridOptions.goRangeSelect == ((Int32)Options & (Int32)TrsGridOptions.goRangeSelect))
             {
                 Rectangle rr = SelectionInternal;
 
@@ -319,7 +319,7 @@ namespace SydeMex.WinForms.Grid
         [MethodImpl(MethodImplOptions.NoInlining)]
         bool CanEditShow()
         {
-            return (TrsGridOptions.Editing & Options) != 0 && FEditorMode;
+            return (TrsGridOptions.goEditing & Options) != 0 && FEditorMode;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -402,7 +402,7 @@ namespace SydeMex.WinForms.Grid
 
             switch (VisualSettings.EditorMode)
             {
-                case TEditMode.IEMProtected:
+                case TEditMode.InputEdit:
                     if (!InplaceEditor.Focused)
                         HideEdit(Quiet);
                     break;
@@ -421,7 +421,7 @@ namespace SydeMex.WinForms.Grid
 
             if (mem.Cell == null) return;
 
-            if (mem.Cell.CellType != TCellType.IEData)
+            if (mem.Cell.CellType != TCellType.ctData)
                 throw new ArgumentException("Invalide CellType to edit !!!");
 
             Col = ACol;
@@ -445,7 +445,7 @@ namespace SydeMex.WinForms.Grid
                 TSpanData sd = (CellByColRow(InplaceEditor.Col, InplaceEditor.Row) as TSpanData);
                 if (sd != null)
                 {
-                    TSettings ss = sd.SpanType == TSpanType.IESColumn ? VisualSettings.CellData : VisualSettings.CellDataTotal;
+                    TSettings ss = sd.SpanType == TSpanType.rsData ? VisualSettings.CellData : VisualSettings.CellDataTotal;
                     InplaceEditor.BackColor = TCommon.ColorBrightDown(ss.Background, 150);
                     InplaceEditor.ForeColor = ss.ForeColor;
                 }
@@ -577,7 +577,7 @@ namespace SydeMex.WinForms.Grid
             if (CellSet.ColumnCount == 1 && CellSet.RowCount == 1)
                 return;
 
-            SelectionToMem(TPossibleDrillActions.Grow, new Point(-1, -1));
+            SelectionToMem(TPossibleDrillActions.esNone, new Point(-1, -1));
 
             TopRowPix = Math.Max(TopRowPix, 0);
             LeftColPix = Math.Max(LeftColPix, 0);
@@ -600,7 +600,7 @@ namespace SydeMex.WinForms.Grid
                 RefreshCUMULVisible();
             }
 
-            ReStoreSelection(TGridEventType.IETDesigner);
+            ReStoreSelection(TGridEventType.geEndUpdate);
             if (AFullReCalc)
                 CellMemALL.ResetCalc();
             UpDateDataRegion(AFullReCalc);
@@ -705,14 +705,14 @@ namespace SydeMex.WinForms.Grid
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal void ReCalcHeightByWidthForCol(Int32 ACol, TIntArray AWasChanged, Boolean AOneColumn)
         {
-            if (VisualSettings.AutoSizeCellsMode == TAutoSizeCellsMode.IEASMNone)
+            if (VisualSettings.AutoSizeCellsMode == TAutoSizeCellsMode.asNone)
                 return;
 
             Int32 FromI = GridDrawInfo.Vert.FixedCount - 1;
             Int32 FromI2 = Math.Max(FromI + 1, GridDrawInfo.Vert.FirstGridCell - 1);
             Int32 ToI = 0;
 
-            if (VisualSettings.AutoSizeCellsMode != TAutoSizeCellsMode.IEASMCurrentRow)
+            if (VisualSettings.AutoSizeCellsMode != TAutoSizeCellsMode.asAllCellsExceptColumnHeader)
                 DoWithRowFromTo(ACol, 0, FromI, AWasChanged, AOneColumn);
 
             if (AutoWidthsMode)
@@ -745,7 +745,7 @@ namespace SydeMex.WinForms.Grid
                 return;
             }
 
-            if (VisualSettings.AutoSizeCellsMode != TAutoSizeCellsMode.IEASMNone)
+            if (VisualSettings.AutoSizeCellsMode != TAutoSizeCellsMode.asNone)
             {
                 RefreshCUMULVisible();
                 TIntArray fTIA = new TIntArray(0);

@@ -34,28 +34,28 @@ namespace SydeMex.WinForms.Grid
 
                 switch (VisualSettings.AutoSizeCellsMode)
                 {
-                    case TAutoSizeCellsMode.AllCells:
+                    case TAutoSizeCellsMode.asNone:
                         {
                             MustBCheck = true;
                             break;
                         }
-                    case TAutoSizeCellsMode.OnlyColumnAndRowHeader:
+                    case TAutoSizeCellsMode.asAllCellsExceptColumnHeader:
                         {
                             // In OnlyColumnAndRowHeader mode, only level header cells and
                             // column-area member cells are picked. A row-area member cell is left
                             // out even when its span type is stRowHeader.
-                            if (ACell.Cell.CellType == TCellType.LevelCell && ACell.SpanType == TSpanType.stLevelHeader && ACell.Cell is T_LevelCell)
+                            if (ACell.Cell.CellType == TCellType.ctLevel && ACell.SpanType == TSpanType.rsCaption && ACell.Cell is T_LevelCell)
                             {
                                 MustBCheck = true;
                             }
                             else
-                                if (ACell.Cell.CellType == TCellType.OLAPCell)
+                                if (ACell.Cell.CellType == TCellType.ctMember)
                                 {
-                                    if ((ACell.SpanType == TSpanType.stRowHeader) || (ACell.SpanType == TSpanType.stColHeader))
+                                    if ((ACell.SpanType == TSpanType.rsMember) || (ACell.SpanType == TSpanType.rsTotal))
                                     {
                                         if (ACell.Cell is T_MemberCell)
                                         {
-                                            MustBCheck = ((T_MemberCell)ACell.Cell).Area == TLayoutArea.la_Columns;
+                                            MustBCheck = ((T_MemberCell)ACell.Cell).Area == TLayoutArea.laColumn;
                                         }
                                     }
                                 }
@@ -66,7 +66,7 @@ namespace SydeMex.WinForms.Grid
                 // Cells are measured from their text when auto width is on and the current
                 // auto-size mode does not pick this cell, and level cells are always measured. All
                 // other cells get only the default sizes.
-                if ((AutoWidthsMode && !MustBCheck) || ((ACell.Cell != null) && (ACell.Cell.CellType == TCellType.LevelCell)))
+                if ((AutoWidthsMode && !MustBCheck) || ((ACell.Cell != null) && (ACell.Cell.CellType == TCellType.ctLevel)))
                 {
                     Int32 wided;
 
@@ -102,7 +102,7 @@ namespace SydeMex.WinForms.Grid
                     {//увеличение высоты строк
                         RowHeights[ACell.Row] = Math.Max(RowHeights[ACell.Row], lS.Height);
 
-                        if ((ACell.Cell != null) && (ACell.Cell.CellType == TCellType.LevelCell))
+                        if ((ACell.Cell != null) && (ACell.Cell.CellType == TCellType.ctLevel))
                         {
                             // Level cells also raise the row's minimum height, so the row cannot
                             // later shrink below the level text.
@@ -197,8 +197,8 @@ namespace SydeMex.WinForms.Grid
             // per member. In other modes BtnAdd keeps its current value.
             switch (VisualSettings.DrillButtonsShowMode)
             {
-                case TrsModeShowMembers.ShowEachDrillBtn:
-                case TrsModeShowMembers.ShowExtendedDrillBt:
+                case TrsModeShowMembers.rsAlwaysAllBtnsPSEUDO:
+                case TrsModeShowMembers.rsAlwaysAllBtns:
                     {
                         for (Int32 i = 0; i < CellMemALL.Count; i++)
                         {
@@ -213,19 +213,19 @@ namespace SydeMex.WinForms.Grid
                                 // of 16 + 2 give 36, so 2 more pixels are needed.
                                 Int32 w = (lSMember.Indents * VisualSettings.DefaultIndent) + 2;
 
-                                if (VisibleBtn(TPossibleDrillActions.pdaExpand, lSMember))
+                                if (VisibleBtn(TPossibleDrillActions.esCollapsed, lSMember))
                                 {
                                     wBtn += VisualSettings.DrillButtonSize.Width + 2;
                                 }
-                                if (VisibleBtn(TPossibleDrillActions.pdaCollapse, lSMember))
+                                if (VisibleBtn(TPossibleDrillActions.esNextHierarchy, lSMember))
                                 {
                                     wBtn += VisualSettings.DrillButtonSize.Width + 2;
                                 }
-                                if (VisibleBtn(TPossibleDrillActions.pdaShowItems, lSMember))
+                                if (VisibleBtn(TPossibleDrillActions.esParentChild, lSMember))
                                 {
                                     wBtn += VisualSettings.DrillButtonSize.Width + 2;
                                 }
-                                if (VisibleBtn(TPossibleDrillActions.pdaHideItems, lSMember))
+                                if (VisibleBtn(TPossibleDrillActions.esNextLevel, lSMember))
                                 {
                                     wBtn += VisualSettings.DrillButtonSize.Width + 2;
                                 }
@@ -1041,7 +1041,7 @@ namespace SydeMex.WinForms.Grid
         TPivotPanelType IAPDrag.PanelType
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return TPivotPanelType.ptWorkArea; }
+            get { return TPivotPanelType.pptGrid; }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1117,7 +1117,7 @@ namespace SydeMex.WinForms.Grid
 					_Settings = new TSettings();
 					_Settings.Background = Color.Transparent;
 					_Settings.BorderColor = Color.Transparent;
-					_Settings.FillType = TFillType.Normal;
+					_Settings.FillType = TFillType.gtUsual;
 					_Settings.InnerLight = TGradientColorMarginal.Empty;
 				}
 				return _Settings;

@@ -295,7 +295,7 @@ namespace SydeMex.WinForms.Grid
             int HeightPix = 0;
             CalcPageExtents(ref PageWidth, ref PageHeight, ref WidthPix, ref HeightPix);
             Rectangle CurRect = new Rectangle();
-            TSpanDirect ChangeDirect = TSpanDirect.None;
+            TSpanDirect ChangeDirect = TSpanDirect.rsLeft;
             // The anchor is read again from TopLeftCell, so the LeftCol and TopRow value set above
             // is not the one used.
             AnchoredTopLeft = this.TopLeftCell;
@@ -303,9 +303,9 @@ namespace SydeMex.WinForms.Grid
             // The drilling hot key switches the drill buttons to the show-all mode once; if that
             // mode is already active, pressing it again changes nothing.
             if (TCommon.PresentParam(e.KeyData, VisualSettings.DrillingHotKeys))
-                if (VisualSettings.DrillButtonsShowMode != TrsModeShowMembers.lsmAll)
+                if (VisualSettings.DrillButtonsShowMode != TrsModeShowMembers.rsAlwaysAllBtnsPSEUDO)
                 {
-                    VisualSettings.DrillButtonsShowMode = TrsModeShowMembers.lsmAll;
+                    VisualSettings.DrillButtonsShowMode = TrsModeShowMembers.rsAlwaysAllBtnsPSEUDO;
                     BtnUnderMouse = TPossibleDrillActions.esNone;
                     ChangeBtnModeShow();
                     DrawVisibleMemberCell(VisualSettings.DrillButtonsShowMode);
@@ -343,7 +343,7 @@ namespace SydeMex.WinForms.Grid
                     case Keys.Return:
                         {
                             TEditMode EM = VisualSettings.EditorMode;
-                            if (EM == TEditMode.emEditor)
+                            if (EM == TEditMode.InputEdit)
                                 ShowEditor(null);
                             else
                                 OldFocus.Y++;
@@ -367,16 +367,16 @@ namespace SydeMex.WinForms.Grid
                     case Keys.Next:
                         OldFocus.Y += PageHeight;
                         AnchoredTopLeft.Y += PageHeight;
-                        ChangeDirect = TSpanDirect.Rows;
+                        ChangeDirect = TSpanDirect.rsBottom;
                         ChangeFocus = true;
                         break;
-                    // Page Up uses TSpanDirect.Columns only as a marker here; below it means
+                    // Page Up uses TSpanDirect.rsTop only as a marker here; below it means
                     // "focus the first visible row", while Rows means "focus the last visible
                     // row".
                     case Keys.Prior:
                         OldFocus.Y -= PageHeight;
                         AnchoredTopLeft.Y -= PageHeight;
-                        ChangeDirect = TSpanDirect.Columns;
+                        ChangeDirect = TSpanDirect.rsTop;
                         ChangeFocus = true;
                         break;
                     case Keys.Home:
@@ -414,10 +414,10 @@ namespace SydeMex.WinForms.Grid
                     OnScrollBarV(this, new ScrollEventArgs(ScrollEventType.EndScroll, TMin));
                     switch (ChangeDirect)
                     {
-                        case TSpanDirect.Columns:
+                        case TSpanDirect.rsTop:
                             FocusCell(OldFocus.X, FGridDrawInfo.Vert.FirstGridCell, !e.Shift);
                             break;
-                        case TSpanDirect.Rows:
+                        case TSpanDirect.rsBottom:
                             FocusCell(OldFocus.X, FGridDrawInfo.Vert.LastVisibleCell, !e.Shift);
                             break;
                     }
@@ -590,7 +590,7 @@ namespace SydeMex.WinForms.Grid
         {
             if (e.Cell != null)
             {
-                if (e.Cell.CellType == SydeMex.Common.TCellType.ct_Data)
+                if (e.Cell.CellType == SydeMex.Common.TCellType.ctData)
                 {
                     e.Text = e.Cell.Value;
                 }
@@ -649,7 +649,7 @@ namespace SydeMex.WinForms.Grid
             string htmlDescription = string.Empty;
             switch (ACell.CellType)
             {
-                case TCellType.ct_Member:
+                case TCellType.ctMember:
                     IMemberCell mc = (IMemberCell)ACell;
                     if (mc != null)
                         if (mc.Member != null)
@@ -663,12 +663,12 @@ namespace SydeMex.WinForms.Grid
                                 List<TInfoAttribute> attributes = new List<TInfoAttribute>();
                                 foreach (TInfoAttribute item in
                                     cubeLevel.InfoAttributes)
-                                    if (item.DisplayMode == Common.AttributeDispalyMode.Tooltip)
+                                    if (item.IsDisplayModeAsTooltip)
                                         attributes.Add(item);
                                 if (attributes.Count > 0)
                                     tooltip.Append(VisualSettings.TextSeparator);
                                 foreach (TInfoAttribute attribute in attributes)
-                                    tooltip.AppendLine(attribute.DisplayName + ": " + mc.Member.CubeMember.GetAttributeValue(attribute.DisplayName));
+                                    tooltip.AppendLine(attribute.DisplayName + ": " + ParentOLAP.Cube.RetrieveInfoAttribute(mc.Member.CubeMember, attribute.DisplayName));
                             }
                             htmlDescription = tooltip.ToString();
                             // AppendLine leaves a trailing line break, and the last two characters

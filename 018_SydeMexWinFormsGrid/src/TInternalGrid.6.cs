@@ -86,7 +86,7 @@ namespace SydeMex.WinForms.Grid
 		internal void UpDateSpanData(SydeMex.Common.TGridEventType AGridEventType)
 		{
 			FEnabledRePaint = false;
-			FGridState = TrsGridState.gsUpdatingSpanData;
+			FGridState = TrsGridState.gsUpdating;
 			SuspendLayout();
 			if (_OIColorer != null)
 			{
@@ -166,7 +166,7 @@ namespace SydeMex.WinForms.Grid
 			UpdateScrollRegionPlacement();
 			UpDateDataRegion(OnlyVisibleRows: true);
 			UpdateDesigner(-1, false);
-			FGridState = TrsGridState.gsNone;
+			FGridState = TrsGridState.gsNormal;
 			FEnabledRePaint = true;
 			// Listeners are told only after the state is reset and repainting is enabled again, so
 			// they see a finished grid.

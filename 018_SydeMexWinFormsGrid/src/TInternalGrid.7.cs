@@ -34,7 +34,7 @@ namespace SydeMex.WinForms.Grid
 		    // The old span members are disposed below, so any hover reference to them is dropped
 		    // first.
 		    CellUnderMouse = null;
-		    BtnUnderMouse = TPossibleDrillActions.pdaNone;
+		    BtnUnderMouse = TPossibleDrillActions.esNone;
 
 		    c = ColCount;
 		    r = RowCount;
@@ -141,27 +141,27 @@ namespace SydeMex.WinForms.Grid
 					// remaining fixed cells: total, calculated or plain.
 					if (j < fr)
 					{
-						ct = TSpanType.spColCaption;
+						ct = TSpanType.rsCaption;
 					}
 					else if (c0.CellType == TCellType.ctMember)
 					{
 						MC = (IMemberCell)c0;
 						if (MC.IsTotal)
 						{
-							ct = TSpanType.spTotal;
+							ct = TSpanType.rsTotal;
 						}
-						else if ((MC.Member != null) && MC.Member.MemberType == TMemberType.mtCalculated)
+						else if ((MC.Member != null) && MC.Member.MemberType == TMemberType.mtGroup)
 						{
-							ct = TSpanType.spCalculated;
+							ct = TSpanType.rsGroup;
 						}
 						else
 						{
-							ct = TSpanType.spData;
+							ct = TSpanType.rsMember;
 						}
 					}
 					else
 					{
-						ct = TSpanType.spData;
+						ct = TSpanType.rsMember;
 					}
 					vs = c0.Value;
 					if (vs == null)
@@ -193,7 +193,7 @@ namespace SydeMex.WinForms.Grid
 					if (((j < fr) && (c0.CellType != TCellType.ctNone)))
 					{
 						ILevelCell LC = (ILevelCell)c0;
-						if ((LC.Level != null) && (LC.Level.LevelType != THierarchyDataType.htNone))
+						if ((LC.Level != null) && (LC.Level.LevelType != THierarchyDataType.htMeasures))
 						{
 							btn = new TgFilterGridButton(ParentOLAP, mem);
 							mem.FFilterButton = btn;
@@ -273,11 +273,11 @@ namespace SydeMex.WinForms.Grid
 
 					if (c0.CellType == TCellType.ctMember && ((IMemberCell)c0).IsTotal)
 					{
-						ct = TSpanType.spTotal;
+						ct = TSpanType.rsTotal;
 					}
 					else
 					{
-						ct = TSpanType.spData;
+						ct = TSpanType.rsMember;
 					}
 					vs = c0.Value;
 					// Unlike the fixed-column loop, this one tests Length, so it relies on Value
@@ -371,10 +371,10 @@ namespace SydeMex.WinForms.Grid
 			//  Если это не первое заполнение, тогда восстанавочным выделение
 			Point TopLeft = new Point(FixedCols, FixedRows);
 
-			if (AGridEventType != TGridEventType.tgNone)
+			if (AGridEventType != TGridEventType.geEndUpdate)
 				return;
 
-			if (((TCustomOLAPControl)ParentOLAP).fMode == OLAPGridMode.ogmPain)
+			if (ParentOLAP.Mode == OLAPGridMode.gmQueryResult)
 				return;
 
 			if (CellSetInvalid)
@@ -401,19 +401,19 @@ namespace SydeMex.WinForms.Grid
 			}
 			// Setting LastOperation also writes the current selection back into MemPosition
 			// through SelectionToMem.
-			LastOperation = TGridEventType.tgSelect;
+			LastOperation = TGridEventType.geDrillAction;
 
 			Rectangle t;
 			// The fixed-area selection is clamped to the region it was saved from.
 			switch (MemPosition.FixRegion)
 			{
-				case TrsTypeRegion.rgCaption:
+				case TrsTypeRegion.trCaptionFixed:
 					t = CaptionRectColRow;
 					break;
-				case TrsTypeRegion.rgColFix:
+				case TrsTypeRegion.trColFixed:
 					t = FixColRectColRow;
 					break;
-				case TrsTypeRegion.rgRowFix:
+				case TrsTypeRegion.trRowFixed:
 					t = FixRowRectColRow;
 					break;
 				default:
@@ -428,14 +428,14 @@ namespace SydeMex.WinForms.Grid
 			TCommon.RestrictPoint(ref TopLeft, DataRectColRow);
 			// After a drill action other than parent-child, the view scrolls back far enough to
 			// keep the drilled cell visible along the drilled axis.
-			if (((MemPosition.Possible != TPossibleDrillActions.pdaParentChild) && (MemPosition.Possible != TPossibleDrillActions.pdaNone)))
+			if (((MemPosition.Possible != TPossibleDrillActions.esParentChild) && (MemPosition.Possible != TPossibleDrillActions.esNone)))
 			{
 				switch (MemPosition.DrillArea)
 				{
-					case TrsTypeRegion.rgColFix:
+					case TrsTypeRegion.trColFixed:
 						TopLeft.Y = Math.Min(TopLeft.Y, MemPosition.DrillRect.Y);
 						break;
-					case TrsTypeRegion.rgRowFix:
+					case TrsTypeRegion.trRowFixed:
 						TopLeft.X = Math.Min(TopLeft.X, MemPosition.DrillRect.X);
 						break;
 				}
@@ -451,8 +451,8 @@ namespace SydeMex.WinForms.Grid
 			TopRowPix = HeightCumularr[Math.Max(GridDrawInfo.Vert.FixedCount, Pos)] - FixedHeight;
 			switch (MemPosition.GridEventType)
 			{
-				case TGridEventType.tgNone:
-				case TGridEventType.tgSelect:
+				case TGridEventType.geEndUpdate:
+				case TGridEventType.geDrillAction:
 					SelectRectangleChanged(Rectangle.Empty, SelectionInternal);
 					break;
 			}
@@ -469,7 +469,7 @@ namespace SydeMex.WinForms.Grid
 			set
 			{
 				MemPosition.GridEventType = value;
-				SelectionToMem(TPossibleDrillActions.pdaNone, new Point());
+				SelectionToMem(TPossibleDrillActions.esNone, new Point());
 			}
 		}
 
@@ -515,7 +515,7 @@ namespace SydeMex.WinForms.Grid
 			}
 			tmpCell = CellSet.Cells(tmpRect.Left, tmpRect.Top);
 
-			if (tmpCell.CellType == TCellType.ctDataCell)
+			if (tmpCell.CellType == TCellType.ctData)
 			{
 				MemPosition.Anchor = ((IDataCell)tmpCell).Address;
 				MemPosition.Current = ((IDataCell)tmpCell).Address;
@@ -558,15 +558,15 @@ namespace SydeMex.WinForms.Grid
 
 				if (TCommon.PointInRectReal(tmpRect.Location, FixColRectColRow))
 				{
-					MemPosition.FixRegion = TrsTypeRegion.rgColFix;
+					MemPosition.FixRegion = TrsTypeRegion.trColFixed;
 				}
 				else if (TCommon.PointInRectReal(tmpRect.Location, FixRowRectColRow))
 				{
-					MemPosition.FixRegion = TrsTypeRegion.rgRowFix;
+					MemPosition.FixRegion = TrsTypeRegion.trRowFixed;
 				}
 				else if (TCommon.PointInRectReal(tmpRect.Location, CaptionRectColRow))
 				{
-					MemPosition.FixRegion = TrsTypeRegion.rgCaption;
+					MemPosition.FixRegion = TrsTypeRegion.trCaptionFixed;
 				}
 			}
 			else
@@ -596,14 +596,14 @@ namespace SydeMex.WinForms.Grid
 
 			if (TCommon.PointInRectReal(DrillPlace, FixColRectColRow))
 			{
-				MemPosition.DrillArea = TrsTypeRegion.rgColFix;
+				MemPosition.DrillArea = TrsTypeRegion.trColFixed;
 			}
 
 			// When DrillPlace lies in both fixed regions, the row region wins because it is
 			// checked last.
 			if (TCommon.PointInRectReal(DrillPlace, FixRowRectColRow))
 			{
-				MemPosition.DrillArea = TrsTypeRegion.rgRowFix;
+				MemPosition.DrillArea = TrsTypeRegion.trRowFixed;
 			}
 
 			MemPosition.DrillRect.SetX(DrillPlace.X);
@@ -846,12 +846,12 @@ namespace SydeMex.WinForms.Grid
 							//  Ячейка пока еще не создавалась
 							if (((IDataCell)CC).IsTotal)
 							{
-								CellDT = new TSpanData((IDataCell)CC, tSettingsCellDataTotal, TSpanType.spDataCellTotal, this);
+								CellDT = new TSpanData((IDataCell)CC, tSettingsCellDataTotal, TSpanType.rsDataTotal, this);
 								
 							}
 							else
 							{
-								CellDT = new TSpanData((IDataCell)CC, tSettingsCellData, TSpanType.spDataCell, this);
+								CellDT = new TSpanData((IDataCell)CC, tSettingsCellData, TSpanType.rsData, this);
 								
 							}
 						}

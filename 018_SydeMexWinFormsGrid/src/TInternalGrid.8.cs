@@ -101,15 +101,15 @@ namespace SydeMex.WinForms.Grid
 			// A button counts as visible only if its drill action is allowed and its rectangle has
 			// been laid out as non-empty. Collapse and Expand share RectCollapse, so only one of
 			// them appears at a time.
-			if ((Kind & ACell.PossibleDrillActions) != TPossibleDrillActions.None)
+			if ((Kind & ACell.PossibleDrillActions) != TPossibleDrillActions.esNone)
 			{
-				if (Kind == TPossibleDrillActions.Collapse)
+				if (Kind == TPossibleDrillActions.esCollapsed)
 					Result = !TCommon.IsRectEmpty(ACell.RectCollapse);
-				else if (Kind == TPossibleDrillActions.Child)
+				else if (Kind == TPossibleDrillActions.esParentChild)
 					Result = !TCommon.IsRectEmpty(ACell.RectParendCh);
-				else if (Kind == TPossibleDrillActions.NextLevel)
+				else if (Kind == TPossibleDrillActions.esNextLevel)
 					Result = !TCommon.IsRectEmpty(ACell.RectNextLevl);
-				else if (Kind == TPossibleDrillActions.Expand)
+				else if (Kind == TPossibleDrillActions.esNextHierarchy)
 					Result = !TCommon.IsRectEmpty(ACell.RectCollapse);
 			}
 			else
@@ -120,11 +120,11 @@ namespace SydeMex.WinForms.Grid
 		internal System.Drawing.Rectangle SectTextByButtons(TSpanMember ACell, System.Drawing.Rectangle TextRect)
 		{
 			System.Drawing.Rectangle Result = TextRect;
-			if (VisibleBtn(TPossibleDrillActions.Collapse, ACell) || VisibleBtn(TPossibleDrillActions.Expand, ACell))
+			if (VisibleBtn(TPossibleDrillActions.esCollapsed, ACell) || VisibleBtn(TPossibleDrillActions.esNextHierarchy, ACell))
 				Result.X = Math.Max(Result.Left, ACell.RectCollapse.Right);
-			if (VisibleBtn(TPossibleDrillActions.NextLevel, ACell))
+			if (VisibleBtn(TPossibleDrillActions.esNextLevel, ACell))
 				Result.X = Math.Max(Result.Left, ACell.RectNextLevl.Right);
-			if (VisibleBtn(TPossibleDrillActions.Child, ACell))
+			if (VisibleBtn(TPossibleDrillActions.esParentChild, ACell))
 				Result.X = Math.Max(Result.Left, ACell.RectParendCh.Right);
 			// When a button pushed the text start to the right, two more pixels keep the text from
 			// touching it.
@@ -133,7 +133,7 @@ namespace SydeMex.WinForms.Grid
 			// Outside the caption area, and unless buttons show only under the mouse, text is
 			// indented by the column's BtnAdd. This keeps members in one column lined up whether
 			// or not they have buttons.
-			if (!TCommon.PointInRect(ACell.Col, ACell.Row, CaptionRectColRow) && VisualSettings.DrillButtonsShowMode != TrsModeShowMembers.SMCaptionActiveBtns)
+			if (!TCommon.PointInRect(ACell.Col, ACell.Row, CaptionRectColRow) && VisualSettings.DrillButtonsShowMode != TrsModeShowMembers.rsBtnUnderMouse)
 				Result.X = Math.Max(Result.Left, TextRect.Left + CellMemALL[ACell.Col].BtnAdd);
 			return Result;
 		}
@@ -149,11 +149,11 @@ namespace SydeMex.WinForms.Grid
 				System.Drawing.Rectangle R = new System.Drawing.Rectangle(ARect.Left + DInfoConstrains.Left + 1, ARect.Bottom - DInfoConstrains.Bottom - SortedSymbolSize - 1, SortedSymbolSize, SortedSymbolSize);
 				switch (CellSet.ValueSortingDirection)
 				{
-					case TValueSortingDirection.Asc:
-						TDrawRouting.DrawSortedSymbol(ACanvas, DrawCaches.GetPen(Color.Black), R, TValueSortingDirection.Asc);
+					case TValueSortingDirection.sdAscending:
+						TDrawRouting.DrawSortedSymbol(ACanvas, DrawCaches.GetPen(Color.Black), R, TValueSortingDirection.sdAscending);
 						break;
-					case TValueSortingDirection.Desc:
-						TDrawRouting.DrawSortedSymbol(ACanvas, DrawCaches.GetPen(Color.Black), R, TValueSortingDirection.Desc);
+					case TValueSortingDirection.sdDescending:
+						TDrawRouting.DrawSortedSymbol(ACanvas, DrawCaches.GetPen(Color.Black), R, TValueSortingDirection.sdDescending);
 						break;
 				}
 			}
@@ -161,7 +161,7 @@ namespace SydeMex.WinForms.Grid
 			{
 				Int32 SortedSymbolSize = 9;
 				System.Drawing.Rectangle R = new System.Drawing.Rectangle(ARect.Left + DInfoConstrains.Left + 1, ARect.Bottom - DInfoConstrains.Bottom - SortedSymbolSize + 1, SortedSymbolSize, SortedSymbolSize);
-				TDrawRouting.DrawSortedSymbol(ACanvas, new Pen(Color.FromArgb(40, Color.Black)), R, TSortingDirection.Unknown, null);
+				TDrawRouting.DrawSortedSymbol(ACanvas, new Pen(Color.FromArgb(40, Color.Black)), R, TSortingDirection.sdNone, null);
 			}
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -223,7 +223,7 @@ namespace SydeMex.WinForms.Grid
 			// A data drop target is outlined in full. A header target gets an insertion line with
 			// an arrowhead at each end: the top edge for row headers and the left edge for column
 			// headers.
-			if (TargetType == TMemberType.MTDATA)
+			if (TargetType == TMemberType.mtGroup)
 			{
 				ACanvas.DrawRectangle(P, TCommon.RectAdd(ARect, 1, 1, -1, -1));
 				return;
@@ -289,7 +289,7 @@ namespace SydeMex.WinForms.Grid
 				// step of 2 leave only the leftmost 20px of the extra strip painted.
 				Int32 D = 0;
 				if (ACell.Cell != null)
-					if (ACell.Cell.CellType == TCellType.MEMBER || ACell.Cell.CellType == TCellType.LEVEL)
+					if (ACell.Cell.CellType == TCellType.ctMember || ACell.Cell.CellType == TCellType.ctLevel)
 						if (ACell.Cell.StartRow + 1 < ACell.Cell.CellSet.RowCount)
 						{
 							IDrawData ID = DBU;
@@ -359,14 +359,14 @@ namespace SydeMex.WinForms.Grid
 		{
 			switch (VisualSettings.DrillButtonsShowMode)
 			{
-				case TrsModeShowMembers.SMCaptionOneBtns:
-				case TrsModeShowMembers.SMCaptionAllBtns:
+				case TrsModeShowMembers.rsAlwaysAllBtnsPSEUDO:
+				case TrsModeShowMembers.rsAlwaysAllBtns:
 					// Space for the buttons is added to the left margin before the buttons are
 					// laid out and drawn, so the text is shifted past them.
 					ACell.MarginLeft = ACell.MarginLeft + ACell.MarginByBtnsLEFT;
 					DrawDrillButtons(ACell, ACanvas);
 					break;
-				case TrsModeShowMembers.SMCaptionActiveBtns:
+				case TrsModeShowMembers.rsBtnUnderMouse:
 					// In active-buttons mode only the cell under the mouse shows drill buttons.
 					if (ACell == CellUnderMouse)
 					{
@@ -380,10 +380,10 @@ namespace SydeMex.WinForms.Grid
 		private void DrawDrillButtons(TSpanMember ACell, Graphics ACanvas)
 		{
 			CalcRectBtnOnCell(ACell, ACell.Rect.Location);
-			DrawOneButton(ACell, ACanvas, TPossibleDrillActions.Collapse, ACell.RectCollapse);
-			DrawOneButton(ACell, ACanvas, TPossibleDrillActions.Expand, ACell.RectCollapse);
-			DrawOneButton(ACell, ACanvas, TPossibleDrillActions.Child, ACell.RectParendCh);
-			DrawOneButton(ACell, ACanvas, TPossibleDrillActions.NextLevel, ACell.RectNextLevl);
+			DrawOneButton(ACell, ACanvas, TPossibleDrillActions.esCollapsed, ACell.RectCollapse);
+			DrawOneButton(ACell, ACanvas, TPossibleDrillActions.esNextHierarchy, ACell.RectCollapse);
+			DrawOneButton(ACell, ACanvas, TPossibleDrillActions.esParentChild, ACell.RectParendCh);
+			DrawOneButton(ACell, ACanvas, TPossibleDrillActions.esNextLevel, ACell.RectNextLevl);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal void DrawMemberText(TSpanMember ACell, Graphics ACanvas, TSettings ACCS)
@@ -453,7 +453,7 @@ namespace SydeMex.WinForms.Grid
 					ACell.MaxLeft = GridDrawInfo.Horz.FixedBoundary;
 				}
 			}
-			if (ADPC == TDrawPartCell.ALL || ADPC == TDrawPartCell.JUSTBACKGROUND)
+			if (ADPC == TDrawPartCell.dpcAll || ADPC == TDrawPartCell.dpcBackGround)
 				DrawMemberBackGround(ACell, AGraphics, ACCS);
 			// The hover overlay uses the same indent extension rule as the background, so both
 			// cover the same area.
@@ -461,7 +461,7 @@ namespace SydeMex.WinForms.Grid
 			{
 				Int32 D = 0;
 				if (ACell.Cell != null)
-					if (ACell.Cell.CellType == TCellType.MEMBER || ACell.Cell.CellType == TCellType.LEVEL)
+					if (ACell.Cell.CellType == TCellType.ctMember || ACell.Cell.CellType == TCellType.ctLevel)
 						if (ACell.Cell.StartRow + 1 < ACell.Cell.CellSet.RowCount)
 						{
 							IDrawData ID = ACell.DBU;
@@ -495,10 +495,10 @@ namespace SydeMex.WinForms.Grid
 										{
 											switch (ACell.Cell.CellType)
 											{
-												case TCellType.LEVEL:
+												case TCellType.ctLevel:
 													PM.OverDrawData(AGraphics, ACell, ACell.DrawData, VisualSettings.MouseOverCellLevel);
 													break;
-												case TCellType.MEMBER:
+												case TCellType.ctMember:
 													PM.OverDrawData(AGraphics, ACell, ACell.DrawData, VisualSettings.MouseOverCellMember);
 													break;
 											}
@@ -526,17 +526,17 @@ namespace SydeMex.WinForms.Grid
 				if (D <= 0)
 					switch (ACell.Cell.CellType)
 					{
-						case TCellType.LEVEL:
+						case TCellType.ctLevel:
 							PM.OverDrawData(AGraphics, ACell, ACell.DrawData, VisualSettings.MouseOverCellLevel);
 							break;
-						case TCellType.MEMBER:
+						case TCellType.ctMember:
 							PM.OverDrawData(AGraphics, ACell, ACell.DrawData, VisualSettings.MouseOverCellMember);
 							break;
 					}
 			}
 			DrawMemberDrillButtons(ACell, AGraphics);
 			DrawCommentImage(ACell, AGraphics);
-			if (ADPC == TDrawPartCell.ALL || ADPC == TDrawPartCell.JUSTTEXT)
+			if (ADPC == TDrawPartCell.dpcAll || ADPC == TDrawPartCell.dpcTextOnly)
 				DrawMemberText(ACell, AGraphics, ACCS);
 			// The clip stays in place while e.Continue asks for more drawing in the same cell, and
 			// is removed after the last part.
@@ -567,7 +567,7 @@ namespace SydeMex.WinForms.Grid
 		internal static void DrawTextAndFill(TSpanData ACell, Graphics ACanvas, TCellDataSettings ACCS, System.Drawing.Rectangle ARect, Boolean ASelected, Boolean AFocused, TDrawPartCell ADPC)
 		{
 			// The focus frame belongs to the text pass, so a background-only pass never draws it.
-			if (ADPC == TDrawPartCell.ALL || ADPC == TDrawPartCell.JUSTTEXT)
+			if (ADPC == TDrawPartCell.dpcAll || ADPC == TDrawPartCell.dpcTextOnly)
 				if (AFocused)
 				{
 					Pen P = new Pen(ACCS.FocusedBoundColor, 1);

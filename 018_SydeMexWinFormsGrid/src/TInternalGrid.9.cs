@@ -51,13 +51,13 @@ internal partial class TInternalGrid : TInternalGridGeneral,
         TccCondition aCondition = ACell.Condition;
         if (aCondition == TccCondition.ccSelected)
         {
-            if (GridState == TrsGridState.dgDRAG || !ACell.EnabledSelection )
+            if (GridState == TrsGridState.gsOIPreview || !ACell.EnabledSelection )
                 TDrawRouting.DrawBackground(ACanvas, DD);
             else
             {
                 // A solid fill takes the selection color as its background. A gradient fill
                 // becomes a flat gradient, with both ends set to the selection color.
-                if (DD.FillType == TFillType.Solid)
+                if (DD.FillType == TFillType.gtUsual)
                     DD.Background = VisualSettings.SelectedColor;
                 else
                     DD.Gradient = new TGradientColor(VisualSettings.SelectedColor, VisualSettings.SelectedColor);
@@ -83,7 +83,7 @@ internal partial class TInternalGrid : TInternalGridGeneral,
         if (aCondition == TccCondition.ccSelected)
         {
             Color c = DD.ForeColor;
-            if (GridState != TrsGridState.dgDRAG && ACell.EnabledSelection)
+            if (GridState != TrsGridState.gsOIPreview && ACell.EnabledSelection)
                 DD.ForeColor = VisualSettings.ForeSelect;
             TDrawRouting.DrawTextImage(ACanvas, DD);
             // The foreground saved above is restored, so the selection color only lasts for this
@@ -196,7 +196,7 @@ internal partial class TInternalGrid : TInternalGridGeneral,
         }
         #endregion OI
         ACell.EnabledSelection = true;
-        if (ACell.DrawPartCell != TDrawPartCell.dpcText)
+        if (ACell.DrawPartCell != TDrawPartCell.dpcTextOnly)
         {
             DrawDataBackGround(ACell, AGraphics, CCS);
         }
@@ -208,7 +208,7 @@ internal partial class TInternalGrid : TInternalGridGeneral,
         }
          // The under-mouse overlay is drawn only on the deferred pass for that same cell, and only
          // when the background part is being painted.
-         if (ACell.DrawPartCell != TDrawPartCell.dpcText
+         if (ACell.DrawPartCell != TDrawPartCell.dpcTextOnly
             && _DrawingCellUnderMouse!=null 
             && _DrawingCellUnderMouse == ACell)
         { 
@@ -216,7 +216,7 @@ internal partial class TInternalGrid : TInternalGridGeneral,
                 (object)ACell, ACell.DrawData, VisualSettings.ViewUnderMouseData); 
         }
         DrawCommentImage(ACell, AGraphics);
-        if (ACell.DrawPartCell != TDrawPartCell.dpcBackground)
+        if (ACell.DrawPartCell != TDrawPartCell.dpcBackGround)
         {
             DrawDataText(ACell, AGraphics, CCS);
         }
@@ -496,7 +496,7 @@ internal partial class TInternalGrid : TInternalGridGeneral,
         {
             ICell c = CellSetInternal.Cells(i, i_);
             r = CellMemALL[i].GetItemByICell(c);
-            if (r != null && r.SpanType == TSpanType.Padding)
+            if (r != null && r.SpanType == TSpanType.rsCaption)
             {
                 r = CellMemALL[i].GetItemByRealRow(FGridDrawInfo.Vert.FixedCount);
             }

@@ -98,7 +98,7 @@ namespace SydeMex.WinForms.Grid
             TEditMode ed = VisualSettings.EditorMode;
             switch (ed)
             {
-                case TEditMode.em_Any:
+                case TEditMode.InputEdit:
                     if (char.IsLetterOrDigit(e.KeyChar))
                     {
                         if (!InplaceEditor.Focused)
@@ -108,7 +108,7 @@ namespace SydeMex.WinForms.Grid
                     }
                     break;
                 default:
-                    if ((Options & TrsGridOptions.DisableUserInput) == 0)
+                    if ((Options & TrsGridOptions.goEditing) != 0)
                     {
                         if (e.KeyChar == '\r')
                         {
@@ -137,11 +137,11 @@ namespace SydeMex.WinForms.Grid
 
             if (TCommon.PresentParam(ShiftLast, VisualSettings.DrillingHotKeys))
             {
-                if (VisualSettings.DrillButtonsShowMode == TrsModeShowMembers.ShowAll)
+                if (VisualSettings.DrillButtonsShowMode == TrsModeShowMembers.rsAlwaysAllBtnsPSEUDO)
                 {
                     VisualSettings.DrillButtonsShowMode = VisualSettings.DrillButtonsShowModeLast;
                     CellUnderMouse = null;
-                    BtnUnderMouse = TPossibleDrillActions.None;
+                    BtnUnderMouse = TPossibleDrillActions.esNone;
                     DrawVisibleMemberCell(VisualSettings.DrillButtonsShowMode);
                 }
                 else
@@ -150,14 +150,14 @@ namespace SydeMex.WinForms.Grid
                     {
                         CellMemALL.NulllAllBtns();
                     }
-                    VisualSettings.DrillButtonsShowMode = TrsModeShowMembers.ShowForMouse;
+                    VisualSettings.DrillButtonsShowMode = TrsModeShowMembers.rsBtnUnderMouse;
                     DrawVisibleMemberCell(VisualSettings.DrillButtonsShowMode);
                 }
             }
-            if (VisualSettings.DrillButtonsShowMode == TrsModeShowMembers.ShowAll && CellMemALL != null)
+            if (VisualSettings.DrillButtonsShowMode == TrsModeShowMembers.rsAlwaysAllBtnsPSEUDO && CellMemALL != null)
             {
                 CellMemALL.NulllAllBtns();
-                VisualSettings.DrillButtonsShowMode = TrsModeShowMembers.ShowForMouse;
+                VisualSettings.DrillButtonsShowMode = TrsModeShowMembers.rsBtnUnderMouse;
                 DrawVisibleMemberCell(VisualSettings.DrillButtonsShowMode);
             }
             ShiftLast = Keys.None;
@@ -293,7 +293,7 @@ namespace SydeMex.WinForms.Grid
                 }
                 else
                 {
-                    BtnUnderMouse = TPossibleDrillActions.None;
+                    BtnUnderMouse = TPossibleDrillActions.esNone;
                 }
                 // Enter is raised for the new cell before Leave for the old one. Either argument
                 // may wrap null when the pointer enters or leaves the cells.
@@ -328,7 +328,7 @@ namespace SydeMex.WinForms.Grid
                     // While dragging a selection, a pointer over a data cell stops auto-scrolling.
                     // A pointer beyond the fixed area or past the last visible cell plus one
                     // starts it.
-                    case TrsGridState.GRID_STATE_SELECTION:
+                    case TrsGridState.gsSelecting:
                         Point Td1 = MouseCoordInternal(e.X, e.Y);
                         GetDataRect();
                         if (CellUnderMouse != null && CellUnderMouse is TSpanData)
@@ -357,7 +357,7 @@ namespace SydeMex.WinForms.Grid
                     // A column selection always extends to the last row, and a row selection to
                     // the last column. This works only while the pointer stays over a header of
                     // the same kind.
-                    case TrsGridState.GRID_STATE_COL_SELECTION:
+                    case TrsGridState.gsSelectingCols:
                         Point td4;
                         if (GetStartSelectionlocation(out td4) == TInternalGridSelectionMode.Columns)
                         {
@@ -365,14 +365,14 @@ namespace SydeMex.WinForms.Grid
                             MoveAnchor(td4);
                         }
                         break;
-                    case TrsGridState.GRID_STATE_ROW_SELECTION:
+                    case TrsGridState.gsSelectingRows:
                         if (GetStartSelectionlocation(out td4) == TInternalGridSelectionMode.Rows)
                         {
                             td4.X = ColCount - 1;
                             MoveAnchor(td4);
                         }
                         break;
-                    case TrsGridState.GRID_STATE_DRAG_COLUMN:
+                    case TrsGridState.gsColSizing:
                         if (System.Windows.Forms.MouseButtons.Left == e.Button)
                         {
                             // The new width is the starting width plus the pointer travel since
@@ -428,13 +428,13 @@ namespace SydeMex.WinForms.Grid
                             }
                         }
                         break;
-                    case TrsGridState.GRID_STATE_DRAG_N_DROP:
+                    case TrsGridState.gsDrag:
 
                         // The drag starts only after the pointer moves more than one pixel from
                         // mouse-down, so a plain click never begins a drag.
                         if (TCommon.Distance(MouseLastDown, MouseLastMove) > 1)
                         {
-                            if (ParentOLAP.Mode == OLAPGridMode.All)
+                            if (ParentOLAP.Mode == OLAPGridMode.gmStandard)
                             {
                                 DrawThisCustomCellinv(CellSource);
                                 Hint.LoadDragData(PointToClient(Cursor.Position), CellSource);
@@ -450,7 +450,7 @@ namespace SydeMex.WinForms.Grid
                                     // A cancelled drop clears the source and repaints its cell so
                                     // the drag highlight disappears.
                                     case DragDropEffects.None:
-                                        GridState = TrsGridState.GRID_STATE_NORMAL;
+                                        GridState = TrsGridState.gsNormal;
                                         Point DataPointSourceNone = new Point(CellSource.Col, CellSource.Row);
                                         CellSource = null;
                                         InvalidateCell(DataPointSourceNone.X, DataPointSourceNone.Y);
@@ -463,7 +463,7 @@ namespace SydeMex.WinForms.Grid
                                 // After any drop result the grid returns to normal state. This
                                 // keeps the block above from starting a second drag on the next
                                 // move.
-                                GridState = TrsGridState.GRID_STATE_NORMAL;
+                                GridState = TrsGridState.gsNormal;
 
                             }
                         }
@@ -494,7 +494,7 @@ namespace SydeMex.WinForms.Grid
                 }
             }
             // Mouse-move events are not forwarded to the parent while a drag-and-drop is active.
-            if (GridState != TrsGridState.GRID_STATE_DRAG_N_DROP)
+            if (GridState != TrsGridState.gsDrag)
             {
                 TEventMouseMoveArgs q = null;
                 if (CellUnderMouse != null)
@@ -599,9 +599,9 @@ namespace SydeMex.WinForms.Grid
                             {
                                 // A double-click on a member cell runs its default drill action.
                                 // MemberA cells are excluded.
-                                if (im.SpanType != TSpanType.MemberA)
+                                if (im.SpanType != TSpanType.rsCaption)
                                 {
-                                    LastOperation = TGridEventType.MemberDrill;
+                                    LastOperation = TGridEventType.geDrillAction;
                                     // The selection update and drill run between Begin/EndUpdate,
                                     // so they repaint once.
                                     ParentOLAP.BeginUpdate(); //paint selection update for begin processed
@@ -629,7 +629,7 @@ namespace SydeMex.WinForms.Grid
                                 switch (GetStartSelectionlocation(out Ts0))
                                 {
                                     case TInternalGridSelectionMode.Data:
-                                        GridState = TrsGridState.GRID_STATE_SELECTION;
+                                        GridState = TrsGridState.gsSelecting;
                                         MoveCurrent(Td1.X, Td1.Y, true, true);
                                         break;
                                     case TInternalGridSelectionMode.Rows:
@@ -639,7 +639,7 @@ namespace SydeMex.WinForms.Grid
                                         if ((FixedCols < (ColCount - 1)) &&
                                             (Control.ModifierKeys == System.Windows.Forms.Keys.Shift))
                                         {
-                                            GridState = TrsGridState.GRID_STATE_ROW_SELECTION;
+                                            GridState = TrsGridState.gsSelectingRows;
                                             MoveCurrent(FixedCols, Td1.Y, true, true);
                                             MoveAnchor(new Point(FixedCols, RowCount - 1));
                                         }
@@ -648,7 +648,7 @@ namespace SydeMex.WinForms.Grid
                                         if ((FixedRows < (RowCount - 1)) &&
                                             (Control.ModifierKeys == System.Windows.Forms.Keys.Shift))
                                         {
-                                            GridState = TrsGridState.GRID_STATE_COL_SELECTION;
+                                            GridState = TrsGridState.gsSelectingCols;
                                             MoveCurrent(Td1.X, FixedRows, true, true);
                                             MoveAnchor(new Point(ColCount - 1, FixedRows));
                                         }
@@ -666,20 +666,20 @@ namespace SydeMex.WinForms.Grid
                                 // A drill button takes priority, then a sortable member without
                                 // drill actions cycles its sort, and otherwise the member under
                                 // the pointer becomes the drag source.
-                                if ((GridState != TrsGridState.GRID_STATE_SELECTION) &&
-                                    (GridState != TrsGridState.GRID_STATE_COL_SELECTION) &&
-                                    (GridState != TrsGridState.GRID_STATE_ROW_SELECTION) &&
+                                if ((GridState != TrsGridState.gsSelecting) &&
+                                    (GridState != TrsGridState.gsSelectingCols) &&
+                                    (GridState != TrsGridState.gsSelectingRows) &&
                                     (im != null))
                                 {
-                                    if (BtnUnderMouse != TPossibleDrillActions.None)
+                                    if (BtnUnderMouse != TPossibleDrillActions.esNone)
                                     {
                                         TPossibleDrillActions pd1 = BtnUnderMouse;
                                         SelectionToMem(pd1, Td1);
                                         ((IMemberCell)CellSet.Cells(im.Col, im.Row)).DrillAction(pd1);
                                     }
-                                    else if (ItsSortedCANCell(im) && (im.PossibleDrillActions == TPossibleDrillActions.None))
+                                    else if (ItsSortedCANCell(im) && (im.PossibleDrillActions == TPossibleDrillActions.esNone))
                                     {
-                                        SelectionToMem(TPossibleDrillActions.None, Td1);
+                                        SelectionToMem(TPossibleDrillActions.esNone, Td1);
                                         TSpansMemberLists.NextSortCondition(CellSet, Td1.X);
                                     }
                                     else
@@ -687,7 +687,7 @@ namespace SydeMex.WinForms.Grid
                                         MemberForDrag = MemberUnderMouse;
                                         if (MemberForDrag != null)
                                         {
-                                            GridState = TrsGridState.GRID_STATE_DRAG_N_DROP;
+                                            GridState = TrsGridState.gsDrag;
                                             CellSource = CellUnderMouse;
                                             FHint = new rsHintDrag();
                                             FHint.Parent = this;
@@ -706,7 +706,7 @@ namespace SydeMex.WinForms.Grid
                                     // deltas computed during the drag.
                                     FSizingIndex = Math.Max(Td3.X - 1, 0);
                                     FSizingWidth = ColWidths[FSizingIndex];
-                                    GridState = TrsGridState.GRID_STATE_DRAG_COLUMN;
+                                    GridState = TrsGridState.gsColSizing;
                                     if (!VisualSettings.RefreshOnResize)
                                     {
                                         if (_SizeingLine == null)
@@ -744,7 +744,7 @@ namespace SydeMex.WinForms.Grid
                                         // it.
                                         if (OIColorer.ColorerOptions.SelectionMode == TConditionalSelectionMode.RightButton)
                                         {
-                                            GridState = TrsGridState.GRID_STATE_SELECTION;
+                                            GridState = TrsGridState.gsSelecting;
                                             if (System.Windows.Forms.Control.ModifierKeys == Keys.Shift)
                                             {
                                                 MoveAnchor(Td1);
@@ -831,7 +831,7 @@ namespace SydeMex.WinForms.Grid
             }
             switch (GridState)
             {
-                case TrsGridState.GRID_STATE_SELECTION:
+                case TrsGridState.gsSelecting:
                     // Replays a final move so that a release over a data cell commits the anchor
                     // there.
                     if (Ti2 != null && TCommonGrid.PresentDataBIT(Ti2.SpanType))
@@ -839,7 +839,7 @@ namespace SydeMex.WinForms.Grid
                         OnMouseMove(new MouseEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta));
                     }
                     break;
-                case TrsGridState.GRID_STATE_DRAG_COLUMN:
+                case TrsGridState.gsColSizing:
                     // The same width formula as during the drag, but here the lower bound is
                     // DefaultColWidthMin and not the per-column minimum.
                     int w = FSizingWidth + e.X - StartMouseDrag.X;
@@ -856,13 +856,13 @@ namespace SydeMex.WinForms.Grid
                         }
                     }
                     break;
-                case TrsGridState.GRID_STATE_DRAG_N_DROP:
+                case TrsGridState.gsDrag:
                     Point DataPointSourceNone = new Point(CellSource.Col, CellSource.Row);
                     CellSource = null;
                     InvalidateCell(DataPointSourceNone.X, DataPointSourceNone.Y);
                     break;
             }
-            if (GridState != TrsGridState.GRID_STATE_DRAG_N_DROP)
+            if (GridState != TrsGridState.gsDrag)
             {
                 TEventMouseUpArgs q;
                 if (CellUnderMouse != null)
@@ -877,7 +877,7 @@ namespace SydeMex.WinForms.Grid
             }
 
             // Every release returns the grid to normal state, whatever the drag kind.
-            GridState = TrsGridState.GRID_STATE_NORMAL;
+            GridState = TrsGridState.gsNormal;
             base.OnMouseUp(e);
         }
 
@@ -890,22 +890,22 @@ namespace SydeMex.WinForms.Grid
             {
                 if (e.Delta < 0)
                 {
-                    ScrollToDirection(TSpanDirect.sdLeft);
+                    ScrollToDirection(TSpanDirect.rsLeft);
                 }
                 else
                 {
-                    ScrollToDirection(TSpanDirect.sdRight);
+                    ScrollToDirection(TSpanDirect.rsRight);
                 }
             }
             else
             {
                 if (e.Delta < 0)
                 {
-                    ScrollToDirection(TSpanDirect.sdNext);
+                    ScrollToDirection(TSpanDirect.rsBottom);
                 }
                 else
                 {
-                    ScrollToDirection(TSpanDirect.sdPrevious);
+                    ScrollToDirection(TSpanDirect.rsTop);
                 }
             }
             base.OnMouseWheel(e);
@@ -938,7 +938,7 @@ namespace SydeMex.WinForms.Grid
                 InvalidateCell(DataPointSource.X, DataPointSource.Y);
             }
 
-            if (GridState != TrsGridState.GRID_STATE_DRAG_N_DROP)
+            if (GridState != TrsGridState.gsDrag)
             {
                 if (CellSource != null)
                 {
@@ -956,10 +956,10 @@ namespace SydeMex.WinForms.Grid
             {
                 // The last hovered cell is repainted once in ShowForCursor mode so its drill
                 // buttons are hidden. The user's mode is then restored.
-                if (VisualSettings.DrillButtonsShowMode != TrsModeShowMembers.ShowAlways)
+                if (VisualSettings.DrillButtonsShowMode != TrsModeShowMembers.rsAlwaysAllBtns)
                 {
                     TrsModeShowMembers mode = (VisualSettings.DrillButtonsShowMode);
-                    (VisualSettings.DrillButtonsShowMode) = TrsModeShowMembers.ShowForCursor;
+                    (VisualSettings.DrillButtonsShowMode) = TrsModeShowMembers.rsBtnNone;
                     DrawThisCustomCellinv(CellUnderMouseLast);
                     (VisualSettings.DrillButtonsShowMode) = mode;
                     FCellUnderMouseLast = null;
@@ -967,7 +967,7 @@ namespace SydeMex.WinForms.Grid
             }
             // Leaving the control clears the current cell and any drag or selection state.
             Current = null;
-            GridState = TrsGridState.GRID_STATE_NORMAL;
+            GridState = TrsGridState.gsNormal;
             Cursor = Cursors.Default;
             ParentOLAP.MouseLeaveM(e);
             base.OnMouseLeave(e);

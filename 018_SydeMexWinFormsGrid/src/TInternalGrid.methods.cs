@@ -26,7 +26,7 @@ namespace SydeMex.WinForms.Grid
 			if (ss.AlreadySortPresent)
 				return;
 
-			ss.ApplySorting(TSortingDirection.None);
+			ss.ApplySorting(TSortingDirection.sdNone);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -36,7 +36,7 @@ namespace SydeMex.WinForms.Grid
 			if (ss.AlreadySortPresent)
 				return;
 
-			ss.ApplySorting(TSortingDirection.Desc);
+			ss.ApplySorting(TSortingDirection.sdDescending);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -46,7 +46,7 @@ namespace SydeMex.WinForms.Grid
 			if (ss.AlreadySortPresent)
 				return;
 
-			ss.ApplySorting(TSortingDirection.Asc);
+			ss.ApplySorting(TSortingDirection.sdAscending);
 		}
 		
 		#region Popup Menu
@@ -171,7 +171,7 @@ namespace SydeMex.WinForms.Grid
 		void FillPopupMenu(Point NowColRow)
 		{
 			FPopupMenu.Items.Clear();
-			if (this.ParentOLAP.Mode == OLAPGridMode.View)
+			if (this.ParentOLAP.Mode == OLAPGridMode.gmStandard)
 				this.ParentOLAP.Manager.FillPopupMenu(CellSet.Cells(NowColRow.X, NowColRow.Y), FPopupMenu);
 		}
 
@@ -227,7 +227,7 @@ namespace SydeMex.WinForms.Grid
 			p = new Point(GridDrawInfo.Horz.FixedBoundary, GridDrawInfo.Vert.FixedBoundary);
 			switch (dir)
 			{
-				case TSpanDirect.Up:
+				case TSpanDirect.rsTop:
 
 					if (ScrollBarV_Visible)
 					{
@@ -242,7 +242,7 @@ namespace SydeMex.WinForms.Grid
 						OnScrollBarV(this, new ScrollEventArgs(ScrollEventType.SmallIncrement, i));
 					}
 					break;
-				case TSpanDirect.Down:
+				case TSpanDirect.rsBottom:
 					if (ScrollBarV_Visible)
 					{
 						HeightCumularr.FindNearestOLD_DO_NOT_USE(out i, TopRowPix + p.Y);
@@ -262,7 +262,7 @@ namespace SydeMex.WinForms.Grid
 						OnScrollBarV(this, new ScrollEventArgs(ScrollEventType.SmallIncrement, i));
 					}
 					break;
-				case TSpanDirect.Left:
+				case TSpanDirect.rsLeft:
 					if (ScrollBarH_Visible)
 					{
 						WidthCumularr.FindNearestOLD_DO_NOT_USE(out i, LeftColPix + p.X);
@@ -278,7 +278,7 @@ namespace SydeMex.WinForms.Grid
 						ScrollRefreshData(true, VisualSettings.SmoothScroll, false);
 					}
 					break;
-				case TSpanDirect.Right:
+				case TSpanDirect.rsRight:
 					if (ScrollBarH_Visible)
 					{
 						WidthCumularr.FindNearestOLD_DO_NOT_USE(out i, LeftColPix + p.X);
@@ -311,7 +311,7 @@ namespace SydeMex.WinForms.Grid
 			if (M2 == null)
 				return;
 			// The selection is stored before the member order changes and the cell set is rebuilt.
-			SelectionToMem(TPossibleDrillActions.None, new Point(-1, -1));
+			SelectionToMem(TPossibleDrillActions.esNone, new Point(-1, -1));
 			int i1 = IndexOfMember(M1);
 			int i2 = IndexOfMember(M2);
 			// When the member moves forward, removing it first shifts the target one place left,
@@ -332,7 +332,7 @@ namespace SydeMex.WinForms.Grid
 				// BeginUpdate and EndUpdate surround the group change so the grid redraws once,
 				// after both the selection is stored and the hierarchy is changed.
 				ParentOLAP.BeginUpdate();
-				SelectionToMem(TPossibleDrillActions.None, new Point(-1, -1));
+				SelectionToMem(TPossibleDrillActions.esNone, new Point(-1, -1));
 				M2.Level.Hierarchy.MoveToGroup((TGroupMember)M2, new TMember[] { M1 });
 				ParentOLAP.EndUpdate();
 			}
@@ -342,7 +342,7 @@ namespace SydeMex.WinForms.Grid
 		internal void MoveFromGroupInternal(TMember M1, TMember M2_DONT_USE)
 		{
 			ParentOLAP.BeginUpdate();
-			SelectionToMem(TPossibleDrillActions.None, new Point(-1, -1));
+			SelectionToMem(TPossibleDrillActions.esNone, new Point(-1, -1));
 			M1.Level.Hierarchy.MoveFromGroup(new TMember[]{M1});
 			ParentOLAP.EndUpdate();
 		}
@@ -375,7 +375,7 @@ namespace SydeMex.WinForms.Grid
 			// drop. A drop with effect None does nothing beyond resetting the hover state.
 			if (_DragOverData != null && e.Effect != DragDropEffects.None)
 				_DragOverData.Invoke(MemberForDrag, NewTarget);
-			GridState = TrsGridState.Normal;
+			GridState = TrsGridState.gsNormal;
 			if (ParentOLAP.PresentDragCell)
 				Refresh();
 
@@ -423,14 +423,14 @@ namespace SydeMex.WinForms.Grid
 			if (tcvg == null && tp == null	&& ci == null)
 				return;
 						
-			TargetType = TMemberType.None;
+			TargetType = TMemberType.mtUnknown;
 			
 			TMember MemberUnderCursor = MemberUnderMouse;
 
 			_DragOverData = null;
 			
-			TMemberType MUCType = TMemberType.None;
-			TMemberType DraggingType = TMemberType.None;
+			TMemberType MUCType = TMemberType.mtUnknown;
+			TMemberType DraggingType = TMemberType.mtUnknown;
 			System.Drawing.Point P = new Point(e.X, e.Y);
 			System.Drawing.Point ClientP = base.PointToClient(P);
 			Hint.Left = ClientP.X + Cursor.Size.Width;
@@ -482,44 +482,44 @@ namespace SydeMex.WinForms.Grid
 					CellTarget = CellUnderMouse;
 					switch (MUCType)
 					{
-						case TMemberType.Group:
+						case TMemberType.mtGroup:
 							int MoveY1;
 							MoveY1 = IsRowDrag ? ClientP.Y - CellUnderMouse.Rect.Top : ClientP.X - CellUnderMouse.Rect.Left;
 							if (MoveY1 > 0)
 								if (MoveY1 < 2 * (IsRowDrag ? CellUnderMouse.Height : CellUnderMouse.Width) / 5)
 								{
-									_DragOverData = new TDragOverData(MoveMemberInternal, TDragCellType.Swap);
+									_DragOverData = new TDragOverData(MoveMemberInternal, TDragCellType.dcReplace);
 									e.Effect |= DragDropEffects.Copy;
-									TargetType = TMemberType.MemberShadow;
+									TargetType = TMemberType.mtMeasure;
 									break;
 								}
 							// A group cannot be dropped into another group, so that case clears
 							// the action.
-							if (MemberForDrag.MemberType == TMemberType.Group)
+							if (MemberForDrag.MemberType == TMemberType.mtGroup)
 							{
 								_DragOverData = null;
-								TargetType = TMemberType.None;
+								TargetType = TMemberType.mtUnknown;
 							}
 							else
 							{
-								_DragOverData = new TDragOverData(MoveToGroupInternal, TDragCellType.Move);
+								_DragOverData = new TDragOverData(MoveToGroupInternal, TDragCellType.dcToGroup);
 								e.Effect |= DragDropEffects.Move;
-								TargetType = TMemberType.Group;
+								TargetType = TMemberType.mtGroup;
 							}
 							break;
 
 
-						case TMemberType.Member:
+						case TMemberType.mtCommon:
 							if (MemberForDrag.Parent == MemberUnderCursor.Parent)
 							{
-								_DragOverData = new TDragOverData(MoveMemberInternal, TDragCellType.Swap);
+								_DragOverData = new TDragOverData(MoveMemberInternal, TDragCellType.dcReplace);
 								e.Effect |= DragDropEffects.Move;
 							}
 							else
-								if (MemberForDrag.Parent != null && MemberForDrag.Parent.MemberType == TMemberType.Group &&
+								if (MemberForDrag.Parent != null && MemberForDrag.Parent.MemberType == TMemberType.mtGroup &&
 									MemberForDrag.Parent != MemberUnderCursor.Parent)
 								{
-									_DragOverData = new TDragOverData(MoveFromGroupInternal,TDragCellType.Drop);
+									_DragOverData = new TDragOverData(MoveFromGroupInternal,TDragCellType.dcFromGroup);
 									CellTarget = CellUnderMouse;
 									TargetType = DraggingType;
 									e.Effect |= DragDropEffects.Move;
@@ -530,13 +530,13 @@ namespace SydeMex.WinForms.Grid
 				else
 				{
 					var parent = MemberForDrag.Parent;
-					if (parent != null && parent.MemberType == TMemberType.Group 
+					if (parent != null && parent.MemberType == TMemberType.mtGroup 
 						&& parent.Parent == MemberUnderCursor.Parent && MemberForDrag.Parent != MemberUnderCursor)
 					{
 						CellTarget = CellUnderMouse;
 						e.Effect |= DragDropEffects.Move;
-						TargetType = TMemberType.MemberShadow;
-						_DragOverData = new TDragOverData(MoveFromGroupInternal,TDragCellType.Drop);
+						TargetType = TMemberType.mtMeasure;
+						_DragOverData = new TDragOverData(MoveFromGroupInternal,TDragCellType.dcFromGroup);
 					}
 					else
 					{
@@ -546,8 +546,8 @@ namespace SydeMex.WinForms.Grid
 						{
 							CellTarget = CellUnderMouse;
 							e.Effect |= DragDropEffects.Move;
-							TargetType = TMemberType.MemberShadow;
-							_DragOverData = new TDragOverData(MoveFromGroupInternal,TDragCellType.Drop);
+							TargetType = TMemberType.mtMeasure;
+							_DragOverData = new TDragOverData(MoveFromGroupInternal,TDragCellType.dcFromGroup);
 						}
 						else
 							CellTarget = null;
@@ -577,13 +577,13 @@ namespace SydeMex.WinForms.Grid
 			// The chosen effect is limited to the effects the drag source allows.
 			e.Effect &= e.AllowedEffect;
 
-			if (TargetType != TMemberType.Group && CellTarget != null && CellSource != null)
+			if (TargetType != TMemberType.mtGroup && CellTarget != null && CellSource != null)
 				if (IsRowDrag ? CellTarget.Row == CellSource.Row + 1 : CellTarget.Col == CellSource.Col + 1)
 					e.Effect = DragDropEffects.None;
 			if (e.Effect == DragDropEffects.None)
 			{
 				CellTarget = null;
-				TargetType = TMemberType.None;
+				TargetType = TMemberType.mtUnknown;
 			}
 			if (e.Effect != DragDropEffects.None && Hint.Text.Length != 0)
 			{
@@ -645,12 +645,12 @@ namespace SydeMex.WinForms.Grid
 					// bands becomes a data cell, and the remaining header bands become member
 					// spans.
 					if (ACol < CellSet.FixedColumns && ARow < CellSet.FixedRows)
-						sp = new TSpanMember(ACol, ARow, cp, SettingsBySpanType(cp), TSpanType.MeasureCaption, this, null);
+						sp = new TSpanMember(ACol, ARow, cp, SettingsBySpanType(cp), TSpanType.rsCaption, this, null);
 					else
 						if (ACol >= CellSet.FixedColumns && ARow >= CellSet.FixedRows)
-							sp = new TSpanData((IDataCell)cp, SettingsBySpanType(cp), TSpanType.Data, this);
+							sp = new TSpanData((IDataCell)cp, SettingsBySpanType(cp), TSpanType.rsData, this);
 						else
-							sp = new TSpanMember(ACol, ARow, cp, SettingsBySpanType(cp), TSpanType.Member, this, null);
+							sp = new TSpanMember(ACol, ARow, cp, SettingsBySpanType(cp), TSpanType.rsMember, this, null);
 				}
 			}
 			return sp;
@@ -682,7 +682,7 @@ namespace SydeMex.WinForms.Grid
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		bool ItsSortedCANCell(TSpanMember ACell)
 		{
-			if (ParentOLAP.Mode != OLAPGridMode.View)
+			if (ParentOLAP.Mode != OLAPGridMode.gmStandard)
 				return false;
 
 			if (ACell == null)
