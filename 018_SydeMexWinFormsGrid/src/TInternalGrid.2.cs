@@ -8,7 +8,6 @@ using System.Data.Common;
 using System.Runtime.CompilerServices;
 
 using SydeMex.Common;
-using SydeMex.WinForms.Interfaces;
 
 namespace SydeMex.WinForms.Grid
 {
@@ -672,7 +671,7 @@ namespace SydeMex.WinForms.Grid
 		/// caller dispose it without touching pooled ones.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal TSpanData CalcPaintRectDataCell(SydeMex.Common.IDataCell DCell, TSpanType AST, string ATextMaxLength, int ACol, int ARow, ref int MinColWidthAll)
+		internal TSpanData CalcPaintRectDataCell(IDataCell DCell, TSpanType AST, string ATextMaxLength, int ACol, int ARow, ref int MinColWidthAll)
 		{
 			Point Pkey = new Point(ACol, ARow);
 			TSpanData sp = null;
@@ -743,9 +742,9 @@ namespace SydeMex.WinForms.Grid
 					datacell = cell as IDataCell;
 					TSpanData sptotal = null;
 					if (datacell.IsTotal)
-						sptotal = CalcPaintRectDataCell(datacell, SydeMex.Common.TSpanType.TotalData, ATextMaxLength, ACol, SpanDataNow, ref MinColWidthAll);
+						sptotal = CalcPaintRectDataCell(datacell, TSpanType.rsDataTotal, ATextMaxLength, ACol, SpanDataNow, ref MinColWidthAll);
 					else
-						sptotal = CalcPaintRectDataCell(datacell, SydeMex.Common.TSpanType.rsData, ATextMaxLength, ACol, SpanDataNow, ref MinColWidthAll);
+						sptotal = CalcPaintRectDataCell(datacell, TSpanType.rsData, ATextMaxLength, ACol, SpanDataNow, ref MinColWidthAll);
 					if (sptotal != null)
 						sptotal.Dispose();
 					cell = null;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 
 using SydeMex.Common;
-using SydeMex.WinForms.CommonCtrl;
 
 namespace SydeMex.WinForms.Grid
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
-using SydeMex.WinForms.Export;
 using System.IO;
 using System.ComponentModel.Design;
 using System.Drawing;
@@ -10,10 +9,7 @@ using System.Drawing.Design;
 using System.Data.SqlClient;
 using SydeMex.Common;
 using System.IO.Compression;
-using SydeMex.WinForms.Dialogs;
 using System.Globalization;
-using SydeMex.Drawing;
-using SydeMex.WinForms.Skins;
 namespace SydeMex.WinForms.Grid
 {
     internal partial class TInternalGrid : TInternalGridGeneral,IAPContainer, IPTPlacementGetSet, IDisposable, IAPDragContainer, IDescriptionable, IAPDragItem, IAPDrag, IOLAPGridParent, IMinSizeable
@@ -141,6 +137,7 @@ namespace SydeMex.WinForms.Grid
         {
             get { throw new Exception("The method or operation is not implemented."); }
         }
+        EventHandlerCellPaint Save_EventCellEnter, Save_EventCellLeave, Save_EventCellDBtnEnter, Save_EventCellDBtnLeave;
         event EventHandlerCellPaint CellEnter
         {
             add { Save_EventCellEnter += value; }
@@ -483,12 +480,12 @@ namespace SydeMex.WinForms.Grid
         /// </summary>
         internal void CopyDataToClipBoard()
         {
-            TOLAPExport oe = null;
+            TOLAPExportBase oe = null;
             DataObject Data = null;
             MemoryStream Stream = null;
             try
             {
-                oe = new TOLAPExport((TCustomOLAPControl)this.ParentOLAP);
+                oe = new TOLAPExportBase((TCustomOLAPControl)this.ParentOLAP);
                 oe.Options.Assign(((TOLAPControlGeneral)this.ParentOLAP).OLAPExport.Options);
                 oe.ConvertType = ((TOLAPControlGeneral)this.ParentOLAP).OLAPExport.ConvertType;
                 oe.OptionsHTML.Assign(((TOLAPControlGeneral)this.ParentOLAP).OLAPExport.OptionsHTML);
@@ -596,7 +593,7 @@ namespace SydeMex.WinForms.Grid
                 }
             }
         }
-        private void InsertDataToClipBoard(TOLAPExport oe, DataObject AData, TConvertType ACT, string ADF)
+        private void InsertDataToClipBoard(TOLAPExportBase oe, DataObject AData, TConvertType ACT, string ADF)
         {
             MemoryStream Stream = new MemoryStream();
             oe.ExportTo(Stream, ACT, Selection);

@@ -54,6 +54,8 @@ namespace SydeMex.WinForms.Grid
 			FGridDrawInfo = new TgGridDrawInfo();
 		}
 
+		EventHandler ak;
+
 		internal event EventHandler OnUpDatingSpanData
 		{
 			[MethodImpl(MethodImplOptions.Synchronized | MethodImplOptions.NoInlining)]
@@ -150,10 +152,10 @@ namespace SydeMex.WinForms.Grid
 			// CalcDrawInfo runs twice. The first pass supplies the layout that ReSaveStartHeights
 			// and UpdateRectsBtnsAllCell measure against. The second pass recomputes it with the
 			// updated heights and button rectangles.
-			CalcDrawInfo(argCalcRowNumbers: true);
+			CalcDrawInfo(true);
 			ReSaveStartHeights();
 			UpdateRectsBtnsAllCell();
-			CalcDrawInfo(argCalcRowNumbers: true);
+			CalcDrawInfo(true);
 			RefreshINFOVisible();
 			// The selection is restored only after the draw info is final, so the stored position
 			// maps onto the new rows and columns.
@@ -164,7 +166,7 @@ namespace SydeMex.WinForms.Grid
 				FSpansDataLists = null;
 			}
 			UpdateScrollRegionPlacement();
-			UpDateDataRegion(OnlyVisibleRows: true);
+			UpDateDataRegion(true);
 			UpdateDesigner(-1, false);
 			FGridState = TrsGridState.gsNormal;
 			FEnabledRePaint = true;

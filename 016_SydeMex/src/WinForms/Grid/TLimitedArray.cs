@@ -6,11 +6,11 @@ namespace SydeMex.WinForms.Grid
 {
     /// <summary>
     /// Column widths or row heights of the grid: each value reads as at least the matching entry
-    /// of the minimum array, so no column or row is drawn narrower than its content needs.
+    /// of the minimum array, so no column or row is drawn narrower than its content needs. Read
+    /// as a plain TIntArray it gives the values as they were set.
     /// </summary>
-    internal class TLimitedArray
+    internal class TLimitedArray : TIntArray
     {
-        private readonly List<int> FList;
         private readonly TIntArray FMin;
 
         /// <summary>
@@ -18,15 +18,15 @@ namespace SydeMex.WinForms.Grid
         /// end have no minimum).
         /// </summary>
         public TLimitedArray(int ACount, TIntArray AMin)
+            : base(Math.Max(ACount, 0))
         {
-            FList = new List<int>(Math.Max(ACount, 0));
             FMin = AMin;
         }
 
-        public int this[int index]
+        public new int this[int index]
         {
             get { return GetValue(index); }
-            set { FList[index] = value; }
+            set { List[index] = value; }
         }
 
         /// <summary>
@@ -34,30 +34,15 @@ namespace SydeMex.WinForms.Grid
         /// </summary>
         internal int GetValue(int index)
         {
-            int v = FList[index];
+            int v = List[index];
             if (FMin != null && index < FMin.Count)
                 v = Math.Max(v, FMin[index]);
             return v;
         }
 
-        public int Count
-        {
-            get { return FList.Count; }
-        }
-
-        internal void Add(int AValue)
-        {
-            FList.Add(AValue);
-        }
-
-        internal void Clear()
-        {
-            FList.Clear();
-        }
-
         public int[] ToArray()
         {
-            int[] r = new int[FList.Count];
+            int[] r = new int[Count];
             for (int i = 0; i < r.Length; i++)
                 r[i] = GetValue(i);
             return r;
