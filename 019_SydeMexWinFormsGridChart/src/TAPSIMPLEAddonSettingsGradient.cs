@@ -91,7 +91,7 @@ namespace SydeMex.WinForms.GridChart
 	        // A font two thirds of the default size is used for the band labels, so 12pt becomes
 	        // 8pt.
 	        TDrawDataAdvanced g = new TDrawDataAdvanced(AChart.OLAPPivotAppearance.ModificatorCustomGradient);
-	        g.FillType = TFillType.Gradient;
+	        g.FillType = TFillType.gtToRight;
 	        g.Gradient = gg;
 	        g.Font = new Font(g.Font.FontFamily, 2 * g.Font.Size / 3);
 

@@ -24,7 +24,7 @@ namespace SydeMex.WinForms.GridChart
 			TDrawDataAdvanced dd = base.GetDrawDataAdvanced(ASettings);
 			dd.AlignLine = StringAlignment.Center;
 			dd.AlignText = StringAlignment.Near;
-			dd.ImagePosition = TImagePosition.Left;
+			dd.ImagePosition = TImagePosition.ipLeftOnText;
 			dd.TextGap = new Padding(5,1,1,1);
 			dd.Radiuses = new TRadiuses(0);
 			return dd;
@@ -45,7 +45,7 @@ namespace SydeMex.WinForms.GridChart
 			if (ADesc.DisplayName == " ")
 			{
 				base._drawdatas[0].Gradient = _GradientColor;
-				base._drawdatas[0].FillType = TFillType.ByGradientColor;
+				base._drawdatas[0].FillType = TFillType.gtToRight;
 				return null;
 			}
 
@@ -59,18 +59,18 @@ namespace SydeMex.WinForms.GridChart
 
 			switch (_GradientColor.GradientType)
 			{
-				case TGradientType.SolidColor:
-					if (_Grid.CellSet.ColorAxisDescriptor != null)
+				case TGradientType.Discrete:
+					if (_Grid.CellSetChart.ColorAxisDescriptor != null)
 					{
-						TDescriptor d = _Grid.CellSet.ColorAxisDescriptor.AxisData;
+						TDescriptor d = _Grid.CellSetChart.ColorAxisDescriptor.AxisData;
 					}
-					_drawdatas.FillType = TFillType.Solid;
+					_drawdatas.FillType = TFillType.gtUsual;
 					_drawdatas.Background = this._GradientColor.Colors[index - 1];
 					break;
 
 				default:
 					// Non-solid gradients draw through the fill and return no icon.
-					_drawdatas.FillType = TFillType.ByGradientColor;
+					_drawdatas.FillType = TFillType.gtToRight;
 					_drawdatas.Gradient = _GradientColor;
 					return null;
 			}

@@ -1,8 +1,81 @@
+using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace SydeMex.WinForms
 {
-    internal class TScrollablePivotList : Panel
+    /// <summary>
+    /// Scroll host of a pivot list: the list keeps the size it needs and the bars move it when it
+    /// is larger than the host. A bar is shown only when its direction overflows.
+    /// </summary>
+    internal class TScrollablePivotList : TScrollable<Control>
     {
+        public TScrollablePivotList(Control AContentList)
+            : base(AContentList)
+        {
+            VScrollBar.Scroll += (s, e) => Child.Top = -e.NewValue;
+            HScrollBar.Scroll += (s, e) => Child.Left = -e.NewValue;
+            Resize += (s, e) => ResetScroll();
+            VScrollBar.Visible = false;
+            HScrollBar.Visible = false;
+        }
+
+        /// <summary>
+        /// The list shown; a new list is put in the old one's place at the top left.
+        /// </summary>
+        internal Control ContentList
+        {
+            get { return Child; }
+            set
+            {
+                Child = value;
+                if (value != null)
+                {
+                    value.Location = Point.Empty;
+                    ResetScroll();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Called after the list changed its content.
+        /// </summary>
+        internal void ResizeCall()
+        {
+            if (Child != null)
+                Child.PerformLayout();
+            ResetScroll();
+        }
+
+        protected override void ResetScroll()
+        {
+            if (Child == null || Child.IsDisposed)
+                return;
+            Size need = Child.GetPreferredSize(Size.Empty);
+            need = new Size(Math.Max(need.Width, Child.Width), Math.Max(need.Height, Child.Height));
+            bool vert = need.Height > ClientSize.Height;
+            bool horz = need.Width > ClientSize.Width - (vert ? VScrollBar.Width : 0);
+            VScrollBar.Visible = vert;
+            HScrollBar.Visible = horz;
+            int viewWidth = Math.Max(1, ClientSize.Width - (vert ? VScrollBar.Width : 0));
+            int viewHeight = Math.Max(1, ClientSize.Height - (horz ? HScrollBar.Height : 0));
+            SetRange(VScrollBar, need.Height, viewHeight);
+            SetRange(HScrollBar, need.Width, viewWidth);
+            Child.Top = vert ? -VScrollBar.Value : 0;
+            Child.Left = horz ? -HScrollBar.Value : 0;
+            if (!horz)
+                Child.Width = viewWidth;
+        }
+
+        private static void SetRange(ScrollBar ABar, int ANeed, int AView)
+        {
+            // A LargeChange of the view size makes the highest reachable value ANeed - AView.
+            ABar.Minimum = 0;
+            ABar.Maximum = Math.Max(0, ANeed - 1);
+            ABar.LargeChange = Math.Max(1, AView);
+            int max = Math.Max(0, ANeed - AView);
+            if (ABar.Value > max)
+                ABar.Value = max;
+        }
     }
 }

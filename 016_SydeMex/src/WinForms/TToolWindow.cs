@@ -1,8 +1,26 @@
-using System.Windows.Forms;
+using System;
+using WeifenLuo.WinFormsUI.Docking;
 
 namespace SydeMex.WinForms
 {
-    public class TToolWindow : Panel
+    /// <summary>
+    /// A dockable tool window of the chart (the modificator lists). Initialize runs once, when the
+    /// window is first shown, so overrides can fill the tab page menu.
+    /// </summary>
+    public class TToolWindow : DockContent
     {
+        private bool FInitialized;
+
+        internal virtual void Initialize()
+        {
+            FInitialized = true;
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            if (!FInitialized)
+                Initialize();
+        }
     }
 }

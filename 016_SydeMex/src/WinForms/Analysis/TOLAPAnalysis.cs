@@ -1561,7 +1561,7 @@ namespace SydeMex.WinForms.Analysis
                                 // default interval instead of throwing.
                                 if (i.InLine(0, CS.YAxesDescriptor.ChartAreas.Count - 1))
                                 {
-                                    TChartAreaDescriptor AreaDescriptor = CS.YAxesDescriptor.ChartAreas[i];
+                                    TChartAxisDescriptor AreaDescriptor = CS.YAxesDescriptor.ChartAreas[i];
                                     ag = AreaDescriptor.AxisData;
                                     result.Start = ag.Min;
                                     result.End = ag.Max;

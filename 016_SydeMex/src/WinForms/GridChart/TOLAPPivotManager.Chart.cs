@@ -2137,9 +2137,9 @@ namespace SydeMex.WinForms.GridChart
                l.Add((TMeasure)(APlotAxis.ChartAxis.Descriptor.DescriptorObject));
             }
 
-            if (APlotAxis.ChartAxis.Descriptor.DescriptorObject is TMeasuresListDescriptor)
+            if (APlotAxis.ChartAxis.Descriptor.DescriptorObject is TMeasureGroup)
             {
-               l.AddRange((TMeasuresListDescriptor)(APlotAxis.ChartAxis.Descriptor.DescriptorObject));
+               l.AddRange((TMeasureGroup)(APlotAxis.ChartAxis.Descriptor.DescriptorObject));
             }
             // Editing a formula is offered only for a single calculated measure that has an
             // expression.

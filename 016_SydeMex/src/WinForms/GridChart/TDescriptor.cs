@@ -1,0 +1,9 @@
+namespace SydeMex.WinForms.GridChart
+{
+    /// <summary>
+    /// What the chart cell set describes one of its axes with.
+    /// </summary>
+    public abstract class TDescriptor
+    {
+    }
+}
