@@ -8,5 +8,8 @@ namespace SydeMex.WinForms.GridChart
     /// </summary>
     internal class SliceChart : TChartsInternalGrid
     {
+        public SliceChart()
+        {
+        }
     }
 }

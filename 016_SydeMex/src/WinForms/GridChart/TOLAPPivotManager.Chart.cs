@@ -2437,7 +2437,7 @@ namespace SydeMex.WinForms.GridChart
          if (this.Grid.AxesLayout.XAxis != null && this.Grid.AxesLayout.YAxis.Count > 0 && this.Grid.AxesLayout.XAxis == m)
             return;
          SliceChart grid = Grid.ChartsInternalGrid;
-         SydeMex.CommonChart.TTrendPool pool = grid.TrendPool;
+         TTrendPool pool = grid.TrendPool;
          TTrendPool.TTrendBind bind = pool.GetBind(m);
 
          ToolStripMenuItem xm;
