@@ -2,7 +2,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using System.Windows.Forms;
-using SydeMex.CyriTia;
 using System;
 using System.Runtime.CompilerServices;
 
@@ -78,7 +77,7 @@ namespace SydeMex.WinForms
         e.Cancel = true;
       }
 
-      CubeBase source = FGrid.CellSet;
+      TCellSet source = FGrid.CellSet;
       if (source == null)
       {
         e.Cancel = true;

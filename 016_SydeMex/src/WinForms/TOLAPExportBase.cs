@@ -11,7 +11,6 @@ namespace SydeMex.WinForms {
 	using SydeMex.Common;
 	using SydeMex.WinForms.Analysis;
 	using System.Data;
-	using SydeMex.WinForms.Analysis.Grid;
 #if !NET35
 	using System.Drawing.Imaging;
 #endif
@@ -227,8 +226,8 @@ namespace SydeMex.WinForms {
 			if (FChange)
 				Grid.EndUpdate();
 		}
-		TExportToPDF FExportToPrint;
-		internal TExportToPDF ExportPrint {
+		TExportToPrintBase FExportToPrint;
+		internal TExportToPrintBase ExportPrint {
 			get {
 				if (FExportToPrint == null)
 					InitExportToPrint();

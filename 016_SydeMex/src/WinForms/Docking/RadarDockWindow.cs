@@ -2,9 +2,8 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
 
-using SydeMex.Core;
 using System.Runtime.CompilerServices;
-using SydeMex.WinForms.Docking.Resources;
+using WeifenLuo.WinFormsUI.Docking;
 
 namespace SydeMex.WinForms.Docking
 {

@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using SydeMex.Analysis;
 using SydeMex.WinForms.Analysis;
 using SydeMex.Common;
 using System.Runtime.CompilerServices;
+using WeifenLuo.WinFormsUI.Docking;
 
 namespace SydeMex.WinForms.GridChart
 {
