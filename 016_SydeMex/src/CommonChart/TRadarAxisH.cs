@@ -31,7 +31,7 @@ namespace SydeMex.CommonChart
         {
         }
 
-        internal override SydeMex.Common.TChartSettingAxis AxisSettings
+        internal override SydeMex.CommonChart.TChartSettingAxis AxisSettings
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get

@@ -138,7 +138,7 @@ namespace SydeMex.WinForms
         }
 
         /// <summary>Builds the rows and columns again from the control's layout, drills and filters.</summary>
-        public void Rebuild()
+        public virtual void Rebuild()
         {
             ClearCells();
             if (FGrid == null || FGrid.Cube == null || !FGrid.Active || FGrid.FLayout == null)

@@ -17,7 +17,7 @@ namespace SydeMex.WinForms
     /// A measure as a control shows it: whether it is shown, its aggregate function, show modes,
     /// filter and format.
     /// </summary>
-    public class TMeasure : IDescriptionable
+    public class TMeasure : IDescriptionable, IChartable
     {
         internal TCustomOLAPControl FGrid;
         internal TCubeMeasure FCubeMeasure;

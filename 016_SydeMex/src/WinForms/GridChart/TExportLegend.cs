@@ -77,6 +77,7 @@ namespace SydeMex.WinForms.GridChart
 			{
 				return FBitmap != null ? FBitmap.Height : 0;
 			}
+			protected set { }
 		}
 
 		public override int Left
@@ -95,6 +96,13 @@ namespace SydeMex.WinForms.GridChart
 			{
 				return FBitmap != null ? FBitmap.Width : 0;
 			}
+			protected internal set { }
+		}
+
+		public override void Draw(Graphics g, Rectangle Clip)
+		{
+			if (FBitmap != null)
+				g.DrawImage(FBitmap, Bounds.Location);
 		}
 
 		#endregion
