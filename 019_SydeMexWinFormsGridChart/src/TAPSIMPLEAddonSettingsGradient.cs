@@ -193,8 +193,8 @@ namespace SydeMex.WinForms.GridChart
 
 			// Draws the focus highlight over a hovered band using the manager's own background and
 			// foreground painting.
-			GridChart.Manager.OverDrawDataBack(gg, arg.Data, arg.Data);		
-			GridChart.Manager.OverDrawDataLast(gg, arg.Data, arg.Data, null);		
+			GridChart.ChartsInternalGrid.Manager.OverDrawDataBack(gg, arg.Data, arg.Data);		
+			GridChart.ChartsInternalGrid.Manager.OverDrawDataLast(gg, arg.Data, arg.Data, null);		
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -203,13 +203,13 @@ namespace SydeMex.WinForms.GridChart
 			base.OnMouseMove(e);
 			Rectangle rTmp;
 
-			object currFocused = GridChart.Manager.FocusedContainer;
+			object currFocused = GridChart.ChartsInternalGrid.Manager.FocusedContainer;
 
 			TDrawDataAdvanced tmpControl = null;
 
 			// Focus is cleared first, so it stays null when the pointer is over no band. If bands
 			// overlap, the last matching band wins.
-			GridChart.Manager.FocusedContainer = null;
+			GridChart.ChartsInternalGrid.Manager.FocusedContainer = null;
 
 			// Starts at 1 to skip the blank placeholder entry.
 			for(int i = 1; i <  _GradientColorStack.ListDescriptions.Count; i++)
@@ -223,7 +223,7 @@ namespace SydeMex.WinForms.GridChart
 				if (rTmp.Contains(e.Location))
 				{
 					tmpControl = newA;
-					GridChart.Manager.FocusedContainer = tmpControl;
+					GridChart.ChartsInternalGrid.Manager.FocusedContainer = tmpControl;
 				}
 			}
 
@@ -302,7 +302,7 @@ namespace SydeMex.WinForms.GridChart
 			int dataStart = (_DrawData.Rect.Right + _DrawData.Rect.Left)/2;
 			int vall = TCommon.InLine(e.X, dataStart - _DrawData.Rect.Width/3, dataStart + _DrawData.Rect.Width/3) ;
 
-			TDrawDataAdvanced current = GridChart.Manager.FocusedContainer as TDrawDataAdvanced;
+			TDrawDataAdvanced current = GridChart.ChartsInternalGrid.Manager.FocusedContainer as TDrawDataAdvanced;
 			TGradientColor gg = ILChartPool.GetGradientColor(_Measure, GridChart.OLAPChartSettings.Chart.PaletteKindGradient);
 
 			TChartAxis axisd = null;
@@ -370,7 +370,7 @@ namespace SydeMex.WinForms.GridChart
 			IAPContainer lastChanger = this;
 			int tmpWidth = lastChanger.Width;
 			_DrawData = null;
-			GridChart.DockPanelChart.ModificatorsSettings.PerformResize();
+			OLAPToVM_AxisConverter.GetDockModificatorsSettings(GridChart).PerformResize();
 			lastChanger.Width = tmpWidth;
 			_List.Invalidate();
 			_List.Refresh();

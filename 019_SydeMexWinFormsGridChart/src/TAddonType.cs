@@ -12,5 +12,6 @@ internal enum TAddonType : int
     Color = 0,
     Size = 1,
     Shape = 2,
-    Details = 3
+    Details = 3,
+    ColorFore = 4
 }

@@ -21,5 +21,8 @@ internal enum TChartCommandGroup
     PaintPlot = 10,
     Palettes = 11,
     ApplyAllPlot = 12,
-    Copy = 13
+    Copy = 13,
+    BeautyLine = 14,
+    MarkerTypeForModificator = 15,
+    Pie = 16
 }

@@ -242,13 +242,13 @@ namespace SydeMex.WinForms.GridChart
                 }
                 TitleDraw.InvalideImage();
                 switch (AxisSettings.Title.Direction) {
-                    case TTextDirection.vertBottomUp:
+                    case TTextDirection.ToTop:
                         // Bottom-up text is rotated -90 degrees around a point low enough that the
                         // rotated image is centred vertically.
                         g.TranslateTransform(rectTitle.X, rectTitle.Y + (rectTitle.Height + TitleDraw.Image.Width )/ 2);
                         g.RotateTransform(-90.0f);
                         break;
-                    case TTextDirection.vertTopDown:
+                    case TTextDirection.ToBottom:
                         g.TranslateTransform(rectTitle.X + TitleDraw.Image.Height, rectTitle.Y + (rectTitle.Height - TitleDraw.Image.Width) / 2);
                         g.RotateTransform(90.0f);
                         break;

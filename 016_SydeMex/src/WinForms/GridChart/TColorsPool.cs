@@ -145,7 +145,7 @@ namespace SydeMex.WinForms.GridChart
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    internal void SetGradientColor1(TMeasure AMeasure, TGradientColor Arg)
+    internal void SetGradientColor(TMeasure AMeasure, TGradientColor Arg)
     {
       if (fUsingValue.ContainsKey(AMeasure))
         fUsingValue[AMeasure] = Arg;
@@ -157,11 +157,11 @@ namespace SydeMex.WinForms.GridChart
     internal TGradientColor GetGradientColorPaletted1(TMeasure AMeasure, TPaletteKindGradient APaletteKind)
     {
       if (fUsingValue.ContainsKey(AMeasure)) fUsingValue.Remove(AMeasure);
-      return GetGradientColor1(AMeasure, APaletteKind);
+      return GetGradientColor(AMeasure, APaletteKind);
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    internal TGradientColor GetGradientColor1(TMeasure AMeasure, TPaletteKindGradient APaletteKind)
+    internal TGradientColor GetGradientColor(TMeasure AMeasure, TPaletteKindGradient APaletteKind)
     {
       object cGColor;
       if (fUsingValue.ContainsKey(AMeasure))
