@@ -72,7 +72,7 @@ namespace SydeMex.WinForms.GridChart
 		}
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static List<IDescriptionable> GetDescriptionableList(TOLAPChart AChart, TMeasure AMeasure)
+        internal static List<IDescriptionable> GetDescriptionableList(TOLAPChartbase AChart, TMeasure AMeasure)
         {
 	        // Builds the label list for the gradient strip. Entry 0 is always a blank placeholder
 	        // and real range labels start at index 1, which is why the mouse code skips index 0.
@@ -82,8 +82,8 @@ namespace SydeMex.WinForms.GridChart
            TChartAxis axisd = null;
 	        // When the cell set has no colour axis descriptor, axisd stays null and the range
 	        // check below dereferences it.
-	        if (AChart.CellSet.ColorAxisDescriptor != null)
-		        axisd = AChart.CellSet.ColorAxisDescriptor.AxisData;
+	        if (OLAPToVM_AxisConverter.GetChartCellSet(AChart).ColorAxisDescriptor != null)
+		        axisd = OLAPToVM_AxisConverter.GetChartCellSet(AChart).ColorAxisDescriptor.AxisData;
 
 	        List<IDescriptionable> ListDescriptions = new List<IDescriptionable>();
 	        TDescription newA = null;
@@ -105,7 +105,7 @@ namespace SydeMex.WinForms.GridChart
 
 		        switch (gg.GradientType)
 		        {
-			        case TGradientType.Linear:
+			        case TGradientType.Continuous:
                         // Gradient positions are fractions from 0 to 1 mapped onto the axis. For
                         // example, Min=10, Max=50 and positions {0, 0.5, 1} give the labels "10 -
                         // 30" and "30 - 50". N positions produce N-1 labels.
@@ -120,7 +120,6 @@ namespace SydeMex.WinForms.GridChart
 					        ListDescriptions.Add(newA);
 				        }
 				        break;
-			        case TGradientType.Radial:
 			        default:
 				        // A single entry joins the formatted min and max with the break symbol.
 				        newA = new TDescription(
@@ -300,14 +299,14 @@ namespace SydeMex.WinForms.GridChart
 			TColorsPool ILChartPool = GridChart.ChartsInternalGrid.ColorsPool;
 
 			int dataStart = (_DrawData.Rect.Right + _DrawData.Rect.Left)/2;
-			int vall = TCommon.InLine(e.X, dataStart - _DrawData.Rect.Width/3, dataStart + _DrawData.Rect.Width/3) ;
+			bool vall = TCommon.InLine(e.X, dataStart - _DrawData.Rect.Width/3, dataStart + _DrawData.Rect.Width/3) ;
 
 			TDrawDataAdvanced current = GridChart.ChartsInternalGrid.Manager.FocusedContainer as TDrawDataAdvanced;
 			TGradientColor gg = ILChartPool.GetGradientColor(_Measure, GridChart.OLAPChartSettings.Chart.PaletteKindGradient);
 
 			TChartAxis axisd = null;
-			if (GridChart.CellSet.ColorAxisDescriptor != null)
-				axisd = GridChart.CellSet.ColorAxisDescriptor.AxisData;
+			if (OLAPToVM_AxisConverter.GetChartCellSet(GridChart).ColorAxisDescriptor != null)
+				axisd = OLAPToVM_AxisConverter.GetChartCellSet(GridChart).ColorAxisDescriptor.AxisData;
 
 			// Editing is allowed only when the colour axis has a real range, the same check used
 			// for labelling.
@@ -335,7 +334,7 @@ namespace SydeMex.WinForms.GridChart
 					case 1:
 						if ((e.Button == MouseButtons.Right) && (current != null))
 						{
-							if (gg.GradientType == TGradientType.Linear)
+							if (gg.GradientType == TGradientType.Continuous)
 							{
 								// Subtracts 1 because drawdata index 0 is the blank placeholder,
 								// so band k maps to colour k-1.

@@ -9,10 +9,10 @@ namespace SydeMex.WinForms.GridChart
 	using SydeMex.CommonChart;
 	internal class TGradientColorStack : SydeMex.CommonChart.TLabelTitleStack
 	{
-		private WinForms.GridChart.TOLAPChart _Grid;
+		private TOLAPChartbase _Grid;
 		private TGradientColor _GradientColor;
 		private Size _Size;
-		public TGradientColorStack(TOLAPChart AGrid,TGradientColor AGradientColor, IList<IDescriptionable> AList)
+		public TGradientColorStack(TOLAPChartbase AGrid,TGradientColor AGradientColor, IList<IDescriptionable> AList)
 			: base(AGrid.OLAPPivotAppearance.ModificatorCustomGradient, AList)
 		{
 			this._GradientColor = AGradientColor;
@@ -60,9 +60,9 @@ namespace SydeMex.WinForms.GridChart
 			switch (_GradientColor.GradientType)
 			{
 				case TGradientType.Discrete:
-					if (_Grid.CellSetChart.ColorAxisDescriptor != null)
+					if (OLAPToVM_AxisConverter.GetChartCellSet(_Grid).ColorAxisDescriptor != null)
 					{
-						TDescriptor d = _Grid.CellSetChart.ColorAxisDescriptor.AxisData;
+						TDescriptor d = OLAPToVM_AxisConverter.GetChartCellSet(_Grid).ColorAxisDescriptor.AxisData;
 					}
 					_drawdatas.FillType = TFillType.gtUsual;
 					_drawdatas.Background = this._GradientColor.Colors[index - 1];

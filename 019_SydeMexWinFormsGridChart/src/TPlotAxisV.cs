@@ -14,7 +14,7 @@ namespace SydeMex.WinForms.GridChart
         public override TAxisDirection Direction {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return TAxisDirection.vertical;
+                return TAxisDirection.adVertical;
             }
         }
 
@@ -202,7 +202,7 @@ namespace SydeMex.WinForms.GridChart
             resultSize = TCommon.Invert(resultSize);
             resultSize.Width = Math.Max((labelSize.Height * 2) + __LabelMargin + 4, resultSize.Width);
 
-            if (AxisSettings.TitleShow == TShowMode.Show) {
+            if (AxisSettings.TitleShow == TShowMode.smShow) {
                 // Height is compared with the width, not with the old height; it is kept as
                 // written.
                 resultSize.Height = Math.Max(titleSize.Height, resultSize.Width);
@@ -226,7 +226,7 @@ namespace SydeMex.WinForms.GridChart
         // ------
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void DrawTitle(Graphics g, Rectangle ARect) {
-            if (AxisSettings.TitleShow == TShowMode.Hide) return;
+            if (AxisSettings.TitleShow == TShowMode.smHide) return;
 
             Rectangle rectTitle = ARect;
             if (TitleDraw != null) {

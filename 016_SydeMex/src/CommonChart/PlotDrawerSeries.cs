@@ -155,7 +155,7 @@ GetLabelSizeF().ToSize();
                 }
             }
             switch (format.WidthUnit) {
-                case TWidthUnit.Proportional: {
+                case TWidthUnit.Percent: {
                         Size Size = ABaseSize;
                         // An empty base size means the caller wants a size based on the label
                         // cell, or on the pixel width alone when zoom scaling is off.

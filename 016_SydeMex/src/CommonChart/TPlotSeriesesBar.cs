@@ -180,7 +180,7 @@ namespace SydeMex.CommonChart
                     // rounded corners. ResetClip then removes it, so later bars are drawn
                     // unclipped.
                     g.Clip = new Region (gpm);
-                    TDrawRouting.DrawLightOut(g, ddShadow.OutingLight, ddShadow.Rect, ddShadow.Radiuses);
+                    TDrawRouting.DrawLightOut(g, ddShadow.OutingLight, ddShadow.Rect, ddShadow.Radiuses, TMarkerType.Square);
                     g.ResetClip();
                     break;
                 case TChartBarsStyles.cpOnce:

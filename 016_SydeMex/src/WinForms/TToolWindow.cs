@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using WeifenLuo.WinFormsUI.Docking;
 
 namespace SydeMex.WinForms
@@ -10,6 +11,11 @@ namespace SydeMex.WinForms
     public class TToolWindow : DockContent
     {
         private bool FInitialized;
+
+        /// <summary>
+        /// The picture the window shows beside its text.
+        /// </summary>
+        public Image Image { get; set; }
 
         internal virtual void Initialize()
         {

@@ -671,7 +671,7 @@ namespace SydeMex.WinForms.Analysis
                     TChartCommandCollection l = null;
                     if (ChartsInternalGrid.Manager.CommandSet.Properties.Count != 0)
                     {
-                        l = this.GetPivotManagerChart().CommandSet.Properties[TChartCommandGroup.Zoom];
+                        l = this.ManagerChart.CommandSet.Properties[TChartCommandGroup.Zoom];
                     }
                     switch (itemType)
                     {
@@ -1540,7 +1540,7 @@ namespace SydeMex.WinForms.Analysis
         internal override TIntervalDouble GetMeasureInterval(TMeasure AMeasure)
         {
             TIntervalDouble result = new TIntervalDouble();
-            TChartCellSet CS = this.GetChartCellSet();
+            TChartCellSet CS = this.CellSetChart;
             if (CS == null)
             {
                 return result;

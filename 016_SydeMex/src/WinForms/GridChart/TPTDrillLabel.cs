@@ -33,7 +33,7 @@ namespace SydeMex.WinForms.GridChart
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void Init()
 		{
-			ILevelCell levelCell = this.DrillParent.Data;
+			ILevelCell levelCell = this.DrillParent.Data as ILevelCell;
 
 			// Both buttons are always added, so ItsDrillable is true and the factory never returns
 			// null.

@@ -212,7 +212,7 @@ namespace SydeMex.WinForms.GridChart
       // For vertical text the width and height swap before any row or column sizing.
       if (ChartSettings.AxisY.TextDirection != TTextDirection.Horizontal)
       {
-        CellSize = CellSize.Invert();
+        CellSize = TCommon.Invert(CellSize);
       }
 
       TCellType ACellType = ACell.Cell.CellType;
