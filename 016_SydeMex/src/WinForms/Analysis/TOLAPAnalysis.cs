@@ -671,7 +671,7 @@ namespace SydeMex.WinForms.Analysis
                     TChartCommandCollection l = null;
                     if (ChartsInternalGrid.Manager.CommandSet.Properties.Count != 0)
                     {
-                        l = this.GetPivotManagerChart().CommandSet.Properties[TChartCommandGroup.Zoom];
+                        l = this.ManagerChart.CommandSet.Properties[TChartCommandGroup.Zoom];
                     }
                     switch (itemType)
                     {
@@ -1540,7 +1540,7 @@ namespace SydeMex.WinForms.Analysis
         internal override TIntervalDouble GetMeasureInterval(TMeasure AMeasure)
         {
             TIntervalDouble result = new TIntervalDouble();
-            TChartCellSet CS = this.GetChartCellSet();
+            TChartCellSet CS = this.CellSetChart;
             if (CS == null)
             {
                 return result;
@@ -1561,7 +1561,7 @@ namespace SydeMex.WinForms.Analysis
                                 // default interval instead of throwing.
                                 if (i.InLine(0, CS.YAxesDescriptor.ChartAreas.Count - 1))
                                 {
-                                    TChartAreaDescriptor AreaDescriptor = CS.YAxesDescriptor.ChartAreas[i];
+                                    TChartAxisDescriptor AreaDescriptor = CS.YAxesDescriptor.ChartAreas[i];
                                     ag = AreaDescriptor.AxisData;
                                     result.Start = ag.Min;
                                     result.End = ag.Max;
