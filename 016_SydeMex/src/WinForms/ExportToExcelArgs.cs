@@ -9,26 +9,11 @@ namespace SydeMex.WinForms
     /// </summary>
     internal class ExportToExcelArgs : EventArgs
     {
-        private readonly ICell FCell;
-        private readonly TOLAPControlGeneral FGrid;
-
         public ExportToExcelArgs(ICell ACell, string ACellType, ExcelStyle AStyle, TOLAPControlGeneral AGrid)
         {
-            FCell = ACell;
-            FGrid = AGrid;
             CellType = ACellType;
             CellStyle = AStyle.Clone();
             Text = ACell.Value;
-        }
-
-        public ICell Cell
-        {
-            get { return FCell; }
-        }
-
-        public TOLAPControlGeneral Grid
-        {
-            get { return FGrid; }
         }
 
         public string CellType { get; set; }

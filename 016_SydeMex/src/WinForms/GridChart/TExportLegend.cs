@@ -77,6 +77,7 @@ namespace SydeMex.WinForms.GridChart
 			{
 				return FBitmap != null ? FBitmap.Height : 0;
 			}
+			set { }
 		}
 
 		public override int Left
@@ -95,6 +96,13 @@ namespace SydeMex.WinForms.GridChart
 			{
 				return FBitmap != null ? FBitmap.Width : 0;
 			}
+			set { }
+		}
+
+		public override void Draw(Graphics g, Rectangle Clip)
+		{
+			if (FBitmap != null)
+				g.DrawImage(FBitmap, Left, Top);
 		}
 
 		#endregion
