@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using SydeMex.Analysis;
 using SydeMex.Common;
 using System.Runtime.CompilerServices;
+using WeifenLuo.WinFormsUI.Docking;
 
 namespace SydeMex.WinForms.GridChart
 {
