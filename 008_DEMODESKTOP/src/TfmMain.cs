@@ -32,7 +32,7 @@ namespace DEMO.DESKTOP
       // The chart may be absent, so the export unit is set only when it exists.
       if (GridChart != null)
       {
-        this.GridChart.OLAPExport.Options.Unit = TMeasureUnits.Pixels;
+        this.GridChart.OLAPExport.Options.Unit = TMeasureUnits.muDot;
       }
     }
 

@@ -77,7 +77,7 @@ namespace SydeMex.WinForms.GridChart
 			{
 				return FBitmap != null ? FBitmap.Height : 0;
 			}
-			set { }
+			protected set { }
 		}
 
 		public override int Left
@@ -96,7 +96,7 @@ namespace SydeMex.WinForms.GridChart
 			{
 				return FBitmap != null ? FBitmap.Width : 0;
 			}
-			set { }
+			protected internal set { }
 		}
 
 		public override void Draw(Graphics g, Rectangle Clip)
