@@ -657,9 +657,9 @@ namespace SydeMex.WinForms
                                 ret._ICells.Add(new Point(1, aCell.StartRow), aCell);
                                 ret._RowCount = 1;
                                 Tuple<double, double> range = null;
-                                // In Auto cellset mode the range comes from the measure's cell set
+                                // In grid mode the range comes from the measure's cell set
                                 // address. Otherwise it comes from the axis range.
-                                if (AOLAPControl.CellsetMode == TCellsetMode.Auto)
+                                if (AOLAPControl.CellsetMode == TCellsetMode.cmGrid)
                                 {
                                     var adr = getAddressMeasure(AItem.AsMeasure);
                                     range = AOLAPControl.GetMeasureRange(adr);
@@ -727,7 +727,7 @@ namespace SydeMex.WinForms
                                 ret._RowCount = 1;
                                 var adr = getAddressMeasure(AItem.AsMeasure);
                                 Tuple<double, double> range = null;
-                                if (AOLAPControl.CellsetMode == TCellsetMode.Auto)
+                                if (AOLAPControl.CellsetMode == TCellsetMode.cmGrid)
                                 {
 
                                     range = AOLAPControl.GetMeasureRange(adr);

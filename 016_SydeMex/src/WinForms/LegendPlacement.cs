@@ -25,6 +25,7 @@ namespace SydeMex.WinForms
         /// <summary>
         /// On the right
         /// </summary>
-        Right = 8
+        Right = 8,
+        Floating = 16
     }
 }

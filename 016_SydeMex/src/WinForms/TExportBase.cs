@@ -56,6 +56,20 @@ namespace SydeMex.WinForms
         }
         #endregion
 
+        /// <summary>
+        /// Rows and columns that the control hides (such as empty ones) are left out of the
+        /// export.
+        /// </summary>
+        internal bool IsRowVisible(int ARow)
+        {
+            return Grid.CellSet.IsRowVisible(ARow);
+        }
+
+        internal bool IsColumnVisible(int AColumn)
+        {
+            return Grid.CellSet.IsColumnVisible(AColumn);
+        }
+
         #region Properties
         public TMeasureUnits Units = TMeasureUnits.muDot;
         internal GraphicsUnit _GraphicsUnit = GraphicsUnit.Display;

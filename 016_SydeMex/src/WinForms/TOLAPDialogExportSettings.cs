@@ -466,8 +466,8 @@ namespace SydeMex.WinForms
 			Add_TabPage(RadarUtils.GetResStr("exprt_Member"), export.Options.CellMemberView);
 			Add_TabPage(RadarUtils.GetResStr("exprt_MemberTotal"), export.Options.CellMemberTotalView);
 			Add_TabPage(RadarUtils.GetResStr("exprt_Group"), export.Options.CellGroupView);
-			// Data tabs exist only in cube mode and the modificator tabs only in chart mode.
-			if (InstancePrintOption.GridG.CellsetMode == TCellsetMode.cmCube)
+			// Data tabs exist only in grid mode and the modificator tabs only in chart mode.
+			if (InstancePrintOption.GridG.CellsetMode == TCellsetMode.cmGrid)
 			{
 				Add_TabPage(RadarUtils.GetResStr("exprt_Data"), export.Options.CellDataView);
 				Add_TabPage(RadarUtils.GetResStr("exprt_DataTotal"), export.Options.CellDataTotalView);

@@ -182,7 +182,7 @@ namespace SydeMex.WinForms {
 				return;
 			HierarchiesDisplayMode FHD = Grid.HierarchiesDisplayMode;
 			bool FChange = false;
-			if (Grid.CellsetMode == CellsetTypes.Slice)
+			if (Grid.CellsetMode == TCellsetMode.cmGrid)
 				switch (Options.HierarchiesDisplayMode) {
 					case HierarchiesDisplayModeForExport.TableLike:
 						if (Grid.HierarchiesDisplayMode != HierarchiesDisplayMode.TableLike) {

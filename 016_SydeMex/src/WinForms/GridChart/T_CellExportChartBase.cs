@@ -84,7 +84,7 @@ namespace SydeMex.WinForms.GridChart
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                SydeMex.WinForms.GridChart.SliceChart lReportChart = (this._CellSet.Grid as SydeMex.WinForms.GridChart.TOLAPChartbase).ChartsInternalGrid;
+                SydeMex.WinForms.GridChart.SliceChart lReportChart = (this._CellSet.Grid as SydeMex.WinForms.TOLAPChartbase).ChartsInternalGrid;
                 switch (this._Zone)
                 {
                     case TChartGridZone.gzAxisY:
