@@ -1,0 +1,25 @@
+using System;
+using SydeMex.Common.Excel;
+
+namespace SydeMex.WinForms
+{
+    /// <summary>
+    /// One cell of an XML spreadsheet export: its data type ("String" or "Number"), text and a
+    /// style of its own, copied from the style of its kind of cell so it can be changed freely.
+    /// </summary>
+    internal class ExportToExcelArgs : EventArgs
+    {
+        public ExportToExcelArgs(ICell ACell, string ACellType, ExcelStyle AStyle, TOLAPControlGeneral AGrid)
+        {
+            CellType = ACellType;
+            CellStyle = AStyle.Clone();
+            Text = ACell.Value;
+        }
+
+        public string CellType { get; set; }
+
+        public ExcelStyle CellStyle { get; private set; }
+
+        public string Text { get; set; }
+    }
+}
