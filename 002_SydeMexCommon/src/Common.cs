@@ -3,11 +3,19 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using System.Drawing;
+#if !CYRITIA_WEB
 using SydeMex.WinForms.Docking;
+#endif
 using System.Windows.Forms.VisualStyles;
+#if !CYRITIA_WEB
 using WeifenLuo.WinFormsUI.Docking;
+#endif
 
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Common
+#else
 namespace SydeMex.Common
+#endif
 {   
     enum SerializeAction
     {
@@ -18,6 +26,7 @@ namespace SydeMex.Common
     /// Implementers are expected to raise OnChanged when a setting changes, so listeners can react
     /// to the copy done by Assign.
     /// </summary>
+#if !CYRITIA_WEB
     interface IOLAPSettingsBase : IAssignable
     {
         bool Standalone {get; set;}
@@ -27,6 +36,7 @@ namespace SydeMex.Common
         void Assign(object o, bool OnlyColored);
         event EventHandler OnChanged;
     }
+#endif
 
     /// <summary>
     /// Time-level members run from the coarsest unit to the finest, after ltNone for ordinary
@@ -95,16 +105,21 @@ namespace SydeMex.Common
         Splitter, MouseOverView
     }
 
+#if !CYRITIA_WEB
     internal delegate TargetSerialization IntellegenceAttributeSelector(object sender);
+#endif
 
     #region ClassesForEvents
 
+#if !CYRITIA_WEB
     internal delegate void TEventAddItem(object sender, TEventAddItemArgs e);
+#endif
     internal interface ITextProperty
     {
         string Text { get; set; }
     }
 
+#if !CYRITIA_WEB
     internal interface ISettingsColor
     {
         Color Background { get; set; }
@@ -118,6 +133,7 @@ namespace SydeMex.Common
         TGradientColorMarginal InnerLight { get; set; }
         TGradientColorMarginal Shadow { get; set; }
     }
+#endif
 
     internal interface IMediator//интерфейс действия, специфический для текущей ситуации
     {
@@ -187,6 +203,7 @@ namespace SydeMex.Common
     /// Dock layouts can be loaded from and saved to either a file or a stream, and
     /// DeserializeDockContent rebuilds each content item while a layout is loaded.
     /// </summary>
+#if !CYRITIA_WEB
     internal interface ITDockPanel : IDockPanel
     {
         void LoadDockFrom(string fileName);
@@ -195,6 +212,7 @@ namespace SydeMex.Common
         void SaveAsXml(string fileName);
         DeserializeDockContent DeserializeDockContent { get; set; }
     }
+#endif
     #endregion
 }
 

@@ -5,7 +5,6 @@ using System.Data;
 using System.Linq;
 using SydeMex.CyriTia.Common;
 using System.Drawing;
-using SydeMex.CyriTia.Chart.Series;
 using System.Xml.Serialization;
 
 namespace SydeMex.CyriTia.Web {

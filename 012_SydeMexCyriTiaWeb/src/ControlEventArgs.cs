@@ -1,7 +1,6 @@
 using System;
 using System.Web.UI.WebControls;
 using System.Runtime.CompilerServices;
-using SydeMex.CyriTia.Adapters;
 using System.Web.UI;
 using System.Web.UI.Design.WebControls;
 

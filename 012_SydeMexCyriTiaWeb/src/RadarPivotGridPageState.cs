@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using SydeMex.CyriTia.Common;
 using System.Windows;
-using System.Windows.Media;
 
 namespace SydeMex.CyriTia.Web
 {

@@ -8,9 +8,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Windows;
-using SydeMex.CyriTia.AdoNet;
-using SydeMex.CyriTia.Library;
-using SydeMex.CyriTia.Properties;
 using SydeMex.CyriTia.Web;
 using Color = System.Drawing.Color;
 

@@ -1,16 +1,11 @@
 using System;
 using System.Web.UI;
-using SydeMex.CyriTia.Consts;
-using SydeMex.CyriTia.Adapters.Silverlight;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Web.UI.WebControls;
 using System.Drawing.Design;
 using SydeMex.CyriTia.Common;
 using SydeMex.CyriTia.Web.Design;
-using SydeMex.CyriTia.Chart;
-using SydeMex.Utils;
-using SydeMex.CyriTia.Tools;
 using System.Security.Cryptography;
 using System.Security.Policy;
 

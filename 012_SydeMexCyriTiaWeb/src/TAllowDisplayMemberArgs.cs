@@ -1,4 +1,3 @@
-using SydeMex.CyriTiaCore;
 using System;
 using System.Runtime.CompilerServices;
 using System.Web;

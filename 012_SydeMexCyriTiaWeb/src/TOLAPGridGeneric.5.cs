@@ -14,9 +14,6 @@ using System.Data.SqlClient;
 
 using SydeMex.CyriTia;
 using SydeMex.CyriTia.Common;
-using SydeMex.CyriTia.Utils;
-using SydeMex.CyriTia.Engine;
-using SydeMex.CyriTia.RadarDataSet;
 
 namespace SydeMex.CyriTia.Web
 {

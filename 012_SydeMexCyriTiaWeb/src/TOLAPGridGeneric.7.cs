@@ -13,22 +13,9 @@ using System.Web.UI;
 using System.Xml.Serialization;
 
 using SydeMex.CyriTia.Common;
-using SydeMex.CyriTia.Common.Themes;
-using SydeMex.CyriTia.Execution;
-using SydeMex.CyriTia.Execution.DataSources;
-using SydeMex.CyriTia.Export;
-using SydeMex.CyriTia.FlexCell;
-using SydeMex.CyriTia.Reporting;
-using SydeMex.CyriTia.Serialization;
-using SydeMex.CyriTia.Web.Controls;
-using SydeMex.CyriTia.Web.UI;
-using SydeMex.CyriTia.Web.Support;
-using SydeMex.CyriTia.Web.JSON;
 
 using TFont = System.Drawing.Font;
 using BitConverter = System.BitConverter;
-using System.Windows.Forms.Integration;
-using System.Printing;
 
 namespace SydeMex.CyriTia.Web
 {

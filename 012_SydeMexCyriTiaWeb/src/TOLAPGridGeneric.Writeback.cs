@@ -6,24 +6,11 @@ using System.Web;
 using System.Web.Configuration;
 using System.Web.SessionState;
 using System.Windows.Forms;
-using System.Windows.Forms.DataVisualization.Charting;
 using System.Windows.Forms.Design;
 using System.Xml.Serialization;
 
 using SydeMex.CyriTia.Common;
-using SydeMex.CyriTia.Common.Themes;
-using SydeMex.CyriTia.Execution;
-using SydeMex.CyriTia.Execution.DataSources;
-using SydeMex.CyriTia.Export;
-using SydeMex.CyriTia.FlexCell;
-using SydeMex.CyriTia.Reporting;
-using SydeMex.CyriTia.Serialization;
-using SydeMex.CyriTia.Web.Controls;
-using SydeMex.CyriTia.Web.UI;
 using System.Web.UI;
-using SydeMex.CyriTia.Web.Support;
-using SydeMex.CyriTia.Web.JSON;
-using Excel = Microsoft.Office.Interop.Excel;
 
 namespace SydeMex.CyriTia.Web
 {

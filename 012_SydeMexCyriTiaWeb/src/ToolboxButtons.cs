@@ -8,9 +8,6 @@ using System.Drawing;
 using System.Web;
 using System.Web.UI.WebControls;
 using SydeMex.CyriTia.Common;
-using SydeMex.CyriTia.DataAccess;
-using SydeMex.CyriTia.Queries;
-using SydeMex.CyriTia.ReportLayout;
 using System.Runtime.InteropServices;
 using SydeMex.CyriTia;
 

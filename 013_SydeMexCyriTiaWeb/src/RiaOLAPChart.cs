@@ -3,8 +3,6 @@ namespace SydeMex.CyriTia.Web
     using SydeMex.CyriTia;
     using SydeMex.CyriTia.Web.ChartDesign;
     using SydeMex.CyriTia.Common;
-    using SydeMex.CyriTia.OLAPRequest;
-    using SydeMex.CyriTia.Silverlight;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;

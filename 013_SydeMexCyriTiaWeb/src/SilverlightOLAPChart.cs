@@ -14,12 +14,8 @@ namespace SydeMex.CyriTia.Web {
   using System.Runtime.CompilerServices;
   using SydeMex.CyriTia;
   using SydeMex.CyriTia.Common;
-  using SydeMex.CyriTia.Enums;
-  using SydeMex.CyriTia.Utils;
   using System.Security.Permissions;
-  using SydeMex.CyriTia.Timer;
   using System.Web.UI.WebControls;
-  using SydeMex.CyriTia.Html;
   using System.Web.Security;
 
   #endregion
@@ -538,7 +534,6 @@ namespace SydeMex.CyriTia.Web.ChartDesign {
   using System.ComponentModel.Design;
   using System.Web.UI;
   using System.Web.UI.Design;
-  using SydeMex.CyriTia.Utils;
   using SydeMex.CyriTia.Web;
   using SydeMex.CyriTia.Web.Design;
   using System.Runtime.CompilerServices;

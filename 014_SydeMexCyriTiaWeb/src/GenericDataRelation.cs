@@ -1,7 +1,6 @@
 using System.Data;
 using System.Data.Linq.Mapping;
 using System.Data.Linq;
-using System.Data.Metadata.Edm;
 using System.Linq;
 using System;
 namespace SydeMex.CyriTia.Web

@@ -1,10 +1,7 @@
 using System;
 using SydeMex.CyriTia;
 using System.Windows.Forms;
-using System.Windows.Controls;
-using SydeMex.CyriTia.Main;
 using SydeMex.CyriTia.Common;
-using SydeMex.CyriTia.UserControls;
 using SydeMex.CyriTia.Common.Excel;
 using System.Runtime.CompilerServices;
 

@@ -12,12 +12,8 @@ using System.Web.UI;
 using System.Web.UI.Design;
 
 using SydeMex.CyriTia.Common;
-using SydeMex.CyriTia.Engine;
-using SydeMex.CyriTia.FrontEnd;
-using SydeMex.CyriTia.Common.Design;
 using System.Data;
 using SydeMex.CyriTia.Web.Design;
-using SydeMex.CyriTia.AreaExchange;
 using System.Security.Permissions;
 using System.Windows.Forms;
 

@@ -1,8 +1,6 @@
 namespace SydeMex.CyriTia.Web
 {
     using SydeMex.CyriTia;
-    using SydeMex.CyriTia.Globalization;
-    using SydeMex.CyriTia.Grid;
     using SydeMex.CyriTia.Web.Design;
     using System;
     using System.ComponentModel;

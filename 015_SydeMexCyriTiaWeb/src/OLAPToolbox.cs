@@ -8,7 +8,6 @@ using System.Drawing.Design;
 using System.Web.UI.Design;
 using System.Windows;
 using SydeMex.CyriTia;
-using SydeMex.CyriTia.Utils;
 using Microsoft.Win32;
 using SydeMex.CyriTia.Common;
 

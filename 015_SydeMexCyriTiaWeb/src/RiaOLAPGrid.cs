@@ -14,7 +14,6 @@ using System.Web.UI.WebControls;
 using System.Reflection;
 
 using SydeMex.CyriTia.Common;
-using SydeMex.CyriTia.Common.Serialization;
 
 namespace SydeMex.CyriTia.Web
 {

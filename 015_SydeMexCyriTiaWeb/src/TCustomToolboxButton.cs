@@ -1,12 +1,7 @@
 using System.ComponentModel;
 using SydeMex.CyriTia;
-using SydeMex.CyriTia.Controls;
-using SydeMex.CyriTia.EngineLink;
-using SydeMex.CyriTia.DataProvider;
 using SydeMex.CyriTia.Common;
-using SydeMex.CyriTia.Caption;
 using System.Drawing.Design;
-using SydeMex.CyriTia.Format;
 
 namespace SydeMex.CyriTia.Web
 {

@@ -2,7 +2,6 @@ using SydeMex.CyriTia.Common;
 using System.ComponentModel;
 using System.Web.UI;
 using System.Runtime.CompilerServices;
-using SydeMex.CyriTia.Grid.Base;
 #if ASPNET
 using System.Web.UI;
 #endif

@@ -1,4 +1,3 @@
-using System.Windows.Resources;
 using System.Resources;
 using System.Drawing;
 using SydeMex.CyriTia;

@@ -9,7 +9,6 @@ using System.Web.UI.HtmlControls;
 using System.Security.Permissions;
 using System.Xml.Schema;
 using SydeMex.CyriTia;
-using SydeMex.CyriTia.Localization;
 
 namespace SydeMex.CyriTia.Web
 {

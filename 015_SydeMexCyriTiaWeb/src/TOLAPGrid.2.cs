@@ -13,7 +13,6 @@ using SydeMex.CyriTia.Common;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Web.Compilation;
-using SydeMex.CyriTia.Common.Geometry;
 #if NET40
 using System.Linq;
 #endif

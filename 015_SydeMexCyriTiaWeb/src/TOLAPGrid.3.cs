@@ -16,12 +16,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls.WebParts;
 
-using SydeMex.CyriTia.Run;
-using SydeMex.CyriTia.OLAPStructure;
-using SydeMex.CyriTia.Base;
-using SydeMex.CyriTia.Attributes;
-using SydeMex.CyriTia.Mdx;
-using SydeMex.CyriTia.MemberTree;
 
 namespace SydeMex.CyriTia.Web
 {

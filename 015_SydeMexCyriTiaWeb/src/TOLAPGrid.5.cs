@@ -1,7 +1,4 @@
 using SydeMex.CyriTia;
-using SydeMex.CyriTia.Design;
-using SydeMex.CyriTia.PivotEngine;
-using SydeMex.CyriTia.PrintExport;
 using SydeMex.CyriTia.Common;
 using System;
 using System.Collections.Generic;

@@ -10,9 +10,7 @@ using System.ComponentModel.Design;
 using System.Drawing.Design;
 using SydeMex.CyriTia.Common;
 using SydeMex.CyriTia;
-using SydeMex.CyriTia.Grid;
 using SydeMex.CyriTia.Web.Design;
-using SydeMex.CyriTia.Enums;
 using Cc = SydeMex.CyriTia.Common.RadarUtils;
 
 namespace SydeMex.CyriTia.Web

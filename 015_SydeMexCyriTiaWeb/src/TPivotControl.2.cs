@@ -14,7 +14,6 @@ using System.Security.Permissions;
 using System.Resources;
 
 using SydeMex.CyriTia;
-using SydeMex.CyriTia.Gauges;
 using SydeMex.CyriTia.Common;
 using System.Runtime.InteropServices;
 

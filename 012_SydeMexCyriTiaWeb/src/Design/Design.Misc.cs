@@ -23,7 +23,6 @@ namespace SydeMex.CyriTia.Web.Design
     using System.Collections.Generic;
     using System.Reflection;
 
-    using SydeMex.CyriTia.DataSource;
     using SydeMex.CyriTia.Common;
     #endregion
 

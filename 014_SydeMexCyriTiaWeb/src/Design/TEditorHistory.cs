@@ -4,7 +4,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using SydeMex.CyriTia;
-using SydeMex.CyriTia.Utils;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 using System.Security.Policy;

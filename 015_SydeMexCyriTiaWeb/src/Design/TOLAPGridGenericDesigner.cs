@@ -8,7 +8,6 @@ using System.ComponentModel;
 using System.Web.Configuration;
 using System.Web.UI.Design.WebControls;
 using System.Web.UI.Design;
-using SydeMex.CyriTia.Web.Properties;
 using System.Runtime.CompilerServices;
 
 #endregion

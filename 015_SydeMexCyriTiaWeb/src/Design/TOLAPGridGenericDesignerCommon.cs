@@ -10,7 +10,6 @@ using System.Web.Configuration;
 using System.Configuration;
 using System.Web.UI.Design.WebControls;
 using System.Web.UI.Design;
-using SydeMex.CyriTia.Web.Properties;
 using System.Runtime.CompilerServices;
 
 #endregion

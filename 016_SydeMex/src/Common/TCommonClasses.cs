@@ -1,4 +1,8 @@
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Common
+#else
 namespace SydeMex.Common
+#endif
 {
     using SydeMex.CyriTia;
     using System;
@@ -21,6 +25,7 @@ namespace SydeMex.Common
         ModificatorsSettings,
     }
 
+#if !CYRITIA_WEB
     internal delegate void TEventItemChange(object sender, TEventItemChangeArgs e);
 
     internal delegate void TEventColorChange(object sender, TEventColorChangeArgs e);
@@ -30,6 +35,7 @@ namespace SydeMex.Common
     internal delegate void TEventRemoveItem(object sender, TEventRemoveItemArg e);
 
     internal delegate void TEventReorderItem(object sender, TEventReorderItemArg e);
+#endif
 
     /// <summary>
     /// Takes two items of the same type and returns a bool, so the test between them can be
@@ -64,7 +70,9 @@ namespace SydeMex.Common
     }
 
     [Description("Types of color design - skins")]
+#if !CYRITIA_WEB
     [TypeConverter(typeof(TEnumTypeConverter))]
+#endif
     public enum TSkinType
     {
         Office,

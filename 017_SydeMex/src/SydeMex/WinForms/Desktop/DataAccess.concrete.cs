@@ -3,7 +3,11 @@ using System.IO;
 using System.Text;
 using System.Collections.Generic;
 
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Web
+#else
 namespace SydeMex.WinForms.Desktop
+#endif
 {
     #region TDataRow
 

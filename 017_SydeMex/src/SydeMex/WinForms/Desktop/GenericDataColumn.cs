@@ -1,10 +1,16 @@
+#if !CYRITIA_WEB
 using SydeMex.WinForms.Desktop;
+#endif
 using System.Data;
 using System.Data.Linq.Mapping;
 using System.Data.Metadata.Edm;
 using System;
 
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Web
+#else
 namespace SydeMex.WinForms.Desktop
+#endif
 {
     /// <summary>
     /// Wraps a column from any of the supported sources; the getters branch on the runtime type of

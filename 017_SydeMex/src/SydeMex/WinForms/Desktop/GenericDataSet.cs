@@ -2,8 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Collections;
 using System.Linq;
+#if CYRITIA_WEB
+using SydeMex.CyriTia.Common;
+#else
 using SydeMex.Common;
+#endif
+#if !CYRITIA_WEB
 using SydeMex.WinForms.Desktop;
+#endif
 using System.Data;
 using System.Reflection;
 using System.Data.Linq;
@@ -11,7 +17,11 @@ using System.Data.Objects;
 using System.Data.Metadata.Edm;
 using System.Data.Common;
 
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Web
+#else
 namespace SydeMex.WinForms.Desktop
+#endif
 {
     /// <summary>
     /// Wraps a DataSet, a typed DataSet-like source, a LINQ to SQL DataContext or an Entity

@@ -8,7 +8,11 @@ using System.Drawing.Design;
 
 
 #nullable enable
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Web
+#else
 namespace SydeMex.WinForms.Desktop
+#endif
 {
     /// <summary>
     /// Uniform view over one table definition; Source holds the wrapped object and decides which

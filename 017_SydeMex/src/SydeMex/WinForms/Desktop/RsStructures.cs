@@ -1,8 +1,16 @@
 using System;
 using System.Collections.Generic;
+#if CYRITIA_WEB
+using SydeMex.CyriTia.Common;
+#else
 using SydeMex.Common;
+#endif
 
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Web
+#else
 namespace SydeMex.WinForms.Desktop
+#endif
 {
     /// <summary>
     /// One calculated-member kind with its display format. The kind is fixed at construction; the

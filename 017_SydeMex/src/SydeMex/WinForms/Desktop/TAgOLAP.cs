@@ -1,4 +1,8 @@
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Web
+#else
 namespace SydeMex.WinForms.Desktop
+#endif
 {
 	using System;
 	using System.Data;

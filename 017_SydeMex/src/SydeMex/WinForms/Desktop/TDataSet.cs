@@ -4,13 +4,21 @@ using System.Linq;
 using System.Data;
 using System.Data.SqlClient;
 using System.Collections.Generic;
+#if CYRITIA_WEB
+using SydeMex.CyriTia.Common;
+#else
 using SydeMex.Common;
+#endif
 using System.Data.Objects;
 using System.Data.Linq;
 using System.Data.Linq.Mapping;
 using System.Runtime.CompilerServices;
 
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Web
+#else
 namespace SydeMex.WinForms.Desktop
+#endif
 {
     /// <summary>
     /// Represents cube data - tables and relations

@@ -7,9 +7,18 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
 using System.Text;
+#if CYRITIA_WEB
+using SydeMex.CyriTia.Common;
+#else
 using SydeMex.Common;
+#endif
 
-namespace SydeMex.WinForms.Desktop {
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Web
+#else
+namespace SydeMex.WinForms.Desktop
+#endif
+{
     [Serializable]
     public class TDataTable : IStreamedObject {
         [NonSerialized] internal short fTableRank = -1;

@@ -1,6 +1,10 @@
 using System;
 
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Web
+#else
 namespace SydeMex.WinForms.Desktop
+#endif
 {
     /// <summary>
     /// Carries an optional payload raised after a manager action. It is null when built without an
