@@ -4,7 +4,6 @@ namespace SydeMex.CyriTia.Common
 namespace SydeMex.Common
 #endif
 {
-    using SydeMex.CyriTia;
     using System;
     using System.ComponentModel;
 
