@@ -1,8 +1,13 @@
 using System;
 using System.Drawing;
 
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Web
+#else
 namespace SydeMex.WinForms
+#endif
 {
+#if !CYRITIA_WEB
     public delegate void ShowToolboxButtonEventHandler(object sender, ShowToolboxButtonEventArgs e);
 
     internal delegate void TAPDragHandler(IAPDragContainer container);
@@ -16,10 +21,13 @@ namespace SydeMex.WinForms
     public delegate void TEventDrawCell(object Sender, TEventDrawCellArgs e);
 
     public delegate void TEventDrawTreeNode(object Sender, TEventDrawTreeNodeArgs e);
+#endif
 
     public delegate void TEventExportCell(object sender, TEventExportCellArgs e);
 
+#if !CYRITIA_WEB
     public delegate void TEventGetEditText(object Sender, TEventGetEditTextArgs e);
+#endif
 
     public delegate void TEventGetFontFile(object sender, TEventGetFontFileArgs e);
 
@@ -29,6 +37,7 @@ namespace SydeMex.WinForms
 
     internal delegate void TEventGlyphChanged(object sender, TEventGlyphChangedArgs e);
 
+#if !CYRITIA_WEB
     public delegate void TEventKeyDown(object Sender, TEventKeyDownArgs e);
 
     public delegate void TEventKeyUp(object Sender, TEventKeyUpArgs EventArgs);
@@ -82,4 +91,5 @@ namespace SydeMex.WinForms
     internal delegate void VisitDirectoryEntryHandler(VisitDirectoryEntryArgs args);
 
     internal delegate void columnTableEventHandler(object sender, columnTableEventArgs e);
+#endif
 }

@@ -1,7 +1,11 @@
 using System;
 using System.ComponentModel;
 
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Web
+#else
 namespace SydeMex.WinForms
+#endif
 {
     internal enum ScriptPosition
     {
@@ -20,6 +24,7 @@ namespace SydeMex.WinForms
         Always = 2
     }
 
+#if !CYRITIA_WEB
     public enum SeriesType
     {
         Scatter = 0,
@@ -39,6 +44,7 @@ namespace SydeMex.WinForms
         StackedColumn100 = 14,
         StackedLine100 = 15
     }
+#endif
 
     /// <summary>
     /// Option bits packed into a 16-bit word. PrintErrorOptions (3072 = 1024 + 2048) is a two-bit
@@ -95,11 +101,13 @@ namespace SydeMex.WinForms
         bsFocusedFilter = 3
     }
 
+#if !CYRITIA_WEB
     internal enum TCellsetMode
     {
         cmGrid = 0,
         cmChart = 1
     }
+#endif
 
     /// <summary>
     /// The composite members are unions of the cell bits: gzCells 7 = Level|Column|Row,
@@ -421,6 +429,7 @@ namespace SydeMex.WinForms
         ccSource = 4
     }
 
+#if !CYRITIA_WEB
     public enum ToolboxButtons
     {
         Connect = 0,
@@ -460,6 +469,7 @@ namespace SydeMex.WinForms
         PrintPreview = 34,
         AnalysisGroup = 35
     }
+#endif
 
     [Flags]
     internal enum TrsGridOptions

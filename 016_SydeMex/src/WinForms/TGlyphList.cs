@@ -1,7 +1,11 @@
 using System.Collections;
 using System.Collections.Generic;
 
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Web
+#else
 namespace SydeMex.WinForms
+#endif
 {
     /// <summary>
     /// A glyph that holds child items in order: a composition holds pages, a page rows and a row

@@ -1,7 +1,11 @@
 using System;
 using System.ComponentModel;
 
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Web
+#else
 namespace SydeMex.WinForms
+#endif
 {
     /// <summary>
     /// Units of the export page settings (page size, margins). The conversions are in TExportCommon:

@@ -2,7 +2,11 @@ using System.Drawing;
 using System.Globalization;
 using System.Text;
 
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Web
+#else
 namespace SydeMex.WinForms
+#endif
 {
     /// <summary>
     /// A picture placed with its lower-left corner at (coordX, coordY) and scaled to width by

@@ -1,4 +1,8 @@
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Web
+#else
 namespace SydeMex.WinForms
+#endif
 {
     /// <summary>
     /// A font registered with a PDF document under a resource name such as "F1".

@@ -1,7 +1,11 @@
 using System.Drawing;
 using System.Globalization;
 
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Web
+#else
 namespace SydeMex.WinForms
+#endif
 {
     /// <summary>
     /// An RGB colour of the PDF writer; a fully transparent colour paints nothing.

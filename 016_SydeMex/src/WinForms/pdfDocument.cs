@@ -5,7 +5,11 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Text;
 
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Web
+#else
 namespace SydeMex.WinForms
+#endif
 {
     /// <summary>
     /// A PDF document being built: its fonts, its pages and their elements. createPDF writes it

@@ -1,6 +1,10 @@
 using System.Text;
 
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Web
+#else
 namespace SydeMex.WinForms
+#endif
 {
     /// <summary>
     /// Something drawn on a PDF page. Coordinates are in points from the bottom-left corner of

@@ -1,4 +1,8 @@
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Web
+#else
 namespace SydeMex.WinForms
+#endif
 {
     /// <summary>
     /// Vertical metrics of a font in thousandths of the font size, as a PDF font descriptor gives

@@ -3,7 +3,11 @@ using System.IO;
 using System.IO.Compression;
 using System.Text;
 
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Web
+#else
 namespace SydeMex.WinForms
+#endif
 {
     /// <summary>
     /// Writes the numbered objects of a PDF file and, at the end, the cross-reference table and

@@ -1,7 +1,11 @@
 using System.Collections.Generic;
 using System.Text;
 
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Web
+#else
 namespace SydeMex.WinForms
+#endif
 {
     /// <summary>
     /// A page of a PDF document and the elements drawn on it, in drawing order.

@@ -4,7 +4,11 @@ using System.Globalization;
 using System.IO;
 using System.Text;
 
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Web
+#else
 namespace SydeMex.WinForms
+#endif
 {
     /// <summary>
     /// A TrueType font embedded in the PDF as a composite (Type0) font with Identity-H encoding:

@@ -1,7 +1,11 @@
 using System.Globalization;
 using System.Text;
 
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Web
+#else
 namespace SydeMex.WinForms
+#endif
 {
     /// <summary>
     /// A rectangle from (X, Y) to (X1, Y1), outlined in the stroke colour and filled with the fill
