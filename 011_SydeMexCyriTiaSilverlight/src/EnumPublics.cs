@@ -1,6 +1,11 @@
 using System.Xml.Serialization;
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Common
+#else
 namespace SydeMex.CyriTia.Silverlight
+#endif
 {
+#if !CYRITIA_WEB
     /// <summary>
     /// Explicit numbers set the values exchanged for each action, so existing ones must not be
     /// renumbered.
@@ -29,6 +34,7 @@ namespace SydeMex.CyriTia.Silverlight
 
         ExportData = 10
     }
+#endif
     
     public enum TChartAxisFormat
     {
@@ -48,6 +54,7 @@ namespace SydeMex.CyriTia.Silverlight
     }
     
     
+#if !CYRITIA_WEB
     public enum THierarchyOrigin {
         
         hoUnknown,
@@ -127,4 +134,5 @@ namespace SydeMex.CyriTia.Silverlight
 
         HideShowPanelsButton,
     }    
+#endif
 }

@@ -483,7 +483,7 @@ namespace SydeMex.CyriTia.Web
             }
         }
 
-        [DefaultValue(TClientActionHandlingType.PostBack),
+        [DefaultValue(TClientActionHandlingType.Postback),
         Description(""),
         NotifyParentProperty(true)]
         public virtual TClientActionHandlingType HandlingType
@@ -492,14 +492,14 @@ namespace SydeMex.CyriTia.Web
             {
                 TClientActionHandlingType? fType = (TClientActionHandlingType?)fState[ButtonID + "_HandlingType"];
                 if (fType == null)
-                    return TClientActionHandlingType.PostBack;
+                    return TClientActionHandlingType.Postback;
                 else
                     return (TClientActionHandlingType)fType;
             }
             set
             {
                 // PostBack is the default, so it is represented by a missing key.
-                if (value == TClientActionHandlingType.PostBack)
+                if (value == TClientActionHandlingType.Postback)
                     fState.Remove(ButtonID + "_HandlingType");
                 else
                     fState[ButtonID + "_HandlingType"] = value;
@@ -515,17 +515,17 @@ namespace SydeMex.CyriTia.Web
             }
             switch(HandlingType)
             {
-                case TClientActionHandlingType.PostBack:
+                case TClientActionHandlingType.Postback:
                     // The postback argument is the ButtonID, so the owner can tell which button
                     // raised the event.
                     return fOwner.Page.ClientScript.GetPostBackEventReference(fOwner, ButtonID.ToString());
-                case TClientActionHandlingType.Script:
+                case TClientActionHandlingType.ClientOnly:
                     // The script is wrapped in braces to make it one block inside the onclick
                     // attribute; an empty script falls through to "".
                     if (ClientScript != "")
                         return "{" + ClientScript + "}";
                     break;
-                case TClientActionHandlingType.Miscellaneous:
+                case TClientActionHandlingType.Callback:
                     // The callback argument is the ButtonID in single quotes, making it a string
                     // literal in the client script; fCallbackFunction names the client function
                     // that receives the result.

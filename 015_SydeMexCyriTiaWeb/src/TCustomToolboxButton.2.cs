@@ -30,7 +30,7 @@ namespace SydeMex.CyriTia.Web
             this.fVisible = true;
             this.fClientScript = string.Empty;
             // Commands are handled on the client unless configured otherwise.
-            this.fHandlingType = Common.TClientActionHandlingType.Client;
+            this.fHandlingType = Common.TClientActionHandlingType.ClientOnly;
         }
 
         /// <summary>

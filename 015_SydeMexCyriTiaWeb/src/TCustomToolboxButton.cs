@@ -25,7 +25,7 @@ namespace SydeMex.CyriTia.Web
 	    /// <summary>
 	    /// Clicks are handled on the server unless HandlingType is changed.
 	    /// </summary>
-	    private TClientActionHandlingType fHandlingType = TClientActionHandlingType.cahtServer;
+	    private TClientActionHandlingType fHandlingType = TClientActionHandlingType.Postback;
 
 	    public TCustomToolboxButton() {}
 

@@ -113,17 +113,17 @@ namespace SydeMex.CyriTia.Web
         /// <summary>
         /// Specifies how the button's click is handled.
         /// </summary>
-        [DefaultValue(TClientActionHandlingType.Client)]
+        [DefaultValue(TClientActionHandlingType.ClientOnly)]
         public override TClientActionHandlingType HandlingType
         {
             get
             {
                 return (TClientActionHandlingType?)(fState[ButtonID + "_HT"])
-                    ?? TClientActionHandlingType.Client;
+                    ?? TClientActionHandlingType.ClientOnly;
             }
             set
             {
-                if (value == TClientActionHandlingType.Client)
+                if (value == TClientActionHandlingType.ClientOnly)
                     fState.Remove(ButtonID + "_HT");
                 else
                     fState[ButtonID + "_HT"] = value;
@@ -148,7 +148,7 @@ namespace SydeMex.CyriTia.Web
             writer.AddAttribute(HtmlTextWriterAttribute.Align, "center");
             writer.RenderBeginTag(HtmlTextWriterTag.Td);
             string script;
-            if ((HandlingType == TClientActionHandlingType.Client) && String.IsNullOrEmpty(ClientScript))
+            if ((HandlingType == TClientActionHandlingType.ClientOnly) && String.IsNullOrEmpty(ClientScript))
                 script = "";
             else
                 script = GeneratePushScript();

@@ -234,7 +234,7 @@ namespace SydeMex.CyriTia.Web
             }
             foreach (var item in fToolItems.Values)
             {
-                if (item.HandlingType == TClientActionHandlingType.HandleOnServer)
+                if (item.HandlingType == TClientActionHandlingType.Callback)
                 {
                     item.fCallbackFunction = this.ClientID + "_cb_" + fToolItems.IndexOfKey(item.ButtonID).ToString();
                     Page.ClientScript.RegisterClientScriptBlock(GetType(), item.fCallbackFunction,

@@ -117,7 +117,7 @@ namespace SydeMex.CyriTia.Web
       /// <summary>
       /// HandlingType is a property that shows how element on "Waiting" click is handled.
       /// </summary>
-      [DefaultValue(TClientActionHandlingType.catClientAndServer)]
+      [DefaultValue(TClientActionHandlingType.Callback)]
       public override TClientActionHandlingType HandlingType
       {
          get
@@ -126,14 +126,14 @@ namespace SydeMex.CyriTia.Web
             // entry means catClientAndServer.
             TClientActionHandlingType? v = (TClientActionHandlingType?)fState[ButtonID + "catType"];
             if (v == null)
-               return TClientActionHandlingType.catClientAndServer;
+               return TClientActionHandlingType.Callback;
             return v.GetValueOrDefault();
          }
         set
          {   
             // The default is removed rather than stored, so fState holds only settings that differ
             // from the default.
-            if (value == TClientActionHandlingType.catClientAndServer)
+            if (value == TClientActionHandlingType.Callback)
                fState.Remove(ButtonID + "catType");
             else
                fState[ButtonID + "catType"] = value;
@@ -195,7 +195,7 @@ namespace SydeMex.CyriTia.Web
          // The built-in login window opens only in the default setup: client-and-server handling,
          // no custom ClientScript, and ShowLoginWindow on. Any other combination falls back to the
          // regular push script.
-         if (HandlingType == TClientActionHandlingType.catClientAndServer && String.IsNullOrEmpty(ClientScript) && ShowLoginWindow)
+         if (HandlingType == TClientActionHandlingType.Callback && String.IsNullOrEmpty(ClientScript) && ShowLoginWindow)
            script = "GridClientAPI.ShowLoginWindow(\"\", this, event);";
          else
            script = GeneratePushScript();

@@ -5,7 +5,11 @@ using System.Drawing;
 using System.Globalization;
 using System.Resources;
 
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Common
+#else
 namespace SydeMex.Common
+#endif
 {
     /// <summary>
     /// The controls' part of the product's utilities: the assembly's resource strings, text, colours
@@ -16,6 +20,7 @@ namespace SydeMex.Common
         /// <summary>File dialog filter of saved grid states.</summary>
         internal const string __FILTER_RSDATA_XML = "Saved states (*.rsdata)|*.rsdata|XML files (*.xml)|*.xml|All files (*.*)|*.*";
 
+#if !CYRITIA_WEB
         /// <summary>The assembly's string table that GetResStr reads.</summary>
         internal static ResourceManager ResourceManager
         {
@@ -27,6 +32,7 @@ namespace SydeMex.Common
         {
             return ResourceManager.GetString(name);
         }
+#endif
 
         internal static string Join(string separator, List<string> values)
         {

@@ -86,7 +86,7 @@ namespace SydeMex.CyriTia.Common {
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static string ColorToString(this Color c) {
-            return RadarUtils.ColorToString(c);
+            return RadarUtils.ColorToStringMedia(c);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

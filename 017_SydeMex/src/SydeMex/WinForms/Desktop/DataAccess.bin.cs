@@ -4,11 +4,19 @@ using System.Xml.Schema;
 using System.Data;
 using System.Data.Common;
 using System.Collections.Generic;
+#if CYRITIA_WEB
+using SydeMex.CyriTia.Common;
+#else
 using SydeMex.Common;
+#endif
 
 // ReSharper disable CheckNamespace
 
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Web
+#else
 namespace SydeMex.WinForms.Desktop
+#endif
 {
     #region TDataRelationCollection
     // ReSharper disable once FieldCanBeMadeReadOnly.Global

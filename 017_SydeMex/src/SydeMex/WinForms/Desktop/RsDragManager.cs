@@ -1,9 +1,18 @@
 using System;
 using System.Windows.Forms;
+#if CYRITIA_WEB
+using SydeMex.CyriTia.Common;
+#else
 using SydeMex.Common;
+#endif
 
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Web.Design
+#else
 namespace SydeMex.WinForms.Desktop
+#endif
 {
+#if !CYRITIA_WEB
     /// <summary>
     /// Payload for a drag in the field manager. Each constructor fills only the fields its drag
     /// type uses and leaves the others null, so check DragType before relying on a property.
@@ -55,6 +64,7 @@ namespace SydeMex.WinForms.Desktop
         public TDragManagerArgs(TDragActionType ADragType, TRadarListItem ARadarListItem, Object AData)
         { FDragType = ADragType; FRadarListItem = ARadarListItem; FData = AData; }
     }
+#endif
     //************************************
     //************************************
     //************************************

@@ -2,12 +2,22 @@ using System;
 using System.Collections.Generic;
 using System.Collections;
 using System.Linq;
+#if CYRITIA_WEB
+using SydeMex.CyriTia.Common;
+#else
 using SydeMex.Common;
+#endif
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 
-namespace SydeMex.WinForms.Desktop {
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Web.Design
+#else
+namespace SydeMex.WinForms.Desktop
+#endif
+{
+#if !CYRITIA_WEB
   internal class TRadarListItemDataTime : TRadarListItem {
     public TRadarListItemDataTime(TCubeEditor ACubeEditor, TRadarList ARL, TCubeTable ACubeTable) :
       base(ACubeEditor, ARL, null, ACubeTable) {
@@ -30,6 +40,7 @@ namespace SydeMex.WinForms.Desktop {
       CubeEditor.Manager.AfterManaring(this, new TEventAfterManageringArgs());
     }
   }
+#endif
 
   internal class TRadarList : FlowLayoutPanel, IEnumerable<TRadarListItem> {
     public TRadarList() {
@@ -116,6 +127,7 @@ namespace SydeMex.WinForms.Desktop {
     }
   }
 
+#if !CYRITIA_WEB
   internal class TCubeTables : UserControl, IEnumerable<TCubeTable> {
 
     private TCubeEditor FCubeEditor;
@@ -613,5 +625,6 @@ namespace SydeMex.WinForms.Desktop {
       }
     }
   }
+#endif
 
 }

@@ -4,10 +4,18 @@ using System.Drawing.Design;
 using System.IO;
 using System.Runtime.CompilerServices;
 using System.Threading;
+#if CYRITIA_WEB
+using SydeMex.CyriTia.Common;
+#else
 using SydeMex.Common;
+#endif
 using System.Windows.Forms.Design;
 
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Web
+#else
 namespace SydeMex.WinForms.Desktop
+#endif
 {
 	/// <summary>
 	/// Working folder for a cube's temporary files: the system temp folder or a custom one, each
