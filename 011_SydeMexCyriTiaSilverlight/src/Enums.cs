@@ -1,8 +1,13 @@
 using System;
 using System.ComponentModel;
 
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Web
+#else
 namespace SydeMex.CyriTia.Silverlight
+#endif
 {
+#if !CYRITIA_WEB
     public enum HAlignment
     {
         NotSet = 0,
@@ -10,6 +15,7 @@ namespace SydeMex.CyriTia.Silverlight
         Center = 2,
         Right = 3
     }
+#endif
 
     public enum VAlignment
     {
@@ -19,6 +25,7 @@ namespace SydeMex.CyriTia.Silverlight
         Bottom = 3
     }
 
+#if !CYRITIA_WEB
     public enum ImagePosition
     {
         /// <summary>
@@ -34,6 +41,7 @@ namespace SydeMex.CyriTia.Silverlight
         [Description("Bottom on text")]
         ipBottomOnText = 3
     }
+#endif
 
     internal enum LargeClickDirection
     {
@@ -41,6 +49,7 @@ namespace SydeMex.CyriTia.Silverlight
         Decrease = 1
     }
 
+#if !CYRITIA_WEB
     public enum RiaControlStyles
     {
         Office2003 = 0,
@@ -51,7 +60,9 @@ namespace SydeMex.CyriTia.Silverlight
         Olive = 5,
         Simple = 6
     }
+#endif
 
+#if !CYRITIA_WEB
     public enum SeriesType
     {
         Scatter = 0,
@@ -71,7 +82,9 @@ namespace SydeMex.CyriTia.Silverlight
         StackedColumn100 = 14,
         StackedLine100 = 15
     }
+#endif
 
+#if !CYRITIA_WEB
     public enum TCellType
     {
         ctData = 0,
@@ -80,6 +93,7 @@ namespace SydeMex.CyriTia.Silverlight
         ctNone = 3,
         ctChart = 4
     }
+#endif
 
     internal enum TGridCellType
     {
@@ -114,6 +128,7 @@ namespace SydeMex.CyriTia.Silverlight
         LegendDataSize = 17
     }
 
+#if !CYRITIA_WEB
     public enum TOLAPFilterCondition
     {
         /// <summary>
@@ -136,13 +151,16 @@ namespace SydeMex.CyriTia.Silverlight
         fcNotBetween = 22,
         fcFirstTen = 201
     }
+#endif
 
+#if !CYRITIA_WEB
     public enum TOLAPFilterType
     {
         ftOnValue = 0,
         ftOnCaption = 1,
         ftOnDate = 2
     }
+#endif
 
     internal enum TPieState
     {
@@ -151,6 +169,7 @@ namespace SydeMex.CyriTia.Silverlight
         IsAllPie = 2
     }
 
+#if !CYRITIA_WEB
     /// <summary>
     /// Flags: the values are combined bitwise, so new members need new powers of two.
     /// </summary>
@@ -163,6 +182,7 @@ namespace SydeMex.CyriTia.Silverlight
         esNextLevel = 4,
         esNextHierarchy = 8
     }
+#endif
 
     public enum TTrendType
     {

@@ -1,10 +1,15 @@
 using System.Xml.Serialization;
 
-namespace SydeMex.CyriTia.Silverlight {
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Web
+#else
+namespace SydeMex.CyriTia.Silverlight
+#endif
+{
   /// <summary>
   /// Error details sent back to the client through OLAPResponse.ErrorData.
   /// </summary>
-  public class ErrorData {
+  public partial class ErrorData {
     public string Message;
     public string GridVersion;
     public string CubeVersion;

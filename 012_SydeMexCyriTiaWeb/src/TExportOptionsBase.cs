@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using System.Linq;
 using System.Web.UI;
+using Padding = System.Windows.Forms.Padding;
 
 namespace SydeMex.CyriTia.Web
 {

@@ -21,19 +21,10 @@ namespace SydeMex.CyriTia.Web
   {
     #region Встроенные атрибуты HTML-тегов
 
-    private TGenericMenu mnu;
     #endregion
 
     #region menu popup generator
 
-    /// <summary>
-    /// The base grid reports false. Derived grids may override this to choose a lighter refresh
-    /// after deleting a calculated measure.
-    /// </summary>
-    internal virtual bool IsRia
-    {
-      get { return false; }
-    }
 
     #region RenderCaptionPopup
     /// <summary>Создает контекстное меню для заголовка уровня</summary>

@@ -2,13 +2,13 @@ using System;
 using System.Collections.Generic;
 using SydeMex.CyriTia.Common;
 using System.IO;
-using SilverlightContrib.IO.Compression.Zip;
+using ICSharpCode.SharpZipLib.Zip;
 using System.Windows.Controls;
 using System.Windows.Markup;
 using System.Windows;
 using System.Runtime.CompilerServices;
-using SydeMex.CyriTia.Web.Modules.Dubles;
 using System.Linq;
+using Padding = System.Windows.Forms.Padding;
 
 namespace SydeMex.CyriTia.Web {
     #region Tools

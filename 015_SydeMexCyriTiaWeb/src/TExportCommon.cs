@@ -439,6 +439,7 @@ namespace SydeMex.CyriTia.Web
     }
 
     #region Abstract Object
+#if !CYRITIA_WEB
     internal abstract class pdfPositionableObject
     {
         protected int _coordX;
@@ -470,9 +471,11 @@ namespace SydeMex.CyriTia.Web
             }
         }
     }
+#endif
     #endregion
 
     #region TextElement
+#if !CYRITIA_WEB
     /// <summary>
     /// Holds one positioned run of text. getText writes it as a PDF object whose content stream is
     /// stored hex-formatted.
@@ -652,8 +655,10 @@ namespace SydeMex.CyriTia.Web
                 (_strokeColor.Clone() as pdfColor), _TF);
         }
     }
+#endif
     #endregion
 
+#if !CYRITIA_WEB
     /// <summary>
     /// Adds a GDI rectangle and metric fields to textElement. The constructor only forwards its
     /// arguments, so dec, asc and height start at 0 and nothing here sets them.
@@ -683,4 +688,5 @@ namespace SydeMex.CyriTia.Web
             set { _RectangleGDI = value; }
         }
     }
+#endif
 }

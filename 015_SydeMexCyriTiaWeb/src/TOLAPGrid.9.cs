@@ -52,23 +52,23 @@ namespace SydeMex.CyriTia.Web
 
 			switch (item.ActionType)
 			{
-				case TGenericMenuActionType.DoNothing:
+				case TGenericMenuActionType.Nothing:
 					mit.Selectable = false;
 					break;
 
-				case TGenericMenuActionType.DoPostBack:
+				case TGenericMenuActionType.Postback:
 					mit.NavigateUrl = "javascript:" + Page.ClientScript.GetPostBackEventReference(this, item.MenuItemValue);
 					break;
 
-				case TGenericMenuActionType.ExecuteServerSideEvent:
+				case TGenericMenuActionType.RedirectTo:
 					mit.NavigateUrl = item.MenuItemValue;
 					break;
 
-				case TGenericMenuActionType.ExecuteClientSideFunction:
+				case TGenericMenuActionType.ShowDialog:
 					mit.NavigateUrl = JSMarker.Replace("-main-command-", item.MenuItemValue);
 					break;
 
-				case TGenericMenuActionType.DoServerCallback:
+				case TGenericMenuActionType.RefreshData:
 					mit.NavigateUrl = CBMarker.Replace("-main-command-", item.MenuItemValue);
 					break;
 
@@ -79,7 +79,7 @@ namespace SydeMex.CyriTia.Web
 					previousMenu.SeparatorImageUrl = SeparatorImageURL;
 					return previousMenu;
 
-				case TGenericMenuActionType.DoQueryStringAction:
+				case TGenericMenuActionType.RefreshAll:
 					mit.NavigateUrl = QSMarker.Replace("-main-command-", item.MenuItemValue);
 					break;
 			}

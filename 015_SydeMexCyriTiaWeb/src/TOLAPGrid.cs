@@ -95,7 +95,7 @@ namespace SydeMex.CyriTia.Web {
             // The payload encodes the cell's start column and row as "col|row", for example "3|7".
             if (AllowEditing && dc.Data != null) {
                 string s = "<writeback col=\"" + dc.StartColumn.ToString() + "|" + dc.StartRow.ToString() + "\" ><value>" + RadarUtils.GetResStr("../Resources.CyriTiaGrid.Edit", fPreferredLang) + ": " + dc.Data.ToString() + "</value></writeback>";
-                TGenericMenuItem menu_item = new TGenericMenuItem(TGenericMenuActionType.Custom,
+                TGenericMenuItem menu_item = new TGenericMenuItem(TGenericMenuActionType.CustomAction,
 									RadarUtils.GetResStr("../Resources.CyriTiaGrid.CmdEdit", fPreferredLang), ImageUrl("Edit.gif"), s);
 				mnu.Add(menu_item);
 			}
