@@ -30,7 +30,7 @@ namespace SydeMex.WinForms
         internal TCubeMembers FChildren = new TCubeMembers();
         internal TCubeMembers FNextLevelChildren = new TCubeMembers();
         internal int FID = -1;
-        internal int FRank;
+        internal double FRank;
         internal int FMDXLevelIndex = -1;
         internal DateTime fBIDate;
         internal object _data;
@@ -75,7 +75,7 @@ namespace SydeMex.WinForms
 
         public TCubeMembers NextLevelChildren { get { return FNextLevelChildren; } }
 
-        public int Rank { get { return FRank; } }
+        public double Rank { get { return FRank; } }
 
         public object Data { get { return _data ?? fDisplayName; } }
 
@@ -89,6 +89,13 @@ namespace SydeMex.WinForms
                     if (m.FParentLevel == FParentLevel) d++;
                 return d;
             }
+        }
+
+        /// <summary>The value of the member's info attribute, read from the cube's tables.</summary>
+        public object GetAttributeValue(string attributeName)
+        {
+            TCyriTia cube = FHierarchy != null && FHierarchy.FDimension != null ? FHierarchy.FDimension.FCube : null;
+            return cube == null ? null : cube.RetrieveInfoAttribute(this, attributeName);
         }
 
         internal void SetParent(TCubeMember parent)

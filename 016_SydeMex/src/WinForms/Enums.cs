@@ -1,7 +1,11 @@
 using System;
 using System.ComponentModel;
 
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Web
+#else
 namespace SydeMex.WinForms
+#endif
 {
     internal enum ScriptPosition
     {
@@ -20,6 +24,7 @@ namespace SydeMex.WinForms
         Always = 2
     }
 
+#if !CYRITIA_WEB
     public enum SeriesType
     {
         Scatter = 0,
@@ -39,6 +44,7 @@ namespace SydeMex.WinForms
         StackedColumn100 = 14,
         StackedLine100 = 15
     }
+#endif
 
     /// <summary>
     /// Option bits packed into a 16-bit word. PrintErrorOptions (3072 = 1024 + 2048) is a two-bit
@@ -95,6 +101,7 @@ namespace SydeMex.WinForms
         bsFocusedFilter = 3
     }
 
+#if !CYRITIA_WEB
     /// <summary>
     /// A control's cell set is a grid (cmGrid) or a chart (cmChart). The other names are modes
     /// the code tests for that no control of this library takes.
@@ -112,6 +119,7 @@ namespace SydeMex.WinForms
         Auto,
         LogicalCube
     }
+#endif
 
     /// <summary>
     /// The composite members are unions of the cell bits: gzCells 7 = Level|Column|Row,
@@ -433,6 +441,7 @@ namespace SydeMex.WinForms
         ccSource = 4
     }
 
+#if !CYRITIA_WEB
     public enum ToolboxButtons
     {
         Connect = 0,
@@ -472,6 +481,7 @@ namespace SydeMex.WinForms
         PrintPreview = 34,
         AnalysisGroup = 35
     }
+#endif
 
     [Flags]
     internal enum TrsGridOptions
