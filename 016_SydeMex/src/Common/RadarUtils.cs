@@ -126,5 +126,46 @@ namespace SydeMex.Common
                 default: id = date.ToOADate(); name = date.ToString(CultureInfo.CurrentCulture); break;
             }
         }
+#if !CYRITIA_WEB
+
+        /// <summary>The range (least, greatest) of the measure's values in the control's cells.</summary>
+        internal static Tuple<double, double> GetRangeAxis(SydeMex.WinForms.TMeasure AMeasure, SydeMex.WinForms.TCustomOLAPControl AGrid)
+        {
+            return AMeasure.GetAxis(AGrid);
+        }
+
+        /// <summary>
+        /// Adds the drillthrough command of a data cell to the menu: the cell's fact rows go to
+        /// the control's OnDrillthrough handler, or to a table window when it has none.
+        /// </summary>
+        internal static void FillDrillthroughMenu(SydeMex.WinForms.IDataCell ACell, System.Windows.Forms.ContextMenuStrip AMenu, Func<System.Windows.Forms.ToolStripMenuItem> ANewItem)
+        {
+            System.Windows.Forms.ToolStripMenuItem item = ANewItem();
+            item.Text = GetResStr("rsDrillthrough");
+            AMenu.Items.Add(item);
+            item.Click += delegate
+            {
+                System.Data.DataSet ds = new System.Data.DataSet();
+                System.Data.DataTable dt = new System.Data.DataTable();
+                ds.Tables.Add(dt);
+                ACell.Drillthrough(dt, 0, TDrillThroughMethod.EntireSchemaMembers);
+                SydeMex.WinForms.TOLAPControlGeneral grid = ACell.CellSet.Grid as SydeMex.WinForms.TOLAPControlGeneral;
+                if (grid != null && grid.PresentDrillthrough())
+                    grid.Drillthrough(new SydeMex.WinForms.DrillthroughActionArgs(ds));
+                else
+                    DrillthroughShowDialog(dt);
+            };
+        }
+
+        /// <summary>Shows the rows in a table window.</summary>
+        internal static void DrillthroughShowDialog(System.Data.DataTable ATable)
+        {
+            using (SydeMex.WinForms.TfmDrillthrough form = new SydeMex.WinForms.TfmDrillthrough())
+            {
+                form.DataSource = ATable;
+                form.ShowDialog();
+            }
+        }
+#endif
     }
 }
