@@ -2,6 +2,7 @@ namespace SydeMex.CommonChart
 {
   using System;
   using System.Drawing;
+  using System.ComponentModel;
   using SydeMex.Common;
   using System.Windows.Forms;
   using System.Runtime.CompilerServices;
