@@ -473,9 +473,7 @@ namespace SydeMex.Common
         geCancelHistory,
         geChangeCubeStructure,
         geAnalysisTypeChanged,
-        geActiveSliceChanged,
-        geBeforeChange,
-        geStructureChanged
+        geActiveSliceChanged
     }
 
     /// <summary>

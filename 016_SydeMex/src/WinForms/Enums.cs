@@ -102,22 +102,10 @@ namespace SydeMex.WinForms
     }
 
 #if !CYRITIA_WEB
-    /// <summary>
-    /// A control's cell set is a grid (cmGrid) or a chart (cmChart). The other names are modes
-    /// the code tests for that no control of this library takes.
-    /// </summary>
     internal enum TCellsetMode
     {
         cmGrid = 0,
-        cmChart = 1,
-        cmNormal,
-        cmPivot,
-        cmTable,
-        cmCube,
-        cmOLAP,
-        Measure,
-        Auto,
-        LogicalCube
+        cmChart = 1
     }
 #endif
 

@@ -5,11 +5,11 @@ using SydeMex.Common;
 namespace SydeMex.WinForms
 {
     /// <summary>
-    /// Undo and redo of a control's state. Each step is the control's serialized state, taken
-    /// after every change the control reports through OnGridEvent outside BeginUpdate/EndUpdate,
-    /// and at DoAction. Changes made between Updater.BeginUpdate and EndUpdate make one step,
-    /// taken when the outermost pair ends; a state equal to the current step adds none.
-    /// ClearHistory (the control's activation) starts again from the current state.
+    /// Undo and redo of a control's state. Each step is the control's serialized state, taken at
+    /// DoAction (the control calls it when a change ends). Changes made between
+    /// Updater.BeginUpdate and EndUpdate make one step, taken when the outermost pair ends; a
+    /// state equal to the current step adds none. ClearHistory (the control's activation) starts
+    /// again from the current state.
     /// </summary>
     public class HistoryManager
     {
@@ -24,7 +24,6 @@ namespace SydeMex.WinForms
             fGrid = AGrid;
             fUpdater = new Updater(this);
             fUpdater.UpdateEnd += (sender, e) => DoAction();
-            fGrid.OnGridEvent += Grid_OnGridEvent;
         }
 
         /// <summary>Groups the changes made until the matching EndUpdate into one step.</summary>
@@ -77,11 +76,9 @@ namespace SydeMex.WinForms
                 Restore(fCurrent + 1);
         }
 
-        /// <summary>Forgets every step and stops listening to the control.</summary>
+        /// <summary>Forgets every step and the control.</summary>
         internal void Close()
         {
-            if (fGrid != null)
-                fGrid.OnGridEvent -= Grid_OnGridEvent;
             fGrid = null;
             fSteps.Clear();
             fCurrent = -1;
@@ -99,11 +96,6 @@ namespace SydeMex.WinForms
             {
                 fRestoring = false;
             }
-        }
-
-        private void Grid_OnGridEvent(object sender, TGridEventArgs e)
-        {
-            DoAction();
         }
     }
 }

@@ -62,12 +62,6 @@ namespace SydeMex.WinForms
             AGrid.AxesLayout.MeasurePosition = (APos == TrsMeasurePos.mpRowFirst || APos == TrsMeasurePos.mpColFirst) ? TMeasurePosition.mpFirst : TMeasurePosition.mpLast;
         }
 
-        /// <summary>The control as the analysis control it is, or null.</summary>
-        internal static SydeMex.WinForms.Analysis.TOLAPAnalysis AsOLAPAnalysis(this TCustomOLAPControl AGrid)
-        {
-            return AGrid as SydeMex.WinForms.Analysis.TOLAPAnalysis;
-        }
-
         static readonly PropertyInfo EventsProperty = typeof(Component).GetProperty("Events", BindingFlags.Instance | BindingFlags.NonPublic);
 
         /// <summary>

@@ -36,12 +36,12 @@ namespace SydeMex.WinForms
                 if (_brushManager == null)
                 {
                     _brushManager = new BrushManager();
-                    if (Model.fGrid.CellsetMode == TCellsetMode.LogicalCube)
+                    if (Model.fGrid.AsOLAPAnalysis() != null)
                     {
                         _brushManager.PaletteBack = Model.fGrid.AsOLAPAnalysis().BackgroundPalette;
                         _brushManager.PaletteFore = Model.fGrid.AsOLAPAnalysis().ForegroundPalette;
                     }
-                    if (Model.fGrid.AsOLAPAnalysis() != null)
+                    if (Model.fGrid.AsOLAPAnalysis() == null)
                     {
                         _brushManager.PaletteBack = Palette.Colored;
                         _brushManager.PaletteFore = Palette.Colored;
