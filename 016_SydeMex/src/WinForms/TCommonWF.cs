@@ -62,6 +62,66 @@ namespace SydeMex.WinForms
             AGrid.AxesLayout.MeasurePosition = (APos == TrsMeasurePos.mpRowFirst || APos == TrsMeasurePos.mpColFirst) ? TMeasurePosition.mpFirst : TMeasurePosition.mpLast;
         }
 
+        /// <summary>The kind of grid span a cell is drawn as.</summary>
+        internal static TSpanType ToSpanType(this ICell ACell)
+        {
+            switch (ACell.CellType)
+            {
+                case TCellType.ctLevel:
+                    return TSpanType.rsCaption;
+                case TCellType.ctMember:
+                    IMemberCell m = (IMemberCell)ACell;
+                    if (m.IsTotal) return TSpanType.rsTotal;
+                    return m.IsGroup ? TSpanType.rsGroup : TSpanType.rsMember;
+                case TCellType.ctData:
+                    return ((IDataCell)ACell).IsTotal ? TSpanType.rsDataTotal : TSpanType.rsData;
+                default:
+                    return TSpanType.rsNone;
+            }
+        }
+
+        /// <summary>The grid settings of the cells of a span type (data cells' for rsNone).</summary>
+        internal static TSettings SettingsBySpanType(TOLAPGridBaseSettings ASettings, TSpanType ASpanType)
+        {
+            switch (ASpanType)
+            {
+                case TSpanType.rsCaption: return ASettings[TGridCells.Level];
+                case TSpanType.rsMember: return ASettings[TGridCells.Member];
+                case TSpanType.rsTotal: return ASettings[TGridCells.MemberTotal];
+                case TSpanType.rsGroup: return ASettings[TGridCells.Group];
+                case TSpanType.rsDataTotal: return ASettings[TGridCells.DataTotal];
+                default: return ASettings[TGridCells.Data];
+            }
+        }
+
+        /// <summary>The analysis kinds (grid, chart) as a menu; the checked one is the control's.</summary>
+        internal static void AssignAnalysisMenu(ToolStripSplitButton AMenu, TOLAPControlGeneral AGrid)
+        {
+            SydeMex.WinForms.Analysis.TOLAPAnalysis analysis = AGrid as SydeMex.WinForms.Analysis.TOLAPAnalysis;
+            if (analysis == null) return;
+            foreach (SydeMex.WinForms.Analysis.AnalysisType t in Enum.GetValues(typeof(SydeMex.WinForms.Analysis.AnalysisType)))
+            {
+                SydeMex.WinForms.Analysis.AnalysisType value = t;
+                ToolStripMenuItem item = new ToolStripMenuItem(RadarUtils.GetlocalizedDescription(value, typeof(SydeMex.WinForms.Analysis.AnalysisType)));
+                item.Checked = analysis.AnalysisType == value;
+                item.Click += delegate { analysis.AnalysisType = value; };
+                AMenu.DropDownItems.Add(item);
+            }
+        }
+
+        /// <summary>The skins as a menu; the checked one is the control's.</summary>
+        internal static void AssignSkinMenu(ToolStripSplitButton AMenu, TOLAPControlGeneral AGrid)
+        {
+            foreach (TSkinType t in Enum.GetValues(typeof(TSkinType)))
+            {
+                TSkinType value = t;
+                ToolStripMenuItem item = new ToolStripMenuItem(RadarUtils.GetlocalizedDescription(value, typeof(TSkinType)));
+                item.Checked = AGrid.Skin == value;
+                item.Click += delegate { AGrid.Skin = value; };
+                AMenu.DropDownItems.Add(item);
+            }
+        }
+
         static readonly PropertyInfo EventsProperty = typeof(Component).GetProperty("Events", BindingFlags.Instance | BindingFlags.NonPublic);
 
         /// <summary>
