@@ -38,6 +38,7 @@ namespace SydeMex.WinForms.Docking
         }
         public TDockPanel()
         {
+            Theme = new TPlainDockTheme((panel, state) => new RadarDockWindow(panel, state));
             IsLoadDockFromProcessed = false;
             DocumentStyle = WeifenLuo.WinFormsUI.Docking.DocumentStyle.DockingSdi;
             InitializeComponent();
