@@ -157,6 +157,28 @@ namespace SydeMex.Common
             };
         }
 
+        /// <summary>
+        /// The export's cell styles (caption, member, total, group and data cells) from the grid
+        /// settings of a skin of the control.
+        /// </summary>
+        internal static void LoadTo(SydeMex.WinForms.TExportOptions AOptions, SydeMex.WinForms.TOLAPControlGeneral AGrid, TSkinType ASkin)
+        {
+            SydeMex.WinForms.TSettingsAll skin = AGrid.InstanceFabrica.GetSkinFactory().CreateSettings(AGrid, ASkin);
+            SydeMex.WinForms.TOLAPGridBaseSettings grid = (SydeMex.WinForms.TOLAPGridBaseSettings)skin.Properties[SydeMex.WinForms.TSettingElement.Grid];
+            foreach (SydeMex.WinForms.TGridCells cell in new[] { SydeMex.WinForms.TGridCells.Level, SydeMex.WinForms.TGridCells.Member, SydeMex.WinForms.TGridCells.MemberTotal,
+                SydeMex.WinForms.TGridCells.Group, SydeMex.WinForms.TGridCells.Data, SydeMex.WinForms.TGridCells.DataTotal })
+            {
+                SydeMex.WinForms.TCellView view = AOptions.Properties[cell];
+                TSettings s = grid[cell];
+                view.Background = s.Background;
+                view.BorderColor = s.BorderColor;
+                view.ForeColor = s.ForeColor;
+                view.Font = s.Font;
+                view.AlignText = s.AlignText;
+                view.AlignLine = s.AlignLine;
+            }
+        }
+
         /// <summary>Shows the rows in a table window.</summary>
         internal static void DrillthroughShowDialog(System.Data.DataTable ATable)
         {
