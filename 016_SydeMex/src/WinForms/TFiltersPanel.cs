@@ -118,8 +118,8 @@ namespace SydeMex.WinForms
 			switch (e.EventType)
 			{
 				case TGridEventType.geRebuildNodes:
-				case TGridEventType.geShowMember:
-				case TGridEventType.geModifyPivot:
+				case TGridEventType.geFilterAction:
+				case TGridEventType.gePivotAction:
 					updateGrid();
 					break;
 			}
@@ -293,7 +293,7 @@ namespace SydeMex.WinForms
 
 			var mg = (fOLAP as TOLAPControlGeneral).OLAPPivotAppearanceGeneral as TOLAPPivotAppearance;
 			// A gradient fill uses its first colour as the flat grid background.
-			if (mg.PivotList.FillType == TFillTypeEx.Solid)
+			if (mg.PivotList.FillType == TFillType.gtUsual)
 				lGrid.BackgroundColor = mg.PivotList.Background;
 			else
 				lGrid.BackgroundColor = mg.PivotList.Gradient.Colors[0];
