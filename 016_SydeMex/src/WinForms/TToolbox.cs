@@ -439,12 +439,12 @@ namespace SydeMex.WinForms
     {
       switch (e.EventType)
       {
-        case TGridEventType.geStateRefresh:
-        case TGridEventType.geStructureRefresh:
+        case TGridEventType.geEndUpdate:
+        case TGridEventType.geChangeCubeStructure:
         case TGridEventType.gePivotAction:
         case TGridEventType.geActiveChanged:
-        case TGridEventType.geSelectionChanged:
-        case TGridEventType.geDealayedSelectionChanged:
+        case TGridEventType.geActiveSliceChanged:
+        case TGridEventType.geAnalysisTypeChanged:
           CheckAllowedButtons();
           AssignAnalysisMenu();
 
