@@ -29,16 +29,16 @@ namespace SydeMex.WinForms
         internal string FEmptyDataString = "";
         internal string FCurrencyFormatString = "$#,#.00";
 
-        private bool fGridEventsEnabled = true;
+        private bool fAllowDeferLayout = true;
 
         protected TCustomOLAPControl()
         {
             PivotingBehavior = PivotingBehavior.Excel2010;
-            utXESLfFv4t = false;
+            fAllowPaging = false;
             // These two initial values match the DefaultValue attributes on LinesInPage and
             // AllowPaging. If they drift apart, the designer will serialize the property even when
             // it was never changed.
-            ObpESny2CQP = __LINES_IN_PAGE;
+            fLinesInPage = __LINES_IN_PAGE;
             fHistory = new HistoryManager(this);
             FDimensions = new TDimensions(this);
             fMeasures = new TMeasures(this);
@@ -76,7 +76,7 @@ namespace SydeMex.WinForms
         {
             add
             {
-                EventHandler<TGridEventArgs> current = k2AES4S7hKk;
+                EventHandler<TGridEventArgs> current = fGridEvent;
                 EventHandler<TGridEventArgs> previous;
                 do
                 {
@@ -85,13 +85,13 @@ namespace SydeMex.WinForms
                     // delegate between the read and the write. This way concurrent add and remove
                     // calls never drop a subscriber.
                     EventHandler<TGridEventArgs> combined = (EventHandler<TGridEventArgs>)Delegate.Combine(previous, value);
-                    current = Interlocked.CompareExchange(ref k2AES4S7hKk, combined, previous);
+                    current = Interlocked.CompareExchange(ref fGridEvent, combined, previous);
                 }
                 while (current != previous);
             }
             remove
             {
-                EventHandler<TGridEventArgs> current = k2AES4S7hKk;
+                EventHandler<TGridEventArgs> current = fGridEvent;
                 EventHandler<TGridEventArgs> previous;
                 do
                 {
@@ -99,7 +99,7 @@ namespace SydeMex.WinForms
                     // The same retry loop as in add. Removing a handler that was never added
                     // leaves the delegate unchanged, and the loop ends on the first pass.
                     EventHandler<TGridEventArgs> reduced = (EventHandler<TGridEventArgs>)Delegate.Remove(previous, value);
-                    current = Interlocked.CompareExchange(ref k2AES4S7hKk, reduced, previous);
+                    current = Interlocked.CompareExchange(ref fGridEvent, reduced, previous);
                 }
                 while (current != previous);
             }
@@ -108,8 +108,8 @@ namespace SydeMex.WinForms
         internal void EventInitMeasures()
         {
             // Each call passes a new EventArgs instance.
-            if (ujNESQRl5KS != null)
-                ujNESQRl5KS(this, new EventArgs());
+            if (fOnInitMeasures != null)
+                fOnInitMeasures(this, new EventArgs());
         }
 
         internal void EventCalcMember(TCalcMemberArgs E)
@@ -976,7 +976,7 @@ namespace SydeMex.WinForms
 
         #endregion
 
-        bool fOptionFlag = true;
+        bool fAllowDrilling = true;
 
         #region Paging params
 
@@ -986,14 +986,14 @@ namespace SydeMex.WinForms
         [DefaultValue(false), NotifyParentProperty(true), Description("Allows organizing a hierarchy page view in the OLAP Slice table."), Category("Appearance")]
         public bool AllowPaging
         {
-            get { return utXESLfFv4t; }
+            get { return fAllowPaging; }
             set
             {
                 // Only a real change takes effect. The level page state is invalidated before the
                 // rebuild so the new cell set uses the new paging.
-                if (utXESLfFv4t != value)
+                if (fAllowPaging != value)
                 {
-                    utXESLfFv4t = value;
+                    fAllowPaging = value;
                     InvalidateLevelsPageState();
                     if (CellSet != null) CellSet.Rebuild();
                     OnPropertyNameChanged("AllowPaging");
@@ -1007,16 +1007,16 @@ namespace SydeMex.WinForms
         [DefaultValue(__LINES_IN_PAGE), Description("Determines the number of lines in a \"hierarchy page\" by default."), Category("Appearance")]
         public int LinesInPage
         {
-            get { return ObpESny2CQP; }
+            get { return fLinesInPage; }
             set
             {
-                if (ObpESny2CQP != value)
+                if (fLinesInPage != value)
                 {
                     // The value is clamped only after the inequality test. Setting 3 stores 5. If
                     // 5 is already stored, setting 3 still invalidates the pages, rebuilds the
                     // cell set and raises the change notification.
                     value = Math.Max(5, value);
-                    ObpESny2CQP = value;
+                    fLinesInPage = value;
                     InvalidateLevelsPageState();
                     if (CellSet != null) CellSet.Rebuild();
                     OnPropertyNameChanged("LinesInPage");
@@ -1028,9 +1028,9 @@ namespace SydeMex.WinForms
         #region Details params
 
 
-        int fDetailsMaxRows = 5000;
+        int fMaxRowsInGrid = 5000;
 
-        int fDetailsPageSize = 1000;
+        int fMaxColumnsInGrid = 1000;
 
         #endregion
     }

@@ -16,9 +16,9 @@ namespace SydeMex.WinForms
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void EndChange(TGridEventType EventType, params object[] Data)
         {
-            // D2PESjLX89b is set once the finalizer has run, so no history action or handler runs
+            // fFinalized is set once the finalizer has run, so no history action or handler runs
             // after finalization or in the designer.
-            if (D2PESjLX89b || DesignMode)
+            if (fFinalized || DesignMode)
                 return;
             switch (EventType)
             {
@@ -33,11 +33,11 @@ namespace SydeMex.WinForms
                     break;
             }
 
-            if (k2AES4S7hKk != null)
+            if (fGridEvent != null)
             {
                 // All handlers receive the same args instance.
                 TGridEventArgs e = new TGridEventArgs(this, EventType, Data);
-                foreach (EventHandler<TGridEventArgs> handler in k2AES4S7hKk.GetInvocationList())
+                foreach (EventHandler<TGridEventArgs> handler in fGridEvent.GetInvocationList())
                 {
                     (handler as EventHandler<TGridEventArgs>).Invoke(this, e);
                 }
@@ -51,17 +51,17 @@ namespace SydeMex.WinForms
         [MethodImpl(MethodImplOptions.NoInlining)]
         ~TCustomOLAPControl()
         {
-            // Dispose runs unless both disposed flags are already set. D2PESjLX89b is set
+            // Dispose runs unless both disposed flags are already set. fFinalized is set
             // afterwards, which silences EndChange from then on.
             if (!IsDisposed || !IsDisposed2)
                 Dispose(true);
-            D2PESjLX89b = true;
+            fFinalized = true;
         }
 
         internal bool GCThreadFinalizeFlag
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return D2PESjLX89b || ((Cube != null) && Cube.GCThreadFinalizeFlag); }
+            get { return fFinalized || ((Cube != null) && Cube.GCThreadFinalizeFlag); }
         }
         #endregion
 
@@ -211,12 +211,12 @@ namespace SydeMex.WinForms
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                if (H7IESgM4JN2 == null)
+                if (fModeUpdater == null)
                 {
-                    H7IESgM4JN2 = new Updater();
-                    H7IESgM4JN2.UpdateEnd += FModeUpdater_UpdateEnd;
+                    fModeUpdater = new Updater();
+                    fModeUpdater.UpdateEnd += FModeUpdater_UpdateEnd;
                 }
-                return H7IESgM4JN2;
+                return fModeUpdater;
             }
         }
 
@@ -226,7 +226,7 @@ namespace SydeMex.WinForms
             ModeChanged();
             // The handler detaches itself, so ModeChanged runs on the first UpdateEnd only. The
             // getter reattaches it only when it creates a new Updater.
-            H7IESgM4JN2.UpdateEnd -= FModeUpdater_UpdateEnd;
+            fModeUpdater.UpdateEnd -= FModeUpdater_UpdateEnd;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -444,8 +444,8 @@ namespace SydeMex.WinForms
         {
             if (DestArea == TLayoutArea.laNone || Source == null)
                 return;
-            // In cmTable mode, moves to details, shape or size are silently ignored.
-            if (CellsetMode == TCellsetMode.cmTable)
+            // In grid mode, moves to details, shape or size are silently ignored.
+            if (CellsetMode == TCellsetMode.cmGrid)
                 if (DestArea == TLayoutArea.laDetails || DestArea == TLayoutArea.laShape || DestArea == TLayoutArea.laSize)
                     return;
             // laTree removes the hierarchy from the layout instead of placing it.
@@ -691,7 +691,7 @@ namespace SydeMex.WinForms
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void PivotingOut(THierarchy Source, TLayoutArea? from)
         {
-            InternalPivotingOut(Source, from, true);
+            PivotingOutHierarchy(Source, from, true);
         }
     }
 }

@@ -33,7 +33,7 @@ namespace SydeMex.WinForms
             // With no source area given, or laNone, the area is looked up. If the lookup also
             // yields laNone, the hierarchy is stripped from every area in the branch below.
             if (!from.HasValue || from == TLayoutArea.laNone)
-                from = DeuEGZhFP9s(hierarchy);
+                from = GetArea(hierarchy);
             if (!from.HasValue)
                 return;
             placements = 0;
@@ -169,7 +169,7 @@ namespace SydeMex.WinForms
         internal TMeasureGroup Pivoting(TMeasure Source, TLayoutArea DestArea, TMeasureGroup destMeasureGroup, TLayoutArea from)
         {
             // In normal mode, pivoting a measure only makes it visible and returns null.
-            if (CellsetMode == TCellsetMode.cmNormal)
+            if (CellsetMode == TCellsetMode.cmGrid)
             {
                 Source.Visible = true;
             }
@@ -248,7 +248,7 @@ namespace SydeMex.WinForms
                                 this.SetShapeAxisItem(Source);
                                 break;
                         }
-                        if (this.CellsetMode == TCellsetMode.cmNormal && DestArea != TLayoutArea.laColor && DestArea != TLayoutArea.laColorFore)
+                        if (this.CellsetMode == TCellsetMode.cmGrid && DestArea != TLayoutArea.laColor && DestArea != TLayoutArea.laColorFore)
                         {
                             Source.FVisible = true;
                         }
@@ -318,7 +318,7 @@ namespace SydeMex.WinForms
                     if (Active && allowRebuild)
                         CellSet.Rebuild();
 
-                    if (!otherVisible && !atXAxis && !atSize && !atColorFore && !atColorBack && !atShape && CellsetMode == TCellsetMode.cmNormal)
+                    if (!otherVisible && !atXAxis && !atSize && !atColorFore && !atColorBack && !atShape && CellsetMode == TCellsetMode.cmGrid)
                         measure.Visible = false;
                 }
 
@@ -340,7 +340,7 @@ namespace SydeMex.WinForms
 
                 // In normal mode, a measure that is still visible counts as shown elsewhere, so
                 // leaving size or shape will not hide it.
-                if (CellsetMode == TCellsetMode.cmNormal && measure != null && measure.Visible)
+                if (CellsetMode == TCellsetMode.cmGrid && measure != null && measure.Visible)
                     otherVisible = true;
 
                 if (FLayout.fSizeAxisItem == measure && (!from.HasValue || from == TLayoutArea.laSize))
@@ -687,17 +687,17 @@ namespace SydeMex.WinForms
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return this.AYLESW4mO8O;
+                return this.fAllowDeferLayout;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 // Setting the current value raises no property notification.
-                if (this.AYLESW4mO8O == value)
+                if (this.fAllowDeferLayout == value)
                 {
                     return;
                 }
-                this.AYLESW4mO8O = value;
+                this.fAllowDeferLayout = value;
                 this.OnPropertyNameChanged("AllowDeferLayout");
             }
         }
@@ -708,15 +708,15 @@ namespace SydeMex.WinForms
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return this.w0wESRkdXja;
+                return this.fDeferLayoutUpdate;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 // A rebuild happens only when deferral is switched from on to off. Turning it on,
                 // or setting the current value again, does not rebuild.
-                bool flag = this.w0wESRkdXja && !value;
-                this.w0wESRkdXja = value;
+                bool flag = this.fDeferLayoutUpdate && !value;
+                this.fDeferLayoutUpdate = value;
                 if (flag)
                 {
                     this.FCellSet.Rebuild();
@@ -743,7 +743,7 @@ namespace SydeMex.WinForms
                 // removed only when that list exists and the cube is not disposed.
                 if (this.FCube != value && this.FCube != null)
                 {
-                    this.FCube.Disposed -= new EventHandler(this.dCeEGHxA7Sw);
+                    this.FCube.Disposed -= new EventHandler(this.CubeDisposed);
                     if (this.FCube.FEngineList != null && !this.FCube.IsDisposed2)
                     {
                         this.FCube.FEngineList.Remove(this.Engine);
@@ -755,10 +755,10 @@ namespace SydeMex.WinForms
                     this.Clear();
                     // A null cube clears the control and calls the same handler that is attached
                     // to the cube's Disposed event.
-                    this.dCeEGHxA7Sw(this, null);
+                    this.CubeDisposed(this, null);
                     return;
                 }
-                value.Disposed += new EventHandler(this.dCeEGHxA7Sw);
+                value.Disposed += new EventHandler(this.CubeDisposed);
                 // In chart mode, an active cube has its parent-child hierarchies converted before
                 // the structures are read.
                 if (this.CellsetMode == TCellsetMode.cmChart && this.FCube.Active)
@@ -771,6 +771,22 @@ namespace SydeMex.WinForms
                 this.FEngine = value.GetEngine(this);
                 this.SetActive(this.FCube.Active);
             }
+        }
+
+        /// <summary>
+        /// The cube is disposed (or the control was unbound from it): the control lets go of the
+        /// cube and of the engine the cube made for it.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void CubeDisposed(object sender, EventArgs e)
+        {
+            if (this.FCube != null)
+            {
+                this.FCube.Disposed -= new EventHandler(this.CubeDisposed);
+                this.SetActive(false);
+                this.FCube = null;
+            }
+            this.FEngine = null;
         }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false)]

@@ -37,8 +37,8 @@ namespace SydeMex.WinForms
         [Description("Sets the maximum number of rows in the Grid. If this value is 0 then an unlimited number of rows is allowed.")]
         public int MaxRowsInGrid
         {
-            get { return g6YEShicsxY; }
-            set { g6YEShicsxY = value; }
+            get { return fMaxRowsInGrid; }
+            set { fMaxRowsInGrid = value; }
         }
 
         /// <summary>
@@ -49,8 +49,8 @@ namespace SydeMex.WinForms
         [Description("Sets the maximum number of columns in the Grid. If this value is 0 then an unlimited number of columns is allowed.")]
         public int MaxColumnsInGrid
         {
-            get { return SUPESvZjSVx; }
-            set { SUPESvZjSVx = value; }
+            get { return fMaxColumnsInGrid; }
+            set { fMaxColumnsInGrid = value; }
         }
 
         /// <summary>
@@ -93,8 +93,8 @@ namespace SydeMex.WinForms
         [Description("Allows to hide some hierarchy members from the Cellset without applying any filter.")]
         public event EventHandler<TAllowDisplayMemberArgs> OnAllowDisplayMember
         {
-            add { p2eESY6PriF += value; }
-            remove { p2eESY6PriF -= value; }
+            add { fOnAllowDisplayMember += value; }
+            remove { fOnAllowDisplayMember -= value; }
         }
 
         /// <summary>
@@ -115,8 +115,8 @@ namespace SydeMex.WinForms
         [Description("Fired right after initialization of the measures list as you open the Cube.")]
         public event EventHandler OnInitMeasures
         {
-            add { ujNESQRl5KS += value; }
-            remove { ujNESQRl5KS -= value; }
+            add { fOnInitMeasures += value; }
+            remove { fOnInitMeasures -= value; }
         }
 
         #endregion Fields
@@ -263,10 +263,10 @@ namespace SydeMex.WinForms
                             FFilteredHierarchies.Add(FDimensions.FindHierarchy(TStreamUtils.ReadString(reader)));
                         break;
                     case Tags.tgOLAPGrid_PivotingBehavior:
-                        aNTES1vETCG = PivotingBehavior.CyriTia;
+                        fPivotingBehavior = PivotingBehavior.CyriTia;
                         break;
                     case Tags.tgOLAPGrid_HierarchiesDisplayMode:
-                        LOtESKt7kUs = HierarchiesDisplayMode.TableLike;
+                        fHierarchiesDisplayMode = HierarchiesDisplayMode.TableLike;
                         break;
                     case Tags.tgOLAPGrid_EOT:
                         // The layout tag is written on both the short and the full path, so

@@ -28,9 +28,9 @@ namespace SydeMex.WinForms
         public event EventHandler<AllowDrillActionEventArgs> AllowDrillAction
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            add { EjSESd9Gdv3 += value; }
+            add { fAllowDrillMemberAction += value; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            remove { EjSESd9Gdv3 -= value; }
+            remove { fAllowDrillMemberAction -= value; }
         }
 
         /// <summary>
@@ -44,10 +44,10 @@ namespace SydeMex.WinForms
         {
             // All handlers share one args object, so each sees the actions left by the previous
             // one. With no handlers the offered actions are returned unchanged.
-            if (EjSESd9Gdv3 != null)
+            if (fAllowDrillMemberAction != null)
             {
                 var eventArgs = new AllowDrillActionEventArgs(cell, actions);
-                EjSESd9Gdv3(this, eventArgs);
+                fAllowDrillMemberAction(this, eventArgs);
                 return eventArgs.Actions;
             }
 
@@ -100,17 +100,17 @@ namespace SydeMex.WinForms
         internal ResizeColumnMode ResizeColumnMode
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return this.RHIESfENRQC; }
+            get { return this.fResizeColumnMode; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 // An unchanged value returns early, so the cursor is not reset and no change
                 // notification fires.
-                if (this.RHIESfENRQC == value)
+                if (this.fResizeColumnMode == value)
                 {
                     return;
                 }
-                this.RHIESfENRQC = value;
+                this.fResizeColumnMode = value;
                 switch (value)
                 {
                     case ResizeColumnMode.SizeWidth:
@@ -144,15 +144,15 @@ namespace SydeMex.WinForms
         internal event PropertyChangedEventHandler PropertyNameChanged
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            add { F49ESNwvSxQ += value; }
+            add { fPropertyChanged += value; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            remove { F49ESNwvSxQ -= value; }
+            remove { fPropertyChanged -= value; }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal virtual void OnPropertyNameChanged(string APropertyName)
         {
-            if (F49ESNwvSxQ != null)
-                F49ESNwvSxQ(this, new PropertyChangedEventArgs(APropertyName));
+            if (fPropertyChanged != null)
+                fPropertyChanged(this, new PropertyChangedEventArgs(APropertyName));
         }
         
         #region Pager
@@ -212,7 +212,7 @@ namespace SydeMex.WinForms
         {
             // The updater is created on first access, so IsInitializeProcessed never sees null.
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return this.gXWESk1cH76 ?? (this.gXWESk1cH76 = new Updater()); }
+            get { return this.fUpdater ?? (this.fUpdater = new Updater()); }
         }
 
         internal bool IsInitializeProcessed
@@ -231,9 +231,9 @@ namespace SydeMex.WinForms
         internal virtual int CutLength
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return this.AmfESH3oWUy; }
+            get { return this.fCutLength; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { this.AmfESH3oWUy = value; }
+            set { this.fCutLength = value; }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal string CutLineOfText(string AText)
@@ -257,16 +257,16 @@ namespace SydeMex.WinForms
         public event DataConverterHandler DataConverter
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            add { pBBESwhbbVh += value; }
+            add { fDataConverter += value; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            remove { pBBESwhbbVh -= value; }
+            remove { fDataConverter -= value; }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void OnDataConverter(object sender, DataConverterHandlerArgs e)
         {
-            if (pBBESwhbbVh != null)
-                pBBESwhbbVh(sender, e);
+            if (fDataConverter != null)
+                fDataConverter(sender, e);
         }
 
         #endregion
@@ -399,30 +399,30 @@ namespace SydeMex.WinForms
         public event OnSerializeHandler OnBeforSave
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            add { G99ES28tP9y += value; }
+            add { fOnSerialize += value; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            remove { G99ES28tP9y -= value; }
+            remove { fOnSerialize -= value; }
         }
         public event EventHandler OnAfterSave
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            add { h1vESskHLGW += value; }
+            add { fAfterSerialize += value; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            remove { h1vESskHLGW -= value; }
+            remove { fAfterSerialize -= value; }
         }
         public event EventHandler OnBeforLoad
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            add { JPHESVXv2dt += value; }
+            add { fOnBeforLoad += value; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            remove { JPHESVXv2dt -= value; }
+            remove { fOnBeforLoad -= value; }
         }
         public event OnSerializeHandler OnAfterLoad
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            add { XnXES5F3PjO += value; }
+            add { fOnAfterLoad += value; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            remove { XnXES5F3PjO -= value; }
+            remove { fOnAfterLoad -= value; }
         }
 
         /// <summary>
@@ -432,29 +432,29 @@ namespace SydeMex.WinForms
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal virtual void BeforSave(object sender, OnSerializeArgs e)
         {
-            if (this.G99ES28tP9y != null)
-                this.G99ES28tP9y(this, e);
+            if (this.fOnSerialize != null)
+                this.fOnSerialize(this, e);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal virtual void AfterSave(object sender, EventArgs e)
         {
-            if (this.h1vESskHLGW != null)
-                this.h1vESskHLGW(this, e);
+            if (this.fAfterSerialize != null)
+                this.fAfterSerialize(this, e);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal virtual void BeforLoad(object sender, EventArgs e)
         {
-            if (this.JPHESVXv2dt != null)
-                this.JPHESVXv2dt(this, e);
+            if (this.fOnBeforLoad != null)
+                this.fOnBeforLoad(this, e);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal virtual void AfterLoad(object sender, OnSerializeArgs e)
         {
-            if (this.XnXES5F3PjO != null)
-                this.XnXES5F3PjO(this, e);
+            if (this.fOnAfterLoad != null)
+                this.fOnAfterLoad(this, e);
         }
 
         #region Streaming

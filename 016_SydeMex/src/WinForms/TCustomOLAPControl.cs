@@ -260,7 +260,7 @@ namespace SydeMex.WinForms
         internal TMeasures fMeasures;
         internal bool _IsReadXMLProcessing;
 
-        private bool fInternalFlag = false;
+        private bool fAllowPaging = false;
 
         internal bool FActive
         {
@@ -331,9 +331,9 @@ namespace SydeMex.WinForms
         /// </summary>
         internal HistoryManager fHistory;
 
-        private bool fInternalState = false;
+        private bool fFinalized = false;
 
-        private int fInternalCounter;
+        private int fLinesInPage;
 
         /// <summary>
         /// Min lines in page -- width hint
@@ -354,7 +354,7 @@ namespace SydeMex.WinForms
 
         private EventHandler<TGridEventArgs> fGridEvent;
 
-        private bool fInternalOption;
+        private bool fDeferLayoutUpdate;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ClearDrawCachesHandler(
@@ -805,13 +805,13 @@ namespace SydeMex.WinForms
             this.FFilteredLevels = (List<TLevel>)null;
             // Handlers are removed from a ToArray snapshot, so the loop stays valid even if
             // unsubscribing alters the list.
-            if (this.e84ESyHUc7f != null)
+            if (this._OnGridEvent != null)
             {
-                foreach (EventHandler<TGridEventArgs> eventHandler in this.e84ESyHUc7f.ToArray())
+                foreach (EventHandler<TGridEventArgs> eventHandler in this._OnGridEvent.ToArray())
                     this.OnGridEvent -= eventHandler;
-                this.e84ESyHUc7f.Clear();
+                this._OnGridEvent.Clear();
             }
-            this.e84ESyHUc7f = (List<EventHandler<TGridEventArgs>>)null;
+            this._OnGridEvent = (List<EventHandler<TGridEventArgs>>)null;
             if (this.fCellSetTable != null)
                 this.fCellSetTable.Dispose();
             this.fCellSetTable = (System.Data.DataTable)null;
@@ -840,12 +840,12 @@ namespace SydeMex.WinForms
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return this.BBLESxk0Dwg;
+                return this.fGridInvalide;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                this.BBLESxk0Dwg = value;
+                this.fGridInvalide = value;
             }
         }
 
@@ -871,10 +871,10 @@ namespace SydeMex.WinForms
                 // While the mode updater is busy, ModeChanged is deferred to its UpdateEnd. The
                 // handler is removed before being added so repeated mode changes during one update
                 // subscribe it only once.
-                if (this.fModeUpdater.IsBusy)
+                if (this.ModeUpdater.IsBusy)
                 {
-                    this.fModeUpdater.UpdateEnd -= new EventHandler(this.fXQEG5cmasN);
-                    this.fModeUpdater.UpdateEnd += new EventHandler(this.fXQEG5cmasN);
+                    this.ModeUpdater.UpdateEnd -= new EventHandler(this.FModeUpdater_UpdateEnd);
+                    this.ModeUpdater.UpdateEnd += new EventHandler(this.FModeUpdater_UpdateEnd);
                 }
                 else
                 {
@@ -896,20 +896,20 @@ namespace SydeMex.WinForms
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return this.aBRESTvsK06;
+                return this.fAllowDrilling;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                if (this.aBRESTvsK06 == value)
+                if (this.fAllowDrilling == value)
                     return;
-                this.aBRESTvsK06 = value;
+                this.fAllowDrilling = value;
             }
         }
 
         private Updater fModeUpdater;
 
-        private bool fInternalSwitch;
+        private bool fGridInvalide;
 
         private EventHandler<TPivotEventArgs> fOnPivot;
 
@@ -942,7 +942,7 @@ namespace SydeMex.WinForms
             }
         }
 
-        private ResizeColumnMode fResizeColumnMode = ResizeColumnMode.Simple;
+        private ResizeColumnMode fResizeColumnMode = ResizeColumnMode.None;
 
         private PropertyChangedEventHandler fPropertyChanged;
 
@@ -982,17 +982,17 @@ namespace SydeMex.WinForms
             }
         }
 
-        private int fInternalValue;
+        private int fCutLength = 50;
 
         private DataConverterHandler fDataConverter;
 
         private OnSerializeHandler fOnSerialize;
 
-        private EventHandler fAuxHandler1;
+        private EventHandler fOnInitMeasures;
 
-        private EventHandler fAuxHandler2;
+        private EventHandler fOnBeforLoad;
 
-        private OnSerializeHandler fOnSerialize2;
+        private OnSerializeHandler fOnAfterLoad;
 
         private Updater fUpdater2 = new Updater();
     }

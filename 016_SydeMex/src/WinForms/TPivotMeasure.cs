@@ -222,7 +222,7 @@ namespace SydeMex.WinForms
                 fPivotList.Clear();
             fPivotList = AGrid.InstanceFabrica.GetMeasureList();
             TCellsetMode cellsetMode = AGrid.CellsetMode;
-            if (cellsetMode == TCellsetMode.cmTable)
+            if (cellsetMode == TCellsetMode.cmGrid)
             {
                 fPivotList.Init(TPivotPanelType.pptMeasure, TPivotPanelType.pptMeasure);
                 InitTableMode(AGrid);
