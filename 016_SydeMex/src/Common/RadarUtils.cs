@@ -32,6 +32,13 @@ namespace SydeMex.Common
         {
             return ResourceManager.GetString(name);
         }
+
+        /// <summary>The string stored under the name with the values put in its {0}, {1}... places.</summary>
+        internal static string GetResStr(string name, params object[] args)
+        {
+            string s = GetResStr(name);
+            return s == null ? null : string.Format(s, args);
+        }
 #endif
 
         internal static string Join(string separator, List<string> values)

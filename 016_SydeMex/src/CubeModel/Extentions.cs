@@ -50,7 +50,19 @@ namespace SydeMex.Common
         {
             return grid is SydeMex.WinForms.Analysis.TOLAPAnalysis;
         }
+
+        /// <summary>The control as the analysis control, or null when it is another control.</summary>
+        internal static SydeMex.WinForms.Analysis.TOLAPAnalysis AsOLAPAnalysis(this SydeMex.WinForms.TCustomOLAPControl grid)
+        {
+            return grid as SydeMex.WinForms.Analysis.TOLAPAnalysis;
+        }
 #endif
+
+        /// <summary>True when the number is no value to show or draw (NaN or infinite).</summary>
+        public static bool IsInvalid(this double value)
+        {
+            return double.IsNaN(value) || double.IsInfinity(value);
+        }
 
         public static void ForEach<T>(this IEnumerable<T> source, Action<T> action)
         {

@@ -7,5 +7,12 @@ namespace SydeMex.WinForms
 {
     public abstract class TBaseOLAPGridSerializer<T1, T2> : TBaseOLAPGridSerializer
     {
+        protected TBaseOLAPGridSerializer()
+        {
+        }
+
+        internal TBaseOLAPGridSerializer(TCustomOLAPControl grid, bool OnlyGraphicalPart) : base(grid, OnlyGraphicalPart)
+        {
+        }
     }
 }

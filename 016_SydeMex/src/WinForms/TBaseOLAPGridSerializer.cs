@@ -5,7 +5,27 @@ using System.Windows.Forms;
 
 namespace SydeMex.WinForms
 {
-    public abstract class TBaseOLAPGridSerializer
+    /// <summary>
+    /// The serializer of a control: the layout (TOLAPAxisLayoutSerializer) with the appearance that
+    /// the grid and chart serializers add.
+    /// </summary>
+    public abstract class TBaseOLAPGridSerializer : TOLAPAxisLayoutSerializer
     {
+        protected TBaseOLAPGridSerializer()
+        {
+        }
+
+        internal TBaseOLAPGridSerializer(TCustomOLAPControl grid, bool OnlyGraphicalPart)
+        {
+            fGrid = grid;
+            LoadFrom(grid, OnlyGraphicalPart);
+        }
+
+        /// <summary>The serializer that the control's factory makes for it.</summary>
+        internal static TBaseOLAPGridSerializer GetSerializer(TCustomOLAPControl grid)
+        {
+            TOLAPControlGeneral g = grid as TOLAPControlGeneral;
+            return g == null ? null : g.InstanceFabrica.GetSerializer(false);
+        }
     }
 }

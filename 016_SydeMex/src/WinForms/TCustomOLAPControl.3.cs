@@ -24,8 +24,8 @@ namespace SydeMex.WinForms
             {
                 // Both event types record a history step. geActiveChanged wipes the history
                 // instead. Other types only notify handlers.
-                case TGridEventType.geBeforeChange:
-                case TGridEventType.geStructureChanged:
+                case TGridEventType.geEndUpdate:
+                case TGridEventType.geChangeCubeStructure:
                     fHistory.DoAction();
                     break;
                 case TGridEventType.geActiveChanged:

@@ -302,7 +302,7 @@ namespace SydeMex.WinForms
         {
             TStreamUtils.WriteTag(writer, Tags.tgCommonStream);
             
-            if ((lContent & TStreamContent.CubeAndMetadata) > 0)
+            if ((lContent & TStreamContent.CubeData) > 0)
             {
                 TStreamUtils.WriteStreamedObject(writer, Cube, Tags.tgCommonStream_OLAPCube);
             }
@@ -314,7 +314,7 @@ namespace SydeMex.WinForms
                 lProps = TWriteProperty.wpAxisLayout;
             }
 
-            if ((lContent & TStreamContent.Appearance) > 0)
+            if ((lContent & TStreamContent.GridAppearance) > 0)
             {
                 TWriteProperty lAppearance = TWriteProperty.wpPivotAppearance | TWriteProperty.wpDockAppearance | TWriteProperty.wpGridAppearance 
                     | TWriteProperty.wpConditionalFormat | TWriteProperty.wpChart | TWriteProperty.wpControls | TWriteProperty.wpChartState;

@@ -462,13 +462,13 @@ namespace SydeMex.WinForms
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void WriteStreamContent(BinaryWriter writer, TStreamContent StreamContent, byte[] UserData)
         {
-            SaveStreamContent(writer, StreamContent, UserData);
+            WriteInUserReadable(writer, StreamContent, UserData);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void WriteStreamContentCompressed(BinaryWriter writer, TStreamContent StreamContent, byte[] UserData)
         {
-            SaveStreamContentCompressed(writer, StreamContent, UserData);
+            WriteCompressed(writer, StreamContent, UserData);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -617,7 +617,7 @@ namespace SydeMex.WinForms
             UserData = null;
             try
             {
-                ReadUserData(reader, out UserData);
+                ReadURCFStream(reader, out UserData);
             }
             catch (Exception ex)
             {
