@@ -15,8 +15,19 @@ using SydeMex.Common;
 
 namespace SydeMex.Common {
     /// <summary>
-    /// Tree node type with no members of its own; it adds nothing to TreeNode.
+    /// A node of the cube structure tree, made with the images of the control's image list.
     /// </summary>
     internal class TTreeCubeViewNode : TreeNode {
+        internal TTreeCubeViewNode(string AText) : base(AText) {
+        }
+
+        internal TTreeCubeViewNode(string AText, SydeMex.WinForms.TOLAPControlGeneral.TImages AImage)
+            : this(AText, AImage, AImage) {
+        }
+
+        internal TTreeCubeViewNode(string AText, SydeMex.WinForms.TOLAPControlGeneral.TImages AImage,
+            SydeMex.WinForms.TOLAPControlGeneral.TImages ASelectedImage)
+            : base(AText, (int)AImage, (int)ASelectedImage) {
+        }
     }
 }

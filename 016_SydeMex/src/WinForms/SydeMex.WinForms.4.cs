@@ -643,7 +643,7 @@ namespace SydeMex.WinForms
         public Boolean ShowSettingDialog()
         {            
             // Only MDX mode has this dialog. Other modes return false without showing anything.
-            if (CellsetMode == OLAPGridMode.gmMDX)
+            if (Mode == OLAPGridMode.gmQueryResult)
             {
                 using (TSettingsDialogBase _k = InstanceFabrica.GetSettingsDialog())
                 {

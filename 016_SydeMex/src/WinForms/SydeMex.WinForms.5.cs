@@ -83,21 +83,21 @@ internal class MetaMember : SydeMex.Common.IStreamedObject {
             
             // An expand stays on the same level, so its child is checked at the same curIndex and
             // is always kept, whatever that check returns.
-            if (kvp.Value == SydeMex.Common.TPossibleDrillActions.dmdDrillExpand) {
+            if (kvp.Value == SydeMex.Common.TPossibleDrillActions.esParentChild) {
                 kvp.Key.DoSync(levels, curIndex);
                 dm.Add(kvp.Key, kvp.Value);
             } else if (curLevelIndex != levels.Count - 1) {
           
                 // A drill-down survives only if its child's level is the one directly after this
                 // level in the new order.
-                if (kvp.Value == SydeMex.Common.TPossibleDrillActions.dmdDrillDown) {
+                if (kvp.Value == SydeMex.Common.TPossibleDrillActions.esNextLevel) {
                     TLevel nextLevel = levels[curLevelIndex + 1];
                     if (nextLevel == kvp.Key.Level) {
                         dm.Add(kvp.Key, kvp.Value);
                         kvp.Key.DoSync(levels, curIndex + 1);
                     }
                 }
-                else if (kvp.Value == SydeMex.Common.TPossibleDrillActions.dmdDrillAcross) {
+                else if (kvp.Value == SydeMex.Common.TPossibleDrillActions.esNextHierarchy) {
                    
                     // A drill-across targets the first later level from a different hierarchy. If
                     // no such level exists, nextLevel stays null and the entry is dropped, unless
@@ -135,19 +135,19 @@ internal class MetaMember : SydeMex.Common.IStreamedObject {
     void SydeMex.Common.IStreamedObject.WriteStream(BinaryWriter writer, object options) {
         // The record is tag-delimited: begin, level name, optional member name, optional child
         // count with children, and end. ReadStream expects the same tags.
-        SydeMex.Common.TStreamUtils.WriteTag(writer, SydeMex.Common.Tags.tagMetaBegin);
+        SydeMex.Common.TStreamUtils.WriteTag(writer, SydeMex.Common.Tags.tgMetaMember);
 
-        SydeMex.Common.TStreamUtils.WriteTag(writer, SydeMex.Common.Tags.tagMetaLevel);
+        SydeMex.Common.TStreamUtils.WriteTag(writer, SydeMex.Common.Tags.tgMetaMember_Level);
         SydeMex.Common.TStreamUtils.WriteString(writer, Level.UniqueName);
         // A root node is written without a member tag. On reading, a member tag found without
         // MetaParent throws.
         if (Parent != null) {
-            SydeMex.Common.TStreamUtils.WriteTag(writer, SydeMex.Common.Tags.tagMetaMember);
+            SydeMex.Common.TStreamUtils.WriteTag(writer, SydeMex.Common.Tags.tgMetaMember_Member);
             SydeMex.Common.TStreamUtils.WriteString(writer, Parent.UniqueName);
         }
 
         if (DrilledMembers.Count > 0) {
-            SydeMex.Common.TStreamUtils.WriteTag(writer, SydeMex.Common.Tags.tagMetaDrilledMembers);
+            SydeMex.Common.TStreamUtils.WriteTag(writer, SydeMex.Common.Tags.tgMetaMember_Drilled);
             SydeMex.Common.TStreamUtils.WriteInt32(writer, DrilledMembers.Count);
             foreach (KeyValuePair<MetaMember, SydeMex.Common.TPossibleDrillActions> kvp in DrilledMembers) {
                 SydeMex.Common.TStreamUtils.WriteStreamedObject(writer, kvp.Key);
@@ -155,7 +155,7 @@ internal class MetaMember : SydeMex.Common.IStreamedObject {
             }
         }
 
-        SydeMex.Common.TStreamUtils.WriteTag(writer, SydeMex.Common.Tags.tagMetaEnd);
+        SydeMex.Common.TStreamUtils.WriteTag(writer, SydeMex.Common.Tags.tgMetaMember_EOT);
     }
 
     [MethodImplAttribute(MethodImplOptions.NoInlining)]
@@ -166,21 +166,21 @@ internal class MetaMember : SydeMex.Common.IStreamedObject {
 
         DrilledMembers.Clear();
 
-        SydeMex.Common.TStreamUtils.CheckTag(reader, SydeMex.Common.Tags.tagMetaBegin);
+        SydeMex.Common.TStreamUtils.CheckTag(reader, SydeMex.Common.Tags.tgMetaMember);
 
         bool stop = false;
         while (!stop) {
             SydeMex.Common.Tags tag = SydeMex.Common.TStreamUtils.ReadTag(reader);
             switch (tag) {
-                case SydeMex.Common.Tags.tagMetaLevel:
+                case SydeMex.Common.Tags.tgMetaMember_Level:
                     Level = pivot.Dimensions.FindLevel(SydeMex.Common.TStreamUtils.ReadString(reader));
                     break;
-                case SydeMex.Common.Tags.tagMetaMember:
+                case SydeMex.Common.Tags.tgMetaMember_Member:
                     if (MetaParent == null)
                         throw new Exception("Unexpected member.");
                     Parent = MetaParent.Level.FindMember(SydeMex.Common.TStreamUtils.ReadString(reader));
                     break;
-                case SydeMex.Common.Tags.tagMetaDrilledMembers:
+                case SydeMex.Common.Tags.tgMetaMember_Drilled:
                     int dnum = SydeMex.Common.TStreamUtils.ReadInt32(reader);
                     for (int dii = 0; dii < dnum; dii++) {
                         // Each child is created with this node as MetaParent, so its member name
@@ -191,7 +191,7 @@ internal class MetaMember : SydeMex.Common.IStreamedObject {
                         DrilledMembers.Add(meta, action);
                     }
                     break;
-                case SydeMex.Common.Tags.tagMetaEnd:
+                case SydeMex.Common.Tags.tgMetaMember_EOT:
                     stop = true;
                     break;
                 default:

@@ -97,6 +97,25 @@ namespace SydeMex.WinForms
             }
         }
 
+        private int fCursorChangeCounter;
+        private Cursor fCursorBeforeChange;
+
+        /// <summary>Shows the cursor until the matching EndCursorChange; nested calls restore the first cursor at the outermost end.</summary>
+        internal void BeginCursorChange(Cursor ACursor)
+        {
+            if (fCursorChangeCounter++ == 0)
+                fCursorBeforeChange = Cursor;
+            Cursor = ACursor;
+        }
+
+        internal void EndCursorChange()
+        {
+            if (fCursorChangeCounter == 0)
+                return;
+            if (--fCursorChangeCounter == 0)
+                Cursor = fCursorBeforeChange;
+        }
+
         internal ResizeColumnMode ResizeColumnMode
         {
             [MethodImpl(MethodImplOptions.NoInlining)]

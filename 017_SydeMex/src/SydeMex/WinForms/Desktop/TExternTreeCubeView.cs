@@ -90,7 +90,7 @@ namespace SydeMex.WinForms.Desktop
 			Nodes.Clear();
 
 			TTreeCubeViewNode
-			    measSupprNode = new TTreeCubeViewNode(RadarUtils.GetResStr("rsMeasures"), TOLAPControlGeneral.TImages.MeasuresFolder),
+			    measSupprNode = new TTreeCubeViewNode(RadarUtils.GetResStr("rsMeasures"), TOLAPControlGeneral.TImages.MeasuresRoot),
 			    dimensNode = null;
 
 			Nodes.Add(measSupprNode);
@@ -107,11 +107,11 @@ namespace SydeMex.WinForms.Desktop
 				{
 					if (KPISuppFolder == null)
 					{
-						KPISuppFolder = new TTreeCubeViewNode(RadarUtils.GetResStr("rsKPIs"), TOLAPControlGeneral.TImages.KPIFolder);
+						KPISuppFolder = new TTreeCubeViewNode(RadarUtils.GetResStr("rsKPIs"), TOLAPControlGeneral.TImages.picKPI);
                         KPISuppFolder.Tag = "KPI";
 						Nodes.Add(KPISuppFolder);
 					}
-					var nodeKPI = new TTreeCubeViewNode(measure.DisplayName, TOLAPControlGeneral.TImages.KPI);
+					var nodeKPI = new TTreeCubeViewNode(measure.DisplayName, TOLAPControlGeneral.TImages.picKPI);
 					nodeKPI.Tag = measure;
 					KPISuppFolder.Nodes.Add(nodeKPI);
 				}
@@ -119,7 +119,7 @@ namespace SydeMex.WinForms.Desktop
 				{
 					if (measure.DisplayFolder.Length == 0)
 				    {
-				        TTreeCubeViewNode measNode = new TTreeCubeViewNode(measure.DisplayName, TOLAPControlGeneral.TImages.Measure);
+				        TTreeCubeViewNode measNode = new TTreeCubeViewNode(measure.DisplayName, TOLAPControlGeneral.TImages.MeasureFile);
 				        measNode.Tag = measure;
 				        measSupprNode.Nodes.Add(measNode);
 				    }
@@ -143,12 +143,12 @@ namespace SydeMex.WinForms.Desktop
 				                if (parentNode == null)
 				                {
 				                    parentNode = new TTreeCubeViewNode(supprStr, TOLAPControlGeneral.TImages.Folder,
-				                        TOLAPControlGeneral.TImages.FolderOpen);
+				                        TOLAPControlGeneral.TImages.FolderOpened);
 				                    suppr.Nodes.Add(parentNode);
 				                }
 				                suppr = parentNode;
 				            }
-				            TTreeCubeViewNode measNode = new TTreeCubeViewNode(measure.DisplayName, TOLAPControlGeneral.TImages.Measure);
+				            TTreeCubeViewNode measNode = new TTreeCubeViewNode(measure.DisplayName, TOLAPControlGeneral.TImages.MeasureFile);
 				            measNode.Tag = measure;
 				            parentNode.Nodes.Add(measNode);
 				        }
@@ -169,7 +169,7 @@ namespace SydeMex.WinForms.Desktop
                 if (!dimension.Visible)
 					continue;
 
-				dimensNode = new TTreeCubeViewNode(dimension.DisplayName, TOLAPControlGeneral.TImages.Dimens);
+				dimensNode = new TTreeCubeViewNode(dimension.DisplayName, TOLAPControlGeneral.TImages.FolderDimen);
 				dimensNode.Tag = dimension;
 				Nodes.Add(dimensNode);
 				hlNode = null;
@@ -195,7 +195,7 @@ namespace SydeMex.WinForms.Desktop
 				        if (dimSupprNode == null)
 				        {
 				            dimSupprNode = new TTreeCubeViewNode(hlNode.CubeHierarchy.DisplayFolder,
-				                TOLAPControlGeneral.TImages.Folder, TOLAPControlGeneral.TImages.FolderOpen);
+				                TOLAPControlGeneral.TImages.Folder, TOLAPControlGeneral.TImages.FolderOpened);
 				            dimensNode.Nodes.Add(dimSupprNode);
 				        }
 
