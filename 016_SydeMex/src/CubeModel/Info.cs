@@ -22,7 +22,7 @@ namespace SydeMex.WinForms
         internal const string rsLeftBracket = "[";
         internal const string rsRightBracket = "]";
         internal const string rsMemberDelimiter = ".";
-        internal const string rsFieldSeparator = ";";
+        internal const char rsFieldSeparator = ';';
         internal const string rsPrimaryIndexName = "PrimaryIndex";
 
         internal static bool IsInteger(Type t)
@@ -97,10 +97,10 @@ namespace SydeMex.WinForms
         {
             if (string.IsNullOrEmpty(list) || pos >= list.Length)
                 return string.Empty;
-            int end = list.IndexOf(rsFieldSeparator, pos, StringComparison.Ordinal);
+            int end = list.IndexOf(rsFieldSeparator, pos);
             if (end < 0) end = list.Length;
             string result = list.Substring(pos, end - pos).Trim();
-            pos = end + rsFieldSeparator.Length;
+            pos = end + 1;
             return result;
         }
 

@@ -38,6 +38,16 @@ namespace SydeMex.WinForms
             return null;
         }
 
+        /// <summary>The cube's measure on the table's field (the cube editor marks the field's list item with it).</summary>
+        internal TCubeMeasure FindByMeasure(string dataTable, string sourceField)
+        {
+            if (FCube == null) return null;
+            foreach (TCubeMeasure m in FCube.Measures)
+                if (m.FDataTable == dataTable && m.FSourceField == sourceField)
+                    return m;
+            return null;
+        }
+
         public TCubeDimension Find(string uniqueName)
         {
             foreach (TCubeDimension d in this)

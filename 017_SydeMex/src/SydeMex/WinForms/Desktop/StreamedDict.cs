@@ -36,7 +36,7 @@ namespace SydeMex.WinForms.Desktop
 			{
 				var idx = new TIndexTree(m_Tree.DataIndex);
 				idx.Active = true;
-				List<TPageItem> pageitems = idx.GetPageItems();
+				IEnumerable<TPageItem> pageitems = idx.GetPageItems();
 				foreach (TPageItem item in pageitems)
 					base.Add(item.Key, (int)item.Value);
 				idx.Reset();

@@ -301,7 +301,7 @@ namespace SydeMex.WinForms.Desktop
         internal bool AlreadyPresentDateTime(TCubeDimension ADim)
         {
             foreach (TCubeHierarchy tmpHierarchy in ADim.Hierarchies)
-                if (tmpHierarchy.BIMembersType != TBIMembersType.tBIUndefined)
+                if (tmpHierarchy.BIMembersType != TBIMembersType.ltNone)
                     return true;
 
             return false;
@@ -512,14 +512,14 @@ namespace SydeMex.WinForms.Desktop
             if (cubeHierarchy != null)
             {
                 TCubeHierarchy ResultHierarchy = null;
-                if ((cubeHierarchy.Origin != THierarchyOrigin.hoUserDefined || cubeHierarchy.TypeOfMembers != THierarchyDataType.htDatetime))
+                if ((cubeHierarchy.Origin != THierarchyOrigin.hoUserDefined || cubeHierarchy.TypeOfMembers != THierarchyDataType.htDates))
                 {
                     var cDim = cubeHierarchy.Dimension;
 
-                    // htUndefined parents also match, since a parent built without a data column
+                    // htCommon parents also match, since a parent built without a data column
                     // keeps an undefined type.
-                    Func<TCubeHierarchy, TCubeHierarchy, bool> selector = (c, ch) => c.Origin == THierarchyOrigin.hoUserDefined && (c.TypeOfMembers == THierarchyDataType.htDatetime || (c.TypeOfMembers == THierarchyDataType.htUndefined)) && c.DataTable == ch.DataTable && c.DisplayField == ch.DisplayField;
-                    Func<TCubeHierarchy, TCubeHierarchy, bool> childSelector = (c, ch) => c.Origin == THierarchyOrigin.hoAttribute && c.BIMembersType != TBIMembersType.tBIUndefined && c.DataTable == ch.DataTable && c.DisplayField == ch.DisplayField;
+                    Func<TCubeHierarchy, TCubeHierarchy, bool> selector = (c, ch) => c.Origin == THierarchyOrigin.hoUserDefined && (c.TypeOfMembers == THierarchyDataType.htDates || (c.TypeOfMembers == THierarchyDataType.htCommon)) && c.DataTable == ch.DataTable && c.DisplayField == ch.DisplayField;
+                    Func<TCubeHierarchy, TCubeHierarchy, bool> childSelector = (c, ch) => c.Origin == THierarchyOrigin.hoAttribute && c.BIMembersType != TBIMembersType.ltNone && c.DataTable == ch.DataTable && c.DisplayField == ch.DisplayField;
 
                     ResultHierarchy = cDim.Hierarchies.FirstOrDefault((x) => selector(x, cubeHierarchy));
 
@@ -527,7 +527,7 @@ namespace SydeMex.WinForms.Desktop
                     {
                         foreach (TCubeHierarchy cch in cDim.Hierarchies)
                         {
-                            if (cch.Origin == THierarchyOrigin.hoUserDefined && (cch.TypeOfMembers == THierarchyDataType.htDatetime || cch.TypeOfMembers == THierarchyDataType.htUndefined))
+                            if (cch.Origin == THierarchyOrigin.hoUserDefined && (cch.TypeOfMembers == THierarchyDataType.htDates || cch.TypeOfMembers == THierarchyDataType.htCommon))
                             {
                                 foreach (var cChild in cch.ChildrenList)
                                     if (childSelector(cChild, cubeHierarchy))
@@ -620,18 +620,18 @@ namespace SydeMex.WinForms.Desktop
             if (b == null)
                 return;
             // The checks run in order and the last match wins. A type that matches none stays
-            // htUndefined.
-            h.TypeOfMembers = THierarchyDataType.htUndefined;
+            // htCommon.
+            h.TypeOfMembers = THierarchyDataType.htCommon;
 
             if (Info.IsDateTime(b.DataType))
-                h.TypeOfMembers = THierarchyDataType.htDatetime;
+                h.TypeOfMembers = THierarchyDataType.htDates;
             if (Info.IsNumeric(b.DataType))
-                h.TypeOfMembers = THierarchyDataType.htNumeric;
+                h.TypeOfMembers = THierarchyDataType.htNumbers;
             if (Info.IsString(b.DataType))
-                h.TypeOfMembers = THierarchyDataType.htString;
-            // Byte columns are typed as boolean.
+                h.TypeOfMembers = THierarchyDataType.htStrings;
+            // Byte columns get htBytes.
             if (Info.IsBytes(b.DataType))
-                h.TypeOfMembers = THierarchyDataType.htBoolean;
+                h.TypeOfMembers = THierarchyDataType.htBytes;
         }
 
         internal TCubeHierarchy AddHierToNewDim(object sender, TManagerArgs e)
@@ -697,7 +697,7 @@ namespace SydeMex.WinForms.Desktop
                 {
                     if ((tmpChild.FDataTable == e.CubeHierarchy.FDataTable)
                         && (tmpChild.FDisplayField == e.CubeHierarchy.FDisplayField)
-                        && (tmpChild.BIMembersType != TBIMembersType.tBIUndefined) && (tmpChild != e.CubeHierarchy)
+                        && (tmpChild.BIMembersType != TBIMembersType.ltNone) && (tmpChild != e.CubeHierarchy)
                         )
                     {
                         tmpReserveHierarchy = tmpChild;

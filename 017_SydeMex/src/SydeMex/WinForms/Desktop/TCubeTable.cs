@@ -402,7 +402,7 @@ namespace SydeMex.WinForms.Desktop
                 {
                     foreach (TCubeHierarchy d1 in d.Hierarchies)
                     {
-                        if (d1.Origin != THierarchyOrigin.hoMondrian
+                        if (d1.Origin != THierarchyOrigin.hoNamedSet
                             && d1.FDataTable == FDataTable.TableName)
                         {
                             if (d1.CalculatedByRows)

@@ -213,18 +213,18 @@ namespace SydeMex.WinForms.Desktop
 		/// </summary>
 		void IStreamedObject.WriteStream(BinaryWriter writer, object options)
 		{
-			TStreamUtils.WriteTag(writer, Tags.TagColumn);
-			TStreamUtils.WriteTag(writer, Tags.TagColumnDataType); TStreamUtils.WriteType(writer, fDataType);
-			TStreamUtils.WriteTag(writer, Tags.TagColumnColumnName); TStreamUtils.WriteString(writer, fColumnName);
-			TStreamUtils.WriteTag(writer, Tags.TagColumnCaption); TStreamUtils.WriteString(writer, fCaption);
-			TStreamUtils.WriteTag(writer, Tags.TagColumnCalculated); TStreamUtils.WriteBoolean(writer, fCalculated);
+			TStreamUtils.WriteTag(writer, Tags.tgDataColumn);
+			TStreamUtils.WriteTag(writer, Tags.tgDataColumn_DataType); TStreamUtils.WriteType(writer, fDataType);
+			TStreamUtils.WriteTag(writer, Tags.tgDataColumn_ColumnName); TStreamUtils.WriteString(writer, fColumnName);
+			TStreamUtils.WriteTag(writer, Tags.tgDataColumn_Caption); TStreamUtils.WriteString(writer, fCaption);
+			TStreamUtils.WriteTag(writer, Tags.tgDataColumn_Calculated); TStreamUtils.WriteBoolean(writer, fCalculated);
 			// The enum is stored as one byte, so only values 0 to 255 round-trip.
-			TStreamUtils.WriteTag(writer, Tags.TagColumnBITypeX); TStreamUtils.WriteByte(writer, (byte)fBIType);
-			TStreamUtils.WriteTag(writer, Tags.TagColumnSourceColumnName); TStreamUtils.WriteString(writer, fSourceColumnName);
-			TStreamUtils.WriteTag(writer, Tags.TagColumnSourceColumnFormat); TStreamUtils.WriteString(writer, fSourceColumnFormat);
-			TStreamUtils.WriteTag(writer, Tags.TagColumnIsBLOB); TStreamUtils.WriteBoolean(writer, fIsBLOB);
-			TStreamUtils.WriteTag(writer, Tags.TagColumnSize); TStreamUtils.WriteInt32(writer, fSize);
-			TStreamUtils.WriteTag(writer, Tags.TagColumnEnd);
+			TStreamUtils.WriteTag(writer, Tags.tgDataColumn_BIType); TStreamUtils.WriteByte(writer, (byte)fBIType);
+			TStreamUtils.WriteTag(writer, Tags.tgDataColumn_SourceColumnName); TStreamUtils.WriteString(writer, fSourceColumnName);
+			TStreamUtils.WriteTag(writer, Tags.tgDataColumn_SourceColumnFormat); TStreamUtils.WriteString(writer, fSourceColumnFormat);
+			TStreamUtils.WriteTag(writer, Tags.tgDataColumn_IsBLOB); TStreamUtils.WriteBoolean(writer, fIsBLOB);
+			TStreamUtils.WriteTag(writer, Tags.tgDataColumn_Size); TStreamUtils.WriteInt32(writer, fSize);
+			TStreamUtils.WriteTag(writer, Tags.tgDataColumn_EOT);
 		}
 
 		/// <summary>
@@ -232,41 +232,41 @@ namespace SydeMex.WinForms.Desktop
 		/// </summary>
 		void IStreamedObject.ReadStream(BinaryReader reader, object options)
 		{
-			TStreamUtils.CheckTag(reader, Tags.TagColumn);
+			TStreamUtils.CheckTag(reader, Tags.tgDataColumn);
 			bool termin = false;
 			while (!termin)
 			{
 				Tags tag = TStreamUtils.ReadTag(reader);
 				switch (tag)
 				{
-					case Tags.TagColumnDataType:
+					case Tags.tgDataColumn_DataType:
 						fDataType = TStreamUtils.ReadType(reader);
 						break;
-					case Tags.TagColumnColumnName:
+					case Tags.tgDataColumn_ColumnName:
 						fColumnName = TStreamUtils.ReadString(reader);
 						break;
-					case Tags.TagColumnCaption:
+					case Tags.tgDataColumn_Caption:
 						fCaption = TStreamUtils.ReadString(reader);
 						break;
-					case Tags.TagColumnCalculated:
+					case Tags.tgDataColumn_Calculated:
 						fCalculated = TStreamUtils.ReadBoolean(reader);
 						break;
-					case Tags.TagColumnBITypeX:
+					case Tags.tgDataColumn_BIType:
 						fBIType = (TBIMembersType)TStreamUtils.ReadByte(reader);
 						break;
-					case Tags.TagColumnSourceColumnName:
+					case Tags.tgDataColumn_SourceColumnName:
 						fSourceColumnName = TStreamUtils.ReadString(reader);
 						break;
-					case Tags.TagColumnSourceColumnFormat:
+					case Tags.tgDataColumn_SourceColumnFormat:
 						fSourceColumnFormat = TStreamUtils.ReadString(reader);
 						break;
-					case Tags.TagColumnIsBLOB:
+					case Tags.tgDataColumn_IsBLOB:
 						fIsBLOB = TStreamUtils.ReadBoolean(reader);
 						break;
-					case Tags.TagColumnSize:
+					case Tags.tgDataColumn_Size:
 						fSize = TStreamUtils.ReadInt32(reader);
 						break;
-					case Tags.TagColumnEnd:
+					case Tags.tgDataColumn_EOT:
 						termin = true;
 						break;
 					default:

@@ -179,7 +179,7 @@ namespace SydeMex.WinForms.Desktop
 
 		void IStreamedObject.ReadStream(BinaryReader reader, object options)
 		{
-			TStreamUtils.CheckTag(reader, Tags.TagList);
+			TStreamUtils.CheckTag(reader, Tags.tgList);
 			Clear();
 			bool termin = false;
 			while (!termin)
@@ -187,17 +187,17 @@ namespace SydeMex.WinForms.Desktop
 				Tags tag = TStreamUtils.ReadTag(reader);
 				switch (tag)
 				{
-					case Tags.TagListCount:
+					case Tags.tgList_Count:
 						TStreamUtils.ReadInt32(reader);
 						break;
-					case Tags.TagListItem:
+					case Tags.tgList_Item:
 						TDataColumn C = new TDataColumn();
 						// The owning table is set before the body is read and again by Add.
 						C.fTable = fDataTable;
 						TStreamUtils.ReadStreamedObject(reader, C);
 						Add(C);
 						break;
-					case Tags.TagListEnd:
+					case Tags.tgList_EOT:
 						termin = true;
 						break;
 					default:

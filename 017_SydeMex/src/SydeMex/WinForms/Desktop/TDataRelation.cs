@@ -139,16 +139,16 @@ namespace SydeMex.WinForms.Desktop
 
 		void IStreamedObject.WriteStream(BinaryWriter writer, object options)
 		{
-			TStreamUtils.WriteTag(writer, Tags.TagRelation);
-			TStreamUtils.WriteTag(writer, Tags.TagRelationRelName); TStreamUtils.WriteString(writer, fRelationName);
+			TStreamUtils.WriteTag(writer, Tags.tgDataRelation);
+			TStreamUtils.WriteTag(writer, Tags.tgDataRelation_RelationName); TStreamUtils.WriteString(writer, fRelationName);
 			// Tables are stored by name, so both tables must be set before writing.
-			TStreamUtils.WriteTag(writer, Tags.TagRelationChildTable); TStreamUtils.WriteString(writer, fChildTable.fTableName);
-			TStreamUtils.WriteTag(writer, Tags.TagRelationParentTable); TStreamUtils.WriteString(writer, fParentTable.fTableName);
+			TStreamUtils.WriteTag(writer, Tags.tgDataRelation_ChildTable); TStreamUtils.WriteString(writer, fChildTable.fTableName);
+			TStreamUtils.WriteTag(writer, Tags.tgDataRelation_ParentTable); TStreamUtils.WriteString(writer, fParentTable.fTableName);
 			string ColsHash = CalculateColumnsHash(fChildColumns);
-			TStreamUtils.WriteTag(writer, Tags.TagRelationChildColumns); TStreamUtils.WriteString(writer, ColsHash);
+			TStreamUtils.WriteTag(writer, Tags.tgDataRelation_ChildColumns); TStreamUtils.WriteString(writer, ColsHash);
 			ColsHash = CalculateColumnsHash(fParentColumns);
-			TStreamUtils.WriteTag(writer, Tags.TagRelationParentColumns); TStreamUtils.WriteString(writer, ColsHash);
-			TStreamUtils.WriteTag(writer, Tags.TagRelationEnd);
+			TStreamUtils.WriteTag(writer, Tags.tgDataRelation_ParentColumns); TStreamUtils.WriteString(writer, ColsHash);
+			TStreamUtils.WriteTag(writer, Tags.tgDataRelation_EOT);
 		}
 
 		/// <summary>
@@ -157,37 +157,37 @@ namespace SydeMex.WinForms.Desktop
 		/// </summary>
 		void IStreamedObject.ReadStream(BinaryReader reader, object options)
 		{
-			TStreamUtils.CheckTag(reader, Tags.TagRelation);
+			TStreamUtils.CheckTag(reader, Tags.tgDataRelation);
 			bool termin = false;
 			while (!termin)
 			{
 				Tags tag = TStreamUtils.ReadTag(reader);
 				switch (tag)
 				{
-					case Tags.TagRelationRelName:
+					case Tags.tgDataRelation_RelationName:
 						fRelationName = TStreamUtils.ReadString(reader);
 						break;
-					case Tags.TagRelationChildTable:
+					case Tags.tgDataRelation_ChildTable:
 						string TableName = TStreamUtils.ReadString(reader);
 						fChildTable = fDataSet.fTables[TableName];
 						break;
-					case Tags.TagRelationParentTable:
+					case Tags.tgDataRelation_ParentTable:
 						TableName = TStreamUtils.ReadString(reader);
 						fParentTable = fDataSet.fTables[TableName];
 						break;
-					case Tags.TagRelationChildColumns:
+					case Tags.tgDataRelation_ChildColumns:
 						string ColumnNames = TStreamUtils.ReadString(reader);
 						// Columns resolve only if the table tag came before them. Otherwise the
 						// column list stays empty and IsValid is false.
 						if (fChildTable != null)
 							fChildTable.fColumns.ColumnNames2Columns(ColumnNames, fChildColumns);
 						break;
-					case Tags.TagRelationParentColumns:
+					case Tags.tgDataRelation_ParentColumns:
 						ColumnNames = TStreamUtils.ReadString(reader);
 						if (fParentTable != null)
 							fParentTable.fColumns.ColumnNames2Columns(ColumnNames, fParentColumns);
 						break;
-					case Tags.TagRelationEnd:
+					case Tags.tgDataRelation_EOT:
 						termin = true;
 						break;
 					default:

@@ -184,7 +184,7 @@ namespace SydeMex.WinForms.Desktop
         {
             // The stored count is read and discarded. The list is rebuilt through Add, which
             // assigns fresh ordinals and skips duplicate names.
-            TStreamUtils.CheckTag(reader, Tags.TagList);
+            TStreamUtils.CheckTag(reader, Tags.tgList);
             Clear();
             bool termin = false;
             while (!termin)
@@ -192,10 +192,10 @@ namespace SydeMex.WinForms.Desktop
                 Tags tag = TStreamUtils.ReadTag(reader);
                 switch (tag)
                 {
-                    case Tags.TagListCount:
+                    case Tags.tgList_Count:
                         TStreamUtils.ReadInt32(reader);
                         break;
-                    case Tags.TagListItem:
+                    case Tags.tgList_Item:
 						TDataTable T = new TDataTable();
 						// The data set is set before the body is read, so anything read inside the
 						// table can reach it.
@@ -203,7 +203,7 @@ namespace SydeMex.WinForms.Desktop
 						TStreamUtils.ReadStreamedObject(reader, T);
 						Add(T);
 						break;
-                    case Tags.TagListEnd:
+                    case Tags.tgList_EOT:
                         termin = true;
                         break;
                     default:

@@ -32,10 +32,11 @@ namespace SydeMex.WinForms.Desktop
 
         internal static IList<TMemberData> Members { get { return FMembers; } }
 
+        /// <summary>A copy of the kind (the caller may set its format), or null.</summary>
         internal static TMemberData FindByBIMember(TBIMembersType biMembersType)
         {
             foreach (TMemberData m in FMembers)
-                if (m.BIMembersType == biMembersType) return m;
+                if (m.BIMembersType == biMembersType) return new TMemberData(m.BIMembersType, m.Text, m.FormatString, m.ShowDef);
             return null;
         }
 

@@ -21,7 +21,7 @@ namespace SydeMex.WinForms.Desktop
 
         public string Text { get; private set; }
 
-        public string FormatString { get; private set; }
+        public string FormatString { get; internal set; }
 
         /// <summary>Part of the default set of a new date field.</summary>
         public bool ShowDef { get; private set; }

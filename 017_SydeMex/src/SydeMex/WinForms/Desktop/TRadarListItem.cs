@@ -276,8 +276,8 @@ namespace SydeMex.WinForms.Desktop
                         if (hier != null
                             && hier.FDataTable == Hierarchy.FDataTable
                             && hier.FDisplayField == Hierarchy.FDisplayField
-                            && hier.Origin == THierarchyOrigin.hoFromODS
-                            && hier.BIMembersType != TBIMembersType.bimNone)
+                            && hier.Origin == THierarchyOrigin.hoAttribute
+                            && hier.BIMembersType != TBIMembersType.ltNone)
                         {
                             // The member data found is modified with this hierarchy's format
                             // string before it is added.
@@ -286,10 +286,10 @@ namespace SydeMex.WinForms.Desktop
 
                             _BIMembersTypeSet.AddMemberData(newMemberData);
                         }
-                        // A placeholder hierarchy (hoEmpty) for the same display field means the
+                        // A placeholder hierarchy (hoUnknown) for the same display field means the
                         // date was configured before, so the default list is not forced in.
                         if ((hier != null && hier.FDisplayField == Hierarchy.FDisplayField)
-                            && hier.Origin == THierarchyOrigin.hoEmpty)
+                            && hier.Origin == THierarchyOrigin.hoUnknown)
                         {
                             unknownDate = false;
                         }
@@ -396,7 +396,7 @@ namespace SydeMex.WinForms.Desktop
             {
                 // The placeholder is matched by display name equal to the column name, so renaming
                 // either breaks the match and a second placeholder gets created.
-                if (item.DisplayName == this.ColumnText && item.Origin == THierarchyOrigin.hoEmpty)
+                if (item.DisplayName == this.ColumnText && item.Origin == THierarchyOrigin.hoUnknown)
                 {
                     curEmulator = item;
                     break;
@@ -407,7 +407,7 @@ namespace SydeMex.WinForms.Desktop
                 curEmulator = new TCubeHierarchy();
                 curEmulator.Init(_Hierarchy.Dimension);
                 curEmulator.FDisplayName = ColumnText;
-                curEmulator.Origin = THierarchyOrigin.hoEmpty;
+                curEmulator.Origin = THierarchyOrigin.hoUnknown;
                 _Hierarchy.Dimension.Hierarchies.Add(curEmulator);
             }
             // у нас должен быть не пустой список членов ДВ
@@ -417,7 +417,7 @@ namespace SydeMex.WinForms.Desktop
             curEmulator.ChildrenList.Clear();
             foreach (TCubeHierarchy item in _Hierarchy.Dimension.Hierarchies)
             {
-                if (item.BIMembersType != TBIMembersType.bimNone)
+                if (item.BIMembersType != TBIMembersType.ltNone)
                 {
                     curEmulator.ChildrenList.Add(item);// и сунем его в эмулятор
                 }
@@ -449,7 +449,7 @@ namespace SydeMex.WinForms.Desktop
             var creatingH = FCubeEditor.Manager.AddHierDateTimeAGAIN(this, new TManagerArgs(this, curDim));
             // Assigning only on change avoids resetting tooltip and button when nothing new was
             // created.
-            if (creatingH != null && Hierarchy != null && creatingH.BIMembersType != TBIMembersType.bimNone && Hierarchy.ChildrenList.Contains(creatingH))
+            if (creatingH != null && Hierarchy != null && creatingH.BIMembersType != TBIMembersType.ltNone && Hierarchy.ChildrenList.Contains(creatingH))
             {
                 creatingH = Hierarchy;
             }
@@ -464,7 +464,7 @@ namespace SydeMex.WinForms.Desktop
         {
             var curDim = Hierarchy.Dimension;
             var creatingH = FCubeEditor.Manager.AddHierDateTimeAGAIN(this, new TManagerArgs(this, curDim));
-            if (creatingH != null && Hierarchy != null && creatingH.BIMembersType != TBIMembersType.bimNone && Hierarchy.ChildrenList.Contains(creatingH))
+            if (creatingH != null && Hierarchy != null && creatingH.BIMembersType != TBIMembersType.ltNone && Hierarchy.ChildrenList.Contains(creatingH))
             {
                 creatingH = Hierarchy;
             }
@@ -594,7 +594,7 @@ namespace SydeMex.WinForms.Desktop
                 List<TCubeHierarchy> ChildHierarchyList = new List<TCubeHierarchy>();
                 TCubeDimension ParentDimension = _Hierarchy.Dimension;
 
-                if (_Hierarchy.BIMembersType != TBIMembersType.bimNone)
+                if (_Hierarchy.BIMembersType != TBIMembersType.ltNone)
                 {
                     foreach (TCubeHierarchy item in ParentDimension.Hierarchies)
                     {
@@ -655,7 +655,7 @@ namespace SydeMex.WinForms.Desktop
             // and no removal item follows.
             bool putSeparator = AddMarkStatus && ArrowPresent == false && ItemsType != TItemsType.itMeasure && !DateTimeExist;
 
-            if (ItemsType == TItemsType.itNoHierDraged
+            if (ItemsType == TItemsType.itNone
                 && !DateTimeExist
                )
             {
@@ -862,7 +862,7 @@ namespace SydeMex.WinForms.Desktop
         {
             if (_Hierarchy != null)
             {
-                _Hierarchy.BIMembersType = TBIMembersType.bimNone;
+                _Hierarchy.BIMembersType = TBIMembersType.ltNone;
             }
             _BIMembersTypeSet.Clear();
             if (this.FDataColumn != null)
@@ -1018,15 +1018,15 @@ namespace SydeMex.WinForms.Desktop
                     {
                         // A calculated hierarchy that has a member type is not reported as
                         // calculated; it falls through to the origin checks.
-                        if (_Hierarchy.CalculatedByRows && _Hierarchy.BIMembersType == TBIMembersType.bimNone)
+                        if (_Hierarchy.CalculatedByRows && _Hierarchy.BIMembersType == TBIMembersType.ltNone)
                         {
                             return TItemsType.itCalcHierarchy;
                         }
-                        else if (_Hierarchy.Origin == THierarchyOrigin.hoFromODS)
+                        else if (_Hierarchy.Origin == THierarchyOrigin.hoAttribute)
                         {
                             return TItemsType.itHierAttribute;
                         }
-                        else if (_Hierarchy.Origin == THierarchyOrigin.hoParendChild)
+                        else if (_Hierarchy.Origin == THierarchyOrigin.hoParentChild)
                         {
                             return TItemsType.itHierParendChild;
                         }

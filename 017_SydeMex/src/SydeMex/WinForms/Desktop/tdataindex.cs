@@ -445,19 +445,19 @@ namespace SydeMex.WinForms.Desktop
 			// the layout without that tag.
 			if (TreeType != TreeTypes.VCL)
 			{
-				TStreamUtils.WriteTag(writer, Tags._TreeType);
+				TStreamUtils.WriteTag(writer, Tags.tgDataIndexBTree);
 			}
 			// The options object, when given, must be a boxed bool; true also embeds the tree file
 			// contents.
 			bool flag = options != null && (bool)options;
-			TStreamUtils.WriteTag(writer, Tags._BeginObject);
-			TStreamUtils.WriteTag(writer, Tags._Name);
+			TStreamUtils.WriteTag(writer, Tags.tgDataIndex);
+			TStreamUtils.WriteTag(writer, Tags.tgDataIndex_IndexName);
 			TStreamUtils.WriteString(writer, fIndexName);
-			TStreamUtils.WriteTag(writer, Tags._Ordinal);
+			TStreamUtils.WriteTag(writer, Tags.tgDataIndex_Ordinal);
 			TStreamUtils.WriteInt32(writer, fOrdinal);
 			for (int i = 0; i < fKeyColumns.Count; i++)
 			{
-				TStreamUtils.WriteTag(writer, Tags._KeyColumn);
+				TStreamUtils.WriteTag(writer, Tags.tgDataIndex_KeyColumn);
 				TStreamUtils.WriteInt32(writer, fKeyColumns[i]);
 			}
 			if (flag)
@@ -467,13 +467,13 @@ namespace SydeMex.WinForms.Desktop
 					// The tree is flushed first so the copied file holds its latest state.
 					fTree.Flush();
 				}
-				TStreamUtils.WriteStream(writer, ReadStream, Tags._IndexStream);
+				TStreamUtils.WriteStream(writer, ReadStream, Tags.tgDataIndex_Stream);
 				// The stream is closed and cleared right after the copy, so the next writer or
 				// reader reopens the file.
 				ReadStream.Close();
 				fStream = null;
 			}
-			TStreamUtils.WriteTag(writer, Tags._EndObject);
+			TStreamUtils.WriteTag(writer, Tags.tgDataIndex_EOT);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -490,7 +490,7 @@ namespace SydeMex.WinForms.Desktop
 			// can go back and parse the object from its start.
 			long position = reader.BaseStream.Position;
 			Tags tags = TStreamUtils.ReadTag(reader);
-			if (tags == Tags._TreeType)
+			if (tags == Tags.tgDataIndexBTree)
 			{
 				ReadAfterTreeType(this, reader, options);
 			}
@@ -505,7 +505,7 @@ namespace SydeMex.WinForms.Desktop
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static void ReadProperties(TDataIndex index, BinaryReader reader, object options)
 		{
-			TStreamUtils.CheckTag(reader, Tags._BeginObject);
+			TStreamUtils.CheckTag(reader, Tags.tgDataIndex);
 			// Name and key columns are reset before reading, so absent tags leave empty values
 			// instead of old ones.
 			index.fIndexName = "";
@@ -515,19 +515,19 @@ namespace SydeMex.WinForms.Desktop
 			{
 				switch (TStreamUtils.ReadTag(reader))
 				{
-				case Tags._Name:
+				case Tags.tgDataIndex_IndexName:
 					index.fIndexName = TStreamUtils.ReadString(reader);
 					break;
-				case Tags._Ordinal:
+				case Tags.tgDataIndex_Ordinal:
 					index.fOrdinal = TStreamUtils.ReadInt32(reader);
 					break;
-				case Tags._KeyColumn:
+				case Tags.tgDataIndex_KeyColumn:
 				{
 					int item = TStreamUtils.ReadInt32(reader);
 					index.fKeyColumns.Add(item);
 					break;
 				}
-				case Tags._IndexStream:
+				case Tags.tgDataIndex_Stream:
 				{
 					// The working folder may not exist yet in this process, so it is made before
 					// the tree file is written.
@@ -541,7 +541,7 @@ namespace SydeMex.WinForms.Desktop
 					writeStream.Flush();
 					break;
 				}
-				case Tags._EndObject:
+				case Tags.tgDataIndex_EOT:
 					// The name list is rebuilt only once all key columns are read, and it needs
 					// fTable set and its columns loaded.
 					index.RebuildFieldNames();
@@ -740,17 +740,17 @@ namespace SydeMex.WinForms.Desktop
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		void IStreamedObject.ReadStream(BinaryReader reader, object options)
 		{
-			TStreamUtils.CheckTag(reader, Tags._BeginList);
+			TStreamUtils.CheckTag(reader, Tags.tgList);
 			Clear();
 			bool flag = false;
 			while (!flag)
 			{
 				switch (TStreamUtils.ReadTag(reader))
 				{
-				case Tags._Count:
+				case Tags.tgList_Count:
 					TStreamUtils.ReadInt32(reader);
 					break;
-				case Tags._Item:
+				case Tags.tgList_Item:
 				{
 					TDataIndex tDataIndex = new TDataIndex();
 					// The table is set before reading because restoring an embedded tree file
@@ -760,7 +760,7 @@ namespace SydeMex.WinForms.Desktop
 					Add(tDataIndex);
 					break;
 				}
-				case Tags._EndList:
+				case Tags.tgList_EOT:
 					flag = true;
 					break;
 				default:

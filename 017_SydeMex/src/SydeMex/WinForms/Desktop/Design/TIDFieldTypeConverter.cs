@@ -65,10 +65,10 @@ namespace SydeMex.WinForms.Desktop.Design
             }
             if (cu != null)
             {
-                System.Data.DataTable dtSelected = null;
+                GenericDataTable dtSelected = null;
                 // Table names are compared case-sensitively and ordinally, and the first matching
                 // table is used. An unknown name yields no values.
-                foreach (System.Data.DataTable dt in cu.DataBase.Tables)
+                foreach (GenericDataTable dt in cu.fDataSource.Tables)
                     if (String.Compare(strTable, dt.TableName) == 0)
                     {
                         dtSelected = dt;
@@ -76,7 +76,7 @@ namespace SydeMex.WinForms.Desktop.Design
                     }
 
                 if (dtSelected != null)
-                    foreach (System.Data.DataColumn dc in dtSelected.Columns)
+                    foreach (GenericDataColumn dc in dtSelected.Columns)
                         values.Add(dc.ColumnName);
 
             }
