@@ -107,6 +107,18 @@ namespace SydeMex.WinForms
 
         internal abstract TInstanceFabrica InstanceFabrica { get; }
 
+        /// <summary>
+        /// Row heights and column widths of the control's view; the controls that show rows and
+        /// columns override these.
+        /// </summary>
+        internal virtual int GetRowHeight(int index) { throw new NotSupportedException(); }
+
+        internal virtual void SetRowHeight(int index, int value) { throw new NotSupportedException(); }
+
+        internal virtual int GetColumnWidth(int index) { throw new NotSupportedException(); }
+
+        internal virtual void SetColumnWidth(int index, int colWidth) { throw new NotSupportedException(); }
+
         [Browsable(false)]
         public abstract ReadOnlyCollection<TConvertType> AllowedConvertType { get; }
 

@@ -85,8 +85,8 @@ namespace SydeMex.WinForms
                 using (TGradientEditorForm gradientEditorForm = new TGradientEditorForm(clone.Model, (string)null, (string)null, 0.0, 100.0, (TOLAPControlGeneral)this.AsOLAPAnalysis()))
                 {
                     gradientEditorForm.OnPreview += new EventHandler(this.GradientEditor_OnPreview);
-                    ColorGradient colorGradient = null;
-                    ColorGradient model = evm.Model;
+                    TGradientColor colorGradient = null;
+                    TGradientColor model = evm.Model;
                     // Snapshot of the whole serialized grid state, taken before the dialog, so a
                     // cancel can undo any previews applied while it was open.
                     string xmlString = Serializer.XMLString;

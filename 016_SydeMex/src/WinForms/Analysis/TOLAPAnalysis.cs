@@ -949,7 +949,7 @@ namespace SydeMex.WinForms.Analysis
                     if (Active) { UpdateCellSet(); }
                     // In the default switch to chart, every visible measure is pivoted into the
                     // row area.
-                    foreach (var m in MeasuresVisible)
+                    foreach (var m in Measures.VisibleMeasures)
                     {
                         var fm = Measures.Find(m.UniqueName);
                         Pivoting(fm, TLayoutArea.laRow);
@@ -1559,7 +1559,7 @@ namespace SydeMex.WinForms.Analysis
                             {
                                 // An area index beyond the descriptor's chart areas returns the
                                 // default interval instead of throwing.
-                                if (i.InLine(0, CS.YAxesDescriptor.ChartAreas.Count - 1))
+                                if (TCommon.InLine(i, 0, CS.YAxesDescriptor.ChartAreas.Count - 1))
                                 {
                                     TChartAxisDescriptor AreaDescriptor = CS.YAxesDescriptor.ChartAreas[i];
                                     ag = AreaDescriptor.AxisData;
