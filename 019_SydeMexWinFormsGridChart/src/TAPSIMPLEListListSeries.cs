@@ -39,10 +39,10 @@ namespace SydeMex.WinForms.GridChart
     {
       switch (e.EventType)
       {
-        case TGridEventType.geAppearanceChanged:
+        case TGridEventType.geActiveChanged:
           NeedToReLayout = true;
           break;
-        case TGridEventType.geLayoutChanged:
+        case TGridEventType.gePivotAction:
           // While the grid is updating the rebuild is deferred; the later cellset change reloads
           // the groups.
           if (!Grid.IsUpdating)
@@ -51,7 +51,7 @@ namespace SydeMex.WinForms.GridChart
           }
           NeedToReLayout = true;
           break;
-        case TGridEventType.geCellsetChanged:
+        case TGridEventType.geEndUpdate:
           AddItemsFrom(Grid.FLayout.fYAxisMeasures);
           NeedToReLayout = true;
           break;
@@ -73,12 +73,12 @@ namespace SydeMex.WinForms.GridChart
 
       BeginLayout();
 
-      TOLAPChart chart = Grid as TOLAPChart;
+      TOLAPChartbase chart = Grid as TOLAPChartbase;
       TChartsInternalGrid gg = chart.ChartsInternalGrid;
       TChartSettingsPool tt = gg.SettingsPool;
       foreach (TMeasureGroup a in list)
       {
-        TAPSIMPLEListSeries ls = new TAPSIMPLEListSeries(TPivotPanelType.ptSeriesList, TPivotPanelType.ptSeriesItems);
+        TAPSIMPLEListSeries ls = new TAPSIMPLEListSeries(TPivotPanelType.pptListSeries, TPivotPanelType.pptSeries);
         // Zero size and no docking let this container's own layout place the child rather than the
         // docking engine.
         ls.Height = 0;
@@ -200,7 +200,7 @@ namespace SydeMex.WinForms.GridChart
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void ls_OnPlotViewChanged(object sender, EventArgs e)
     {
-      TOLAPChart chart = Grid as TOLAPChart;
+      TOLAPChartbase chart = Grid as TOLAPChartbase;
 
       TChartSettingsPool tt = chart.ChartsInternalGrid.SettingsPool;
 
@@ -274,7 +274,7 @@ namespace SydeMex.WinForms.GridChart
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return Grid.OLAPPivotAppearanceGeneral.Properties[TPivotElement.etMeasureSeriesItemsArea];
+        return Grid.OLAPPivotAppearanceGeneral.Properties[TPivotElement.PivotMeasureGroupList];
       }
     }
   }

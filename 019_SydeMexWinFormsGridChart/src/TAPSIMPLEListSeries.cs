@@ -12,12 +12,12 @@ namespace SydeMex.WinForms.GridChart
   /// </summary>
   internal class TAPSIMPLEListSeries : TAPSIMPLEList<TMeasure, TMeasureGroup>
   {
-    public TOLAPChart GridChart
+    public TOLAPChartbase GridChart
     {
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return (TOLAPChart)Grid;
+        return (TOLAPChartbase)Grid;
       }
     }
 
@@ -39,7 +39,7 @@ namespace SydeMex.WinForms.GridChart
       {
         TMeasure m = item.Data as TMeasure;
         if (m != null)
-          GridChart.Manager.CommandSet.MeasureGroup = m;
+          GridChart.ChartsInternalGrid.Manager.CommandSet.MeasureGroup = m;
       }
     }
 
@@ -48,7 +48,7 @@ namespace SydeMex.WinForms.GridChart
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return Grid.OLAPPivotAppearanceGeneral[TPivotElement.etMeasureSeriesArea];
+        return Grid.OLAPPivotAppearanceGeneral[TPivotElement.PivotMeasureGroup];
       }
     }
 
@@ -81,7 +81,7 @@ namespace SydeMex.WinForms.GridChart
       IAPDragItem item = AItem as IAPDragItem;
       if (item != null)
       {
-        TOLAPChart gridChart = (TOLAPChart)Grid;
+        TOLAPChartbase gridChart = (TOLAPChartbase)Grid;
         // Throws if the item's data is not a TMeasure; this list only creates items for measures.
         return gridChart.ChartsInternalGrid.SettingsPool.GetPlotSeriesSettingsFor((TMeasure)item.Data);
       }

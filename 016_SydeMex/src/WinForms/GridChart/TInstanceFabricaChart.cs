@@ -38,7 +38,7 @@ namespace SydeMex.WinForms.GridChart
         {
             var cs = Grid.CellsetMode;
             // Measure mode lists measures; every other mode lists series.
-            if (cs == TCellsetMode.Measure) return new TAPSIMPLEListMeasure();
+            if (cs == TCellsetMode.cmGrid) return new TAPSIMPLEListMeasure();
             return new TAPSIMPLEListListSeries();
         }
 
@@ -95,11 +95,11 @@ namespace SydeMex.WinForms.GridChart
             {
                 case TPivotPanelType.pptCol:
                     {
-                        return new TAPSIMPLEListLevel();
+                        return new TAPSIMPLEListHier();
                     }
                 case TPivotPanelType.pptRow:
                     {
-                        return new TAPSIMPLEListLevel();
+                        return new TAPSIMPLEListHier();
                     }
                 case TPivotPanelType.pptPage:
                     {
