@@ -337,7 +337,7 @@ namespace SydeMex.WinForms.GridChart
         SingleYMeasure = fGrid.Grid.FLayout.fYAxisMeasures[0][0];
 
       // series settngs
-      TChartSettingsPlot 
+      TOLAPChartSettingAppearance 
         currentChartSettings = chartSettings.GetPlotSettingsFor(SingleYMeasure);
       TChartSettingSeries
         currentSeriesSettings = chartSettings.GetPlotSeriesSettingsFor(SingleYMeasure);
