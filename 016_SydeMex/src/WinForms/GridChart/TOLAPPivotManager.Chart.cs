@@ -1964,7 +1964,7 @@ namespace SydeMex.WinForms.GridChart
             it.Click +=
                delegate
                {
-                  SydeMex.Common.rsShowUnderlyingData rsSUD = new rsShowUnderlyingData();
+                  rsShowUnderlyingData rsSUD = new rsShowUnderlyingData();
                   rsSUD.Initialize(ASelectedDetails, this.Grid);
                   rsSUD.ShowDialog();
                };

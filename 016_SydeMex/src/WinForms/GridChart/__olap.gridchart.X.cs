@@ -14,7 +14,7 @@ namespace SydeMex.WinForms.GridChart
     /// Base glyph for one header cell of the pivot chart. It holds the cell's draw settings, an
     /// optional value list and the drill buttons, and it routes clicks to drill actions.
     /// </summary>
-    internal abstract class TPTCell : TPTGlyphContainer, TPTGlyph.IDrillable
+    internal abstract class TPTCell : TPTGlyphContainer, IDrillable
     {
         private ICell m_Cell;
         private TCellSet m_CellSet;
@@ -145,7 +145,7 @@ namespace SydeMex.WinForms.GridChart
         /// </summary>
         /// <param name="AGrid"></param>
         /// <param name="point"></param>
-        public void DrillApprobation(SliceChart AGrid, Point point)
+        public void DrillApprobation(TChartsInternalGrid AGrid, Point point)
         {
             // Only a point on a drill button gives an action. Clicks anywhere else do nothing.
             TPossibleDrillActions actions = GetAction(point);
