@@ -225,7 +225,7 @@ namespace SydeMex.WinForms.GridChart
             FVisibleMeasures = FGrid.Measures.Where(m => m.Visible).ToList();
             layout.fRowLevels = ShownLevels(layout.fRowAxis);
             layout.fColumnLevels = ShownLevels(layout.fColumnAxis);
-            List<TMeasureGroup> groups = layout.fYAxisMeasures.Where(g => g.Count > 0).ToList();
+            List<TMeasureGroup> groups = new List<TMeasureGroup>(layout.fYAxisMeasures);
             TMeasure xMeasure = layout.fXAxisMeasure;
             List<TLevel> rowLevels = new List<TLevel>(layout.fRowLevels);
             List<TLevel> columnLevels = new List<TLevel>(layout.fColumnLevels);

@@ -120,12 +120,13 @@ namespace SydeMex.WinForms.GridChart
             return Grid != null ? Grid.GetMeasureInterval(AMeasure) : new TIntervalDouble();
         }
 
-        internal TChartSettingSeries GetPlotSeriesSettingsFor(TOLAPChartSeries ASeries, bool ABothAxis)
+        /// <summary>
+        /// The settings of a series: those of its measure (of the X measure when it has none),
+        /// shared by every cell.
+        /// </summary>
+        internal TChartSettingSeries GetPlotSeriesSettingsFor(TOLAPChartSeries ASeries, bool AIncreaseBusyColor)
         {
-            TMeasure measure = ASeries.YMeasure ?? (AxesLayout != null ? AxesLayout.XAxis : null);
-            if (ASeries.ColorMember != null && !ABothAxis)
-                return SettingsPool.GetPlotSeriesSettingsFor(measure);
-            return SettingsPool.GetPlotSeriesSettingsForBothAxis(measure);
+            return SettingsPool.GetPlotSeriesSettingsFor(ASeries, AIncreaseBusyColor);
         }
 
         #endregion
