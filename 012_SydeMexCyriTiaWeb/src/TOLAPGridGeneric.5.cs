@@ -14,9 +14,6 @@ using System.Data.SqlClient;
 
 using SydeMex.CyriTia;
 using SydeMex.CyriTia.Common;
-using SydeMex.CyriTia.Utils;
-using SydeMex.CyriTia.Engine;
-using SydeMex.CyriTia.RadarDataSet;
 
 namespace SydeMex.CyriTia.Web
 {
@@ -24,19 +21,10 @@ namespace SydeMex.CyriTia.Web
   {
     #region Встроенные атрибуты HTML-тегов
 
-    private TGenericMenu mnu;
     #endregion
 
     #region menu popup generator
 
-    /// <summary>
-    /// The base grid reports false. Derived grids may override this to choose a lighter refresh
-    /// after deleting a calculated measure.
-    /// </summary>
-    internal virtual bool IsRia
-    {
-      get { return false; }
-    }
 
     #region RenderCaptionPopup
     /// <summary>Создает контекстное меню для заголовка уровня</summary>

@@ -1,12 +1,7 @@
 using System.ComponentModel;
 using SydeMex.CyriTia;
-using SydeMex.CyriTia.Controls;
-using SydeMex.CyriTia.EngineLink;
-using SydeMex.CyriTia.DataProvider;
 using SydeMex.CyriTia.Common;
-using SydeMex.CyriTia.Caption;
 using System.Drawing.Design;
-using SydeMex.CyriTia.Format;
 
 namespace SydeMex.CyriTia.Web
 {
@@ -30,7 +25,7 @@ namespace SydeMex.CyriTia.Web
 	    /// <summary>
 	    /// Clicks are handled on the server unless HandlingType is changed.
 	    /// </summary>
-	    private TClientActionHandlingType fHandlingType = TClientActionHandlingType.cahtServer;
+	    private TClientActionHandlingType fHandlingType = TClientActionHandlingType.Postback;
 
 	    public TCustomToolboxButton() {}
 

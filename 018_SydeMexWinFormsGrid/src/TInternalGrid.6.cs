@@ -54,6 +54,8 @@ namespace SydeMex.WinForms.Grid
 			FGridDrawInfo = new TgGridDrawInfo();
 		}
 
+		EventHandler ak;
+
 		internal event EventHandler OnUpDatingSpanData
 		{
 			[MethodImpl(MethodImplOptions.Synchronized | MethodImplOptions.NoInlining)]
@@ -86,7 +88,7 @@ namespace SydeMex.WinForms.Grid
 		internal void UpDateSpanData(SydeMex.Common.TGridEventType AGridEventType)
 		{
 			FEnabledRePaint = false;
-			FGridState = TrsGridState.gsUpdatingSpanData;
+			FGridState = TrsGridState.gsUpdating;
 			SuspendLayout();
 			if (_OIColorer != null)
 			{
@@ -150,10 +152,10 @@ namespace SydeMex.WinForms.Grid
 			// CalcDrawInfo runs twice. The first pass supplies the layout that ReSaveStartHeights
 			// and UpdateRectsBtnsAllCell measure against. The second pass recomputes it with the
 			// updated heights and button rectangles.
-			CalcDrawInfo(argCalcRowNumbers: true);
+			CalcDrawInfo(true);
 			ReSaveStartHeights();
 			UpdateRectsBtnsAllCell();
-			CalcDrawInfo(argCalcRowNumbers: true);
+			CalcDrawInfo(true);
 			RefreshINFOVisible();
 			// The selection is restored only after the draw info is final, so the stored position
 			// maps onto the new rows and columns.
@@ -164,9 +166,9 @@ namespace SydeMex.WinForms.Grid
 				FSpansDataLists = null;
 			}
 			UpdateScrollRegionPlacement();
-			UpDateDataRegion(OnlyVisibleRows: true);
+			UpDateDataRegion(true);
 			UpdateDesigner(-1, false);
-			FGridState = TrsGridState.gsNone;
+			FGridState = TrsGridState.gsNormal;
 			FEnabledRePaint = true;
 			// Listeners are told only after the state is reset and repainting is enabled again, so
 			// they see a finished grid.

@@ -81,6 +81,14 @@ namespace SydeMex.WinForms
             }
         }
 
+        public IMemberCell GetMemberCell()
+        {
+            for (TCellsetMember n = FNode; n != null; n = n.FParent)
+                if (n.FMember != null && !n.FIsTotal && n.FMember.FMemberType != TMemberType.mtMeasure)
+                    return CellOf(n);
+            return null;
+        }
+
         public TMember GetMember(TMemberType memberType)
         {
             for (TCellsetMember n = FNode; n != null; n = n.FParent)
@@ -177,6 +185,7 @@ namespace SydeMex.WinForms
             }
         }
 
+#if !CYRITIA_WEB
         private IEnumerable<ICellValue> Attributes(bool asColumn)
         {
             List<ICellValue> result = new List<ICellValue>();
@@ -204,6 +213,7 @@ namespace SydeMex.WinForms
 
         /// <summary>The member's info attributes shown in its tooltip.</summary>
         public IEnumerable<ICellValue> Descriptions { get { return Attributes(false); } }
+#endif
 
         public override string ToString()
         {
