@@ -253,9 +253,9 @@ namespace SydeMex.WinForms.GridChart
           item.Image = _Simulate.GetAdaptorImageOnly();
 
           ((ISettingsSizing)item.DrawData.CCS).Image = null;
-          // Set to ftNone first so the assignment of opt.FillType registers as a change even when
-          // the value matches.
-          item.DrawData.FillType = TFillType.ftNone;
+          // Set to gtUsual first so the assignment of opt.FillType registers as a change unless
+          // the value is gtUsual too.
+          item.DrawData.FillType = TFillType.gtUsual;
           item.DrawData.FillType = opt.FillType;
           item.DrawData.Background = opt.Background;
           item.DrawData.Gradient.Assign(opt.Gradient);

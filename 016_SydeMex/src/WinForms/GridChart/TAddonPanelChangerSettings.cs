@@ -83,7 +83,7 @@ namespace SydeMex.WinForms.GridChart
 
             switch (e.EventType)
             {
-                case TGridEventType.geLayoutChanged:
+                case TGridEventType.gePivotAction:
                     // The layout view-model can only be subscribed once a layout exists. The
                     // handler is therefore attached on the first layout change and then unhooks
                     // itself, so the subscription is made only once. The matching unsubscribe is
@@ -131,8 +131,8 @@ namespace SydeMex.WinForms.GridChart
                 case TGridEventType.geRebuildNodes:
                 case TGridEventType.geAddCalculatedMember:
                 case TGridEventType.geDeleteCustomMember:
-                case TGridEventType.geDeleteGroup:
-                case TGridEventType.geChangeGroup:
+                case TGridEventType.geClearGroup:
+                case TGridEventType.geAddGroup:
                     // During a batch update the rebuild is deferred. The geEndUpdate case rebuilds
                     // without this check, because the update is over by then.
                     if (Grid.IsUpdating)
@@ -204,7 +204,7 @@ namespace SydeMex.WinForms.GridChart
 
                     // Foreground colours are listed only in pivot mode. Because of this, the
                     // chart-mode measure term below can never be true in this branch.
-                    if (Grid.FLayout != null && axisNew != null && Grid.CellsetMode == TCellsetMode.cmPivot)
+                    if (Grid.FLayout != null && axisNew != null && Grid.CellsetMode == TCellsetMode.cmGrid)
                     {                      
                         var colorHierarchy = Grid.FLayout.ColorForeAxisItem as THierarchy;
                         // This is a deferred query. It is enumerated once for the Add loop and
@@ -226,7 +226,7 @@ namespace SydeMex.WinForms.GridChart
 
                 case TAddonType.Shape:
                
-                    if (flag && Grid.CellsetMode != TCellsetMode.cmPivot)
+                    if (flag && Grid.CellsetMode != TCellsetMode.cmGrid)
                     {
                         THierarchy shapeHierarchy = Grid.FLayout.fShapeAxisItem as THierarchy;
                         if (shapeHierarchy != null)
@@ -294,7 +294,7 @@ namespace SydeMex.WinForms.GridChart
                     }
 
                     TMeasure sizeMeasure = Grid.FLayout == null ? null : Grid.FLayout.fSizeAxisItem as TMeasure;
-                    if (sizeMeasure != null && Grid.CellsetMode != TCellsetMode.cmPivot)
+                    if (sizeMeasure != null && Grid.CellsetMode != TCellsetMode.cmGrid)
                     {
                         TDrawDataChangeAbleAdvanced TDrawDataChangeableItemSettings = new TDrawDataChangeAbleAdvanced(Grid.OLAPPivotAppearanceGeneral[TPivotElement.ModificatorCustom]);
                         TAPSIMPLEListItem TAPSIMPLEListItemSize = new TAPSIMPLEAddonSettingsSize(this,

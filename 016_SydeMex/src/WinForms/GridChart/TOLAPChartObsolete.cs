@@ -514,7 +514,7 @@ namespace SydeMex.WinForms.GridChart {
             // during an update. Any other event waits until IsUpdating is false. The flag is
             // cleared only after a rebuild, so a deferred rebuild stays pending.
             if (GridInvalide) {
-                if (AGridEventType == TGridEventType.geAll) {
+                if (AGridEventType == TGridEventType.geRebuildNodes) {
                     ChartsInternalGrid.UpdateCharts(CellSet);
                     GridInvalide = false;
                 } else if (!IsUpdating) {
@@ -776,7 +776,7 @@ namespace SydeMex.WinForms.GridChart {
             // disabled. Indexes 0, 1 and 2 of the zoom group are reset, zoom in and zoom out, the
             // same as in the CallToolBox methods.
             if (Manager.CommandSet.Properties.Count != 0)
-                zoomCom = this.OLAPToVM_AxisConverter.GetPivotManagerChart(this).CommandSet.Properties[TChartCommandGroup.Zoom];
+                zoomCom = OLAPToVM_AxisConverter.GetPivotManagerChart(this).CommandSet.Properties[TChartCommandGroup.Zoom];
             switch (itemType) {
                 case ToolboxButtons.ZoomReset:
                     item.Enabled = (zoomCom != null && zoomCom[0].Enabled);
