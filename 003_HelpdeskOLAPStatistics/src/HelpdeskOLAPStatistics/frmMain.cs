@@ -636,9 +636,9 @@ namespace HelpdeskOLAPStatistics
                     // For Each Hierarchy in the OLAP that 
                     foreach (var hItem in oOLAPDimension.Hierarchies)
                     {
-                        // Hierarchies that are only used as filters (filtered, on no axis), or are
-                        // hidden, are not saved, so their filter state is lost in the view file.
-                        if ((hItem.Filtered & (hItem.State & THierarchyState.hsActive) == 0) == false & hItem.Visible)
+                        // Hierarchies that are only used as filters, or are hidden, are not saved,
+                        // so their filter state is lost in the view file.
+                        if (hItem.State != THierarchyState.FilterOnly & hItem.State != THierarchyState.Hidden)
                         {
                             var objField = new cViewField();
                             objField.DisplayName = hItem.DisplayName;
@@ -845,7 +845,7 @@ namespace HelpdeskOLAPStatistics
 
                     foreach (var hItem in oOLAPDimension.Hierarchies)
                     {
-                        if (((hItem.Filtered & (hItem.State & THierarchyState.hsActive) == 0) == false) & hItem.Visible)
+                        if ((hItem.State != THierarchyState.FilterOnly) & (hItem.State != THierarchyState.Hidden))
                         {
                             var objField = new cViewField();
                             objField.DisplayName = hItem.DisplayName;

@@ -299,7 +299,7 @@ namespace OLAPSenseLite
                                     // recorded, under their display name. OpenCustomReport finds
                                     // them again by that name, so renaming a hierarchy in
                                     // subLoadDB makes older saved reports skip it.
-                                    if (h.State != SydeMex.Common.THierarchyState.hsNone)
+                                    if (h.State != SydeMex.Common.THierarchyState.Default)
                                     {
                                         {
                                             var withBlock2 = colRows;
