@@ -11,6 +11,10 @@ namespace SydeMex.WinForms
     /// </summary>
     public abstract class TBaseOLAPGridSerializer : TOLAPAxisLayoutSerializer
     {
+        /// <summary>The analysis control's slices are left out of what is saved (each slice keeps its own state).</summary>
+        [System.Xml.Serialization.XmlIgnore]
+        internal bool SuppressSaveOLAPSlices;
+
         protected TBaseOLAPGridSerializer()
         {
         }
