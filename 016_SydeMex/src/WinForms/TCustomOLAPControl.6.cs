@@ -364,7 +364,7 @@ namespace SydeMex.WinForms
             var value = Convert.ToDouble(valuecolor);
             if (max > minMax.Item1)
                 min = (value - minMax.Item1) / (minMax.Item2 - minMax.Item1);
-            color = gradient.ColorBetween(min);
+            color = gradient.Model.ColorBetween(min);
             return color;
         }
 
