@@ -106,6 +106,8 @@ protected override void OnMouseMove(System.Windows.Forms.MouseEventArgs e)
     }
     protected override void OnMouseDown(System.Windows.Forms.MouseEventArgs e)
     {
+        // The list passes item coordinates; the buttons below are placed in list coordinates.
+        e = new MouseEventArgs(e.Button, e.Clicks, e.X + ((IPTPlacementGetSet)this).Left, e.Y + ((IPTPlacementGetSet)this).Top, e.Delta);
         if (e.Button == MouseButtons.Left && _List.Grid != null)
         {
             // Remove area: the filter button rectangle moved right by its width plus 2 pixels.

@@ -52,7 +52,6 @@ namespace SydeMex.WinForms
             if (Child == null || Child.IsDisposed)
                 return;
             Size need = Child.GetPreferredSize(Size.Empty);
-            need = new Size(Math.Max(need.Width, Child.Width), Math.Max(need.Height, Child.Height));
             bool vert = need.Height > ClientSize.Height;
             bool horz = need.Width > ClientSize.Width - (vert ? VScrollBar.Width : 0);
             VScrollBar.Visible = vert;
@@ -61,10 +60,9 @@ namespace SydeMex.WinForms
             int viewHeight = Math.Max(1, ClientSize.Height - (horz ? HScrollBar.Height : 0));
             SetRange(VScrollBar, need.Height, viewHeight);
             SetRange(HScrollBar, need.Width, viewWidth);
-            Child.Top = vert ? -VScrollBar.Value : 0;
-            Child.Left = horz ? -HScrollBar.Value : 0;
-            if (!horz)
-                Child.Width = viewWidth;
+            // The list is at least as large as the view, so all of the host takes drops.
+            Child.Bounds = new Rectangle(horz ? -HScrollBar.Value : 0, vert ? -VScrollBar.Value : 0,
+                Math.Max(need.Width, viewWidth), Math.Max(need.Height, viewHeight));
         }
 
         private static void SetRange(ScrollBar ABar, int ANeed, int AView)
