@@ -609,7 +609,7 @@ namespace SydeMex.WinForms
             _k.ConvertType = AConvertType;
             _k.Options.Selection = ASelection;
 
-            _k.ExportTo(AStream, AConvertType);
+            _k.ExportTo(AStream, AConvertType, ASelection);
         }
 
         /// <summary>
@@ -633,7 +633,7 @@ namespace SydeMex.WinForms
             TOLAPExportBase _k = OLAPExport;
             _k.ConvertType = AConvertType;
             _k.Options.Selection = ASelection;
-            _k.ExportTo(AFileName, AConvertType);
+            _k.ExportTo(AFileName, AConvertType, ASelection);
         }
         #endregion END! Export
 
