@@ -483,12 +483,12 @@ namespace SydeMex.WinForms.Grid
         /// </summary>
         internal void CopyDataToClipBoard()
         {
-            TOLAPExport oe = null;
+            TOLAPExportBase oe = null;
             DataObject Data = null;
             MemoryStream Stream = null;
             try
             {
-                oe = new TOLAPExport((TCustomOLAPControl)this.ParentOLAP);
+                oe = new TOLAPExportBase((TCustomOLAPControl)this.ParentOLAP);
                 oe.Options.Assign(((TOLAPControlGeneral)this.ParentOLAP).OLAPExport.Options);
                 oe.ConvertType = ((TOLAPControlGeneral)this.ParentOLAP).OLAPExport.ConvertType;
                 oe.OptionsHTML.Assign(((TOLAPControlGeneral)this.ParentOLAP).OLAPExport.OptionsHTML);
@@ -596,7 +596,7 @@ namespace SydeMex.WinForms.Grid
                 }
             }
         }
-        private void InsertDataToClipBoard(TOLAPExport oe, DataObject AData, TConvertType ACT, string ADF)
+        private void InsertDataToClipBoard(TOLAPExportBase oe, DataObject AData, TConvertType ACT, string ADF)
         {
             MemoryStream Stream = new MemoryStream();
             oe.ExportTo(Stream, ACT, Selection);
