@@ -204,7 +204,7 @@ namespace SydeMex.WinForms
             var AllTotalStyles = new List<ExcelStyle>();
             var AllDataStyles = new List<ExcelStyle>();
 
-            for (int i = 0; i < Grid.CellSet.PagedRowCount; i++)
+            for (int i = 0; i < Grid.CellSet.RowCount; i++)
             {
                 // A hidden row produces no Row element at all.
                 if (! IsRowVisible(i))
@@ -213,7 +213,7 @@ namespace SydeMex.WinForms
                 var eRow = xsd.CreateElement("ss:Row", "urn:schemas-microsoft-com:office:spreadsheet");
                 table.AppendChild(eRow);
 
-                for (int j = 0; j < Grid.CellSet.PagedColumnCount; j++)
+                for (int j = 0; j < Grid.CellSet.ColumnCount; j++)
                 {
                     // ICells is indexed column first, then row.
                     var cell = OLAPExport.ICells[j, i];
