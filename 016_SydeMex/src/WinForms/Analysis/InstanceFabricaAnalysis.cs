@@ -142,10 +142,10 @@ namespace SydeMex.WinForms.Analysis
 
     internal override TExportToPrintBase GetExportToPrint(TOLAPExportBase AOLAPExport)
     {
-      // No print exporter is returned in grid mode.
+      // The grid mode prints with the grid's conditional formats, the chart mode without.
       if (Grid.CellsetMode != TCellsetMode.cmGrid)
         return new TExportToPrintBase(Grid, AOLAPExport);
-      return null;
+      return new TExportToPrintGrid(Grid, AOLAPExport);
     }
 
     internal override TCellSet CreateCellset()
