@@ -8,7 +8,6 @@ using System.Data.Common;
 using System.Runtime.CompilerServices;
 
 using SydeMex.Common;
-using SydeMex.WinForms.Interfaces;
 
 namespace SydeMex.WinForms.Grid
 {
@@ -213,7 +212,7 @@ namespace SydeMex.WinForms.Grid
 			OIColorer.Hide();
 			if (!VisualSettings.ConditionalFormatEnabled)
 				return;
-			if (GridState == TrsGridState.FixedAll)
+			if (GridState == TrsGridState.gsUpdating)
 				return;
 			TConditionalSelectionMode Mode = OIColorer.ColorerOptions.SelectionMode;
 			MouseButtons BS = MouseButtons;
@@ -473,14 +472,14 @@ namespace SydeMex.WinForms.Grid
 				bool NeedTorefresh = false;
 				switch (VisualSettings.AutoSizeCellsMode)
 				{
-					case TAutoSizeCellsMode.AllLevel:
+					case TAutoSizeCellsMode.asNone:
 						NeedTorefresh = true;
 						break;
-					case TAutoSizeCellsMode.LastLevelAlways:
+					case TAutoSizeCellsMode.asAllCellsExceptColumnHeader:
 						{
-							if (next.Cell.CellType == SydeMex.Common.TCellType.Set)
+							if (next.Cell.CellType == SydeMex.Common.TCellType.ctLevel)
 							{
-								if (next.SpanType == TSpanType.LeverNameProperties)
+								if (next.SpanType == TSpanType.rsCaption)
 								{
 									if (next.Cell is T_LevelCell)
 									{
@@ -489,12 +488,12 @@ namespace SydeMex.WinForms.Grid
 								}
 							}
 							else
-								if (next.Cell.CellType == SydeMex.Common.TCellType.Member)
+								if (next.Cell.CellType == SydeMex.Common.TCellType.ctMember)
 								{
-									if (next.SpanType == TSpanType.nameMember || next.SpanType == TSpanType.nameMemberWithProperties)
+									if (next.SpanType == TSpanType.rsMember || next.SpanType == TSpanType.rsTotal)
 										if (next.Cell is T_MemberCell)
 										{
-											NeedTorefresh = ((T_MemberCell)next.Cell).Area == SydeMex.Common.TLayoutArea.RowArea;
+											NeedTorefresh = ((T_MemberCell)next.Cell).Area == SydeMex.Common.TLayoutArea.laColumn;
 										}
 								}
 							break;
@@ -614,7 +613,7 @@ namespace SydeMex.WinForms.Grid
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal string GetFormattedValue(TCustomOLAPControl G, int ACol)
 		{
-			if (((TCustomOLAPControl)ParentOLAP).fMode == OLAPGridMode.ModeEval)
+			if (ParentOLAP.Mode == OLAPGridMode.gmQueryResult)
 				return "000000000";
 
 			ICell ddd = G.CellSet.Cells(ACol, G.CellSet.FixedRows - 1);
@@ -672,7 +671,7 @@ namespace SydeMex.WinForms.Grid
 		/// caller dispose it without touching pooled ones.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal TSpanData CalcPaintRectDataCell(SydeMex.Common.IDataCell DCell, TSpanType AST, string ATextMaxLength, int ACol, int ARow, ref int MinColWidthAll)
+		internal TSpanData CalcPaintRectDataCell(IDataCell DCell, TSpanType AST, string ATextMaxLength, int ACol, int ARow, ref int MinColWidthAll)
 		{
 			Point Pkey = new Point(ACol, ARow);
 			TSpanData sp = null;
@@ -743,9 +742,9 @@ namespace SydeMex.WinForms.Grid
 					datacell = cell as IDataCell;
 					TSpanData sptotal = null;
 					if (datacell.IsTotal)
-						sptotal = CalcPaintRectDataCell(datacell, SydeMex.Common.TSpanType.TotalData, ATextMaxLength, ACol, SpanDataNow, ref MinColWidthAll);
+						sptotal = CalcPaintRectDataCell(datacell, TSpanType.rsDataTotal, ATextMaxLength, ACol, SpanDataNow, ref MinColWidthAll);
 					else
-						sptotal = CalcPaintRectDataCell(datacell, SydeMex.Common.TSpanType.Data, ATextMaxLength, ACol, SpanDataNow, ref MinColWidthAll);
+						sptotal = CalcPaintRectDataCell(datacell, TSpanType.rsData, ATextMaxLength, ACol, SpanDataNow, ref MinColWidthAll);
 					if (sptotal != null)
 						sptotal.Dispose();
 					cell = null;
@@ -796,14 +795,14 @@ namespace SydeMex.WinForms.Grid
 					bool NeedTorefresh = false;
 					switch (VisualSettings.AutoSizeCellsMode)
 					{
-						case TAutoSizeCellsMode.AllLevel:
+						case TAutoSizeCellsMode.asNone:
 							NeedTorefresh = true;
 							break;
-						case TAutoSizeCellsMode.LastLevelAlways:
+						case TAutoSizeCellsMode.asAllCellsExceptColumnHeader:
 							{
-								if (c.Cell.CellType == SydeMex.Common.TCellType.Set)
+								if (c.Cell.CellType == SydeMex.Common.TCellType.ctLevel)
 								{
-									if (c.SpanType == TSpanType.LeverNameProperties)
+									if (c.SpanType == TSpanType.rsCaption)
 									{
 										if (c.Cell is T_LevelCell)
 										{
@@ -812,11 +811,11 @@ namespace SydeMex.WinForms.Grid
 									}
 								}
 								else
-									if (c.Cell.CellType == SydeMex.Common.TCellType.Member)
-										if (c.SpanType == TSpanType.nameMember || c.SpanType == TSpanType.nameMemberWithProperties)
+									if (c.Cell.CellType == SydeMex.Common.TCellType.ctMember)
+										if (c.SpanType == TSpanType.rsMember || c.SpanType == TSpanType.rsTotal)
 											if (c.Cell is T_MemberCell)
 											{
-												NeedTorefresh = ((T_MemberCell)c.Cell).Area == SydeMex.Common.TLayoutArea.RowArea;
+												NeedTorefresh = ((T_MemberCell)c.Cell).Area == SydeMex.Common.TLayoutArea.laColumn;
 											}
 								break;
 							}

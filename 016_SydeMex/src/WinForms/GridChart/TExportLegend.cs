@@ -102,7 +102,7 @@ namespace SydeMex.WinForms.GridChart
 		public override void Draw(Graphics g, Rectangle Clip)
 		{
 			if (FBitmap != null)
-				g.DrawImage(FBitmap, Left, Top);
+				g.DrawImage(FBitmap, Bounds.Location);
 		}
 
 		#endregion

@@ -2137,9 +2137,9 @@ namespace SydeMex.WinForms.GridChart
                l.Add((TMeasure)(APlotAxis.ChartAxis.Descriptor.DescriptorObject));
             }
 
-            if (APlotAxis.ChartAxis.Descriptor.DescriptorObject is TMeasuresListDescriptor)
+            if (APlotAxis.ChartAxis.Descriptor.DescriptorObject is TMeasureGroup)
             {
-               l.AddRange((TMeasuresListDescriptor)(APlotAxis.ChartAxis.Descriptor.DescriptorObject));
+               l.AddRange((TMeasureGroup)(APlotAxis.ChartAxis.Descriptor.DescriptorObject));
             }
             // Editing a formula is offered only for a single calculated measure that has an
             // expression.
@@ -2437,7 +2437,7 @@ namespace SydeMex.WinForms.GridChart
          if (this.Grid.AxesLayout.XAxis != null && this.Grid.AxesLayout.YAxis.Count > 0 && this.Grid.AxesLayout.XAxis == m)
             return;
          SliceChart grid = Grid.ChartsInternalGrid;
-         SydeMex.CommonChart.TTrendPool pool = grid.TrendPool;
+         TTrendPool pool = grid.TrendPool;
          TTrendPool.TTrendBind bind = pool.GetBind(m);
 
          ToolStripMenuItem xm;
