@@ -45,9 +45,10 @@ namespace SydeMex.WinForms
       int Width = options.SizePageInPixels.Width * 100 / 75;
       int Height = options.SizePageInPixels.Height * 100 / 75;
       TPageOrientation PageOrientation = options.PageOrientation;
-      // Portrait swaps the two sides. Landscape below is set from the same option, so keep both in
+      // The paper is given upright and Landscape turns it, so a landscape page swaps the two
+      // sides back. Landscape below is set from the same option, so keep both in
       // step.
-      if (PageOrientation == TPageOrientation.poPortrait)
+      if (PageOrientation == TPageOrientation.poLandscape)
       {
         int tmp = Width;
         Width = Height;

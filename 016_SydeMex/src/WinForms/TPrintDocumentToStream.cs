@@ -74,8 +74,9 @@ namespace SydeMex.WinForms
         }
 
         Rectangle MarginBounds = new Rectangle();
-        Rectangle PageBounds =
-           new Rectangle(0, 0, DefaultPageSettings.PaperSize.Width, DefaultPageSettings.PaperSize.Height);
+        Rectangle PageBounds = DefaultPageSettings.Landscape
+           ? new Rectangle(0, 0, DefaultPageSettings.PaperSize.Height, DefaultPageSettings.PaperSize.Width)
+           : new Rectangle(0, 0, DefaultPageSettings.PaperSize.Width, DefaultPageSettings.PaperSize.Height);
 
         PrintPageEventArgs e =
            new PrintPageEventArgs(null, MarginBounds, PageBounds, DefaultPageSettings);
