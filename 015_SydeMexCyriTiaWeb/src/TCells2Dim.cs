@@ -1,6 +1,7 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Drawing;   
 using System.Collections.Generic;
+using SydeMex.CyriTia.Common;
  
 namespace SydeMex.CyriTia.Web
 {

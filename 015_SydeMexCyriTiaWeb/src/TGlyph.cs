@@ -12,7 +12,7 @@ namespace SydeMex.CyriTia.Web
         int _ChangeCount;
         TExportBase _Export;
         TGlyph _Parent;
-        public SydeMex.CyriTia.TRectangle _Bounds;
+        public TRectangle<int> _Bounds;
         public event TEventGlyphChanged OnChanged;
         public object Tag;
 
@@ -29,7 +29,7 @@ namespace SydeMex.CyriTia.Web
         {
             _Export = AExport;
             _ChangeCount = 0;
-            _Bounds = new SydeMex.CyriTia.TRectangle();
+            _Bounds = new TRectangle<int>();
         }
 
         /// <summary>

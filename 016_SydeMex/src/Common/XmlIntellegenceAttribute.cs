@@ -1,8 +1,16 @@
 using System;
 using System.ComponentModel;
+#if CYRITIA_WEB
+using SydeMex.CyriTia.Web;
+#else
 using SydeMex.WinForms;
+#endif
 
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Common
+#else
 namespace SydeMex.Common
+#endif
 {
   class XmlIntellegenceAttribute : Attribute
   {
@@ -44,6 +52,7 @@ namespace SydeMex.Common
 			DescriptionValue = RadarUtils.GetResStr(key);
 		}
 
+#if !CYRITIA_WEB
     public LocalizedDescriptionAttribute(string key, ToolType aToolType)
       : base(key)
     {
@@ -54,9 +63,11 @@ namespace SydeMex.Common
       else
         DescriptionValue = RadarUtils.GetResStr(key);
     }
+#endif
 
 	}
 
+#if !CYRITIA_WEB
 	/// <summary>
 	/// Atatribute for subscribing ALayoutArea for designer
 	/// </summary>
@@ -89,6 +100,7 @@ namespace SydeMex.Common
 		}
 
 	}
+#endif
 
 	/// <summary>
 	/// Подписка на класс локализованного  отображаемого имени свойства для отображения в окне свойств

@@ -1,7 +1,13 @@
 using System.IO;
 using System.Text;
 
+#if CYRITIA_WEB
+using TCustomOLAPControl = SydeMex.CyriTia.Web.TCustomOLAPGrid;
+using TOLAPExportBase = SydeMex.CyriTia.Web.TOLAPExport;
+namespace SydeMex.CyriTia.Web
+#else
 namespace SydeMex.WinForms
+#endif
 {
     /// <summary>
     /// Writes the exported cells as lines of text, one line per row, the cells of a row separated

@@ -1,8 +1,17 @@
 using System.Globalization;
 using System.Text;
+#if CYRITIA_WEB
+using SydeMex.CyriTia.Common;
+using ISettingsText = SydeMex.CyriTia.Web.TTextFormat;
+#else
 using SydeMex.Common;
+#endif
 
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Web
+#else
 namespace SydeMex.WinForms
+#endif
 {
     /// <summary>
     /// A line of text whose baseline starts at (coordX, coordY). The text format it was drawn
