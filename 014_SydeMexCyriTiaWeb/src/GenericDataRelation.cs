@@ -1,4 +1,5 @@
 using System.Data;
+using System.Data.Metadata.Edm;
 using System.Data.Linq.Mapping;
 using System.Data.Linq;
 using System.Linq;

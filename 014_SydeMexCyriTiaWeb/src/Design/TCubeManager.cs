@@ -1,4 +1,4 @@
-using ED = SydeMex.CyriTia.Common.ED;
+using ED = SydeMex.CyriTia.Common.TBIMembersType;
 using System;
 using System.Runtime.CompilerServices;
 using System.Collections.Generic;
@@ -287,7 +287,7 @@ namespace SydeMex.CyriTia.Web.Design
     internal bool AlreadyPresentDateTime(TCubeDimension ADim)
     {
       foreach (var cubeHierarchy in ADim.Hierarchies)
-        if (cubeHierarchy.BIMembersType != ED.BIByNone) return true;
+        if (cubeHierarchy.BIMembersType != ED.ltNone) return true;
       return false;
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -478,7 +478,7 @@ namespace SydeMex.CyriTia.Web.Design
                 if ((ch.TypeOfMembers == THierarchyDataType.thDateTimeType) || (ch.TypeOfMembers == THierarchyDataType.thUnknownType))
                 {
                   foreach (TCubeHierarchy tch in ch.ChildrenList)
-                    if ((tch.Origin == THierarchyOrigin.hoAttribute) && (tch.BIMembersType != ED.BIByNone))
+                    if ((tch.Origin == THierarchyOrigin.hoAttribute) && (tch.BIMembersType != ED.ltNone))
                       if ((string.Equals(tch.DataTable, cubeHierarchy.DataTable)) && (string.Equals(tch.DisplayField, cubeHierarchy.DisplayField)))
                       {
                         dateParentHierarchy = ch;
@@ -594,7 +594,7 @@ namespace SydeMex.CyriTia.Web.Design
           foreach (var ch in dim.Hierarchies)
           {
             if ((ch.FDataTable == e.CubeHierarchy.FDataTable)
-                && (ch.FDisplayField == e.CubeHierarchy.FDisplayField) && (ch.BIMembersType != ED.BIByNone)
+                && (ch.FDisplayField == e.CubeHierarchy.FDisplayField) && (ch.BIMembersType != ED.ltNone)
                 && (!object.ReferenceEquals(ch, e.CubeHierarchy)))
             {
               Lookin = ch;

@@ -7,7 +7,11 @@ using System.Net;
 using System.Net.Sockets;
 using System.ComponentModel.Design;
 
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Web
+#else
 namespace SydeMex.WinForms
+#endif
 {
     class SydeMexLicenseProvider : LicenseProvider
     {
@@ -272,7 +276,7 @@ namespace SydeMex.WinForms
 
             // The licence file sits beside the assembly and is named after the type, e.g. Ns.Grid
             // becomes Ns.Grid.lic.
-            string licenseFilePath = Path.GetDirectoryName (path) + @"\" + type.FullName + ".lic";
+            string licenseFilePath = Path.Combine(Path.GetDirectoryName (path), type.FullName + ".lic");
 
             int ret;
             SydeMexLicenseProvider.Validate (licenseFilePath, out ret);

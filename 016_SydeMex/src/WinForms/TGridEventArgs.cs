@@ -1,7 +1,16 @@
 using System;
+#if CYRITIA_WEB
+using SydeMex.CyriTia.Common;
+using TCustomOLAPControl = SydeMex.CyriTia.Web.TCustomOLAPGrid;
+#else
 using SydeMex.Common;
+#endif
 
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Web
+#else
 namespace SydeMex.WinForms
+#endif
 {
     /// <summary>
     /// Arguments of the control's grid event: what happened to the layout or the cell set, and
