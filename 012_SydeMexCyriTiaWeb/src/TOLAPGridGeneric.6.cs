@@ -280,25 +280,25 @@
   
               if (AllowDrilling)
               {
-                  if ((pda & TPossibleDrillActions.pdDrillUp) == TPossibleDrillActions.pdDrillUp)
+                  if ((pda & TPossibleDrillActions.esCollapsed) == TPossibleDrillActions.esCollapsed)
                   {
                       menuItem = new TGenericMenuItem(TGenericMenuActionType.RefreshData, RadarUtils.GetResStr("repDrillUp", fPreferredLang), "", "drill" + "|" + "c" + "|" + mc.StartColumn + "|" + mc.StartRow);
                       mnu.Add(menuItem);
                   }
-                  if ((pda & TPossibleDrillActions.pdDrillChildren) == TPossibleDrillActions.pdDrillChildren)
+                  if ((pda & TPossibleDrillActions.esParentChild) == TPossibleDrillActions.esParentChild)
                   {
                       menuItem = new TGenericMenuItem(TGenericMenuActionType.RefreshData, RadarUtils.GetResStr("repDrillChildren", fPreferredLang), "", "drill" + "|" + "p" + "|" + mc.StartColumn + "|" + mc.StartRow);
                       mnu.Add(menuItem);
                   }
                   // The drill level item is built here, but it is added only when drilling to the
                   // whole hierarchy is not offered. Then only one of the two appears.
-                  if ((pda & TPossibleDrillActions.pdDrillLevel) == TPossibleDrillActions.pdDrillLevel)
+                  if ((pda & TPossibleDrillActions.esNextLevel) == TPossibleDrillActions.esNextLevel)
                   {
                       menuItem = new TGenericMenuItem(TGenericMenuActionType.RefreshData, RadarUtils.GetResStr("repDrillLevel", fPreferredLang), "", "drill" + "|" + "l" + "|" + mc.StartColumn + "|" + mc.StartRow);
-                      if ((pda & TPossibleDrillActions.pdDrillHierarchy) != TPossibleDrillActions.pdDrillHierarchy)
+                      if ((pda & TPossibleDrillActions.esNextHierarchy) != TPossibleDrillActions.esNextHierarchy)
                           mnu.Add(menuItem);
                   }
-                  if ((pda & TPossibleDrillActions.pdDrillHierarchy) == TPossibleDrillActions.pdDrillHierarchy)
+                  if ((pda & TPossibleDrillActions.esNextHierarchy) == TPossibleDrillActions.esNextHierarchy)
                   {
                       menuItem = new TGenericMenuItem(TGenericMenuActionType.RefreshData, RadarUtils.GetResStr("repDrillHierarchy", fPreferredLang), "", "drill" + "|" + "h" + "|" + mc.StartColumn + "|" + mc.StartRow);
                       mnu.Add(menuItem);
@@ -323,7 +323,7 @@
                                      TOLAPFilterType.ftOnValue,
                                      null,
                                      TOLAPFilterCondition.fcFirstTen, "0", "0")) &&
-                      (this.CellsetMode == TCellsetMode.cmAllData))
+                      (this.CellsetMode == TCellsetMode.cmGrid))
                   {
                       menuItem = new TGenericMenuItem(RadarUtils.GetResStr("repShowOnlyTop", fPreferredLang));
                       mnu.Add(menuItem);

@@ -254,7 +254,7 @@ namespace SydeMex.CyriTia.Web
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal bool DoDrillthrough(System.Data.DataSet DS)
+        internal virtual bool DoDrillthrough(System.Data.DataSet DS)
         {
             if (OnDrillthrough != null)
             {

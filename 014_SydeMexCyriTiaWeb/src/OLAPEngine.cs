@@ -43,48 +43,48 @@ namespace SydeMex.CyriTia.Web
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private bool MeetsFilter(TMember M, TFilter F, DateTime dateTime)
 		{
-			if (F.FilterType == TOLAPFilterType.Caption)
+			if (F.FilterType == TOLAPFilterType.ftOnCaption)
 			{
 				//According to the chosen filter condition, compare the M.DisplayName field
 				//with the filter values (F.FirstValue, F.SecondValue). Return true, if we should
 				//leave this record in the initial RecordSet.
 				switch (F.FilterCondition)
 				{
-					case TOLAPFilterCondition.eq:
+					case TOLAPFilterCondition.fcEqual:
 						// String.Compare here is culture-sensitive and case-sensitive, while
 						// Contains below is ordinal. The same caption can therefore match
 						// differently across conditions.
 						return (String.Compare(M.DisplayName, F.FirstValue) == 0);
-					case TOLAPFilterCondition.neq:
+					case TOLAPFilterCondition.fcNotEqual:
 						return String.Compare(M.DisplayName, F.FirstValue) != 0;
-					case TOLAPFilterCondition.lt:
+					case TOLAPFilterCondition.fcLess:
 						return String.Compare(M.DisplayName, F.FirstValue) < 0;
-					case TOLAPFilterCondition.gte:
+					case TOLAPFilterCondition.fcNotLess:
 						return String.Compare(M.DisplayName, F.FirstValue) >= 0;
-					case TOLAPFilterCondition.gt:
+					case TOLAPFilterCondition.fcGreater:
 						return String.Compare(M.DisplayName, F.FirstValue) > 0;
-					case TOLAPFilterCondition.lte:
+					case TOLAPFilterCondition.fcNotGreater:
 						return String.Compare(M.DisplayName, F.FirstValue) <= 0;
-					case TOLAPFilterCondition.sw:
+					case TOLAPFilterCondition.fcStartsWith:
 						return M.DisplayName.StartsWith(F.FirstValue, StringComparison.CurrentCulture); 
-					case TOLAPFilterCondition.nsw:
+					case TOLAPFilterCondition.fcNotStartsWith:
 						return !M.DisplayName.StartsWith(F.FirstValue, StringComparison.CurrentCulture); 
-					case TOLAPFilterCondition.ew:
+					case TOLAPFilterCondition.fcEndsWith:
 						return M.DisplayName.EndsWith(F.FirstValue, StringComparison.CurrentCulture); 
-					case TOLAPFilterCondition.new_:
+					case TOLAPFilterCondition.fcNotEndsWith:
 						return !M.DisplayName.EndsWith(F.FirstValue, StringComparison.CurrentCulture); 
-					case TOLAPFilterCondition.ct:
+					case TOLAPFilterCondition.fcContains:
 						return M.DisplayName.Contains(F.FirstValue); 
-					case TOLAPFilterCondition.nct:
+					case TOLAPFilterCondition.fcNotContains:
 						return !M.DisplayName.Contains(F.FirstValue); 
-					case TOLAPFilterCondition.bt:
+					case TOLAPFilterCondition.fcBetween:
 						// Between is inclusive at both ends. Not-between is its exact complement.
 						return (String.Compare(M.DisplayName, F.FirstValue) >= 0) && (String.Compare(M.DisplayName, F.SecondValue) <= 0);
-					case TOLAPFilterCondition.nbt:
+					case TOLAPFilterCondition.fcNotBetween:
 						return (String.Compare(M.DisplayName, F.FirstValue) < 0) || (String.Compare(M.DisplayName, F.SecondValue) > 0);
 				}
 			}
-			else if (F.FilterType == TOLAPFilterType.ContextDate)
+			else if (F.FilterType == TOLAPFilterType.ftOnDate)
 			{
 				// A date filter on a non-date hierarchy is treated as a configuration error, not
 				// as a filter that keeps everything.
@@ -109,22 +109,22 @@ namespace SydeMex.CyriTia.Web
 				//leave this record in the initial RecordSet.
 				switch (F.FilterCondition)
 				{
-					case TOLAPFilterCondition.eq:
+					case TOLAPFilterCondition.fcEqual:
 						return (M_DateTime == D1);
-					case TOLAPFilterCondition.neq:
+					case TOLAPFilterCondition.fcNotEqual:
 						return M_DateTime != D1;
-					case TOLAPFilterCondition.lt:
+					case TOLAPFilterCondition.fcLess:
 						return M_DateTime < D1;
-					case TOLAPFilterCondition.gte:
+					case TOLAPFilterCondition.fcNotLess:
 						return M_DateTime >= D1;
-					case TOLAPFilterCondition.gt:
+					case TOLAPFilterCondition.fcGreater:
 						return M_DateTime > D1;
-					case TOLAPFilterCondition.lte:
+					case TOLAPFilterCondition.fcNotGreater:
 						return M_DateTime <= D1;
-					case TOLAPFilterCondition.bt:
+					case TOLAPFilterCondition.fcBetween:
 						DateTime D2 = DateTime.Parse(F.SecondValue, System.Globalization.CultureInfo.InvariantCulture.DateTimeFormat);
 						return (M_DateTime >= D1) && (M_DateTime <= D2);
-					case TOLAPFilterCondition.nbt:
+					case TOLAPFilterCondition.fcNotBetween:
 						D2 = DateTime.Parse(F.SecondValue, System.Globalization.CultureInfo.InvariantCulture.DateTimeFormat);
 						// This is the complement of the inclusive between test: a date outside
 						// either end passes.
@@ -164,7 +164,7 @@ namespace SydeMex.CyriTia.Web
 					TCubeMember _CubeMember = InternalFactTableRow.fMembers[Level.FCubeLevel.fID];
 					TMember M = _CubeMember.RetrieveGridMember(Level);
 					DateTime DT = new DateTime();
-					if (Level.Filter.FilterType == TOLAPFilterType.ContextDate)
+					if (Level.Filter.FilterType == TOLAPFilterType.ftOnDate)
 						DT = InternalFactTableRow.GetDate(Level.FCubeLevel.fID);
 					if (!MeetsFilter(M, Level.Filter, DT))
 						return;
@@ -246,7 +246,7 @@ namespace SydeMex.CyriTia.Web
                     TCubeMember _CubeMember = InternalFactTableRow.fMembers[Level.FCubeLevel.fID];
                     TMember M = _CubeMember.RetrieveGridMember(Level);
                     DateTime DT = new DateTime();
-                    if (Level.Filter.FilterType == TOLAPFilterType.ContextDate)
+                    if (Level.Filter.FilterType == TOLAPFilterType.ftOnDate)
                         DT = InternalFactTableRow.GetDate(Level.FCubeLevel.fID);
                     if (!MeetsFilter(M, Level.Filter, DT))
                         return;
@@ -363,7 +363,7 @@ namespace SydeMex.CyriTia.Web
             {
                 aMembers.Add(null);
             }
-            if ((TheFunction == TFunction.Count) || (TheFunction == TFunction.CountDistinct) || (TheFunction == TFunction.First) || (TheFunction == TFunction.Last))
+            if ((TheFunction == TFunction.stCount) || (TheFunction == TFunction.stDistinctCount) || (TheFunction == TFunction.stCount) || (TheFunction == TFunction.stDistinctCount))
             {
                 for (int i = 0, count = ift.fRecords.Count; i < count; ++i)
                 {
@@ -379,7 +379,7 @@ namespace SydeMex.CyriTia.Web
                 //Get the data array of the current measure series
                 List<TSortedColumnDataItem> fMeasureData = ((TOLAPCube) FCube).GetMeasureData(ALine.Measure);
                 //If the measure is aggregated as a median, the array has to be sorted first.
-                if (ALine.Measure.AggregateFunction == TFunction.Median)
+                if (ALine.Measure.AggregateFunction == TFunction.stMedian)
                 {
                     // The data is sorted in place, so later readers of this list see it in sorted
                     // order.
@@ -417,7 +417,7 @@ namespace SydeMex.CyriTia.Web
 				return;
 
 			TMeasureFilter MF = ALine.Measure.Filter;
-			if (MF.RestrictsTo != TMeasureFilterRestriction.DataPointsMatched)
+			if (MF.RestrictsTo != TMeasureFilterRestriction.mfrAggregatedValues)
 				return;
 
 			// Keys are collected first and removed afterwards, because a dictionary cannot be
@@ -445,7 +445,7 @@ namespace SydeMex.CyriTia.Web
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override void Drillthrough(ICubeAddress Address, DataTable dataTable, int RowsToFetch, System.Collections.Generic.ICollection<string> columns)
         {
-            Drillthrough(new[] {Address}, null, dataTable, RowsToFetch, columns, TDrillThroughMethod.Names);
+            Drillthrough(new[] {Address}, null, dataTable, RowsToFetch, columns, TDrillThroughMethod.EntireSchemaMembers);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -457,9 +457,9 @@ namespace SydeMex.CyriTia.Web
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override void Drillthrough(IList<ICubeAddress> addresses, IList<TMeasure> measures, DataTable dataTable, int RowsToFetch, System.Collections.Generic.ICollection<string> columns, TDrillThroughMethod DrillThroughMethod)
         {
-            if (DrillThroughMethod == TDrillThroughMethod.Identifiers)
+            if (DrillThroughMethod == TDrillThroughMethod.PureFactTable)
                 DrillthroughID(addresses, dataTable, RowsToFetch, columns);
-            else if (DrillThroughMethod == TDrillThroughMethod.Names)
+            else if (DrillThroughMethod == TDrillThroughMethod.EntireSchemaMembers)
                 DrillthroughNames(addresses, dataTable, RowsToFetch, columns);
         }
 
@@ -653,7 +653,7 @@ namespace SydeMex.CyriTia.Web
                 {
                     // Hierarchies that originate from cube attributes contribute no drill-through
                     // columns.
-                    if (HR.Origin == THierarchyOrigin.CubeAttribute)
+                    if (HR.Origin == THierarchyOrigin.hoAttribute)
                     {
                     }
                     else

@@ -306,12 +306,12 @@ namespace SydeMex.CyriTia.Web
         {
             if (fOriginalColumnType != null)
             {
-                TStreamUtils.WriteTag(writer, Tags.OlapLineDataType);
+                TStreamUtils.WriteTag(writer, Tags.tgLine_OriginalColumnType);
                 TStreamUtils.WriteType(writer, fOriginalColumnType);
             }
             if (fLineDataType != null)
             {
-                TStreamUtils.WriteTag(writer, Tags.OlapLineNormalizedDataType);
+                TStreamUtils.WriteTag(writer, Tags.tgLine_LineDataType);
                 TStreamUtils.WriteType(writer, fLineDataType);
             }
         }
@@ -321,13 +321,13 @@ namespace SydeMex.CyriTia.Web
         {
             switch (tag)
             {
-                case Tags.OlapLineNormalizedDataType:
+                case Tags.tgLine_LineDataType:
                     {
                         fLineDataType = TStreamUtils.ReadType(reader);
                         break;
                     }
 
-                case Tags.OlapLineDataType:
+                case Tags.tgLine_OriginalColumnType:
                     {
                         fOriginalColumnType = TStreamUtils.ReadType(reader);
                         break;
@@ -370,7 +370,7 @@ namespace SydeMex.CyriTia.Web
             }
             // The measure filter is applied to each raw source value before aggregation only when
             // it restricts values; other filter kinds are not checked here.
-            if (this.Measure.Filter != null && this.Measure.Filter.RestrictsTo == TMeasureFilterRestriction.Values)
+            if (this.Measure.Filter != null && this.Measure.Filter.RestrictsTo == TMeasureFilterRestriction.mfrAggregatedValues)
             {
                 if (!Info.MeetsMeasureFilter(Value, Column.fDataType, this.Measure.Filter))
                 {
@@ -397,7 +397,7 @@ namespace SydeMex.CyriTia.Web
             // For every function the stored fValue keeps the CLR type chosen on first insert
             // (double, long or decimal), and later merges convert back to that same type before
             // combining.
-            if (this.Measure.FFunction == TFunction.Sum)
+            if (this.Measure.FFunction == TFunction.stSum)
             {
                 if (Column.IsFloat)
                 {
@@ -446,7 +446,7 @@ namespace SydeMex.CyriTia.Web
 
             // Count ignores the column type, so any non-null value that passes the filter counts
             // as one.
-            if (this.Measure.FFunction == TFunction.Count)
+            if (this.Measure.FFunction == TFunction.stCount)
             {
                 if (mp == null)
                 {
@@ -462,7 +462,7 @@ namespace SydeMex.CyriTia.Web
             // During the series fValue holds the running double sum and fHelper the count;
             // EndMergeSeries divides them, e.g. values 2, 4 and 9 give sum 15, count 3 and a final
             // 5.
-            if (this.Measure.FFunction == TFunction.Avg)
+            if (this.Measure.FFunction == TFunction.stAverage)
             {
                 if (Column.IsNumeric)
                 {
@@ -485,7 +485,7 @@ namespace SydeMex.CyriTia.Web
                 return;
             }
 
-            if (this.Measure.FFunction == TFunction.Min)
+            if (this.Measure.FFunction == TFunction.stMin)
             {
                 if (Column.IsFloat)
                 {
@@ -556,7 +556,7 @@ namespace SydeMex.CyriTia.Web
                 return;
             }
 
-            if (this.Measure.FFunction == TFunction.Max)
+            if (this.Measure.FFunction == TFunction.stMax)
             {
                 if (Column.IsFloat)
                 {
@@ -627,7 +627,7 @@ namespace SydeMex.CyriTia.Web
 
             // These functions need every value, so fValue stays null and fHelper collects a List
             // of double until EndMergeSeries computes the result.
-            if (this.Measure.FFunction == TFunction.Var | this.Measure.FFunction == TFunction.VarP | this.Measure.FFunction == TFunction.StdDev | this.Measure.FFunction == TFunction.StdDevP | this.Measure.FFunction == TFunction.Median)
+            if (this.Measure.FFunction == TFunction.stVariance | this.Measure.FFunction == TFunction.stVarianceB | this.Measure.FFunction == TFunction.stStdDev | this.Measure.FFunction == TFunction.stStdDevB | this.Measure.FFunction == TFunction.stMedian)
             {
                 if (Column.IsNumeric)
                 {
@@ -652,7 +652,7 @@ namespace SydeMex.CyriTia.Web
             // fHelper holds the last value seen and fValue counts how often the value changed,
             // starting at 1. Only adjacent changes count, so the sequence 5, 5, 7, 5 gives 3,
             // while 5, 7, 5 also gives 3 and 5, 5 gives 1.
-            if (this.Measure.FFunction == TFunction.NonEmptyCount)
+            if (this.Measure.FFunction == TFunction.stDistinctCount)
             {
                 if (Column.IsFloat)
                 {
@@ -729,7 +729,7 @@ namespace SydeMex.CyriTia.Web
 
             // Custom keeps a typed list per column type in fHelper; the list's element type must
             // match the column type on every call, or the cast on later merges throws.
-            if (this.Measure.FFunction == TFunction.Custom)
+            if (this.Measure.FFunction == TFunction.stCustomAggregated)
             {
                 #region 'iterator methods
                 if (Column.IsFloat)
@@ -821,7 +821,7 @@ namespace SydeMex.CyriTia.Web
 
             // The finalizers below run only for entries whose fHelper is set and clear it
             // afterwards, so a second EndMergeSeries does not redo the division or evaluation.
-            if (this.Measure.FFunction == TFunction.Avg)
+            if (this.Measure.FFunction == TFunction.stAverage)
             {
                 // devides sum by count (count was stored in helper)
                 foreach (MyPair mp in this.fLineData.Values)
@@ -836,7 +836,7 @@ namespace SydeMex.CyriTia.Web
                     }
                 }
             }
-            if (this.Measure.FFunction == TFunction.Var)
+            if (this.Measure.FFunction == TFunction.stVariance)
             {
                 // evaluate variance (helper stores list)  
                 foreach (MyPair mp in this.fLineData.Values)
@@ -849,7 +849,7 @@ namespace SydeMex.CyriTia.Web
                     }
                 }
             }
-            if (this.Measure.FFunction == TFunction.VarP)
+            if (this.Measure.FFunction == TFunction.stVarianceB)
             {
                 // evaluate variance (helper stores list)  
                 foreach (MyPair mp in this.fLineData.Values)
@@ -862,7 +862,7 @@ namespace SydeMex.CyriTia.Web
                     }
                 }
             }
-            if (this.Measure.FFunction == TFunction.StdDev)
+            if (this.Measure.FFunction == TFunction.stStdDev)
             {
                 // evaluate stddev (helper stores list)  
                 foreach (MyPair mp in this.fLineData.Values)
@@ -875,7 +875,7 @@ namespace SydeMex.CyriTia.Web
                     }
                 }
             }
-            if (this.Measure.FFunction == TFunction.StdDevP)
+            if (this.Measure.FFunction == TFunction.stStdDevB)
             {
                 // evaluate stddev (helper stores list)  
                 foreach (MyPair mp in this.fLineData.Values)
@@ -888,7 +888,7 @@ namespace SydeMex.CyriTia.Web
                     }
                 }
             }
-            if (this.Measure.FFunction == TFunction.Median)
+            if (this.Measure.FFunction == TFunction.stMedian)
             {
                 // evaluate median (helper stores list)  
                 foreach (MyPair mp in this.fLineData.Values)
@@ -901,7 +901,7 @@ namespace SydeMex.CyriTia.Web
                     }
                 }
             }
-            if (this.Measure.FFunction == TFunction.Custom)
+            if (this.Measure.FFunction == TFunction.stCustomAggregated)
             {
                 // evaluate custom function (helper stores list)  
                 TOLAPCube owner = (TOLAPCube)fM.FGrid.Cube;

@@ -289,32 +289,32 @@ namespace SydeMex.CyriTia.Web
 		{
 			TStreamUtils.WriteTag(writer, TVersionTags.TTDataColumn);
 
-			TStreamUtils.WriteTag(writer, Tags.fDataType);
+			TStreamUtils.WriteTag(writer, Tags.tgDataColumn_DataType);
 			TStreamUtils.WriteType(writer, fDataType);
 
-			TStreamUtils.WriteTag(writer, Tags.fColumnName);
+			TStreamUtils.WriteTag(writer, Tags.tgDataColumn_ColumnName);
 			TStreamUtils.WriteString(writer, fColumnName);
 
-			TStreamUtils.WriteTag(writer, Tags.fCaption);
+			TStreamUtils.WriteTag(writer, Tags.tgDataColumn_Caption);
 			TStreamUtils.WriteString(writer, fCaption);
 
-			TStreamUtils.WriteTag(writer, Tags.fCalculated);
+			TStreamUtils.WriteTag(writer, Tags.tgDataColumn_Calculated);
 			TStreamUtils.WriteBoolean(writer, fCalculated);
 
-			TStreamUtils.WriteTag(writer, Tags.fBIType);
+			TStreamUtils.WriteTag(writer, Tags.tgDataColumn_BIType);
 			// Stored as a single byte, so TBIMembersType values must fit in 0..255.
 			TStreamUtils.WriteByte(writer, (byte)fBIType);
 
-			TStreamUtils.WriteTag(writer, Tags.fSourceColumnName);
+			TStreamUtils.WriteTag(writer, Tags.tgDataColumn_SourceColumnName);
 			TStreamUtils.WriteString(writer, fSourceColumnName);
 
-			TStreamUtils.WriteTag(writer, Tags.fSourceColumnFormat);
+			TStreamUtils.WriteTag(writer, Tags.tgDataColumn_SourceColumnFormat);
 			TStreamUtils.WriteString(writer, fSourceColumnFormat);
 
-			TStreamUtils.WriteTag(writer, Tags.fIsBLOB);
+			TStreamUtils.WriteTag(writer, Tags.tgDataColumn_IsBLOB);
 			TStreamUtils.WriteBoolean(writer, fIsBLOB);
 
-			TStreamUtils.WriteTag(writer, Tags.fSize);
+			TStreamUtils.WriteTag(writer, Tags.tgDataColumn_Size);
 			TStreamUtils.WriteInt32(writer, fSize);
 
 			// The closing tag is EndOf plus the opening tag, which ReadStream waits for.
@@ -336,32 +336,32 @@ namespace SydeMex.CyriTia.Web
 				Tags currentTag = TStreamUtils.ReadTag(reader);
 				switch (currentTag)
 				{
-                    case Tags.fDataType:
+                    case Tags.tgDataColumn_DataType:
                         fDataType = TStreamUtils.ReadType(reader);
                         break;
-                    case Tags.fColumnName:
+                    case Tags.tgDataColumn_ColumnName:
                         fColumnName = TStreamUtils.ReadString(reader);
                         break;
-                    case Tags.fCaption:
+                    case Tags.tgDataColumn_Caption:
                         fCaption = TStreamUtils.ReadString(reader);
                         break;
-                    case Tags.fCalculated:
+                    case Tags.tgDataColumn_Calculated:
                         fCalculated = TStreamUtils.ReadBoolean(reader);
                         break;
-                    case Tags.fBIType:
+                    case Tags.tgDataColumn_BIType:
                         fBIType = (TBIMembersType)TStreamUtils.ReadByte(reader);
                         break;
-                    case Tags.fSourceColumnName:
+                    case Tags.tgDataColumn_SourceColumnName:
                         fSourceColumnName = TStreamUtils.ReadString(reader);
                         break;
-                    case Tags.fSourceColumnFormat:
+                    case Tags.tgDataColumn_SourceColumnFormat:
                         fSourceColumnFormat = TStreamUtils.ReadString(reader);
                         break;
-                    case Tags.fIsBLOB:
+                    case Tags.tgDataColumn_IsBLOB:
                         // The flag is restored as saved rather than recomputed from type and size.
                         fIsBLOB = TStreamUtils.ReadBoolean(reader);
                         break;
-                    case Tags.fSize:
+                    case Tags.tgDataColumn_Size:
                         fSize = TStreamUtils.ReadInt32(reader);
                         break;
                     // The loop stops only at this closing tag, which WriteStream always writes

@@ -147,7 +147,7 @@ namespace SydeMex.CyriTia.Web
 		}
 		void IStreamedObject.ReadStream(BinaryReader reader, object options)
 		{
-			TStreamUtils.CheckTag(reader, Tags.tsList);
+			TStreamUtils.CheckTag(reader, Tags.tgList);
 			// Replaces the current columns rather than merging into them.
 			this.Clear();
 			Boolean ResultsAreDone = false;
@@ -155,12 +155,12 @@ namespace SydeMex.CyriTia.Web
 			{
 				switch (TStreamUtils.ReadTag(reader))
 				{
-					case Tags.tsInt32:
+					case Tags.tgList_Count:
 						// The stored count only advances the stream. Columns are added one by one
 						// as their objects arrive.
 						int N = TStreamUtils.ReadInt32(reader);
 						break;
-					case Tags.tsObject:
+					case Tags.tgList_Item:
 						TDataColumn DataColumn = new TDataColumn();
 						// Set before the column reads itself, so its owning table is known while
 						// it is read.
@@ -168,7 +168,7 @@ namespace SydeMex.CyriTia.Web
 						TStreamUtils.ReadStreamedObject(reader, DataColumn);
 						Add(DataColumn);
 						break;
-					case Tags.tsEnd:
+					case Tags.tgList_EOT:
 						ResultsAreDone = true;
 						break;
 					default:

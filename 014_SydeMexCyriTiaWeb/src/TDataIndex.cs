@@ -348,26 +348,26 @@ namespace SydeMex.CyriTia.Web
 			// A null option means no data; this method does not write the index data block in
 			// either case.
 			bool NeedData = (options != null) && (bool)options;
-			TStreamUtils.WriteTag(writer, Tags.rsStreamBeginIndexTag);
-			TStreamUtils.WriteTag(writer, Tags.rsStreamIndexName);
+			TStreamUtils.WriteTag(writer, Tags.tgDataIndex);
+			TStreamUtils.WriteTag(writer, Tags.tgDataIndex_IndexName);
 			TStreamUtils.WriteString(writer, fIndexName);
-			TStreamUtils.WriteTag(writer, Tags.rsStreamIndexOrdinal);
+			TStreamUtils.WriteTag(writer, Tags.tgDataIndex_Ordinal);
 			TStreamUtils.WriteInt32(writer, fOrdinal);
 			// One tag per key column keeps their order, which ReadStream restores by appending in
 			// sequence.
 			for (int i = 0; i < fKeyColumns.Count; i++)
 			{
-				TStreamUtils.WriteTag(writer, Tags.rsStreamIndexKeyColumns);
+				TStreamUtils.WriteTag(writer, Tags.tgDataIndex_KeyColumn);
 				TStreamUtils.WriteInt32(writer, fKeyColumns[i]);
 			}
-			TStreamUtils.WriteTag(writer, Tags.rsStreamEndIndexTag);
+			TStreamUtils.WriteTag(writer, Tags.tgDataIndex_EOT);
 		}
 
 		void IStreamedObject.ReadStream(BinaryReader reader, Object options)
 		{
 			// The name and key columns are reset before reading, but the ordinal keeps its value
 			// if no ordinal tag follows.
-			TStreamUtils.CheckTag(reader, Tags.rsStreamBeginIndexTag);
+			TStreamUtils.CheckTag(reader, Tags.tgDataIndex);
 			fIndexName = "";
 			fKeyColumns.Clear();
 			bool AllValuesRead = false;
@@ -376,17 +376,17 @@ namespace SydeMex.CyriTia.Web
 				Tags tag = TStreamUtils.ReadTag(reader);
 				switch (tag)
 				{
-					case Tags.rsStreamIndexName:
+					case Tags.tgDataIndex_IndexName:
 						fIndexName = TStreamUtils.ReadString(reader);
 						break;
-					case Tags.rsStreamIndexOrdinal:
+					case Tags.tgDataIndex_Ordinal:
 						fOrdinal = TStreamUtils.ReadInt32(reader);
 						break;
-					case Tags.rsStreamIndexKeyColumns:
+					case Tags.tgDataIndex_KeyColumn:
 						int v = TStreamUtils.ReadInt32(reader);
 						fKeyColumns.Add(v);
 						break;
-					case Tags.rsStreamBeginIndexData:
+					case Tags.tgDataIndex_Stream:
 						// The data block replaces the side file's contents: the file is truncated,
 						// then filled from the stream.
 						fTable.fDataSet.PrepareWorkingDirectory();
@@ -396,7 +396,7 @@ namespace SydeMex.CyriTia.Web
 						TStreamUtils.ReadStream(reader, fs);
 						fs.Flush();
 						break;
-					case Tags.rsStreamEndIndexTag:
+					case Tags.tgDataIndex_EOT:
 						// Field names are rebuilt only at the end tag, after all key columns have
 						// been read.
 						RebuildFieldNames();

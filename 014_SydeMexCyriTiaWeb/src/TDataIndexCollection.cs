@@ -170,7 +170,7 @@ namespace SydeMex.CyriTia.Web
 
     void IStreamedObject.ReadStream(System.IO.BinaryReader reader, object options)
     {
-      TStreamUtils.CheckTag(reader, Tags.TList);
+      TStreamUtils.CheckTag(reader, Tags.tgList);
       // The loaded set replaces the current one, and ordinals are reassigned in read order.
       Clear();
       bool exit = false;
@@ -180,15 +180,15 @@ namespace SydeMex.CyriTia.Web
         switch (tag)
         {
           // This Int32 is read and discarded. Unknown tags are skipped, not rejected.
-          case Tags.TInt32: TStreamUtils.ReadInt32(reader); break;
-          case Tags.TObject:
+          case Tags.tgList_Count: TStreamUtils.ReadInt32(reader); break;
+          case Tags.tgList:
             TDataIndex dataIndex = new TDataIndex();
             // The table is attached before the index reads its data, not only later in Add.
             dataIndex.fTable = fDataTable;
             TStreamUtils.ReadStreamedObject(reader, dataIndex);
             Add(dataIndex);
             break;
-          case Tags.TEnd: exit = true; break;
+          case Tags.tgList_EOT: exit = true; break;
           default: TStreamUtils.SkipValue(reader); break;
         }
       }

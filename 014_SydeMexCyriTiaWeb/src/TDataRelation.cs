@@ -133,29 +133,29 @@ namespace SydeMex.CyriTia.Web
 
 		void IStreamedObject.WriteStream(BinaryWriter writer, object options)
 		{
-			TStreamUtils.WriteTag(writer, Tags.rsDataRelation_Start);
-			TStreamUtils.WriteTag(writer, Tags.rsDataRelation_Relationname);
+			TStreamUtils.WriteTag(writer, Tags.tgDataRelation);
+			TStreamUtils.WriteTag(writer, Tags.tgDataRelation_RelationName);
 			TStreamUtils.WriteString(writer, fRelationName);
-			TStreamUtils.WriteTag(writer, Tags.rsDataRelation_ChildTable);
+			TStreamUtils.WriteTag(writer, Tags.tgDataRelation_ChildTable);
 			// Both tables must be set before writing, since their names are read here.
 			TStreamUtils.WriteString(writer, fChildTable.fTableName);
-			TStreamUtils.WriteTag(writer, Tags.rsDataRelation_ParentTable);
+			TStreamUtils.WriteTag(writer, Tags.tgDataRelation_ParentTable);
 			TStreamUtils.WriteString(writer, fParentTable.fTableName);
 						// Column names go out as one joined string, which ReadStream passes to
 						// ColumnNames2Columns.
 						string s = Columns2ColumnNames(fChildColumns);
-			TStreamUtils.WriteTag(writer, Tags.rsDataRelation_ChildColumns);
+			TStreamUtils.WriteTag(writer, Tags.tgDataRelation_ChildColumns);
 			TStreamUtils.WriteString(writer, s);
 			s = Columns2ColumnNames(fParentColumns);
-			TStreamUtils.WriteTag(writer, Tags.rsDataRelation_ParentColumns);
+			TStreamUtils.WriteTag(writer, Tags.tgDataRelation_ParentColumns);
 			TStreamUtils.WriteString(writer, s);
 
-			TStreamUtils.WriteTag(writer, Tags.rsDataRelation_End);
+			TStreamUtils.WriteTag(writer, Tags.tgDataRelation_EOT);
 		}
 
 		void IStreamedObject.ReadStream(BinaryReader reader, object options)
 		{
-			TStreamUtils.CheckTag(reader, Tags.rsDataRelation_Start);
+			TStreamUtils.CheckTag(reader, Tags.tgDataRelation);
 			bool done = false;
 			while (!done)
 			{
@@ -163,10 +163,10 @@ namespace SydeMex.CyriTia.Web
 				
 				switch (tag)
 				{
-					case Tags.rsDataRelation_Relationname:
+					case Tags.tgDataRelation_RelationName:
 												fRelationName = TStreamUtils.ReadString(reader);
 						break;
-					case Tags.rsDataRelation_ChildTable:
+					case Tags.tgDataRelation_ChildTable:
 						{
 							string ChildTableName = TStreamUtils.ReadString(reader);
 							// fDataSet must be set before reading, because table names are
@@ -174,13 +174,13 @@ namespace SydeMex.CyriTia.Web
 							fChildTable = fDataSet.fTables[ChildTableName];
 						}
 						break;
-					case Tags.rsDataRelation_ParentTable:
+					case Tags.tgDataRelation_ParentTable:
 						{
 							string ParentTableName = TStreamUtils.ReadString(reader);
 							fParentTable = fDataSet.fTables[ParentTableName];
 						}
 						break;
-										case Tags.rsDataRelation_ChildColumns:
+										case Tags.tgDataRelation_ChildColumns:
 						{
 							string ColumnNames = TStreamUtils.ReadString(reader);
 							// The child table must already be resolved here, so this case relies
@@ -189,13 +189,13 @@ namespace SydeMex.CyriTia.Web
 							fChildTable.fColumns.ColumnNames2Columns(ColumnNames, fChildColumns);
 						}
 						break;
-					case Tags.rsDataRelation_ParentColumns:
+					case Tags.tgDataRelation_ParentColumns:
 						{
 							string ColumnNames = TStreamUtils.ReadString(reader);
 							fParentTable.fColumns.ColumnNames2Columns(ColumnNames, fParentColumns);
 						}
 						break;
-					case Tags.rsDataRelation_End:
+					case Tags.tgDataRelation_EOT:
 						done = true;
 						break;
 					// Unknown tags have their value skipped, so a stream carrying extra tagged

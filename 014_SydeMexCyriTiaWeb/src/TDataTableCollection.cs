@@ -157,7 +157,7 @@ namespace SydeMex.CyriTia.Web
 		}
 		void IStreamedObject.ReadStream(BinaryReader reader, object options)
 		{
-			TStreamUtils.CheckTag(reader, Tags.tsList);
+			TStreamUtils.CheckTag(reader, Tags.tgList);
 			// Replaces the current contents rather than merging into them.
 			this.Clear();
 			Boolean ResultsAreDone = false;
@@ -165,12 +165,12 @@ namespace SydeMex.CyriTia.Web
 			{
 				switch (TStreamUtils.ReadTag(reader))
 				{
-					case Tags.tsInt32:
+					case Tags.tgList_Count:
 						// The stored count only advances the stream. Tables are added one by one
 						// as their objects arrive.
 						int N = TStreamUtils.ReadInt32(reader);
 						break;
-					case Tags.tsObject:
+					case Tags.tgList_Item:
 						TDataTable DataTable = new TDataTable();
 						// Set before the table reads itself, so the owner is already known while
 						// its contents are read.
@@ -178,7 +178,7 @@ namespace SydeMex.CyriTia.Web
 						TStreamUtils.ReadStreamedObject(reader, DataTable);
 						Add(DataTable);
 						break;
-					case Tags.tsEnd:
+					case Tags.tgList_EOT:
 						ResultsAreDone = true;
 						break;
 					default:

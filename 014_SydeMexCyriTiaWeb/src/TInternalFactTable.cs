@@ -146,7 +146,7 @@ namespace SydeMex.CyriTia.Web
                 int cnt = Cube.FLevelsList.Count;
                 dateIndexes = new int[cnt];
                 for (int i = 0; i < cnt; ++i)
-                    if (Cube.FLevelsList[i].FLevelType == THierarchyDataType.hdtDate || Cube.FLevelsList[i].BIMembersType != TBIMemberTypes.bimNone)
+                    if (Cube.FLevelsList[i].FLevelType == THierarchyDataType.htDates || Cube.FLevelsList[i].BIMembersType != TBIMemberTypes.bimNone)
                     {
                         dateIndexes[i] = dateCount;
                         dateCount++;
@@ -170,7 +170,7 @@ namespace SydeMex.CyriTia.Web
             {
                 dateIndexes = new int[LevelCount];
                 for (int i = 0; i < LevelCount; ++i)
-                    if (Cube.FLevelsList[i].FLevelType == THierarchyDataType.hdtDate || Cube.FLevelsList[i].BIMembersType != TBIMemberTypes.bimNone)
+                    if (Cube.FLevelsList[i].FLevelType == THierarchyDataType.htDates || Cube.FLevelsList[i].BIMembersType != TBIMemberTypes.bimNone)
                     {
                         dateIndexes[i] = dateCount;
                         dateCount++;
@@ -201,13 +201,13 @@ namespace SydeMex.CyriTia.Web
         [MethodImpl(MethodImplOptions.NoInlining)]
         void IStreamedObject.WriteStream(BinaryWriter writer, object options)
         {
-            TStreamUtils.WriteTag(writer, Tags.TInternalFactTable_Start);
+            TStreamUtils.WriteTag(writer, Tags.tgInternalFactTable);
 
-            TStreamUtils.WriteTag(writer, Tags.TInternalFactTable_RecordCount);
+            TStreamUtils.WriteTag(writer, Tags.tgInternalFactTable_RecordCount);
             TStreamUtils.WriteInt32(writer, fRecords.Count);
-            TStreamUtils.WriteTag(writer, Tags.TInternalFactTable_LevelCount);
+            TStreamUtils.WriteTag(writer, Tags.tgInternalFactTable_LevelCount);
             TStreamUtils.WriteInt32(writer, fLevelCount);
-            TStreamUtils.WriteTag(writer, Tags.TInternalFactTable_MeasureCount);
+            TStreamUtils.WriteTag(writer, Tags.tgInternalFactTable_MeasureCount);
             TStreamUtils.WriteInt32(writer, fMeasureCount);
 
             // When noDataSteamed is nonzero only the counts are written and the record section is
@@ -216,14 +216,14 @@ namespace SydeMex.CyriTia.Web
             {
                 if (dateCount > 0)
                 {
-                    TStreamUtils.WriteTag(writer, Tags.TInternalFactTable_DateCount);
+                    TStreamUtils.WriteTag(writer, Tags.tgInternalFactTable_DateCount);
                     TStreamUtils.WriteInt32(writer, dateCount);
                 }
 
                 for (int x = 0; x < fRecords.Count; x++)
                 {
                     TInternalFactTableItem record = fRecords[x];
-                    TStreamUtils.WriteTag(writer, Tags.TInternalFactTable_Record);
+                    TStreamUtils.WriteTag(writer, Tags.tgInternalFactTable_Row);
                     writer.Write(record.fIgnore);
                     // A null member is written as -1, which the readers turn back into null.
                     foreach (TCubeMember member in record.fMembers)
@@ -247,14 +247,14 @@ namespace SydeMex.CyriTia.Web
                 }
             }
 
-            TStreamUtils.WriteTag(writer, Tags.TInternalFactTable_End);
+            TStreamUtils.WriteTag(writer, Tags.tgInternalFactTable_EOT);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         void IStreamedObject.ReadStream(BinaryReader reader, object options)
         {
             bool datesSteamed = false;
-            TStreamUtils.CheckTag(reader, Tags.TInternalFactTable_Start);
+            TStreamUtils.CheckTag(reader, Tags.tgInternalFactTable);
             
             if (fRecords == null)
                 fRecords = new List<TInternalFactTableItem>();
@@ -272,24 +272,24 @@ namespace SydeMex.CyriTia.Web
                 {
                     // The stored record count is read and dropped; records are counted by their
                     // Record tags instead.
-                    case Tags.TInternalFactTable_RecordCount:
+                    case Tags.tgInternalFactTable_RecordCount:
                         {
                             TStreamUtils.ReadInt32(reader);
                         }
                         break;
-                    case Tags.TInternalFactTable_LevelCount:
+                    case Tags.tgInternalFactTable_LevelCount:
                         fLevelCount = TStreamUtils.ReadInt32(reader);
                         break;
-                    case Tags.TInternalFactTable_MeasureCount:
+                    case Tags.tgInternalFactTable_MeasureCount:
                         fMeasureCount = TStreamUtils.ReadInt32(reader);
                         break;
                     // DateCount is written only when dates follow each record, so its presence
                     // tells the reader whether to expect them.
-                    case Tags.TInternalFactTable_DateCount:
+                    case Tags.tgInternalFactTable_DateCount:
                         int cnt = TStreamUtils.ReadInt32(reader);
                         datesSteamed = cnt > 0;
                         break;
-                    case Tags.TInternalFactTable_Record:
+                    case Tags.tgInternalFactTable_Row:
                         {
                             TInternalFactTableItem record = Add();
                             record.fIgnore = reader.ReadBoolean();
@@ -330,7 +330,7 @@ namespace SydeMex.CyriTia.Web
                                             record.SetDate(i, DateTime.FromBinary(reader.ReadInt64()));
                         }
                         break;
-                    case Tags.TInternalFactTable_End:
+                    case Tags.tgInternalFactTable_EOT:
                         done = true;
                         break;
                     // Unknown tags have their value skipped so newer streams still load.

@@ -264,8 +264,8 @@ namespace SydeMex.CyriTia.Web
     [MethodImpl(MethodImplOptions.NoInlining)]
     void IStreamedObject.WriteStream(System.IO.BinaryWriter writer, object options)
     {
-      TStreamUtils.WriteTag(writer, Tags.tagOLAPCubeData);
-      TStreamUtils.WriteTag(writer, Tags.tagOLAPCubeData_CubeGuid);
+      TStreamUtils.WriteTag(writer, Tags.tgPermanentCubeData);
+      TStreamUtils.WriteTag(writer, Tags.tgPermanentCubeData_Guid);
       TStreamUtils.WriteString(writer, fCube.CubeGuid);
 
       TStreamUtils.WriteStreamedObject(writer, fCube.fDataSet, Tags.
@@ -278,17 +278,17 @@ namespace SydeMex.CyriTia.Web
         tagOLAPCubeData_InternalFactTable);
 
       // Only the name is written. On reading it is looked up among the loaded data set's tables.
-      TStreamUtils.WriteTag(writer, Tags.tagOLAPCubeData_FactTable);
+      TStreamUtils.WriteTag(writer, Tags.tgPermanentCubeData_FactTableName);
       TStreamUtils.WriteString(writer, fCube.fFactTable.TableName);
 
-      TStreamUtils.WriteTag(writer, Tags.tagOLAPCubeData_End);
+      TStreamUtils.WriteTag(writer, Tags.tgPermanentCubeData_EOT);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     [SuppressMessage("Microsoft.Design", "CA1033:InterfaceMethodsShouldBeCallableByChildTypes")]
     void IStreamedObject.ReadStream(System.IO.BinaryReader reader, object options)
     {
-      TStreamUtils.CheckTag(reader, Tags.tagOLAPCubeData);
+      TStreamUtils.CheckTag(reader, Tags.tgPermanentCubeData);
 
       string factTableName;
       bool end = false;
@@ -297,28 +297,28 @@ namespace SydeMex.CyriTia.Web
         Tags tag = TStreamUtils.ReadTag(reader);
         switch (tag)
         {
-          case Tags.tagOLAPCubeData_CubeGuid:
+          case Tags.tgPermanentCubeData_Guid:
             fCube.CubeGuid = TStreamUtils.ReadString(reader);
             break;
-          case Tags.tagOLAPCubeData_DataSet:
+          case Tags.tgPermanentCubeData_Dataset:
             // Reuses an existing data set or internal fact table and fills it in, creating one
             // only when none is attached.
             if (fCube.fDataSet == null)
               fCube.fDataSet = new TDataSet(fCube);
             TStreamUtils.ReadStreamedObject(reader, fCube.fDataSet);
             break;
-          case Tags.tagOLAPCubeData_InternalFactTable:
+          case Tags.tgPermanentCubeData_InternalFactTable:
             if (fCube.fInternalFactTable == null)
               fCube.fInternalFactTable = new TInternalFactTable(fCube);
             TStreamUtils.ReadStreamedObject(reader, fCube.fInternalFactTable);
             break;
           // Needs the data set to be loaded first. The writer always puts it before this tag, but
           // a stream with this tag ahead of the data set would fail on a null fDataSet.
-          case Tags.tagOLAPCubeData_FactTable:
+          case Tags.tgPermanentCubeData_FactTableName:
             factTableName = TStreamUtils.ReadString(reader);
             fCube.fFactTable = fCube.fDataSet.fTables[factTableName];
             break;
-          case Tags.tagOLAPCubeData_End:
+          case Tags.tgPermanentCubeData_EOT:
             end = true;
             break;
           default:
@@ -347,21 +347,21 @@ namespace SydeMex.CyriTia.Web
     [MethodImpl(MethodImplOptions.NoInlining)]
     void IStreamedObject.WriteStream(System.IO.BinaryWriter writer, object options)
     {
-      TStreamUtils.WriteTag(writer, Tags.tagCubeData);
+      TStreamUtils.WriteTag(writer, Tags.tgVariableCubeData);
 
       TStreamUtils.WriteStreamedObject(writer, fCube.fMeasures, Tags.
         tagCubeData_Measures);
       TStreamUtils.WriteStreamedObject(writer, fCube.FDimensions, Tags.
         tagCubeData_Dimensions);
 
-      TStreamUtils.WriteTag(writer, Tags.tagCubeData_Active);
+      TStreamUtils.WriteTag(writer, Tags.tgVariableCubeData_Active);
       TStreamUtils.WriteBoolean(writer, fCube.Active);
 
       // Levels are written as unique names and only when the list is not empty. A null level is
       // written as an empty string so the count and the positions still line up.
       if (fCube.FLevelsList.Count > 0)
       {
-        TStreamUtils.WriteTag(writer, Tags.tagCubeData_LevelsList);
+        TStreamUtils.WriteTag(writer, Tags.tgVariableCubeData_LevelsList);
         TStreamUtils.WriteInt32(writer, fCube.FLevelsList.Count);
         foreach (TCubeLevel level in fCube.FLevelsList)
         {
@@ -372,7 +372,7 @@ namespace SydeMex.CyriTia.Web
         }
       }
 
-      TStreamUtils.WriteTag(writer, Tags.tagCubeData_End);
+      TStreamUtils.WriteTag(writer, Tags.tgVariableCubeData_EOT);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -381,7 +381,7 @@ namespace SydeMex.CyriTia.Web
     {
       // The collections are cleared before reading, so what they held before is replaced, not
       // merged.
-      TStreamUtils.CheckTag(reader, Tags.tagCubeData);
+      TStreamUtils.CheckTag(reader, Tags.tgVariableCubeData);
 
       fCube.FDimensions.Clear();
       fCube.fMeasures.Clear();
@@ -393,20 +393,20 @@ namespace SydeMex.CyriTia.Web
         Tags tag = TStreamUtils.ReadTag(reader);
         switch (tag)
         {
-          case Tags.tagCubeData_Active:
+          case Tags.tgVariableCubeData_Active:
             // Both active fields are set from the one stored value so that they agree.
             fCube.FActive = TStreamUtils.ReadBoolean(reader);
             fCube.fActive = fCube.FActive;
             break;
-          case Tags.tagCubeData_Measures:
+          case Tags.tgVariableCubeData_Measures:
             TStreamUtils.ReadStreamedObject(reader, fCube.fMeasures);
             break;
           // The writer puts dimensions before the level list, which this order depends on, because
           // levels are resolved by searching the loaded dimensions.
-          case Tags.tagCubeData_Dimensions:
+          case Tags.tgVariableCubeData_Dimensions:
             TStreamUtils.ReadStreamedObject(reader, fCube.FDimensions);
             break;
-          case Tags.tagCubeData_LevelsList:
+          case Tags.tgVariableCubeData_LevelsList:
             int n = TStreamUtils.ReadInt32(reader);
             for (int i = 0; i < n; i++)
             {
@@ -416,7 +416,7 @@ namespace SydeMex.CyriTia.Web
               fCube.FLevelsList.Add(fCube.FDimensions.FindLevel(s));
             }
             break;
-          case Tags.tagCubeData_End:
+          case Tags.tgVariableCubeData_EOT:
             end = true;
             break;
           default:

@@ -382,20 +382,20 @@ namespace SydeMex.CyriTia.Web
 
         internal override bool IsFilterAllowed(TFilter filter)
         {
-            if (filter.FilterType == TOLAPFilterType.VALUE)
+            if (filter.FilterType == TOLAPFilterType.ftOnCaption)
                 return true;
             else
-                if (filter.FilterType == TOLAPFilterType.EXPRESSION)
+                if (filter.FilterType == TOLAPFilterType.ftOnValue)
                     switch (filter.FilterCondition)
                     {
-                        case TOLAPFilterCondition.EQUAL:
-                        case TOLAPFilterCondition.NOT_EQUAL:
-                        case TOLAPFilterCondition.MORE_THAN:
-                        case TOLAPFilterCondition.LESS_THAN:
-                        case TOLAPFilterCondition.MORE_THAN_OR_EQUAL:
-                        case TOLAPFilterCondition.LESS_THAN_OR_EQUAL:
-                        case TOLAPFilterCondition.BEGINS_WITH:
-                        case TOLAPFilterCondition.ENDS_WITH:
+                        case TOLAPFilterCondition.fcEqual:
+                        case TOLAPFilterCondition.fcNotEqual:
+                        case TOLAPFilterCondition.fcGreater:
+                        case TOLAPFilterCondition.fcLess:
+                        case TOLAPFilterCondition.fcNotLess:
+                        case TOLAPFilterCondition.fcNotGreater:
+                        case TOLAPFilterCondition.fcStartsWith:
+                        case TOLAPFilterCondition.fcEndsWith:
                             return true;
                         default:
                             return false;
@@ -412,7 +412,7 @@ namespace SydeMex.CyriTia.Web
         {
             foreach (TCubeDimension dim in Dimensions)
                 foreach (TCubeHierarchy hier in dim.Hierarchies)
-                    if (hier.Origin == THierarchyOrigin.PARENTCHILD)
+                    if (hier.Origin == THierarchyOrigin.hoParentChild)
                     {
                         ConvertParentChildToMultilevel(hier);
                     }
@@ -420,7 +420,7 @@ namespace SydeMex.CyriTia.Web
 
         private void ConvertParentChildToMultilevel(TCubeHierarchy h)
         {
-            h.FOrigin = THierarchyOrigin.COMPOSITE;
+            h.FOrigin = THierarchyOrigin.hoUserDefined;
         }
 
         internal void CheckHierarchyTables()
@@ -429,7 +429,7 @@ namespace SydeMex.CyriTia.Web
             {
                 foreach (TCubeHierarchy hierarchy in dimension.Hierarchies)
                 {
-                    if (hierarchy.Origin != THierarchyOrigin.COMPOSITE)
+                    if (hierarchy.Origin != THierarchyOrigin.hoUserDefined)
                         CheckHierarchyTables(hierarchy);
                     else
                     {
@@ -486,8 +486,8 @@ namespace SydeMex.CyriTia.Web
                 return;
 
             // OLAP and parent/child hierarchies: create only one level
-            if (hierarchy.FOrigin == THierarchyOrigin.OLAP ||
-                hierarchy.FOrigin == THierarchyOrigin.PARENTCHILD)
+            if (hierarchy.FOrigin == THierarchyOrigin.hoAttribute ||
+                hierarchy.FOrigin == THierarchyOrigin.hoParentChild)
             {
                 TCubeLevel level = new TCubeLevel(hierarchy, null,
                     hierarchy.FDisplayName,
@@ -499,7 +499,7 @@ namespace SydeMex.CyriTia.Web
             }
 
             // multilevel hierarchies: create level for every child
-            if (hierarchy.FOrigin == THierarchyOrigin.COMPOSITE)
+            if (hierarchy.FOrigin == THierarchyOrigin.hoUserDefined)
                 for (int i = 0; i < hierarchy.ChildrenList.Count; i++)
                 {
                     TCubeHierarchy childHier = hierarchy.FChildrenList[i];
@@ -533,7 +533,7 @@ namespace SydeMex.CyriTia.Web
             cubeLevel.fDisplayField = table.fColumns.IndexOf(hierarchy.FCalculatedByRows ? hierarchy.FDisplayName : hierarchy.FDisplayField);
             // Parent/child processing needs both the ID and the parent columns to be present in
             // the table.
-            cubeLevel.fProcessParentChild = (hierarchy.FOrigin == THierarchyOrigin.PARENTCHILD) &&
+            cubeLevel.fProcessParentChild = (hierarchy.FOrigin == THierarchyOrigin.hoParentChild) &&
                 (cubeLevel.fIDField >= 0) && (cubeLevel.fParentField >= 0);
             if ((LevelIndex == 0) && (cubeLevel.fIDField >= 0))
             {
@@ -569,7 +569,7 @@ namespace SydeMex.CyriTia.Web
                     throw new OlapCubeException(String.Format(OLAPRes.rsecDifferentParentIDTypes, hierarchy.FIDField, hierarchy.FParentField));
             }
 
-            if (hierarchy.FDiscretizationMethod != TDiscretizationMethod.None)
+            if (hierarchy.FDiscretizationMethod != TDiscretizationMethod.dmNone)
                 InitDiscretizationLevel(cubeLevel);
         }
 
@@ -615,7 +615,7 @@ namespace SydeMex.CyriTia.Web
 
             foreach (TCubeDimension dimension in Dimensions)
                 foreach (TCubeHierarchy hierarchy in dimension.Hierarchies)
-                    if (hierarchy.FOrigin != THierarchyOrigin.COMPOSITE)
+                    if (hierarchy.FOrigin != THierarchyOrigin.hoUserDefined)
                         ProcessHierarchy(hierarchy);
         }
 
@@ -672,10 +672,10 @@ namespace SydeMex.CyriTia.Web
 
             // BI hierarchies are forced to be calculated by rows with a string column, and their
             // dimension is marked BI.
-            if (Hierarchy.BIMembersType != TBIMembersType.None)
+            if (Hierarchy.BIMembersType != TBIMembersType.ltNone)
             {
                 Hierarchy.FCalculatedByRows = true;
-                Hierarchy.Dimension.fDimensionType = TDimensionType.BI;
+                Hierarchy.Dimension.fDimensionType = TDimensionType.dtTime;
                 TDataColumn col = table.fColumns[Hierarchy.DisplayField];
 
                 if ((col == null) || !col.fCalculated)
@@ -780,7 +780,7 @@ namespace SydeMex.CyriTia.Web
                             else
                                 sDisplayField = RelatedRow[level.fDisplayField].ToString().Trim();
 
-                            if ((level.BIMembersType == TBIMembersType.None) && (level.fIDField >= 0))
+                            if ((level.BIMembersType == TBIMembersType.ltNone) && (level.fIDField >= 0))
                                 sIDField = RelatedRow[level.fIDField].ToString().Trim();
 
                             biia = ((TDataTable)level.fDataTable).fColumns[level.fDisplayField].fBIItems;
@@ -790,13 +790,13 @@ namespace SydeMex.CyriTia.Web
 
                         else
                         {
-                            if (sourceHierarchy.MemberIsNull == TMemberIsNull.Exception)
+                            if (sourceHierarchy.MemberIsNull == TMemberIsNull.nmRaiseException)
                                 throw new OlapCubeException(String.Format(OLAPRes.rsecMemberIsNullError, hierarchy.Dimension.DisplayName, hierarchy.DisplayName, fFactTable.fTableName));
 
                             // With Skip, the row and its internal record are both flagged as
                             // ignored, and reading stops immediately. Later levels and the
                             // measures for this row are therefore left unset.
-                            if (sourceHierarchy.MemberIsNull == TMemberIsNull.Skip)
+                            if (sourceHierarchy.MemberIsNull == TMemberIsNull.nmIgnoreRecord)
                             {
                                 factTableRow.fIgnore = true;
                                 intFactTableItem.fIgnore = true;
@@ -804,10 +804,10 @@ namespace SydeMex.CyriTia.Web
                             }
 
                             sDisplayField = sourceHierarchy.UnknownMemberName;
-                            useUnknownMember = (sourceHierarchy.MemberIsNull == TMemberIsNull.HideOne);
+                            useUnknownMember = (sourceHierarchy.MemberIsNull == TMemberIsNull.nmUnknownMemberHidden);
                         }
 
-                        if ((!condUnknownHier) && (sourceHierarchy.DiscretizationMethod != TDiscretizationMethod.None))
+                        if ((!condUnknownHier) && (sourceHierarchy.DiscretizationMethod != TDiscretizationMethod.dmNone))
                         {
                             TBucket bucket = level.RecordToBucket(RelatedRow.fRowIndex);
                             if (bucket != null)
@@ -822,7 +822,7 @@ namespace SydeMex.CyriTia.Web
                         string memberName = memberNameBuilder.ToString();
 
                         StringBuilder UniqueMemberNameBuilder = new StringBuilder();
-                        if ((level.BIMembersType == TBIMembersType.None) && !string.IsNullOrEmpty(sIDField)) {
+                        if ((level.BIMembersType == TBIMembersType.ltNone) && !string.IsNullOrEmpty(sIDField)) {
                             UniqueMemberNameBuilder.Append(Info.rsLeftBracket);
                             UniqueMemberNameBuilder.Append(sIDField);
                             UniqueMemberNameBuilder.Append(Info.rsMemberDelimiter);
@@ -859,10 +859,10 @@ namespace SydeMex.CyriTia.Web
                         // row, or books the data to a virtual child member.
                         if (RelatedRow != null && RelatedRow.fNonLeafRow && !condUnknownHier)
                         {
-                            if (sourceHierarchy.MembersWithData == TMembersWithData.Exception)
+                            if (sourceHierarchy.MembersWithData == TMembersWithData.dmNonLeafDataException)
                                 throw new OlapCubeException(String.Format(OLAPRes.rsecNonLeafDataMember, hierarchy.Dimension.DisplayName, hierarchy.DisplayName, UniqueMemberName));
 
-                            if (sourceHierarchy.MembersWithData == TMembersWithData.Skip)
+                            if (sourceHierarchy.MembersWithData == TMembersWithData.dmLeafMembersOnly)
                             {
                                 factTableRow.fIgnore = true;
                                 intFactTableItem.fIgnore = true;
@@ -871,15 +871,15 @@ namespace SydeMex.CyriTia.Web
 
                             virtualMember = AddVirtualMember(RelatedRow, level);
 
-                            if (sourceHierarchy.MembersWithData == TMembersWithData.VirtualNoDisplay)
+                            if (sourceHierarchy.MembersWithData == TMembersWithData.dmNonLeafDataHidden)
                                 virtualMember.FHideSystemGeneratedMember = true;
                         }
 
                         // Date and BI levels also store the raw date per record. A string that
                         // does not parse becomes default(DateTime), not an error.
                         if (!condUnknownHier)
-                            if ((level.FLevelType == THierarchyDataType.DATE) ||
-                                (level.BIMembersType != TBIMembersType.None))
+                            if ((level.FLevelType == THierarchyDataType.htDates) ||
+                                (level.BIMembersType != TBIMembersType.ltNone))
                             {
                                 if (level.SourceHierarchy.CalculatedByRows)
                                 {
@@ -947,8 +947,8 @@ namespace SydeMex.CyriTia.Web
                                 {
                                     switch (sourceHierarchy.MemberIsNull)
                                     {
-                                        case TMemberIsNull.HideOne:
-                                        case TMemberIsNull.StepIn:
+                                        case TMemberIsNull.nmUnknownMemberHidden:
+                                        case TMemberIsNull.nmUnknownMemberVisible:
                                             object idObj = RelatedRow[level.fIDField];
                                             memberObject.FStringID = idObj != null ?
                                                 idObj.ToString().Trim() :
@@ -1020,7 +1020,7 @@ namespace SydeMex.CyriTia.Web
                 sDisplayField = displayFieldObj.ToString().Trim();
 
             String sIDField = null;
-            if ((Level.BIMembersType == TBIMembersType.None) && (Level.fIDField >= 0))
+            if ((Level.BIMembersType == TBIMembersType.ltNone) && (Level.fIDField >= 0))
             {
                 Object IDFieldObj = DataRow[Level.fIDField];
                 if (IDFieldObj != null)
@@ -1071,7 +1071,7 @@ namespace SydeMex.CyriTia.Web
                 String sDisplayField = String.Empty;
                 if (Level != null &&
                     Level.FCubeHierarchy != null &&
-                    Level.FCubeHierarchy.MemberIsNull == TMemberIsNull.Exception) {
+                    Level.FCubeHierarchy.MemberIsNull == TMemberIsNull.nmRaiseException) {
                     sDisplayField = memberRow[Level.fDisplayField].ToString().Trim();
                 }
                 else {
@@ -1081,7 +1081,7 @@ namespace SydeMex.CyriTia.Web
                 }
 
                 String sIDField = null;
-                if ((Level.BIMembersType == TBIMembersType.None) && (Level.fIDField >= 0))
+                if ((Level.BIMembersType == TBIMembersType.ltNone) && (Level.fIDField >= 0))
                     sIDField = memberRow[Level.fIDField].ToString().Trim();
 
                 string memberName = Info.rsLeftBracket + sDisplayField + Info.rsRightBracket;
@@ -1254,7 +1254,7 @@ namespace SydeMex.CyriTia.Web
                 pair.Stream = new MemoryStream();
                 try
                 {
-                    pair.Grid.SaveCompressed(pair.Stream, TStreamContent.OnlyAppearance);
+                    pair.Grid.SaveCompressed(pair.Stream, TStreamContent.GridAppearance);
                     pair.Stream.Seek(0, SeekOrigin.Begin);
                     pairs.Add(pair);
                 }
@@ -1439,8 +1439,8 @@ namespace SydeMex.CyriTia.Web
         {
             // find multiple hierarchy
             if (m.ParentLevel != null && m.ParentLevel.Hierarchy != null) {
-                if (m.ParentLevel.Hierarchy.Origin == THierarchyOrigin.PARENTCHILD ||
-                    m.ParentLevel.Hierarchy.Origin == THierarchyOrigin.COMPOSITE) {
+                if (m.ParentLevel.Hierarchy.Origin == THierarchyOrigin.hoParentChild ||
+                    m.ParentLevel.Hierarchy.Origin == THierarchyOrigin.hoUserDefined) {
                     if (m.Children != null && m.Children.Count > 0) {
                         // A parent/child or composite member that has children may have a
                         // same-named data member beneath it. That member, when found, is used to
@@ -2044,11 +2044,11 @@ namespace SydeMex.CyriTia.Web
             hierarchy.FDataTable = SourceTable.TableName;
             hierarchy.FDisplayField = SourceField;
             hierarchy.FDisplayFieldType = ident.fDataType;
-            hierarchy.FOrigin = THierarchyOrigin.OLAP;
+            hierarchy.FOrigin = THierarchyOrigin.hoAttribute;
 
             if (!String.IsNullOrEmpty(ParentField))
             {
-                hierarchy.FOrigin = THierarchyOrigin.PARENTCHILD;
+                hierarchy.FOrigin = THierarchyOrigin.hoParentChild;
                 hierarchy.FParentField = ParentField;
                 hierarchy.FParentFieldType = parent.DataType;
             }
@@ -2120,7 +2120,7 @@ namespace SydeMex.CyriTia.Web
             hierarchy.FDataTable = SourceTable.TableName;
             hierarchy.FDisplayField = DisplayName;
             hierarchy.FDisplayFieldType = DataType;
-            hierarchy.FOrigin = THierarchyOrigin.OLAP;
+            hierarchy.FOrigin = THierarchyOrigin.hoAttribute;
             dimension.Hierarchies.Add(hierarchy);
 
             return hierarchy;
@@ -2174,7 +2174,7 @@ namespace SydeMex.CyriTia.Web
             hierarchy.FDataTable = SourceTable.TableName;
             hierarchy.FDisplayField = DisplayName;
             hierarchy.FDisplayFieldType = typeof(string);
-            hierarchy.FOrigin = THierarchyOrigin.OLAP;
+            hierarchy.FOrigin = THierarchyOrigin.hoAttribute;
             hierarchy.BIMembersType = BIType;
             dimension.Hierarchies.Add(hierarchy);
 
@@ -2218,7 +2218,7 @@ namespace SydeMex.CyriTia.Web
                 composite.FDisplayName = CompositeHierarchyName;
                 composite.UniqueName = Common.RadarUtils.MakeUniqueName(composite.FDisplayName, dimension.UniqueName);
 
-                composite.FOrigin = THierarchyOrigin.COMPOSITE;
+                composite.FOrigin = THierarchyOrigin.hoUserDefined;
                 dimension.Hierarchies.Add(composite);
             }
 
@@ -2260,7 +2260,7 @@ namespace SydeMex.CyriTia.Web
 
         internal override void _DoWriteStream(BinaryWriter writer, Object options)
         {
-            TStreamUtils.WriteTag(writer, Tags.cubCubeBegin);
+            TStreamUtils.WriteTag(writer, Tags.tgOLAPCube);
 
             // When noDataSteamed is above zero, the dataset and fact table name are left out, and
             // only the structure and internal fact table are written. The skipData overloads raise
@@ -2268,14 +2268,14 @@ namespace SydeMex.CyriTia.Web
             // balanced.
             if(noDataSteamed == 0)
             {
-                TStreamUtils.WriteStreamedObject(writer, fDataSet, Tags.dsetBegin, true);
+                TStreamUtils.WriteStreamedObject(writer, fDataSet, Tags.tgDataSet, true);
 
-                TStreamUtils.WriteTag(writer, Tags.cubPrimaryTable);
+                TStreamUtils.WriteTag(writer, Tags.tgOLAPCube_FactTableName);
                 TStreamUtils.WriteString(writer, fFactTable.fTableName);
             }
 
-            TStreamUtils.WriteStreamedObject(writer, Measures, Tags.cubMeasures);
-            TStreamUtils.WriteStreamedObject(writer, Dimensions, Tags.cubDimensions);
+            TStreamUtils.WriteStreamedObject(writer, Measures, Tags.tgOLAPCube_Measures);
+            TStreamUtils.WriteStreamedObject(writer, Dimensions, Tags.tgOLAPCube_Dimensions);
 
             // One cubLevelForIndex tag is written per entry of FLevelsList, in order. The reader
             // rebuilds FLevelsList by appending in tag order, so level IDs used as indexes into
@@ -2283,7 +2283,7 @@ namespace SydeMex.CyriTia.Web
             for (int i = 0; i < FLevelsList.Count; i++)
             {
                 TCubeLevel level = FLevelsList[i];
-                TStreamUtils.WriteTag(writer, Tags.cubLevelForIndex);
+                TStreamUtils.WriteTag(writer, Tags.tgOLAPCube_LevelName);
                 if (level == null)
                     TStreamUtils.WriteString(writer, "");
                 else
@@ -2293,14 +2293,14 @@ namespace SydeMex.CyriTia.Web
             // The internal fact table must come after the level tags. The reader sizes a new
             // TInternalFactTable from FLevelsList.Count and fMeasures.Count at the moment this tag
             // arrives.
-            TStreamUtils.WriteStreamedObject(writer, fInternalFactTable, Tags.cubInternalFactTable);
+            TStreamUtils.WriteStreamedObject(writer, fInternalFactTable, Tags.tgOLAPCube_InternalFactTable);
 
-            TStreamUtils.WriteTag(writer, Tags.cubCubeEnd);
+            TStreamUtils.WriteTag(writer, Tags.tgOLAPCube_EOT);
         }
 
         internal override void _DoReadStream(BinaryReader reader, Object options)
         {
-            TStreamUtils.CheckTag(reader, Tags.cubCubeBegin);
+            TStreamUtils.CheckTag(reader, Tags.tgOLAPCube);
 
             // Dimensions, measures and the level list are cleared first because the stream fully
             // replaces them. Unknown tags are skipped, so newer streams with extra sections still
@@ -2315,11 +2315,11 @@ namespace SydeMex.CyriTia.Web
                 Tags tg = TStreamUtils.ReadTag(reader);
                 switch (tg)
                 {
-                    case Tags.dsetBegin:
+                    case Tags.tgDataSet:
                         TStreamUtils.ReadStreamedObject(reader, fDataSet, true);
                         break;
 
-                    case Tags.cubPrimaryTable:
+                    case Tags.tgOLAPCube_FactTableName:
                         String sFactTable = TStreamUtils.ReadString(reader);
                         // The fact table is resolved by name in the already-read dataset. This
                         // relies on dsetBegin preceding cubPrimaryTable, which the writer
@@ -2327,20 +2327,20 @@ namespace SydeMex.CyriTia.Web
                         fFactTable = fDataSet.fTables[sFactTable];
                         break;
 
-                    case Tags.cubMeasures:
+                    case Tags.tgOLAPCube_Measures:
                         TStreamUtils.ReadStreamedObject(reader, fMeasures);
                         break;
 
-                    case Tags.cubDimensions:
+                    case Tags.tgOLAPCube_Dimensions:
                         TStreamUtils.ReadStreamedObject(reader, FDimensions);
                         break;
 
-                    case Tags.cubLevelForIndex:
+                    case Tags.tgOLAPCube_LevelName:
                         String sLevelUniqueName = TStreamUtils.ReadString(reader);
                         FLevelsList.Add(FDimensions.FindLevel(sLevelUniqueName));
                         break;
 
-                    case Tags.cubInternalFactTable:
+                    case Tags.tgOLAPCube_InternalFactTable:
                         if(fInternalFactTable == null)
                             fInternalFactTable = new TInternalFactTable(this, FLevelsList.Count,fMeasures.Count);
                         else
@@ -2349,7 +2349,7 @@ namespace SydeMex.CyriTia.Web
                         TStreamUtils.ReadStreamedObject(reader, fInternalFactTable);
                         break;
 
-                    case Tags.cubCubeEnd:
+                    case Tags.tgOLAPCube_EOT:
                         if (AfterReadDatabaseAssigned())
                         {
                             TAfterReadDatabaseArgs args = new TAfterReadDatabaseArgs();
@@ -2371,10 +2371,10 @@ namespace SydeMex.CyriTia.Web
 
         private void WriteCommonPart(BinaryWriter writer, byte[] UserData)
         {
-            TStreamUtils.WriteTag(writer, Tags.comCommonBegin);
-            TStreamUtils.WriteStreamedObject(writer, this, Tags.comStreamContent);
-            TStreamUtils.WriteBinary(writer, UserData, Tags.comUserData);
-            TStreamUtils.WriteTag(writer, Tags.comCommonEnd);
+            TStreamUtils.WriteTag(writer, Tags.tgCommonStream);
+            TStreamUtils.WriteStreamedObject(writer, this, Tags.tgCommonStream_OLAPCube);
+            TStreamUtils.WriteBinary(writer, UserData, Tags.tgCommonStream_UserData);
+            TStreamUtils.WriteTag(writer, Tags.tgCommonStream_EOT);
         }
 
         private void WriteCommonStream(BinaryWriter writer, byte[] UserData)
@@ -2514,7 +2514,7 @@ namespace SydeMex.CyriTia.Web
 
         private void ReadCommonStream(BinaryReader reader, out byte[] UserData)
         {
-            TStreamUtils.CheckTag(reader, Tags.comCommonBegin);
+            TStreamUtils.CheckTag(reader, Tags.tgCommonStream);
 
             bool featured_cube = false;
             UserData = null;
@@ -2528,7 +2528,7 @@ namespace SydeMex.CyriTia.Web
                     Tags tg = TStreamUtils.ReadTag(reader);
                     switch (tg)
                     {
-                        case Tags.comStreamContent:
+                        case Tags.tgCommonStream_OLAPCube:
                             featured_cube = true;
                             // When the cube is already active, each grid's axis layout is saved as
                             // XML before the stream overwrites the cube. The layouts are replayed
@@ -2549,11 +2549,11 @@ namespace SydeMex.CyriTia.Web
 
                             break;
 
-                        case Tags.comUserData:
+                        case Tags.tgCommonStream_UserData:
                             UserData = TStreamUtils.ReadBinary(reader);
                             break;
 
-                        case Tags.comCommonEnd:
+                        case Tags.tgCommonStream_EOT:
                             break_ = true;
 
                             if (featured_cube)
@@ -3041,11 +3041,11 @@ namespace SydeMex.CyriTia.Web
                 if (IsRestoredVariable)
                     return true;
 
-                if (SessionState.KeyExists(TSessionKey.Variable, UniqueID))
+                if (SessionState.KeyExists(TSessionKey.OLAPCubeVariable, UniqueID))
                 {
                     IsRestoredVariable = true;
                     OLAPCubeDataVar vardata = new OLAPCubeDataVar(this);
-                    SessionState.ReadStreamedObject(TSessionKey.Variable, vardata, UniqueID);
+                    SessionState.ReadStreamedObject(TSessionKey.OLAPCubeVariable, vardata, UniqueID);
                     return true;
                 }
                 return false;
@@ -3063,10 +3063,10 @@ namespace SydeMex.CyriTia.Web
                 // most once per request.
                 IsRestoredPermanent = true;
 
-                if (SessionState.KeyExists(TSessionKey.Permanent, UniqueID))
+                if (SessionState.KeyExists(TSessionKey.OLAPCubePermanent, UniqueID))
                 {
                     OLAPCubeDataPerm permdata = new OLAPCubeDataPerm(this);
-                    SessionState.ReadStreamedObject(TSessionKey.Permanent, permdata, UniqueID);
+                    SessionState.ReadStreamedObject(TSessionKey.OLAPCubePermanent, permdata, UniqueID);
                 }
             }
         }
@@ -3081,14 +3081,14 @@ namespace SydeMex.CyriTia.Web
                 {
                     // Permanent data is written once per session key, while variable data is
                     // rewritten on every call.
-                    if (!SessionState.KeyExists(TSessionKey.Permanent, UniqueID))
+                    if (!SessionState.KeyExists(TSessionKey.OLAPCubePermanent, UniqueID))
                     {
                         OLAPCubeDataPerm permdata = new OLAPCubeDataPerm(this);
-                        SessionState.Write(permdata, TSessionKey.Permanent, UniqueID);
+                        SessionState.Write(permdata, TSessionKey.OLAPCubePermanent, UniqueID);
                     }
 
                     OLAPCubeDataVar vardata = new OLAPCubeDataVar(this);
-                    SessionState.Write(vardata, TSessionKey.Variable, UniqueID);
+                    SessionState.Write(vardata, TSessionKey.OLAPCubeVariable, UniqueID);
                     ViewState["SessionOpen"] = AppDomain.CurrentDomain.FriendlyName;
                 }
         }

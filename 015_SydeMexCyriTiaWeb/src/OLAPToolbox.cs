@@ -738,7 +738,7 @@ namespace SydeMex.CyriTia.Web
             {
                 // Pressed only while the grid shows just the data area; with no grid attached it
                 // is never pressed.
-                return fOwner.HTMLGrid != null && (fOwner.HTMLGrid.ShowAreasMode == TrsShowAreasOLAPGrid.rsData);
+                return fOwner.HTMLGrid != null && (fOwner.HTMLGrid.ShowAreasMode == TrsShowAreasOLAPGrid.rsDataOnly);
             }
             set{}
         }

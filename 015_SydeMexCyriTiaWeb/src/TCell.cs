@@ -90,9 +90,9 @@ namespace SydeMex.CyriTia.Web
 				View.Text = textbefore + Text + textafter;
 			}
 
-			BestWidthText = A.MeasureReqWidth( this, !(_Cell.CellType == TCellType.DataCell) );
+			BestWidthText = A.MeasureReqWidth( this, !(_Cell.CellType == TCellType.ctData) );
 			IndentVal = 0;
-            if (ACell.CellType == TCellType.MemberCell)
+            if (ACell.CellType == TCellType.ctMember)
                 IndentVal = ((IMemberCell)ACell).Indent;
 			A.OLAPExport.ChangeCellWidth(this);
         }
@@ -101,7 +101,7 @@ namespace SydeMex.CyriTia.Web
         {
             switch (ACell.CellType)
             {
-                case TCellType.MemberCell: {
+                case TCellType.ctMember: {
                     IMemberCell C = ACell as IMemberCell;
                     if ( C.IsGroup ) {
                         return AOptions.CellGroupView.Clone();
@@ -111,14 +111,14 @@ namespace SydeMex.CyriTia.Web
                     }
                     return AOptions.CellMemberView.Clone();
                 }
-                case TCellType.DataCell: {
+                case TCellType.ctData: {
                     IDataCell C = ACell as IDataCell;
                     if ( C.IsTotal ) {
                         return AOptions.CellDataTotalView.Clone();
                     }
                     return AOptions.CellDataView.Clone();
                 }
-                case TCellType.CaptionCell: {
+                case TCellType.ctLevel: {
                     return AOptions.CellCaptionView.Clone();
                 }
 				default: return AOptions.CellMemberView.Clone();
@@ -146,7 +146,7 @@ namespace SydeMex.CyriTia.Web
 			_PortionDOWN = false;
 			_PortionUP = false;
 			RectCut = new Rectangle(ACell.PagedStartColumn, ACell.PagedStartRow, ACell.ColSpan, ACell.RowSpan);
-			if ( ACell.CellType != TCellType.CaptionCell ) {
+			if ( ACell.CellType != TCellType.ctLevel ) {
 				_Col = ACol - ADeltaX;
 				_Row = ARow - ADeltaY;
 				Rectangle intersect = Rectangle.Intersect(ARect, RectCut);

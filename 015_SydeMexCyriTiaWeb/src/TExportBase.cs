@@ -35,7 +35,7 @@ namespace SydeMex.CyriTia.Web
         /// </summary>
         protected virtual int GetIndentFor(TCell ACell, int arg = 0)
         {
-          if (ACell.Cell.CellType == TCellType.ctCaption || ACell.Cell.CellType == TCellType.ctFact)
+          if (ACell.Cell.CellType == TCellType.ctLevel || ACell.Cell.CellType == TCellType.ctData)
           {
               if(arg == 0)
                   arg = OLAPExport.OptionsPDF.Indent;

@@ -307,7 +307,7 @@ namespace SydeMex.CyriTia.Web
             Size R = predefinedSize.Size;
             // The stored size is used unchanged for every orientation except oLandscape, where
             // width and height are swapped.
-            if (APageOrientation == TPageOrientation.oLandscape)
+            if (APageOrientation == TPageOrientation.poLandscape)
             {
                 R = new Size(R.Height, R.Width);
             }

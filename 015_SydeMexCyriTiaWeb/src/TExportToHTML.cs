@@ -331,7 +331,7 @@ namespace SydeMex.CyriTia.Web
 
             // Each indent level of a member cell adds one non-breaking space. For example, Indent
             // 2 turns "Total" into "&nbsp;&nbsp;Total".
-            if (Cell.CellType == TCellType.VCMember)
+            if (Cell.CellType == TCellType.ctMember)
             {
                 for (int I = 0; I < (Cell as IMemberCell).Indent; I++)
                     Str1 = "&nbsp;" + Str1;

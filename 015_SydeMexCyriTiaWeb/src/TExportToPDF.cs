@@ -512,7 +512,7 @@ namespace SydeMex.CyriTia.Web
 
             // Draw a group indent
             int Indent = 0;
-            if (cell != null && cell.CellType == TCellType.ctMemberCell)
+            if (cell != null && cell.CellType == TCellType.ctMember)
             {
                 // The indent is the member's nesting level times the per-level indent from the PDF
                 // options.

@@ -255,16 +255,16 @@ namespace SydeMex.CyriTia.Web
                 var measureMode = dc.Address.MeasureMode;
                 switch (measureMode.Mode)
                 {
-                    case TMeasureShowModeType.smDifferencePercent:
-                    case TMeasureShowModeType.smDifPercentCols:
-                    case TMeasureShowModeType.smDifPercentRows:
-                    case TMeasureShowModeType.smLinkCalcValue:
-                    case TMeasureShowModeType.smPercent:
+                    case TMeasureShowModeType.smPercentRowTotal:
+                    case TMeasureShowModeType.smPercentColTotal:
+                    case TMeasureShowModeType.smPercentParentRowItem:
+                    case TMeasureShowModeType.smPercentParentColItem:
+                    case TMeasureShowModeType.smPercentGrandTotal:
                         style.NumberFormat = OLAPExport.OptionsXLS.PercentFormat;
                         worksheetCell.Value = dc.Data;
                         break;
-                    case TMeasureShowModeType.smDifference:
-                    case TMeasureShowModeType.smDifCols:
+                    case TMeasureShowModeType.smRowRank:
+                    case TMeasureShowModeType.smColumnRank:
                         style.NumberFormat = "0.##";
                         worksheetCell.Value = dc.Data;
                         break;

@@ -194,10 +194,10 @@ namespace SydeMex.CyriTia.Web
                         // Non-data cells are styled and passed to the export event only when a
                         // handler is present. Otherwise they take the base-style path below, and
                         // their Data text comes straight from cell.Value.
-                        if (OLAPExport.PresentEventExportCell || cell.CellType == TCellType.Data)
+                        if (OLAPExport.PresentEventExportCell || cell.CellType == TCellType.ctData)
                         {
                             String celltype = "String";
-                            if (cell.CellType == TCellType.Data)
+                            if (cell.CellType == TCellType.ctData)
                             {
                                 IDataCell dcell = cell as IDataCell;
                                 if (RadarUtils.IsNumeric(dcell.Data))
@@ -206,15 +206,15 @@ namespace SydeMex.CyriTia.Web
                                 }
                             }
                             ExcelStyle defStyle = defaultStyle;
-                            if (dataStyle != null && cell.CellType == TCellType.Data)
+                            if (dataStyle != null && cell.CellType == TCellType.ctData)
                             {
                                 defStyle = dataStyle;
                             }
-                            if (captionStyle != null && cell.CellType == TCellType.Caption)
+                            if (captionStyle != null && cell.CellType == TCellType.ctLevel)
                             {
                                 defStyle = captionStyle;
                             }
-                            if (cell.CellType == TCellType.Member)
+                            if (cell.CellType == TCellType.ctMember)
                             {
                                 IMemberCell mcell = cell as IMemberCell;
                                 if (memberStyle != null)
@@ -234,7 +234,7 @@ namespace SydeMex.CyriTia.Web
                             // for members the member style, overridden by group and then by total.
                             // The last applicable non-null style wins.
                             args = new ExportToExcelArgs(cell, celltype, defStyle, OLAPGrid);
-                            if (cell.CellType == TCellType.Data)
+                            if (cell.CellType == TCellType.ctData)
                             {
                                 TMeasure m = (cell as IDataCell).Address.Measure;
                                 if (m != null)
@@ -296,7 +296,7 @@ namespace SydeMex.CyriTia.Web
                             // and only gets the named base style, if any.
                             if (!tempStyle.IsEqual(args.CellStyle))
                             {
-                                if (cell.CellType == TCellType.Data)
+                                if (cell.CellType == TCellType.ctData)
                                 {
                                     bool stylepresent = false;
                                     // Data styles get the ID "S" plus an index when no data style
@@ -343,7 +343,7 @@ namespace SydeMex.CyriTia.Web
                                     }
 
                                 }
-                                if (cell.CellType == TCellType.Caption)
+                                if (cell.CellType == TCellType.ctLevel)
                                 {
                                     bool stylepresent = false;
                                     // Caption, member, group and total cells without their own
@@ -376,7 +376,7 @@ namespace SydeMex.CyriTia.Web
                                         listStyles.Add(args.CellStyle);
                                     }
                                 }
-                                if (cell.CellType == TCellType.Member)
+                                if (cell.CellType == TCellType.ctMember)
                                 {
                                     bool stylepresent = false;
                                     IMemberCell mcell = cell as IMemberCell;
@@ -426,16 +426,16 @@ namespace SydeMex.CyriTia.Web
                             }
                             else
                             {
-                                if (dataStyle != null && cell.CellType == TCellType.Data)
+                                if (dataStyle != null && cell.CellType == TCellType.ctData)
                                 {
                                     editobject.SetAttribute("StyleID", "urn:schemas-microsoft-com:office:spreadsheet", "Data");
                                 }
-                                if (captionStyle != null && cell.CellType == TCellType.Caption)
+                                if (captionStyle != null && cell.CellType == TCellType.ctLevel)
                                 {
                                     editobject.SetAttribute("StyleID", "urn:schemas-microsoft-com:office:spreadsheet", "Caption");
                                 }
 
-                                if (cell.CellType == TCellType.Member)
+                                if (cell.CellType == TCellType.ctMember)
                                 {
                                     IMemberCell mcell = cell as IMemberCell;
                                     if (mcell.IsGroup && groupStyle != null)
@@ -458,16 +458,16 @@ namespace SydeMex.CyriTia.Web
                         }
                         else
                         {
-                            if (dataStyle != null && cell.CellType == TCellType.Data)
+                            if (dataStyle != null && cell.CellType == TCellType.ctData)
                             {
                                 editobject.SetAttribute("StyleID", "urn:schemas-microsoft-com:office:spreadsheet", "Data");
                             }
-                            if (captionStyle != null && cell.CellType == TCellType.Caption)
+                            if (captionStyle != null && cell.CellType == TCellType.ctLevel)
                             {
                                 editobject.SetAttribute("StyleID", "urn:schemas-microsoft-com:office:spreadsheet", "Caption");
                             }
 
-                            if (cell.CellType == TCellType.Member)
+                            if (cell.CellType == TCellType.ctMember)
                             {
                                 IMemberCell mcell = cell as IMemberCell;
                                 if (mcell.IsGroup && groupStyle != null)
@@ -511,7 +511,7 @@ namespace SydeMex.CyriTia.Web
                         if (args == null)
                         {
                             String value = null;
-                            if (cell.CellType != TCellType.Data)
+                            if (cell.CellType != TCellType.ctData)
                             {
                                 data.SetAttribute("Type", "urn:schemas-microsoft-com:office:spreadsheet", "String");
                             }
@@ -556,7 +556,7 @@ namespace SydeMex.CyriTia.Web
             IMemberCell mcell = c as IMemberCell;
             switch (c.CellType)
             {
-                case TCellType.Member:
+                case TCellType.ctMember:
                     if (mcell.IsGroup)
                     {
                         v = OLAPExport.Options.CellGroupView.Clone();
@@ -571,7 +571,7 @@ namespace SydeMex.CyriTia.Web
                             v = OLAPExport.Options.CellMemberView.Clone();
                         }
                     break;
-                case TCellType.Data:
+                case TCellType.ctData:
                     IDataCell vvv = c as IDataCell;
                     if (vvv.IsTotal)
                     {
@@ -580,7 +580,7 @@ namespace SydeMex.CyriTia.Web
                     else
                         v = OLAPExport.Options.CellDataView.Clone();
                     break;
-                case TCellType.Caption:
+                case TCellType.ctLevel:
                     v = OLAPExport.Options.CellCaptionView.Clone();
                     break;
                 default:

@@ -33,7 +33,7 @@ namespace SydeMex.CyriTia.Web
 
             // Attribute filters and other level filters use different resource captions; both are
             // format strings that receive the level display name.
-            string key = filter.FilterType == TOLAPFilterType.ofltAttribute ? "rs_SetLevelAttributesFilter" : "rs_Filters_LevelHierarchyFilter";
+            string key = filter.FilterType == TOLAPFilterType.ftOnCaption ? "rs_SetLevelAttributesFilter" : "rs_Filters_LevelHierarchyFilter";
             tw.Write(string.Format(RadarUtils.GetResStr(key, grid.fPreferredLang), filter.Level.DisplayName));
             
             tw.RenderEndTag();
@@ -109,7 +109,7 @@ namespace SydeMex.CyriTia.Web
                 tw.RenderEndTag();
             }
 
-            if (filter.FilterType == TOLAPFilterType.ofltAttribute)
+            if (filter.FilterType == TOLAPFilterType.ftOnCaption)
             {
                 tw.AddAttribute(HtmlTextWriterAttribute.Width, "30%");
                 tw.RenderBeginTag(HtmlTextWriterTag.Td);
@@ -266,8 +266,8 @@ namespace SydeMex.CyriTia.Web
             // Only these eight comparisons are offered; if the filter holds another condition, no
             // item is marked selected.
             TOLAPFilterCondition[] fOps = new TOLAPFilterCondition[] { TOLAPFilterCondition.fcEqual, TOLAPFilterCondition.fcNotEqual,
-				TOLAPFilterCondition.fcGreaterThan, TOLAPFilterCondition.fcLessThan, TOLAPFilterCondition.fcGreaterOrEqual,
-				TOLAPFilterCondition.fcLessOrEqual, TOLAPFilterCondition.fcBetween, TOLAPFilterCondition.fcNotBetween };
+				TOLAPFilterCondition.fcGreater, TOLAPFilterCondition.fcLess, TOLAPFilterCondition.fcNotLess,
+				TOLAPFilterCondition.fcNotGreater, TOLAPFilterCondition.fcBetween, TOLAPFilterCondition.fcNotBetween };
 
             foreach (TOLAPFilterCondition op in fOps)
             {
@@ -350,7 +350,7 @@ namespace SydeMex.CyriTia.Web
 
                     HtmlInputRadioButton rbNoAlso = new HtmlInputRadioButton();
                     rbNoAlso.ID = "_rbNo";
-                    if (filter.RestrictsTo == TMeasureFilterRestriction.fOrField)
+                    if (filter.RestrictsTo == TMeasureFilterRestriction.mfrFactTable)
                         rbNoAlso.Checked = true;
 
                     rbNoAlso.RenderControl(tw);
@@ -359,7 +359,7 @@ namespace SydeMex.CyriTia.Web
 
                     HtmlInputRadioButton rbYesAlso = new HtmlInputRadioButton();
                     rbYesAlso.ID = "_rbYes";
-                    if (filter.RestrictsTo == TMeasureFilterRestriction.fAndField)
+                    if (filter.RestrictsTo == TMeasureFilterRestriction.mfrAggregatedValues)
                         rbYesAlso.Checked = true;
                     rbYesAlso.RenderControl(tw);
                     tw.Write(RadarUtils.GetResStr("rs_Yes", grid.fPreferredLang));

@@ -367,7 +367,7 @@ namespace SydeMex.CyriTia.Web
                     {
                         lNewNode = new TreeNode(MarkMeasuresForTree(lMeasure.DisplayName, false));
                         lNewNode.SelectAction = TreeNodeSelectAction.None;
-                        lNewNode.ImageUrl = lMeasure.AggregateFunction == TFunction.Custom ? lCalcMeasure : lFolder;
+                        lNewNode.ImageUrl = lMeasure.AggregateFunction == TFunction.stCalculated ? lCalcMeasure : lFolder;
                         lNewNode.Value = lMeasure.UniqueName;
                         lNewNode.ToolTip = lMeasure.Description;
                         lLeftMeasures.Add(lMeasure.DisplayName, lNewNode);
@@ -382,7 +382,7 @@ namespace SydeMex.CyriTia.Web
                             lFolders.TryGetValue(lFoldName, out lTH);
                             lNewNode = new TreeNode(MarkMeasuresForTree(lMeasure.DisplayName, false));
                             lNewNode.SelectAction = TreeNodeSelectAction.None;
-                            lNewNode.ImageUrl = lMeasure.AggregateFunction == TFunction.Custom ? lCalcMeasure : lFolder;
+                            lNewNode.ImageUrl = lMeasure.AggregateFunction == TFunction.stCalculated ? lCalcMeasure : lFolder;
                             lNewNode.Value = lMeasure.UniqueName;
                             lNewNode.ToolTip = lMeasure.Description;
                             lTH.SL.Add(lMeasure.DisplayName, lNewNode);
@@ -442,13 +442,13 @@ namespace SydeMex.CyriTia.Web
                             if (UseCheckboxesInTree)
                                 AddCheckbox(lCH, lHierarchy);
                             lCH.ToolTip = lHierarchy.Description;
-                            if (lHierarchy.Origin == THierarchyOrigin.ServerTime)
+                            if (lHierarchy.Origin == THierarchyOrigin.hoAttribute)
                                 lCH.ImageUrl = ImageUrl("ServerTimeDimension.gif");
-                            if (lHierarchy.Origin == THierarchyOrigin.ISimpleTime)
+                            if (lHierarchy.Origin == THierarchyOrigin.hoUserDefined)
                                 lCH.ImageUrl = ImageUrl("DimName.gif");
-                            if (lHierarchy.Origin == THierarchyOrigin.TimeSeries)
+                            if (lHierarchy.Origin == THierarchyOrigin.hoParentChild)
                                 lCH.ImageUrl = ImageUrl("TimeSeriesDimension.gif");
-                            if (lHierarchy.Origin == THierarchyOrigin.RandomSample)
+                            if (lHierarchy.Origin == THierarchyOrigin.hoNamedSet)
                                 lCH.ImageUrl = ImageUrl("RandomSampleDimension.gif");
                             lCH.Value = lHierarchy.UniqueName;
                             lCH.SelectAction = TreeNodeSelectAction.None;
@@ -486,11 +486,11 @@ namespace SydeMex.CyriTia.Web
                         if (UseCheckboxesInTree)
                             AddCheckbox(lCH, lHierarchy);
                         lCH.ToolTip = lHierarchy.Description;
-                        if (lHierarchy.Origin == THierarchyOrigin.ServerTime)
+                        if (lHierarchy.Origin == THierarchyOrigin.hoAttribute)
                             lCH.ImageUrl = ImageUrl("ServerTimeDimension.gif");
-                        if (lHierarchy.Origin == THierarchyOrigin.ISimpleTime)
+                        if (lHierarchy.Origin == THierarchyOrigin.hoUserDefined)
                             lCH.ImageUrl = ImageUrl("DimName.gif");
-                        if (lHierarchy.Origin == THierarchyOrigin.TimeSeries)
+                        if (lHierarchy.Origin == THierarchyOrigin.hoParentChild)
                             lCH.ImageUrl = ImageUrl("TimeSeriesDimension.gif");
                         lCH.SelectAction = TreeNodeSelectAction.None;
                         lHs0.Add(lHierarchy.DisplayName, lCH);

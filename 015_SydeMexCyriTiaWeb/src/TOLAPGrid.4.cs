@@ -30,7 +30,7 @@ namespace SydeMex.CyriTia.Web
         protected override void RenderContents(HtmlTextWriter writer)
         {
             writer.RenderBeginTag(HtmlTextWriterTag.Tr);
-            if (ShowAreasMode == TrsShowAreasOLAPGrid.Separately)
+            if (ShowAreasMode == TrsShowAreasOLAPGrid.rsAll)
             {
 				writer.AddAttribute(HtmlTextWriterAttribute.Valign,"top");
                 writer.RenderBeginTag(HtmlTextWriterTag.Td);
@@ -109,7 +109,7 @@ namespace SydeMex.CyriTia.Web
 
             // Stacked mode repeats the pivot cell from Separately without the tree, and it uses
             // the same "Pivot" panel id.
-            if (ShowAreasMode == TrsShowAreasOLAPGrid.Stacked)
+            if (ShowAreasMode == TrsShowAreasOLAPGrid.rsPivot)
             {
                 writer.AddAttribute(HtmlTextWriterAttribute.Valign, "top");
                 writer.RenderBeginTag(HtmlTextWriterTag.Td);
@@ -349,7 +349,7 @@ namespace SydeMex.CyriTia.Web
             if (!DesignMode)
                 writer.AddAttribute(HtmlTextWriterAttribute.Onclick, Page.ClientScript.GetPostBackEventReference(this, "_OlapGrid_MeasuresLayout=0.0"));
 
-            if (FLayout.MeasureLayout == TLayoutArea.rowArea)
+            if (FLayout.MeasureLayout == TLayoutArea.laRow)
                 writer.AddAttribute(HtmlTextWriterAttribute.Checked, "1");
             writer.RenderBeginTag(HtmlTextWriterTag.Input);
             writer.RenderEndTag();
@@ -360,7 +360,7 @@ namespace SydeMex.CyriTia.Web
             if (!DesignMode)
                 writer.AddAttribute(HtmlTextWriterAttribute.Onclick, Page.ClientScript.GetPostBackEventReference(this, "_OlapGrid_MeasuresLayout=1.0"));
 
-            if (FLayout.MeasureLayout == TLayoutArea.columnArea)
+            if (FLayout.MeasureLayout == TLayoutArea.laColumn)
                 writer.AddAttribute(HtmlTextWriterAttribute.Checked, "1");
             writer.RenderBeginTag(HtmlTextWriterTag.Input);
             writer.RenderEndTag();
@@ -373,7 +373,7 @@ namespace SydeMex.CyriTia.Web
             if (!DesignMode)
                 writer.AddAttribute(HtmlTextWriterAttribute.Onclick, Page.ClientScript.GetPostBackEventReference(this, "_OlapGrid_MeasuresPosition=0.0"));
 
-            if (FLayout.MeasurePosition == TMeasurePosition.mdBegin)
+            if (FLayout.MeasurePosition == TMeasurePosition.mpFirst)
                 writer.AddAttribute(HtmlTextWriterAttribute.Checked, "1");
             writer.RenderBeginTag(HtmlTextWriterTag.Input);
             writer.RenderEndTag();
@@ -384,7 +384,7 @@ namespace SydeMex.CyriTia.Web
             if (!DesignMode)
                 writer.AddAttribute(HtmlTextWriterAttribute.Onclick, Page.ClientScript.GetPostBackEventReference(this, "_OlapGrid_MeasuresPosition=1.0"));
 
-            if (FLayout.MeasurePosition == TMeasurePosition.mdEnd)
+            if (FLayout.MeasurePosition == TMeasurePosition.mpLast)
                 writer.AddAttribute(HtmlTextWriterAttribute.Checked, "1");
             writer.RenderBeginTag(HtmlTextWriterTag.Input);
             writer.RenderEndTag();

@@ -128,7 +128,7 @@ namespace SydeMex.CyriTia.Web
 						IMemberCell mc = ( IMemberCell )cell;
 						if ( mc.IsTotal )
 						{
-							if ( mc.Area == TLayoutArea.Rows )
+							if ( mc.Area == TLayoutArea.laRow )
 								ts.CopyFrom( MemberTotalCellStyle );
 							else if ( overColors[c] )
 								ts.CopyFrom( MemberVerticalTotalCellStyle );
@@ -142,7 +142,7 @@ namespace SydeMex.CyriTia.Web
 							else
 								ts.CopyFrom( MemberCellStyleAlternate );
 						}
-						else if ( mc.Member != null && mc.Member.MemberType == TMemberType.mtGroupHeader )
+						else if ( mc.Member != null && mc.Member.MemberType == TMemberType.mtGroup )
 							ts.CopyFrom( MemberGroupCellStyle );						
 						else if ( overColors[c] )	
 							ts.CopyFrom( MemberCellStyle );
@@ -221,7 +221,7 @@ namespace SydeMex.CyriTia.Web
 						if ( cell is IMemberCell ) 
 						{
 							IMemberCell mc = ( IMemberCell )cell;
-							if ( ( mc.Area == TLayoutArea.Columns ) && ( mc.ChildrenCount == 0 ) && !mc.IsPager && fMode == OLAPGridMode.Normal )
+							if ( ( mc.Area == TLayoutArea.laColumn ) && ( mc.ChildrenCount == 0 ) && !mc.IsPager && fMode == OLAPGridMode.gmStandard )
 							{
 								writer.AddAttribute( HtmlTextWriterAttribute.Onclick, "OLAPGridCallback(this.cellIndex," + c.ToString() + ")" );
 								writer.AddStyleAttribute( HtmlTextWriterStyle.Cursor, "pointer" );
@@ -237,7 +237,7 @@ namespace SydeMex.CyriTia.Web
 					if ( cell is ILevelCell )
 					{
 						ILevelCell lc = cell as ILevelCell;
-						if ( lc.Level.LevelType == THierarchyDataType.Measures )
+						if ( lc.Level.LevelType == THierarchyDataType.htMeasures )
 							writer.Write( e == null ? cell.Value : e.Text );
 						else
 						{
@@ -295,17 +295,17 @@ namespace SydeMex.CyriTia.Web
 						writer.AddAttribute( HtmlTextWriterAttribute.Cellspacing, "0" );
 						writer.RenderBeginTag( HtmlTextWriterTag.Table );
 						writer.RenderBeginTag( HtmlTextWriterTag.Tr );
-						if ( mc.Area == TLayoutArea.Rows )
+						if ( mc.Area == TLayoutArea.laRow )
 						{
-							if ( fMode == OLAPGridMode.Normal )
+							if ( fMode == OLAPGridMode.gmStandard )
 								writer.AddStyleAttribute( HtmlTextWriterStyle.Width, "100%" );
 							writer.RenderBeginTag( HtmlTextWriterTag.Td );
 						}
 						if ( AllowDrilling )
 						{
-							if ( ( pda & TPossibleDrillActions.CanDrillDown ) == TPossibleDrillActions.CanDrillDown ) 
+							if ( ( pda & TPossibleDrillActions.esParentChild ) == TPossibleDrillActions.esParentChild ) 
 							{
-								if ( mc.Area != TLayoutArea.Rows )
+								if ( mc.Area != TLayoutArea.laRow )
 									writer.RenderBeginTag( HtmlTextWriterTag.Td );
 								writer.AddAttribute( HtmlTextWriterAttribute.Width, "16" );
 								writer.AddAttribute( HtmlTextWriterAttribute.Height, "16" );
@@ -317,12 +317,12 @@ namespace SydeMex.CyriTia.Web
 									writer.AddAttribute( HtmlTextWriterAttribute.Onclick, "OLAPGridCallback(2300," + mc.UniqueName + ")" );
 								writer.RenderBeginTag( HtmlTextWriterTag.Img );
 								writer.RenderEndTag();
-								if ( mc.Area != TLayoutArea.Rows )
+								if ( mc.Area != TLayoutArea.laRow )
 									writer.RenderEndTag();
 							}
-							if ( ( pda & TPossibleDrillActions.CanDrillUp ) == TPossibleDrillActions.CanDrillUp ) 
+							if ( ( pda & TPossibleDrillActions.esCollapsed ) == TPossibleDrillActions.esCollapsed ) 
 							{
-								if ( mc.Area != TLayoutArea.Rows )
+								if ( mc.Area != TLayoutArea.laRow )
 									writer.RenderBeginTag( HtmlTextWriterTag.Td );
 								writer.AddAttribute( HtmlTextWriterAttribute.Width, "16" );
 								writer.AddAttribute( HtmlTextWriterAttribute.Height, "16" );
@@ -334,12 +334,12 @@ namespace SydeMex.CyriTia.Web
 									writer.AddAttribute( HtmlTextWriterAttribute.Onclick, "OLAPGridCallback(3300," + mc.UniqueName + ")" );
 								writer.RenderBeginTag( HtmlTextWriterTag.Img );
 								writer.RenderEndTag();
-								if ( mc.Area != TLayoutArea.Rows )
+								if ( mc.Area != TLayoutArea.laRow )
 									writer.RenderEndTag();
 							}
-							if ( ( pda & TPossibleDrillActions.CanMoveDown ) == TPossibleDrillActions.CanMoveDown ) 
+							if ( ( pda & TPossibleDrillActions.esNextLevel ) == TPossibleDrillActions.esNextLevel ) 
 							{
-								if ( mc.Area != TLayoutArea.Rows )
+								if ( mc.Area != TLayoutArea.laRow )
 									writer.RenderBeginTag( HtmlTextWriterTag.Td );
 								writer.AddAttribute( HtmlTextWriterAttribute.Width, "16" );
 								writer.AddAttribute( HtmlTextWriterAttribute.Height, "16" );
@@ -351,12 +351,12 @@ namespace SydeMex.CyriTia.Web
 									writer.AddAttribute( HtmlTextWriterAttribute.Onclick, "OLAPGridCallback(4300," + mc.UniqueName + ")" );
 								writer.RenderBeginTag( HtmlTextWriterTag.Img );
 								writer.RenderEndTag();
-								if ( mc.Area != TLayoutArea.Rows )
+								if ( mc.Area != TLayoutArea.laRow )
 									writer.RenderEndTag();
 							}
-							if ( ( pda & TPossibleDrillActions.CanMoveUp ) == TPossibleDrillActions.CanMoveUp )
+							if ( ( pda & TPossibleDrillActions.esNextHierarchy ) == TPossibleDrillActions.esNextHierarchy )
 							{
-								if ( mc.Area != TLayoutArea.Rows )
+								if ( mc.Area != TLayoutArea.laRow )
 									writer.RenderBeginTag( HtmlTextWriterTag.Td );
 								writer.AddAttribute( HtmlTextWriterAttribute.Width, "16" );
 								writer.AddAttribute( HtmlTextWriterAttribute.Height, "16" );
@@ -368,14 +368,14 @@ namespace SydeMex.CyriTia.Web
 									writer.AddAttribute( HtmlTextWriterAttribute.Onclick, "OLAPGridCallback(5300," + mc.UniqueName + ")" );
 								writer.RenderBeginTag( HtmlTextWriterTag.Img );
 								writer.RenderEndTag();
-								if ( mc.Area != TLayoutArea.Rows )
+								if ( mc.Area != TLayoutArea.laRow )
 									writer.RenderEndTag();
 							}
 						}
 
-						if ( mc.Member != null && mc.Member.MemberType == TMemberType.mtAttributeHeader )
+						if ( mc.Member != null && mc.Member.MemberType == TMemberType.mtMeasure )
 						{
-							if ( mc.Area != TLayoutArea.Rows )
+							if ( mc.Area != TLayoutArea.laRow )
 								writer.RenderBeginTag( HtmlTextWriterTag.Td );
 							TMeasure meas = Measures[mc.Member.UniqueName];
 							string prefix = meas.IsKPI ? "KPI" : "Measure";
@@ -384,10 +384,10 @@ namespace SydeMex.CyriTia.Web
 							writer.AddAttribute( HtmlTextWriterAttribute.Height, "16" );
 							writer.RenderBeginTag( HtmlTextWriterTag.Img );
 							writer.RenderEndTag();
-							if ( mc.Area != TLayoutArea.Rows )
+							if ( mc.Area != TLayoutArea.laRow )
 								writer.RenderEndTag();
 						}
-						if ( mc.Area == TLayoutArea.Rows )
+						if ( mc.Area == TLayoutArea.laRow )
 							writer.RenderEndTag();
 
 //-------------------End of closing Image for member expanding//collapsing
@@ -424,12 +424,12 @@ namespace SydeMex.CyriTia.Web
 //-------------------End of closing Image with Member name
 //-------------------Start of sorting image in member cell 
 						
-						if ( mc.Area == TLayoutArea.Columns && mc.ChildrenCount == 0 && FCellSet.FValueSortedColumn == c )
+						if ( mc.Area == TLayoutArea.laColumn && mc.ChildrenCount == 0 && FCellSet.FValueSortedColumn == c )
 						{
 							writer.AddStyleAttribute( HtmlTextWriterStyle.TextAlign, "right" );
 
 							writer.RenderBeginTag( HtmlTextWriterTag.Div );
-							string name = FCellSet.FSortingDirection == TValueSortingDirection.Ascending ? "TreeLineUp.gif" : "TreeLineDown.gif";
+							string name = FCellSet.FSortingDirection == TValueSortingDirection.sdAscending ? "TreeLineUp.gif" : "TreeLineDown.gif";
 							
 							writer.AddAttribute( HtmlTextWriterAttribute.Width, "16" );
 							writer.AddAttribute( HtmlTextWriterAttribute.Height, "16" );
@@ -458,7 +458,7 @@ namespace SydeMex.CyriTia.Web
 						{
 							IDataCell dc = cell as IDataCell;
 							ICubeAddress ca = dc.Address;
-							if ( ca != null && ca.Measure != null && ca.Measure.IsKPI && ca.MeasureMode.Mode == TMeasureShowModeType.mtKPIStatus && ca.Measure.CubeMeasure.KPIStatusImageIndex >= 0 && RadarUtils.IsNumeric( dc.Data ) )
+							if ( ca != null && ca.Measure != null && ca.Measure.IsKPI && ca.MeasureMode.Mode == TMeasureShowModeType.smKPIStatus && ca.Measure.CubeMeasure.KPIStatusImageIndex >= 0 && RadarUtils.IsNumeric( dc.Data ) )
 							{
 								double v = Convert.ToDouble( dc.Data );
 								int imageIndex = ca.Measure.CubeMeasure.KPIStatusImageIndex;

@@ -255,7 +255,7 @@ namespace SydeMex.CyriTia.Web
                 {
                     throw (new Exception("You should call the OLAP session object in event OnInit of the report using its CreateSession method or in event OnPreInit for complex reports."));
                 }
-                SessionState.Delete(TSessionKey.StateGridEditTree);
+                SessionState.Delete(TSessionKey.olapgrid_heditor);
             }
             else
             {
@@ -306,7 +306,7 @@ namespace SydeMex.CyriTia.Web
                         }
 
                         _filterconditiondlg = TFilterConditionDialog.MakeHTML(f);
-                        callbackData = CallbackData.Dialog;
+                        callbackData = CallbackData.FilterSettings;
                     }
                     else
                     {
@@ -325,14 +325,14 @@ namespace SydeMex.CyriTia.Web
                             // When a measure has no filter yet, a fresh one with condition None
                             // and an empty value is given to the dialog. It is not attached to the
                             // measure here.
-                            f = new TMeasureFilter(m, TOLAPFilterCondition.None, "", null);
+                            f = new TMeasureFilter(m, default(TOLAPFilterCondition), "", null);
                         }
                         else
                         {
                             f = m.Filter;
                         }
                         _filterconditiondlg = TFilterConditionDialog.MakeHTML(f);
-                        callbackData = CallbackData.Dialog;
+                        callbackData = CallbackData.FilterSettings;
                     }
                     else
                     {
@@ -349,7 +349,7 @@ namespace SydeMex.CyriTia.Web
                         return;
                     }
                     _filterconditiondlg = TMakeCalculated.MakeHTMLMember(this, l, null);
-                    callbackData = CallbackData.Dialog;
+                    callbackData = CallbackData.FilterSettings;
                 }
                 else if (partsA[0] == "DEDITMEMBER")
                 {
@@ -365,12 +365,12 @@ namespace SydeMex.CyriTia.Web
                         return;
                     }
                     _filterconditiondlg = TMakeCalculated.MakeHTMLMember(this, l, cm);
-                    callbackData = CallbackData.Dialog;
+                    callbackData = CallbackData.FilterSettings;
                 }
                 else if (partsA[0] == "DCREATECALC")
                 {
                     _filterconditiondlg = TMakeCalculated.MakeHTML(this, null);
-                    callbackData = CallbackData.Dialog;
+                    callbackData = CallbackData.FilterSettings;
                 }
                 else if (partsA[0] == "DEDITCALC")
                 {
@@ -378,14 +378,14 @@ namespace SydeMex.CyriTia.Web
                     // If the name is not found, m is null and the dialog is built the same way as
                     // for a new calculated measure.
                     _filterconditiondlg = TMakeCalculated.MakeHTML(this, m);
-                    callbackData = CallbackData.Dialog;
+                    callbackData = CallbackData.FilterSettings;
                 }
                 else if (partsA[0] == "DRILLTHROUGH")
                 {
                     // The column and row of the last clicked cell are read from the session, and
                     // part 1 chooses one of that cell's cube actions. The result goes straight to
                     // DoDrillthrough and no callback output is produced.
-                    ICell cell = CellSet.Cells(Convert.ToInt32(SessionState.ReadObject(TSessionKey.LastColumnIndex)), Convert.ToInt32(SessionState.ReadObject(TSessionKey.LastRowIndex)));
+                    ICell cell = CellSet.Cells(Convert.ToInt32(SessionState.ReadObject(TSessionKey.olapgrid_cellcoordcol)), Convert.ToInt32(SessionState.ReadObject(TSessionKey.olapgrid_cellcoordrow)));
                     SydeMex.CyriTia.TCubeAction action = (SydeMex.CyriTia.TCubeAction)((cell.CubeActions[Convert.ToInt32(partsA[1])]));
                     System.Data.DataSet ds = new System.Data.DataSet();
                     System.Data.DataTable tableDrillthrough = new System.Data.DataTable();
@@ -406,7 +406,7 @@ namespace SydeMex.CyriTia.Web
                     }
                     if (partsA[1].StartsWith("GLVMitem"))
                     {
-                        callbackData = CallbackData.CellGrid;
+                        callbackData = CallbackData.PivotAndData;
                         // The tree is filled before the node number is resolved, because
                         // FindTreeNode numbers the nodes of _FTree as they are at that moment.
                         FillTree();
@@ -441,23 +441,23 @@ namespace SydeMex.CyriTia.Web
                             THierarchy h = Dimensions.FindHierarchy(fn.Value);
                             if (partsA[2] == "ROWS")
                             {
-                                Pivoting(h, TLayoutArea.Rows, Convert.ToInt16(partsA[3]));
+                                Pivoting(h, TLayoutArea.laRow, Convert.ToInt16(partsA[3]));
                             }
                             // An empty area sends date hierarchies to columns and all others to
                             // rows. Part 3 is always the position and must fit in a 16-bit
                             // integer.
                             if (partsA[2] == "")
                             {
-                                TLayoutArea Area = h.IsDate ? TLayoutArea.Columns : TLayoutArea.Rows;
+                                TLayoutArea Area = h.IsDate ? TLayoutArea.laColumn : TLayoutArea.laRow;
                                 Pivoting(h, Area, Convert.ToInt16(partsA[3]));
                             }
                             if (partsA[2] == "COLUMNS")
                             {
-                                Pivoting(h, TLayoutArea.Columns, Convert.ToInt16(partsA[3]));
+                                Pivoting(h, TLayoutArea.laColumn, Convert.ToInt16(partsA[3]));
                             }
                             if (partsA[2] == "PAGES")
                             {
-                                Pivoting(h, TLayoutArea.Pages, Convert.ToInt16(partsA[3]));
+                                Pivoting(h, TLayoutArea.laPage, Convert.ToInt16(partsA[3]));
                             }
                         }
                     }
@@ -558,27 +558,27 @@ namespace SydeMex.CyriTia.Web
                 System.IO.StringWriter sw = new System.IO.StringWriter();
 
                 HtmlTextWriter writer = new HtmlTextWriter(sw);
-                if (callbackData == CallbackData.EditCellClick)
+                if (callbackData == CallbackData.HierarchyEditor)
                 {
                     heditor.Render(writer);
                     // The editor is written back to the session after every render, so the next
                     // callback continues with the same tree state.
-                    SessionState.Write(heditor, TSessionKey.StateGridEditTree);
+                    SessionState.Write(heditor, TSessionKey.olapgrid_heditor);
                     return sw.ToString();
                 }
-                else if (callbackData == CallbackData.EditCellTreeClick)
+                else if (callbackData == CallbackData.HierarchyEditorTree)
                 {
                     heditor.DoRenderTree(writer);
-                    SessionState.Write(heditor, TSessionKey.StateGridEditTree);
+                    SessionState.Write(heditor, TSessionKey.olapgrid_heditor);
                     return sw.ToString();
                 }
-                else if (callbackData == CallbackData.Grid)
+                else if (callbackData == CallbackData.Data)
                 {
                     RenderInternalGrid(writer);
                     InitSessionData();
                     return sw.ToString();
                 }
-                else if (callbackData == CallbackData.CellGrid)
+                else if (callbackData == CallbackData.PivotAndData)
                 {
                     RenderInternalGrid(writer);
                     // The section markers are removed from each fragment before it is joined, so
@@ -618,7 +618,7 @@ namespace SydeMex.CyriTia.Web
                     // reordering a part changes the format the client expects.
                     return stgr + "<!--SydeMex.CyriTia.C_CELLTREE-->" + stpiv + "<!--SydeMex.CyriTia.C_FILTER-->" + stfilter + "<!--SydeMex.CyriTia.CPPAGE-->" + stpagepivot + "<!--SydeMex.CyriTia.CPROW-->" + strowpivot + "<!--SydeMex.CyriTia.CPCOL-->" + stcolumnpivot + "<!--SydeMex.CyriTia.CPMEASURE-->" + stmeasurespivot;
                 }
-                else if (callbackData == CallbackData.DataMenu)
+                else if (callbackData == CallbackData.Popup)
                 {
                     ICell cell = CellSet.Cells(icol, irow);
                     // The menu is rebuilt for each request. The default items come only in Default
@@ -626,7 +626,7 @@ namespace SydeMex.CyriTia.Web
                     mnu.Items.Clear();
                     mnu.SkipLinkText = "";
                     mnu.StaticDisplayLevels = 1;
-                    if (fMode == OLAPGridMode.Default)
+                    if (fMode == OLAPGridMode.gmStandard)
                     {
                         MakeMenu(cell);
                     }
@@ -654,7 +654,7 @@ namespace SydeMex.CyriTia.Web
                     mnu.RenderControl(writer);
                     return sw.ToString();
                 }
-                else if (callbackData == CallbackData.Dialog)
+                else if (callbackData == CallbackData.FilterSettings)
                 {
                     return _filterconditiondlg;
                 }

@@ -176,7 +176,7 @@ namespace SydeMex.CyriTia.Web
 					}
 					hlist.Add(values[1]);
 					Page.Session["_RS_HIERARCHY_EDITOR"] = hlist;
-					callbackData = CallbackData.Ok;
+					callbackData = CallbackData.Nothing;
 					return;
 				}
 
@@ -184,37 +184,37 @@ namespace SydeMex.CyriTia.Web
 				{
 					if (values[1] == "ALL")
 					{
-						callbackData = CallbackData.Ok;
-						SessionState.Delete(TSessionKey.gskHierarchyEditor);
+						callbackData = CallbackData.Nothing;
+						SessionState.Delete(TSessionKey.olapgrid_heditor);
 						return;
 					}
 					// The generic editor is restored from session, applied to the grid and then
 					// deleted, so a later HIERARCHY callback starts a new editor.
 					if (values[1] == "GENERIC")
 					{
-						callbackData = CallbackData.GetGenericEditor;
+						callbackData = CallbackData.Nothing;
 						heditor = new THierarchyEditor(this);
-						SessionState.ReadStreamedObject(TSessionKey.gskHierarchyEditor, heditor);
+						SessionState.ReadStreamedObject(TSessionKey.olapgrid_heditor, heditor);
 						heditor.Restore(this);
 						heditor.Apply();
-						SessionState.Delete(TSessionKey.gskHierarchyEditor);
+						SessionState.Delete(TSessionKey.olapgrid_heditor);
 						heditor = null;
 						return;
 					}
 
 					// The editor state is restored from session when present, so a sequence of
 					// callbacks edits one editor; it is written back after each callback.
-					if (SessionState.KeyExists(TSessionKey.gskHierarchyEditor))
+					if (SessionState.KeyExists(TSessionKey.olapgrid_heditor))
 					{
 						heditor = new THierarchyEditor(this);
-						SessionState.ReadStreamedObject(TSessionKey.gskHierarchyEditor, heditor);
+						SessionState.ReadStreamedObject(TSessionKey.olapgrid_heditor, heditor);
 						heditor.Restore(this);
 					}
 					else
 						heditor = new THierarchyEditor(this);
 
 					callbackData = heditor.ProcessCallback(values);
-					SessionState.Write(heditor, TSessionKey.gskHierarchyEditor);
+					SessionState.Write(heditor, TSessionKey.olapgrid_heditor);
 					return;
 				}
 
@@ -230,10 +230,10 @@ namespace SydeMex.CyriTia.Web
 					}
 					// The row and column are written to session even when not recomputed here, so
 					// the values left from earlier are reused.
-					SessionState.Write(irow, TSessionKey.gskCIndex);
-					SessionState.Write(icol, TSessionKey.gskCIndex1);
+					SessionState.Write(irow, TSessionKey.olapgrid_cellcoordrow);
+					SessionState.Write(icol, TSessionKey.olapgrid_cellcoordcol);
 
-					callbackData = CallbackData.GetCellProps;
+					callbackData = CallbackData.Nothing;
 					return;
 				}
 

@@ -112,7 +112,7 @@ namespace SydeMex.CyriTia.Web {
 		}
 
 		internal override TCellsetMode CellsetMode {
-			get { return TCellsetMode.Generic; }
+			get { return TCellsetMode.cmGrid; }
 		}
 
 		internal override TCellSet CreateCellset() {
@@ -123,7 +123,7 @@ namespace SydeMex.CyriTia.Web {
 			// The clicked cell's column and row are read back from session state, so they must
 			// have been stored when the menu was shown. Missing entries convert to 0 and resolve
 			// to the first cell.
-			ICell c = CellSet.Cells(Convert.ToInt32(SessionState.ReadObject(TSessionKey.oMenu_ClickedCellCol)), Convert.ToInt32(SessionState.ReadObject(TSessionKey.oMenu_ClickedCellRow)));
+			ICell c = CellSet.Cells(Convert.ToInt32(SessionState.ReadObject(TSessionKey.olapgrid_cellcoordcol)), Convert.ToInt32(SessionState.ReadObject(TSessionKey.olapgrid_cellcoordrow)));
 			base.DoContextMenuClick(id, c);
 		}
 		#endregion
@@ -184,19 +184,19 @@ namespace SydeMex.CyriTia.Web {
 		/// <para lang="en">Specifies whether to show the "Cube Structure Tree" and "Pivot Areas" areas</para>
 		/// </summary>
 		[Category("Layout")]
-		[DefaultValue(TrsShowAreasOLAPGrid.Both)]
+		[DefaultValue(TrsShowAreasOLAPGrid.rsAll)]
 		[Themeable(false)]
 		[Description("Specifies whether to show the \"Cube Structure Tree\" and \"Pivot Areas\" areas")]
 		public TrsShowAreasOLAPGrid ShowAreasMode {
 			get {
 				// In analytic server mode or with separated controls the setting is ignored and
 				// only the data area is shown, whatever is stored in view state.
-				if (fMode == OLAPGridMode.AnalyticServer || HasSeparatedControls) {
-					return TrsShowAreasOLAPGrid.DataOnly;
+				if (fMode == OLAPGridMode.gmQueryResult || HasSeparatedControls) {
+					return TrsShowAreasOLAPGrid.rsDataOnly;
 				}
 
 				if (ViewState["TS_SAMODE"] == null) {
-					return TrsShowAreasOLAPGrid.Both;
+					return TrsShowAreasOLAPGrid.rsAll;
 				} else {
 					return (TrsShowAreasOLAPGrid)ViewState["TS_SAMODE"];
 				}
@@ -204,7 +204,7 @@ namespace SydeMex.CyriTia.Web {
 			set {
 				// Both is the default, so it is represented by removing the key rather than
 				// storing it.
-				if (value == TrsShowAreasOLAPGrid.Both) {
+				if (value == TrsShowAreasOLAPGrid.rsAll) {
 					ViewState.Remove("TS_SAMODE");
 				} else {
 					ViewState["TS_SAMODE"] = value;
@@ -361,7 +361,7 @@ namespace SydeMex.CyriTia.Web {
 				// The stored context menu is cleared on every ordinary request but kept across
 				// callbacks, which are what use it.
 				if (!Page.IsCallback && SessionState != null) {
-					SessionState.Delete(TSessionKey.oContextMenu);
+					SessionState.Delete(TSessionKey.olapgrid_contextmenu);
 				}
 
 
@@ -370,7 +370,7 @@ namespace SydeMex.CyriTia.Web {
 
 					if (Page != null && !Page.IsPostBack && !Page.IsCallback && SessionState != null) {
 						// The active button is reset only on a first page load.
-						SessionState.Delete(TSessionKey.ActiveButtonID);
+						SessionState.Delete(TSessionKey.olapgrid_activebutton);
 					}
 					if (IsIE)
 						Page.ClientScript.RegisterClientScriptResource(typeof(TOLAPGrid), "CyriTiaGrid_SWF.js");

@@ -805,17 +805,17 @@ namespace SydeMex.CyriTia.Web
                 {
                     if ((btn == fAllAreasButton) && (Grid != null))
                     {
-                        this.HTMLGrid.ShowAreasMode = TrsShowAreasOLAPGrid.saAll;
+                        this.HTMLGrid.ShowAreasMode = TrsShowAreasOLAPGrid.rsAll;
                         return;
                     }
                     if ((btn == fPivotAreaButton) && (Grid != null))
                     {
-                        this.HTMLGrid.ShowAreasMode = TrsShowAreasOLAPGrid.saPivot;
+                        this.HTMLGrid.ShowAreasMode = TrsShowAreasOLAPGrid.rsPivot;
                         return;
                     }
                     if ((btn == fDataAreaButton) && (Grid != null))
                     {
-                        this.HTMLGrid.ShowAreasMode = TrsShowAreasOLAPGrid.saData;
+                        this.HTMLGrid.ShowAreasMode = TrsShowAreasOLAPGrid.rsDataOnly;
                         return;
                     }
                 }

@@ -81,7 +81,7 @@ namespace SydeMex.CyriTia.Web
       [EditorBrowsable(EditorBrowsableState.Never)]
       [Browsable(false)]
       [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-      public override bool IsPressed { get { return fOwner.HTMLGrid != null && fOwner.HTMLGrid.ShowAreasMode == TrsShowAreasOLAPGrid.none; } set { ; } }
+      public override bool IsPressed { get { return fOwner.HTMLGrid != null && fOwner.HTMLGrid.ShowAreasMode == TrsShowAreasOLAPGrid.rsPivot; } set { ; } }
    }
 
    /// <summary>

@@ -214,7 +214,7 @@ namespace SydeMex.CyriTia.Web.Design
                 var h = context.Instance as TCubeHierarchy;
                 // No drop-down for hierarchies of SQL or user-defined origin. Every other instance
                 // gets one, but a null context gets none.
-                return h.Origin != THierarchyOrigin.hoSQL && h.Origin != THierarchyOrigin.hoUserDefined;
+                return h.Origin != THierarchyOrigin.hoNamedSet && h.Origin != THierarchyOrigin.hoUserDefined;
             }
 
             return true;
@@ -274,7 +274,7 @@ namespace SydeMex.CyriTia.Web.Design
             if (context.Instance is TCubeHierarchy)
             {
                 var h = context.Instance as TCubeHierarchy;
-                return h.Origin != THierarchyOrigin.hoSQL && h.Origin != THierarchyOrigin.hoUserDefined;
+                return h.Origin != THierarchyOrigin.hoNamedSet && h.Origin != THierarchyOrigin.hoUserDefined;
             }
 
             return true;

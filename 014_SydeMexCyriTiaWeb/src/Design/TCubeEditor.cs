@@ -432,12 +432,12 @@ namespace SydeMex.CyriTia.Web.Design {
       // type is not imHierarhy, provided no table column backs it. It also counts as calculated
       // when it is calculated by rows with imHierarhy members.
       bool CalculatedMembers = AHierarchy.CalculatedByRows
-         && AHierarchy.BIMembersType != TBIMembersType.imHierarhy
+         && AHierarchy.BIMembersType != TBIMembersType.ltNone
          && !PresentInRealDataColumn(AHierarchy);
       switch (AHierarchy.Origin) {
         case THierarchyOrigin.hoAttribute: {
             if ((AHierarchy.CalculatedByRows
-               && AHierarchy.BIMembersType == TBIMembersType.imHierarhy)
+               && AHierarchy.BIMembersType == TBIMembersType.ltNone)
                || CalculatedMembers) {
               imageIndex = 12;
               ANode.TreeNodeType = TTreeNodeType.ntCalculatedHier;
@@ -455,7 +455,7 @@ namespace SydeMex.CyriTia.Web.Design {
             imageIndex = 11; ANode.TreeNodeType = TTreeNodeType.ntHierParentChild;
             break;
           }
-        case THierarchyOrigin.hoEmpty: {
+        case THierarchyOrigin.hoUnknown: {
             imageIndex = 14; ANode.TreeNodeType = TTreeNodeType.ntNone;
             break;
           }
@@ -477,7 +477,7 @@ namespace SydeMex.CyriTia.Web.Design {
     private bool PresentInRealDataColumn(TCubeHierarchy AHierarchy) {
       foreach(TCubeTable ct in CubeTables) {
         foreach (TRadarListItem rli in ct) {
-          if (AHierarchy.BIMembersType == TBIMembersType.imHierarhy) {
+          if (AHierarchy.BIMembersType == TBIMembersType.ltNone) {
             if (rli.DataColumn != null && AHierarchy.IDField == rli.DataColumn.ColumnName
              && AHierarchy.DataTable == ct.TableName)
                 return true;
@@ -979,7 +979,7 @@ namespace SydeMex.CyriTia.Web.Design {
       CubeTables.RefreshTableByName(h.FDataTable);
       // Only imHierarhy hierarchies hand the item whatever the removal returned.
       if(li != null)
-        if(h.BIMembersType == TBIMembersType.imHierarhy)
+        if(h.BIMembersType == TBIMembersType.ltNone)
           li.Hierarchy = hd;
     }
 
@@ -1033,7 +1033,7 @@ namespace SydeMex.CyriTia.Web.Design {
           tsmi = cm.Add(RadarUtils.GetResStr("d_edRemoveHierarchy"), new EventHandler(CMRemoveHierarchy), node, "delgroup", Color.White);
           if (h.Origin == THierarchyOrigin.hoAttribute || 
               h.Origin == THierarchyOrigin.hoParentChild)
-              if (h.BIMembersType == TBIMembersType.imHierarhy) { 
+              if (h.BIMembersType == TBIMembersType.ltNone) { 
             cm.AddSeparator(); 
             cm.Add(RadarUtils.GetResStr("rsInfoAttributesEditor")+" ...", new EventHandler(CMCallInfoEditor), h, "hoInfoAttribute", Color.Transparent);
           }
@@ -1094,7 +1094,7 @@ namespace SydeMex.CyriTia.Web.Design {
         if (h != null) {
           // The check applies to hierarchies whose members are not of the imHierarhy type. Such a
           // hierarchy may only move within its own dimension.
-          testBITypeSet = (h.BIMembersType != TBIMembersType.imHierarhy);
+          testBITypeSet = (h.BIMembersType != TBIMembersType.ltNone);
         }
 
         switch (source.TreeNodeType) {
@@ -1390,7 +1390,7 @@ namespace SydeMex.CyriTia.Web.Design {
           TRadarListItem tsrli = cti.RadarList.Item(i);
           if (ReferenceEquals(tsrli.Data, AData))
             return tsrli;
-          if (tsrli.Hierarchy != null && tsrli.Hierarchy.BIMembersType != TBIMembersType.imHierarhy 
+          if (tsrli.Hierarchy != null && tsrli.Hierarchy.BIMembersType != TBIMembersType.ltNone 
               && AData is TCubeHierarchy) {
             TCubeHierarchy ch1 = tsrli.Hierarchy;
             TCubeHierarchy ch2 = AData as TCubeHierarchy;

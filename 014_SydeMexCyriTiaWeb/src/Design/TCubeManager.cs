@@ -268,7 +268,7 @@ namespace SydeMex.CyriTia.Web.Design
       // item type is switched to match.
       if (e.RadarListItem.IsParentChild())
       {
-        cubeHierarchy.Origin = THierarchyOrigin.hoParent;
+        cubeHierarchy.Origin = THierarchyOrigin.hoParentChild;
         e.RadarListItem.ItemsType = TItemsType.itHierParendChild;
       }
       else
@@ -452,7 +452,7 @@ namespace SydeMex.CyriTia.Web.Design
         TCubeHierarchy dateParentHierarchy = null;
         // A user-defined date hierarchy is its own date parent; otherwise the parent is looked up
         // within the same dimension.
-        if ((cubeHierarchy.Origin != THierarchyOrigin.hoUserDefined) || (cubeHierarchy.TypeOfMembers != THierarchyDataType.thDateTimeType))
+        if ((cubeHierarchy.Origin != THierarchyOrigin.hoUserDefined) || (cubeHierarchy.TypeOfMembers != THierarchyDataType.htDates))
         {
           var dim = cubeHierarchy.Dimension;
           foreach (var ch in dim.Hierarchies)
@@ -461,7 +461,7 @@ namespace SydeMex.CyriTia.Web.Design
             // First match by the parent's own table and display field; unknown-typed parents count
             // too, since their type may not be set yet.
             if (ch.Origin == THierarchyOrigin.hoUserDefined)
-              if ((ch.TypeOfMembers == THierarchyDataType.thDateTimeType) || (ch.TypeOfMembers == THierarchyDataType.thUnknownType))
+              if ((ch.TypeOfMembers == THierarchyDataType.htDates) || (ch.TypeOfMembers == THierarchyDataType.htCommon))
                 if (string.Equals(ch.DataTable, cubeHierarchy.DataTable) && string.Equals(ch.DisplayField, cubeHierarchy.DisplayField))
                 {
                   dateParentHierarchy = ch;
@@ -475,7 +475,7 @@ namespace SydeMex.CyriTia.Web.Design
             {
               if (ch.Origin == THierarchyOrigin.hoUserDefined)
               {
-                if ((ch.TypeOfMembers == THierarchyDataType.thDateTimeType) || (ch.TypeOfMembers == THierarchyDataType.thUnknownType))
+                if ((ch.TypeOfMembers == THierarchyDataType.htDates) || (ch.TypeOfMembers == THierarchyDataType.htCommon))
                 {
                   foreach (TCubeHierarchy tch in ch.ChildrenList)
                     if ((tch.Origin == THierarchyOrigin.hoAttribute) && (tch.BIMembersType != ED.ltNone))
@@ -533,10 +533,10 @@ namespace SydeMex.CyriTia.Web.Design
       // Without a column the member type is left untouched. Later checks win, so string overrides
       // numeric and numeric overrides date.
       if (dataColumn == null) return;
-      AHierarchy.TypeOfMembers = THierarchyDataType.thUnknownType;
-      if (Info.IsDateTime(dataColumn.DataType)) AHierarchy.TypeOfMembers = THierarchyDataType.thDateTimeType;
-      if (Info.IsNumeric(dataColumn.DataType)) AHierarchy.TypeOfMembers = THierarchyDataType.thNumType;
-      if (Info.IsString(dataColumn.DataType)) AHierarchy.TypeOfMembers = THierarchyDataType.thStringType;
+      AHierarchy.TypeOfMembers = THierarchyDataType.htCommon;
+      if (Info.IsDateTime(dataColumn.DataType)) AHierarchy.TypeOfMembers = THierarchyDataType.htDates;
+      if (Info.IsNumeric(dataColumn.DataType)) AHierarchy.TypeOfMembers = THierarchyDataType.htNumbers;
+      if (Info.IsString(dataColumn.DataType)) AHierarchy.TypeOfMembers = THierarchyDataType.htStrings;
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     internal TCubeHierarchy AddHierToNewDim(object sender, TManagerArgs e)
@@ -551,7 +551,7 @@ namespace SydeMex.CyriTia.Web.Design
         cubeHierarchy.Init(newDim);
         if (e.RadarListItem.IsParentChild())
         {
-          cubeHierarchy.Origin = THierarchyOrigin.hoParent;
+          cubeHierarchy.Origin = THierarchyOrigin.hoParentChild;
           e.RadarListItem.ItemsType = TItemsType.itHierParendChild;
         }
         else

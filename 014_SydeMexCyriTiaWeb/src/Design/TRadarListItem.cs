@@ -279,7 +279,7 @@ namespace SydeMex.CyriTia.Web.Design
 							{
 								if (LH.Origin == THierarchyOrigin.hoAttribute)
 								{
-									if (LH.BIMembersType != TBIMembersType.btEmpty)
+									if (LH.BIMembersType != TBIMembersType.ltNone)
 									{
 										TMemberData LMember = TDefMembers.FindByBIMember(LH.BIMembersType);
 										LMember.FormatString = LH.FormatString;
@@ -458,7 +458,7 @@ namespace SydeMex.CyriTia.Web.Design
 			res.ChildrenList.Clear();
 			foreach (TCubeHierarchy L in _Hierarchy.Dimension.Hierarchies)
 			{
-				if (L.BIMembersType != TBIMembersType.btEmpty)
+				if (L.BIMembersType != TBIMembersType.ltNone)
 				{
 					res.ChildrenList.Add(L);
 				}
@@ -499,7 +499,7 @@ namespace SydeMex.CyriTia.Web.Design
 			// If the manager returns one of the current hierarchy's own levels, the item stays on
 			// the parent hierarchy instead of switching to that level.
 			if (CH != null && Hierarchy != null &&
-				     CH.BIMembersType != TBIMembersType.btEmpty &&
+				     CH.BIMembersType != TBIMembersType.ltNone &&
 					    Hierarchy.ChildrenList.Contains(CH)
 			    )
 			{
@@ -525,7 +525,7 @@ namespace SydeMex.CyriTia.Web.Design
 
 
 			if (CH != null && Hierarchy != null &&
-				     CH.BIMembersType != TBIMembersType.btEmpty &&
+				     CH.BIMembersType != TBIMembersType.ltNone &&
 					    Hierarchy.ChildrenList.Contains(CH)
 			    )
 			{
@@ -677,7 +677,7 @@ namespace SydeMex.CyriTia.Web.Design
 				// Sibling date-time levels on the same table, display field and ID field are
 				// collected before any removal, because removal changes LD.Hierarchies.
 				TCubeDimension LD = _Hierarchy.Dimension;
-				if (_Hierarchy.BIMembersType != TBIMembersType.btEmpty)
+				if (_Hierarchy.BIMembersType != TBIMembersType.ltNone)
 				{
 					foreach (TCubeHierarchy L in LD.Hierarchies)
 					{
@@ -968,7 +968,7 @@ namespace SydeMex.CyriTia.Web.Design
 			if (_Hierarchy != null)
 			{
 				// A previously assigned hierarchy loses its date-time level type.
-				_Hierarchy.BIMembersType = TBIMembersType.btEmpty;
+				_Hierarchy.BIMembersType = TBIMembersType.ltNone;
 			}
 			_BIMembersTypeSet.Clear();
 			if (_DataColumn != null)
@@ -1115,7 +1115,7 @@ namespace SydeMex.CyriTia.Web.Design
 					// calculated.
 					if (
 						_Hierarchy.CalculatedByRows && 
-						   _Hierarchy.BIMembersType == TBIMembersType.btEmpty
+						   _Hierarchy.BIMembersType == TBIMembersType.ltNone
 						)
 					{
 						return TItemsType.itCalcHierarchy;

@@ -435,16 +435,16 @@ namespace SydeMex.CyriTia.Web.Design
             int i;
             switch (AHierarchy.Origin)
             {
-                case THierarchyOrigin.ttRow:
+                case THierarchyOrigin.hoAttribute:
                     i = (int)SydeMex.CyriTia.Web.Design.TImages.Rows;
                     break;
-                case THierarchyOrigin.ttCols:
+                case THierarchyOrigin.hoUserDefined:
                     i = (int)SydeMex.CyriTia.Web.Design.TImages.Columns;
                     break;
-                case THierarchyOrigin.ttPage:
+                case THierarchyOrigin.hoParentChild:
                     i = (int)SydeMex.CyriTia.Web.Design.TImages.Pages;
                     break;
-                case THierarchyOrigin.ttFilter:
+                case THierarchyOrigin.hoNamedSet:
                     i = (int)SydeMex.CyriTia.Web.Design.TImages.Filter;
                     break;
                 default:

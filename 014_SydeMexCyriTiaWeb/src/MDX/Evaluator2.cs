@@ -776,14 +776,14 @@ namespace MDX
 
             TLevel l = _level(pars[0]);
             if (l != null)
-                return l.Members.Where(item => item.MemberType == TMemberType.Regular).ToList();
+                return l.Members.Where(item => item.MemberType == TMemberType.mtCommon).ToList();
 
             THierarchy h = _hierarchy(pars[0]);
             if (h != null)
             {
                 if (h.Levels == null)
                     h.InitHierarchy(-1);
-                return h.Levels.SelectMany(item => item.Members).Where(item => item.MemberType == TMemberType.Regular).ToList();
+                return h.Levels.SelectMany(item => item.Members).Where(item => item.MemberType == TMemberType.mtCommon).ToList();
             }
             return null;
         }

@@ -65,7 +65,9 @@ namespace SydeMex.Common
         olapgrid_hierarchy = 6,
         olapgrid_sessionstate = 7,
         mdcube_sessionstate = 8,
-        olapchart_scale = 9
+        olapchart_scale = 9,
+        olapgrid_contextmenu = 10,
+        olapgrid_activebutton = 11
     }
 
     [Description("Types of color design - skins")]

@@ -1,6 +1,10 @@
 using System.Windows.Forms;
 
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Common
+#else
 namespace SydeMex.Common
+#endif
 {
     /// <summary>
     /// Each stored object kind owns one block of 0x100 values. The block base names the object,

@@ -1,6 +1,3 @@
-#if CYRITIA_WEB
-using SydeMex.CyriTiaCore;
-#endif
 using System;
 using System.Runtime.CompilerServices;
 using System.Web;

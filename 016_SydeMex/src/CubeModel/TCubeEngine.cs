@@ -19,7 +19,7 @@ namespace SydeMex.WinForms
     /// The cube's own engine (TOLAPEngine) reads the lines from the fact table.
     /// </summary>
     [Serializable]
-    public abstract class TCubeEngine : IStreamedObject
+    public abstract partial class TCubeEngine : IStreamedObject
     {
         [NonSerialized]
         internal TCyriTia FCube;

@@ -18,7 +18,13 @@ namespace SydeMex.WinForms
     /// measures), its state, and the engines through which the controls bound to it (their Cube)
     /// read it.
     /// </summary>
-    public abstract class TCyriTia : Component, ISupportInitialize, IStreamedObject
+    public abstract partial class TCyriTia :
+#if CYRITIA_WEB
+        System.Web.UI.WebControls.DataBoundControl,
+#else
+        Component,
+#endif
+        ISupportInitialize, IStreamedObject
     {
         /// <summary>The version of the streams the cube and the controls write.</summary>
         internal const int VersionNumber = 1;
@@ -279,6 +285,7 @@ namespace SydeMex.WinForms
 
         #endregion
 
+#if !CYRITIA_WEB
         protected override void Dispose(bool disposing)
         {
             FDisposed2 = true;
@@ -287,5 +294,6 @@ namespace SydeMex.WinForms
                 e.Clear();
             base.Dispose(disposing);
         }
+#endif
     }
 }

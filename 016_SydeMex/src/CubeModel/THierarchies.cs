@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 #if CYRITIA_WEB
 using SydeMex.CyriTia.Common;
-using SydeMex.CyriTia.OleDb;
 #else
 using SydeMex.Common;
 #endif

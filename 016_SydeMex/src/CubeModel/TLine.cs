@@ -18,7 +18,7 @@ namespace SydeMex.WinForms
     /// combination of members. The cube's engine fills it (RetrieveLine2) on first use.
     /// </summary>
     [Serializable]
-    public abstract class TLine
+    public abstract partial class TLine
     {
         [NonSerialized]
         internal TMetaLine fM;

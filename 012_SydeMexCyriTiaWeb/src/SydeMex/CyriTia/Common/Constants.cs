@@ -1,5 +1,6 @@
 namespace SydeMex.CyriTia.Common
 {
+#if !CYRITIA_WEB
     /// <summary>
     /// For internal use only
     /// </summary>
@@ -569,6 +570,7 @@ namespace SydeMex.CyriTia.Common
         tgDummy = 0xFF00,
 
     }
+#endif
 
     /// <summary>
     ///  Enumeration that specifies the way CyriTia exports data to Excel format.

@@ -281,7 +281,7 @@ namespace SydeMex.WinForms.Desktop
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         void IStreamedObject.ReadStream(BinaryReader reader, object options)
         {
-            TStreamUtils.CheckTag(reader, Tags.TObject);
+            TStreamUtils.CheckTag(reader, Tags.tgList);
             // Loading replaces the current contents. Relations that were removed still stay in
             // their tables' parent and child lists.
             this.Clear();
@@ -294,10 +294,10 @@ namespace SydeMex.WinForms.Desktop
                 {
                     // The version value is read and ignored, so that the stream position stays
                     // aligned for the next tag.
-                    case Tags.StreamVersion:
+                    case Tags.tgList_Count:
                         TStreamUtils.ReadInt32(reader);
                         break;
-                    case Tags.TDataRelation:
+                    case Tags.tgList_Item:
                         var rel = new TDataRelation();
                         // The data set is set before reading, since the relation may need its
                         // owner to resolve table and column names.
@@ -308,7 +308,7 @@ namespace SydeMex.WinForms.Desktop
                         if (rel.IsValid)
                             this.Add(rel);
                         break;
-                    case Tags.TEnd:
+                    case Tags.tgList_EOT:
                         stop = true;
                         break;
                     default:

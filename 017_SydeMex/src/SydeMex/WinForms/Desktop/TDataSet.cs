@@ -441,12 +441,12 @@ namespace SydeMex.WinForms.Desktop
             }
             // Tables are written before relations, between a start tag and an end tag; only the
             // table collection receives the options.
-            TStreamUtils.WriteTag(writer, Tags.vcTDataSet);
+            TStreamUtils.WriteTag(writer, Tags.tgDataSet);
 
-            TStreamUtils.WriteStreamedObject(writer, fTables, Tags.streamvcTCubeDataTables, options);
-            TStreamUtils.WriteStreamedObject(writer, fRelations, Tags.streamvcTDataRelationCollection);
+            TStreamUtils.WriteStreamedObject(writer, fTables, Tags.tgDataSet_Tables, options);
+            TStreamUtils.WriteStreamedObject(writer, fRelations, Tags.tgDataSet_Relations);
 
-            TStreamUtils.WriteTag(writer, Tags.endvcTDataSet);
+            TStreamUtils.WriteTag(writer, Tags.tgDataSet_EOT);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         void IStreamedObject.ReadStream(BinaryReader reader, object options)
@@ -455,7 +455,7 @@ namespace SydeMex.WinForms.Desktop
             {
                 bool fileOptions = (bool)options;
             }
-            TStreamUtils.CheckTag(reader, Tags.vcTDataSet);
+            TStreamUtils.CheckTag(reader, Tags.tgDataSet);
 
             // Open work files are closed before the collections are refilled from the stream.
             CloseFiles();
@@ -465,17 +465,17 @@ namespace SydeMex.WinForms.Desktop
             {
                 switch (TStreamUtils.ReadTag(reader))
                 {
-                    case Tags.streamvcTCubeDataTables:
+                    case Tags.tgDataSet_Tables:
                         if (fTables == null)
                             fTables = new TDataTableCollection(this);
                         TStreamUtils.ReadStreamedObject(reader, fTables);
                         break;
-                    case Tags.streamvcTDataRelationCollection:
+                    case Tags.tgDataSet_Relations:
                         if (fRelations == null)
                             fRelations = new TDataRelationCollection(this);
                         TStreamUtils.ReadStreamedObject(reader, fRelations);
                         break;
-                    case Tags.endvcTDataSet:
+                    case Tags.tgDataSet_EOT:
                         Finish = true;
                         break;
                     // Unknown tags are skipped so that streams containing extra sections can still

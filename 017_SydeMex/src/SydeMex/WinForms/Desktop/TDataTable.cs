@@ -1657,31 +1657,31 @@ namespace SydeMex.WinForms.Desktop
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         void IStreamedObject.WriteStream(BinaryWriter writer, object options) {
-            TStreamUtils.WriteTag(writer, Tags.STag_TDataTable);
+            TStreamUtils.WriteTag(writer, Tags.tgDataTable);
 
             // Options must be null or a boxed bool saying whether the raw .db and .ob files are
             // embedded in the stream.
             bool SaveData = options == null ? false : (bool) options;
 
-            TStreamUtils.WriteTag(writer, Tags.PTag_WriteAllData);
+            TStreamUtils.WriteTag(writer, Tags.tgDataTable_IncludeStreams);
             TStreamUtils.WriteBoolean(writer, SaveData);
 
-            TStreamUtils.WriteTag(writer, Tags.PTag_TableName);
+            TStreamUtils.WriteTag(writer, Tags.tgDataTable_TableName);
             TStreamUtils.WriteString(writer, fTableName);
 
             if (fOriginalTable != null) {
-                TStreamUtils.WriteTag(writer, Tags.PTag_ORGTableName);
+                TStreamUtils.WriteTag(writer, Tags.tgDataTable_OriginalTable);
                 TStreamUtils.WriteString(writer, fOriginalTable.TableName);
             }
 
-            TStreamUtils.WriteStreamedObject(writer, fColumns, Tags.STag_TDataColumnCollection);
-            TStreamUtils.WriteStreamedObject(writer, fIndexes, Tags.STag_TDataIndexCollection, options);
+            TStreamUtils.WriteStreamedObject(writer, fColumns, Tags.tgDataTable_Columns);
+            TStreamUtils.WriteStreamedObject(writer, fIndexes, Tags.tgDataTable_Indexes, options);
             for (int i = 0; i < fSelfRelationColumns.Count; i++) {
-                TStreamUtils.WriteTag(writer, Tags.PTag_SelfRelationColumn);
+                TStreamUtils.WriteTag(writer, Tags.tgDataTable_SelfRelationColumn);
                 TStreamUtils.WriteInt32(writer, fSelfRelationColumns[i]);
             }
 
-            TStreamUtils.WriteTag(writer, Tags.PTag_DbStreamSize);
+            TStreamUtils.WriteTag(writer, Tags.tgDataTable_DbStreamSize);
             // The stream size is saved so that ReadRow's bounds work on restored data before any
             // new write.
             TStreamUtils.WriteInt64(writer, fDbStreamSize);
@@ -1689,61 +1689,61 @@ namespace SydeMex.WinForms.Desktop
             if (SaveData) {
                 // The whole .db file is embedded, followed by the memo file only when BLOB columns
                 // exist.
-                TStreamUtils.WriteStream(writer, DbReadStream, Tags.PTag_TableData);
+                TStreamUtils.WriteStream(writer, DbReadStream, Tags.tgDataTable_DbStream);
                 if (HasMemoFile)
-                    TStreamUtils.WriteStream(writer, MemoReadStream, Tags.PTag_MemoData);
+                    TStreamUtils.WriteStream(writer, MemoReadStream, Tags.tgDataTable_MemoStream);
             }
 
             if (fUsedInCube) {
-                TStreamUtils.WriteTag(writer, Tags.PTag_UsedInCube);
+                TStreamUtils.WriteTag(writer, Tags.tgDataTable_UsedInCube);
                 TStreamUtils.WriteBoolean(writer, fUsedInCube);
             }
 
             if (fLevelsCount > 1) {
-                TStreamUtils.WriteTag(writer, Tags.PTag_LevelsCount);
+                TStreamUtils.WriteTag(writer, Tags.tgDataTable_LevelsCount);
                 TStreamUtils.WriteInt32(writer, fLevelsCount);
             }
 
-            TStreamUtils.WriteTag(writer, Tags.ETag_TDataTable);
+            TStreamUtils.WriteTag(writer, Tags.tgDataTable_EOT);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         void IStreamedObject.ReadStream(BinaryReader reader, object options) {
-            TStreamUtils.CheckTag(reader, Tags.STag_TDataTable);
+            TStreamUtils.CheckTag(reader, Tags.tgDataTable);
             bool DataSaved = false;
             bool Exited = false;
 
             while (!Exited) {
                 Tags tag = TStreamUtils.ReadTag(reader);
                 switch (tag) {
-                    case Tags.PTag_TableName:
+                    case Tags.tgDataTable_TableName:
                         fTableName = TStreamUtils.ReadString(reader);
                         break;
-                    case Tags.PTag_ORGTableName:
+                    case Tags.tgDataTable_OriginalTable:
                         // The original table name is read only to move past it. The bound
                         // DataTable is not restored.
                         TStreamUtils.ReadString(reader);
                         break;
-                    case Tags.STag_TDataColumnCollection:
+                    case Tags.tgDataTable_Columns:
                         TStreamUtils.ReadStreamedObject(reader, fColumns);
                         break;
-                    case Tags.STag_TDataIndexCollection:
+                    case Tags.tgDataTable_Indexes:
                         TStreamUtils.ReadStreamedObject(reader, fIndexes);
                         // The primary index is found again by its fixed name, because only the
                         // collection is streamed.
                         fPrimaryIndex = fIndexes[Info.rsPrimaryIndexName];
                         break;
-                    case Tags.PTag_SelfRelationColumn:
+                    case Tags.tgDataTable_SelfRelationColumn:
                         if (fSelfRelationColumns == null)
                             fSelfRelationColumns = new List<int>();
 
                         int i = TStreamUtils.ReadInt32(reader);
                         fSelfRelationColumns.Add(i);
                         break;
-                    case Tags.PTag_DbStreamSize:
+                    case Tags.tgDataTable_DbStreamSize:
                         fDbStreamSize = TStreamUtils.ReadInt64(reader);
                         break;
-                    case Tags.PTag_TableData:
+                    case Tags.tgDataTable_DbStream:
                     {
                         fDataSet.fWorkingDirectory.CreateDatasetDirectory();
                         FileStream Stream = GetDbWriteStream();
@@ -1755,7 +1755,7 @@ namespace SydeMex.WinForms.Desktop
                         DataSaved = true;
                         break;
                     }
-                    case Tags.PTag_MemoData:
+                    case Tags.tgDataTable_MemoStream:
                     {
                         fDataSet.fWorkingDirectory.CreateDatasetDirectory();
 
@@ -1766,13 +1766,13 @@ namespace SydeMex.WinForms.Desktop
                         stream.Flush();
                         break;
                     }
-                    case Tags.PTag_UsedInCube:
+                    case Tags.tgDataTable_UsedInCube:
                         fUsedInCube = TStreamUtils.ReadBoolean(reader);
                         break;
-                    case Tags.PTag_LevelsCount:
+                    case Tags.tgDataTable_LevelsCount:
                         fLevelsCount = TStreamUtils.ReadInt32(reader);
                         break;
-                    case Tags.ETag_TDataTable:
+                    case Tags.tgDataTable_EOT:
                         Exited = true;
                         // The table counts as active after loading. The header is read only when
                         // data was embedded, because otherwise no file may exist.

@@ -225,14 +225,14 @@ namespace SydeMex.WinForms.Desktop
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		void IStreamedObject.WriteStream(BinaryWriter writer, object options)
 		{
-			TStreamUtils.WriteTag(writer, Tags._BeginObject);
-			TStreamUtils.WriteTag(writer, Tags._UseSystemTemp);
+			TStreamUtils.WriteTag(writer, Tags.tgWorkingDirectory);
+			TStreamUtils.WriteTag(writer, Tags.tgWorkingDirectory_UseSystemTemp);
 			TStreamUtils.WriteBoolean(writer, fUseSystemTemp);
-			TStreamUtils.WriteTag(writer, Tags._CustomDirectory);
+			TStreamUtils.WriteTag(writer, Tags.tgWorkingDirectory_CustomDirectory);
 			TStreamUtils.WriteString(writer, fCustomDirectory);
-			TStreamUtils.WriteTag(writer, Tags._RandomDirectory);
+			TStreamUtils.WriteTag(writer, Tags.tgWorkingDirectory_RandomDirectory);
 			TStreamUtils.WriteString(writer, fRandomDirectory);
-			TStreamUtils.WriteTag(writer, Tags._EndObject);
+			TStreamUtils.WriteTag(writer, Tags.tgWorkingDirectory_EOT);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -240,13 +240,13 @@ namespace SydeMex.WinForms.Desktop
 		{
 			// Every stored value is skipped, so loading keeps this instance's current settings and
 			// random folder.
-			TStreamUtils.CheckTag(reader, Tags._BeginObject);
+			TStreamUtils.CheckTag(reader, Tags.tgWorkingDirectory);
 			bool flag = false;
 			while (!flag)
 			{
 				switch (TStreamUtils.ReadTag(reader))
 				{
-				case Tags._EndObject:
+				case Tags.tgWorkingDirectory_EOT:
 					flag = true;
 					break;
 				default:

@@ -1,0 +1,30 @@
+using System;
+using System.IO;
+using SydeMex.CyriTia.Common;
+
+namespace SydeMex.CyriTia.Web
+{
+    /// <summary>
+    /// The web part of a line of the engine: its data may be dropped between requests and read
+    /// again when asked for (CheckLineAlive), and the line writes its own properties into the
+    /// engine's stream.
+    /// </summary>
+    public abstract partial class TLine
+    {
+        /// <summary>Makes sure the line's data is there, reading it again when it was dropped.</summary>
+        internal virtual void CheckLineAlive()
+        {
+        }
+
+        /// <summary>Writes the line's own properties (tag and value each).</summary>
+        internal virtual void DoWriteStream(BinaryWriter writer)
+        {
+        }
+
+        /// <summary>Reads a property the line wrote; an unknown tag's value is skipped.</summary>
+        internal virtual void DoReadStream(BinaryReader reader, Tags tag)
+        {
+            TStreamUtils.SkipValue(reader);
+        }
+    }
+}
