@@ -212,12 +212,12 @@ public abstract partial class TOLAPGridGeneric: TCustomOLAPGrid {
           if (sValue[0] == "writeback")
           {
               IDataCell dc = (IDataCell)CellSet.Cells(System.Convert.ToInt32(sValue[1]), System.Convert.ToInt32(sValue[2]));
-              if (OnWriteback == null)
+              if (fOnWriteback == null)
             	  dc.Writeback(sValue[3], TWritebackMethod.wmEqualAllocation);
               else
               {
             	  WritebackArgs WritebackArgs = new WritebackArgs(dc, sValue[3]);
-            	  OnWriteback(this, WritebackArgs);
+            	  fOnWriteback(this, WritebackArgs);
             	  if (!WritebackArgs.AllowWriteback)
             	  {
             		  callbackData = CallbackData.Data;

@@ -41,11 +41,12 @@ namespace SydeMex.CyriTia.Web {
 		#region Client API routines handling
 
 		#region WritebackEventHandler
+		private WritebackHandler fOnWriteback;
 		[Description("Handling of the current event allows you to handle the parameters of the writeback command after the cell editing operation accomplished by a user")]
 		[Category("Behavior")]
 		public event WritebackHandler OnWriteback {
-			add { ek += value; }
-			remove { ek -= value; }
+			add { fOnWriteback += value; }
+			remove { fOnWriteback -= value; }
 		}
 		#endregion
 

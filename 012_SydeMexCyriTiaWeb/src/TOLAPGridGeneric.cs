@@ -35,7 +35,7 @@ namespace SydeMex.CyriTia.Web
                 images.CheckTempAccessibility(Page);
                 // Work that needs the whole control tree is postponed to InitComplete, and that
                 // step also allows state caching at unload.
-                Page.InitComplete += new EventHandler(Page_InitComplete);
+                Page.InitComplete += new EventHandler(PageInitCompleted);
             }
         }
         /// <summary>

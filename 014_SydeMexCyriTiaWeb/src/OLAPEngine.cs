@@ -157,7 +157,7 @@ namespace SydeMex.CyriTia.Web
 				}
 			}
 
-			foreach (TLevel Level in FGrid.FFilteredHierarchies2)
+			foreach (TLevel Level in FGrid.FFilteredLevels)
 			{
 				if (Level.Hierarchy.FTakeFiltersIntoCalculations)
 				{
@@ -239,7 +239,7 @@ namespace SydeMex.CyriTia.Web
             // Levels with their own caption or date filter are checked here. A date is read only
             // for ContextDate filters, and the others pass the default DateTime, which MeetsFilter
             // ignores for caption filters.
-            foreach (TLevel Level in FGrid.FFilteredHierarchies2)
+            foreach (TLevel Level in FGrid.FFilteredLevels)
             {
                 if (Level.Hierarchy.FTakeFiltersIntoCalculations)
                 {

@@ -1,4 +1,5 @@
 using System;
+using System.Web;
 using SydeMex.CyriTia.Common;
 
 namespace SydeMex.CyriTia.Web
@@ -9,6 +10,35 @@ namespace SydeMex.CyriTia.Web
     /// </summary>
     public abstract partial class TCyriTia
     {
+        /// <summary>The error an activation raised when no grid was there to report it.</summary>
+        internal Exception fCallbackException;
+        private TSessionState fSessionState;
+
+        /// <summary>The cube's store in the session; null when the page has no session.</summary>
+        internal TSessionState SessionState
+        {
+            get
+            {
+                if (fSessionState == null && HttpContext.Current != null && HttpContext.Current.Session != null)
+                    fSessionState = new TSessionState(HttpContext.Current);
+                return fSessionState;
+            }
+        }
+
+        /// <summary>
+        /// Reconnects the grids whose dimensions and measures were read from an older structure of
+        /// the cube than the one it has now.
+        /// </summary>
+        internal void CheckForNewVersions()
+        {
+            foreach (TCubeEngine e in FEngineList.ToArray())
+            {
+                TCustomOLAPGrid grid = e.FGrid;
+                if (grid != null && Active && grid.FMetadataGuid != FMetadataGuid)
+                    grid.DoReconnect();
+            }
+        }
+
         public override void Dispose()
         {
             FDisposed2 = true;

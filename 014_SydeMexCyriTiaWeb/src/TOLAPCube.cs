@@ -2385,7 +2385,7 @@ namespace SydeMex.CyriTia.Web
             if (!Active)
                 throw new OlapCubeException(OLAPRes.rsecCantSaveInactiveCube);
 
-            TStreamUtils.WriteURCFHeader(writer, GetProductID(), TCyriTia.fVersionNumber, (byte)0);
+            TStreamUtils.WriteURCFHeader(writer, GetProductID(), TCyriTia.VersionNumber, (byte)0);
 
             long p0 = writer.BaseStream.Position;
             long p_1 = 0;
@@ -2414,7 +2414,7 @@ namespace SydeMex.CyriTia.Web
             if (!Active)
                 throw new OlapCubeException(OLAPRes.rsecCantSaveInactiveCube);
 
-            TStreamUtils.WriteURCFHeader(writer, GetProductID(), TCyriTia.fVersionNumber, (byte)1);
+            TStreamUtils.WriteURCFHeader(writer, GetProductID(), TCyriTia.VersionNumber, (byte)1);
 
             long p0 = writer.BaseStream.Position;
             long p_1 = 0;

@@ -268,10 +268,10 @@ namespace SydeMex.CyriTia.Web
                 // When a page subscribes to OnRenderPivotPanel, the handler starts with the
                 // display name and may replace it. Whatever it leaves in Text is written instead
                 // of the display name.
-                if (ak != null)
+                if (fRenderPivot != null)
                 {
                     e = new TRenderPivotArgs(hier, hier.DisplayName);
-                    ak(this, e);
+                    fRenderPivot(this, e);
                     writer.Write(MarkHierarchiesForTree(e.Text, true));
                 }
                 else
@@ -345,9 +345,9 @@ namespace SydeMex.CyriTia.Web
             // Synchronized accessors lock on the control instance, so concurrent subscribe and
             // unsubscribe calls do not lose handlers.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { ak += value; }
+            add { fRenderPivot += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { ak -= value; }
+            remove { fRenderPivot -= value; }
         }
 
         /// <summary>

@@ -128,10 +128,10 @@ namespace SydeMex.CyriTia.Web
                         TRenderPivotArgs args;
                         // When the `ak` handler is set, it can replace the caption through
                         // `args.Text`. Otherwise the display name is used unchanged.
-                        if (ak != null)
+                        if (fRenderPivot != null)
                         {
                             args = new TRenderPivotArgs(measure, measure.DisplayName);
-                            ak(this, args);
+                            fRenderPivot(this, args);
                             writer.Write(MarkMeasuresForTree(args.Text, true));
                         }
                         else

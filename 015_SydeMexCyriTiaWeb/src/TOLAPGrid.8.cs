@@ -147,12 +147,12 @@ namespace SydeMex.CyriTia.Web
             {
                 // Handlers are kept in the al delegate, and the Synchronized accessors lock the
                 // instance, so concurrent subscribe and unsubscribe calls do not lose each other.
-                al += value;
+                fRenderCell += value;
             }
             [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
             remove
             {
-                al -= value;
+                fRenderCell -= value;
             }
         }
 
@@ -551,9 +551,9 @@ namespace SydeMex.CyriTia.Web
                 {
                     return "";
                 }
-                if (an != null)
+                if (fEventHandler != null)
                 {
-                    an(this, new EventArgs());
+                    fEventHandler(this, new EventArgs());
                 }
                 System.IO.StringWriter sw = new System.IO.StringWriter();
 
@@ -630,10 +630,10 @@ namespace SydeMex.CyriTia.Web
                     {
                         MakeMenu(cell);
                     }
-                    if (am != null)
+                    if (fShowContextMenu != null)
                     {
                         ShowContextMenuEventArgs e = new ShowContextMenuEventArgs(cell, mnu);
-                        am(this, e);
+                        fShowContextMenu(this, e);
                     }
                     // An empty or hidden menu returns an empty string, so no popup is shown.
                     if ((mnu.Items.Count == 0) || (!mnu.Visible))

@@ -131,11 +131,11 @@ namespace SydeMex.CyriTia.Web
 		{
 			add
 			{
-				am += value;
+				fShowContextMenu += value;
 			}
 			remove
 			{
-				am -= value;
+				fShowContextMenu -= value;
 			}
 		}
 
@@ -298,11 +298,11 @@ namespace SydeMex.CyriTia.Web
 		{
 			add
 			{
-				an += value;
+				fEventHandler += value;
 			}
 			remove
 			{
-				an -= value;
+				fEventHandler -= value;
 			}
 		}
 
@@ -458,11 +458,11 @@ namespace SydeMex.CyriTia.Web
 		{
 			add
 			{
-				ao += value;
+				fGetVerbs += value;
 			}
 			remove
 			{
-				ao -= value;
+				fGetVerbs -= value;
 			}
 		}
 
@@ -473,11 +473,11 @@ namespace SydeMex.CyriTia.Web
 			{
 				// With no handler attached, the shared empty collection is returned; otherwise
 				// handlers fill GetVerbArgs and their verbs are wrapped in a new collection.
-				if (ao == null)
+				if (fGetVerbs == null)
 					return WebPartVerbCollection.Empty;
 
 				GetVerbArgs Args = new GetVerbArgs();
-				ao(this, Args);
+				fGetVerbs(this, Args);
 				return new WebPartVerbCollection(Args.Verbs);
 			}
 		}
