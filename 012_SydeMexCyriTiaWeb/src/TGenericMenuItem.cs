@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-
 namespace SydeMex.CyriTia.Web
 {
     /// <summary>
@@ -19,7 +17,7 @@ namespace SydeMex.CyriTia.Web
         /// <summary>The window a RedirectTo item opens its address in; empty for the same window.</summary>
         public string TargetPage = string.Empty;
         public bool IsChecked;
-        public List<TGenericMenuItem> ChildItems = new List<TGenericMenuItem>();
+        public TGenericMenu ChildItems = new TGenericMenu();
 
         public TGenericMenuItem()
         {

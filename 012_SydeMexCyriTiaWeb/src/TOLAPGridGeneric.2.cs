@@ -32,7 +32,7 @@ namespace SydeMex.CyriTia.Web
 
             // An undefined hierarchy is initialised here, and its levels are sent back so the
             // client can build them; this also forces ApplyChanges at the end.
-            if (hierarchy.State == HierarchyState.Undefined)
+            if (hierarchy.State == THierarchyState.hsNone)
             {
                 isStateChanged = true;
                 hierarchy.DefaultInit();

@@ -264,10 +264,11 @@ namespace SydeMex.CyriTia.Web {
 		}
 
 		#region RunTimeMode
+		private bool fRunTimeMode;
 		[DefaultValue(false)]
 		internal bool RunTimeMode {
-			get { return this.ep; }
-			set { this.ep = value; }
+			get { return this.fRunTimeMode; }
+			set { this.fRunTimeMode = value; }
 		}
 		#endregion
 

@@ -76,7 +76,7 @@ namespace SydeMex.CyriTia.Web
         // The total placement choices are offered only in OlapIndependent cellset mode. Each item
         // is checked when it matches the current TotalAppearance, so exactly one shows as
         // selected.
-        if (h.AllowChangeTotalAppearance && CellsetMode == TOlapCellsetMode.OlapIndependent)
+        if (h.AllowChangeTotalAppearance && CellsetMode == TCellsetMode.cmGrid)
         {
           item = new TGenericMenuItem(TGenericMenuActionType.RefreshData, RadarUtils.GetResStr("rspSbtShowFirst", fPreferredLang), h.TotalAppearance == TTotalAppearance.taFirst, "chta|first|" + coords);
           mnu.Add(item);
@@ -114,7 +114,7 @@ namespace SydeMex.CyriTia.Web
         {
           // In OlapIndependent mode every drill command is always listed under one submenu. In the
           // other mode each command appears only if the cell's PossibleDrillActions allows it.
-          if (CellsetMode == TOlapCellsetMode.OlapIndependent)
+          if (CellsetMode == TCellsetMode.cmGrid)
           {
             item = new TGenericMenuItem(RadarUtils.GetResStr("repDrillAll", fPreferredLang));
             mnu.Add(item);

@@ -10,6 +10,46 @@ namespace SydeMex.CyriTia.Web
     /// </summary>
     public abstract partial class TCyriTia
     {
+        /// <summary>True once the page's controls are initialized (Page.InitComplete).</summary>
+        internal bool _initCompleted;
+
+        /// <summary>The cube was made by the page's code rather than declared in its markup.</summary>
+        internal bool RunTimeMode { get; set; }
+
+        protected override void OnInit(EventArgs e)
+        {
+            base.OnInit(e);
+            if (Page != null && !DesignMode)
+                Page.InitComplete += delegate { _initCompleted = true; };
+        }
+
+        /// <summary>The control of that ID in the page, searched below parent (the page when null).</summary>
+        internal System.Web.UI.Control FindControlRecursive(System.Web.UI.Control parent, string id)
+        {
+            if (parent == null)
+                parent = Page;
+            if (parent == null || string.IsNullOrEmpty(id))
+                return null;
+            System.Web.UI.Control found = parent.FindControl(id);
+            if (found != null)
+                return found;
+            foreach (System.Web.UI.Control child in parent.Controls)
+            {
+                found = FindControlRecursive(child, id);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Removes the files the cube keeps between requests (the folder of its data set, which
+        /// TOLAPCube's data set names).
+        /// </summary>
+        internal virtual void ClearTempDirectory()
+        {
+        }
+
         /// <summary>The error an activation raised when no grid was there to report it.</summary>
         internal Exception fCallbackException;
         private TSessionState fSessionState;

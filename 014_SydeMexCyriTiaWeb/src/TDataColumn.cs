@@ -287,7 +287,7 @@ namespace SydeMex.CyriTia.Web
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		void IStreamedObject.WriteStream(BinaryWriter writer, object options)
 		{
-			TStreamUtils.WriteTag(writer, TVersionTags.TTDataColumn);
+			TStreamUtils.WriteTag(writer, Tags.tgDataColumn);
 
 			TStreamUtils.WriteTag(writer, Tags.tgDataColumn_DataType);
 			TStreamUtils.WriteType(writer, fDataType);
@@ -318,7 +318,7 @@ namespace SydeMex.CyriTia.Web
 			TStreamUtils.WriteInt32(writer, fSize);
 
 			// The closing tag is EndOf plus the opening tag, which ReadStream waits for.
-			TStreamUtils.WriteTag(writer, TVersionTags.EndOf + TVersionTags.TTDataColumn);
+			TStreamUtils.WriteTag(writer, Tags.tgDataColumn_EOT);
 		}
 
 		/// <summary>
@@ -329,7 +329,7 @@ namespace SydeMex.CyriTia.Web
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		void IStreamedObject.ReadStream(BinaryReader reader, object options)
 		{
-			TStreamUtils.CheckTag(reader, TVersionTags.TTDataColumn);
+			TStreamUtils.CheckTag(reader, Tags.tgDataColumn);
 			bool EndReached = false;
 			while (!EndReached)
 			{
@@ -366,7 +366,7 @@ namespace SydeMex.CyriTia.Web
                         break;
                     // The loop stops only at this closing tag, which WriteStream always writes
                     // last.
-                    case TVersionTags.EndOf + TVersionTags.TTDataColumn:
+                    case Tags.tgDataColumn_EOT:
                         EndReached = true;
                         break;
                     default:

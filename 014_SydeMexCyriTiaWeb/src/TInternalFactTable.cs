@@ -146,7 +146,7 @@ namespace SydeMex.CyriTia.Web
                 int cnt = Cube.FLevelsList.Count;
                 dateIndexes = new int[cnt];
                 for (int i = 0; i < cnt; ++i)
-                    if (Cube.FLevelsList[i].FLevelType == THierarchyDataType.htDates || Cube.FLevelsList[i].BIMembersType != TBIMemberTypes.bimNone)
+                    if (Cube.FLevelsList[i].FLevelType == THierarchyDataType.htDates || Cube.FLevelsList[i].BIMembersType != TBIMembersType.ltNone)
                     {
                         dateIndexes[i] = dateCount;
                         dateCount++;
@@ -170,7 +170,7 @@ namespace SydeMex.CyriTia.Web
             {
                 dateIndexes = new int[LevelCount];
                 for (int i = 0; i < LevelCount; ++i)
-                    if (Cube.FLevelsList[i].FLevelType == THierarchyDataType.htDates || Cube.FLevelsList[i].BIMembersType != TBIMemberTypes.bimNone)
+                    if (Cube.FLevelsList[i].FLevelType == THierarchyDataType.htDates || Cube.FLevelsList[i].BIMembersType != TBIMembersType.ltNone)
                     {
                         dateIndexes[i] = dateCount;
                         dateCount++;

@@ -266,7 +266,7 @@ namespace SydeMex.CyriTia.Web
     {
       TStreamUtils.WriteTag(writer, Tags.tgPermanentCubeData);
       TStreamUtils.WriteTag(writer, Tags.tgPermanentCubeData_Guid);
-      TStreamUtils.WriteString(writer, fCube.CubeGuid);
+      TStreamUtils.WriteString(writer, fCube.FMetadataGuid.ToString());
 
       TStreamUtils.WriteStreamedObject(writer, fCube.fDataSet, Tags.
         tagOLAPCubeData_DataSet);
@@ -298,7 +298,7 @@ namespace SydeMex.CyriTia.Web
         switch (tag)
         {
           case Tags.tgPermanentCubeData_Guid:
-            fCube.CubeGuid = TStreamUtils.ReadString(reader);
+            fCube.FMetadataGuid = new Guid(TStreamUtils.ReadString(reader));
             break;
           case Tags.tgPermanentCubeData_Dataset:
             // Reuses an existing data set or internal fact table and fills it in, creating one
@@ -349,9 +349,9 @@ namespace SydeMex.CyriTia.Web
     {
       TStreamUtils.WriteTag(writer, Tags.tgVariableCubeData);
 
-      TStreamUtils.WriteStreamedObject(writer, fCube.fMeasures, Tags.
+      TStreamUtils.WriteStreamedObject(writer, fCube.frcMeasures, Tags.
         tagCubeData_Measures);
-      TStreamUtils.WriteStreamedObject(writer, fCube.FDimensions, Tags.
+      TStreamUtils.WriteStreamedObject(writer, fCube.frcDimensions, Tags.
         tagCubeData_Dimensions);
 
       TStreamUtils.WriteTag(writer, Tags.tgVariableCubeData_Active);
@@ -383,8 +383,8 @@ namespace SydeMex.CyriTia.Web
       // merged.
       TStreamUtils.CheckTag(reader, Tags.tgVariableCubeData);
 
-      fCube.FDimensions.Clear();
-      fCube.fMeasures.Clear();
+      fCube.frcDimensions.Clear();
+      fCube.frcMeasures.Clear();
       fCube.FLevelsList.Clear();
 
       bool end = false;
@@ -399,12 +399,12 @@ namespace SydeMex.CyriTia.Web
             fCube.fActive = fCube.FActive;
             break;
           case Tags.tgVariableCubeData_Measures:
-            TStreamUtils.ReadStreamedObject(reader, fCube.fMeasures);
+            TStreamUtils.ReadStreamedObject(reader, fCube.frcMeasures);
             break;
           // The writer puts dimensions before the level list, which this order depends on, because
           // levels are resolved by searching the loaded dimensions.
           case Tags.tgVariableCubeData_Dimensions:
-            TStreamUtils.ReadStreamedObject(reader, fCube.FDimensions);
+            TStreamUtils.ReadStreamedObject(reader, fCube.frcDimensions);
             break;
           case Tags.tgVariableCubeData_LevelsList:
             int n = TStreamUtils.ReadInt32(reader);
@@ -413,7 +413,7 @@ namespace SydeMex.CyriTia.Web
               string s = TStreamUtils.ReadString(reader);
               // Each name is resolved with FindLevel and the result is added as it comes, so an
               // empty or unmatched name still takes up its slot.
-              fCube.FLevelsList.Add(fCube.FDimensions.FindLevel(s));
+              fCube.FLevelsList.Add(fCube.frcDimensions.FindLevel(s));
             }
             break;
           case Tags.tgVariableCubeData_EOT:

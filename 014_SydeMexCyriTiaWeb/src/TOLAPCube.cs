@@ -271,7 +271,7 @@ namespace SydeMex.CyriTia.Web
         {
             get
             {
-                return FDimensions;
+                return frcDimensions;
             }
         }
 
@@ -425,7 +425,7 @@ namespace SydeMex.CyriTia.Web
 
         internal void CheckHierarchyTables()
         {
-            foreach (TCubeDimension dimension in FDimensions)
+            foreach (TCubeDimension dimension in frcDimensions)
             {
                 foreach (TCubeHierarchy hierarchy in dimension.Hierarchies)
                 {
@@ -442,14 +442,14 @@ namespace SydeMex.CyriTia.Web
 
         internal void InitLevels()
         {
-            foreach (TCubeDimension dimension in FDimensions)
+            foreach (TCubeDimension dimension in frcDimensions)
                 foreach (TCubeHierarchy hierarchy in dimension.Hierarchies)
                     InitCubeHierarchy(hierarchy);
 
             // The internal fact table is sized from the level and measure counts at this point.
             // Levels must therefore be registered before it is created.
             if (fInternalFactTable == null)
-                fInternalFactTable = new TInternalFactTable(this, FLevelsList.Count, fMeasures.Count);
+                fInternalFactTable = new TInternalFactTable(this, FLevelsList.Count, frcMeasures.Count);
             else
                 fInternalFactTable.Clear();
         }
@@ -583,12 +583,12 @@ namespace SydeMex.CyriTia.Web
             // used.
             fFactTable = null;
 
-            if (fMeasures.Count == 0)
+            if (frcMeasures.Count == 0)
                 throw new OlapCubeException(String.Format(OLAPRes.rsecNoMeasuresInCube));
 
-            for (int i = 0; i < fMeasures.Count; i++)
+            for (int i = 0; i < frcMeasures.Count; i++)
             {
-                TCubeMeasure measure = fMeasures[i];
+                TCubeMeasure measure = frcMeasures[i];
                 measure.fMeasureID = i;
                 ProcessMeasure(measure);
             }
@@ -999,13 +999,13 @@ namespace SydeMex.CyriTia.Web
                     i += hierarchy.Levels.Count;
             }
 
-            for (int i = 0; i < fMeasures.Count; i++)
+            for (int i = 0; i < frcMeasures.Count; i++)
             {
                 // When SourceField is empty, the measure column is looked up by display name,
                 // which is how calculated measures are named.
-                string field = fMeasures[i].SourceField;
+                string field = frcMeasures[i].SourceField;
                 if (String.IsNullOrEmpty(field))
-                    field = fMeasures[i].FDisplayName;
+                    field = frcMeasures[i].FDisplayName;
 
                 TDataColumn col = fFactTable.Columns[field];
                 intFactTableItem.fMeasures[i] = factTableRow[col];
@@ -1205,6 +1205,12 @@ namespace SydeMex.CyriTia.Web
             }
         }
 
+        internal override void ClearTempDirectory()
+        {
+            if (fDataSet != null)
+                fDataSet.fWorkingDirectory.DeleteDatasetDirectory();
+        }
+
         protected override TCubeEngine CreateEngine(TCustomOLAPGrid Grid)
         {
             return new TOLAPEngine(this, Grid);
@@ -1220,7 +1226,7 @@ namespace SydeMex.CyriTia.Web
             fFactTable = null;
 
             FLevelsList.Clear();
-            FDimensions.ClearMembers();
+            frcDimensions.ClearMembers();
 
             FMetadataGuid = Guid.Empty;
 
@@ -1864,7 +1870,7 @@ namespace SydeMex.CyriTia.Web
             Measure.SourceField = DisplayName;
             Measure.SourceFieldType = DataType;
             Measure.FDataTable = SourceTable.fTableName;
-            fMeasures.Add(Measure);
+            frcMeasures.Add(Measure);
 
             return Measure;
         }
@@ -2006,14 +2012,14 @@ namespace SydeMex.CyriTia.Web
 
         public TCubeDimension AddDimension(string DimensionName)
         {
-            TCubeDimension dimension = FDimensions.FindByDisplayName(DimensionName);
+            TCubeDimension dimension = frcDimensions.FindByDisplayName(DimensionName);
             if (dimension == null)
             {
                 dimension = new TCubeDimension();
                 dimension.Init(this);
                 dimension.DisplayName = DimensionName;
                 dimension.UniqueName = Common.RadarUtils.MakeUniqueName(DimensionName, null);
-                FDimensions.Add(dimension);
+                frcDimensions.Add(dimension);
             }
             return dimension;
         }
@@ -2291,7 +2297,7 @@ namespace SydeMex.CyriTia.Web
             }
 
             // The internal fact table must come after the level tags. The reader sizes a new
-            // TInternalFactTable from FLevelsList.Count and fMeasures.Count at the moment this tag
+            // TInternalFactTable from FLevelsList.Count and frcMeasures.Count at the moment this tag
             // arrives.
             TStreamUtils.WriteStreamedObject(writer, fInternalFactTable, Tags.tgOLAPCube_InternalFactTable);
 
@@ -2305,8 +2311,8 @@ namespace SydeMex.CyriTia.Web
             // Dimensions, measures and the level list are cleared first because the stream fully
             // replaces them. Unknown tags are skipped, so newer streams with extra sections still
             // load.
-            FDimensions.Clear();
-            fMeasures.Clear();
+            frcDimensions.Clear();
+            frcMeasures.Clear();
             FLevelsList.Clear();
 
             bool break_ = false;
@@ -2328,21 +2334,21 @@ namespace SydeMex.CyriTia.Web
                         break;
 
                     case Tags.tgOLAPCube_Measures:
-                        TStreamUtils.ReadStreamedObject(reader, fMeasures);
+                        TStreamUtils.ReadStreamedObject(reader, frcMeasures);
                         break;
 
                     case Tags.tgOLAPCube_Dimensions:
-                        TStreamUtils.ReadStreamedObject(reader, FDimensions);
+                        TStreamUtils.ReadStreamedObject(reader, frcDimensions);
                         break;
 
                     case Tags.tgOLAPCube_LevelName:
                         String sLevelUniqueName = TStreamUtils.ReadString(reader);
-                        FLevelsList.Add(FDimensions.FindLevel(sLevelUniqueName));
+                        FLevelsList.Add(frcDimensions.FindLevel(sLevelUniqueName));
                         break;
 
                     case Tags.tgOLAPCube_InternalFactTable:
                         if(fInternalFactTable == null)
-                            fInternalFactTable = new TInternalFactTable(this, FLevelsList.Count,fMeasures.Count);
+                            fInternalFactTable = new TInternalFactTable(this, FLevelsList.Count,frcMeasures.Count);
                         else
                             fInternalFactTable.Clear();
 

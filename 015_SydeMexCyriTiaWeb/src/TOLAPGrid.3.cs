@@ -194,7 +194,7 @@ namespace SydeMex.CyriTia.Web
       HtmlInputCheckBox c = new HtmlInputCheckBox();
       // Only the Visible flag is tested, so other state bits on the hierarchy do not affect the
       // checkbox.
-      c.Checked = (h.State & THierarchyState.Visible) == THierarchyState.Visible;
+      c.Checked = (h.State & THierarchyState.hsActive) == THierarchyState.hsActive;
       c.Attributes.Add("onclick",
                        "postBackAlt('" + h.UniqueName +
                        "',false);");

@@ -486,11 +486,11 @@ namespace SydeMex.CyriTia.Web
                 string noproduct = "No product info";
                 if (Cube != null)
                 {
-                    if (Cube.GetProductID() == TProductID.Web)
+                    if (Cube.GetProductID() == RadarUtils.rsAspNetDesktop)
                     {
                         noproduct = "CyriTia Web";
                     }
-                    if (Cube.GetProductID() == TProductID.WebMDX)
+                    if (Cube.GetProductID() == RadarUtils.rsAspNetMSAS)
                     {
                         noproduct = "CyriTia WebMDX";
                     }
