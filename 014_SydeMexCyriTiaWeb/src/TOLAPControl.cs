@@ -269,13 +269,13 @@ namespace SydeMex.CyriTia.Web
       TStreamUtils.WriteString(writer, fCube.FMetadataGuid.ToString());
 
       TStreamUtils.WriteStreamedObject(writer, fCube.fDataSet, Tags.
-        tagOLAPCubeData_DataSet);
+        tgPermanentCubeData_Dataset);
       // The data set's files are closed right after it is written. Anything that reads those files
       // later must reopen them.
       fCube.fDataSet.CloseFiles();
 
       TStreamUtils.WriteStreamedObject(writer, fCube.fInternalFactTable, Tags.
-        tagOLAPCubeData_InternalFactTable);
+        tgPermanentCubeData_InternalFactTable);
 
       // Only the name is written. On reading it is looked up among the loaded data set's tables.
       TStreamUtils.WriteTag(writer, Tags.tgPermanentCubeData_FactTableName);
@@ -350,9 +350,9 @@ namespace SydeMex.CyriTia.Web
       TStreamUtils.WriteTag(writer, Tags.tgVariableCubeData);
 
       TStreamUtils.WriteStreamedObject(writer, fCube.frcMeasures, Tags.
-        tagCubeData_Measures);
+        tgVariableCubeData_Measures);
       TStreamUtils.WriteStreamedObject(writer, fCube.frcDimensions, Tags.
-        tagCubeData_Dimensions);
+        tgVariableCubeData_Dimensions);
 
       TStreamUtils.WriteTag(writer, Tags.tgVariableCubeData_Active);
       TStreamUtils.WriteBoolean(writer, fCube.Active);

@@ -37,7 +37,7 @@ namespace SydeMex.WinForms
         internal List<TCubeEngine> FEngineList = new List<TCubeEngine>();
         /// <summary>Changes each time the structure read from the data changes; the controls compare it with their own.</summary>
         internal Guid FMetadataGuid = Guid.Empty;
-        private bool FActive;
+        internal bool FActive;
         private int FInitCounter;
         private bool FDisposed2;
         private bool FGCThreadFinalizeFlag;
