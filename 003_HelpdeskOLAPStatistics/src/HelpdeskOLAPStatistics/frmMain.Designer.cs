@@ -837,6 +837,169 @@ namespace HelpdeskOLAPStatistics
         }
 
 
+        // The menu, the tool bar and the Grid and Chart tabs (in that order: SynchronizeView selects
+        // them by index) over one cube. frmMain_Resize places the tabs below the tool bar.
+        [System.Diagnostics.DebuggerStepThrough()]
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.ilReports = new System.Windows.Forms.ImageList(this.components);
+            this.TolapCube1 = new SydeMex.WinForms.Desktop.TOLAPCube();
+            this.tcOLAP = new System.Windows.Forms.TabControl();
+            this.tabGrid = new System.Windows.Forms.TabPage();
+            this.TolapGrid1 = new SydeMex.WinForms.Grid.TOLAPGrid();
+            this.tabChart = new System.Windows.Forms.TabPage();
+            this.TolapChart1 = new SydeMex.WinForms.GridChart.TOLAPChart();
+            this.MenuStrip1 = new System.Windows.Forms.MenuStrip();
+            this.OptionsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.OpenOLAPViewToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.SaveOLAPViewToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.SaveOLAPViewAsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ToolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
+            this.LoadReportViewFromFileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ToolStripMenuItem1 = new System.Windows.Forms.ToolStripSeparator();
+            this.LoadOfflineCubeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.GenerateOfflineCubeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.SaveCubeUncompressedToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ToolStripMenuItem2 = new System.Windows.Forms.ToolStripSeparator();
+            this.CloseCubeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ToolStripMenuItem3 = new System.Windows.Forms.ToolStripSeparator();
+            this.ExitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ViewsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.EmptyChartGridToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.SynchronizeChartGridToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ToolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
+            this.PredefinedViewsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsOLAP = new System.Windows.Forms.ToolStrip();
+            this.tsOpenSchema = new System.Windows.Forms.ToolStripButton();
+            this.sep1 = new System.Windows.Forms.ToolStripSeparator();
+            this.tsOpenView = new System.Windows.Forms.ToolStripButton();
+            this.tsSaveView = new System.Windows.Forms.ToolStripButton();
+            this.sep2 = new System.Windows.Forms.ToolStripSeparator();
+            this.tsResetChartGrid = new System.Windows.Forms.ToolStripButton();
+            this.tsSyncChartGrid = new System.Windows.Forms.ToolStripButton();
+            this.sep3 = new System.Windows.Forms.ToolStripSeparator();
+            this.tsPredefinedViews = new System.Windows.Forms.ToolStripButton();
+            this.OpenFileDialog1 = new System.Windows.Forms.OpenFileDialog();
+            this.SaveFileDialog1 = new System.Windows.Forms.SaveFileDialog();
+            this.tcOLAP.SuspendLayout();
+            this.tabGrid.SuspendLayout();
+            this.tabChart.SuspendLayout();
+            this.MenuStrip1.SuspendLayout();
+            this.tsOLAP.SuspendLayout();
+            this.SuspendLayout();
+            //
+            // MenuStrip1
+            //
+            this.MenuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.OptionsToolStripMenuItem, this.ViewsToolStripMenuItem });
+            this.MenuStrip1.Location = new System.Drawing.Point(0, 0);
+            this.MenuStrip1.Name = "MenuStrip1";
+            this.MenuStrip1.Size = new System.Drawing.Size(792, 24);
+            this.OptionsToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+                this.OpenOLAPViewToolStripMenuItem, this.SaveOLAPViewToolStripMenuItem, this.SaveOLAPViewAsToolStripMenuItem, this.ToolStripSeparator1,
+                this.LoadReportViewFromFileToolStripMenuItem, this.ToolStripMenuItem1, this.LoadOfflineCubeToolStripMenuItem,
+                this.GenerateOfflineCubeToolStripMenuItem, this.SaveCubeUncompressedToolStripMenuItem, this.ToolStripMenuItem2,
+                this.CloseCubeToolStripMenuItem, this.ToolStripMenuItem3, this.ExitToolStripMenuItem });
+            this.OptionsToolStripMenuItem.Name = "OptionsToolStripMenuItem";
+            this.OptionsToolStripMenuItem.Text = "&Options";
+            this.OpenOLAPViewToolStripMenuItem.Name = "OpenOLAPViewToolStripMenuItem";
+            this.OpenOLAPViewToolStripMenuItem.Text = "&Open OLAP View...";
+            this.SaveOLAPViewToolStripMenuItem.Name = "SaveOLAPViewToolStripMenuItem";
+            this.SaveOLAPViewToolStripMenuItem.Text = "&Save OLAP View...";
+            this.SaveOLAPViewAsToolStripMenuItem.Name = "SaveOLAPViewAsToolStripMenuItem";
+            this.SaveOLAPViewAsToolStripMenuItem.Text = "Save OLAP View &As...";
+            this.LoadReportViewFromFileToolStripMenuItem.Name = "LoadReportViewFromFileToolStripMenuItem";
+            this.LoadReportViewFromFileToolStripMenuItem.Text = "Load Report View from &File...";
+            this.LoadOfflineCubeToolStripMenuItem.Name = "LoadOfflineCubeToolStripMenuItem";
+            this.LoadOfflineCubeToolStripMenuItem.Text = "&Load Offline Cube...";
+            this.GenerateOfflineCubeToolStripMenuItem.Name = "GenerateOfflineCubeToolStripMenuItem";
+            this.GenerateOfflineCubeToolStripMenuItem.Text = "&Generate Offline Cube...";
+            this.SaveCubeUncompressedToolStripMenuItem.Name = "SaveCubeUncompressedToolStripMenuItem";
+            this.SaveCubeUncompressedToolStripMenuItem.Text = "Save Cube &Uncompressed...";
+            this.CloseCubeToolStripMenuItem.Name = "CloseCubeToolStripMenuItem";
+            this.CloseCubeToolStripMenuItem.Text = "&Close Cube";
+            this.ExitToolStripMenuItem.Name = "ExitToolStripMenuItem";
+            this.ExitToolStripMenuItem.Text = "E&xit";
+            this.ViewsToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+                this.EmptyChartGridToolStripMenuItem, this.SynchronizeChartGridToolStripMenuItem, this.ToolStripSeparator2, this.PredefinedViewsToolStripMenuItem });
+            this.ViewsToolStripMenuItem.Name = "ViewsToolStripMenuItem";
+            this.ViewsToolStripMenuItem.Text = "&Views";
+            this.EmptyChartGridToolStripMenuItem.Name = "EmptyChartGridToolStripMenuItem";
+            this.EmptyChartGridToolStripMenuItem.Text = "&Empty Chart and Grid";
+            this.SynchronizeChartGridToolStripMenuItem.Name = "SynchronizeChartGridToolStripMenuItem";
+            this.SynchronizeChartGridToolStripMenuItem.Text = "&Synchronize Chart and Grid";
+            this.PredefinedViewsToolStripMenuItem.Name = "PredefinedViewsToolStripMenuItem";
+            this.PredefinedViewsToolStripMenuItem.Text = "&Predefined Views...";
+            //
+            // tsOLAP
+            //
+            this.tsOLAP.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+                this.tsOpenSchema, this.sep1, this.tsOpenView, this.tsSaveView, this.sep2, this.tsResetChartGrid, this.tsSyncChartGrid, this.sep3, this.tsPredefinedViews });
+            this.tsOLAP.Location = new System.Drawing.Point(0, 24);
+            this.tsOLAP.Name = "tsOLAP";
+            this.tsOLAP.Size = new System.Drawing.Size(792, 25);
+            this.tsOpenSchema.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.tsOpenSchema.Name = "tsOpenSchema";
+            this.tsOpenSchema.Text = "Load Offline Cube";
+            this.tsOpenView.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.tsOpenView.Name = "tsOpenView";
+            this.tsOpenView.Text = "Open View";
+            this.tsSaveView.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.tsSaveView.Name = "tsSaveView";
+            this.tsSaveView.Text = "Save View";
+            this.tsResetChartGrid.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.tsResetChartGrid.Name = "tsResetChartGrid";
+            this.tsResetChartGrid.Text = "Empty";
+            this.tsSyncChartGrid.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.tsSyncChartGrid.Name = "tsSyncChartGrid";
+            this.tsSyncChartGrid.Text = "Synchronize";
+            this.tsPredefinedViews.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.tsPredefinedViews.Name = "tsPredefinedViews";
+            this.tsPredefinedViews.Text = "Predefined Views";
+            //
+            // tcOLAP
+            //
+            this.tcOLAP.Controls.Add(this.tabGrid);
+            this.tcOLAP.Controls.Add(this.tabChart);
+            this.tcOLAP.Location = new System.Drawing.Point(0, 49);
+            this.tcOLAP.Name = "tcOLAP";
+            this.tcOLAP.SelectedIndex = 0;
+            this.tcOLAP.Size = new System.Drawing.Size(792, 517);
+            this.tabGrid.Controls.Add(this.TolapGrid1);
+            this.tabGrid.Name = "tabGrid";
+            this.tabGrid.Text = "Grid";
+            this.TolapGrid1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.TolapGrid1.Name = "TolapGrid1";
+            this.tabChart.Controls.Add(this.TolapChart1);
+            this.tabChart.Name = "tabChart";
+            this.tabChart.Text = "Chart";
+            this.TolapChart1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.TolapChart1.Name = "TolapChart1";
+            //
+            // frmMain
+            //
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(792, 566);
+            this.Controls.Add(this.tcOLAP);
+            this.Controls.Add(this.tsOLAP);
+            this.Controls.Add(this.MenuStrip1);
+            this.MainMenuStrip = this.MenuStrip1;
+            this.MinimumSize = new System.Drawing.Size(640, 480);
+            this.Name = "frmMain";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "Helpdesk OLAP Statistics";
+            this.tcOLAP.ResumeLayout(false);
+            this.tabGrid.ResumeLayout(false);
+            this.tabChart.ResumeLayout(false);
+            this.MenuStrip1.ResumeLayout(false);
+            this.MenuStrip1.PerformLayout();
+            this.tsOLAP.ResumeLayout(false);
+            this.tsOLAP.PerformLayout();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
         // Required by the Windows Form Designer
         private System.ComponentModel.IContainer components;
     }

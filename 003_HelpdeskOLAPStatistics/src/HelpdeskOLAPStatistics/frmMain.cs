@@ -39,14 +39,14 @@ namespace HelpdeskOLAPStatistics
                     // The product code is chosen by which DLL sits next to the executable. The
                     // first check wins when both exist. When neither exists, the code stays empty
                     // and nothing is loaded.
-                    string filePath = fncClearEndSlash(Application.StartupPath) + @"\TeamHelpdeskManager.dll";
+                    string filePath = System.IO.Path.Combine(fncClearEndSlash(Application.StartupPath), "TeamHelpdeskManager.dll");
                     if (My.MyProject.Computer.FileSystem.FileExists(filePath))
                     {
                         modGlobal.strProductCode = "SCO";
                     }
                     else
                     {
-                        filePath = fncClearEndSlash(Application.StartupPath) + @"\PersonalHelpdesk.dll";
+                        filePath = System.IO.Path.Combine(fncClearEndSlash(Application.StartupPath), "PersonalHelpdesk.dll");
                         if (My.MyProject.Computer.FileSystem.FileExists(filePath))
                         {
                             modGlobal.strProductCode = "SCOSU";
@@ -128,7 +128,7 @@ namespace HelpdeskOLAPStatistics
         /// <remarks></remarks>
         public void subLoadDB(string strDBPath)
         {
-            var Conn = new System.Data.OleDb.OleDbConnection();
+            System.Data.Common.DbConnection Conn = new System.Data.OleDb.OleDbConnection();
             DataSet MyDataSet = new DataSet();
             DataTable Mytable = new DataTable();
             try
@@ -142,12 +142,13 @@ namespace HelpdeskOLAPStatistics
                 TolapCube1.Measures.Clear();
                 TolapCube1.Dimensions.Clear();
 
-                // The database is opened through the Jet 4.0 OLE DB provider. This limits the
-                // process to 32-bit and the file to the .mdb format.
+                // A .mdb is opened through the Jet 4.0 OLE DB provider, which limits the process
+                // to 32-bit; a SQLite file of the helpdesk through Mono.Data.Sqlite (modDatabase).
                 Conn.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + strDBPath;
+                Conn = modDatabase.ForFile(strDBPath, Conn);
 
                 var SQL = "Select * FROM tblCases";
-                var MyCommand = new System.Data.OleDb.OleDbDataAdapter(SQL, Conn);
+                var MyCommand = modDatabase.Adapter(SQL, Conn);
                 // Fill opens and closes the connection itself when it is closed on entry. The
                 // Close call below therefore matters only on the success path.
                 MyCommand.Fill(MyDataSet);
@@ -638,7 +639,7 @@ namespace HelpdeskOLAPStatistics
                     {
                         // Hierarchies that are only used as filters, or are hidden, are not saved,
                         // so their filter state is lost in the view file.
-                        if (hItem.State != THierarchyState.FilterOnly & hItem.State != THierarchyState.Hidden)
+                        if (hItem.State.HasFlag(THierarchyState.hsActive) & !oOLAPDimension.Grid.AxesLayout.PageAxis.Contains(hItem))
                         {
                             var objField = new cViewField();
                             objField.DisplayName = hItem.DisplayName;
@@ -845,7 +846,7 @@ namespace HelpdeskOLAPStatistics
 
                     foreach (var hItem in oOLAPDimension.Hierarchies)
                     {
-                        if ((hItem.State != THierarchyState.FilterOnly) & (hItem.State != THierarchyState.Hidden))
+                        if (hItem.State.HasFlag(THierarchyState.hsActive) & !oOLAPDimension.Grid.AxesLayout.PageAxis.Contains(hItem))
                         {
                             var objField = new cViewField();
                             objField.DisplayName = hItem.DisplayName;

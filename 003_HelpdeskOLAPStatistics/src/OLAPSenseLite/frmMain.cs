@@ -78,15 +78,15 @@ namespace OLAPSenseLite
             }
             else
             {
-                subLoadDB(fncClearEndSlash(System.Windows.Forms.Application.StartupPath) + @"\" + DB_ACCESS);
+                subLoadDB(System.IO.Path.Combine(fncClearEndSlash(System.Windows.Forms.Application.StartupPath), DB_ACCESS));
             }
         }
 
         public void subLoadDB(string strDBPath)
         {
-            OleDbConnection objCon;
+            System.Data.Common.DbConnection objCon;
             TCubeHierarchy CallerHierarchy, ProblemHierarchy, CompanyHierarchy;
-            OleDbDataAdapter objDA;
+            System.Data.Common.DbDataAdapter objDA;
             var objDS = new DataSet();
             DataTable Mytable = new DataTable();
 
@@ -104,9 +104,11 @@ namespace OLAPSenseLite
                     ProjectData.EndApp();
                 }
 
-                // The Jet 4.0 provider loads only in a 32-bit process.
+                // The Jet 4.0 provider loads only in a 32-bit process; a SQLite file of the helpdesk
+                // is read through Mono.Data.Sqlite instead (modDatabase).
                 objCon.ConnectionString = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + strDBPath;
-                objDA = new OleDbDataAdapter("Select * FROM tblCases", objCon);
+                objCon = modDatabase.ForFile(strDBPath, objCon);
+                objDA = modDatabase.Adapter("Select * FROM tblCases", objCon);
                 // Fill opens the closed connection itself and closes it again when done.
                 objDA.Fill(objDS);
 
@@ -299,7 +301,7 @@ namespace OLAPSenseLite
                                     // recorded, under their display name. OpenCustomReport finds
                                     // them again by that name, so renaming a hierarchy in
                                     // subLoadDB makes older saved reports skip it.
-                                    if (h.State != SydeMex.Common.THierarchyState.Default)
+                                    if (h.State.HasFlag(SydeMex.Common.THierarchyState.hsActive))
                                     {
                                         {
                                             var withBlock2 = colRows;
@@ -500,7 +502,7 @@ namespace OLAPSenseLite
 
                 // User reports live in "SupportCalls Reports" under the Personal folder. If that
                 // folder does not exist, GetFiles throws and the handler reports it.
-                strFolderPath = modGetDefaultFolders.GetSpecialFolderPath(modGetDefaultFolders.enuCSIDLPhysical.Personal) + @"\SupportCalls Reports\";
+                strFolderPath = System.IO.Path.Combine(modGetDefaultFolders.GetSpecialFolderPath(modGetDefaultFolders.enuCSIDLPhysical.Personal), "SupportCalls Reports");
                 intUserReportCount = 0;
                 foreach (var currentStrFilePath in My.MyProject.Computer.FileSystem.GetFiles(strFolderPath))
                 {
@@ -858,9 +860,9 @@ namespace OLAPSenseLite
             try
             {
                 ErrSection = 10;
-                strPath = modGetDefaultFolders.GetSpecialFolderPath(modGetDefaultFolders.enuCSIDLPhysical.Personal) + @"\SupportCalls Reports\";
+                strPath = System.IO.Path.Combine(modGetDefaultFolders.GetSpecialFolderPath(modGetDefaultFolders.enuCSIDLPhysical.Personal), "SupportCalls Reports");
                 ErrSection = 20;
-                strFile = strPath + strReportName + ".xml";
+                strFile = System.IO.Path.Combine(strPath, strReportName + ".xml");
                 ErrSection = 30;
                 // A report file that is not there does nothing and shows no message.
                 if (My.MyProject.Computer.FileSystem.FileExists(strFile))

@@ -1,0 +1,24 @@
+using System.Collections.Generic;
+using System.Linq;
+using SydeMex.WinForms;
+
+/// <summary>Empties the layout of a grid or chart (ResetGrid, ResetChart of both programs).</summary>
+internal static class modOLAPLayout
+{
+    /// <summary>
+    /// Takes every hierarchy off the rows, columns and page and hides every measure: the empty
+    /// view that a preset or saved view is laid on. A control with no cube is left as it is.
+    /// </summary>
+    public static void EmptyLayout(TCustomOLAPControl olap)
+    {
+        if (olap.Cube == null || olap.AxesLayout == null)
+            return;
+        olap.BeginUpdate();
+        List<THierarchy> placed = olap.AxesLayout.RowAxis.Concat(olap.AxesLayout.ColumnAxis).Concat(olap.AxesLayout.PageAxis).ToList();
+        foreach (THierarchy h in placed)
+            olap.PivotingOut(h, null);
+        foreach (TMeasure m in olap.Measures)
+            m.Visible = false;
+        olap.EndUpdate();
+    }
+}
