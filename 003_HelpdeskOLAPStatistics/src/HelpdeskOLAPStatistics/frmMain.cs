@@ -128,7 +128,7 @@ namespace HelpdeskOLAPStatistics
         /// <remarks></remarks>
         public void subLoadDB(string strDBPath)
         {
-            System.Data.Common.DbConnection Conn = new System.Data.OleDb.OleDbConnection();
+            System.Data.Common.DbConnection Conn = null;
             DataSet MyDataSet = new DataSet();
             DataTable Mytable = new DataTable();
             try
@@ -144,8 +144,7 @@ namespace HelpdeskOLAPStatistics
 
                 // A .mdb is opened through the Jet 4.0 OLE DB provider, which limits the process
                 // to 32-bit; a SQLite file of the helpdesk through Mono.Data.Sqlite (modDatabase).
-                Conn.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + strDBPath;
-                Conn = modDatabase.ForFile(strDBPath, Conn);
+                Conn = modDatabase.ForFile(strDBPath, "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + strDBPath);
 
                 var SQL = "Select * FROM tblCases";
                 var MyCommand = modDatabase.Adapter(SQL, Conn);

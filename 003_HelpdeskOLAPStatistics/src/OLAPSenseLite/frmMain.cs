@@ -90,7 +90,7 @@ namespace OLAPSenseLite
             var objDS = new DataSet();
             DataTable Mytable = new DataTable();
 
-            objCon = new OleDbConnection();
+            objCon = null;
             // Clears Err so the handler reports this call's failure and not an earlier one.
             ProjectData.ClearProjectError();
 
@@ -106,8 +106,7 @@ namespace OLAPSenseLite
 
                 // The Jet 4.0 provider loads only in a 32-bit process; a SQLite file of the helpdesk
                 // is read through Mono.Data.Sqlite instead (modDatabase).
-                objCon.ConnectionString = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + strDBPath;
-                objCon = modDatabase.ForFile(strDBPath, objCon);
+                objCon = modDatabase.ForFile(strDBPath, @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + strDBPath);
                 objDA = modDatabase.Adapter("Select * FROM tblCases", objCon);
                 // Fill opens the closed connection itself and closes it again when done.
                 objDA.Fill(objDS);

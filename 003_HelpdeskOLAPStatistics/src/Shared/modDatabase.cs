@@ -14,11 +14,14 @@ internal static class modDatabase
 {
     private const string SqliteHeader = "SQLite format 3\0";
 
-    /// <summary>The Jet connection given, or a SQLite connection when the file is a SQLite database.</summary>
-    public static DbConnection ForFile(string strDBPath, DbConnection jetConnection)
+    /// <summary>
+    /// A connection to the file: through Jet with the connection string given, or through SQLite
+    /// when the file is a SQLite database (Mono's OleDbConnection cannot even be created).
+    /// </summary>
+    public static DbConnection ForFile(string strDBPath, string strJetConnectionString)
     {
         if (!IsSqlite(strDBPath))
-            return jetConnection;
+            return new OleDbConnection(strJetConnectionString);
         return new SqliteConnection(new SqliteConnectionStringBuilder { DataSource = strDBPath }.ToString());
     }
 
