@@ -41,6 +41,7 @@ namespace HelpdeskOLAPStatistics
                 for (int i = 1; i + 1 < group.Length; i += 2)
                     folder.Nodes.Add(group[i], group[i + 1]);
             }
+            tvViews.ExpandAll();
             tvViews.SetBounds(12, 12, 320, 300);
             tvViews.HideSelection = false;
             tvViews.NodeMouseDoubleClick += (sender, e) => btnOK_Click(sender, e);

@@ -217,33 +217,33 @@ namespace OLAPSenseLite
             // 
             // TolapGrid1
             // 
-            this.TolapGrid1.BackgroundSolidColor = System.Drawing.SystemColors.Control;
-            this.TolapGrid1.BaseFont = new System.Drawing.Font("Segoe UI Symbol", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)204));
-            this.TolapGrid1.BaseSolidColor = System.Drawing.SystemColors.ControlLightLight;
-            this.TolapGrid1.BaseTextColor = System.Drawing.SystemColors.ControlText;
-            this.TolapGrid1.ColumnHeaderSolidColor = System.Drawing.SystemColors.ControlLightLight;
-            this.TolapGrid1.ColumnHeaderTextColor = System.Drawing.SystemColors.ControlText;
+            this.TolapGrid1.OLAPGridSettings.Background = System.Drawing.SystemColors.Control;
+            this.TolapGrid1.OLAPGridSettings.CellData.Font = new System.Drawing.Font("Segoe UI Symbol", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)204));
+            this.TolapGrid1.OLAPGridSettings.CellData.Background = System.Drawing.SystemColors.ControlLightLight;
+            this.TolapGrid1.OLAPGridSettings.CellData.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.TolapGrid1.OLAPGridSettings.CellMember.Background = System.Drawing.SystemColors.ControlLightLight;
+            this.TolapGrid1.OLAPGridSettings.CellMember.ForeColor = System.Drawing.SystemColors.ControlText;
             this.TolapGrid1.DecimalSeparator = default;
-            this.TolapGrid1.DefaultRowHeight = 21F;
+            this.TolapGrid1.OLAPGridSettings.DefaultRowHeight = 21;
             this.TolapGrid1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.TolapGrid1.Font = new System.Drawing.Font("Segoe UI", 9f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel);
-            this.TolapGrid1.FooterSolidColor = System.Drawing.SystemColors.ControlLightLight;
-            this.TolapGrid1.FooterTextColor = System.Drawing.SystemColors.ControlText;
+            this.TolapGrid1.OLAPGridSettings.CellDataTotal.Background = System.Drawing.SystemColors.ControlLightLight;
+            this.TolapGrid1.OLAPGridSettings.CellDataTotal.ForeColor = System.Drawing.SystemColors.ControlText;
             this.TolapGrid1.ForeColor = System.Drawing.Color.FromArgb(((int)70), ((int)95), ((int)155));
-            this.TolapGrid1.GridLineColor = System.Drawing.Color.Silver;
+            this.TolapGrid1.OLAPGridSettings.LineColor = System.Drawing.Color.Silver;
             this.TolapGrid1.GridLineWidth = 1.5F;
             this.TolapGrid1.Location = new System.Drawing.Point(3, 3);
             this.TolapGrid1.Name = "TolapGrid1";
-            this.TolapGrid1.ReadOnly = false;
-            this.TolapGrid1.RowHeaderSolidColor = System.Drawing.SystemColors.ControlLightLight;
-            this.TolapGrid1.RowHeaderTextColor = System.Drawing.SystemColors.ControlText;
+            this.TolapGrid1.OLAPGridSettings.AllowEditing = true;
+            this.TolapGrid1.OLAPGridSettings.CellMember.Background = System.Drawing.SystemColors.ControlLightLight;
+            this.TolapGrid1.OLAPGridSettings.CellMember.ForeColor = System.Drawing.SystemColors.ControlText;
             this.TolapGrid1.RowHeaderWidth = 200F;
             this.TolapGrid1.ShowGridLines = true;
             this.TolapGrid1.ShowHeader = true;
-            this.TolapGrid1.TextOverflow = SydeMex.Common.TOverflowStyle.Wrap;
+            this.TolapGrid1.OLAPGridSettings.CellData.AllowHyphernation = true;
             this.TolapGrid1.TotalRowHeaderWidth = 200F;
             this.TolapGrid1.Units = SydeMex.Common.TUnits.Pixel;
-            this.TolapGrid1.VerticalTreeWidth = 0F;
+            this.TolapGrid1.OLAPPanelSettings.WidthTree = 0;
             this.TolapGrid1.ZoomFactor = 1F;
             // 
             // tabChart
@@ -259,33 +259,33 @@ namespace OLAPSenseLite
             // 
             // TolapChart1
             // 
-            this.TolapChart1.BackgroundSolidColor = System.Drawing.SystemColors.Control;
-            this.TolapChart1.BaseFont = new System.Drawing.Font("Segoe UI Symbol", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)204));
-            this.TolapChart1.BaseSolidColor = System.Drawing.SystemColors.ControlLightLight;
-            this.TolapChart1.BaseTextColor = System.Drawing.SystemColors.ControlText;
-            this.TolapChart1.ColumnHeaderSolidColor = System.Drawing.SystemColors.ControlLightLight;
-            this.TolapChart1.ColumnHeaderTextColor = System.Drawing.SystemColors.ControlText;
-            this.TolapChart1.ColumnTotalSolidColor = System.Drawing.SystemColors.ControlLightLight;
-            this.TolapChart1.ColumnTotalTextColor = System.Drawing.SystemColors.ControlText;
+            this.TolapChart1.OLAPGridSettings.Background = System.Drawing.SystemColors.Control;
+            this.TolapChart1.OLAPGridSettings.CellData.Font = new System.Drawing.Font("Segoe UI Symbol", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)204));
+            this.TolapChart1.OLAPGridSettings.CellData.Background = System.Drawing.SystemColors.ControlLightLight;
+            this.TolapChart1.OLAPGridSettings.CellData.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.TolapChart1.OLAPGridSettings.CellMember.Background = System.Drawing.SystemColors.ControlLightLight;
+            this.TolapChart1.OLAPGridSettings.CellMember.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.TolapChart1.OLAPGridSettings.CellMemberTotal.Background = System.Drawing.SystemColors.ControlLightLight;
+            this.TolapChart1.OLAPGridSettings.CellMemberTotal.ForeColor = System.Drawing.SystemColors.ControlText;
             this.TolapChart1.DecimalSeparator = default;
             this.TolapChart1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.TolapChart1.DockContainerType = SydeMex.WinForms.GridChart.TDockContainerType.Tabbed;
             this.TolapChart1.Font = new System.Drawing.Font("Segoe UI", 9f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel);
-            this.TolapChart1.FooterSolidColor = System.Drawing.SystemColors.ControlLightLight;
-            this.TolapChart1.FooterTextColor = System.Drawing.SystemColors.ControlText;
+            this.TolapChart1.OLAPGridSettings.CellDataTotal.Background = System.Drawing.SystemColors.ControlLightLight;
+            this.TolapChart1.OLAPGridSettings.CellDataTotal.ForeColor = System.Drawing.SystemColors.ControlText;
             this.TolapChart1.ForeColor = System.Drawing.Color.FromArgb(((int)70), ((int)95), ((int)155));
-            this.TolapChart1.GridLineColor = System.Drawing.Color.LightGray;
+            this.TolapChart1.OLAPGridSettings.LineColor = System.Drawing.Color.LightGray;
             this.TolapChart1.GridLineWidth = 1.5F;
             this.TolapChart1.Location = new System.Drawing.Point(3, 3);
             this.TolapChart1.Name = "TolapChart1";
-            this.TolapChart1.ReadOnly = false;
-            this.TolapChart1.RowHeaderSolidColor = System.Drawing.SystemColors.ControlLightLight;
-            this.TolapChart1.RowHeaderTextColor = System.Drawing.SystemColors.ControlText;
-            this.TolapChart1.RowTotalSolidColor = System.Drawing.SystemColors.ControlLightLight;
-            this.TolapChart1.RowTotalTextColor = System.Drawing.SystemColors.ControlText;
+            this.TolapChart1.OLAPGridSettings.AllowEditing = true;
+            this.TolapChart1.OLAPGridSettings.CellMember.Background = System.Drawing.SystemColors.ControlLightLight;
+            this.TolapChart1.OLAPGridSettings.CellMember.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.TolapChart1.OLAPGridSettings.CellMemberTotal.Background = System.Drawing.SystemColors.ControlLightLight;
+            this.TolapChart1.OLAPGridSettings.CellMemberTotal.ForeColor = System.Drawing.SystemColors.ControlText;
             this.TolapChart1.Size = new System.Drawing.Size(510, 469);
             this.TolapChart1.TabIndex = 2;
-            this.TolapChart1.TextOverflow = SydeMex.Common.TOverflowStyle.Wrap;
+            this.TolapChart1.OLAPGridSettings.CellData.AllowHyphernation = true;
             this.TolapChart1.TotalRowHeaderWidth = 200F;
             this.TolapChart1.Units = SydeMex.Common.TUnits.Pixel;
             this.TolapChart1.ZoomFactor = 1F;
