@@ -234,7 +234,7 @@ namespace OLAPSenseLite
             this.TolapGrid1.GridLineWidth = 1.5F;
             this.TolapGrid1.Location = new System.Drawing.Point(3, 3);
             this.TolapGrid1.Name = "TolapGrid1";
-            this.TolapGrid1.OLAPGridSettings.AllowEditing = true;
+            this.TolapGrid1.ReadOnly = false;
             this.TolapGrid1.OLAPGridSettings.CellMember.Background = System.Drawing.SystemColors.ControlLightLight;
             this.TolapGrid1.OLAPGridSettings.CellMember.ForeColor = System.Drawing.SystemColors.ControlText;
             this.TolapGrid1.RowHeaderWidth = 200F;
@@ -278,7 +278,7 @@ namespace OLAPSenseLite
             this.TolapChart1.GridLineWidth = 1.5F;
             this.TolapChart1.Location = new System.Drawing.Point(3, 3);
             this.TolapChart1.Name = "TolapChart1";
-            this.TolapChart1.OLAPGridSettings.AllowEditing = true;
+            this.TolapChart1.ReadOnly = false;
             this.TolapChart1.OLAPGridSettings.CellMember.Background = System.Drawing.SystemColors.ControlLightLight;
             this.TolapChart1.OLAPGridSettings.CellMember.ForeColor = System.Drawing.SystemColors.ControlText;
             this.TolapChart1.OLAPGridSettings.CellMemberTotal.Background = System.Drawing.SystemColors.ControlLightLight;
