@@ -1,0 +1,60 @@
+using System.Linq;
+using System.Windows.Forms;
+using SydeMex.Common;
+using SydeMex.WinForms;
+
+namespace DEMO
+{
+  /// <summary>
+  /// One example of a demo: its name and description files for the tree, the control it lays out,
+  /// and its helper button. Init starts from an empty layout; Close undoes what Init hooked.
+  /// </summary>
+  public abstract class TExample
+  {
+    protected TfmMain _Main;
+    protected ToolStripButton BtnHelper;
+
+    protected TExample(TfmMain AMain)
+    {
+      _Main = AMain;
+      BtnHelper = new ToolStripButton();
+    }
+
+    public abstract string DisplayName { get; }
+
+    public abstract string FileShortDescription { get; }
+
+    public abstract string FileDescription { get; }
+
+    /// <summary>The control the example shows.</summary>
+    public abstract TOLAPControlGeneral Control { get; }
+
+    /// <summary>Empties the control's layout: no hierarchy on an axis, no measure shown.</summary>
+    public virtual void Init()
+    {
+      TOLAPControlGeneral grid = Control;
+      grid.BeginUpdate();
+      try
+      {
+        TAxesLayout layout = grid.AxesLayout;
+        foreach (THierarchy h in layout.RowAxis.Concat(layout.ColumnAxis).Concat(layout.PageAxis).Concat(layout.DetailsAxis).ToList())
+          grid.PivotingOut(h, null);
+        foreach (TMeasure m in grid.Measures)
+          m.Visible = false;
+      }
+      finally
+      {
+        grid.EndUpdate();
+      }
+    }
+
+    public virtual void Close()
+    {
+    }
+
+    /// <summary>Puts the example's helper button (if it has one) into _Main.btnHelper.</summary>
+    public virtual void SetButton()
+    {
+    }
+  }
+}
