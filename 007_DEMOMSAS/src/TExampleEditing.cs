@@ -1,6 +1,7 @@
 using System;
 using SydeMex.WinForms;
 using SydeMex.WinForms.Grid;
+using SydeMex.Common;
 using System.Windows.Forms;
 using DEMO;
 

@@ -1,6 +1,5 @@
 using System.Drawing;
 
-using SydeMex.MDAL;
 
 using SydeMex.WinForms;
 using SydeMex.WinForms.GridChart;

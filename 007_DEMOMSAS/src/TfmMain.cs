@@ -98,8 +98,8 @@ namespace DEMO.MSAS {
       System.Environment.CurrentDirectory = Info.Directory.FullName;
       // FileInfo resolves relative names against the current directory, so that directory is moved
       // to the executable's folder and restored afterwards.
-      System.IO.FileInfo f1 = new System.IO.FileInfo("..\\..\\" + ShortName);
-      System.IO.FileInfo f2 = new System.IO.FileInfo("..\\..\\..\\" + ShortName);
+      System.IO.FileInfo f1 = new System.IO.FileInfo(System.IO.Path.Combine("..", "..", ShortName));
+      System.IO.FileInfo f2 = new System.IO.FileInfo(System.IO.Path.Combine("..", "..", "..", ShortName));
       System.IO.FileInfo f3 = new System.IO.FileInfo(ShortName);
       // All three paths are checked and the last existing one wins: the executable's folder beats
       // three levels up, which beats two levels up. If none exists, the short name is returned

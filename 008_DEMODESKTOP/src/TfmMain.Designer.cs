@@ -749,7 +749,7 @@ namespace DEMO.DESKTOP
             TaInfo6,
             TaInfo7,
             TaInfo8});
-      this.OLAPCube.WorkingDirectory.CustomDirectory = "c:\\";
+      this.OLAPCube.WorkingDirectory.CustomDirectory = System.IO.Path.GetTempPath();
       this.OLAPCube.OnCalculateField += new SydeMex.WinForms.Desktop.TCalculateFieldEvent(this.tolapCube1_OnCalculateField);
       this.OLAPCube.AfterReadDatabase += new SydeMex.WinForms.Desktop.TAfterReadDatabaseEvent(this.tolapCube1_AfterReadDatabase);
       this.OLAPCube.OnDefineIndex += new SydeMex.WinForms.Desktop.TDefineIndexEvent(this.tolapCube1_OnDefineIndex);

@@ -1,0 +1,7 @@
+namespace SydeMex.WinForms.MSAS
+{
+    /// <summary>The arguments of a TMDCube subcube filter event (SubcubeFilterHandler).</summary>
+    public class SubcubeFilterArgs : System.EventArgs
+    {
+    }
+}
