@@ -129,18 +129,18 @@ namespace DEMO
     }
 
     /// <summary>
-    /// Lists the sample reports, the tips (when there are any) and the examples under ANodes; the
-    /// MSAS demo adds its cube browser after them.
+    /// Lists the examples, then the sample reports and the tips (when there are any) under ANodes;
+    /// the MSAS demo adds its cube browser after them.
     /// </summary>
     protected virtual void InitExamplesFrom(IEnumerable<TExample> AList, TreeNodeCollection ANodes,
       TExample BrowsingCube, TExample UsefulTips, TExample SampleReports)
     {
+      foreach (TExample example in AList)
+        ANodes.Add(new TreeNode(example.DisplayName, 4, 4) { Tag = example });
       if (SampleReports != null)
         ANodes.Add(new TreeNode(SampleReports.DisplayName, 2, 2) { Tag = SampleReports });
       if (UsefulTips != null)
         ANodes.Add(new TreeNode(UsefulTips.DisplayName, 3, 3) { Tag = UsefulTips });
-      foreach (TExample example in AList)
-        ANodes.Add(new TreeNode(example.DisplayName, 4, 4) { Tag = example });
     }
 
     protected virtual void InitExampleBrowse()

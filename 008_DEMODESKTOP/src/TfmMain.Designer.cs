@@ -775,6 +775,8 @@ namespace DEMO.DESKTOP
       this.ClientSize = new System.Drawing.Size(992, 566);
       this.Name = "TfmMain";
       this.Text = "CyriTia Desktop DEMO";
+      this.Load += new System.EventHandler(this.frmMain_Load);
+      this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmMain_FormClosing);
       ((System.ComponentModel.ISupportInitialize)(this.DashDockPanel)).EndInit();
       ((System.ComponentModel.ISupportInitialize)(this.northwind)).EndInit();
       ((System.ComponentModel.ISupportInitialize)(this.OLAPCube)).EndInit();
