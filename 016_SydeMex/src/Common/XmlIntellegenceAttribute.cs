@@ -4,7 +4,11 @@ using System.ComponentModel;
 using SydeMex.CyriTia.Web;
 #else
 using SydeMex.WinForms;
+<<<<<<< HEAD
 #endif
+=======
+using TDockPanelArea = SydeMex.WinForms.Docking.TPivotType;
+>>>>>>> h6-wflib
 
 #if CYRITIA_WEB
 namespace SydeMex.CyriTia.Common
