@@ -306,9 +306,31 @@ namespace SydeMex.WinForms.Grid
             }
         }
 
+        /// <summary>The span whose comment the in-place editor is editing, if any.</summary>
+        TCustomSpan FCommentSpan;
+
+        /// <summary>
+        /// Opens the in-place editor over the span with its comment; accepting the edit stores
+        /// the text as the span's comment instead of writing it back to the cube.
+        /// </summary>
+        void EditComment(TCustomSpan ASpan)
+        {
+            FocusCell(ASpan.StartColumn, ASpan.StartRow, true);
+            ShowEditor(default(Nullable<char>));
+            if (!InplaceEditor.Visible)
+                return;
+            FCommentSpan = ASpan;
+            InplaceEditor.Text = ASpan.Comment ?? String.Empty;
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         void UpdateText()
         {
+            if (FCommentSpan != null)
+            {
+                FCommentSpan.Comment = FInplaceEditor.Text;
+                return;
+            }
             if (FInplaceCol != -1 && FInplaceRow != -1)
             {
                 SetEditText(FInplaceCol, FInplaceRow, FInplaceEditor.Text);
@@ -324,11 +346,11 @@ namespace SydeMex.WinForms.Grid
         [MethodImpl(MethodImplOptions.NoInlining)]
         void SetEditText(Int32 ACol, Int32 ARow, String Value)
         {
-            if (ParentOLAP.PresentSetEditText)
+            if (OLAPGrid != null && OLAPGrid.PresentSetEditText)
             {
                 TEventSetEditTextArgs Args = new TEventSetEditTextArgs(Grid, FInplaceEditor.Col,
                     FInplaceEditor.Row, FInplaceEditor.StartText, Value);
-                ParentOLAP.SetEditText(Args);
+                OLAPGrid.SetEditText(Args);
 
                 if (Args.AllowWriteBack)
                     ((IDataCell)Cells(ACol, ARow)).Writeback((object)Args.NewValue, Args.WriteBackMethod);
@@ -352,11 +374,11 @@ namespace SydeMex.WinForms.Grid
 
             FInplaceEditor.StartText = Result;
 
-            if (ParentOLAP.PresentSetEditText)
+            if (OLAPGrid != null && OLAPGrid.PresentSetEditText)
             {
                 TEventGetEditTextArgs Args = new TEventGetEditTextArgs(ParentOLAP,
                     ACol, ARow, Result, VisualSettings.AllowEditing);
-                ParentOLAP.GetEditText(Args);
+                OLAPGrid.GetEditText(Args);
 
                 if (!Args.AllowEditing)
                     HideEditor(false);
@@ -379,6 +401,7 @@ namespace SydeMex.WinForms.Grid
                 }
                 finally
                 {
+                    FCommentSpan = null;
                     FInplaceCol = -1;
                     FInplaceRow = -1;
                     FInplaceEditor.Hide();
@@ -467,11 +490,11 @@ namespace SydeMex.WinForms.Grid
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal void ChangeInPlaceEditorText(ref String Value)
         {
-            if (ParentOLAP.PresentChangeEditText)
+            if (OLAPGrid != null && OLAPGrid.PresentChangeEditText)
             {
                 TEventChangeEditTextArgs Args = new TEventChangeEditTextArgs(Grid, FInplaceEditor.Col,
                     FInplaceEditor.Row, Value);
-                ParentOLAP.ChangeEditText(Args);
+                OLAPGrid.ChangeEditText(Args);
 
                 Value = Args.NewValue;
             }
@@ -565,7 +588,7 @@ namespace SydeMex.WinForms.Grid
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal void UpdateDesigner(Int32 ACol, Boolean AFullReCalc)
+        internal void UpdateDesigner(Int32 ACol, Boolean AFullReCalc = false)
         {
             if (CellSetInvalid)
             {

@@ -1024,10 +1024,10 @@ namespace SydeMex.WinForms.Grid
             base.Dispose(disposing);
         }
 
-        private TOLAPPivotManager Manager
+        private TPivotManager Manager
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return ParentOLAP.Manager; }
+            get { return ParentOLAP.PivotManager; }
         }
 
 

@@ -606,8 +606,8 @@ namespace SydeMex.WinForms.Grid
 				MemPosition.DrillArea = TrsTypeRegion.trRowFixed;
 			}
 
-			MemPosition.DrillRect.SetX(DrillPlace.X);
-			MemPosition.DrillRect.SetY(DrillPlace.Y);
+			MemPosition.DrillRect.X = DrillPlace.X;
+			MemPosition.DrillRect.Y = DrillPlace.Y;
 		}
 
 		/// <summary>
@@ -778,8 +778,8 @@ namespace SydeMex.WinForms.Grid
 				FSpansDataLists = new TSpansDataLists(CountInterval, RowCountInterval);
 			}
 
-			TSettings tSettingsCellData = ParentOLAP.OLAPGridSettings.CellData;
-			TSettings tSettingsCellDataTotal = ParentOLAP.OLAPGridSettings.CellDataTotal;
+			TSettings tSettingsCellData = VisualSettings.CellData;
+			TSettings tSettingsCellDataTotal = VisualSettings.CellDataTotal;
 			Col = BCol;
 
 			if (((TCustomOLAPControl)ParentOLAP).CellSet != null)

@@ -14,9 +14,14 @@ internal partial class TInternalGrid : TInternalGridGeneral,
     internal IOLAPGridSettings VisualSettings
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        get { return ParentOLAP.OLAPGridSettings; }
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        set { ParentOLAP.OLAPGridSettings = value; }
+        get
+        {
+            if (ParentOLAP is TOLAPGridObsolete)
+                return ((TOLAPGridObsolete)ParentOLAP).OLAPGridSettings;
+            if (ParentOLAP is SydeMex.WinForms.Analysis.TOLAPAnalysis)
+                return ((SydeMex.WinForms.Analysis.TOLAPAnalysis)ParentOLAP).IOLAPGridSettings;
+            return null;
+        }
     }
 
     internal TCellSet CellSet
@@ -147,7 +152,7 @@ internal partial class TInternalGrid : TInternalGridGeneral,
             // using DrawDataBackGround and DrawDataText as callbacks. The method then returns, so
             // none of the default drawing runs for this cell. Exceptions thrown by the handler are
             // swallowed, so one failing action does not stop the rest of the grid from painting.
-            if (ParentOLAP.PresentDrawCellFormat)
+            if (OLAPGrid != null && OLAPGrid.PresentDrawCellFormat)
             {
                 if (FOIActions != null)
                 {
@@ -159,7 +164,7 @@ internal partial class TInternalGrid : TInternalGridGeneral,
                             TEventDrawCellFormatArgs e_ = new TEventDrawCellFormatArgs(
                                 ACell, OIAction_, AGraphics,
                                     new TDrawSpanDataCell(DrawDataBackGround), new TDrawSpanDataCell(DrawDataText));
-                            ParentOLAP.DrawCellFormat(e_);
+                            OLAPGrid.DrawCellFormat(e_);
                         }
                         catch
                         {
@@ -744,7 +749,7 @@ internal partial class TInternalGrid : TInternalGridGeneral,
                 , e.Graphics);
         }
         DrawEval(e);
-
+        Graphics = null;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

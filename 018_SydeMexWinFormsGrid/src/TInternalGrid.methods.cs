@@ -114,15 +114,6 @@ namespace SydeMex.WinForms.Grid
 					MI.Text = RadarUtils.GetResStr("MF_MindFormating");
 					FPopupMenu.Items.Add(MI);
 
-					// A new handler is attached each time the menu opens with conditional
-					// formatting enabled, and none is removed here; every attached handler runs on
-					// close and calls the refresh only when the colorer reports a change.
-					FPopupMenu.Closing += new ToolStripDropDownClosingEventHandler((s, e2) =>
-					{
-						if (OIColorer.WasChanged)
-							CallRefreshBufferAndScroll();
-					});
-
 					// The colorer pool is loaded from the current selection while the menu is
 					// built, so its item acts on the cells selected at the time the menu opened.
 					OIColorer.OICellPool.LoadSelectionStandard(Selection,CellSet);
@@ -148,7 +139,7 @@ namespace SydeMex.WinForms.Grid
 				ToolStripMenuItem item = Grid.InstanceFabrica.GetToolStripMenuItem(RadarUtils.GetResStr("rsCommentCell"),TCommonWF.GetResBitmap("EditComment"),false);
 				item.Click += delegate
 				{
-					ShowEditor(new KeyPressEventArgs('\0'), commentCell.StartColumn, commentCell.StartRow, TOLAPCellMode.Comments);
+					EditComment(commentCell);
 				};
 
 				FPopupMenu.Items.Add(item);
@@ -167,12 +158,17 @@ namespace SydeMex.WinForms.Grid
 			e.Cancel |= FPopupMenu.Items.Count < 1;
 		}
 
+		private void OnMenuCopyCompleteTableClick(object sender, EventArgs e)
+		{
+			CopyDataToClipBoard();
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		void FillPopupMenu(Point NowColRow)
 		{
 			FPopupMenu.Items.Clear();
 			if (this.ParentOLAP.Mode == OLAPGridMode.gmStandard)
-				this.ParentOLAP.Manager.FillPopupMenu(CellSet.Cells(NowColRow.X, NowColRow.Y), FPopupMenu);
+				this.ParentOLAP.PivotManager.FillPopupMenu(CellSet.Cells(NowColRow.X, NowColRow.Y), FPopupMenu);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -734,7 +730,25 @@ namespace SydeMex.WinForms.Grid
 					rOld.Inflate(10, 10);
 					Invalidate(rOld);
 				}
+				OnPropertyNameChanged("Current");
 			}
+		}
+
+		internal event System.ComponentModel.PropertyChangedEventHandler PropertyNameChanged;
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal virtual void OnPropertyNameChanged(string aPropertyName)
+		{
+			this.PropertyNameChanged?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(aPropertyName));
+		}
+
+		/// <summary>
+		/// The parent control's grid events (cell formatting and editing), when it is a grid.
+		/// </summary>
+		internal IOLAPGrid OLAPGrid
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get { return ParentOLAP as IOLAPGrid; }
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -16,6 +16,7 @@ namespace SydeMex.WinForms
         private TOLAPControlGeneral FGrid;
         private TDrawDataPool FDrawDataPool;
         private Graphics FGraphics;
+        private bool FOwnsGraphics;
 
         /// <summary>
         /// The OLAP control the view belongs to.
@@ -46,14 +47,25 @@ namespace SydeMex.WinForms
 
         /// <summary>
         /// A graphics surface of the view, kept for measuring and for painting outside OnPaint.
+        /// While painting, the view sets it to the paint event's surface and back to null after.
         /// </summary>
         internal Graphics Graphics
         {
             get
             {
                 if (FGraphics == null)
+                {
                     FGraphics = CreateGraphics();
+                    FOwnsGraphics = true;
+                }
                 return FGraphics;
+            }
+            set
+            {
+                if (FGraphics != null && FOwnsGraphics)
+                    FGraphics.Dispose();
+                FGraphics = value;
+                FOwnsGraphics = false;
             }
         }
 
@@ -139,7 +151,8 @@ namespace SydeMex.WinForms
         {
             if (disposing && FGraphics != null)
             {
-                FGraphics.Dispose();
+                if (FOwnsGraphics)
+                    FGraphics.Dispose();
                 FGraphics = null;
             }
             base.Dispose(disposing);

@@ -37,7 +37,7 @@ namespace SydeMex.WinForms
         /// <summary>
         /// The cell the last popup menu was filled for.
         /// </summary>
-        internal ICell MenuCell { get; private set; }
+        internal ICell MenuCell { get; set; }
 
         #region Menus
 
