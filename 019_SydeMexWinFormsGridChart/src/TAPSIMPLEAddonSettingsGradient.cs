@@ -72,7 +72,7 @@ namespace SydeMex.WinForms.GridChart
 		}
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static List<IDescriptionable> GetDescriptionableList(TOLAPChart AChart, TMeasure AMeasure)
+        internal static List<IDescriptionable> GetDescriptionableList(TOLAPChartbase AChart, TMeasure AMeasure)
         {
 	        // Builds the label list for the gradient strip. Entry 0 is always a blank placeholder
 	        // and real range labels start at index 1, which is why the mouse code skips index 0.
@@ -82,8 +82,8 @@ namespace SydeMex.WinForms.GridChart
            TChartAxis axisd = null;
 	        // When the cell set has no colour axis descriptor, axisd stays null and the range
 	        // check below dereferences it.
-	        if (AChart.CellSet.ColorAxisDescriptor != null)
-		        axisd = AChart.CellSet.ColorAxisDescriptor.AxisData;
+	        if (OLAPToVM_AxisConverter.GetChartCellSet(AChart).ColorAxisDescriptor != null)
+		        axisd = OLAPToVM_AxisConverter.GetChartCellSet(AChart).ColorAxisDescriptor.AxisData;
 
 	        List<IDescriptionable> ListDescriptions = new List<IDescriptionable>();
 	        TDescription newA = null;
@@ -91,7 +91,7 @@ namespace SydeMex.WinForms.GridChart
 	        // A font two thirds of the default size is used for the band labels, so 12pt becomes
 	        // 8pt.
 	        TDrawDataAdvanced g = new TDrawDataAdvanced(AChart.OLAPPivotAppearance.ModificatorCustomGradient);
-	        g.FillType = TFillType.Gradient;
+	        g.FillType = TFillType.gtToRight;
 	        g.Gradient = gg;
 	        g.Font = new Font(g.Font.FontFamily, 2 * g.Font.Size / 3);
 
@@ -105,7 +105,7 @@ namespace SydeMex.WinForms.GridChart
 
 		        switch (gg.GradientType)
 		        {
-			        case TGradientType.Linear:
+			        case TGradientType.Continuous:
                         // Gradient positions are fractions from 0 to 1 mapped onto the axis. For
                         // example, Min=10, Max=50 and positions {0, 0.5, 1} give the labels "10 -
                         // 30" and "30 - 50". N positions produce N-1 labels.
@@ -120,7 +120,6 @@ namespace SydeMex.WinForms.GridChart
 					        ListDescriptions.Add(newA);
 				        }
 				        break;
-			        case TGradientType.Radial:
 			        default:
 				        // A single entry joins the formatted min and max with the break symbol.
 				        newA = new TDescription(
@@ -193,8 +192,8 @@ namespace SydeMex.WinForms.GridChart
 
 			// Draws the focus highlight over a hovered band using the manager's own background and
 			// foreground painting.
-			GridChart.Manager.OverDrawDataBack(gg, arg.Data, arg.Data);		
-			GridChart.Manager.OverDrawDataLast(gg, arg.Data, arg.Data, null);		
+			GridChart.ChartsInternalGrid.Manager.OverDrawDataBack(gg, arg.Data, arg.Data);		
+			GridChart.ChartsInternalGrid.Manager.OverDrawDataLast(gg, arg.Data, arg.Data, null);		
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -203,13 +202,13 @@ namespace SydeMex.WinForms.GridChart
 			base.OnMouseMove(e);
 			Rectangle rTmp;
 
-			object currFocused = GridChart.Manager.FocusedContainer;
+			object currFocused = GridChart.ChartsInternalGrid.Manager.FocusedContainer;
 
 			TDrawDataAdvanced tmpControl = null;
 
 			// Focus is cleared first, so it stays null when the pointer is over no band. If bands
 			// overlap, the last matching band wins.
-			GridChart.Manager.FocusedContainer = null;
+			GridChart.ChartsInternalGrid.Manager.FocusedContainer = null;
 
 			// Starts at 1 to skip the blank placeholder entry.
 			for(int i = 1; i <  _GradientColorStack.ListDescriptions.Count; i++)
@@ -223,7 +222,7 @@ namespace SydeMex.WinForms.GridChart
 				if (rTmp.Contains(e.Location))
 				{
 					tmpControl = newA;
-					GridChart.Manager.FocusedContainer = tmpControl;
+					GridChart.ChartsInternalGrid.Manager.FocusedContainer = tmpControl;
 				}
 			}
 
@@ -300,14 +299,14 @@ namespace SydeMex.WinForms.GridChart
 			TColorsPool ILChartPool = GridChart.ChartsInternalGrid.ColorsPool;
 
 			int dataStart = (_DrawData.Rect.Right + _DrawData.Rect.Left)/2;
-			int vall = TCommon.InLine(e.X, dataStart - _DrawData.Rect.Width/3, dataStart + _DrawData.Rect.Width/3) ;
+			bool vall = TCommon.InLine(e.X, dataStart - _DrawData.Rect.Width/3, dataStart + _DrawData.Rect.Width/3) ;
 
-			TDrawDataAdvanced current = GridChart.Manager.FocusedContainer as TDrawDataAdvanced;
+			TDrawDataAdvanced current = GridChart.ChartsInternalGrid.Manager.FocusedContainer as TDrawDataAdvanced;
 			TGradientColor gg = ILChartPool.GetGradientColor(_Measure, GridChart.OLAPChartSettings.Chart.PaletteKindGradient);
 
 			TChartAxis axisd = null;
-			if (GridChart.CellSet.ColorAxisDescriptor != null)
-				axisd = GridChart.CellSet.ColorAxisDescriptor.AxisData;
+			if (OLAPToVM_AxisConverter.GetChartCellSet(GridChart).ColorAxisDescriptor != null)
+				axisd = OLAPToVM_AxisConverter.GetChartCellSet(GridChart).ColorAxisDescriptor.AxisData;
 
 			// Editing is allowed only when the colour axis has a real range, the same check used
 			// for labelling.
@@ -335,7 +334,7 @@ namespace SydeMex.WinForms.GridChart
 					case 1:
 						if ((e.Button == MouseButtons.Right) && (current != null))
 						{
-							if (gg.GradientType == TGradientType.Linear)
+							if (gg.GradientType == TGradientType.Continuous)
 							{
 								// Subtracts 1 because drawdata index 0 is the blank placeholder,
 								// so band k maps to colour k-1.
@@ -370,7 +369,7 @@ namespace SydeMex.WinForms.GridChart
 			IAPContainer lastChanger = this;
 			int tmpWidth = lastChanger.Width;
 			_DrawData = null;
-			GridChart.DockPanelChart.ModificatorsSettings.PerformResize();
+			OLAPToVM_AxisConverter.GetDockModificatorsSettings(GridChart).PerformResize();
 			lastChanger.Width = tmpWidth;
 			_List.Invalidate();
 			_List.Refresh();

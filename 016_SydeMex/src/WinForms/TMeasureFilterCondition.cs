@@ -193,7 +193,7 @@ namespace SydeMex.WinForms
         dialog.rbAggregates.Text = RadarUtils.GetResStr("rsAggregatedValues");
         dialog.rbFactTableValues.Text = RadarUtils.GetResStr("rsFactTableValues");
         // rbAggregates is checked in the designer, so only the table restriction needs setting.
-        if (filter.RestrictsTo == TMeasureFilterRestriction.fTable)
+        if (filter.RestrictsTo == TMeasureFilterRestriction.mfrFactTable)
           dialog.rbFactTableValues.Checked = true;
 
       }
@@ -206,7 +206,7 @@ namespace SydeMex.WinForms
 
       if (dialog.ShowDialog() == DialogResult.OK)
       {
-        (filter.Measure.Grid as SydeMex.CyriTia.Winforms.TOLAPControlGeneral).CellSet.Rebuild();
+        (filter.Measure.Grid as SydeMex.WinForms.TOLAPControlGeneral).CellSet.Rebuild();
         return true;
       }
       else
@@ -271,8 +271,8 @@ namespace SydeMex.WinForms
       // When the panel is hidden, rbAggregates keeps its designer default and the filter restricts
       // to aggregates.
       FParam.RestrictsTo = rbAggregates.Checked
-          ? TMeasureFilterRestriction.fAggregated
-          : TMeasureFilterRestriction.fTable;
+          ? TMeasureFilterRestriction.mfrAggregatedValues
+          : TMeasureFilterRestriction.mfrFactTable;
 
       // Only here does the edited copy replace the measure's filter; Cancel leaves the original
       // filter in place.
