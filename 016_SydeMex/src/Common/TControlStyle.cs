@@ -1,7 +1,8 @@
 namespace SydeMex.Common
 {
     /// <summary>
-    /// The parts of the chart zoom panel that have their own settings.
+    /// The parts of a control's tool panels (menus, buttons, track bar) and of the chart zoom
+    /// panel that have their own settings.
     /// </summary>
     public enum TControlStyle
     {
@@ -11,6 +12,17 @@ namespace SydeMex.Common
         ZoomNormal,
         ZoomSpace,
         ZoomFrame,
-        ZoomPanel
+        ZoomPanel,
+        AdditionalButtonHide,
+        AdditionalButtonShow,
+        Control,
+        MenuToolButton,
+        MenuToolDropDown,
+        MenuToolItem,
+        MenuToolItemForImage,
+        MenuToolStrip,
+        TrackBar,
+        TrackBarSlider,
+        ViewToolItemUnderMouse
     }
 }

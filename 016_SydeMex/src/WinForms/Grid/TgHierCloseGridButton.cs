@@ -55,7 +55,7 @@ namespace SydeMex.WinForms.Grid
             DD.ClipInPaint = true;
             // Alpha 0 keeps the outer colour's RGB but makes the outer border fully transparent.
             DD.Outer = Color.FromArgb(0, DD.Outer);
-            Rectangle C = DrawData.Constraints;
+            Padding C = DrawData.Constraints;
             Size Shift = SettingsGRID.ButtonFilterSize;
             // Centres the icon using the filter button size, e.g. width 20 and size 13 give X = 3.
             Point P = new Point((this.Width - Shift.Width) / 2, (this.Height - Shift.Height) / 2);
@@ -92,7 +92,7 @@ namespace SydeMex.WinForms.Grid
                 TLevel lv = (TLevel)ds;
                 // The first level of a hierarchy in OLAP mode stands for the hierarchy itself, so
                 // closing it removes the hierarchy below.
-                if ((object)(lv.Hierarchy.Levels[0]) == (object)(lv) && lv.Grid.CellsetMode == TCellsetMode.cmOLAP) { 
+                if ((object)(lv.Hierarchy.Levels[0]) == (object)(lv) && lv.Grid.CellsetMode == TCellsetMode.cmGrid) { 
                     ds = lv.Hierarchy;
                  }
                 else if (lv.Grid.CellsetMode == TCellsetMode.cmChart) { 
@@ -109,7 +109,7 @@ namespace SydeMex.WinForms.Grid
                 THierarchy h = (THierarchy)ds;
                 // The hierarchy is pivoted out of whichever axis holds it; anything not on the
                 // column axis is treated as row axis.
-                h.Dimension.Grid.PivotingOut(h, (l.Level.Grid).AxesLayout.ColumnAxis.Contains(l.Level.Hierarchy) ? TLayoutArea.laColumnAxis : TLayoutArea.laRowAxis);
+                h.Dimension.Grid.PivotingOut(h, (l.Level.Grid).AxesLayout.ColumnAxis.Contains(l.Level.Hierarchy) ? TLayoutArea.laColumn : TLayoutArea.laRow);
              }
          }
         }

@@ -311,12 +311,12 @@ namespace SydeMex.WinForms.Grid
 			Direction = TSpanDirect.rsLeft;
 			FIndexInPanel = 0;
 
-			if (TLA == TLayoutArea.rsLeftArea)
+			if (TLA == TLayoutArea.laRow)
 				Margin = new System.Windows.Forms.Padding(2, 2, 2, 2);
 			else
 				Margin = new System.Windows.Forms.Padding(2, 2, 2, 2);
 
-			if (TLA == TLayoutArea.rsLeftArea)
+			if (TLA == TLayoutArea.laRow)
 				Padding = new System.Windows.Forms.Padding(2, 2, 2, 2);
 			else
 				Padding = new System.Windows.Forms.Padding(2, 2, 2, 2);
