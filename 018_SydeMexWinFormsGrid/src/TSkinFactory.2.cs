@@ -11,7 +11,7 @@ using SydeMex.Common;
 
 namespace SydeMex.WinForms.Grid
 {
-    internal partial class TSkinFactory : TSkinFactoryBase<TOLAPGrid, TSettingsFull>, IDisposable
+    internal partial class TSkinFactory : TSkinFactoryBase<TOLAPControlGeneral, TSettingsFull>, IDisposable
     {
         /// <summary>
         /// The JIT never inlines this method, so it always shows up as its own frame in stack
@@ -188,7 +188,7 @@ namespace SydeMex.WinForms.Grid
 			TS.Background = SystemColors.Control;
 			TS.BorderColor = SystemColors.ActiveBorder;
 			TS.Decreases = new Padding(0);
-			TS.FillType = TFillType.ByColor;
+			TS.FillType = TFillType.gtUsual;
 			// The last argument is the GDI character-set byte taken by this Font constructor.
 			// Every 8.25-point font in this method passes the same value. Each call creates a
 			// separate Font, which holds a GDI handle, so no two slots share a font.
@@ -223,7 +223,7 @@ namespace SydeMex.WinForms.Grid
 			TS_2.Background = SystemColors.Control;
 			TS_2.BorderColor = SystemColors.ActiveBorder;
 			TS_2.Decreases = new Padding(0);
-			TS_2.FillType = TFillType.ByColor;
+			TS_2.FillType = TFillType.gtUsual;
 			TS_2.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, (Byte)(204));
 			TS_2.ForeColor = SystemColors.WindowText;
 			TS_2.Gradient.Colors = new Color[] { Color.Transparent, Color.Transparent};
@@ -245,7 +245,7 @@ namespace SydeMex.WinForms.Grid
 			TS_4.Background = SystemColors.Control;
 			TS_4.BorderColor = SystemColors.ActiveBorder;
 			TS_4.Decreases = new Padding(0);
-			TS_4.FillType = TFillType.ByColor;
+			TS_4.FillType = TFillType.gtUsual;
 			TS_4.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, (Byte)(204));
 			TS_4.ForeColor = SystemColors.WindowText;
 			TS_4.Gradient.Colors = new Color[] { Color.Transparent, Color.Transparent};
@@ -269,7 +269,7 @@ namespace SydeMex.WinForms.Grid
 			TS_6.Background = SystemColors.Control;
 			TS_6.BorderColor = SystemColors.ActiveBorder;
 			TS_6.Decreases = new Padding(0);
-			TS_6.FillType = TFillType.ByColor;
+			TS_6.FillType = TFillType.gtUsual;
 			TS_6.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, (Byte)(204));
 			TS_6.ForeColor = SystemColors.WindowText;
 			TS_6.Gradient.Colors = new Color[] { Color.Transparent, Color.Transparent};
@@ -291,7 +291,7 @@ namespace SydeMex.WinForms.Grid
 			TS_8.Background = SystemColors.Control;
 			TS_8.BorderColor = SystemColors.ActiveBorder;
 			TS_8.Decreases = new Padding(0);
-			TS_8.FillType = TFillType.ByColor;
+			TS_8.FillType = TFillType.gtUsual;
 			TS_8.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, (Byte)(204));
 			TS_8.ForeColor = SystemColors.WindowText;
 			TS_8.Gradient.Colors = new Color[] { Color.Transparent, Color.Transparent};
@@ -313,7 +313,7 @@ namespace SydeMex.WinForms.Grid
 			TS_10.Background = SystemColors.Control;
 			TS_10.BorderColor = SystemColors.ActiveBorder;
 			TS_10.Decreases = new Padding(0);
-			TS_10.FillType = TFillType.ByColor;
+			TS_10.FillType = TFillType.gtUsual;
 			TS_10.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, (Byte)(204));
 			TS_10.ForeColor = SystemColors.WindowText;
 			TS_10.Gradient.Colors = new Color[] { Color.Transparent, Color.Transparent};
@@ -335,7 +335,7 @@ namespace SydeMex.WinForms.Grid
 			TS_12.Background = SystemColors.Control;
 			TS_12.BorderColor = SystemColors.ActiveBorder;
 			TS_12.Decreases = new Padding(0);
-			TS_12.FillType = TFillType.ByColor;
+			TS_12.FillType = TFillType.gtUsual;
 			TS_12.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, (Byte)(204));
 			TS_12.ForeColor = SystemColors.WindowText;
 			TS_12.Gradient.Colors = new Color[] { Color.Transparent, Color.Transparent};
@@ -357,7 +357,7 @@ namespace SydeMex.WinForms.Grid
 			TS_14.Background = SystemColors.Control;
 			TS_14.BorderColor = SystemColors.ActiveBorder;
 			TS_14.Decreases = new Padding(0);
-			TS_14.FillType = TFillType.ByColor;
+			TS_14.FillType = TFillType.gtUsual;
 			TS_14.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, (Byte)(204));
 			TS_14.ForeColor = SystemColors.WindowText;
 			TS_14.Gradient.Colors = new Color[] { Color.Transparent, Color.Transparent};
@@ -379,7 +379,7 @@ namespace SydeMex.WinForms.Grid
 			TS_16.Background = SystemColors.Control;
 			TS_16.BorderColor = SystemColors.ActiveBorder;
 			TS_16.Decreases = new Padding(0);
-			TS_16.FillType = TFillType.ByColor;
+			TS_16.FillType = TFillType.gtUsual;
 			TS_16.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, (Byte)(204));
 			TS_16.ForeColor = SystemColors.WindowText;
 			TS_16.Gradient.Colors = new Color[] { Color.Transparent, Color.Transparent};
@@ -404,7 +404,7 @@ namespace SydeMex.WinForms.Grid
 			TS_18.Background = SystemColors.Control;
 			TS_18.BorderColor = Color.DarkBlue;
 			TS_18.Decreases = new Padding(0);
-			TS_18.FillType = TFillType.ByGradient;
+			TS_18.FillType = TFillType.gtToBottom;
 			TS_18.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, (Byte)(204));
 			TS_18.ForeColor = SystemColors.WindowText;
 			TS_18.Gradient.Colors = new Color[] { Color.LightBlue, Color.DarkBlue};
@@ -428,7 +428,7 @@ namespace SydeMex.WinForms.Grid
 			S.OLAPControlSettings.ViewToolItemUnderMouse.Background = Color.Transparent;
 			S.OLAPControlSettings.ViewToolItemUnderMouse.BorderColor = Color.Transparent;
 			S.OLAPControlSettings.ViewToolItemUnderMouse.Decreases = new Padding(0);
-			S.OLAPControlSettings.ViewToolItemUnderMouse.FillType = TFillType.ByColor;
+			S.OLAPControlSettings.ViewToolItemUnderMouse.FillType = TFillType.gtUsual;
 			S.OLAPControlSettings.ViewToolItemUnderMouse.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, (Byte)(204));
 			S.OLAPControlSettings.ViewToolItemUnderMouse.ForeColor = Color.Transparent;
 			S.OLAPControlSettings.ViewToolItemUnderMouse.Gradient.Colors = new Color[] { Color.Transparent, Color.Transparent};
@@ -443,7 +443,7 @@ namespace SydeMex.WinForms.Grid
 			S.OLAPControlSettings.ViewToolItemUnderMouse.OutingLight.Positions = new float[] {0.0F, 1.0F};
 			// With SelectMode ByNone and transparent colours throughout, hovering a view tool item
 			// changes nothing that can be seen.
-			S.OLAPControlSettings.ViewToolItemUnderMouse.SelectMode = TSelectMode.ByNone;
+			S.OLAPControlSettings.ViewToolItemUnderMouse.SelectMode = TSelectMode.None;
 			S.OLAPControlSettings.ViewToolItemUnderMouse.Shadow.Colors = new Color[] { Color.Empty, Color.Empty};
 			S.OLAPControlSettings.ViewToolItemUnderMouse.Shadow.Offset = new Point(0, 0);
 			S.OLAPControlSettings.ViewToolItemUnderMouse.Shadow.Positions = new float[] {0.0F, 1.0F};
@@ -463,7 +463,7 @@ namespace SydeMex.WinForms.Grid
 			TDOCS.Decreases = new Padding(2, 4, 2, 0);
 			// FillType is ByColor, so only Background is painted. The Gradient set just below is
 			// stored but not used while this fill type stays in place.
-			TDOCS.FillType = TFillType.ByColor;
+			TDOCS.FillType = TFillType.gtUsual;
 			TDOCS.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, (Byte)(204));
 			TDOCS.ForeColor = Color.FromArgb(((Byte)(0)), ((Byte)(0)), ((Byte)(0)));
 			TDOCS.Gradient.Colors = new Color[] { Color.FromArgb(((Byte)(141)), ((Byte)(207)), ((Byte)(251))), Color.FromArgb(((Byte)(215)), ((Byte)(219)), ((Byte)(223)))};
@@ -493,7 +493,7 @@ namespace SydeMex.WinForms.Grid
 			TDOCS_2.Background = Color.FromArgb(((Byte)(53)), ((Byte)(67)), ((Byte)(116)));
 			TDOCS_2.BorderColor = Color.FromArgb(((Byte)(212)), ((Byte)(208)), ((Byte)(200)));
 			TDOCS_2.Decreases = new Padding(2, 4, 2, 0);
-			TDOCS_2.FillType = TFillType.ByColor;
+			TDOCS_2.FillType = TFillType.gtUsual;
 			TDOCS_2.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, (Byte)(204));
 			TDOCS_2.ForeColor = Color.FromArgb(((Byte)(0)), ((Byte)(0)), ((Byte)(0)));
 			TDOCS_2.Gradient.Colors = new Color[] { Color.FromArgb(((Byte)(141)), ((Byte)(207)), ((Byte)(251))), Color.FromArgb(((Byte)(215)), ((Byte)(219)), ((Byte)(223)))};
@@ -518,7 +518,7 @@ namespace SydeMex.WinForms.Grid
 			TS_28.Background = Color.FromArgb(((Byte)(236)), ((Byte)(233)), ((Byte)(216)));
 			TS_28.BorderColor = Color.FromArgb(((Byte)(212)), ((Byte)(208)), ((Byte)(200)));
 			TS_28.Decreases = new Padding(0, 0, 0, 0);
-			TS_28.FillType = TFillType.ByGradient;
+			TS_28.FillType = TFillType.gtToBottom;
 			TS_28.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, (Byte)(204));
 			TS_28.ForeColor = Color.FromArgb(((Byte)(0)), ((Byte)(0)), ((Byte)(0)));
 			TS_28.Gradient.Colors = new Color[] { Color.FromArgb(((Byte)(141)), ((Byte)(207)), ((Byte)(251))), Color.FromArgb(((Byte)(215)), ((Byte)(219)), ((Byte)(223)))};
@@ -543,7 +543,7 @@ namespace SydeMex.WinForms.Grid
 			TS_30.Background = Color.FromArgb(((Byte)(53)), ((Byte)(67)), ((Byte)(116)));
 			TS_30.BorderColor = Color.FromArgb(((Byte)(53)), ((Byte)(67)), ((Byte)(116)));
 			TS_30.Decreases = new Padding(0, 0, 0, 0);
-			TS_30.FillType = TFillType.ByColor;
+			TS_30.FillType = TFillType.gtUsual;
 			TS_30.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, (Byte)(204));
 			TS_30.ForeColor = Color.FromArgb(((Byte)(0)), ((Byte)(0)), ((Byte)(0)));
 			TS_30.Gradient.Colors = new Color[] { Color.FromArgb(((Byte)(141)), ((Byte)(207)), ((Byte)(251))), Color.FromArgb(((Byte)(215)), ((Byte)(219)), ((Byte)(223)))};
@@ -566,7 +566,7 @@ namespace SydeMex.WinForms.Grid
 			((TOLAPDockSettings)((TSettingsAll)S).OLAPDockSettings).MouseOverView.Background = Color.FromArgb(((Byte)(236)), ((Byte)(233)), ((Byte)(216)));
 			((TOLAPDockSettings)((TSettingsAll)S).OLAPDockSettings).MouseOverView.BorderColor = Color.FromArgb(((Byte)(212)), ((Byte)(208)), ((Byte)(200)));
 			((TOLAPDockSettings)((TSettingsAll)S).OLAPDockSettings).MouseOverView.Decreases = new Padding(0, 0, 0, 0);
-			((TOLAPDockSettings)((TSettingsAll)S).OLAPDockSettings).MouseOverView.FillType = TFillType.ByColor;
+			((TOLAPDockSettings)((TSettingsAll)S).OLAPDockSettings).MouseOverView.FillType = TFillType.gtUsual;
 			((TOLAPDockSettings)((TSettingsAll)S).OLAPDockSettings).MouseOverView.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, (Byte)(204));
 			((TOLAPDockSettings)((TSettingsAll)S).OLAPDockSettings).MouseOverView.ForeColor = Color.FromArgb(((Byte)(0)), ((Byte)(0)), ((Byte)(0)));
 			((TOLAPDockSettings)((TSettingsAll)S).OLAPDockSettings).MouseOverView.Gradient.Colors = new Color[] { Color.FromArgb(((Byte)(0)), ((Byte)(255)), ((Byte)(255)), ((Byte)(255))), Color.FromArgb(((Byte)(0)), ((Byte)(255)), ((Byte)(255)), ((Byte)(255)))};
@@ -581,7 +581,7 @@ namespace SydeMex.WinForms.Grid
 			Color.FromArgb(((Byte)(0)), ((Byte)(0)), ((Byte)(0)), ((Byte)(0)))};
 			((TOLAPDockSettings)((TSettingsAll)S).OLAPDockSettings).MouseOverView.OutingLight.Offset = new Point(0, 0);
 			((TOLAPDockSettings)((TSettingsAll)S).OLAPDockSettings).MouseOverView.OutingLight.Positions = new float[] {0.0F, 1.0F};
-			((TOLAPDockSettings)((TSettingsAll)S).OLAPDockSettings).MouseOverView.SelectMode = TSelectMode.ByNone;
+			((TOLAPDockSettings)((TSettingsAll)S).OLAPDockSettings).MouseOverView.SelectMode = TSelectMode.None;
 			((TOLAPDockSettings)((TSettingsAll)S).OLAPDockSettings).MouseOverView.Shadow.Colors = new Color[] { Color.Empty, Color.Empty};
 			((TOLAPDockSettings)((TSettingsAll)S).OLAPDockSettings).MouseOverView.Shadow.Offset = new Point(0, 0);
 			((TOLAPDockSettings)((TSettingsAll)S).OLAPDockSettings).MouseOverView.Shadow.Positions = new float[] {0.0F, 1.0F};
@@ -598,7 +598,7 @@ namespace SydeMex.WinForms.Grid
 			// Decreases here are left 0, top 0, right 1, bottom 1. This trims only the right and
 			// bottom edges of the painted area.
 			TPCS.Decreases = new Padding(0, 0, 1, 1);
-			TPCS.FillType = TFillType.ByGradient;
+			TPCS.FillType = TFillType.gtToBottom;
 			TPCS.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, (Byte)(204));
 			TPCS.ForeColor = Color.FromArgb(((Byte)(0)), ((Byte)(0)), ((Byte)(64)));
 			TPCS.Gradient.Colors = new Color[] { Color.FromArgb(((Byte)(252)), ((Byte)(240)), ((Byte)(199))), Color.FromArgb(((Byte)(241)), ((Byte)(190)), ((Byte)(130))), Color.FromArgb(((Byte)(236)), ((Byte)(169)), ((Byte)(82))), Color.FromArgb(((Byte)(247)), ((Byte)(186)), ((Byte)(125)))};
@@ -630,7 +630,7 @@ namespace SydeMex.WinForms.Grid
 			TPCS2.BorderColor = Color.FromArgb(((Byte)(128)), ((Byte)(128)), ((Byte)(128)));
 			TPCS2.BottomPadding = 0;
 			TPCS2.Decreases = new Padding(0, 0, 0, 0);
-			TPCS2.FillType = TFillType.ByGradient;
+			TPCS2.FillType = TFillType.gtToBottom;
 			TPCS2.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, (Byte)(204));
 			TPCS2.ForeColor = Color.FromArgb(((Byte)(0)), ((Byte)(0)), ((Byte)(0)));
 			TPCS2.Gradient.Colors = new Color[] { Color.FromArgb(((Byte)(195)), ((Byte)(207)), ((Byte)(255))), Color.FromArgb(((Byte)(108)), ((Byte)(120)), ((Byte)(168))), Color.FromArgb(((Byte)(85)), ((Byte)(96)), ((Byte)(140))), Color.FromArgb(((Byte)(117)), ((Byte)(129)), ((Byte)(178)))};
@@ -662,7 +662,7 @@ namespace SydeMex.WinForms.Grid
 			TPSS.Background = Color.FromArgb(((Byte)(53)), ((Byte)(67)), ((Byte)(116)));
 			TPSS.BorderColor = Color.FromArgb(((Byte)(212)), ((Byte)(208)), ((Byte)(200)));
 			TPSS.Decreases = new Padding(0, 0, 0, 0);
-			TPSS.FillType = TFillType.ByColor;
+			TPSS.FillType = TFillType.gtUsual;
 			TPSS.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, (Byte)(204));
 			TPSS.ForeColor = Color.FromArgb(((Byte)(0)), ((Byte)(0)), ((Byte)(0)));
 			TPSS.Gradient.Colors = new Color[] { Color.FromArgb(((Byte)(141)), ((Byte)(207)), ((Byte)(251))), Color.FromArgb(((Byte)(215)), ((Byte)(219)), ((Byte)(223)))};
@@ -687,7 +687,7 @@ namespace SydeMex.WinForms.Grid
 			TS_38.Background = Color.FromArgb(((Byte)(23)), ((Byte)(37)), ((Byte)(86)));
 			TS_38.BorderColor = Color.FromArgb(((Byte)(212)), ((Byte)(208)), ((Byte)(200)));
 			TS_38.Decreases = new Padding(0, 0, 0, 0);
-			TS_38.FillType = TFillType.ByColor;
+			TS_38.FillType = TFillType.gtUsual;
 			TS_38.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, (Byte)(204));
 			TS_38.ForeColor = Color.FromArgb(((Byte)(0)), ((Byte)(0)), ((Byte)(0)));
 			TS_38.Gradient.Colors = new Color[] { Color.FromArgb(((Byte)(141)), ((Byte)(207)), ((Byte)(251))), Color.FromArgb(((Byte)(215)), ((Byte)(219)), ((Byte)(223)))};
@@ -720,7 +720,7 @@ namespace SydeMex.WinForms.Grid
 			// 5, so an inactive tab is drawn 2 pixels shorter at both top and bottom than the
 			// active tab.
 			TPANEL.Decreases = new Padding(1, 0, 1, 3);
-			TPANEL.FillType = TFillType.ByGradient;
+			TPANEL.FillType = TFillType.gtToBottom;
 			TPANEL.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, (Byte)(204));
 			TPANEL.ForeColor = Color.FromArgb(((Byte)(0)), ((Byte)(0)), ((Byte)(0)));
 			TPANEL.Gradient.Colors = new Color[] { Color.FromArgb(((Byte)(216)), ((Byte)(228)), ((Byte)(248))), Color.FromArgb(((Byte)(53)), ((Byte)(67)), ((Byte)(116)))};
@@ -750,7 +750,7 @@ namespace SydeMex.WinForms.Grid
 			TPANEL2.Background = Color.FromArgb(((Byte)(53)), ((Byte)(67)), ((Byte)(116)));
 			TPANEL2.BorderColor = Color.FromArgb(((Byte)(0)), ((Byte)(255)), ((Byte)(255)), ((Byte)(255)));
 			TPANEL2.Decreases = new Padding(1, 2, 1, 5);
-			TPANEL2.FillType = TFillType.ByColor;
+			TPANEL2.FillType = TFillType.gtUsual;
 			TPANEL2.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, (Byte)(204));
 			TPANEL2.ForeColor = Color.FromArgb(((Byte)(255)), ((Byte)(255)), ((Byte)(255)));
 			TPANEL2.Gradient.Colors = new Color[] { Color.FromArgb(((Byte)(141)), ((Byte)(207)), ((Byte)(251))), Color.FromArgb(((Byte)(215)), ((Byte)(219)), ((Byte)(223)))};
@@ -775,7 +775,7 @@ namespace SydeMex.WinForms.Grid
 			HIDEBUTTON.Background = Color.FromArgb(((Byte)(236)), ((Byte)(233)), ((Byte)(216)));
 			HIDEBUTTON.BorderColor = Color.FromArgb(((Byte)(128)), ((Byte)(128)), ((Byte)(128)));
 			HIDEBUTTON.Decreases = new Padding(1, 1, 1, 2);
-			HIDEBUTTON.FillType = TFillType.ByGradient;
+			HIDEBUTTON.FillType = TFillType.gtToBottom;
 			// This is the only font in the method measured in GraphicsUnit.World. Its 11-unit size
 			// therefore follows the Graphics transform rather than a fixed point size, so it
 			// scales differently from the 8.25-point fonts.
@@ -815,7 +815,7 @@ namespace SydeMex.WinForms.Grid
 			TS_45.Background = Color.FromArgb(((Byte)(255)), ((Byte)(255)), ((Byte)(255)));
 			TS_45.BorderColor = Color.FromArgb(((Byte)(172)), ((Byte)(168)), ((Byte)(153)));
 			TS_45.Decreases = new Padding(0, 0, 0, 0);
-			TS_45.FillType = TFillType.ByColor;
+			TS_45.FillType = TFillType.gtUsual;
 			TS_45.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, (Byte)(204));
 			TS_45.ForeColor = Color.FromArgb(((Byte)(0)), ((Byte)(0)), ((Byte)(0)));
 			TS_45.Gradient.Colors = new Color[] { Color.FromArgb(((Byte)(61)), ((Byte)(149)), ((Byte)(255))), Color.FromArgb(((Byte)(157)), ((Byte)(185)), ((Byte)(235)))};
@@ -842,7 +842,7 @@ namespace SydeMex.WinForms.Grid
 			TS_50.Background = Color.FromArgb(((Byte)(255)), ((Byte)(238)), ((Byte)(194)));
 			TS_50.BorderColor = Color.FromArgb(((Byte)(212)), ((Byte)(208)), ((Byte)(200)));
 			TS_50.Decreases = new Padding(0, 0, 0, 0);
-			TS_50.FillType = TFillType.ByColor;
+			TS_50.FillType = TFillType.gtUsual;
 			TS_50.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, (Byte)(204));
 			TS_50.ForeColor = Color.FromArgb(((Byte)(0)), ((Byte)(0)), ((Byte)(0)));
 			TS_50.Gradient.Colors = new Color[] { Color.FromArgb(((Byte)(61)), ((Byte)(149)), ((Byte)(255))), Color.FromArgb(((Byte)(157)), ((Byte)(185)), ((Byte)(235)))};
@@ -866,7 +866,7 @@ namespace SydeMex.WinForms.Grid
 			TS_52.BorderColor = Color.FromArgb(((Byte)(100)), ((Byte)(120)), ((Byte)(155)));
 			TS_52.Decreases = new Padding(0, 0, 0, 0);
 			// FillType ByFigure is used only by CellGroupSettings in this method.
-			TS_52.FillType = TFillType.ByFigure;
+			TS_52.FillType = TFillType.gtCenterToEdge;
 			TS_52.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, (Byte)(204));
 			TS_52.ForeColor = Color.FromArgb(((Byte)(0)), ((Byte)(0)), ((Byte)(0)));
 			TS_52.Gradient.Colors = new Color[] { Color.FromArgb(((Byte)(119)), ((Byte)(136)), ((Byte)(153))), Color.FromArgb(((Byte)(220)), ((Byte)(220)), ((Byte)(220)))};
@@ -897,7 +897,7 @@ namespace SydeMex.WinForms.Grid
 			// Decreases of 1 on every side shrink the painted area by 2 pixels in each dimension.
 			// For example, a 100×20 cell is filled as 98×18.
 			TS_54.Decreases = new Padding(1, 1, 1, 1);
-			TS_54.FillType = TFillType.ByGradient;
+			TS_54.FillType = TFillType.gtToBottom;
 			TS_54.Font = new Font("Microsoft Sans Serif", 9F, FontStyle.Bold);
 			TS_54.ForeColor = Color.FromArgb(((Byte)(23)), ((Byte)(37)), ((Byte)(86)));
 			TS_54.Gradient.Colors = new Color[] { Color.FromArgb(((Byte)(100)), ((Byte)(110)), ((Byte)(140))), Color.FromArgb(((Byte)(255)), ((Byte)(255)), ((Byte)(255)))};
@@ -920,7 +920,7 @@ namespace SydeMex.WinForms.Grid
 			TS_56.Background = Color.FromArgb(((Byte)(70)), ((Byte)(80)), ((Byte)(120)));
 			TS_56.BorderColor = Color.FromArgb(((Byte)(100)), ((Byte)(110)), ((Byte)(140)));
 			TS_56.Decreases = new Padding(0, 0, 0, 0);
-			TS_56.FillType = TFillType.ByColor;
+			TS_56.FillType = TFillType.gtUsual;
 			TS_56.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, (Byte)(204));
 			// Member cells use light text (176, 196, 222) on a dark background (70, 80, 120),
 			// reversing the dark-on-light look of the data cells.
@@ -950,7 +950,7 @@ namespace SydeMex.WinForms.Grid
 			TS_58.Decreases = new Padding(0, 0, 0, 0);
 			// The member-total gradient runs from white at 0.0 to (100, 110, 140) at 1.0, the same
 			// colour as its border.
-			TS_58.FillType = TFillType.ByGradient;
+			TS_58.FillType = TFillType.gtToBottom;
 			TS_58.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, (Byte)(204));
 			TS_58.ForeColor = Color.FromArgb(((Byte)(0)), ((Byte)(0)), ((Byte)(0)));
 			TS_58.Gradient.Colors = new Color[] { Color.FromArgb(((Byte)(255)), ((Byte)(255)), ((Byte)(255))), Color.FromArgb(((Byte)(100)), ((Byte)(110)), ((Byte)(140)))};
@@ -980,7 +980,7 @@ namespace SydeMex.WinForms.Grid
 			TSS.Background = Color.FromArgb(((Byte)(0)), ((Byte)(255)), ((Byte)(255)), ((Byte)(255)));
 			TSS.BorderColor = Color.FromArgb(((Byte)(0)), ((Byte)(255)), ((Byte)(255)), ((Byte)(255)));
 			TSS.Decreases = new Padding(0, 0, 0, 0);
-			TSS.FillType = TFillType.ByColor;
+			TSS.FillType = TFillType.gtUsual;
 			TSS.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, (Byte)(204));
 			TSS.ForeColor = Color.FromArgb(((Byte)(0)), ((Byte)(255)), ((Byte)(255)), ((Byte)(255)));
 			TSS.Gradient.Colors = new Color[] { Color.FromArgb(((Byte)(0)), ((Byte)(255)), ((Byte)(255)), ((Byte)(255))), Color.FromArgb(((Byte)(0)), ((Byte)(255)), ((Byte)(255)), ((Byte)(255)))};
@@ -995,7 +995,7 @@ namespace SydeMex.WinForms.Grid
 			Color.FromArgb(((Byte)(0)), ((Byte)(0)), ((Byte)(0)), ((Byte)(0)))};
 			TSS.OutingLight.Offset = new Point(0, 0);
 			TSS.OutingLight.Positions = new float[] {0.0F, 1.0F};
-			TSS.SelectMode = TSelectMode.ByNone;
+			TSS.SelectMode = TSelectMode.None;
 			TSS.Shadow.Colors = new Color[] { Color.Empty, Color.Empty};
 			TSS.Shadow.Offset = new Point(0, 0);
 			TSS.Shadow.Positions = new float[] {0.0F, 1.0F};
@@ -1009,7 +1009,7 @@ namespace SydeMex.WinForms.Grid
 			// Decreases are right 1 and bottom 1, so the hover fill stops 1 pixel short of the
 			// right and bottom cell edges.
 			TSS_2.Decreases = new Padding(0, 0, 1, 1);
-			TSS_2.FillType = TFillType.ByColor;
+			TSS_2.FillType = TFillType.gtUsual;
 			TSS_2.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, (Byte)(204));
 			TSS_2.ForeColor = Color.FromArgb(((Byte)(235)), ((Byte)(236)), ((Byte)(253)));
 			TSS_2.Gradient.Colors = new Color[] { Color.FromArgb(((Byte)(0)), ((Byte)(255)), ((Byte)(255)), ((Byte)(255))), Color.FromArgb(((Byte)(0)), ((Byte)(255)), ((Byte)(255)), ((Byte)(255)))};
@@ -1026,7 +1026,7 @@ namespace SydeMex.WinForms.Grid
 			TSS_2.OutingLight.Offset = new Point(0, 0);
 			TSS_2.OutingLight.Positions = new float[] {0.0F, 1.0F};
 			TSS_2.OutingLight.WidthPixel = 2;
-			TSS_2.SelectMode = TSelectMode.ByTransparency;
+			TSS_2.SelectMode = TSelectMode.UseSize;
 			TSS_2.Shadow.Colors = new Color[] { Color.Empty, Color.Empty};
 			TSS_2.Shadow.Offset = new Point(0, 0);
 			TSS_2.Shadow.Positions = new float[] {0.0F, 1.0F};
@@ -1039,7 +1039,7 @@ namespace SydeMex.WinForms.Grid
 			// Decreases are left 0, top 1, right 1, bottom 1, so this fill leaves the left edge of
 			// the cell untrimmed.
 			TSS_4.Decreases = new Padding(0, 1, 1, 1);
-			TSS_4.FillType = TFillType.ByColor;
+			TSS_4.FillType = TFillType.gtUsual;
 			TSS_4.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, (Byte)(204));
 			TSS_4.ForeColor = Color.FromArgb(((Byte)(0)), ((Byte)(255)), ((Byte)(255)), ((Byte)(255)));
 			TSS_4.Gradient.Colors = new Color[] { Color.FromArgb(((Byte)(0)), ((Byte)(255)), ((Byte)(255)), ((Byte)(255))), Color.FromArgb(((Byte)(0)), ((Byte)(255)), ((Byte)(255)), ((Byte)(255)))};
@@ -1054,7 +1054,7 @@ namespace SydeMex.WinForms.Grid
 			Color.FromArgb(((Byte)(0)), ((Byte)(0)), ((Byte)(0)), ((Byte)(0)))};
 			TSS_4.OutingLight.Offset = new Point(0, 0);
 			TSS_4.OutingLight.Positions = new float[] {0.0F, 1.0F};
-			TSS_4.SelectMode = TSelectMode.ByTransparency;
+			TSS_4.SelectMode = TSelectMode.UseSize;
 			TSS_4.Shadow.Colors = new Color[] { Color.Empty, Color.Empty};
 			TSS_4.Shadow.Offset = new Point(0, 0);
 			TSS_4.Shadow.Positions = new float[] {0.0F, 1.0F};
@@ -1069,7 +1069,7 @@ namespace SydeMex.WinForms.Grid
 			TSS_6.Background = Color.FromArgb(((Byte)(255)), ((Byte)(192)), ((Byte)(128)));
 			TSS_6.BorderColor = Color.FromArgb(((Byte)(0)), ((Byte)(0)), ((Byte)(0)));
 			TSS_6.Decreases = new Padding(1, 1, 1, 1);
-			TSS_6.FillType = TFillType.ByColor;
+			TSS_6.FillType = TFillType.gtUsual;
 			TSS_6.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, (Byte)(204));
 			TSS_6.ForeColor = Color.FromArgb(((Byte)(0)), ((Byte)(255)), ((Byte)(255)), ((Byte)(255)));
 			TSS_6.Gradient.Colors = new Color[] { Color.FromArgb(((Byte)(0)), ((Byte)(255)), ((Byte)(255)), ((Byte)(255))), Color.FromArgb(((Byte)(0)), ((Byte)(255)), ((Byte)(255)), ((Byte)(255)))};
@@ -1084,7 +1084,7 @@ namespace SydeMex.WinForms.Grid
 			Color.FromArgb(((Byte)(0)), ((Byte)(0)), ((Byte)(0)), ((Byte)(0)))};
 			TSS_6.OutingLight.Offset = new Point(0, 0);
 			TSS_6.OutingLight.Positions = new float[] {0.0F, 1.0F};
-			TSS_6.SelectMode = TSelectMode.ByTransparency;
+			TSS_6.SelectMode = TSelectMode.UseSize;
 			TSS_6.Shadow.Colors = new Color[] { Color.Empty, Color.Empty};
 			TSS_6.Shadow.Offset = new Point(0, 0);
 			TSS_6.Shadow.Positions = new float[] {0.0F, 1.0F};
@@ -1098,7 +1098,7 @@ namespace SydeMex.WinForms.Grid
 			TS_66.Background = Color.FromArgb(((Byte)(151)), ((Byte)(170)), ((Byte)(200)));
 			TS_66.BorderColor = Color.FromArgb(((Byte)(66)), ((Byte)(80)), ((Byte)(127)));
 			TS_66.Decreases = new Padding(1, 1, 1, 1);
-			TS_66.FillType = TFillType.ByGradient;
+			TS_66.FillType = TFillType.gtToBottom;
 			TS_66.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, (Byte)(204));
 			TS_66.ForeColor = Color.FromArgb(((Byte)(0)), ((Byte)(0)), ((Byte)(0)));
 			TS_66.Gradient.Colors = new Color[] { Color.FromArgb(((Byte)(119)), ((Byte)(136)), ((Byte)(153))), Color.FromArgb(((Byte)(220)), ((Byte)(220)), ((Byte)(220)))};
@@ -1127,7 +1127,7 @@ namespace SydeMex.WinForms.Grid
 			TS_68.Background = Color.FromArgb(((Byte)(23)), ((Byte)(37)), ((Byte)(86)));
 			TS_68.BorderColor = Color.FromArgb(((Byte)(212)), ((Byte)(208)), ((Byte)(200)));
 			TS_68.Decreases = new Padding(0, 0, 0, 0);
-			TS_68.FillType = TFillType.ByColor;
+			TS_68.FillType = TFillType.gtUsual;
 			TS_68.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, (Byte)(204));
 			TS_68.ForeColor = Color.FromArgb(((Byte)(128)), ((Byte)(128)), ((Byte)(128)));
 			TS_68.Gradient.Colors = new Color[] { Color.FromArgb(((Byte)(0)), ((Byte)(255)), ((Byte)(255)), ((Byte)(255))), Color.FromArgb(((Byte)(0)), ((Byte)(255)), ((Byte)(255)), ((Byte)(255)))};
@@ -1153,7 +1153,7 @@ namespace SydeMex.WinForms.Grid
 			TS_70.Background = Color.FromArgb(((Byte)(236)), ((Byte)(233)), ((Byte)(216)));
 			TS_70.BorderColor = Color.FromArgb(((Byte)(66)), ((Byte)(80)), ((Byte)(127)));
 			TS_70.Decreases = new Padding(1, 1, 1, 1);
-			TS_70.FillType = TFillType.ByGradient;
+			TS_70.FillType = TFillType.gtToBottom;
 			TS_70.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, (Byte)(204));
 			TS_70.ForeColor = Color.FromArgb(((Byte)(0)), ((Byte)(0)), ((Byte)(0)));
 			TS_70.Gradient.Colors = new Color[] { Color.FromArgb(((Byte)(119)), ((Byte)(136)), ((Byte)(153))), Color.FromArgb(((Byte)(220)), ((Byte)(220)), ((Byte)(220)))};
@@ -1182,7 +1182,7 @@ namespace SydeMex.WinForms.Grid
 			TS_72.Background = Color.FromArgb(((Byte)(236)), ((Byte)(233)), ((Byte)(216)));
 			TS_72.BorderColor = Color.FromArgb(((Byte)(66)), ((Byte)(80)), ((Byte)(127)));
 			TS_72.Decreases = new Padding(1, 1, 1, 1);
-			TS_72.FillType = TFillType.ByGradient;
+			TS_72.FillType = TFillType.gtToBottom;
 			// This bold 8.25 font omits the unit and charset arguments, unlike the regular fonts
 			// around it.
 			TS_72.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold);
@@ -1220,7 +1220,7 @@ namespace SydeMex.WinForms.Grid
 			S.OLAPPivotAppearance.ViewDestinationDrag.Background = Color.FromArgb(((Byte)(73)), ((Byte)(87)), ((Byte)(136)));
 			S.OLAPPivotAppearance.ViewDestinationDrag.BorderColor = Color.FromArgb(((Byte)(73)), ((Byte)(87)), ((Byte)(136)));
 			S.OLAPPivotAppearance.ViewDestinationDrag.Decreases = new Padding(1, 1, 1, 1);
-			S.OLAPPivotAppearance.ViewDestinationDrag.FillType = TFillType.ByColor;
+			S.OLAPPivotAppearance.ViewDestinationDrag.FillType = TFillType.gtUsual;
 			S.OLAPPivotAppearance.ViewDestinationDrag.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, (Byte)(204));
 			S.OLAPPivotAppearance.ViewDestinationDrag.ForeColor = Color.FromArgb(((Byte)(0)), ((Byte)(0)), ((Byte)(0)));
 			S.OLAPPivotAppearance.ViewDestinationDrag.Gradient.Colors = new Color[] { Color.FromArgb(((Byte)(61)), ((Byte)(149)), ((Byte)(255))), Color.FromArgb(((Byte)(157)), ((Byte)(185)), ((Byte)(235)))};
@@ -1236,7 +1236,7 @@ namespace SydeMex.WinForms.Grid
 			Color.FromArgb(((Byte)(0)), ((Byte)(0)), ((Byte)(0)), ((Byte)(0)))};
 			S.OLAPPivotAppearance.ViewDestinationDrag.OutingLight.Offset = new Point(0, 0);
 			S.OLAPPivotAppearance.ViewDestinationDrag.OutingLight.Positions = new float[] {0.0F, 1.0F};
-			S.OLAPPivotAppearance.ViewDestinationDrag.SelectMode = TSelectMode.ByTransparency;
+			S.OLAPPivotAppearance.ViewDestinationDrag.SelectMode = TSelectMode.UseSize;
 			S.OLAPPivotAppearance.ViewDestinationDrag.Shadow.Colors = new Color[] { Color.Empty, Color.Empty};
 			S.OLAPPivotAppearance.ViewDestinationDrag.Shadow.Offset = new Point(0, 0);
 			S.OLAPPivotAppearance.ViewDestinationDrag.Shadow.Positions = new float[] {0.0F, 1.0F};
@@ -1246,7 +1246,7 @@ namespace SydeMex.WinForms.Grid
 			S.OLAPPivotAppearance.ViewNearMouse.Background = Color.FromArgb(((Byte)(255)), ((Byte)(224)), ((Byte)(192)));
 			S.OLAPPivotAppearance.ViewNearMouse.BorderColor = Color.FromArgb(((Byte)(255)), ((Byte)(224)), ((Byte)(192)));
 			S.OLAPPivotAppearance.ViewNearMouse.Decreases = new Padding(1, 1, 1, 1);
-			S.OLAPPivotAppearance.ViewNearMouse.FillType = TFillType.ByColor;
+			S.OLAPPivotAppearance.ViewNearMouse.FillType = TFillType.gtUsual;
 			S.OLAPPivotAppearance.ViewNearMouse.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, (Byte)(204));
 			S.OLAPPivotAppearance.ViewNearMouse.ForeColor = Color.FromArgb(((Byte)(0)), ((Byte)(0)), ((Byte)(128)));
 			S.OLAPPivotAppearance.ViewNearMouse.Gradient.Colors = new Color[] { Color.FromArgb(((Byte)(61)), ((Byte)(149)), ((Byte)(255))), Color.FromArgb(((Byte)(157)), ((Byte)(185)), ((Byte)(235)))};
@@ -1270,7 +1270,7 @@ namespace SydeMex.WinForms.Grid
 			S.OLAPPivotAppearance.ViewNearMouse.Radiuses.LeftTop = 7;
 			S.OLAPPivotAppearance.ViewNearMouse.Radiuses.RightBottom = 7;
 			S.OLAPPivotAppearance.ViewNearMouse.Radiuses.RightTop = 7;
-			S.OLAPPivotAppearance.ViewNearMouse.SelectMode = TSelectMode.ByTransparency;
+			S.OLAPPivotAppearance.ViewNearMouse.SelectMode = TSelectMode.UseSize;
 			S.OLAPPivotAppearance.ViewNearMouse.Shadow.Colors = new Color[] { Color.Empty, Color.Empty};
 			S.OLAPPivotAppearance.ViewNearMouse.Shadow.Offset = new Point(0, 0);
 			S.OLAPPivotAppearance.ViewNearMouse.Shadow.Positions = new float[] {0.0F, 1.0F};
@@ -1280,7 +1280,7 @@ namespace SydeMex.WinForms.Grid
 			S.OLAPPivotAppearance.ViewSeriesUnderMouse.Background = Color.FromArgb(((Byte)(0)), ((Byte)(255)), ((Byte)(255)), ((Byte)(255)));
 			S.OLAPPivotAppearance.ViewSeriesUnderMouse.BorderColor = Color.FromArgb(((Byte)(0)), ((Byte)(255)), ((Byte)(255)), ((Byte)(255)));
 			S.OLAPPivotAppearance.ViewSeriesUnderMouse.Decreases = new Padding(0, 0, 0, 0);
-			S.OLAPPivotAppearance.ViewSeriesUnderMouse.FillType = TFillType.ByColor;
+			S.OLAPPivotAppearance.ViewSeriesUnderMouse.FillType = TFillType.gtUsual;
 			S.OLAPPivotAppearance.ViewSeriesUnderMouse.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, (Byte)(204));
 			S.OLAPPivotAppearance.ViewSeriesUnderMouse.ForeColor = Color.FromArgb(((Byte)(0)), ((Byte)(255)), ((Byte)(255)), ((Byte)(255)));
 			S.OLAPPivotAppearance.ViewSeriesUnderMouse.Gradient.Colors = new Color[] { Color.FromArgb(((Byte)(0)), ((Byte)(255)), ((Byte)(255)), ((Byte)(255))), Color.FromArgb(((Byte)(0)), ((Byte)(255)), ((Byte)(255)), ((Byte)(255)))};
@@ -1295,7 +1295,7 @@ namespace SydeMex.WinForms.Grid
 			Color.FromArgb(((Byte)(0)), ((Byte)(0)), ((Byte)(0)), ((Byte)(0)))};
 			S.OLAPPivotAppearance.ViewSeriesUnderMouse.OutingLight.Offset = new Point(0, 0);
 			S.OLAPPivotAppearance.ViewSeriesUnderMouse.OutingLight.Positions = new float[] {0.0F, 1.0F};
-			S.OLAPPivotAppearance.ViewSeriesUnderMouse.SelectMode = TSelectMode.ByNone;
+			S.OLAPPivotAppearance.ViewSeriesUnderMouse.SelectMode = TSelectMode.None;
 			S.OLAPPivotAppearance.ViewSeriesUnderMouse.Shadow.Colors = new Color[] { Color.Empty, Color.Empty};
 			S.OLAPPivotAppearance.ViewSeriesUnderMouse.Shadow.Offset = new Point(0, 0);
 			S.OLAPPivotAppearance.ViewSeriesUnderMouse.Shadow.Positions = new float[] {0.0F, 1.0F};

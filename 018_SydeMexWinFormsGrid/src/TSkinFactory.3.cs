@@ -2,12 +2,11 @@ namespace SydeMex.WinForms.Grid
 {
   using System;
   using SydeMex.Common;
-  using SydeMex.WinForms.UI;
 
 	/// <summary>
 	/// Задает темы для <c>TOLAPGrid</c>
 	/// </summary>
-	internal partial class TSkinFactory : TSkinFactoryBase<TOLAPGrid, TSettingsFull> , IDisposable
+	internal partial class TSkinFactory : TSkinFactoryBase<TOLAPControlGeneral, TSettingsFull> , IDisposable
 	{
 
     /// <summary>
@@ -31,7 +30,7 @@ namespace SydeMex.WinForms.Grid
 			__result.OLAPControlSettings.AdditionalButtonHide.Background = System.Drawing.SystemColors.Control;
 			__result.OLAPControlSettings.AdditionalButtonHide.BorderColor = System.Drawing.SystemColors.ActiveBorder;
 			__result.OLAPControlSettings.AdditionalButtonHide.Decreases = new System.Windows.Forms.Padding(0);
-			__result.OLAPControlSettings.AdditionalButtonHide.FillType = TFillType.Solid;
+			__result.OLAPControlSettings.AdditionalButtonHide.FillType = TFillType.gtUsual;
 			// The last argument is the GDI character-set byte, passed through as is. The same font
 			// definition is repeated for almost every group. Each call creates a separate Font
 			// object, so changing one group's font does not affect the others.
@@ -73,7 +72,7 @@ namespace SydeMex.WinForms.Grid
 			__result.OLAPControlSettings.AdditionalButtonShow.Background = System.Drawing.SystemColors.Control;
 			__result.OLAPControlSettings.AdditionalButtonShow.BorderColor = System.Drawing.SystemColors.ActiveBorder;
 			__result.OLAPControlSettings.AdditionalButtonShow.Decreases = new System.Windows.Forms.Padding(0);
-			__result.OLAPControlSettings.AdditionalButtonShow.FillType = TFillType.Solid;
+			__result.OLAPControlSettings.AdditionalButtonShow.FillType = TFillType.gtUsual;
 			__result.OLAPControlSettings.AdditionalButtonShow.Font = new System.Drawing.Font("Microsoft Sans Serif", (float)8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(204));
 			__result.OLAPControlSettings.AdditionalButtonShow.ForeColor = System.Drawing.SystemColors.WindowText;
 			__result.OLAPControlSettings.AdditionalButtonShow.Gradient.Colors = new System.Drawing.Color[] {
@@ -102,7 +101,7 @@ namespace SydeMex.WinForms.Grid
 			__result.OLAPControlSettings.Control.Background = System.Drawing.SystemColors.Control;
 			__result.OLAPControlSettings.Control.BorderColor = System.Drawing.SystemColors.ActiveBorder;
 			__result.OLAPControlSettings.Control.Decreases = new System.Windows.Forms.Padding(0);
-			__result.OLAPControlSettings.Control.FillType = TFillType.Solid;
+			__result.OLAPControlSettings.Control.FillType = TFillType.gtUsual;
 			__result.OLAPControlSettings.Control.Font = new System.Drawing.Font("Microsoft Sans Serif", (float)8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(204));
 			__result.OLAPControlSettings.Control.ForeColor = System.Drawing.SystemColors.WindowText;
 			__result.OLAPControlSettings.Control.Gradient.Colors = new System.Drawing.Color[] {
@@ -131,7 +130,7 @@ namespace SydeMex.WinForms.Grid
 			__result.OLAPControlSettings.MenuToolButton.Background = System.Drawing.SystemColors.Control;
 			__result.OLAPControlSettings.MenuToolButton.BorderColor = System.Drawing.SystemColors.ActiveBorder;
 			__result.OLAPControlSettings.MenuToolButton.Decreases = new System.Windows.Forms.Padding(0);
-			__result.OLAPControlSettings.MenuToolButton.FillType = TFillType.Solid;
+			__result.OLAPControlSettings.MenuToolButton.FillType = TFillType.gtUsual;
 			__result.OLAPControlSettings.MenuToolButton.Font = new System.Drawing.Font("Microsoft Sans Serif", (float)8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(204));
 			__result.OLAPControlSettings.MenuToolButton.ForeColor = System.Drawing.SystemColors.WindowText;
 			__result.OLAPControlSettings.MenuToolButton.Gradient.Colors = new System.Drawing.Color[] {
@@ -160,7 +159,7 @@ namespace SydeMex.WinForms.Grid
 			__result.OLAPControlSettings.MenuToolDropDown.Background = System.Drawing.SystemColors.Control;
 			__result.OLAPControlSettings.MenuToolDropDown.BorderColor = System.Drawing.SystemColors.ActiveBorder;
 			__result.OLAPControlSettings.MenuToolDropDown.Decreases = new System.Windows.Forms.Padding(0);
-			__result.OLAPControlSettings.MenuToolDropDown.FillType = TFillType.Solid;
+			__result.OLAPControlSettings.MenuToolDropDown.FillType = TFillType.gtUsual;
 			__result.OLAPControlSettings.MenuToolDropDown.Font = new System.Drawing.Font("Microsoft Sans Serif", (float)8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(204));
 			__result.OLAPControlSettings.MenuToolDropDown.ForeColor = System.Drawing.SystemColors.WindowText;
 			__result.OLAPControlSettings.MenuToolDropDown.Gradient.Colors = new System.Drawing.Color[] {
@@ -189,7 +188,7 @@ namespace SydeMex.WinForms.Grid
 			__result.OLAPControlSettings.MenuToolItem.Background = System.Drawing.SystemColors.Control;
 			__result.OLAPControlSettings.MenuToolItem.BorderColor = System.Drawing.SystemColors.ActiveBorder;
 			__result.OLAPControlSettings.MenuToolItem.Decreases = new System.Windows.Forms.Padding(0);
-			__result.OLAPControlSettings.MenuToolItem.FillType = TFillType.Solid;
+			__result.OLAPControlSettings.MenuToolItem.FillType = TFillType.gtUsual;
 			__result.OLAPControlSettings.MenuToolItem.Font = new System.Drawing.Font("Microsoft Sans Serif", (float)8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(204));
 			__result.OLAPControlSettings.MenuToolItem.ForeColor = System.Drawing.SystemColors.WindowText;
 			__result.OLAPControlSettings.MenuToolItem.Gradient.Colors = new System.Drawing.Color[] {
@@ -218,7 +217,7 @@ namespace SydeMex.WinForms.Grid
 			__result.OLAPControlSettings.MenuToolItemForImage.Background = System.Drawing.SystemColors.Control;
 			__result.OLAPControlSettings.MenuToolItemForImage.BorderColor = System.Drawing.SystemColors.ActiveBorder;
 			__result.OLAPControlSettings.MenuToolItemForImage.Decreases = new System.Windows.Forms.Padding(0);
-			__result.OLAPControlSettings.MenuToolItemForImage.FillType = TFillType.Solid;
+			__result.OLAPControlSettings.MenuToolItemForImage.FillType = TFillType.gtUsual;
 			__result.OLAPControlSettings.MenuToolItemForImage.Font = new System.Drawing.Font("Microsoft Sans Serif", (float)8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(204));
 			__result.OLAPControlSettings.MenuToolItemForImage.ForeColor = System.Drawing.SystemColors.WindowText;
 			__result.OLAPControlSettings.MenuToolItemForImage.Gradient.Colors = new System.Drawing.Color[] {
@@ -247,7 +246,7 @@ namespace SydeMex.WinForms.Grid
 			__result.OLAPControlSettings.MenuToolStrip.Background = System.Drawing.SystemColors.Control;
 			__result.OLAPControlSettings.MenuToolStrip.BorderColor = System.Drawing.SystemColors.ActiveBorder;
 			__result.OLAPControlSettings.MenuToolStrip.Decreases = new System.Windows.Forms.Padding(0);
-			__result.OLAPControlSettings.MenuToolStrip.FillType = TFillType.Solid;
+			__result.OLAPControlSettings.MenuToolStrip.FillType = TFillType.gtUsual;
 			__result.OLAPControlSettings.MenuToolStrip.Font = new System.Drawing.Font("Microsoft Sans Serif", (float)8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(204));
 			__result.OLAPControlSettings.MenuToolStrip.ForeColor = System.Drawing.SystemColors.WindowText;
 			__result.OLAPControlSettings.MenuToolStrip.Gradient.Colors = new System.Drawing.Color[] {
@@ -276,7 +275,7 @@ namespace SydeMex.WinForms.Grid
 			__result.OLAPControlSettings.TrackBar.Background = System.Drawing.SystemColors.Control;
 			__result.OLAPControlSettings.TrackBar.BorderColor = System.Drawing.SystemColors.ActiveBorder;
 			__result.OLAPControlSettings.TrackBar.Decreases = new System.Windows.Forms.Padding(0);
-			__result.OLAPControlSettings.TrackBar.FillType = TFillType.Solid;
+			__result.OLAPControlSettings.TrackBar.FillType = TFillType.gtUsual;
 			__result.OLAPControlSettings.TrackBar.Font = new System.Drawing.Font("Microsoft Sans Serif", (float)8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(204));
 			__result.OLAPControlSettings.TrackBar.ForeColor = System.Drawing.SystemColors.WindowText;
 			__result.OLAPControlSettings.TrackBar.Gradient.Colors = new System.Drawing.Color[] {
@@ -308,7 +307,7 @@ namespace SydeMex.WinForms.Grid
 			__result.OLAPControlSettings.TrackBarSlider.Background = System.Drawing.SystemColors.Control;
 			__result.OLAPControlSettings.TrackBarSlider.BorderColor = System.Drawing.Color.DarkBlue;
 			__result.OLAPControlSettings.TrackBarSlider.Decreases = new System.Windows.Forms.Padding(0);
-			__result.OLAPControlSettings.TrackBarSlider.FillType = TFillType.Gradiant;
+			__result.OLAPControlSettings.TrackBarSlider.FillType = TFillType.gtToBottom;
 			__result.OLAPControlSettings.TrackBarSlider.Font = new System.Drawing.Font("Microsoft Sans Serif", (float)8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(204));
 			__result.OLAPControlSettings.TrackBarSlider.ForeColor = System.Drawing.SystemColors.WindowText;
 			__result.OLAPControlSettings.TrackBarSlider.Gradient.Colors = new System.Drawing.Color[] {
@@ -340,7 +339,7 @@ namespace SydeMex.WinForms.Grid
 			__result.OLAPControlSettings.ViewToolItemUnderMouse.Background = System.Drawing.Color.Transparent;
 			__result.OLAPControlSettings.ViewToolItemUnderMouse.BorderColor = System.Drawing.Color.Transparent;
 			__result.OLAPControlSettings.ViewToolItemUnderMouse.Decreases = new System.Windows.Forms.Padding(0);
-			__result.OLAPControlSettings.ViewToolItemUnderMouse.FillType = TFillType.Solid;
+			__result.OLAPControlSettings.ViewToolItemUnderMouse.FillType = TFillType.gtUsual;
 			__result.OLAPControlSettings.ViewToolItemUnderMouse.Font = new System.Drawing.Font("Microsoft Sans Serif", (float)8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(204));
 			__result.OLAPControlSettings.ViewToolItemUnderMouse.ForeColor = System.Drawing.Color.Transparent;
 			__result.OLAPControlSettings.ViewToolItemUnderMouse.Gradient.Colors = new System.Drawing.Color[] {
@@ -382,7 +381,7 @@ namespace SydeMex.WinForms.Grid
 			// Both active and inactive documents share the same values here: a light-to-blue-gray
 			// gradient from (249,252,253) to (211,220,233). If the two states should differ, both
 			// blocks need editing.
-			__result.OLAPDockSettings.DocActive.FillType = TFillType.Gradiant;
+			__result.OLAPDockSettings.DocActive.FillType = TFillType.gtToBottom;
 			__result.OLAPDockSettings.DocActive.Font = new System.Drawing.Font("Microsoft Sans Serif", (float)8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(204));
 			__result.OLAPDockSettings.DocActive.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			__result.OLAPDockSettings.DocActive.Gradient.Colors = new System.Drawing.Color[] {
@@ -418,7 +417,7 @@ namespace SydeMex.WinForms.Grid
 			__result.OLAPDockSettings.DocInactive.Background = System.Drawing.Color.FromArgb(211, 220, 233);
 			__result.OLAPDockSettings.DocInactive.BorderColor = System.Drawing.Color.FromArgb(246, 246, 246);
 			__result.OLAPDockSettings.DocInactive.Decreases = new System.Windows.Forms.Padding(0, 0, 0, 0);
-			__result.OLAPDockSettings.DocInactive.FillType = TFillType.Gradiant;
+			__result.OLAPDockSettings.DocInactive.FillType = TFillType.gtToBottom;
 			__result.OLAPDockSettings.DocInactive.Font = new System.Drawing.Font("Microsoft Sans Serif", (float)8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(204));
 			__result.OLAPDockSettings.DocInactive.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			__result.OLAPDockSettings.DocInactive.Gradient.Colors = new System.Drawing.Color[] {
@@ -449,7 +448,7 @@ namespace SydeMex.WinForms.Grid
 			__result.OLAPDockSettings.FloatWindow.Background = System.Drawing.Color.FromArgb(211, 220, 233);
 			__result.OLAPDockSettings.FloatWindow.BorderColor = System.Drawing.Color.FromArgb(246, 246, 246);
 			__result.OLAPDockSettings.FloatWindow.Decreases = new System.Windows.Forms.Padding(0, 0, 0, 0);
-			__result.OLAPDockSettings.FloatWindow.FillType = TFillType.Gradiant;
+			__result.OLAPDockSettings.FloatWindow.FillType = TFillType.gtToBottom;
 			__result.OLAPDockSettings.FloatWindow.Font = new System.Drawing.Font("Microsoft Sans Serif", (float)8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(204));
 			__result.OLAPDockSettings.FloatWindow.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			__result.OLAPDockSettings.FloatWindow.Gradient.Colors = new System.Drawing.Color[] {
@@ -483,7 +482,7 @@ namespace SydeMex.WinForms.Grid
 			__result.OLAPDockSettings.MainBack.Background = System.Drawing.Color.FromArgb(246, 246, 246);
 			__result.OLAPDockSettings.MainBack.BorderColor = System.Drawing.Color.FromArgb(200, 200, 200);
 			__result.OLAPDockSettings.MainBack.Decreases = new System.Windows.Forms.Padding(0, 0, 0, 0);
-			__result.OLAPDockSettings.MainBack.FillType = TFillType.Solid;
+			__result.OLAPDockSettings.MainBack.FillType = TFillType.gtUsual;
 			__result.OLAPDockSettings.MainBack.Font = new System.Drawing.Font("Microsoft Sans Serif", (float)8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(204));
 			__result.OLAPDockSettings.MainBack.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			__result.OLAPDockSettings.MainBack.Gradient.Colors = new System.Drawing.Color[] {
@@ -514,7 +513,7 @@ namespace SydeMex.WinForms.Grid
 			__result.OLAPDockSettings.MouseOverView.Background = System.Drawing.Color.FromArgb(211, 220, 233);
 			__result.OLAPDockSettings.MouseOverView.BorderColor = System.Drawing.Color.FromArgb(246, 246, 246);
 			__result.OLAPDockSettings.MouseOverView.Decreases = new System.Windows.Forms.Padding(0, 0, 0, 0);
-			__result.OLAPDockSettings.MouseOverView.FillType = TFillType.Solid;
+			__result.OLAPDockSettings.MouseOverView.FillType = TFillType.gtUsual;
 			__result.OLAPDockSettings.MouseOverView.Font = new System.Drawing.Font("Microsoft Sans Serif", (float)8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(204));
 			__result.OLAPDockSettings.MouseOverView.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			__result.OLAPDockSettings.MouseOverView.Gradient.Colors = new System.Drawing.Color[] {
@@ -550,7 +549,7 @@ namespace SydeMex.WinForms.Grid
 			// Decreases (0, 0, 1, 1) shrink the caption by one pixel on the right and bottom. The
 			// inactive caption shrinks only on the right (0, 0, 1, 0).
 			__result.OLAPDockSettings.PaneCaptionActive.Decreases = new System.Windows.Forms.Padding(0, 0, 1, 1);
-			__result.OLAPDockSettings.PaneCaptionActive.FillType = TFillType.Gradiant;
+			__result.OLAPDockSettings.PaneCaptionActive.FillType = TFillType.gtToBottom;
 			__result.OLAPDockSettings.PaneCaptionActive.Font = new System.Drawing.Font("Microsoft Sans Serif", (float)8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(204));
 			__result.OLAPDockSettings.PaneCaptionActive.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			// A four-stop gradient with two nearly equal middle positions (0.4744 and 0.4765)
@@ -592,7 +591,7 @@ namespace SydeMex.WinForms.Grid
 			__result.OLAPDockSettings.PaneCaptionInactive.BorderColor = System.Drawing.Color.FromArgb(128, 128, 128);
 			__result.OLAPDockSettings.PaneCaptionInactive.BottomPadding = 2;
 			__result.OLAPDockSettings.PaneCaptionInactive.Decreases = new System.Windows.Forms.Padding(0, 0, 1, 0);
-			__result.OLAPDockSettings.PaneCaptionInactive.FillType = TFillType.Gradiant;
+			__result.OLAPDockSettings.PaneCaptionInactive.FillType = TFillType.gtToBottom;
 			__result.OLAPDockSettings.PaneCaptionInactive.Font = new System.Drawing.Font("Microsoft Sans Serif", (float)8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(204));
 			__result.OLAPDockSettings.PaneCaptionInactive.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			// The inactive caption uses the same two-band layout in grays. Its step sits between
@@ -632,7 +631,7 @@ namespace SydeMex.WinForms.Grid
 			__result.OLAPDockSettings.PaneStrip.Background = System.Drawing.Color.FromArgb(246, 246, 246);
 			__result.OLAPDockSettings.PaneStrip.BorderColor = System.Drawing.Color.FromArgb(246, 246, 246);
 			__result.OLAPDockSettings.PaneStrip.Decreases = new System.Windows.Forms.Padding(0, 0, 0, 0);
-			__result.OLAPDockSettings.PaneStrip.FillType = TFillType.Solid;
+			__result.OLAPDockSettings.PaneStrip.FillType = TFillType.gtUsual;
 			__result.OLAPDockSettings.PaneStrip.Font = new System.Drawing.Font("Microsoft Sans Serif", (float)8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(204));
 			__result.OLAPDockSettings.PaneStrip.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			__result.OLAPDockSettings.PaneStrip.Gradient.Colors = new System.Drawing.Color[] {
@@ -663,7 +662,7 @@ namespace SydeMex.WinForms.Grid
 			__result.OLAPDockSettings.Splitter.Background = System.Drawing.Color.FromArgb(246, 246, 246);
 			__result.OLAPDockSettings.Splitter.BorderColor = System.Drawing.Color.FromArgb(246, 246, 246);
 			__result.OLAPDockSettings.Splitter.Decreases = new System.Windows.Forms.Padding(0, 0, 0, 0);
-			__result.OLAPDockSettings.Splitter.FillType = TFillType.Solid;
+			__result.OLAPDockSettings.Splitter.FillType = TFillType.gtUsual;
 			__result.OLAPDockSettings.Splitter.Font = new System.Drawing.Font("Microsoft Sans Serif", (float)8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(204));
 			__result.OLAPDockSettings.Splitter.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			__result.OLAPDockSettings.Splitter.Gradient.Colors = new System.Drawing.Color[] {
@@ -698,7 +697,7 @@ namespace SydeMex.WinForms.Grid
 			__result.OLAPDockSettings.TabActive.Background = System.Drawing.Color.FromArgb(128, 128, 128);
 			__result.OLAPDockSettings.TabActive.BorderColor = System.Drawing.Color.FromArgb(128, 128, 128);
 			__result.OLAPDockSettings.TabActive.Decreases = new System.Windows.Forms.Padding(0, 0, 0, 0);
-			__result.OLAPDockSettings.TabActive.FillType = TFillType.Gradiant;
+			__result.OLAPDockSettings.TabActive.FillType = TFillType.gtToBottom;
 			__result.OLAPDockSettings.TabActive.Font = new System.Drawing.Font("Microsoft Sans Serif", (float)8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(204));
 			__result.OLAPDockSettings.TabActive.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			__result.OLAPDockSettings.TabActive.Gradient.Colors = new System.Drawing.Color[] {
@@ -733,7 +732,7 @@ namespace SydeMex.WinForms.Grid
 			__result.OLAPDockSettings.TabInactive.Background = System.Drawing.Color.FromArgb(0, 255, 255, 255);
 			__result.OLAPDockSettings.TabInactive.BorderColor = System.Drawing.Color.FromArgb(0, 255, 255, 255);
 			__result.OLAPDockSettings.TabInactive.Decreases = new System.Windows.Forms.Padding(0, 0, 0, 0);
-			__result.OLAPDockSettings.TabInactive.FillType = TFillType.Solid;
+			__result.OLAPDockSettings.TabInactive.FillType = TFillType.gtUsual;
 			__result.OLAPDockSettings.TabInactive.Font = new System.Drawing.Font("Microsoft Sans Serif", (float)8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(204));
 			__result.OLAPDockSettings.TabInactive.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			__result.OLAPDockSettings.TabInactive.Gradient.Colors = new System.Drawing.Color[] {
@@ -767,7 +766,7 @@ namespace SydeMex.WinForms.Grid
 			__result.OLAPDockSettings.ToolButton.Background = System.Drawing.Color.FromArgb(211, 220, 233);
 			__result.OLAPDockSettings.ToolButton.BorderColor = System.Drawing.Color.FromArgb(128, 128, 128);
 			__result.OLAPDockSettings.ToolButton.Decreases = new System.Windows.Forms.Padding(1, 1, 1, 2);
-			__result.OLAPDockSettings.ToolButton.FillType = TFillType.Gradiant;
+			__result.OLAPDockSettings.ToolButton.FillType = TFillType.gtToBottom;
 			__result.OLAPDockSettings.ToolButton.Font = new System.Drawing.Font("Microsoft Sans Serif", (float)8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(204));
 			__result.OLAPDockSettings.ToolButton.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			__result.OLAPDockSettings.ToolButton.Gradient.Colors = new System.Drawing.Color[] {
@@ -809,7 +808,7 @@ namespace SydeMex.WinForms.Grid
 			__result.OLAPGridSettings.CellData.Background = System.Drawing.Color.FromArgb(255, 255, 255);
 			__result.OLAPGridSettings.CellData.BorderColor = System.Drawing.Color.FromArgb(172, 168, 153);
 			__result.OLAPGridSettings.CellData.Decreases = new System.Windows.Forms.Padding(0, 0, 0, 0);
-			__result.OLAPGridSettings.CellData.FillType = TFillType.Solid;
+			__result.OLAPGridSettings.CellData.FillType = TFillType.gtUsual;
 			__result.OLAPGridSettings.CellData.Font = new System.Drawing.Font("Microsoft Sans Serif", (float)8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(204));
 			__result.OLAPGridSettings.CellData.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			__result.OLAPGridSettings.CellData.Gradient.Colors = new System.Drawing.Color[] {
@@ -842,7 +841,7 @@ namespace SydeMex.WinForms.Grid
 			__result.OLAPGridSettings.CellDataTotal.Background = System.Drawing.Color.FromArgb(235, 235, 235);
 			__result.OLAPGridSettings.CellDataTotal.BorderColor = System.Drawing.Color.FromArgb(192, 188, 180);
 			__result.OLAPGridSettings.CellDataTotal.Decreases = new System.Windows.Forms.Padding(0, 0, 0, 0);
-			__result.OLAPGridSettings.CellDataTotal.FillType = TFillType.Solid;
+			__result.OLAPGridSettings.CellDataTotal.FillType = TFillType.gtUsual;
 			__result.OLAPGridSettings.CellDataTotal.Font = new System.Drawing.Font("Microsoft Sans Serif", (float)8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(204));
 			__result.OLAPGridSettings.CellDataTotal.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			__result.OLAPGridSettings.CellDataTotal.Gradient.Colors = new System.Drawing.Color[] {
@@ -873,7 +872,7 @@ namespace SydeMex.WinForms.Grid
 			__result.OLAPGridSettings.CellGroupSettings.Background = System.Drawing.Color.FromArgb(255, 255, 255);
 			__result.OLAPGridSettings.CellGroupSettings.BorderColor = System.Drawing.Color.FromArgb(100, 120, 155);
 			__result.OLAPGridSettings.CellGroupSettings.Decreases = new System.Windows.Forms.Padding(0, 0, 0, 0);
-			__result.OLAPGridSettings.CellGroupSettings.FillType = TFillType.Linear;
+			__result.OLAPGridSettings.CellGroupSettings.FillType = TFillType.gtToBottom;
 			__result.OLAPGridSettings.CellGroupSettings.Font = new System.Drawing.Font("Microsoft Sans Serif", (float)8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(204));
 			__result.OLAPGridSettings.CellGroupSettings.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			__result.OLAPGridSettings.CellGroupSettings.Gradient.Colors = new System.Drawing.Color[] {
@@ -906,7 +905,7 @@ namespace SydeMex.WinForms.Grid
 			__result.OLAPGridSettings.CellLevel.Background = System.Drawing.Color.FromArgb(255, 255, 255);
 			__result.OLAPGridSettings.CellLevel.BorderColor = System.Drawing.Color.FromArgb(128, 128, 128);
 			__result.OLAPGridSettings.CellLevel.Decreases = new System.Windows.Forms.Padding(0, 0, 0, 0);
-			__result.OLAPGridSettings.CellLevel.FillType = TFillType.Gradiant;
+			__result.OLAPGridSettings.CellLevel.FillType = TFillType.gtToBottom;
 			// This font omits the unit and charset. The three-argument Font constructor uses
 			// points, so 9F means 9 points, bold, slightly larger than the 8.25-point font used
 			// elsewhere.
@@ -944,7 +943,7 @@ namespace SydeMex.WinForms.Grid
 			__result.OLAPGridSettings.CellMember.Background = System.Drawing.Color.FromArgb(240, 241, 240);
 			__result.OLAPGridSettings.CellMember.BorderColor = System.Drawing.Color.FromArgb(172, 168, 153);
 			__result.OLAPGridSettings.CellMember.Decreases = new System.Windows.Forms.Padding(0, 0, 0, 0);
-			__result.OLAPGridSettings.CellMember.FillType = TFillType.Solid;
+			__result.OLAPGridSettings.CellMember.FillType = TFillType.gtUsual;
 			__result.OLAPGridSettings.CellMember.Font = new System.Drawing.Font("Microsoft Sans Serif", (float)8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(204));
 			__result.OLAPGridSettings.CellMember.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			__result.OLAPGridSettings.CellMember.Gradient.Colors = new System.Drawing.Color[] {
@@ -973,7 +972,7 @@ namespace SydeMex.WinForms.Grid
 			__result.OLAPGridSettings.CellMemberTotal.Background = System.Drawing.Color.FromArgb(255, 255, 255);
 			__result.OLAPGridSettings.CellMemberTotal.BorderColor = System.Drawing.Color.FromArgb(173, 166, 156);
 			__result.OLAPGridSettings.CellMemberTotal.Decreases = new System.Windows.Forms.Padding(0, 0, 0, 0);
-			__result.OLAPGridSettings.CellMemberTotal.FillType = TFillType.Gradiant;
+			__result.OLAPGridSettings.CellMemberTotal.FillType = TFillType.gtToBottom;
 			// Total member cells use 9 points, larger than plain member cells.
 			__result.OLAPGridSettings.CellMemberTotal.Font = new System.Drawing.Font("Microsoft Sans Serif", (float)9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(204));
 			__result.OLAPGridSettings.CellMemberTotal.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
@@ -1015,7 +1014,7 @@ namespace SydeMex.WinForms.Grid
 			__result.OLAPGridSettings.MouseOver.Background = System.Drawing.Color.FromArgb(0, 255, 255, 255);
 			__result.OLAPGridSettings.MouseOver.BorderColor = System.Drawing.Color.FromArgb(0, 255, 255, 255);
 			__result.OLAPGridSettings.MouseOver.Decreases = new System.Windows.Forms.Padding(0, 0, 0, 0);
-			__result.OLAPGridSettings.MouseOver.FillType = TFillType.Solid;
+			__result.OLAPGridSettings.MouseOver.FillType = TFillType.gtUsual;
 			__result.OLAPGridSettings.MouseOver.Font = new System.Drawing.Font("Microsoft Sans Serif", (float)8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(204));
 			__result.OLAPGridSettings.MouseOver.ForeColor = System.Drawing.Color.FromArgb(0, 255, 255, 255);
 			__result.OLAPGridSettings.MouseOver.Gradient.Colors = new System.Drawing.Color[] {
@@ -1048,7 +1047,7 @@ namespace SydeMex.WinForms.Grid
 			// Decreases (1, 0, 1, 2) pull the hover fill in from the sides and two pixels from the
 			// bottom, so the level cell's border and bottom line stay visible around it.
 			__result.OLAPGridSettings.MouseOverCellLevel.Decreases = new System.Windows.Forms.Padding(1, 0, 1, 2);
-			__result.OLAPGridSettings.MouseOverCellLevel.FillType = TFillType.Gradiant;
+			__result.OLAPGridSettings.MouseOverCellLevel.FillType = TFillType.gtToBottom;
 			__result.OLAPGridSettings.MouseOverCellLevel.Font = new System.Drawing.Font("Microsoft Sans Serif", (float)8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(204));
 			// Alpha-0 text colour on the hover groups suggests the hover style only paints the
 			// background and keeps the cell's own text colour. This follows from FillBackground
@@ -1073,7 +1072,7 @@ namespace SydeMex.WinForms.Grid
 			__result.OLAPGridSettings.MouseOverCellLevel.OutingLight.Offset = new System.Drawing.Point(0, 0);
 			__result.OLAPGridSettings.MouseOverCellLevel.OutingLight.Positions = new float[] {
 				0F, 1F};
-			__result.OLAPGridSettings.MouseOverCellLevel.SelectMode = TSelectMode.FillBackground;
+			__result.OLAPGridSettings.MouseOverCellLevel.SelectMode = TSelectMode.UseSize;
 			__result.OLAPGridSettings.MouseOverCellLevel.Shadow.Colors = new System.Drawing.Color[] {
 				System.Drawing.Color.Empty, System.Drawing.Color.Empty};
 			__result.OLAPGridSettings.MouseOverCellLevel.Shadow.Offset = new System.Drawing.Point(0, 0);
@@ -1084,7 +1083,7 @@ namespace SydeMex.WinForms.Grid
 			__result.OLAPGridSettings.MouseOverCellMember.Background = System.Drawing.Color.FromArgb(245, 245, 245);
 			__result.OLAPGridSettings.MouseOverCellMember.BorderColor = System.Drawing.Color.FromArgb(128, 128, 128);
 			__result.OLAPGridSettings.MouseOverCellMember.Decreases = new System.Windows.Forms.Padding(0, 0, 0, 0);
-			__result.OLAPGridSettings.MouseOverCellMember.FillType = TFillType.Gradiant;
+			__result.OLAPGridSettings.MouseOverCellMember.FillType = TFillType.gtToBottom;
 			__result.OLAPGridSettings.MouseOverCellMember.Font = new System.Drawing.Font("Microsoft Sans Serif", (float)8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(204));
 			__result.OLAPGridSettings.MouseOverCellMember.ForeColor = System.Drawing.Color.FromArgb(0, 255, 255, 255);
 			__result.OLAPGridSettings.MouseOverCellMember.Gradient.Colors = new System.Drawing.Color[] {
@@ -1106,7 +1105,7 @@ namespace SydeMex.WinForms.Grid
 			__result.OLAPGridSettings.MouseOverCellMember.OutingLight.Offset = new System.Drawing.Point(0, 0);
 			__result.OLAPGridSettings.MouseOverCellMember.OutingLight.Positions = new float[] {
 				0F, 1F};
-			__result.OLAPGridSettings.MouseOverCellMember.SelectMode = TSelectMode.FillBackground;
+			__result.OLAPGridSettings.MouseOverCellMember.SelectMode = TSelectMode.UseSize;
 			__result.OLAPGridSettings.MouseOverCellMember.Shadow.Colors = new System.Drawing.Color[] {
 				System.Drawing.Color.Empty, System.Drawing.Color.Empty};
 			__result.OLAPGridSettings.MouseOverCellMember.Shadow.Offset = new System.Drawing.Point(0, 0);
@@ -1121,7 +1120,7 @@ namespace SydeMex.WinForms.Grid
 			__result.OLAPGridSettings.ViewUnderMouseData.Background = System.Drawing.Color.FromArgb(240, 240, 240);
 			__result.OLAPGridSettings.ViewUnderMouseData.BorderColor = System.Drawing.Color.FromArgb(100, 100, 100);
 			__result.OLAPGridSettings.ViewUnderMouseData.Decreases = new System.Windows.Forms.Padding(1, 1, 1, 1);
-			__result.OLAPGridSettings.ViewUnderMouseData.FillType = TFillType.Solid;
+			__result.OLAPGridSettings.ViewUnderMouseData.FillType = TFillType.gtUsual;
 			__result.OLAPGridSettings.ViewUnderMouseData.Font = new System.Drawing.Font("Microsoft Sans Serif", (float)8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(204));
 			__result.OLAPGridSettings.ViewUnderMouseData.ForeColor = System.Drawing.Color.FromArgb(0, 255, 255, 255);
 			__result.OLAPGridSettings.ViewUnderMouseData.Gradient.Colors = new System.Drawing.Color[] {
@@ -1143,7 +1142,7 @@ namespace SydeMex.WinForms.Grid
 			__result.OLAPGridSettings.ViewUnderMouseData.OutingLight.Positions = new float[] {
 				0F, 1F};
 			__result.OLAPGridSettings.ViewUnderMouseData.OutingLight.WidthPixel = 2;
-			__result.OLAPGridSettings.ViewUnderMouseData.SelectMode = TSelectMode.FillBackground;
+			__result.OLAPGridSettings.ViewUnderMouseData.SelectMode = TSelectMode.UseSize;
 			__result.OLAPGridSettings.ViewUnderMouseData.Shadow.Colors = new System.Drawing.Color[] {
 				System.Drawing.Color.Empty, System.Drawing.Color.Empty};
 			__result.OLAPGridSettings.ViewUnderMouseData.Shadow.Offset = new System.Drawing.Point(0, 0);
@@ -1159,7 +1158,7 @@ namespace SydeMex.WinForms.Grid
 			__result.OLAPPivotAppearance.PivotHierarchyItem.Background = System.Drawing.Color.FromArgb(236, 233, 216);
 			__result.OLAPPivotAppearance.PivotHierarchyItem.BorderColor = System.Drawing.Color.FromArgb(173, 166, 156);
 			__result.OLAPPivotAppearance.PivotHierarchyItem.Decreases = new System.Windows.Forms.Padding(1, 1, 2, 1);
-			__result.OLAPPivotAppearance.PivotHierarchyItem.FillType = TFillType.Gradiant;
+			__result.OLAPPivotAppearance.PivotHierarchyItem.FillType = TFillType.gtToBottom;
 			__result.OLAPPivotAppearance.PivotHierarchyItem.Font = new System.Drawing.Font("Microsoft Sans Serif", (float)8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(204));
 			__result.OLAPPivotAppearance.PivotHierarchyItem.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			__result.OLAPPivotAppearance.PivotHierarchyItem.Gradient.Colors = new System.Drawing.Color[] {
@@ -1191,7 +1190,7 @@ namespace SydeMex.WinForms.Grid
 			__result.OLAPPivotAppearance.PivotList.Background = System.Drawing.Color.FromArgb(230, 230, 230);
 			__result.OLAPPivotAppearance.PivotList.BorderColor = System.Drawing.Color.FromArgb(212, 208, 200);
 			__result.OLAPPivotAppearance.PivotList.Decreases = new System.Windows.Forms.Padding(0, 0, 0, 0);
-			__result.OLAPPivotAppearance.PivotList.FillType = TFillType.Solid;
+			__result.OLAPPivotAppearance.PivotList.FillType = TFillType.gtUsual;
 			__result.OLAPPivotAppearance.PivotList.Font = new System.Drawing.Font("Microsoft Sans Serif", (float)8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(204));
 			// The pivot list text is light gray (192). Its gradient and shadow colours are all
 			// transparent, so only the solid (230) background shows.
@@ -1224,7 +1223,7 @@ namespace SydeMex.WinForms.Grid
 			__result.OLAPPivotAppearance.PivotMeasureItem.Background = System.Drawing.Color.FromArgb(236, 233, 216);
 			__result.OLAPPivotAppearance.PivotMeasureItem.BorderColor = System.Drawing.Color.FromArgb(173, 166, 156);
 			__result.OLAPPivotAppearance.PivotMeasureItem.Decreases = new System.Windows.Forms.Padding(1, 1, 2, 1);
-			__result.OLAPPivotAppearance.PivotMeasureItem.FillType = TFillType.Gradiant;
+			__result.OLAPPivotAppearance.PivotMeasureItem.FillType = TFillType.gtToBottom;
 			__result.OLAPPivotAppearance.PivotMeasureItem.Font = new System.Drawing.Font("Microsoft Sans Serif", (float)8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(204));
 			__result.OLAPPivotAppearance.PivotMeasureItem.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			__result.OLAPPivotAppearance.PivotMeasureItem.Gradient.Colors = new System.Drawing.Color[] {
@@ -1260,7 +1259,7 @@ namespace SydeMex.WinForms.Grid
 			__result.OLAPPivotAppearance.PivotMeasurePosition.Background = System.Drawing.Color.FromArgb(236, 233, 216);
 			__result.OLAPPivotAppearance.PivotMeasurePosition.BorderColor = System.Drawing.Color.FromArgb(173, 166, 156);
 			__result.OLAPPivotAppearance.PivotMeasurePosition.Decreases = new System.Windows.Forms.Padding(1, 1, 2, 1);
-			__result.OLAPPivotAppearance.PivotMeasurePosition.FillType = TFillType.Gradiant;
+			__result.OLAPPivotAppearance.PivotMeasurePosition.FillType = TFillType.gtToBottom;
 			// Bold 8.25-point font with the default unit (points) and charset. It marks the
 			// measure-position item out from the regular items around it.
 			__result.OLAPPivotAppearance.PivotMeasurePosition.Font = new System.Drawing.Font("Microsoft Sans Serif", (float)8.25F, System.Drawing.FontStyle.Bold);
@@ -1299,7 +1298,7 @@ namespace SydeMex.WinForms.Grid
 			__result.OLAPPivotAppearance.ViewDestinationDrag.Background = System.Drawing.Color.FromArgb(0, 255, 255, 255);
 			__result.OLAPPivotAppearance.ViewDestinationDrag.BorderColor = System.Drawing.Color.FromArgb(80, 255, 192, 128);
 			__result.OLAPPivotAppearance.ViewDestinationDrag.Decreases = new System.Windows.Forms.Padding(0, 0, 0, 0);
-			__result.OLAPPivotAppearance.ViewDestinationDrag.FillType = TFillType.Gradiant;
+			__result.OLAPPivotAppearance.ViewDestinationDrag.FillType = TFillType.gtToBottom;
 			__result.OLAPPivotAppearance.ViewDestinationDrag.Font = new System.Drawing.Font("Microsoft Sans Serif", (float)8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(204));
 			__result.OLAPPivotAppearance.ViewDestinationDrag.ForeColor = System.Drawing.Color.FromArgb(0, 255, 255, 255);
 			__result.OLAPPivotAppearance.ViewDestinationDrag.Gradient.Colors = new System.Drawing.Color[] {
@@ -1321,7 +1320,7 @@ namespace SydeMex.WinForms.Grid
 			__result.OLAPPivotAppearance.ViewDestinationDrag.OutingLight.Offset = new System.Drawing.Point(0, 0);
 			__result.OLAPPivotAppearance.ViewDestinationDrag.OutingLight.Positions = new float[] {
 				0F, 1F};
-			__result.OLAPPivotAppearance.ViewDestinationDrag.SelectMode = TSelectMode.FillBackground;
+			__result.OLAPPivotAppearance.ViewDestinationDrag.SelectMode = TSelectMode.UseSize;
 			__result.OLAPPivotAppearance.ViewDestinationDrag.Shadow.Colors = new System.Drawing.Color[] {
 				System.Drawing.Color.Empty, System.Drawing.Color.Empty};
 			__result.OLAPPivotAppearance.ViewDestinationDrag.Shadow.Offset = new System.Drawing.Point(0, 0);
@@ -1334,7 +1333,7 @@ namespace SydeMex.WinForms.Grid
 			__result.OLAPPivotAppearance.ViewNearMouse.Background = System.Drawing.Color.FromArgb(128, 128, 128);
 			__result.OLAPPivotAppearance.ViewNearMouse.BorderColor = System.Drawing.Color.FromArgb(147, 190, 246);
 			__result.OLAPPivotAppearance.ViewNearMouse.Decreases = new System.Windows.Forms.Padding(1, 1, 2, 1);
-			__result.OLAPPivotAppearance.ViewNearMouse.FillType = TFillType.Gradiant;
+			__result.OLAPPivotAppearance.ViewNearMouse.FillType = TFillType.gtToBottom;
 			__result.OLAPPivotAppearance.ViewNearMouse.Font = new System.Drawing.Font("Microsoft Sans Serif", (float)8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(204));
 			__result.OLAPPivotAppearance.ViewNearMouse.ForeColor = System.Drawing.Color.FromArgb(0, 255, 255, 255);
 			__result.OLAPPivotAppearance.ViewNearMouse.Gradient.Colors = new System.Drawing.Color[] {
@@ -1357,7 +1356,7 @@ namespace SydeMex.WinForms.Grid
 				0F, 1F};
 			__result.OLAPPivotAppearance.ViewNearMouse.Radiuses.LeftBottom = 7;
 			__result.OLAPPivotAppearance.ViewNearMouse.Radiuses.RightBottom = 7;
-			__result.OLAPPivotAppearance.ViewNearMouse.SelectMode = TSelectMode.FillBackground;
+			__result.OLAPPivotAppearance.ViewNearMouse.SelectMode = TSelectMode.UseSize;
 			__result.OLAPPivotAppearance.ViewNearMouse.Shadow.Colors = new System.Drawing.Color[] {
 				System.Drawing.Color.Empty, System.Drawing.Color.Empty};
 			__result.OLAPPivotAppearance.ViewNearMouse.Shadow.Offset = new System.Drawing.Point(0, 0);
@@ -1369,7 +1368,7 @@ namespace SydeMex.WinForms.Grid
 			// Decreases (1, 2, 1, 0) inset the series highlight by two pixels from the top and by
 			// one from each side.
 			__result.OLAPPivotAppearance.ViewSeriesUnderMouse.Decreases = new System.Windows.Forms.Padding(1, 2, 1, 0);
-			__result.OLAPPivotAppearance.ViewSeriesUnderMouse.FillType = TFillType.Gradiant;
+			__result.OLAPPivotAppearance.ViewSeriesUnderMouse.FillType = TFillType.gtToBottom;
 			__result.OLAPPivotAppearance.ViewSeriesUnderMouse.Font = new System.Drawing.Font("Microsoft Sans Serif", (float)8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(204));
 			__result.OLAPPivotAppearance.ViewSeriesUnderMouse.ForeColor = System.Drawing.Color.FromArgb(0, 255, 255, 255);
 			// Five colours pair with five positions. The extra stop at 0.991453 holds
@@ -1398,7 +1397,7 @@ namespace SydeMex.WinForms.Grid
 			__result.OLAPPivotAppearance.ViewSeriesUnderMouse.Radiuses.LeftTop = 4;
 			__result.OLAPPivotAppearance.ViewSeriesUnderMouse.Radiuses.RightBottom = 4;
 			__result.OLAPPivotAppearance.ViewSeriesUnderMouse.Radiuses.RightTop = 4;
-			__result.OLAPPivotAppearance.ViewSeriesUnderMouse.SelectMode = TSelectMode.FillBackground;
+			__result.OLAPPivotAppearance.ViewSeriesUnderMouse.SelectMode = TSelectMode.UseSize;
 			__result.OLAPPivotAppearance.ViewSeriesUnderMouse.Shadow.Colors = new System.Drawing.Color[] {
 				System.Drawing.Color.Empty, System.Drawing.Color.Empty};
 			__result.OLAPPivotAppearance.ViewSeriesUnderMouse.Shadow.Offset = new System.Drawing.Point(0, 0);

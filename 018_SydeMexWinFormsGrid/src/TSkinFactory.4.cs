@@ -6,7 +6,7 @@ using System.Windows.Forms;
 namespace SydeMex.WinForms.Grid
 // ReSharper restore CheckNamespace
 {
-    internal partial class TSkinFactory : TSkinFactoryBase<TOLAPGrid, TSettingsFull>, IDisposable
+    internal partial class TSkinFactory : TSkinFactoryBase<TOLAPControlGeneral, TSettingsFull>, IDisposable
     {
         /// <summary>
         /// NoInlining keeps the JIT from folding this large body into its caller, so it always runs
@@ -27,7 +27,7 @@ namespace SydeMex.WinForms.Grid
                 Background = SystemColors.Control,
                 BorderColor = SystemColors.ActiveBorder,
                 Decreases = new Padding(0),
-                FillType = SydeMex.Common.TFillType.Solid,
+                FillType = SydeMex.Common.TFillType.gtUsual,
                 Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(204))),
                 ForeColor = SystemColors.WindowText,
                 Gradient = { Colors = new[] { Color.Transparent, Color.Transparent }, Positions = new[] { 0f, 1f } },
@@ -47,7 +47,7 @@ namespace SydeMex.WinForms.Grid
                 Background = SystemColors.Control,
                 BorderColor = SystemColors.ActiveBorder,
                 Decreases = new Padding(0),
-                FillType = SydeMex.Common.TFillType.Solid,
+                FillType = SydeMex.Common.TFillType.gtUsual,
                 Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(204))),
                 ForeColor = SystemColors.WindowText,
                 Gradient = { Colors = new[] { Color.Transparent, Color.Transparent }, Positions = new[] { 0f, 1f } },
@@ -67,7 +67,7 @@ namespace SydeMex.WinForms.Grid
                 Background = SystemColors.Control,
                 BorderColor = SystemColors.ActiveBorder,
                 Decreases = new Padding(0),
-                FillType = SydeMex.Common.TFillType.Solid,
+                FillType = SydeMex.Common.TFillType.gtUsual,
                 Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(204))),
                 ForeColor = SystemColors.WindowText,
                 Gradient = { Colors = new[] { Color.Transparent, Color.Transparent }, Positions = new[] { 0f, 1f } },
@@ -87,7 +87,7 @@ namespace SydeMex.WinForms.Grid
                     Background = SystemColors.Control,
                     BorderColor = SystemColors.ActiveBorder,
                     Decreases = new Padding(0),
-                    FillType = SydeMex.Common.TFillType.Solid,
+                    FillType = SydeMex.Common.TFillType.gtUsual,
                     Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(204))),
                     ForeColor = SystemColors.WindowText,
                     Gradient =
@@ -122,7 +122,7 @@ namespace SydeMex.WinForms.Grid
                 Background = SystemColors.Control,
                 BorderColor = SystemColors.ActiveBorder,
                 Decreases = new Padding(0),
-                FillType = SydeMex.Common.TFillType.Solid,
+                FillType = SydeMex.Common.TFillType.gtUsual,
                 Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(204))),
                 ForeColor = SystemColors.WindowText,
                 Gradient = { Colors = new[] { Color.Transparent, Color.Transparent }, Positions = new[] { 0f, 1f } },
@@ -140,7 +140,7 @@ namespace SydeMex.WinForms.Grid
                 Background = SystemColors.Control,
                 BorderColor = SystemColors.ActiveBorder,
                 Decreases = new Padding(0),
-                FillType = SydeMex.Common.TFillType.Solid,
+                FillType = SydeMex.Common.TFillType.gtUsual,
                 Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(204))),
                 ForeColor = SystemColors.WindowText,
                 Gradient = { Colors = new[] { Color.Transparent, Color.Transparent }, Positions = new[] { 0f, 1f } },
@@ -158,7 +158,7 @@ namespace SydeMex.WinForms.Grid
                 Background = SystemColors.Control,
                 BorderColor = SystemColors.ActiveBorder,
                 Decreases = new Padding(0),
-                FillType = SydeMex.Common.TFillType.Solid,
+                FillType = SydeMex.Common.TFillType.gtUsual,
                 Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(204))),
                 ForeColor = SystemColors.WindowText,
                 Gradient = { Colors = new[] { Color.Transparent, Color.Transparent }, Positions = new[] { 0f, 1f } },
@@ -176,7 +176,7 @@ namespace SydeMex.WinForms.Grid
                 Background = SystemColors.Control,
                 BorderColor = SystemColors.ActiveBorder,
                 Decreases = new Padding(0),
-                FillType = SydeMex.Common.TFillType.Solid,
+                FillType = SydeMex.Common.TFillType.gtUsual,
                 Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(204))),
                 ForeColor = SystemColors.WindowText,
                 Gradient = { Colors = new[] { Color.Transparent, Color.Transparent }, Positions = new[] { 0f, 1f } },
@@ -194,7 +194,7 @@ namespace SydeMex.WinForms.Grid
                 Background = SystemColors.Control,
                 BorderColor = SystemColors.ActiveBorder,
                 Decreases = new Padding(0),
-                FillType = SydeMex.Common.TFillType.Solid,
+                FillType = SydeMex.Common.TFillType.gtUsual,
                 Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(204))),
                 ForeColor = SystemColors.WindowText,
                 Gradient = { Colors = new[] { Color.Transparent, Color.Transparent }, Positions = new[] { 0f, 1f } },
@@ -215,7 +215,7 @@ namespace SydeMex.WinForms.Grid
                 Background = SystemColors.Control,
                 BorderColor = Color.DarkBlue,
                 Decreases = new Padding(0),
-                FillType = SydeMex.Common.TFillType.Gradient,
+                FillType = SydeMex.Common.TFillType.gtToBottom,
                 Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(204))),
                 ForeColor = SystemColors.WindowText,
                 Gradient = { Colors = new[] { Color.LightBlue, Color.DarkBlue }, Positions = new[] { 0f, 1f }},
@@ -235,7 +235,7 @@ namespace SydeMex.WinForms.Grid
             viewToolItemUnderMouse.Background = Color.Transparent;
             viewToolItemUnderMouse.BorderColor = Color.Transparent;
             viewToolItemUnderMouse.Decreases = new Padding(0);
-            viewToolItemUnderMouse.FillType = SydeMex.Common.TFillType.Solid;
+            viewToolItemUnderMouse.FillType = SydeMex.Common.TFillType.gtUsual;
             // This sets a new Font instance on the existing object. The Font object it had before
             // is not disposed here.
             viewToolItemUnderMouse.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(204)));
@@ -254,7 +254,7 @@ namespace SydeMex.WinForms.Grid
             viewToolItemUnderMouse.OutingLight.Positions = new[] { 0f, 1f };
             // SelectMode is set only on the select-capable entries. The plain TSettings blocks
             // above never assign it.
-            viewToolItemUnderMouse.SelectMode = SydeMex.Common.TSelectMode.Image;
+            viewToolItemUnderMouse.SelectMode = SydeMex.Common.TSelectMode.UseSize;
             viewToolItemUnderMouse.Shadow.Colors = new[] { Color.Empty, Color.Empty };
             viewToolItemUnderMouse.Shadow.Offset = new Point(0, 0);
             viewToolItemUnderMouse.Shadow.Positions = new[] { 0f, 1f };
@@ -269,7 +269,7 @@ namespace SydeMex.WinForms.Grid
                     Background = Color.FromArgb(253,254,254),
                     BorderColor = Color.FromArgb(13,20,30),
                     Decreases = new Padding(1,1,1,1),
-                    FillType = SydeMex.Common.TFillType.Gradient,
+                    FillType = SydeMex.Common.TFillType.gtToBottom,
                     Font =  new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(204))),
                     ForeColor = Color.FromArgb(0,0,0),
                     Gradient = { Colors = new []{ Color.FromArgb( 223,223,229 ), Color.FromArgb( 191,196,207 )}, Positions = new[] {
@@ -294,7 +294,7 @@ namespace SydeMex.WinForms.Grid
                     Background = Color.FromArgb(253,254,254),
                     BorderColor = Color.FromArgb(13,20,30),
                     Decreases = new Padding(1,1,1,1),
-                    FillType = SydeMex.Common.TFillType.Gradient,
+                    FillType = SydeMex.Common.TFillType.gtToBottom,
                     Font =  new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(204))),
                     ForeColor = Color.FromArgb(0,0,0),
                     Gradient = { Colors = new []{ Color.FromArgb( 223,223,229 ), Color.FromArgb( 191,196,207 )}, Positions = new[] {
@@ -316,7 +316,7 @@ namespace SydeMex.WinForms.Grid
                     Background = Color.FromArgb(253,254,254),
                     BorderColor = Color.FromArgb(13,20,30),
                     Decreases = new Padding(1,1,1,1),
-                    FillType = SydeMex.Common.TFillType.Gradient,
+                    FillType = SydeMex.Common.TFillType.gtToBottom,
                     Font =  new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(204))),
                     ForeColor = Color.FromArgb(0,0,0),
                     Gradient = { Colors = new []{ Color.FromArgb( 223,223,229 ), Color.FromArgb( 191,196,207 )}, Positions = new[] {
@@ -338,7 +338,7 @@ namespace SydeMex.WinForms.Grid
                     Background = Color.FromArgb(183,205,253),
                     BorderColor = Color.FromArgb(224,224,224),
                     Decreases = new Padding(1,1,1,1),
-                    FillType = SydeMex.Common.TFillType.Solid,
+                    FillType = SydeMex.Common.TFillType.gtUsual,
                     Font =  new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(204))),
                     ForeColor = Color.FromArgb(0,0,0),
                     Gradient = { Colors = new []{ Color.FromArgb( 223,223,229 ), Color.FromArgb( 191,196,207 )}, Positions = new[] {
@@ -360,7 +360,7 @@ namespace SydeMex.WinForms.Grid
             mouseOverView.Background = Color.FromArgb(236,233,216);
             mouseOverView.BorderColor = Color.FromArgb(212,208,200);
             mouseOverView.Decreases = new Padding(0,0,0,0);
-            mouseOverView.FillType = SydeMex.Common.TFillType.Solid;
+            mouseOverView.FillType = SydeMex.Common.TFillType.gtUsual;
             mouseOverView.Font =  new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(204)));
             mouseOverView.ForeColor = Color.FromArgb(0,0,0);
             mouseOverView.Gradient.Colors = new []{ Color.FromArgb( 0,255,255,255 ), Color.FromArgb( 0,255,255,255 )};
@@ -373,7 +373,7 @@ namespace SydeMex.WinForms.Grid
             mouseOverView.OutingLight.Colors = new[] { Color.FromArgb( 0,0,0,0 ), Color.FromArgb( 0,0,0,0 )};
             mouseOverView.OutingLight.Offset = new Point(0,0);
             mouseOverView.OutingLight.Positions = new[] { 0f, 1f };
-            mouseOverView.SelectMode = SydeMex.Common.TSelectMode.Image;
+            mouseOverView.SelectMode = SydeMex.Common.TSelectMode.UseSize;
             mouseOverView.Shadow.Colors = new[] { Color.Empty, Color.Empty };
             mouseOverView.Shadow.Offset = new Point(0, 0);
             mouseOverView.Shadow.Positions = new[] { 0f, 1f };
@@ -388,7 +388,7 @@ namespace SydeMex.WinForms.Grid
                     BorderColor = Color.FromArgb(65,105,225),
                     BottomPadding = 0,
                     Decreases = new Padding(0,0,1,1),
-                    FillType = SydeMex.Common.TFillType.Gradient,
+                    FillType = SydeMex.Common.TFillType.gtToBottom,
                     Font =  new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(204))),
                     ForeColor = Color.FromArgb(255,255,255),
                     Gradient =
@@ -419,7 +419,7 @@ namespace SydeMex.WinForms.Grid
                     BorderColor = Color.FromArgb(65,105,225),
                     BottomPadding = 0,
                     Decreases = new Padding(0,0,1,1),
-                    FillType = SydeMex.Common.TFillType.Gradient,
+                    FillType = SydeMex.Common.TFillType.gtToBottom,
                     Font =  new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(204))),
                     ForeColor = Color.FromArgb(0,0,0),
                     Gradient =
@@ -450,7 +450,7 @@ namespace SydeMex.WinForms.Grid
                     Background = Color.FromArgb(176,196,222),
                     BorderColor = Color.FromArgb(176,196,222),
                     Decreases = new Padding(1,1,1,1),
-                    FillType = SydeMex.Common.TFillType.Solid,
+                    FillType = SydeMex.Common.TFillType.gtUsual,
                     Font =  new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(204))),
                     ForeColor = Color.FromArgb(0,0,0),
                     Gradient = { Colors = new []{ Color.FromArgb( 223,223,229 ), Color.FromArgb( 191,196,207 )}, Positions = new[] {
@@ -471,7 +471,7 @@ namespace SydeMex.WinForms.Grid
                     Background = Color.FromArgb(176,196,222),
                     BorderColor = Color.FromArgb(176,196,222),
                     Decreases = new Padding(0,0,0,0),
-                    FillType = SydeMex.Common.TFillType.Solid,
+                    FillType = SydeMex.Common.TFillType.gtUsual,
                     Font =  new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(204))),
                     ForeColor = Color.FromArgb(0,0,0),
                     Gradient = { Colors = new []{ Color.FromArgb( 223,223,229 ), Color.FromArgb( 191,196,207 )}, Positions = new[] {
@@ -496,7 +496,7 @@ namespace SydeMex.WinForms.Grid
                     Background = Color.FromArgb(253,254,254),
                     BorderColor = Color.FromArgb(150,150,150),
                     Decreases = new Padding(1,0,1,3),
-                    FillType = SydeMex.Common.TFillType.Gradient,
+                    FillType = SydeMex.Common.TFillType.gtToBottom,
                     Font =  new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(204))),
                     ForeColor = Color.FromArgb(0,0,0),
                     Gradient =
@@ -526,7 +526,7 @@ namespace SydeMex.WinForms.Grid
                     Background = Color.FromArgb(176,196,222),
                     BorderColor = Color.FromArgb(176,196,222),
                     Decreases = new Padding(1,2,1,5),
-                    FillType = SydeMex.Common.TFillType.Solid,
+                    FillType = SydeMex.Common.TFillType.gtUsual,
                     Font =  new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(204))),
                     ForeColor = Color.FromArgb(0,0,0),
                     Gradient =
@@ -553,7 +553,7 @@ namespace SydeMex.WinForms.Grid
                     Background = Color.FromArgb(253,254,254),
                     BorderColor = Color.FromArgb(100,149,237),
                     Decreases = new Padding(1,1,1,2),
-                    FillType = SydeMex.Common.TFillType.Gibrid,
+                    FillType = SydeMex.Common.TFillType.gtCenterToEdge,
                     Font =  new Font("Tahoma", 11F, FontStyle.Regular, GraphicsUnit.World),
                     ForeColor = Color.FromArgb(0,0,0),
                     Gradient = { Colors = new[] { Color.FromArgb( 100,255,255,255 ), Color.FromArgb( 0,0,0,0 )}, Positions = new[] { 0f, 1f }
@@ -584,7 +584,7 @@ namespace SydeMex.WinForms.Grid
                     Background = Color.FromArgb(255,255,255),
                     BorderColor = Color.FromArgb(172,168,153),
                     Decreases = new Padding(0,0,0,0),
-                    FillType = SydeMex.Common.TFillType.Solid,
+                    FillType = SydeMex.Common.TFillType.gtUsual,
                     Font =  new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(204))),
                     ForeColor = Color.FromArgb(0,0,0),
                     Gradient = { Colors = new []{ Color.FromArgb( 61,149,255 ), Color.FromArgb( 157,185,235 )}, Positions = new[] {
@@ -607,7 +607,7 @@ namespace SydeMex.WinForms.Grid
                     Background = Color.FromArgb(235,235,235),
                     BorderColor = Color.FromArgb(192,188,180),
                     Decreases = new Padding(0,0,0,0),
-                    FillType = SydeMex.Common.TFillType.Solid,
+                    FillType = SydeMex.Common.TFillType.gtUsual,
                     Font =  new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(204))),
                     ForeColor = Color.FromArgb(0,0,0),
                     Gradient = { Colors = new []{ Color.FromArgb( 61,149,255 ), Color.FromArgb( 157,185,235 )}, Positions = new[] {
@@ -629,7 +629,7 @@ namespace SydeMex.WinForms.Grid
                     Background = Color.FromArgb(255,255,255),
                     BorderColor = Color.FromArgb(100,120,155),
                     Decreases = new Padding(0,0,0,0),
-                    FillType = SydeMex.Common.TFillType.Gibrid,
+                    FillType = SydeMex.Common.TFillType.gtCenterToEdge,
                     Font =  new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(204))),
                     ForeColor = Color.FromArgb(0,0,0),
                     Gradient =
@@ -657,7 +657,7 @@ namespace SydeMex.WinForms.Grid
                     Background = Color.FromArgb(253,254,254),
                     BorderColor = Color.FromArgb(192,192,192),
                     Decreases = new Padding(1,1,1,1),
-                    FillType = SydeMex.Common.TFillType.Gradient,
+                    FillType = SydeMex.Common.TFillType.gtToBottom,
                     Font =  new Font("Microsoft Sans Serif", 9.0F, FontStyle.Bold),
                     ForeColor = Color.FromArgb(0,0,0),
                     Gradient = { Colors = new []{ Color.FromArgb( 240,248,255 ), Color.FromArgb( 176,196,222 )}, Positions = new[] {
@@ -685,7 +685,7 @@ namespace SydeMex.WinForms.Grid
                     Background = Color.FromArgb(240,240,240),
                     BorderColor = Color.FromArgb(200,200,200),
                     Decreases = new Padding(1,1,1,1),
-                    FillType = SydeMex.Common.TFillType.Gibrid,
+                    FillType = SydeMex.Common.TFillType.gtCenterToEdge,
                     Font =  new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(204))),
                     ForeColor = Color.FromArgb(0,0,0),
                     Gradient =
@@ -717,7 +717,7 @@ namespace SydeMex.WinForms.Grid
                     Background = Color.FromArgb(253,254,254),
                     BorderColor = Color.FromArgb(169,169,169),
                     Decreases = new Padding(1,1,1,1),
-                    FillType = SydeMex.Common.TFillType.Gradient,
+                    FillType = SydeMex.Common.TFillType.gtToBottom,
                     Font =  new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(204))),
                     ForeColor = Color.FromArgb(0,0,0),
                     Gradient = { Colors = new []{ Color.FromArgb( 240,248,255 ), Color.FromArgb( 176,196,222 )}, Positions = new[] {
@@ -747,7 +747,7 @@ namespace SydeMex.WinForms.Grid
                     Background = Color.FromArgb(0,255,255,255),
                     BorderColor = Color.FromArgb(0,255,255,255),
                     Decreases = new Padding(0,0,0,0),
-                    FillType = SydeMex.Common.TFillType.Solid,
+                    FillType = SydeMex.Common.TFillType.gtUsual,
                     Font =  new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(204))),
                     ForeColor = Color.FromArgb(0,255,255,255),
                     Gradient = { Colors = new []{ Color.FromArgb( 0,255,255,255 ), Color.FromArgb( 0,255,255,255 )}, Positions = new[] {
@@ -758,7 +758,7 @@ namespace SydeMex.WinForms.Grid
                     Outer = Color.FromArgb( 0,255,255,255 ),
                     OutingLight = { Colors = new[] { Color.FromArgb( 0,0,0,0 ), Color.FromArgb( 0,0,0,0 )}, Offset = new Point(0,0), Positions = new[] { 0f, 1f }
                     },
-                    SelectMode = SydeMex.Common.TSelectMode.Image,
+                    SelectMode = SydeMex.Common.TSelectMode.UseSize,
                     Shadow = { Colors = new[] { Color.Empty, Color.Empty }, Offset = new Point(0, 0), Positions = new[] { 0f, 1f }},
                     TextGap = new Padding(2,2,2,2)
                 };
@@ -770,7 +770,7 @@ namespace SydeMex.WinForms.Grid
                     Background = Color.FromArgb(0,190,190,190),
                     BorderColor = Color.FromArgb(192,192,192),
                     Decreases = new Padding(1,1,1,1),
-                    FillType = SydeMex.Common.TFillType.Gradient,
+                    FillType = SydeMex.Common.TFillType.gtToBottom,
                     Font =  new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(204))),
                     ForeColor = Color.FromArgb(0,255,255,255),
                     Gradient =
@@ -794,7 +794,7 @@ namespace SydeMex.WinForms.Grid
                             Positions = new[] {0f, 1f}
                         },
                     Radiuses = { LeftBottom = 7, LeftTop = 7, RightBottom = 7, RightTop = 7 },
-                    SelectMode = SydeMex.Common.TSelectMode.Cell,
+                    SelectMode = SydeMex.Common.TSelectMode.UseSize,
                     Shadow = { Colors = new[] { Color.Empty, Color.Empty }, Offset = new Point(0, 0), Positions = new[] { 0f, 1f }},
                     TextGap = new Padding(2,2,2,2)
                 };
@@ -805,7 +805,7 @@ namespace SydeMex.WinForms.Grid
                     Background = Color.FromArgb(90,245,192,128),
                     BorderColor = Color.FromArgb(0,255,255,255),
                     Decreases = new Padding(1,1,1,1),
-                    FillType = SydeMex.Common.TFillType.Solid,
+                    FillType = SydeMex.Common.TFillType.gtUsual,
                     Font =  new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(204))),
                     ForeColor = Color.FromArgb(0,255,255,255),
                     Gradient = { Colors = new []{ Color.FromArgb( 0,255,255,255 ), Color.FromArgb( 0,255,255,255 )}, Positions = new[] {
@@ -816,7 +816,7 @@ namespace SydeMex.WinForms.Grid
                     Outer = Color.FromArgb( 0,255,255,255 ),
                     OutingLight = { Colors = new[] { Color.FromArgb( 0,0,0,0 ), Color.FromArgb( 0,0,0,0 )}, Offset = new Point(0,0), Positions = new[] { 0f, 1f }
                     },
-                    SelectMode = SydeMex.Common.TSelectMode.Cell,
+                    SelectMode = SydeMex.Common.TSelectMode.UseSize,
                     Shadow = { Colors = new[] { Color.Empty, Color.Empty }, Offset = new Point(0, 0), Positions = new[] { 0f, 1f }},
                     TextGap = new Padding(2,2,2,2)
                 };
@@ -830,7 +830,7 @@ namespace SydeMex.WinForms.Grid
                     Background = Color.FromArgb(240,240,240),
                     BorderColor = Color.FromArgb(100,100,100),
                     Decreases = new Padding(1,1,1,1),
-                    FillType = SydeMex.Common.TFillType.Solid,
+                    FillType = SydeMex.Common.TFillType.gtUsual,
                     Font =  new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(204))),
                     ForeColor = Color.FromArgb(0,255,255,255),
                     Gradient = { Colors = new []{ Color.FromArgb( 0,255,255,255 ), Color.FromArgb( 0,255,255,255 )}, Positions = new[] {
@@ -844,7 +844,7 @@ namespace SydeMex.WinForms.Grid
                             Colors = new[] {Color.FromArgb(40, 0, 0, 0), Color.FromArgb(0, 0, 0, 0)}, Offset = new Point(1, 1), WidthPixel = 2,
                             Positions = new[] {0f, 1f}
                         },
-                    SelectMode = SydeMex.Common.TSelectMode.Cell,
+                    SelectMode = SydeMex.Common.TSelectMode.UseSize,
                     Shadow = { Colors = new[] { Color.Empty, Color.Empty }, Offset = new Point(0, 0), Positions = new[] { 0f, 1f }},
                     TextGap = new Padding(2,2,2,2)
                 };
@@ -857,7 +857,7 @@ namespace SydeMex.WinForms.Grid
                     Background = Color.FromArgb(100,149,237),
                     BorderColor = Color.FromArgb(200,200,200),
                     Decreases = new Padding(1,1,1,1),
-                    FillType = SydeMex.Common.TFillType.Gradient,
+                    FillType = SydeMex.Common.TFillType.gtToBottom,
                     Font =  new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(204))),
                     ForeColor = Color.FromArgb(0,0,0),
                     Gradient = { Colors = new []{ Color.FromArgb( 240,248,255 ), Color.FromArgb( 176,196,222 )}, Positions = new[] {
@@ -887,7 +887,7 @@ namespace SydeMex.WinForms.Grid
                     Background = Color.FromArgb(240,240,255),
                     BorderColor = Color.FromArgb(212,208,200),
                     Decreases = new Padding(0,0,0,0),
-                    FillType = SydeMex.Common.TFillType.Solid,
+                    FillType = SydeMex.Common.TFillType.gtUsual,
                     Font =  new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(204))),
                     ForeColor = Color.FromArgb(192,192,255),
                     Gradient = { Colors = new []{ Color.FromArgb( 0,255,255,255 ), Color.FromArgb( 0,255,255,255 )}, Positions = new[] {
@@ -910,7 +910,7 @@ namespace SydeMex.WinForms.Grid
                     Background = Color.FromArgb(236,233,216),
                     BorderColor = Color.FromArgb(200,200,200),
                     Decreases = new Padding(1,1,1,1),
-                    FillType = SydeMex.Common.TFillType.Gradient,
+                    FillType = SydeMex.Common.TFillType.gtToBottom,
                     Font =  new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(204))),
                     ForeColor = Color.FromArgb(0,0,0),
                     Gradient = { Colors = new []{ Color.FromArgb( 240,248,255 ), Color.FromArgb( 122,150,223 )}, Positions = new[] {
@@ -939,7 +939,7 @@ namespace SydeMex.WinForms.Grid
                     Background = Color.FromArgb(236,233,216),
                     BorderColor = Color.FromArgb(173,166,156),
                     Decreases = new Padding(1,1,2,1),
-                    FillType = SydeMex.Common.TFillType.Gradient,
+                    FillType = SydeMex.Common.TFillType.gtToBottom,
                     Font =  new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold),
                     ForeColor = Color.FromArgb(0,0,0),
                     Gradient =
@@ -971,7 +971,7 @@ namespace SydeMex.WinForms.Grid
             viewDestinationDrag.Background = Color.FromArgb(255,255,255);
             viewDestinationDrag.BorderColor = Color.FromArgb(255,192,128);
             viewDestinationDrag.Decreases = new Padding(0,0,0,0);
-            viewDestinationDrag.FillType = SydeMex.Common.TFillType.Solid;
+            viewDestinationDrag.FillType = SydeMex.Common.TFillType.gtUsual;
             viewDestinationDrag.Font =  new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(204)));
             viewDestinationDrag.ForeColor = Color.FromArgb(0,0,0);
             viewDestinationDrag.Gradient.Colors = new []{ Color.FromArgb( 61,149,255 ), Color.FromArgb( 157,185,235 )};
@@ -989,7 +989,7 @@ namespace SydeMex.WinForms.Grid
             viewDestinationDrag.OutingLight.Colors = new[] { Color.FromArgb( 0,0,0,0 ), Color.FromArgb( 0,0,0,0 )};
             viewDestinationDrag.OutingLight.Offset = new Point(0,0);
             viewDestinationDrag.OutingLight.Positions = new[] { 0f, 1f };
-            viewDestinationDrag.SelectMode = SydeMex.Common.TSelectMode.Cell;
+            viewDestinationDrag.SelectMode = SydeMex.Common.TSelectMode.UseSize;
             viewDestinationDrag.Shadow.Colors = new[] { Color.Empty, Color.Empty };
             viewDestinationDrag.Shadow.Offset = new Point(0, 0);
             viewDestinationDrag.Shadow.Positions = new[] { 0f, 1f };
@@ -1001,7 +1001,7 @@ namespace SydeMex.WinForms.Grid
             viewNearMouse.Background = Color.FromArgb(236,233,216);
             viewNearMouse.BorderColor = Color.FromArgb(150,150,150);
             viewNearMouse.Decreases = new Padding(1,1,1,1);
-            viewNearMouse.FillType = SydeMex.Common.TFillType.Gradient;
+            viewNearMouse.FillType = SydeMex.Common.TFillType.gtToBottom;
             viewNearMouse.Font =  new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(204)));
             viewNearMouse.ForeColor = Color.FromArgb(0,0,0);
             viewNearMouse.Gradient.Colors = new[]
@@ -1024,7 +1024,7 @@ namespace SydeMex.WinForms.Grid
             viewNearMouse.Radiuses.LeftTop = 4;
             viewNearMouse.Radiuses.RightBottom = 4;
             viewNearMouse.Radiuses.RightTop = 4;
-            viewNearMouse.SelectMode = SydeMex.Common.TSelectMode.Cell;
+            viewNearMouse.SelectMode = SydeMex.Common.TSelectMode.UseSize;
             viewNearMouse.Shadow.Colors = new[] { Color.Empty, Color.Empty };
             viewNearMouse.Shadow.Offset = new Point(0, 0);
             viewNearMouse.Shadow.Positions = new[] { 0f, 1f };
@@ -1035,7 +1035,7 @@ namespace SydeMex.WinForms.Grid
             viewSeriesUnderMouse.Background = Color.FromArgb(0,255,255,255);
             viewSeriesUnderMouse.BorderColor = Color.FromArgb(0,255,255,255);
             viewSeriesUnderMouse.Decreases = new Padding(0,0,0,0);
-            viewSeriesUnderMouse.FillType = SydeMex.Common.TFillType.Solid;
+            viewSeriesUnderMouse.FillType = SydeMex.Common.TFillType.gtUsual;
             viewSeriesUnderMouse.Font =  new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(204)));
             viewSeriesUnderMouse.ForeColor = Color.FromArgb(0,255,255,255);
             viewSeriesUnderMouse.Gradient.Colors = new []{ Color.FromArgb( 0,255,255,255 ), Color.FromArgb( 0,255,255,255 )};
@@ -1048,7 +1048,7 @@ namespace SydeMex.WinForms.Grid
             viewSeriesUnderMouse.OutingLight.Colors = new[] { Color.FromArgb( 0,0,0,0 ), Color.FromArgb( 0,0,0,0 )};
             viewSeriesUnderMouse.OutingLight.Offset = new Point(0,0);
             viewSeriesUnderMouse.OutingLight.Positions = new[] { 0f, 1f };
-            viewSeriesUnderMouse.SelectMode = SydeMex.Common.TSelectMode.Image;
+            viewSeriesUnderMouse.SelectMode = SydeMex.Common.TSelectMode.UseSize;
             viewSeriesUnderMouse.Shadow.Colors = new[] { Color.Empty, Color.Empty };
             viewSeriesUnderMouse.Shadow.Offset = new Point(0, 0);
             viewSeriesUnderMouse.Shadow.Positions = new[] { 0f, 1f };

@@ -8,7 +8,7 @@ using System.Runtime.CompilerServices;
 #if !COREFRAMEWORK
 namespace SydeMex.WinForms.Grid
 {
-  internal partial class TSkinFactory: TSkinFactoryBase<TOLAPGrid, TSettingsFull>, System.IDisposable
+  internal partial class TSkinFactory: TSkinFactoryBase<TOLAPControlGeneral, TSettingsFull>, System.IDisposable
   {
   [MethodImpl(MethodImplOptions.NoInlining)]
   TSettingsFull CreateSettingsBlendDesigner()
@@ -47,7 +47,7 @@ namespace SydeMex.WinForms.Grid
      ActualOLAPControlSettingsAdditionalButtonHideBackground.Background = System.Drawing.Color.FromName(@"Control");
      ActualOLAPControlSettingsAdditionalButtonHideBackground.BorderColor = System.Drawing.Color.FromName(@"ActiveBorder");
      ActualOLAPControlSettingsAdditionalButtonHideBackground.Decreases = new Padding(0, 0, 0, 0);
-     ActualOLAPControlSettingsAdditionalButtonHideBackground.FillType = SydeMex.Common.TFillType.Solid ;
+     ActualOLAPControlSettingsAdditionalButtonHideBackground.FillType = SydeMex.Common.TFillType.gtUsual ;
      ActualOLAPControlSettingsAdditionalButtonHideBackground.Font = new System.Drawing.Font(@"Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (System.Byte) 204);
      ActualOLAPControlSettingsAdditionalButtonHideBackground.ForeColor = System.Drawing.Color.FromName(@"WindowText");
      ActualOLAPControlSettingsAdditionalButtonHideBackground.Gradient.Colors = new System.Drawing.Color[]{System.Drawing.Color.FromName(@"Transparent"), System.Drawing.Color.FromName(@"Transparent")};
@@ -70,7 +70,7 @@ namespace SydeMex.WinForms.Grid
      ActualOLAPControlSettingsAdditionalButtonShow.Background = System.Drawing.Color.FromName(@"Control");
      ActualOLAPControlSettingsAdditionalButtonShow.BorderColor = System.Drawing.Color.FromName(@"ActiveBorder");
      ActualOLAPControlSettingsAdditionalButtonShow.Decreases = new Padding(0, 0, 0, 0);
-     ActualOLAPControlSettingsAdditionalButtonShow.FillType = SydeMex.Common.TFillType.Solid ;
+     ActualOLAPControlSettingsAdditionalButtonShow.FillType = SydeMex.Common.TFillType.gtUsual ;
      ActualOLAPControlSettingsAdditionalButtonShow.Font = new System.Drawing.Font(@"Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (System.Byte) 204);
      ActualOLAPControlSettingsAdditionalButtonShow.ForeColor = System.Drawing.Color.FromName(@"WindowText");
      ActualOLAPControlSettingsAdditionalButtonShow.Gradient.Colors = new System.Drawing.Color[]{System.Drawing.Color.FromName(@"Transparent"), System.Drawing.Color.FromName(@"Transparent")};
@@ -93,7 +93,7 @@ namespace SydeMex.WinForms.Grid
      ActualOLAPControlSettingsControl.Background = System.Drawing.Color.FromName(@"Control");
      ActualOLAPControlSettingsControl.BorderColor = System.Drawing.Color.FromName(@"ActiveBorder");
      ActualOLAPControlSettingsControl.Decreases = new Padding(0, 0, 0, 0);
-     ActualOLAPControlSettingsControl.FillType = SydeMex.Common.TFillType.Solid ;
+     ActualOLAPControlSettingsControl.FillType = SydeMex.Common.TFillType.gtUsual ;
      ActualOLAPControlSettingsControl.Font = new System.Drawing.Font(@"Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (System.Byte) 204);
      ActualOLAPControlSettingsControl.ForeColor = System.Drawing.Color.FromName(@"WindowText");
      ActualOLAPControlSettingsControl.Gradient.Colors = new System.Drawing.Color[]{System.Drawing.Color.FromName(@"Transparent"), System.Drawing.Color.FromName(@"Transparent")};
@@ -116,7 +116,7 @@ namespace SydeMex.WinForms.Grid
      ActualOLAPControlSettingsMenuToolButton.Background = System.Drawing.Color.FromName(@"Control");
      ActualOLAPControlSettingsMenuToolButton.BorderColor = System.Drawing.Color.FromName(@"ActiveBorder");
      ActualOLAPControlSettingsMenuToolButton.Decreases = new Padding(0, 0, 0, 0);
-     ActualOLAPControlSettingsMenuToolButton.FillType = SydeMex.Common.TFillType.Solid ;
+     ActualOLAPControlSettingsMenuToolButton.FillType = SydeMex.Common.TFillType.gtUsual ;
      ActualOLAPControlSettingsMenuToolButton.Font = new System.Drawing.Font(@"Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (System.Byte) 204);
      ActualOLAPControlSettingsMenuToolButton.ForeColor = System.Drawing.Color.FromName(@"WindowText");
      ActualOLAPControlSettingsMenuToolButton.Gradient.Colors = new System.Drawing.Color[]{System.Drawing.Color.FromName(@"Transparent"), System.Drawing.Color.FromName(@"Transparent")};
@@ -139,7 +139,7 @@ namespace SydeMex.WinForms.Grid
      ActualOLAPControlSettingsMenuToolDropDown.Background = System.Drawing.Color.FromName(@"Control");
      ActualOLAPControlSettingsMenuToolDropDown.BorderColor = System.Drawing.Color.FromName(@"ActiveBorder");
      ActualOLAPControlSettingsMenuToolDropDown.Decreases = new Padding(0, 0, 0, 0);
-     ActualOLAPControlSettingsMenuToolDropDown.FillType = SydeMex.Common.TFillType.Solid ;
+     ActualOLAPControlSettingsMenuToolDropDown.FillType = SydeMex.Common.TFillType.gtUsual ;
      ActualOLAPControlSettingsMenuToolDropDown.Font = new System.Drawing.Font(@"Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (System.Byte) 204);
      ActualOLAPControlSettingsMenuToolDropDown.ForeColor = System.Drawing.Color.FromName(@"WindowText");
      ActualOLAPControlSettingsMenuToolDropDown.Gradient.Colors = new System.Drawing.Color[]{System.Drawing.Color.FromName(@"Transparent"), System.Drawing.Color.FromName(@"Transparent")};
@@ -162,7 +162,7 @@ namespace SydeMex.WinForms.Grid
      ActualOLAPControlSettingsMenuToolItem.Background = System.Drawing.Color.FromName(@"Control");
      ActualOLAPControlSettingsMenuToolItem.BorderColor = System.Drawing.Color.FromName(@"ActiveBorder");
      ActualOLAPControlSettingsMenuToolItem.Decreases = new Padding(0, 0, 0, 0);
-     ActualOLAPControlSettingsMenuToolItem.FillType = SydeMex.Common.TFillType.Solid ;
+     ActualOLAPControlSettingsMenuToolItem.FillType = SydeMex.Common.TFillType.gtUsual ;
      ActualOLAPControlSettingsMenuToolItem.Font = new System.Drawing.Font(@"Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (System.Byte) 204);
      ActualOLAPControlSettingsMenuToolItem.ForeColor = System.Drawing.Color.FromName(@"WindowText");
      ActualOLAPControlSettingsMenuToolItem.Gradient.Colors = new System.Drawing.Color[]{System.Drawing.Color.FromName(@"Transparent"), System.Drawing.Color.FromName(@"Transparent")};
@@ -185,7 +185,7 @@ namespace SydeMex.WinForms.Grid
      ActualOLAPControlSettingsMenuToolItemForImage.Background = System.Drawing.Color.FromName(@"Control");
      ActualOLAPControlSettingsMenuToolItemForImage.BorderColor = System.Drawing.Color.FromName(@"ActiveBorder");
      ActualOLAPControlSettingsMenuToolItemForImage.Decreases = new Padding(0, 0, 0, 0);
-     ActualOLAPControlSettingsMenuToolItemForImage.FillType = SydeMex.Common.TFillType.Solid ;
+     ActualOLAPControlSettingsMenuToolItemForImage.FillType = SydeMex.Common.TFillType.gtUsual ;
      ActualOLAPControlSettingsMenuToolItemForImage.Font = new System.Drawing.Font(@"Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (System.Byte) 204);
      ActualOLAPControlSettingsMenuToolItemForImage.ForeColor = System.Drawing.Color.FromName(@"WindowText");
      ActualOLAPControlSettingsMenuToolItemForImage.Gradient.Colors = new System.Drawing.Color[]{System.Drawing.Color.FromName(@"Transparent"), System.Drawing.Color.FromName(@"Transparent")};
@@ -208,7 +208,7 @@ namespace SydeMex.WinForms.Grid
      ActualOLAPControlSettingsMenuToolStrip.Background = System.Drawing.Color.FromName(@"Control");
      ActualOLAPControlSettingsMenuToolStrip.BorderColor = System.Drawing.Color.FromName(@"ActiveBorder");
      ActualOLAPControlSettingsMenuToolStrip.Decreases = new Padding(0, 0, 0, 0);
-     ActualOLAPControlSettingsMenuToolStrip.FillType = SydeMex.Common.TFillType.Solid ;
+     ActualOLAPControlSettingsMenuToolStrip.FillType = SydeMex.Common.TFillType.gtUsual ;
      ActualOLAPControlSettingsMenuToolStrip.Font = new System.Drawing.Font(@"Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (System.Byte) 204);
      ActualOLAPControlSettingsMenuToolStrip.ForeColor = System.Drawing.Color.FromName(@"WindowText");
      ActualOLAPControlSettingsMenuToolStrip.Gradient.Colors = new System.Drawing.Color[]{System.Drawing.Color.FromName(@"Transparent"), System.Drawing.Color.FromName(@"Transparent")};
@@ -231,7 +231,7 @@ namespace SydeMex.WinForms.Grid
      ActualOLAPControlSettingsTrackBar.Background = System.Drawing.Color.FromName(@"Control");
      ActualOLAPControlSettingsTrackBar.BorderColor = System.Drawing.Color.FromName(@"ActiveBorder");
      ActualOLAPControlSettingsTrackBar.Decreases = new Padding(0, 0, 0, 0);
-     ActualOLAPControlSettingsTrackBar.FillType = SydeMex.Common.TFillType.Solid ;
+     ActualOLAPControlSettingsTrackBar.FillType = SydeMex.Common.TFillType.gtUsual ;
      ActualOLAPControlSettingsTrackBar.Font = new System.Drawing.Font(@"Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (System.Byte) 204);
      ActualOLAPControlSettingsTrackBar.ForeColor = System.Drawing.Color.FromName(@"WindowText");
      ActualOLAPControlSettingsTrackBar.Gradient.Colors = new System.Drawing.Color[]{System.Drawing.Color.FromName(@"Transparent"), System.Drawing.Color.FromName(@"Transparent")};
@@ -254,7 +254,7 @@ namespace SydeMex.WinForms.Grid
      ActualOLAPControlSettingsTrackBarSlider.Background = System.Drawing.Color.FromName(@"Control");
      ActualOLAPControlSettingsTrackBarSlider.BorderColor = System.Drawing.Color.FromName(@"DarkBlue");
      ActualOLAPControlSettingsTrackBarSlider.Decreases = new Padding(0, 0, 0, 0);
-     ActualOLAPControlSettingsTrackBarSlider.FillType = SydeMex.Common.TFillType.Gradient ;
+     ActualOLAPControlSettingsTrackBarSlider.FillType = SydeMex.Common.TFillType.gtToBottom ;
      ActualOLAPControlSettingsTrackBarSlider.Font = new System.Drawing.Font(@"Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (System.Byte) 204);
      ActualOLAPControlSettingsTrackBarSlider.ForeColor = System.Drawing.Color.FromName(@"WindowText");
      ActualOLAPControlSettingsTrackBarSlider.Gradient.Colors = new System.Drawing.Color[]{System.Drawing.Color.FromName(@"LightBlue"), System.Drawing.Color.FromName(@"DarkBlue")};
@@ -277,7 +277,7 @@ namespace SydeMex.WinForms.Grid
      ((SydeMex.Common.TSettings)Result.OLAPControlSettings.ViewToolItemUnderMouse).Background = System.Drawing.Color.FromName(@"Transparent");
      ((SydeMex.Common.TSettings)Result.OLAPControlSettings.ViewToolItemUnderMouse).BorderColor = System.Drawing.Color.FromName(@"Transparent");
      ((SydeMex.Common.TSettings)Result.OLAPControlSettings.ViewToolItemUnderMouse).Decreases = new Padding(0, 0, 0, 0);
-     ((SydeMex.Common.TSettings)Result.OLAPControlSettings.ViewToolItemUnderMouse).FillType = SydeMex.Common.TFillType.Solid ;
+     ((SydeMex.Common.TSettings)Result.OLAPControlSettings.ViewToolItemUnderMouse).FillType = SydeMex.Common.TFillType.gtUsual ;
      ((SydeMex.Common.TSettings)Result.OLAPControlSettings.ViewToolItemUnderMouse).Font = new System.Drawing.Font(@"Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (System.Byte) 204);
      ((SydeMex.Common.TSettings)Result.OLAPControlSettings.ViewToolItemUnderMouse).ForeColor = System.Drawing.Color.FromName(@"Transparent");
      ((SydeMex.Common.TSettings)Result.OLAPControlSettings.ViewToolItemUnderMouse).Gradient.Colors = new System.Drawing.Color[]{System.Drawing.Color.FromName(@"Transparent"), System.Drawing.Color.FromName(@"Transparent")};
@@ -290,7 +290,7 @@ namespace SydeMex.WinForms.Grid
      ((TGradientColor)((SydeMex.Common.TSettings)Result.OLAPControlSettings.ViewToolItemUnderMouse).OutingLight).Colors = new System.Drawing.Color[]{System.Drawing.Color.Empty, System.Drawing.Color.Empty};
      ((SydeMex.Common.TSettings)Result.OLAPControlSettings.ViewToolItemUnderMouse).OutingLight.Offset = new System.Drawing.Point(0, 0);
      ((TGradientColor)((SydeMex.Common.TSettings)Result.OLAPControlSettings.ViewToolItemUnderMouse).OutingLight).Positions = new float[]{0.0F, 1.0F};
-     ((TSettingsSelect)Result.OLAPControlSettings.ViewToolItemUnderMouse).SelectMode = SydeMex.Common.TSelectMode.smNone;
+     ((TSettingsSelect)Result.OLAPControlSettings.ViewToolItemUnderMouse).SelectMode = SydeMex.Common.TSelectMode.None;
      ((TGradientColor)((SydeMex.Common.TSettings)Result.OLAPControlSettings.ViewToolItemUnderMouse).Shadow).Colors = new System.Drawing.Color[]{System.Drawing.Color.Empty, System.Drawing.Color.Empty};
      ((SydeMex.Common.TSettings)Result.OLAPControlSettings.ViewToolItemUnderMouse).Shadow.Offset = new System.Drawing.Point(0, 0);
      ((TGradientColor)((SydeMex.Common.TSettings)Result.OLAPControlSettings.ViewToolItemUnderMouse).Shadow).Positions = new float[]{0.0F, 1.0F};
@@ -331,7 +331,7 @@ namespace SydeMex.WinForms.Grid
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsDocActive).Background = System.Drawing.Color.FromArgb(211, 220, 233);
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsDocActive).BorderColor = System.Drawing.Color.FromArgb(246, 246, 246);
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsDocActive).Decreases = new Padding(0, 0, 0, 0);
-     ((SydeMex.Common.TSettings)ActualOLAPDockSettingsDocActive).FillType = SydeMex.Common.TFillType.Gradient ;
+     ((SydeMex.Common.TSettings)ActualOLAPDockSettingsDocActive).FillType = SydeMex.Common.TFillType.gtToBottom ;
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsDocActive).Font = new System.Drawing.Font(@"Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (System.Byte) 204);
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsDocActive).ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
      ((TGradientColor)((SydeMex.Common.TSettings)ActualOLAPDockSettingsDocActive).Gradient).Colors = new System.Drawing.Color[]{System.Drawing.Color.FromArgb(249, 252, 253), System.Drawing.Color.FromArgb(211, 220, 233)};
@@ -357,7 +357,7 @@ namespace SydeMex.WinForms.Grid
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsDocInactive).Background = System.Drawing.Color.FromArgb(211, 220, 233);
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsDocInactive).BorderColor = System.Drawing.Color.FromArgb(246, 246, 246);
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsDocInactive).Decreases = new Padding(0, 0, 0, 0);
-     ((SydeMex.Common.TSettings)ActualOLAPDockSettingsDocInactive).FillType = SydeMex.Common.TFillType.Gradient ;
+     ((SydeMex.Common.TSettings)ActualOLAPDockSettingsDocInactive).FillType = SydeMex.Common.TFillType.gtToBottom ;
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsDocInactive).Font = new System.Drawing.Font(@"Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (System.Byte) 204);
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsDocInactive).ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
      ((TGradientColor)((SydeMex.Common.TSettings)ActualOLAPDockSettingsDocInactive).Gradient).Colors = new System.Drawing.Color[]{System.Drawing.Color.FromArgb(249, 252, 253), System.Drawing.Color.FromArgb(211, 220, 233)};
@@ -382,7 +382,7 @@ namespace SydeMex.WinForms.Grid
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsFloatWindow).Background = System.Drawing.Color.FromArgb(211, 220, 233);
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsFloatWindow).BorderColor = System.Drawing.Color.FromArgb(246, 246, 246);
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsFloatWindow).Decreases = new Padding(0, 0, 0, 0);
-     ((SydeMex.Common.TSettings)ActualOLAPDockSettingsFloatWindow).FillType = SydeMex.Common.TFillType.Gradient ;
+     ((SydeMex.Common.TSettings)ActualOLAPDockSettingsFloatWindow).FillType = SydeMex.Common.TFillType.gtToBottom ;
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsFloatWindow).Font = new System.Drawing.Font(@"Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (System.Byte) 204);
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsFloatWindow).ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
      ((TGradientColor)((SydeMex.Common.TSettings)ActualOLAPDockSettingsFloatWindow).Gradient).Colors = new System.Drawing.Color[]{System.Drawing.Color.FromArgb(249, 252, 253), System.Drawing.Color.FromArgb(211, 220, 233)};
@@ -407,7 +407,7 @@ namespace SydeMex.WinForms.Grid
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsMainBack).Background = System.Drawing.Color.FromArgb(212, 208, 200);
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsMainBack).BorderColor = System.Drawing.Color.FromArgb(212, 208, 200);
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsMainBack).Decreases = new Padding(0, 0, 0, 0);
-     ((SydeMex.Common.TSettings)ActualOLAPDockSettingsMainBack).FillType = SydeMex.Common.TFillType.Solid ;
+     ((SydeMex.Common.TSettings)ActualOLAPDockSettingsMainBack).FillType = SydeMex.Common.TFillType.gtUsual ;
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsMainBack).Font = new System.Drawing.Font(@"Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (System.Byte) 204);
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsMainBack).ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
      ((TGradientColor)((SydeMex.Common.TSettings)ActualOLAPDockSettingsMainBack).Gradient).Colors = new System.Drawing.Color[]{System.Drawing.Color.FromArgb(249, 252, 253), System.Drawing.Color.FromArgb(211, 220, 233)};
@@ -432,7 +432,7 @@ namespace SydeMex.WinForms.Grid
      ((SydeMex.Common.TSettings)((TSettingsAll)Result).OLAPDockSettings.MouseOverView).Background = System.Drawing.Color.FromArgb(211, 220, 233);
      ((SydeMex.Common.TSettings)((TSettingsAll)Result).OLAPDockSettings.MouseOverView).BorderColor = System.Drawing.Color.FromArgb(246, 246, 246);
      ((SydeMex.Common.TSettings)((TSettingsAll)Result).OLAPDockSettings.MouseOverView).Decreases = new Padding(0, 0, 0, 0);
-     ((SydeMex.Common.TSettings)((TSettingsAll)Result).OLAPDockSettings.MouseOverView).FillType = SydeMex.Common.TFillType.Solid ;
+     ((SydeMex.Common.TSettings)((TSettingsAll)Result).OLAPDockSettings.MouseOverView).FillType = SydeMex.Common.TFillType.gtUsual ;
      ((SydeMex.Common.TSettings)((TSettingsAll)Result).OLAPDockSettings.MouseOverView).Font = new System.Drawing.Font(@"Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (System.Byte) 204);
      ((SydeMex.Common.TSettings)((TSettingsAll)Result).OLAPDockSettings.MouseOverView).ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
      ((TGradientColor)((SydeMex.Common.TSettings)((TSettingsAll)Result).OLAPDockSettings.MouseOverView).Gradient).Colors = new System.Drawing.Color[]{System.Drawing.Color.FromArgb(249, 252, 253), System.Drawing.Color.FromArgb(211, 220, 233)};
@@ -445,7 +445,7 @@ namespace SydeMex.WinForms.Grid
      ((TGradientColor)((SydeMex.Common.TSettings)((TSettingsAll)Result).OLAPDockSettings.MouseOverView).OutingLight).Colors = new System.Drawing.Color[]{System.Drawing.Color.FromArgb(0, 0, 0, 0), System.Drawing.Color.FromArgb(0, 0, 0, 0)};
      ((SydeMex.Common.TSettings)((TSettingsAll)Result).OLAPDockSettings.MouseOverView).OutingLight.Offset = new System.Drawing.Point(0, 0);
      ((TGradientColor)((SydeMex.Common.TSettings)((TSettingsAll)Result).OLAPDockSettings.MouseOverView).OutingLight).Positions = new float[]{0.0F, 1.0F};
-     ((TOLAPDockSettings)((TSettingsAll)Result).OLAPDockSettings).MouseOverView.SelectMode = SydeMex.Common.TSelectMode.smNone;
+     ((TOLAPDockSettings)((TSettingsAll)Result).OLAPDockSettings).MouseOverView.SelectMode = SydeMex.Common.TSelectMode.None;
      ((TGradientColor)((SydeMex.Common.TSettings)((TSettingsAll)Result).OLAPDockSettings.MouseOverView).Shadow).Colors = new System.Drawing.Color[]{System.Drawing.Color.Empty, System.Drawing.Color.Empty};
      ((SydeMex.Common.TSettings)((TSettingsAll)Result).OLAPDockSettings.MouseOverView).Shadow.Offset = new System.Drawing.Point(0, 0);
      ((TGradientColor)((SydeMex.Common.TSettings)((TSettingsAll)Result).OLAPDockSettings.MouseOverView).Shadow).Positions = new float[]{0.0F, 1.0F};
@@ -457,7 +457,7 @@ namespace SydeMex.WinForms.Grid
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsPaneCaptionActive).BorderColor = System.Drawing.Color.FromArgb(235, 172, 108);
      ActualOLAPDockSettingsPaneCaptionActive.BottomPadding = 2;
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsPaneCaptionActive).Decreases = new Padding(0, 0, 1, 1);
-     ((SydeMex.Common.TSettings)ActualOLAPDockSettingsPaneCaptionActive).FillType = SydeMex.Common.TFillType.Gradient ;
+     ((SydeMex.Common.TSettings)ActualOLAPDockSettingsPaneCaptionActive).FillType = SydeMex.Common.TFillType.gtToBottom ;
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsPaneCaptionActive).Font = new System.Drawing.Font(@"Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (System.Byte) 204);
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsPaneCaptionActive).ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
      ((TGradientColor)((SydeMex.Common.TSettings)ActualOLAPDockSettingsPaneCaptionActive).Gradient).Colors = new System.Drawing.Color[]{System.Drawing.Color.FromArgb(249, 252, 253), System.Drawing.Color.FromArgb(255, 210, 166), System.Drawing.Color.FromArgb(255, 182, 108), System.Drawing.Color.FromArgb(255, 192, 128)};
@@ -485,7 +485,7 @@ namespace SydeMex.WinForms.Grid
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsPaneCaptionInactive).BorderColor = System.Drawing.Color.FromArgb(100, 100, 100);
      ActualOLAPDockSettingsPaneCaptionInactive.BottomPadding = 2;
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsPaneCaptionInactive).Decreases = new Padding(0, 0, 1, 1);
-     ((SydeMex.Common.TSettings)ActualOLAPDockSettingsPaneCaptionInactive).FillType = SydeMex.Common.TFillType.Gradient ;
+     ((SydeMex.Common.TSettings)ActualOLAPDockSettingsPaneCaptionInactive).FillType = SydeMex.Common.TFillType.gtToBottom ;
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsPaneCaptionInactive).Font = new System.Drawing.Font(@"Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (System.Byte) 204);
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsPaneCaptionInactive).ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
      ((TGradientColor)((SydeMex.Common.TSettings)ActualOLAPDockSettingsPaneCaptionInactive).Gradient).Colors = new System.Drawing.Color[]{System.Drawing.Color.FromArgb(245, 244, 243), System.Drawing.Color.FromArgb(171, 166, 148), System.Drawing.Color.FromArgb(154, 146, 129), System.Drawing.Color.FromArgb(183, 180, 167)};
@@ -513,7 +513,7 @@ namespace SydeMex.WinForms.Grid
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsPaneStrip).Background = System.Drawing.Color.FromArgb(110, 110, 110);
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsPaneStrip).BorderColor = System.Drawing.Color.FromArgb(246, 246, 246);
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsPaneStrip).Decreases = new Padding(0, 0, 0, 0);
-     ((SydeMex.Common.TSettings)ActualOLAPDockSettingsPaneStrip).FillType = SydeMex.Common.TFillType.Solid ;
+     ((SydeMex.Common.TSettings)ActualOLAPDockSettingsPaneStrip).FillType = SydeMex.Common.TFillType.gtUsual ;
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsPaneStrip).Font = new System.Drawing.Font(@"Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (System.Byte) 204);
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsPaneStrip).ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
      ((TGradientColor)((SydeMex.Common.TSettings)ActualOLAPDockSettingsPaneStrip).Gradient).Colors = new System.Drawing.Color[]{System.Drawing.Color.FromArgb(249, 252, 253), System.Drawing.Color.FromArgb(211, 220, 233)};
@@ -538,7 +538,7 @@ namespace SydeMex.WinForms.Grid
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsSplitter).Background = System.Drawing.Color.FromArgb(110, 110, 110);
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsSplitter).BorderColor = System.Drawing.Color.FromArgb(110, 110, 110);
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsSplitter).Decreases = new Padding(0, 0, 0, 0);
-     ((SydeMex.Common.TSettings)ActualOLAPDockSettingsSplitter).FillType = SydeMex.Common.TFillType.Solid ;
+     ((SydeMex.Common.TSettings)ActualOLAPDockSettingsSplitter).FillType = SydeMex.Common.TFillType.gtUsual ;
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsSplitter).Font = new System.Drawing.Font(@"Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (System.Byte) 204);
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsSplitter).ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
      ((TGradientColor)((SydeMex.Common.TSettings)ActualOLAPDockSettingsSplitter).Gradient).Colors = new System.Drawing.Color[]{System.Drawing.Color.FromArgb(249, 252, 253), System.Drawing.Color.FromArgb(211, 220, 233)};
@@ -564,7 +564,7 @@ namespace SydeMex.WinForms.Grid
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsTabActive).Background = System.Drawing.Color.FromArgb(211, 220, 233);
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsTabActive).BorderColor = System.Drawing.Color.FromArgb(246, 246, 246);
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsTabActive).Decreases = new Padding(0, 0, 0, 0);
-     ((SydeMex.Common.TSettings)ActualOLAPDockSettingsTabActive).FillType = SydeMex.Common.TFillType.Gradient ;
+     ((SydeMex.Common.TSettings)ActualOLAPDockSettingsTabActive).FillType = SydeMex.Common.TFillType.gtToBottom ;
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsTabActive).Font = new System.Drawing.Font(@"Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (System.Byte) 204);
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsTabActive).ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
      ((TGradientColor)((SydeMex.Common.TSettings)ActualOLAPDockSettingsTabActive).Gradient).Colors = new System.Drawing.Color[]{System.Drawing.Color.FromArgb(237, 235, 233), System.Drawing.Color.FromArgb(172, 168, 150), System.Drawing.Color.FromArgb(156, 148, 132), System.Drawing.Color.FromArgb(177, 173, 159)};
@@ -590,7 +590,7 @@ namespace SydeMex.WinForms.Grid
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsTabInactive).Background = System.Drawing.Color.FromArgb(0, 211, 220, 233);
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsTabInactive).BorderColor = System.Drawing.Color.FromArgb(0, 246, 246, 246);
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsTabInactive).Decreases = new Padding(0, 0, 0, 0);
-     ((SydeMex.Common.TSettings)ActualOLAPDockSettingsTabInactive).FillType = SydeMex.Common.TFillType.Solid ;
+     ((SydeMex.Common.TSettings)ActualOLAPDockSettingsTabInactive).FillType = SydeMex.Common.TFillType.gtUsual ;
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsTabInactive).Font = new System.Drawing.Font(@"Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (System.Byte) 204);
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsTabInactive).ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
      ((TGradientColor)((SydeMex.Common.TSettings)ActualOLAPDockSettingsTabInactive).Gradient).Colors = new System.Drawing.Color[]{System.Drawing.Color.FromArgb(249, 252, 253), System.Drawing.Color.FromArgb(211, 220, 233)};
@@ -615,7 +615,7 @@ namespace SydeMex.WinForms.Grid
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsToolButton).Background = System.Drawing.Color.FromArgb(211, 220, 233);
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsToolButton).BorderColor = System.Drawing.Color.FromArgb(150, 150, 150);
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsToolButton).Decreases = new Padding(1, 1, 1, 2);
-     ((SydeMex.Common.TSettings)ActualOLAPDockSettingsToolButton).FillType = SydeMex.Common.TFillType.Gradient ;
+     ((SydeMex.Common.TSettings)ActualOLAPDockSettingsToolButton).FillType = SydeMex.Common.TFillType.gtToBottom ;
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsToolButton).Font = new System.Drawing.Font(@"Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (System.Byte) 204);
      ((SydeMex.Common.TSettings)ActualOLAPDockSettingsToolButton).ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
      ((TGradientColor)((SydeMex.Common.TSettings)ActualOLAPDockSettingsToolButton).Gradient).Colors = new System.Drawing.Color[]{System.Drawing.Color.FromArgb(237, 235, 233), System.Drawing.Color.FromArgb(172, 168, 150), System.Drawing.Color.FromArgb(156, 148, 132), System.Drawing.Color.FromArgb(177, 173, 159)};
@@ -671,7 +671,7 @@ namespace SydeMex.WinForms.Grid
      ActualOLAPGridSettingsCellData.Background = System.Drawing.Color.FromArgb(120, 120, 120);
      ActualOLAPGridSettingsCellData.BorderColor = System.Drawing.Color.FromArgb(172, 168, 153);
      ActualOLAPGridSettingsCellData.Decreases = new Padding(0, 0, 0, 0);
-     ActualOLAPGridSettingsCellData.FillType = SydeMex.Common.TFillType.Solid ;
+     ActualOLAPGridSettingsCellData.FillType = SydeMex.Common.TFillType.gtUsual ;
      ActualOLAPGridSettingsCellData.Font = new System.Drawing.Font(@"Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (System.Byte) 204);
      ActualOLAPGridSettingsCellData.ForeColor = System.Drawing.Color.FromArgb(230, 230, 230);
      ActualOLAPGridSettingsCellData.Gradient.Colors = new System.Drawing.Color[]{System.Drawing.Color.FromArgb(61, 149, 255), System.Drawing.Color.FromArgb(157, 185, 235)};
@@ -696,7 +696,7 @@ namespace SydeMex.WinForms.Grid
      ActualOLAPGridSettingsCellDataTotal.Background = System.Drawing.Color.FromArgb(200, 200, 200);
      ActualOLAPGridSettingsCellDataTotal.BorderColor = System.Drawing.Color.FromArgb(150, 150, 150);
      ActualOLAPGridSettingsCellDataTotal.Decreases = new Padding(0, 0, 0, 0);
-     ActualOLAPGridSettingsCellDataTotal.FillType = SydeMex.Common.TFillType.Solid ;
+     ActualOLAPGridSettingsCellDataTotal.FillType = SydeMex.Common.TFillType.gtUsual ;
      ActualOLAPGridSettingsCellDataTotal.Font = new System.Drawing.Font(@"Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (System.Byte) 204);
      ActualOLAPGridSettingsCellDataTotal.ForeColor = System.Drawing.Color.FromArgb(70, 70, 70);
      ActualOLAPGridSettingsCellDataTotal.Gradient.Colors = new System.Drawing.Color[]{System.Drawing.Color.FromArgb(61, 149, 255), System.Drawing.Color.FromArgb(157, 185, 235)};
@@ -719,7 +719,7 @@ namespace SydeMex.WinForms.Grid
      ActualOLAPGridSettingsCellGroupSettings.Background = System.Drawing.Color.FromArgb(255, 255, 255);
      ActualOLAPGridSettingsCellGroupSettings.BorderColor = System.Drawing.Color.FromArgb(100, 120, 155);
      ActualOLAPGridSettingsCellGroupSettings.Decreases = new Padding(0, 0, 0, 0);
-     ActualOLAPGridSettingsCellGroupSettings.FillType = SydeMex.Common.TFillType.Glass ;
+     ActualOLAPGridSettingsCellGroupSettings.FillType = SydeMex.Common.TFillType.gtToBottom ;
      ActualOLAPGridSettingsCellGroupSettings.Font = new System.Drawing.Font(@"Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (System.Byte) 204);
      ActualOLAPGridSettingsCellGroupSettings.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
      ActualOLAPGridSettingsCellGroupSettings.Gradient.Colors = new System.Drawing.Color[]{System.Drawing.Color.FromArgb(255, 238, 194), System.Drawing.Color.FromArgb(255, 238, 194), System.Drawing.Color.FromArgb(147, 182, 231)};
@@ -743,7 +743,7 @@ namespace SydeMex.WinForms.Grid
      ActualOLAPGridSettingsCellLevel.Background = System.Drawing.Color.FromArgb(255, 255, 255);
      ActualOLAPGridSettingsCellLevel.BorderColor = System.Drawing.Color.FromArgb(172, 168, 153);
      ActualOLAPGridSettingsCellLevel.Decreases = new Padding(0, 0, 0, 0);
-     ActualOLAPGridSettingsCellLevel.FillType = SydeMex.Common.TFillType.Gradient ;
+     ActualOLAPGridSettingsCellLevel.FillType = SydeMex.Common.TFillType.gtToBottom ;
      ActualOLAPGridSettingsCellLevel.Font = new System.Drawing.Font(@"Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold);
      ActualOLAPGridSettingsCellLevel.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
      ActualOLAPGridSettingsCellLevel.Gradient.Colors = new System.Drawing.Color[]{System.Drawing.Color.FromArgb(232, 232, 227), System.Drawing.Color.FromArgb(183, 180, 167), System.Drawing.Color.FromArgb(145, 138, 128), System.Drawing.Color.FromArgb(195, 193, 182)};
@@ -767,7 +767,7 @@ namespace SydeMex.WinForms.Grid
      ActualOLAPGridSettingsCellMember.Background = System.Drawing.Color.FromArgb(180, 180, 180);
      ActualOLAPGridSettingsCellMember.BorderColor = System.Drawing.Color.FromArgb(132, 128, 113);
      ActualOLAPGridSettingsCellMember.Decreases = new Padding(0, 0, 0, 0);
-     ActualOLAPGridSettingsCellMember.FillType = SydeMex.Common.TFillType.Solid ;
+     ActualOLAPGridSettingsCellMember.FillType = SydeMex.Common.TFillType.gtUsual ;
      ActualOLAPGridSettingsCellMember.Font = new System.Drawing.Font(@"Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (System.Byte) 204);
      ActualOLAPGridSettingsCellMember.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
      ActualOLAPGridSettingsCellMember.Gradient.Colors = new System.Drawing.Color[]{System.Drawing.Color.FromArgb(180, 180, 180), System.Drawing.Color.FromArgb(180, 180, 180)};
@@ -790,7 +790,7 @@ namespace SydeMex.WinForms.Grid
      ActualOLAPGridSettingsCellMemberTotal.Background = System.Drawing.Color.FromArgb(255, 255, 255);
      ActualOLAPGridSettingsCellMemberTotal.BorderColor = System.Drawing.Color.FromArgb(130, 130, 130);
      ActualOLAPGridSettingsCellMemberTotal.Decreases = new Padding(0, 0, 0, 0);
-     ActualOLAPGridSettingsCellMemberTotal.FillType = SydeMex.Common.TFillType.Gradient ;
+     ActualOLAPGridSettingsCellMemberTotal.FillType = SydeMex.Common.TFillType.gtToBottom ;
      ActualOLAPGridSettingsCellMemberTotal.Font = new System.Drawing.Font(@"Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (System.Byte) 204);
      ActualOLAPGridSettingsCellMemberTotal.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
      ActualOLAPGridSettingsCellMemberTotal.Gradient.Colors = new System.Drawing.Color[]{System.Drawing.Color.FromArgb(255, 255, 255), System.Drawing.Color.FromArgb(180, 180, 180)};
@@ -818,7 +818,7 @@ namespace SydeMex.WinForms.Grid
      ((SydeMex.Common.TSettings)ActualOLAPGridSettingsMouseOver).Background = System.Drawing.Color.FromArgb(0, 255, 255, 255);
      ((SydeMex.Common.TSettings)ActualOLAPGridSettingsMouseOver).BorderColor = System.Drawing.Color.FromArgb(0, 255, 255, 255);
      ((SydeMex.Common.TSettings)ActualOLAPGridSettingsMouseOver).Decreases = new Padding(0, 0, 0, 0);
-     ((SydeMex.Common.TSettings)ActualOLAPGridSettingsMouseOver).FillType = SydeMex.Common.TFillType.Solid ;
+     ((SydeMex.Common.TSettings)ActualOLAPGridSettingsMouseOver).FillType = SydeMex.Common.TFillType.gtUsual ;
      ((SydeMex.Common.TSettings)ActualOLAPGridSettingsMouseOver).Font = new System.Drawing.Font(@"Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (System.Byte) 204);
      ((SydeMex.Common.TSettings)ActualOLAPGridSettingsMouseOver).ForeColor = System.Drawing.Color.FromArgb(0, 255, 255, 255);
      ((SydeMex.Common.TSettings)ActualOLAPGridSettingsMouseOver).Gradient.Colors = new System.Drawing.Color[]{System.Drawing.Color.FromArgb(0, 255, 255, 255), System.Drawing.Color.FromArgb(0, 255, 255, 255)};
@@ -831,7 +831,7 @@ namespace SydeMex.WinForms.Grid
      ((TGradientColor)((SydeMex.Common.TSettings)ActualOLAPGridSettingsMouseOver).OutingLight).Colors = new System.Drawing.Color[]{System.Drawing.Color.FromArgb(0, 0, 0, 0), System.Drawing.Color.FromArgb(0, 0, 0, 0)};
      ((SydeMex.Common.TSettings)ActualOLAPGridSettingsMouseOver).OutingLight.Offset = new System.Drawing.Point(0, 0);
      ((TGradientColor)((SydeMex.Common.TSettings)ActualOLAPGridSettingsMouseOver).OutingLight).Positions = new float[]{0.0F, 1.0F};
-     ActualOLAPGridSettingsMouseOver.SelectMode = SydeMex.Common.TSelectMode.smNone;
+     ActualOLAPGridSettingsMouseOver.SelectMode = SydeMex.Common.TSelectMode.None;
      ((TGradientColor)((SydeMex.Common.TSettings)ActualOLAPGridSettingsMouseOver).Shadow).Colors = new System.Drawing.Color[]{System.Drawing.Color.Empty, System.Drawing.Color.Empty};
      ((SydeMex.Common.TSettings)ActualOLAPGridSettingsMouseOver).Shadow.Offset = new System.Drawing.Point(0, 0);
      ((TGradientColor)((SydeMex.Common.TSettings)ActualOLAPGridSettingsMouseOver).Shadow).Positions = new float[]{0.0F, 1.0F};
@@ -843,7 +843,7 @@ namespace SydeMex.WinForms.Grid
      ((SydeMex.Common.TSettings)ActualOLAPGridSettingsMouseOverCellLevel).Background = System.Drawing.Color.FromArgb(255, 238, 194);
      ((SydeMex.Common.TSettings)ActualOLAPGridSettingsMouseOverCellLevel).BorderColor = System.Drawing.Color.FromArgb(255, 255, 255);
      ((SydeMex.Common.TSettings)ActualOLAPGridSettingsMouseOverCellLevel).Decreases = new Padding(0, 0, 0, 0);
-     ((SydeMex.Common.TSettings)ActualOLAPGridSettingsMouseOverCellLevel).FillType = SydeMex.Common.TFillType.Gradient ;
+     ((SydeMex.Common.TSettings)ActualOLAPGridSettingsMouseOverCellLevel).FillType = SydeMex.Common.TFillType.gtToBottom ;
      ((SydeMex.Common.TSettings)ActualOLAPGridSettingsMouseOverCellLevel).Font = new System.Drawing.Font(@"Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (System.Byte) 204);
      ((SydeMex.Common.TSettings)ActualOLAPGridSettingsMouseOverCellLevel).ForeColor = System.Drawing.Color.FromArgb(0, 255, 255, 255);
      ((SydeMex.Common.TSettings)ActualOLAPGridSettingsMouseOverCellLevel).Gradient.Colors = new System.Drawing.Color[]{System.Drawing.Color.FromArgb(255, 255, 255), System.Drawing.Color.FromArgb(201, 200, 195), System.Drawing.Color.FromArgb(180, 177, 174), System.Drawing.Color.FromArgb(218, 218, 214)};
@@ -856,7 +856,7 @@ namespace SydeMex.WinForms.Grid
      ((TGradientColor)((SydeMex.Common.TSettings)ActualOLAPGridSettingsMouseOverCellLevel).OutingLight).Colors = new System.Drawing.Color[]{System.Drawing.Color.FromArgb(0, 0, 0, 0), System.Drawing.Color.FromArgb(0, 0, 0, 0)};
      ((SydeMex.Common.TSettings)ActualOLAPGridSettingsMouseOverCellLevel).OutingLight.Offset = new System.Drawing.Point(0, 0);
      ((TGradientColor)((SydeMex.Common.TSettings)ActualOLAPGridSettingsMouseOverCellLevel).OutingLight).Positions = new float[]{0.0F, 1.0F};
-     ActualOLAPGridSettingsMouseOverCellLevel.SelectMode = SydeMex.Common.TSelectMode.smTransparent;
+     ActualOLAPGridSettingsMouseOverCellLevel.SelectMode = SydeMex.Common.TSelectMode.None;
      ((TGradientColor)((SydeMex.Common.TSettings)ActualOLAPGridSettingsMouseOverCellLevel).Shadow).Colors = new System.Drawing.Color[]{System.Drawing.Color.Empty, System.Drawing.Color.Empty};
      ((SydeMex.Common.TSettings)ActualOLAPGridSettingsMouseOverCellLevel).Shadow.Offset = new System.Drawing.Point(0, 0);
      ((TGradientColor)((SydeMex.Common.TSettings)ActualOLAPGridSettingsMouseOverCellLevel).Shadow).Positions = new float[]{0.0F, 1.0F};
@@ -867,7 +867,7 @@ namespace SydeMex.WinForms.Grid
      ((SydeMex.Common.TSettings)ActualOLAPGridSettingsMouseOverCellMember).Background = System.Drawing.Color.FromArgb(245, 245, 245);
      ((SydeMex.Common.TSettings)ActualOLAPGridSettingsMouseOverCellMember).BorderColor = System.Drawing.Color.FromArgb(255, 255, 255);
      ((SydeMex.Common.TSettings)ActualOLAPGridSettingsMouseOverCellMember).Decreases = new Padding(0, 0, 0, 0);
-     ((SydeMex.Common.TSettings)ActualOLAPGridSettingsMouseOverCellMember).FillType = SydeMex.Common.TFillType.Solid ;
+     ((SydeMex.Common.TSettings)ActualOLAPGridSettingsMouseOverCellMember).FillType = SydeMex.Common.TFillType.gtUsual ;
      ((SydeMex.Common.TSettings)ActualOLAPGridSettingsMouseOverCellMember).Font = new System.Drawing.Font(@"Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (System.Byte) 204);
      ((SydeMex.Common.TSettings)ActualOLAPGridSettingsMouseOverCellMember).ForeColor = System.Drawing.Color.FromArgb(0, 255, 255, 255);
      ((SydeMex.Common.TSettings)ActualOLAPGridSettingsMouseOverCellMember).Gradient.Colors = new System.Drawing.Color[]{System.Drawing.Color.FromArgb(0, 255, 255, 255), System.Drawing.Color.FromArgb(0, 255, 255, 255)};
@@ -881,7 +881,7 @@ namespace SydeMex.WinForms.Grid
      ((TGradientColor)((SydeMex.Common.TSettings)ActualOLAPGridSettingsMouseOverCellMember).OutingLight).Colors = new System.Drawing.Color[]{System.Drawing.Color.FromArgb(0, 146, 146, 146), System.Drawing.Color.FromArgb(0, 0, 0, 0)};
      ((SydeMex.Common.TSettings)ActualOLAPGridSettingsMouseOverCellMember).OutingLight.Offset = new System.Drawing.Point(0, 0);
      ((TGradientColor)((SydeMex.Common.TSettings)ActualOLAPGridSettingsMouseOverCellMember).OutingLight).Positions = new float[]{0.0F, 1.0F};
-     ActualOLAPGridSettingsMouseOverCellMember.SelectMode = SydeMex.Common.TSelectMode.smTransparent;
+     ActualOLAPGridSettingsMouseOverCellMember.SelectMode = SydeMex.Common.TSelectMode.None;
      ((TGradientColor)((SydeMex.Common.TSettings)ActualOLAPGridSettingsMouseOverCellMember).Shadow).Colors = new System.Drawing.Color[]{System.Drawing.Color.Empty, System.Drawing.Color.Empty};
      ((SydeMex.Common.TSettings)ActualOLAPGridSettingsMouseOverCellMember).Shadow.Offset = new System.Drawing.Point(0, 0);
      ((TGradientColor)((SydeMex.Common.TSettings)ActualOLAPGridSettingsMouseOverCellMember).Shadow).Positions = new float[]{0.0F, 1.0F};
@@ -895,7 +895,7 @@ namespace SydeMex.WinForms.Grid
      ((SydeMex.Common.TSettings)ActualOLAPGridSettingsViewUnderMouseData).Background = System.Drawing.Color.FromArgb(160, 160, 160);
      ((SydeMex.Common.TSettings)ActualOLAPGridSettingsViewUnderMouseData).BorderColor = System.Drawing.Color.FromArgb(50, 50, 50);
      ((SydeMex.Common.TSettings)ActualOLAPGridSettingsViewUnderMouseData).Decreases = new Padding(0, 0, 0, 0);
-     ((SydeMex.Common.TSettings)ActualOLAPGridSettingsViewUnderMouseData).FillType = SydeMex.Common.TFillType.Solid ;
+     ((SydeMex.Common.TSettings)ActualOLAPGridSettingsViewUnderMouseData).FillType = SydeMex.Common.TFillType.gtUsual ;
      ((SydeMex.Common.TSettings)ActualOLAPGridSettingsViewUnderMouseData).Font = new System.Drawing.Font(@"Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (System.Byte) 204);
      ((SydeMex.Common.TSettings)ActualOLAPGridSettingsViewUnderMouseData).ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
      ((SydeMex.Common.TSettings)ActualOLAPGridSettingsViewUnderMouseData).Gradient.Colors = new System.Drawing.Color[]{System.Drawing.Color.FromArgb(0, 255, 255, 255), System.Drawing.Color.FromArgb(0, 255, 255, 255)};
@@ -908,7 +908,7 @@ namespace SydeMex.WinForms.Grid
      ((TGradientColor)((SydeMex.Common.TSettings)ActualOLAPGridSettingsViewUnderMouseData).OutingLight).Colors = new System.Drawing.Color[]{System.Drawing.Color.FromArgb(50, 0, 0, 0), System.Drawing.Color.FromArgb(0, 0, 0, 0)};
      ((SydeMex.Common.TSettings)ActualOLAPGridSettingsViewUnderMouseData).OutingLight.Offset = new System.Drawing.Point(0, 0);
      ((TGradientColor)((SydeMex.Common.TSettings)ActualOLAPGridSettingsViewUnderMouseData).OutingLight).Positions = new float[]{0.0F, 1.0F};
-     ActualOLAPGridSettingsViewUnderMouseData.SelectMode = SydeMex.Common.TSelectMode.smTransparent;
+     ActualOLAPGridSettingsViewUnderMouseData.SelectMode = SydeMex.Common.TSelectMode.None;
      ((TGradientColor)((SydeMex.Common.TSettings)ActualOLAPGridSettingsViewUnderMouseData).Shadow).Colors = new System.Drawing.Color[]{System.Drawing.Color.Empty, System.Drawing.Color.Empty};
      ((SydeMex.Common.TSettings)ActualOLAPGridSettingsViewUnderMouseData).Shadow.Offset = new System.Drawing.Point(0, 0);
      ((TGradientColor)((SydeMex.Common.TSettings)ActualOLAPGridSettingsViewUnderMouseData).Shadow).Positions = new float[]{0.0F, 1.0F};
@@ -937,7 +937,7 @@ namespace SydeMex.WinForms.Grid
      ActualOLAPPivotAppearancePivotHierarchyItem.Background = System.Drawing.Color.FromArgb(236, 233, 216);
      ActualOLAPPivotAppearancePivotHierarchyItem.BorderColor = System.Drawing.Color.FromArgb(172, 168, 153);
      ActualOLAPPivotAppearancePivotHierarchyItem.Decreases = new Padding(1, 1, 2, 1);
-     ActualOLAPPivotAppearancePivotHierarchyItem.FillType = SydeMex.Common.TFillType.Gradient ;
+     ActualOLAPPivotAppearancePivotHierarchyItem.FillType = SydeMex.Common.TFillType.gtToBottom ;
      ActualOLAPPivotAppearancePivotHierarchyItem.Font = new System.Drawing.Font(@"Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (System.Byte) 204);
      ActualOLAPPivotAppearancePivotHierarchyItem.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
      ActualOLAPPivotAppearancePivotHierarchyItem.Gradient.Colors = new System.Drawing.Color[]{System.Drawing.Color.FromArgb(195, 193, 182), System.Drawing.Color.FromArgb(255, 255, 255), System.Drawing.Color.FromArgb(195, 193, 182)};
@@ -962,7 +962,7 @@ namespace SydeMex.WinForms.Grid
      ActualOLAPPivotAppearancePivotList.Background = System.Drawing.Color.FromArgb(150, 150, 150);
      ActualOLAPPivotAppearancePivotList.BorderColor = System.Drawing.Color.FromArgb(200, 200, 200);
      ActualOLAPPivotAppearancePivotList.Decreases = new Padding(0, 0, 0, 0);
-     ActualOLAPPivotAppearancePivotList.FillType = SydeMex.Common.TFillType.Solid ;
+     ActualOLAPPivotAppearancePivotList.FillType = SydeMex.Common.TFillType.gtUsual ;
      ActualOLAPPivotAppearancePivotList.Font = new System.Drawing.Font(@"Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (System.Byte) 204);
      ActualOLAPPivotAppearancePivotList.ForeColor = System.Drawing.Color.FromArgb(105, 105, 105);
      ActualOLAPPivotAppearancePivotList.Gradient.Colors = new System.Drawing.Color[]{System.Drawing.Color.FromArgb(0, 255, 255, 255), System.Drawing.Color.FromArgb(0, 255, 255, 255)};
@@ -987,7 +987,7 @@ namespace SydeMex.WinForms.Grid
      ActualOLAPPivotAppearancePivotMeasureItem.Background = System.Drawing.Color.FromArgb(236, 233, 216);
      ActualOLAPPivotAppearancePivotMeasureItem.BorderColor = System.Drawing.Color.FromArgb(172, 168, 153);
      ActualOLAPPivotAppearancePivotMeasureItem.Decreases = new Padding(1, 1, 2, 1);
-     ActualOLAPPivotAppearancePivotMeasureItem.FillType = SydeMex.Common.TFillType.Gradient ;
+     ActualOLAPPivotAppearancePivotMeasureItem.FillType = SydeMex.Common.TFillType.gtToBottom ;
      ActualOLAPPivotAppearancePivotMeasureItem.Font = new System.Drawing.Font(@"Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (System.Byte) 204);
      ActualOLAPPivotAppearancePivotMeasureItem.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
      ActualOLAPPivotAppearancePivotMeasureItem.Gradient.Colors = new System.Drawing.Color[]{System.Drawing.Color.FromArgb(195, 193, 182), System.Drawing.Color.FromArgb(255, 255, 255), System.Drawing.Color.FromArgb(195, 193, 182)};
@@ -1014,7 +1014,7 @@ namespace SydeMex.WinForms.Grid
      ActualOLAPPivotAppearancePivotMeasurePosition.Background = System.Drawing.Color.FromArgb(236, 233, 216);
      ActualOLAPPivotAppearancePivotMeasurePosition.BorderColor = System.Drawing.Color.FromArgb(172, 168, 153);
      ActualOLAPPivotAppearancePivotMeasurePosition.Decreases = new Padding(1, 1, 2, 1);
-     ActualOLAPPivotAppearancePivotMeasurePosition.FillType = SydeMex.Common.TFillType.Gradient ;
+     ActualOLAPPivotAppearancePivotMeasurePosition.FillType = SydeMex.Common.TFillType.gtToBottom ;
      ActualOLAPPivotAppearancePivotMeasurePosition.Font = new System.Drawing.Font(@"Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold);
      ActualOLAPPivotAppearancePivotMeasurePosition.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
      ActualOLAPPivotAppearancePivotMeasurePosition.Gradient.Colors = new System.Drawing.Color[]{System.Drawing.Color.FromArgb(200, 198, 188), System.Drawing.Color.FromArgb(251, 251, 251), System.Drawing.Color.FromArgb(251, 251, 251), System.Drawing.Color.FromArgb(200, 198, 188)};
@@ -1042,7 +1042,7 @@ namespace SydeMex.WinForms.Grid
      ((SydeMex.Common.TSettings)Result.OLAPPivotAppearance.ViewDestinationDrag).Background = System.Drawing.Color.FromArgb(220, 220, 220);
      ((SydeMex.Common.TSettings)Result.OLAPPivotAppearance.ViewDestinationDrag).BorderColor = System.Drawing.Color.FromArgb(170, 170, 170);
      ((SydeMex.Common.TSettings)Result.OLAPPivotAppearance.ViewDestinationDrag).Decreases = new Padding(0, 0, 0, 0);
-     ((SydeMex.Common.TSettings)Result.OLAPPivotAppearance.ViewDestinationDrag).FillType = SydeMex.Common.TFillType.Solid ;
+     ((SydeMex.Common.TSettings)Result.OLAPPivotAppearance.ViewDestinationDrag).FillType = SydeMex.Common.TFillType.gtUsual ;
      ((SydeMex.Common.TSettings)Result.OLAPPivotAppearance.ViewDestinationDrag).Font = new System.Drawing.Font(@"Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (System.Byte) 204);
      ((SydeMex.Common.TSettings)Result.OLAPPivotAppearance.ViewDestinationDrag).ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
      ((SydeMex.Common.TSettings)Result.OLAPPivotAppearance.ViewDestinationDrag).Gradient.Colors = new System.Drawing.Color[]{System.Drawing.Color.FromArgb(0, 255, 255, 255), System.Drawing.Color.FromArgb(0, 255, 255, 255)};
@@ -1056,7 +1056,7 @@ namespace SydeMex.WinForms.Grid
      ((TGradientColor)((SydeMex.Common.TSettings)Result.OLAPPivotAppearance.ViewDestinationDrag).OutingLight).Colors = new System.Drawing.Color[]{System.Drawing.Color.FromArgb(0, 0, 0, 0), System.Drawing.Color.FromArgb(0, 0, 0, 0)};
      ((SydeMex.Common.TSettings)Result.OLAPPivotAppearance.ViewDestinationDrag).OutingLight.Offset = new System.Drawing.Point(0, 0);
      ((TGradientColor)((SydeMex.Common.TSettings)Result.OLAPPivotAppearance.ViewDestinationDrag).OutingLight).Positions = new float[]{0.0F, 1.0F};
-     ((TSettingsSelect)Result.OLAPPivotAppearance.ViewDestinationDrag).SelectMode = SydeMex.Common.TSelectMode.smTransparent;
+     ((TSettingsSelect)Result.OLAPPivotAppearance.ViewDestinationDrag).SelectMode = SydeMex.Common.TSelectMode.None;
      ((TGradientColor)((SydeMex.Common.TSettings)Result.OLAPPivotAppearance.ViewDestinationDrag).Shadow).Colors = new System.Drawing.Color[]{System.Drawing.Color.Empty, System.Drawing.Color.Empty};
      ((SydeMex.Common.TSettings)Result.OLAPPivotAppearance.ViewDestinationDrag).Shadow.Offset = new System.Drawing.Point(0, 0);
      ((TGradientColor)((SydeMex.Common.TSettings)Result.OLAPPivotAppearance.ViewDestinationDrag).Shadow).Positions = new float[]{0.0F, 1.0F};
@@ -1066,7 +1066,7 @@ namespace SydeMex.WinForms.Grid
      ((SydeMex.Common.TSettings)Result.OLAPPivotAppearance.ViewNearMouse).Background = System.Drawing.Color.FromArgb(128, 128, 128);
      ((SydeMex.Common.TSettings)Result.OLAPPivotAppearance.ViewNearMouse).BorderColor = System.Drawing.Color.FromArgb(105, 105, 105);
      ((SydeMex.Common.TSettings)Result.OLAPPivotAppearance.ViewNearMouse).Decreases = new Padding(1, 1, 2, 1);
-     ((SydeMex.Common.TSettings)Result.OLAPPivotAppearance.ViewNearMouse).FillType = SydeMex.Common.TFillType.Gradient ;
+     ((SydeMex.Common.TSettings)Result.OLAPPivotAppearance.ViewNearMouse).FillType = SydeMex.Common.TFillType.gtToBottom ;
      ((SydeMex.Common.TSettings)Result.OLAPPivotAppearance.ViewNearMouse).Font = new System.Drawing.Font(@"Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (System.Byte) 204);
      ((SydeMex.Common.TSettings)Result.OLAPPivotAppearance.ViewNearMouse).ForeColor = System.Drawing.Color.FromArgb(0, 255, 255, 255);
      ((SydeMex.Common.TSettings)Result.OLAPPivotAppearance.ViewNearMouse).Gradient.Colors = new System.Drawing.Color[]{System.Drawing.Color.FromArgb(169, 169, 169), System.Drawing.Color.FromArgb(219, 218, 211), System.Drawing.Color.FromArgb(169, 169, 169)};
@@ -1082,7 +1082,7 @@ namespace SydeMex.WinForms.Grid
      ((SydeMex.Common.TSettings)Result.OLAPPivotAppearance.ViewNearMouse).OutingLight.WidthPixel = 2;
      ((SydeMex.Common.TSettings)Result.OLAPPivotAppearance.ViewNearMouse).Radiuses.LeftBottom = 7;
      ((SydeMex.Common.TSettings)Result.OLAPPivotAppearance.ViewNearMouse).Radiuses.RightBottom = 7;
-     ((TSettingsSelect)Result.OLAPPivotAppearance.ViewNearMouse).SelectMode = SydeMex.Common.TSelectMode.smTransparent;
+     ((TSettingsSelect)Result.OLAPPivotAppearance.ViewNearMouse).SelectMode = SydeMex.Common.TSelectMode.None;
      ((TGradientColor)((SydeMex.Common.TSettings)Result.OLAPPivotAppearance.ViewNearMouse).Shadow).Colors = new System.Drawing.Color[]{System.Drawing.Color.Empty, System.Drawing.Color.Empty};
      ((SydeMex.Common.TSettings)Result.OLAPPivotAppearance.ViewNearMouse).Shadow.Offset = new System.Drawing.Point(0, 0);
      ((TGradientColor)((SydeMex.Common.TSettings)Result.OLAPPivotAppearance.ViewNearMouse).Shadow).Positions = new float[]{0.0F, 1.0F};
@@ -1092,7 +1092,7 @@ namespace SydeMex.WinForms.Grid
      ((SydeMex.Common.TSettings)Result.OLAPPivotAppearance.ViewSeriesUnderMouse).Background = System.Drawing.Color.FromArgb(0, 255, 255, 255);
      ((SydeMex.Common.TSettings)Result.OLAPPivotAppearance.ViewSeriesUnderMouse).BorderColor = System.Drawing.Color.FromArgb(105, 105, 105);
      ((SydeMex.Common.TSettings)Result.OLAPPivotAppearance.ViewSeriesUnderMouse).Decreases = new Padding(3, 3, 3, 0);
-     ((SydeMex.Common.TSettings)Result.OLAPPivotAppearance.ViewSeriesUnderMouse).FillType = SydeMex.Common.TFillType.Gradient ;
+     ((SydeMex.Common.TSettings)Result.OLAPPivotAppearance.ViewSeriesUnderMouse).FillType = SydeMex.Common.TFillType.gtToBottom ;
      ((SydeMex.Common.TSettings)Result.OLAPPivotAppearance.ViewSeriesUnderMouse).Font = new System.Drawing.Font(@"Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (System.Byte) 204);
      ((SydeMex.Common.TSettings)Result.OLAPPivotAppearance.ViewSeriesUnderMouse).ForeColor = System.Drawing.Color.FromArgb(0, 255, 255, 255);
      ((SydeMex.Common.TSettings)Result.OLAPPivotAppearance.ViewSeriesUnderMouse).Gradient.Colors = new System.Drawing.Color[]{System.Drawing.Color.FromArgb(169, 169, 169), System.Drawing.Color.FromArgb(255, 255, 255), System.Drawing.Color.FromArgb(169, 169, 169)};
@@ -1109,13 +1109,13 @@ namespace SydeMex.WinForms.Grid
      ((SydeMex.Common.TSettings)Result.OLAPPivotAppearance.ViewSeriesUnderMouse).Radiuses.LeftTop = 3;
      ((SydeMex.Common.TSettings)Result.OLAPPivotAppearance.ViewSeriesUnderMouse).Radiuses.RightBottom = 3;
      ((SydeMex.Common.TSettings)Result.OLAPPivotAppearance.ViewSeriesUnderMouse).Radiuses.RightTop = 3;
-     ((TSettingsSelect)Result.OLAPPivotAppearance.ViewSeriesUnderMouse).SelectMode = SydeMex.Common.TSelectMode.smTransparent;
+     ((TSettingsSelect)Result.OLAPPivotAppearance.ViewSeriesUnderMouse).SelectMode = SydeMex.Common.TSelectMode.None;
      ((TGradientColor)((SydeMex.Common.TSettings)Result.OLAPPivotAppearance.ViewSeriesUnderMouse).Shadow).Colors = new System.Drawing.Color[]{System.Drawing.Color.Empty, System.Drawing.Color.Empty};
      ((SydeMex.Common.TSettings)Result.OLAPPivotAppearance.ViewSeriesUnderMouse).Shadow.Offset = new System.Drawing.Point(0, 0);
      ((TGradientColor)((SydeMex.Common.TSettings)Result.OLAPPivotAppearance.ViewSeriesUnderMouse).Shadow).Positions = new float[]{0.0F, 1.0F};
      ((SydeMex.Common.TSettings)Result.OLAPPivotAppearance.ViewSeriesUnderMouse).TextGap = new Padding(2, 2, 2, 2);
      
-     ((TSkinFactoryBase)this).SetSelectAndFocused((TSettingsAll)Result);
+     SetSelectAndFocused((TSettingsAll)Result);
      return Result;
   }
   }

@@ -7,7 +7,7 @@ using SydeMex.Common;
 
 namespace SydeMex.WinForms.Grid
 {
-  internal partial class TSkinFactory : TSkinFactoryBase<TOLAPGrid, TSettingsFull>, IDisposable
+  internal partial class TSkinFactory : TSkinFactoryBase<TOLAPControlGeneral, TSettingsFull>, IDisposable
   {
     #region DesignerSettings
     
@@ -398,7 +398,7 @@ namespace SydeMex.WinForms.Grid
         Background = System.Drawing.SystemColors.Control,
 		BorderColor = System.Drawing.Color.DarkBlue,
 		Decreases = new Padding(0, 0, 0, 0),
-		FillType = TFillType.GradientVertical,
+		FillType = TFillType.gtToBottom,
 		Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 204),
 		ForeColor = System.Drawing.SystemColors.WindowText,
 		Gradient =
@@ -440,7 +440,7 @@ namespace SydeMex.WinForms.Grid
       FSettings.OLAPControlSettings.ViewToolItemUnderMouse.BorderColor = System.Drawing.Color.Transparent;
       FSettings.OLAPControlSettings.ViewToolItemUnderMouse.Decreases = new Padding(0, 0, 0, 0);
       // FillType is Gradient, but both gradient stops are Transparent, so the fill is invisible.
-      FSettings.OLAPControlSettings.ViewToolItemUnderMouse.FillType = TFillType.Gradient;
+      FSettings.OLAPControlSettings.ViewToolItemUnderMouse.FillType = TFillType.gtToBottom;
       FSettings.OLAPControlSettings.ViewToolItemUnderMouse.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 204);
       FSettings.OLAPControlSettings.ViewToolItemUnderMouse.ForeColor = System.Drawing.Color.Transparent;
       FSettings.OLAPControlSettings.ViewToolItemUnderMouse.Gradient.Colors = new Color[2] {System.Drawing.Color.Transparent, System.Drawing.Color.Transparent};
@@ -475,7 +475,7 @@ namespace SydeMex.WinForms.Grid
 		Background = System.Drawing.Color.FromArgb(255, 255, 255),
 		BorderColor = System.Drawing.Color.FromArgb(158, 182, 206),
 		Decreases = new Padding(2, 4, 2, 0),
-		FillType = TFillType.GradientVertical,
+		FillType = TFillType.gtToBottom,
 		Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 204),
 		ForeColor = System.Drawing.Color.FromArgb(0, 0, 0),
 		Gradient =
@@ -518,7 +518,7 @@ namespace SydeMex.WinForms.Grid
 		Background = System.Drawing.Color.FromArgb(255, 255, 255),
 		BorderColor = System.Drawing.Color.FromArgb(158, 182, 206),
 		Decreases = new Padding(2, 4, 2, 0),
-		FillType = TFillType.GradientVertical,
+		FillType = TFillType.gtToBottom,
 		Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 204),
 		ForeColor = System.Drawing.Color.FromArgb(0, 0, 0),
 		Gradient =
@@ -558,7 +558,7 @@ namespace SydeMex.WinForms.Grid
         Background = System.Drawing.Color.FromArgb(255, 255, 255),
 		BorderColor = System.Drawing.Color.FromArgb(158, 182, 206),
 		Decreases = new Padding(0, 0, 0, 0),
-		FillType = TFillType.GradientVertical,
+		FillType = TFillType.gtToBottom,
 		Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 204),
 		ForeColor = System.Drawing.Color.FromArgb(0, 0, 0),
 		Gradient =
@@ -599,7 +599,7 @@ namespace SydeMex.WinForms.Grid
         Background = System.Drawing.Color.FromArgb(211, 220, 233),
 		BorderColor = System.Drawing.Color.FromArgb(158, 182, 206),
 		Decreases = new Padding(0, 0, 0, 0),
-		FillType = TFillType.Gradient,
+		FillType = TFillType.gtToBottom,
 		Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 204),
 		ForeColor = System.Drawing.Color.FromArgb(0, 0, 0),
 		Gradient =
@@ -638,7 +638,7 @@ namespace SydeMex.WinForms.Grid
       FSettings.OLAPDockSettings.MouseOverView.Background = System.Drawing.Color.FromArgb(236, 233, 216);
       FSettings.OLAPDockSettings.MouseOverView.BorderColor = System.Drawing.Color.FromArgb(212, 208, 200);
       FSettings.OLAPDockSettings.MouseOverView.Decreases = new Padding(0, 0, 0, 0);
-      FSettings.OLAPDockSettings.MouseOverView.FillType = TFillType.None;
+      FSettings.OLAPDockSettings.MouseOverView.FillType = TFillType.gtUsual;
       FSettings.OLAPDockSettings.MouseOverView.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 204);
       FSettings.OLAPDockSettings.MouseOverView.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
       FSettings.OLAPDockSettings.MouseOverView.Gradient.Colors = new Color[2] {System.Drawing.Color.FromArgb(0, 255, 255, 255), System.Drawing.Color.FromArgb(0, 255, 255, 255)};
@@ -674,7 +674,7 @@ namespace SydeMex.WinForms.Grid
 		BorderColor = System.Drawing.Color.FromArgb(255, 192, 128),
 		BottomPadding = 0,
 		Decreases = new Padding(0, 0, 1, 1),
-		FillType = TFillType.GradientVertical,
+		FillType = TFillType.gtToBottom,
 		Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 204),
 		ForeColor = System.Drawing.Color.FromArgb(64, 64, 64),
 		Gradient =
@@ -722,7 +722,7 @@ namespace SydeMex.WinForms.Grid
 		BorderColor = System.Drawing.Color.FromArgb(66, 80, 163),
 		BottomPadding = 0,
 		Decreases = new Padding(0, 0, 1, 1),
-		FillType = TFillType.GradientVertical,
+		FillType = TFillType.gtToBottom,
 		Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 204),
 		ForeColor = System.Drawing.Color.FromArgb(255, 255, 255),
 		Gradient =
@@ -768,7 +768,7 @@ namespace SydeMex.WinForms.Grid
 		Background = System.Drawing.Color.FromArgb(211, 220, 233),
 		BorderColor = System.Drawing.Color.FromArgb(246, 246, 246),
 		Decreases = new Padding(0, 0, 0, 0),
-		FillType = TFillType.None,
+		FillType = TFillType.gtUsual,
 		Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 204),
 		ForeColor = System.Drawing.Color.FromArgb(0, 0, 0),
 		Gradient =
@@ -809,7 +809,7 @@ namespace SydeMex.WinForms.Grid
         Background = System.Drawing.Color.FromArgb(211, 220, 233),
 		BorderColor = System.Drawing.Color.FromArgb(158, 182, 206),
 		Decreases = new Padding(0, 0, 0, 0),
-		FillType = TFillType.Gradient,
+		FillType = TFillType.gtToBottom,
 		Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 204),
 		ForeColor = System.Drawing.Color.FromArgb(0, 0, 0),
 		Gradient =
@@ -853,7 +853,7 @@ namespace SydeMex.WinForms.Grid
 		Background = System.Drawing.Color.FromArgb(255, 255, 255),
 		BorderColor = System.Drawing.Color.FromArgb(106, 140, 203),
 		Decreases = new Padding(0, -1, 1, 3),
-		FillType = TFillType.GradientVertical,
+		FillType = TFillType.gtToBottom,
 		Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 204),
 		ForeColor = System.Drawing.Color.FromArgb(0, 0, 0),
 		Gradient =
@@ -902,7 +902,7 @@ namespace SydeMex.WinForms.Grid
 		Background = System.Drawing.Color.FromArgb(211, 220, 233),
 		BorderColor = System.Drawing.Color.FromArgb(211, 220, 233),
 		Decreases = new Padding(0, 2, 1, 5),
-		FillType = TFillType.None,
+		FillType = TFillType.gtUsual,
 		Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 204),
 		ForeColor = System.Drawing.Color.FromArgb(0, 0, 0),
 		Gradient =
@@ -943,7 +943,7 @@ namespace SydeMex.WinForms.Grid
         Background = System.Drawing.Color.FromArgb(255, 255, 255),
 		BorderColor = System.Drawing.Color.FromArgb(106, 140, 203),
 		Decreases = new Padding(1, 1, 1, 2),
-		FillType = TFillType.GradientVertical,
+		FillType = TFillType.gtToBottom,
 		Font = new Font("Tahoma", 11F, FontStyle.Regular, GraphicsUnit.World),
 		ForeColor = System.Drawing.Color.FromArgb(0, 0, 0),
 		Gradient =
@@ -998,7 +998,7 @@ namespace SydeMex.WinForms.Grid
 		Background = System.Drawing.Color.FromArgb(255, 255, 255),
 		BorderColor = System.Drawing.Color.FromArgb(172, 168, 153),
 		Decreases = new Padding(0, 0, 0, 0),
-		FillType = TFillType.None,
+		FillType = TFillType.gtUsual,
 		Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 204),
 		ForeColor = System.Drawing.Color.FromArgb(0, 0, 0),
 		Gradient =
@@ -1041,7 +1041,7 @@ namespace SydeMex.WinForms.Grid
 		Background = System.Drawing.Color.FromArgb(217, 232, 253),
 		BorderColor = System.Drawing.Color.FromArgb(192, 188, 180),
 		Decreases = new Padding(0, 0, 0, 0),
-		FillType = TFillType.None,
+		FillType = TFillType.gtUsual,
 		Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 204),
 		ForeColor = System.Drawing.Color.FromArgb(0, 0, 0),
 		Gradient =
@@ -1083,7 +1083,7 @@ namespace SydeMex.WinForms.Grid
         Background = System.Drawing.Color.FromArgb(255, 255, 255),
 		BorderColor = System.Drawing.Color.FromArgb(100, 120, 155),
 		Decreases = new Padding(0, 0, 0, 0),
-		FillType = TFillType.Layers,
+		FillType = TFillType.gtToBottom,
 		Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 204),
 		ForeColor = System.Drawing.Color.FromArgb(0, 0, 0),
 		Gradient =
@@ -1125,7 +1125,7 @@ namespace SydeMex.WinForms.Grid
         Background = System.Drawing.Color.FromArgb(255, 255, 255),
 		BorderColor = System.Drawing.Color.FromArgb(86, 120, 183),
 		Decreases = new Padding(1, 1, 0, 1),
-		FillType = TFillType.GradientVertical,
+		FillType = TFillType.gtToBottom,
 		Font = new Font("Microsoft Sans Serif", 9F, FontStyle.Bold),
 		ForeColor = System.Drawing.Color.FromArgb(0, 0, 0),
 		Gradient =
@@ -1167,7 +1167,7 @@ namespace SydeMex.WinForms.Grid
         Background = System.Drawing.Color.FromArgb(245, 250, 255),
 		BorderColor = System.Drawing.Color.FromArgb(147, 181, 231),
 		Decreases = new Padding(0, 0, 0, 0),
-		FillType = TFillType.None,
+		FillType = TFillType.gtUsual,
 		Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 204),
 		ForeColor = System.Drawing.Color.FromArgb(0, 0, 0),
 		Gradient =
@@ -1209,7 +1209,7 @@ namespace SydeMex.WinForms.Grid
 		Background = System.Drawing.Color.FromArgb(255, 255, 255),
 		BorderColor = System.Drawing.Color.FromArgb(158, 182, 206),
 		Decreases = new Padding(0, 0, 0, 0),
-		FillType = TFillType.Gradient,
+		FillType = TFillType.gtToBottom,
 		Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 204),
 		ForeColor = System.Drawing.Color.FromArgb(0, 0, 0),
 		Gradient =
@@ -1255,7 +1255,7 @@ namespace SydeMex.WinForms.Grid
       FSettings.OLAPGridSettings.MouseOver.Background = System.Drawing.Color.FromArgb(0, 255, 255, 255);
       FSettings.OLAPGridSettings.MouseOver.BorderColor = System.Drawing.Color.FromArgb(0, 255, 255, 255);
       FSettings.OLAPGridSettings.MouseOver.Decreases = new Padding(0, 0, 0, 0);
-      FSettings.OLAPGridSettings.MouseOver.FillType = TFillType.None;
+      FSettings.OLAPGridSettings.MouseOver.FillType = TFillType.gtUsual;
       FSettings.OLAPGridSettings.MouseOver.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 204);
       FSettings.OLAPGridSettings.MouseOver.ForeColor = System.Drawing.Color.FromArgb(0, 255, 255, 255);
       FSettings.OLAPGridSettings.MouseOver.Gradient.Colors = new Color[2] {System.Drawing.Color.FromArgb(0, 255, 255, 255), System.Drawing.Color.FromArgb(0, 255, 255, 255)};
@@ -1285,7 +1285,7 @@ namespace SydeMex.WinForms.Grid
       FSettings.OLAPGridSettings.MouseOverCellLevel.Background = System.Drawing.Color.FromArgb(100, 0, 100, 255);
       FSettings.OLAPGridSettings.MouseOverCellLevel.BorderColor = System.Drawing.Color.FromArgb(86, 120, 183);
       FSettings.OLAPGridSettings.MouseOverCellLevel.Decreases = new Padding(1, 1, 0, 1);
-      FSettings.OLAPGridSettings.MouseOverCellLevel.FillType = TFillType.GradientVertical;
+      FSettings.OLAPGridSettings.MouseOverCellLevel.FillType = TFillType.gtToBottom;
       // The hover font is regular 8.25, while the CellLevel font is bold 9. If the hover block
       // replaces the font while drawing, the text changes weight and size on hover.
       FSettings.OLAPGridSettings.MouseOverCellLevel.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 204);
@@ -1306,7 +1306,7 @@ namespace SydeMex.WinForms.Grid
       FSettings.OLAPGridSettings.MouseOverCellLevel.OutingLight.Colors = new Color[2] {System.Drawing.Color.FromArgb(0, 0, 0, 0), System.Drawing.Color.FromArgb(0, 0, 0, 0)};
       FSettings.OLAPGridSettings.MouseOverCellLevel.OutingLight.Offset = new Point(0, 0);
       FSettings.OLAPGridSettings.MouseOverCellLevel.OutingLight.Positions = new float[2] {0, 1};
-      FSettings.OLAPGridSettings.MouseOverCellLevel.SelectMode = TSelectMode.Start;
+      FSettings.OLAPGridSettings.MouseOverCellLevel.SelectMode = TSelectMode.UseSize;
       FSettings.OLAPGridSettings.MouseOverCellLevel.Shadow.Colors = new Color[2] {System.Drawing.Color.Empty, System.Drawing.Color.Empty};
       FSettings.OLAPGridSettings.MouseOverCellLevel.Shadow.Offset = new Point(0, 0);
       FSettings.OLAPGridSettings.MouseOverCellLevel.Shadow.Positions = new float[2] {0, 1};
@@ -1319,7 +1319,7 @@ namespace SydeMex.WinForms.Grid
       FSettings.OLAPGridSettings.MouseOverCellMember.Background = System.Drawing.Color.FromArgb(245, 245, 245);
       FSettings.OLAPGridSettings.MouseOverCellMember.BorderColor = System.Drawing.Color.FromArgb(117, 151, 211);
       FSettings.OLAPGridSettings.MouseOverCellMember.Decreases = new Padding(0, 0, 0, 0);
-      FSettings.OLAPGridSettings.MouseOverCellMember.FillType = TFillType.Gradient;
+      FSettings.OLAPGridSettings.MouseOverCellMember.FillType = TFillType.gtToBottom;
       FSettings.OLAPGridSettings.MouseOverCellMember.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 204);
       FSettings.OLAPGridSettings.MouseOverCellMember.ForeColor = System.Drawing.Color.FromArgb(0, 255, 255, 255);
       FSettings.OLAPGridSettings.MouseOverCellMember.Gradient.Colors = new Color[3] {System.Drawing.Color.FromArgb(154, 184, 233), System.Drawing.Color.FromArgb(188, 209, 242), System.Drawing.Color.FromArgb(154, 184, 233)};
@@ -1335,7 +1335,7 @@ namespace SydeMex.WinForms.Grid
       FSettings.OLAPGridSettings.MouseOverCellMember.OutingLight.Colors = new Color[2] {System.Drawing.Color.FromArgb(0, 146, 146, 146), System.Drawing.Color.FromArgb(0, 0, 0, 0)};
       FSettings.OLAPGridSettings.MouseOverCellMember.OutingLight.Offset = new Point(0, 0);
       FSettings.OLAPGridSettings.MouseOverCellMember.OutingLight.Positions = new float[2] {0, 1};
-      FSettings.OLAPGridSettings.MouseOverCellMember.SelectMode = TSelectMode.Start;
+      FSettings.OLAPGridSettings.MouseOverCellMember.SelectMode = TSelectMode.UseSize;
       FSettings.OLAPGridSettings.MouseOverCellMember.Shadow.Colors = new Color[2] {System.Drawing.Color.Empty, System.Drawing.Color.Empty};
       FSettings.OLAPGridSettings.MouseOverCellMember.Shadow.Offset = new Point(0, 0);
       FSettings.OLAPGridSettings.MouseOverCellMember.Shadow.Positions = new float[2] {0, 1};
@@ -1352,7 +1352,7 @@ namespace SydeMex.WinForms.Grid
       FSettings.OLAPGridSettings.ViewUnderMouseData.Background = System.Drawing.Color.FromArgb(137, 193, 255);
       FSettings.OLAPGridSettings.ViewUnderMouseData.BorderColor = System.Drawing.Color.FromArgb(39, 78, 122);
       FSettings.OLAPGridSettings.ViewUnderMouseData.Decreases = new Padding(1, 1, 1, 1);
-      FSettings.OLAPGridSettings.ViewUnderMouseData.FillType = TFillType.None;
+      FSettings.OLAPGridSettings.ViewUnderMouseData.FillType = TFillType.gtUsual;
       FSettings.OLAPGridSettings.ViewUnderMouseData.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 204);
       FSettings.OLAPGridSettings.ViewUnderMouseData.ForeColor = System.Drawing.Color.FromArgb(0, 255, 255, 255);
       FSettings.OLAPGridSettings.ViewUnderMouseData.Gradient.Colors = new Color[2] {System.Drawing.Color.FromArgb(0, 255, 255, 255), System.Drawing.Color.FromArgb(0, 255, 255, 255)};
@@ -1368,7 +1368,7 @@ namespace SydeMex.WinForms.Grid
       FSettings.OLAPGridSettings.ViewUnderMouseData.OutingLight.Colors = new Color[2] {System.Drawing.Color.FromArgb(0, 73, 73, 73), System.Drawing.Color.FromArgb(0, 0, 0, 0)};
       FSettings.OLAPGridSettings.ViewUnderMouseData.OutingLight.Offset = new Point(0, 0);
       FSettings.OLAPGridSettings.ViewUnderMouseData.OutingLight.Positions = new float[2] {0, 1};
-      FSettings.OLAPGridSettings.ViewUnderMouseData.SelectMode = TSelectMode.Start;
+      FSettings.OLAPGridSettings.ViewUnderMouseData.SelectMode = TSelectMode.UseSize;
       FSettings.OLAPGridSettings.ViewUnderMouseData.Shadow.Colors = new Color[2] {System.Drawing.Color.Empty, System.Drawing.Color.Empty};
       FSettings.OLAPGridSettings.ViewUnderMouseData.Shadow.Offset = new Point(0, 0);
       FSettings.OLAPGridSettings.ViewUnderMouseData.Shadow.Positions = new float[2] {0, 1};
@@ -1385,7 +1385,7 @@ namespace SydeMex.WinForms.Grid
 		Background = System.Drawing.Color.FromArgb(236, 233, 216),
 		BorderColor = System.Drawing.Color.FromArgb(106, 140, 203),
 		Decreases = new Padding(1, 1, 2, 1),
-		FillType = TFillType.Gradient,
+		FillType = TFillType.gtToBottom,
 		Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 204),
 		ForeColor = System.Drawing.Color.FromArgb(0, 0, 0),
 		Gradient =
@@ -1428,7 +1428,7 @@ namespace SydeMex.WinForms.Grid
 		Background = System.Drawing.Color.FromArgb(255, 255, 255),
 		BorderColor = System.Drawing.Color.FromArgb(212, 208, 200),
 		Decreases = new Padding(0, 0, 0, 0),
-		FillType = TFillType.None,
+		FillType = TFillType.gtUsual,
 		Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 204),
 		ForeColor = System.Drawing.Color.FromArgb(128, 128, 128),
 		Gradient =
@@ -1472,7 +1472,7 @@ namespace SydeMex.WinForms.Grid
 		Background = System.Drawing.Color.FromArgb(236, 233, 216),
 		BorderColor = System.Drawing.Color.FromArgb(106, 140, 203),
 		Decreases = new Padding(1, 1, 2, 1),
-		FillType = TFillType.Gradient,
+		FillType = TFillType.gtToBottom,
 		Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 204),
 		ForeColor = System.Drawing.Color.FromArgb(0, 0, 0),
 		Gradient =
@@ -1522,7 +1522,7 @@ namespace SydeMex.WinForms.Grid
 		Background = System.Drawing.Color.FromArgb(236, 233, 216),
 		BorderColor = System.Drawing.Color.FromArgb(106, 140, 203),
 		Decreases = new Padding(1, 1, 2, 1),
-		FillType = TFillType.Gradient,
+		FillType = TFillType.gtToBottom,
 		Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold),
 		ForeColor = System.Drawing.Color.FromArgb(0, 0, 0),
 		Gradient =
@@ -1572,7 +1572,7 @@ namespace SydeMex.WinForms.Grid
       FSettings.OLAPPivotAppearance.ViewDestinationDrag.Background = System.Drawing.Color.FromArgb(0, 255, 255, 255);
       FSettings.OLAPPivotAppearance.ViewDestinationDrag.BorderColor = System.Drawing.Color.FromArgb(80, 255, 192, 128);
       FSettings.OLAPPivotAppearance.ViewDestinationDrag.Decreases = new Padding(0, 0, 0, 0);
-      FSettings.OLAPPivotAppearance.ViewDestinationDrag.FillType = TFillType.None;
+      FSettings.OLAPPivotAppearance.ViewDestinationDrag.FillType = TFillType.gtUsual;
       FSettings.OLAPPivotAppearance.ViewDestinationDrag.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 204);
       FSettings.OLAPPivotAppearance.ViewDestinationDrag.ForeColor = System.Drawing.Color.FromArgb(0, 255, 255, 255);
       FSettings.OLAPPivotAppearance.ViewDestinationDrag.Gradient.Colors = new Color[2] {System.Drawing.Color.FromArgb(0, 255, 255, 255), System.Drawing.Color.FromArgb(0, 255, 255, 255)};
@@ -1588,7 +1588,7 @@ namespace SydeMex.WinForms.Grid
       FSettings.OLAPPivotAppearance.ViewDestinationDrag.OutingLight.Colors = new Color[2] {System.Drawing.Color.FromArgb(0, 0, 0, 0), System.Drawing.Color.FromArgb(0, 0, 0, 0)};
       FSettings.OLAPPivotAppearance.ViewDestinationDrag.OutingLight.Offset = new Point(0, 0);
       FSettings.OLAPPivotAppearance.ViewDestinationDrag.OutingLight.Positions = new float[2] {0, 1};
-      FSettings.OLAPPivotAppearance.ViewDestinationDrag.SelectMode = TSelectMode.Start;
+      FSettings.OLAPPivotAppearance.ViewDestinationDrag.SelectMode = TSelectMode.UseSize;
       FSettings.OLAPPivotAppearance.ViewDestinationDrag.Shadow.Colors = new Color[2] {System.Drawing.Color.Empty, System.Drawing.Color.Empty};
       FSettings.OLAPPivotAppearance.ViewDestinationDrag.Shadow.Offset = new Point(0, 0);
       FSettings.OLAPPivotAppearance.ViewDestinationDrag.Shadow.Positions = new float[2] {0, 1};
@@ -1602,7 +1602,7 @@ namespace SydeMex.WinForms.Grid
       FSettings.OLAPPivotAppearance.ViewNearMouse.Background = System.Drawing.Color.FromArgb(128, 128, 128);
       FSettings.OLAPPivotAppearance.ViewNearMouse.BorderColor = System.Drawing.Color.FromArgb(196, 173, 124);
       FSettings.OLAPPivotAppearance.ViewNearMouse.Decreases = new Padding(1, 1, 2, 1);
-      FSettings.OLAPPivotAppearance.ViewNearMouse.FillType = TFillType.Gradient;
+      FSettings.OLAPPivotAppearance.ViewNearMouse.FillType = TFillType.gtToBottom;
       FSettings.OLAPPivotAppearance.ViewNearMouse.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 204);
       FSettings.OLAPPivotAppearance.ViewNearMouse.ForeColor = System.Drawing.Color.FromArgb(0, 255, 255, 255);
       // The warm hover gradient has a hard edge at 0.4658120 to 0.4679487.
@@ -1622,7 +1622,7 @@ namespace SydeMex.WinForms.Grid
       // corners keep whatever value it already held.
       FSettings.OLAPPivotAppearance.ViewNearMouse.Radiuses.LeftBottom = 7;
       FSettings.OLAPPivotAppearance.ViewNearMouse.Radiuses.RightBottom = 7;
-      FSettings.OLAPPivotAppearance.ViewNearMouse.SelectMode = TSelectMode.Start;
+      FSettings.OLAPPivotAppearance.ViewNearMouse.SelectMode = TSelectMode.UseSize;
       FSettings.OLAPPivotAppearance.ViewNearMouse.Shadow.Colors = new Color[2] {System.Drawing.Color.Empty, System.Drawing.Color.Empty};
       FSettings.OLAPPivotAppearance.ViewNearMouse.Shadow.Offset = new Point(0, 0);
       FSettings.OLAPPivotAppearance.ViewNearMouse.Shadow.Positions = new float[2] {0, 1};
@@ -1635,7 +1635,7 @@ namespace SydeMex.WinForms.Grid
       FSettings.OLAPPivotAppearance.ViewSeriesUnderMouse.Background = System.Drawing.Color.FromArgb(0, 0, 0, 0);
       FSettings.OLAPPivotAppearance.ViewSeriesUnderMouse.BorderColor = System.Drawing.Color.FromArgb(196, 173, 124);
       FSettings.OLAPPivotAppearance.ViewSeriesUnderMouse.Decreases = new Padding(3, 3, 3, 0);
-      FSettings.OLAPPivotAppearance.ViewSeriesUnderMouse.FillType = TFillType.Gradient;
+      FSettings.OLAPPivotAppearance.ViewSeriesUnderMouse.FillType = TFillType.gtToBottom;
       FSettings.OLAPPivotAppearance.ViewSeriesUnderMouse.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 204);
       FSettings.OLAPPivotAppearance.ViewSeriesUnderMouse.ForeColor = System.Drawing.Color.FromArgb(0, 255, 255, 255);
       FSettings.OLAPPivotAppearance.ViewSeriesUnderMouse.Gradient.Colors = new Color[4] {System.Drawing.Color.FromArgb(255, 250, 244), System.Drawing.Color.FromArgb(255, 228, 202), System.Drawing.Color.FromArgb(255, 198, 151), System.Drawing.Color.FromArgb(255, 224, 193)};
@@ -1652,7 +1652,7 @@ namespace SydeMex.WinForms.Grid
       FSettings.OLAPPivotAppearance.ViewSeriesUnderMouse.OutingLight.Colors = new Color[2] {System.Drawing.Color.FromArgb(0, 0, 0, 0), System.Drawing.Color.FromArgb(0, 0, 0, 0)};
       FSettings.OLAPPivotAppearance.ViewSeriesUnderMouse.OutingLight.Offset = new Point(0, 0);
       FSettings.OLAPPivotAppearance.ViewSeriesUnderMouse.OutingLight.Positions = new float[2] {0, 1};
-      FSettings.OLAPPivotAppearance.ViewSeriesUnderMouse.SelectMode = TSelectMode.Start;
+      FSettings.OLAPPivotAppearance.ViewSeriesUnderMouse.SelectMode = TSelectMode.UseSize;
       FSettings.OLAPPivotAppearance.ViewSeriesUnderMouse.Shadow.Colors = new Color[2] {System.Drawing.Color.Empty, System.Drawing.Color.Empty};
       FSettings.OLAPPivotAppearance.ViewSeriesUnderMouse.Shadow.Offset = new Point(0, 0);
       FSettings.OLAPPivotAppearance.ViewSeriesUnderMouse.Shadow.Positions = new float[2] {0, 1};

@@ -42,27 +42,27 @@ namespace SydeMex.WinForms.Grid
       switch (ASkinType)
       {
         case TSkinType.Blend:
-          lSettingsAll = LoadSettings_Blend();
+          lSettingsAll = CreateSettingsBlendDesigner();
           break;
         case TSkinType.Blue:
-          lSettingsAll = LoadSettings_Blue();
+          lSettingsAll = CreateSettingsBlueDesigner();
           // The Pivot entry must be a TOLAPPivotAppearance or this cast throws.
           SetPivotDefaults((TOLAPPivotAppearance)lSettingsAll.Properties[TSettingElement.Pivot]);
           break;
         case TSkinType.DarkBlue:
-          lSettingsAll = LoadSettings_DarkBlue();
+          lSettingsAll = CreateSettingsDarkBlueDesigner();
           break;
         case TSkinType.ExtraRounded:
-          lSettingsAll = LoadSettings_ExtraRounded();
+          lSettingsAll = CreateSettingsExtraRoundedDesigner();
           break;
         case TSkinType.Gray:
-          lSettingsAll = LoadSettings_Gray();
+          lSettingsAll = CreateSettingsGrayDesigner();
           SetPivotDefaults((TOLAPPivotAppearance)lSettingsAll.Properties[TSettingElement.Pivot]);
           break;
         // Unknown skin values fall back to Blue, including its pivot list colours, so the grid
         // always gets a usable scheme.
         default:
-          lSettingsAll = LoadSettings_Blue();
+          lSettingsAll = CreateSettingsBlueDesigner();
           SetPivotDefaults((TOLAPPivotAppearance)lSettingsAll.Properties[TSettingElement.Pivot]);
           break;
       }
