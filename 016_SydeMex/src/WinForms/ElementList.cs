@@ -1,11 +1,12 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
-using System.Windows.Forms;
 
 namespace SydeMex.WinForms
 {
-    internal class ElementList<T>
+    /// <summary>
+    /// The members, or member names, of one page of the hierarchy editor's tree, in tree order.
+    /// </summary>
+    internal class ElementList<T> : List<T>
     {
     }
 }

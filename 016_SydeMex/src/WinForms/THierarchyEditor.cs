@@ -497,7 +497,7 @@ namespace SydeMex.WinForms
         return false;
       if (!(FHierarchy.AllowHierarchyEditor))
         return false;
-      if (FGrid.Mode != ExProdTMode.emInteractive)
+      if (FGrid.Mode != OLAPGridMode.gmStandard)
         return false;
       FHashPages.Clear();
       BuildTree();
