@@ -21,6 +21,10 @@ namespace SydeMex.WinForms
         [XmlIgnore]
         internal bool SuppressSaveOLAPSlices;
 
+        /// <summary>The measures and measure groups whose chart series type is saved, and those types.</summary>
+        public string[] ChartsTypeUniqueNames;
+        public SeriesType[] ChartsType;
+
         protected TBaseOLAPGridSerializer()
         {
         }
