@@ -1,19 +1,29 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
-using System.Windows.Forms;
+using System.Xml.Serialization;
+using SydeMex.Common;
 
 namespace SydeMex.WinForms
 {
     /// <summary>
-    /// The serializer of a control: the layout (TOLAPAxisLayoutSerializer) with the appearance that
-    /// the grid and chart serializers add.
+    /// The XML form of a control's state: its layout and, in the typed subclass, its appearance.
+    /// Each kind of control makes its own serializer through its instance factory.
     /// </summary>
     public abstract class TBaseOLAPGridSerializer : TOLAPAxisLayoutSerializer
     {
-        /// <summary>The analysis control's slices are left out of what is saved (each slice keeps its own state).</summary>
-        [System.Xml.Serialization.XmlIgnore]
+        /// <summary>
+        /// The settings types left out of the XML for the parts not asked for.
+        /// </summary>
+        [XmlIgnore]
+        internal List<Type> ExcludeTypes = new List<Type>();
+
+        /// <summary>Whether the OLAP slices stay out of the XML.</summary>
+        [XmlIgnore]
         internal bool SuppressSaveOLAPSlices;
+
+        /// <summary>The measures and measure groups whose chart series type is saved, and those types.</summary>
+        public string[] ChartsTypeUniqueNames;
+        public SeriesType[] ChartsType;
 
         protected TBaseOLAPGridSerializer()
         {
@@ -22,14 +32,24 @@ namespace SydeMex.WinForms
         internal TBaseOLAPGridSerializer(TCustomOLAPControl grid, bool OnlyGraphicalPart)
         {
             fGrid = grid;
-            LoadFrom(grid, OnlyGraphicalPart);
         }
 
-        /// <summary>The serializer that the control's factory makes for it.</summary>
+        /// <summary>The serializer of the control's kind, bound to the control.</summary>
         internal static TBaseOLAPGridSerializer GetSerializer(TCustomOLAPControl grid)
         {
             TOLAPControlGeneral g = grid as TOLAPControlGeneral;
-            return g == null ? null : g.InstanceFabrica.GetSerializer(false);
+            if (g == null)
+                return null;
+            TBaseOLAPGridSerializer s = g.InstanceFabrica.GetSerializer(false);
+            if (s != null)
+                s.fGrid = grid;
+            return s;
+        }
+
+        protected override void SetAttribute(TWriteProperty AWriteProperty)
+        {
+            ExcludeTypes.Clear();
+            base.SetAttribute(AWriteProperty);
         }
     }
 }
