@@ -4,11 +4,8 @@ using System.ComponentModel;
 using SydeMex.CyriTia.Web;
 #else
 using SydeMex.WinForms;
-<<<<<<< HEAD
-#endif
-=======
 using TDockPanelArea = SydeMex.WinForms.Docking.TPivotType;
->>>>>>> h6-wflib
+#endif
 
 #if CYRITIA_WEB
 namespace SydeMex.CyriTia.Common
