@@ -17,7 +17,7 @@ namespace SydeMex.Common
     {
         protected readonly Button btnOK = new Button();
         protected readonly Button btnCancel = new Button();
-        private readonly Panel pnButtons = new Panel();
+        protected readonly Panel pnButtons = new Panel();
 
         public TDialogOKCancel()
         {
