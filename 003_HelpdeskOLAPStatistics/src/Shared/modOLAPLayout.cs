@@ -7,11 +7,11 @@ internal static class modOLAPLayout
 {
     /// <summary>
     /// Takes every hierarchy off the rows, columns and page and hides every measure: the empty
-    /// view that a preset or saved view is laid on. A control with no cube is left as it is.
+    /// view that a preset or saved view is laid on. A control without an active cube is left as it is.
     /// </summary>
     public static void EmptyLayout(TCustomOLAPControl olap)
     {
-        if (olap.Cube == null || olap.AxesLayout == null)
+        if (!olap.Active)
             return;
         olap.BeginUpdate();
         List<THierarchy> placed = olap.AxesLayout.RowAxis.Concat(olap.AxesLayout.ColumnAxis).Concat(olap.AxesLayout.PageAxis).ToList();
