@@ -192,8 +192,8 @@ namespace SydeMex.WinForms.MSAS
                         hs.Key.InitHierarchy(-1);
                         foreach (TLevel l in hs.Key.Levels)
                         {
-                            l.Visible = l.Members.Any(m => hs.Value.Contains(m.UniqueName)) || l.Index == 0;
-                            foreach (TMember m in l.Members)
+                            l.Visible = l.FAllMembers.Any(m => hs.Value.Contains(m.UniqueName)) || l.Index == 0;
+                            foreach (TMember m in l.FAllMembers)
                                 m.Visible = hs.Value.Contains(m.UniqueName);
                         }
                     }
@@ -232,8 +232,11 @@ namespace SydeMex.WinForms.MSAS
             TOLAPLine line = (TOLAPLine)ALine;
             if (line.Measure == null || line.Measure.CubeMeasure == null) return;
             StringBuilder mdx = new StringBuilder("SELECT {" + line.Measure.CubeMeasure.UniqueName + "} ON COLUMNS");
+            // One set a hierarchy, of its deepest level in the line; the line's upper levels of that
+            // hierarchy take the ancestors of its members.
+            List<TLevel> queried = line.Levels.Where(l => !line.Levels.Any(o => o.Hierarchy == l.Hierarchy && o.Index > l.Index)).ToList();
             List<string> sets = new List<string>();
-            foreach (TLevel l in line.Levels)
+            foreach (TLevel l in queried)
             {
                 HashSet<TMember> only;
                 if (src.TryGetValue(l, out only) && only.Count > 0)
@@ -249,8 +252,10 @@ namespace SydeMex.WinForms.MSAS
             {
                 if (!h.FTakeFiltersIntoCalculations || line.Levels.Any(l => l.Hierarchy == h)) continue;
                 h.InitHierarchy(-1);
-                TLevel top = h.Levels[0];
-                slicer.Add("{" + string.Join(", ", top.Members.Where(m => m.Visible && m.CubeMember != null).Select(m => m.UniqueName)) + "}");
+                // The members of the deepest level that hides one, those shown under shown parents.
+                TLevel deepest = h.Levels.LastOrDefault(l => l.FAllMembers.Any(m => !m.Visible));
+                if (deepest == null) continue;
+                slicer.Add("{" + string.Join(", ", deepest.FAllMembers.Where(m => m.CubeMember != null && Shown(m)).Select(m => m.UniqueName)) + "}");
             }
             if (slicer.Count > 0)
                 mdx.Append(" WHERE (" + string.Join(", ", slicer) + ")");
@@ -270,16 +275,25 @@ namespace SydeMex.WinForms.MSAS
                 if (value == null) continue;
                 members.Clear();
                 Position p = cs.Axes[1].Positions[r];
-                for (int i = 0; i < line.Levels.Count; i++)
+                foreach (TLevel l in line.Levels)
                 {
-                    TLevel l = line.Levels[i];
-                    TMember m = l.GetMemberByCubeMember(l.CubeLevel.FindMemberByUniqueName(p.Members[i].UniqueName));
+                    TLevel q = queried.First(o => o.Hierarchy == l.Hierarchy);
+                    TCubeMember cm = q.CubeLevel.FindMemberByUniqueName(p.Members[queried.IndexOf(q)].UniqueName);
+                    while (cm != null && cm.ParentLevel != l.CubeLevel) cm = cm.Parent;
+                    TMember m = l.GetMemberByCubeMember(cm);
                     if (m == null || !m.Visible) break;
                     members.Add(m);
                 }
                 if (members.Count == line.Levels.Count)
                     line.fLineData[line.fM.GetLineIdx(members)] = new MyPair(value);
             }
+        }
+
+        private static bool Shown(TMember m)
+        {
+            for (; m != null; m = m.Parent)
+                if (!m.Visible) return false;
+            return true;
         }
     }
 }
