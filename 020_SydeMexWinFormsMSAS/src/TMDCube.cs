@@ -31,12 +31,20 @@ namespace SydeMex.WinForms.MSAS
     /// cells by MDX queries (TMDEngine).
     /// </summary>
     [ToolboxItem(true)]
+    [LicenseProvider(typeof(SydeMexLicenseProvider))]
     public class TMDCube : TCyriTia
     {
+        private License fLicense;
         private string fConnectionString = "";
         private string fCubeName = "";
         private AdomdConnection fConnection;
         private CubeDef fActiveCube;
+
+        /// <summary>The licence is checked as for the desktop cube (TOLAPCube).</summary>
+        public TMDCube()
+        {
+            fLicense = LicenseManager.Validate(typeof(TMDCube), this);
+        }
 
         /// <summary>The ADOMD connection string (Provider, Data Source, Initial Catalog).</summary>
         [DefaultValue("")]
