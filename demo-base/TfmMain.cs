@@ -59,9 +59,10 @@ namespace DEMO
       DashDockPanel = new TDashDockPanel();
       DashDockPanel.Dock = DockStyle.Fill;
 
-      SplitContainer split = new SplitContainer();
-      split.Dock = DockStyle.Fill;
+      SplitContainer split = new SplitContainer { Size = new System.Drawing.Size(1000, 600) };
       split.SplitterDistance = 240;
+      split.FixedPanel = FixedPanel.Panel1;
+      split.Dock = DockStyle.Fill;
       split.Panel1.Controls.Add(tvExamples);
       split.Panel1.Controls.Add(tbDescription);
       split.Panel2.Controls.Add(DashDockPanel);
@@ -175,7 +176,7 @@ namespace DEMO
       tbDescription.Text = ReadDescription(AExample.FileShortDescription);
       AExample.Init();
       AExample.SetButton();
-      if (btnHelper != null)
+      if (btnHelper != null && !tsHelper.Items.Contains(btnHelper))
         tsHelper.Items.Add(btnHelper);
     }
 
