@@ -270,6 +270,7 @@ namespace SydeMex.WinForms.MSAS
 
             CellSet cs = cube.Execute(mdx.ToString());
             line.ClearData();
+            line.SetLineType(typeof(double));
             if (cs.Axes.Count < 2)
             {
                 if (cs.Axes[0].Positions.Count > 0 && cs.Cells[0, 0].Value != null)
@@ -289,7 +290,7 @@ namespace SydeMex.WinForms.MSAS
                     TCubeMember cm = q.CubeLevel.FindMemberByUniqueName(p.Members[queried.IndexOf(q)].UniqueName);
                     while (cm != null && cm.ParentLevel != l.CubeLevel) cm = cm.Parent;
                     TMember m = l.GetMemberByCubeMember(cm);
-                    if (m == null || !m.Visible) break;
+                    if (m == null || !Shown(m)) break;
                     members.Add(m);
                 }
                 if (members.Count == line.Levels.Count)
