@@ -74,7 +74,7 @@ namespace Microsoft.AnalysisServices.AdomdClient
     internal Cell(object value, string format)
     {
       Value = value;
-      FormattedValue = value == null ? "" : ((double)value).ToString(string.IsNullOrEmpty(format) || format == "Standard" ? "#,0.00" : format, CultureInfo.CurrentCulture);
+      FormattedValue = value == null ? "" : ((double)value).ToString(format, CultureInfo.CurrentCulture);
     }
 
     public object Value { get; private set; }
