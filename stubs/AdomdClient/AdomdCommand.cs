@@ -164,7 +164,8 @@ namespace Microsoft.AnalysisServices.AdomdClient
       fCube = fConnection.FindCube(cubeName);
       fMeasuresLevel = new Level(new Hierarchy(new Dimension("Measures", DimensionTypeEnum.Measure), "Measures"), "MeasuresLevel", 0);
       List<Member[]> slicer = new List<Member[]>();
-      if (Accept("WHERE")) slicer = ParseSet();
+      bool where = Accept("WHERE");
+      if (where) slicer = ParseSet();
       int end = fPos;
       if (fPos < fTokens.Count) throw Error("unexpected '" + Peek + "'");
 
@@ -181,7 +182,7 @@ namespace Microsoft.AnalysisServices.AdomdClient
       object[,] values = new object[cols.Count, rows.Count];
       for (int c = 0; c < cols.Count; c++)
         for (int r = 0; r < rows.Count; r++)
-          values[c, r] = Evaluate(cols[c].Concat(rows[r]), slicer);
+          values[c, r] = where && slicer.Count == 0 ? null : Evaluate(cols[c].Concat(rows[r]), slicer);
 
       List<int> keepCols = Enumerable.Range(0, cols.Count).Where(c => !nonEmpty[0] || Enumerable.Range(0, rows.Count).Any(r => values[c, r] != null)).ToList();
       List<int> keepRows = Enumerable.Range(0, rows.Count).Where(r => axes.Count < 2 || !nonEmpty[1] || keepCols.Any(c => values[c, r] != null)).ToList();
