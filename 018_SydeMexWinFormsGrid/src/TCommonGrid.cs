@@ -58,7 +58,7 @@ namespace SydeMex.WinForms.Grid
         public static bool PresentDataBIT(TSpanType AST)
 		{
 			// DATA and DATA2 both count as data spans; any other span type returns false.
-			return (AST == TSpanType.DATA) || (AST == TSpanType.DATA2);
+			return (AST == TSpanType.rsData) || (AST == TSpanType.rsDataTotal);
 		}
 	}
 }

@@ -83,53 +83,53 @@ namespace SydeMex.WinForms.Grid
         /// Показывать последние использованные команды в диалоге условного форматирования
         /// </summary>
         [TypeConverter(typeof(TEnumTypeConverter))]
-        [DefaultValue(TShowMode.SystemMenuItem)]
+        [DefaultValue(TShowMode.smShow)]
         [Description("Show last command's")]
         public TShowMode LastCommands
         {
             get { return this._ShowLastUsingItems; }
             set { this._ShowLastUsingItems = value; }
         }
-        TShowMode _ShowLastUsingItems = TShowMode.SystemMenuItem;
+        TShowMode _ShowLastUsingItems = TShowMode.smShow;
 
         /// <summary>
         /// Показывать доступные цветовые палитры в диалоге условного форматирования
         /// </summary>
         [TypeConverter(typeof(TOIColorerChemsTypeConverter))]
-        [DefaultValue(TShowMode.SystemMenuItem)]
+        [DefaultValue(TShowMode.smShow)]
         [Description("Show color schemes menu")]
         public TShowMode ColorSchemesMenu
         {
             get { return this._ShowColorSchemes; }
             set { this._ShowColorSchemes = value; }
         }
-        TShowMode _ShowColorSchemes = TShowMode.SystemMenuItem;
+        TShowMode _ShowColorSchemes = TShowMode.smShow;
 
         /// <summary>
         /// Показывать доступные операции удаления в диалоге условного форматирования
         /// </summary>
         [TypeConverter(typeof(TEnumTypeConverter))]
-        [DefaultValue(TShowMode.SystemMenuItem)]
+        [DefaultValue(TShowMode.smShow)]
         [Description("Show remove command's")]
         public TShowMode RemoveCommands
         {
             get { return this._ShowRemoveItem; }
             set { this._ShowRemoveItem = value; }
         }
-        TShowMode _ShowRemoveItem = TShowMode.SystemMenuItem;
+        TShowMode _ShowRemoveItem = TShowMode.smShow;
 
         /// <summary>
         /// Показывать доступные операции выделения в диалоге условного форматирования для данного формата
         /// </summary>
         [TypeConverter(typeof(TEnumTypeConverter))]
-        [DefaultValue(TShowMode.SystemMenuItem)]
+        [DefaultValue(TShowMode.smShow)]
         [Description("Show selection mode menu")]
         public TShowMode SelectModeMenu
         {
             get { return this._ShowSelectMode; }
             set { this._ShowSelectMode = value; }
         }
-        TShowMode _ShowSelectMode = TShowMode.SystemMenuItem;
+        TShowMode _ShowSelectMode = TShowMode.smShow;
 
         internal int IndexForSelect
         {

@@ -53,9 +53,9 @@ namespace SydeMex.WinForms.Grid
         // границы прямоугольника, внутри которого выводится целиком текст, если есть возможность разместить его в FRectTextArea с минимально возможным размером шрифта
         private System.Drawing.Rectangle FRectTextOnly = new System.Drawing.Rectangle();
         // минимально возможный размер текста максимально длинной строки
-        private TSize FMinTextSize = new TSize(0,0);
+        private Size FMinTextSize = new Size(0,0);
         // максимально возможный размер текста максимально длинной строки
-        private TSize FMaxTextSize = new TSize(0,0);
+        private Size FMaxTextSize = new Size(0,0);
         // отступ текста слева
         private int FEdgeLeft;
 
@@ -90,7 +90,7 @@ namespace SydeMex.WinForms.Grid
             set { FEdgeLeft = value; }
         }
 
-        public TSize MinTextSize
+        public Size MinTextSize
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get { return FMinTextSize; }
@@ -98,7 +98,7 @@ namespace SydeMex.WinForms.Grid
             set { FMinTextSize = value; }
         }
 
-        public TSize MaxTextSize
+        public Size MaxTextSize
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get { return FMaxTextSize; }

@@ -58,15 +58,15 @@ namespace SydeMex.WinForms.Grid
             if ((AGrid.CellSet.ValueSortedColumn == -1) ||
                 (AGrid.CellSet.ValueSortedColumn !=  ACell.Col))
             {
-                _Sort = TSortingDirection.Nosort;
+                _Sort = TSortingDirection.sdNone;
             }
-            else if (AGrid.CellSet.ValueSortingDirection == TValueSortingDirection.Asc)
+            else if (AGrid.CellSet.ValueSortingDirection == TValueSortingDirection.sdAscending)
             {
-                _Sort = TSortingDirection.Ascensing;
+                _Sort = TSortingDirection.sdAscending;
             }
             else
             {
-                _Sort = TSortingDirection.Descensing;
+                _Sort = TSortingDirection.sdDescending;
             }
             // _SortMEM keeps the state when the pop-up opened, while _Sort follows the hovered
             // half.
@@ -77,17 +77,17 @@ namespace SydeMex.WinForms.Grid
             // no sort.
             switch (Sort)
             {
-                case TSortingDirection.Ascensing:
-                    _SortUP = TSortingDirection.Nosort;
-                    _SortDN = TSortingDirection.Descensing;
+                case TSortingDirection.sdAscending:
+                    _SortUP = TSortingDirection.sdNone;
+                    _SortDN = TSortingDirection.sdDescending;
                     break;
-                case TSortingDirection.Nosort:
-                    _SortUP = TSortingDirection.Ascensing;
-                    _SortDN = TSortingDirection.Descensing;
+                case TSortingDirection.sdNone:
+                    _SortUP = TSortingDirection.sdAscending;
+                    _SortDN = TSortingDirection.sdDescending;
                     break;
-                case TSortingDirection.Descensing:
-                    _SortUP = TSortingDirection.Ascensing;
-                    _SortDN = TSortingDirection.Nosort;
+                case TSortingDirection.sdDescending:
+                    _SortUP = TSortingDirection.sdAscending;
+                    _SortDN = TSortingDirection.sdNone;
                     break;
             }
             MouseLeave += TSortingSelector_MouseLeave;
@@ -117,7 +117,7 @@ namespace SydeMex.WinForms.Grid
             }
             // Gradient fills are reduced to the average of both colors, because a plain control
             // only has one BackColor.
-            if (_CCS.FillType == TFillType.Solid)
+            if (_CCS.FillType == TFillType.gtUsual)
             {
                 BackColor = _CCS.Background;
             }
@@ -153,34 +153,34 @@ namespace SydeMex.WinForms.Grid
             // _SortUP and the lower half to _SortDN for each starting state.
             switch (_SortMEM)
             {
-                case TSortingDirection.Ascensing:
+                case TSortingDirection.sdAscending:
                     if (e.Y < this.Height/2)
                     {
-                        _Sort = TSortingDirection.Nosort;
+                        _Sort = TSortingDirection.sdNone;
                     }
                     else
                     {
-                        _Sort = TSortingDirection.Descensing;
+                        _Sort = TSortingDirection.sdDescending;
                     }
                     break;
-                case TSortingDirection.Nosort:
+                case TSortingDirection.sdNone:
                     if (e.Y < this.Height / 2)
                     {
-                        _Sort = TSortingDirection.Ascensing;
+                        _Sort = TSortingDirection.sdAscending;
                     }
                     else
                     {
-                        _Sort = TSortingDirection.Descensing;
+                        _Sort = TSortingDirection.sdDescending;
                     }
                     break;
-                case TSortingDirection.Descensing:
+                case TSortingDirection.sdDescending:
                     if (e.Y < this.Height / 2)
                     {
-                        _Sort = TSortingDirection.Ascensing;
+                        _Sort = TSortingDirection.sdAscending;
                     }
                     else
                     {
-                        _Sort = TSortingDirection.Nosort;
+                        _Sort = TSortingDirection.sdNone;
                     }
                     break;
             }
@@ -199,7 +199,7 @@ namespace SydeMex.WinForms.Grid
             // and then closes the pop-up.
             switch (_SortMEM)
             {
-                case TSortingDirection.Ascensing:
+                case TSortingDirection.sdAscending:
                     if (e.Y < this.Height / 2)
                     {
                         _Nosort_MouseClick(this, e);
@@ -209,7 +209,7 @@ namespace SydeMex.WinForms.Grid
                         _Decsort_MouseClick(this, e);
                     }
                     break;
-                case TSortingDirection.Nosort:
+                case TSortingDirection.sdNone:
                     if (e.Y < this.Height / 2)
                     {
                         _ACSsort_MouseClick(this, e);
@@ -219,7 +219,7 @@ namespace SydeMex.WinForms.Grid
                         _Decsort_MouseClick(this, e);
                     }
                     break;
-                case TSortingDirection.Descensing:
+                case TSortingDirection.sdDescending:
                     if (e.Y < this.Height / 2)
                     {
                         _ACSsort_MouseClick(this, e);
@@ -374,19 +374,19 @@ namespace SydeMex.WinForms.Grid
         {
             TInternalGrid grid = _Grid;
             // The selection is stored before the sort changes the row order.
-            _Grid.SelectionToMem(TPossibleDrillActions.No, new Point(_Cell.Col, _Cell.Row));
+            _Grid.SelectionToMem(TPossibleDrillActions.esNone, new Point(_Cell.Col, _Cell.Row));
             {
                 switch (arg)
                 {
-                    case TSortingDirection.Ascensing:
+                    case TSortingDirection.sdAscending:
                         grid.CellSet.ValueSortedColumn = Cell.Col;
-                        grid.CellSet.ValueSortingDirection = TValueSortingDirection.Asc;
+                        grid.CellSet.ValueSortingDirection = TValueSortingDirection.sdAscending;
                         break;
-                    case TSortingDirection.Descensing:
+                    case TSortingDirection.sdDescending:
                         grid.CellSet.ValueSortedColumn = Cell.Col;
-                        grid.CellSet.ValueSortingDirection = TValueSortingDirection.Desc;
+                        grid.CellSet.ValueSortingDirection = TValueSortingDirection.sdDescending;
                         break;
-                    case TSortingDirection.Nosort:
+                    case TSortingDirection.sdNone:
                         // No sort only clears the sorted column and leaves the direction as it
                         // was.
                         grid.CellSet.ValueSortedColumn = -1;

@@ -159,7 +159,7 @@ namespace SydeMex.WinForms.Grid
             // A SCALAR cell is a dimension header and is keyed by level; any other cell is treated
             // as a member cell and keyed by address.
             var cell = FParentGRID.CellSet.Cells(ACol, lastRowIndex);
-            if (cell.CellType == TCellType.SCALAR)
+            if (cell.CellType == TCellType.ctLevel)
                 CurrentLevel = ((ILevelCell)FParentGRID.CellSet.Cells(ACol, lastRowIndex)).Level;
             else
                 CurrentAddress = ((IMemberCell)FParentGRID.CellSet.Cells(ACol, lastRowIndex)).Address;
@@ -310,7 +310,7 @@ namespace SydeMex.WinForms.Grid
                         if (FParentGRID.CellSet.Cells(col, lastRowIndex) == null)
                             return;
 
-                        if (FParentGRID.CellSet.Cells(col, lastRowIndex).CellType != TCellType.SCALAR)
+                        if (FParentGRID.CellSet.Cells(col, lastRowIndex).CellType != TCellType.ctLevel)
                             return;
 
                         // этот столбец измерений
@@ -449,7 +449,7 @@ namespace SydeMex.WinForms.Grid
                 // which is what the lookups rely on.
                 if (ACol <= lastColIndex)
                 {
-                    if (FParentGRID.CellSet.Cells(ACol, lastRowIndex).CellType == TCellType.SCALAR)
+                    if (FParentGRID.CellSet.Cells(ACol, lastRowIndex).CellType == TCellType.ctLevel)
                     {
                         item.Level = ((ILevelCell)FParentGRID.CellSet.Cells(ACol, lastRowIndex)).Level;
                     }

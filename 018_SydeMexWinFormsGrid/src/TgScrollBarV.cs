@@ -113,8 +113,8 @@ namespace SydeMex.WinForms.Grid
 
             // Overflow alone is not enough; the ScrollBars setting must also allow a vertical bar.
             LocalVisibleVert = LocalVisibleVert &&
-                ((TScrollStyle.SSVertical == Grid.ScrollBars) ||
-                (TScrollStyle.SSBoth == Grid.ScrollBars));
+                ((TScrollStyle.ssVertical == Grid.ScrollBars) ||
+                (TScrollStyle.ssBoth == Grid.ScrollBars));
 
             LargeH = Grid.HeightAllCellSet - Grid.Height;
             if (LocalVisibleHorz)

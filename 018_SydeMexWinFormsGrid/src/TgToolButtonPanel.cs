@@ -18,7 +18,7 @@ namespace SydeMex.WinForms.Grid
     {
 
         private TOLAPGrid FGrid;
-        private TOLAPGridSettings FSettingsGRID;
+        private TOLAPGridSettingsAnalysis FSettingsGRID;
 
         private TOLAPPanelSettings FSettingsPanel;
         private bool FEnabledRePaint;
@@ -64,7 +64,7 @@ namespace SydeMex.WinForms.Grid
             set { FEnabledRePaint = value; }
         }
         
-        public TOLAPGridSettings SettingsGRID
+        public TOLAPGridSettingsAnalysis SettingsGRID
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get { return FSettingsGRID; }

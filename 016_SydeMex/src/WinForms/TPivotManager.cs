@@ -134,6 +134,48 @@ namespace SydeMex.WinForms
 
         #endregion
 
+        #region Value sorting and show modes
+
+        /// <summary>The image of the "show as" menu item.</summary>
+        protected readonly Image fbmpShowModes = TCommonWF.GetResBitmap("showmode");
+
+        /// <summary>Sorts the rows by the values in the column of the cell the menu was opened on.</summary>
+        private void SortByMenuCell(TValueSortingDirection ADirection)
+        {
+            TCellSet cs = CellSet;
+            if (cs == null || MenuCell == null) return;
+            cs.ValueSortingDirection = ADirection;
+            cs.ValueSortedColumn = MenuCell.StartColumn;
+        }
+
+        protected void PMSortAsc(object sender, EventArgs e)
+        {
+            SortByMenuCell(TValueSortingDirection.sdAscending);
+        }
+
+        protected void PMSortDesc(object sender, EventArgs e)
+        {
+            SortByMenuCell(TValueSortingDirection.sdDescending);
+        }
+
+        /// <summary>Takes the value sorting off.</summary>
+        protected void PMSortAbsence(object sender, EventArgs e)
+        {
+            if (CellSet != null)
+                CellSet.ValueSortedColumn = -1;
+        }
+
+        /// <summary>Shows or hides the show mode the clicked item carries in its Tag.</summary>
+        protected void PMShowAs(object sender, EventArgs e)
+        {
+            ToolStripItem item = sender as ToolStripItem;
+            TMeasureShowMode mode = item == null ? null : item.Tag as TMeasureShowMode;
+            if (mode == null) return;
+            mode.Visible = !mode.Visible;
+        }
+
+        #endregion
+
         #region Filter
 
         internal event EventHandler OnFilteredChanged;

@@ -39,7 +39,7 @@ namespace SydeMex.WinForms.Grid
                 Grid.Pivoting(hier, ALayoutArea, 999, from);
                 // With the esFirst behavior, placing a hierarchy is followed by expanding all
                 // hierarchies to the next level, only on the axis that received the drop.
-                if (Grid.PivotingBehavior == TPivotingBehavior.esFirst)
+                if (Grid.PivotingBehavior == PivotingBehavior.Excel2010)
                     Grid.CellSet.ExpandAllHierarchies(TPossibleDrillActions.esNextHierarchy, 
                                                       ALayoutArea == TLayoutArea.laColumn,
                                                       ALayoutArea == TLayoutArea.laRow);
@@ -61,7 +61,7 @@ namespace SydeMex.WinForms.Grid
                 // A negative index from IndexHier is clamped to 0, so the hierarchy is placed
                 // first in the area.
                 Grid.Pivoting(Hier, ALayoutArea, Convert.ToByte(Math.Max(IndexHier(dest, ALayoutArea), 0)), from);
-                if (Grid.PivotingBehavior == TPivotingBehavior.esFirst)
+                if (Grid.PivotingBehavior == PivotingBehavior.Excel2010)
                     Grid.CellSet.ExpandAllHierarchies(TPossibleDrillActions.esNextHierarchy,
                                                       ALayoutArea == TLayoutArea.laColumn,
                                                       ALayoutArea == TLayoutArea.laRow);

@@ -413,7 +413,7 @@ namespace SydeMex.WinForms.Grid
             var xc = FConditionalFormat.SelectionMode;
             // Selection-based modes leave the cached cell colours in place; every other mode
             // clears the whole colour pool so cells are recoloured under the new selection.
-            if (xc == TConditionalSelectionMode.SelectedRows || xc == TConditionalSelectionMode.SelectedColumns) 
+            if (xc == TConditionalSelectionMode.LeftButton || xc == TConditionalSelectionMode.RightButton) 
                 return;
             FConditionalFormat.Grid.InternalGridInner.OIColorer.OICellPool.ClearAll();
         }

@@ -47,7 +47,7 @@ namespace SydeMex.WinForms.Grid
 			
 			var idc = ACell as IDataCell;
 			
-			if((ACell.CellType == eCellType.ctData))
+			if((ACell.CellType == TCellType.ctData))
 				PopupMenu_DataCells(APopupMenu, idc);
 			
 			IMemberCell imc = ACell as IMemberCell;
@@ -78,7 +78,7 @@ namespace SydeMex.WinForms.Grid
 							// Rowset and drill-through actions are offered only on data cells and
 							// only when the grid allows drilling; the cast to IDataCell relies on
 							// the data-cell check.
-							if((ACell.CellType == eCellType.ctData) && Grid.AllowDrilling)
+							if((ACell.CellType == TCellType.ctData) && Grid.AllowDrilling)
 							{
 								ToolStripMenuItemGridAction tmi = new ToolStripMenuItemGridAction(act.Caption, (IDataCell)ACell, act);
 								tmi.Click += dr_ItemClick;

@@ -22,13 +22,13 @@ namespace SydeMex.WinForms.Grid
 		/// </summary>
 		public Rectangle RectByBtn(TPossibleDrillActions Kind)
 		{
-			if ((((int)TPossibleDrillActions.DrillCollapse & (int)Kind)) != 0)
+			if ((((int)TPossibleDrillActions.esCollapsed & (int)Kind)) != 0)
 				return RectCollapse;
 
-			if ((((int)TPossibleDrillActions.DrillChild & (int)Kind)) != 0)
+			if ((((int)TPossibleDrillActions.esParentChild & (int)Kind)) != 0)
 				return RectParendCh;
 
-			if ((((int)TPossibleDrillActions.DrillNext & (int)Kind)) != 0)
+			if ((((int)TPossibleDrillActions.esNextLevel & (int)Kind)) != 0)
 				return RectNextLevl;
 
 			return RectCollapse;
