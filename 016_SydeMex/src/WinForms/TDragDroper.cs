@@ -10,8 +10,15 @@ namespace SydeMex.WinForms
     /// it (DragOver...) and changes the layout when the item is dropped (DragDrop...). The
     /// subclass of each control does the moves themselves.
     /// </summary>
-    internal abstract class TDragDroper
+    internal abstract class TDragDroper : IDisposable
     {
+        /// <summary>
+        /// The drag droper holds no resources of its own; a subclass frees what it holds.
+        /// </summary>
+        public virtual void Dispose()
+        {
+        }
+
         #region What is dragged
 
         internal static bool ItsHierarhy(object AData)

@@ -11,8 +11,15 @@ namespace SydeMex.WinForms
     /// exporters and their cells, the cell set, skins and settings, the pivot lists; and the menus
     /// and tool items its panels show.
     /// </summary>
-    internal abstract class TInstanceFabrica : TInstanceFabricaBase
+    internal abstract class TInstanceFabrica : TInstanceFabricaBase, IDisposable
     {
+        /// <summary>
+        /// The factory holds nothing it made; what it makes belongs to its callers.
+        /// </summary>
+        public virtual void Dispose()
+        {
+        }
+
         #region Menus and tool items
 
         internal override ToolStrip GetToolStrip()

@@ -29,7 +29,7 @@ namespace SydeMex.WinForms.Grid
     {
       switch (APivotPanelType)
       {
-        case TPivotPanelType.pptColumn:
+        case TPivotPanelType.pptCol:
         case TPivotPanelType.pptRow:
         case TPivotPanelType.pptPage:
           return new TAPSIMPLEListHier();

@@ -108,7 +108,7 @@ namespace SydeMex.WinForms.Grid
     {
       // In every mode except smOberemka, the frame path is used, and a rule is applied to the
       // selection as soon as it is made. In smOberemka, the standard path only builds the range.
-      if (OIColorer.ColorerOptions.SelectionMode != TOISelectionMode.smOberemka)
+      if (OIColorer.ColorerOptions.SelectionMode != TConditionalSelectionMode.None)
       {
         LoadSelectionFrame(ARect, ACellSet);
         return;

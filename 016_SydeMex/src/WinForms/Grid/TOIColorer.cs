@@ -632,7 +632,7 @@ namespace SydeMex.WinForms.Grid
 
 			// When last-used commands are enabled but nothing is recorded, the old submenu is left
 			// as it is.
-			if ((this.ColorerOptions.LastCommands != TOIColorerLastCommands.No) && (this.ColorerOptions.LastUseIndexes.Count == 0))
+			if ((this.ColorerOptions.LastCommands != TShowMode.smHide) && (this.ColorerOptions.LastUseIndexes.Count == 0))
 				return;
 
 			this._itemlastusing.DropDownItems.Clear();
@@ -736,7 +736,7 @@ namespace SydeMex.WinForms.Grid
 			_itemlastusing.VisibleChanged += (a, b) => lastUsingSeparator.Visible = _itemlastusing.Visible;
 			// The last-used item is always created, but it is only placed in the menu when
 			// LastCommands is not No.
-			if ((ColorerOptions.LastCommands != TOIColorerLastCommands.No))
+			if ((ColorerOptions.LastCommands != TShowMode.smHide))
 				{
 				menuItems.Add(_itemlastusing);
 				menuItems.Add(lastUsingSeparator);
@@ -856,7 +856,7 @@ namespace SydeMex.WinForms.Grid
 
 			// КОНЕЦ ФОРМИРОВАНИЯ ДЕРЕВА КОМАНД
 
-			if ((ColorerOptions.ColorSchemesMenu != TOIColorerColorSchemeMenu.No))
+			if ((ColorerOptions.ColorSchemesMenu != TShowMode.smHide))
 				{
 				// Делимитер
 				separator = new ToolStripSeparator();
@@ -876,7 +876,7 @@ namespace SydeMex.WinForms.Grid
 					}
 				}
 
-			if ((ColorerOptions.RemoveCommands != TOIColorerRemoverMode.No))
+			if ((ColorerOptions.RemoveCommands != TShowMode.smHide))
 				{
 				separator = new ToolStripSeparator();
 				menuItems.Add(separator);
@@ -889,7 +889,7 @@ namespace SydeMex.WinForms.Grid
 
 			FillLastUsing();
 
-			if ((ColorerOptions.SelectModeMenu != TOIColorerSelectModeMenu.No))
+			if ((ColorerOptions.SelectModeMenu != TShowMode.smHide))
 				{
 				menuItems.Add(new ToolStripSeparator());
 
