@@ -235,7 +235,7 @@ namespace SydeMex.CommonChart
         /// when the property is missing, when the caption is null or empty, or when reflection
         /// throws. A null type means T.
         /// </summary>
-        public static string PropertyDisplayName(string propName, Type type)
+        public static string PropertyDisplayName(string propName, Type type = null)
         {
             if (type == null)
                 type = typeof(T);

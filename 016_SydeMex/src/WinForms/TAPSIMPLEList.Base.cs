@@ -242,6 +242,15 @@ namespace SydeMex.WinForms
 			}
 		}
 
+		/// <summary>
+		/// Lays the items out again at once and repaints the list.
+		/// </summary>
+		internal void RefreshLaoyut()
+		{
+			DoReLayout();
+			Invalidate();
+		}
+
 		public override void EndLayoutAction()
 		{
 			DoReLayout();

@@ -2312,6 +2312,22 @@ namespace SydeMex.WinForms.GridChart
       /// </summary>
       /// <param name="AMenu">Контекстное меню</param>
       /// <param name="AItem">Перемещаемый объект</param>
+      /// <summary>
+      /// True when AMeasure is in one of the Y axis measure groups.
+      /// </summary>
+      private bool PresentMeasureY(TMeasure AMeasure)
+      {
+         return Grid.FLayout.fYAxisMeasures.Exists(g => g.Contains(AMeasure));
+      }
+
+      /// <summary>
+      /// True when AMeasure is the X axis measure.
+      /// </summary>
+      private bool PresentMeasureX(TMeasure AMeasure)
+      {
+         return Grid.FLayout.fXAxisMeasure == AMeasure;
+      }
+
       internal override void FillContextMenuForMeasure(ContextMenuStrip AMenu, IAPDragItem AItem)
       {
          base.FillContextMenuForMeasure(AMenu, AItem);

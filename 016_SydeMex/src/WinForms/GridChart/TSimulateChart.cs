@@ -89,6 +89,17 @@ namespace SydeMex.WinForms.GridChart
             get { return GetImage(); }
         }
 
+        /// <summary>
+        /// Draws the sample of the series given to the constructor at the smallest preview size
+        /// of a series list (50 by 50); without them no image is drawn.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void DrawImage()
+        {
+            if (FAList != null && FPlotsettings != null && FPlotSeriesSettings != null)
+                RefreshForDimensionalChange(new Size(50, 50));
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         private Color GetTransparentColor(Color a, double b)
         {
