@@ -21,6 +21,7 @@ namespace SydeMex.WinForms
 		private Point FStartDrag = Point.Empty;
 		private bool FDragAvaliable;
 		private bool FInReLayout;
+		private bool FToRight;
 
 		/// <summary>
 		/// True: the direction follows the shape of the host (taller than wide: top to bottom).
@@ -170,10 +171,11 @@ namespace SydeMex.WinForms
 
 		protected virtual void ReLayout()
 		{
-			if (ItsVerticalDirection)
-				ReLayoutToBottom();
-			else
+			FToRight = !ItsVerticalDirection;
+			if (FToRight)
 				ReLayoutToRight();
+			else
+				ReLayoutToBottom();
 		}
 
 		/// <summary>
@@ -259,7 +261,7 @@ namespace SydeMex.WinForms
 
 		/// <summary>
 		/// The size the items need: the height of the stack (top to bottom), or the width and
-		/// height of the row (left to right).
+		/// height of the row when the last layout put them left to right.
 		/// </summary>
 		internal Size GetPreferredSize()
 		{
@@ -273,7 +275,7 @@ namespace SydeMex.WinForms
 				right = Math.Max(right, item.Left + item.Width);
 				bottom = Math.Max(bottom, item.Top + item.Height);
 			}
-			if (ItsVerticalDirection)
+			if (!FToRight)
 				return new Size(padding.Horizontal + 2, bottom + padding.Bottom + 1);
 			return new Size(right + padding.Right + 1, bottom + padding.Bottom + 1);
 		}
