@@ -46,6 +46,7 @@ namespace SydeMex.WinForms.GridChart
         public TMember Member { get { return Source.Member; } }
         public ILevelCell Level { get { return Source.Level; } }
         public TMember GetMember(TMemberType memberType) { return Source.GetMember(memberType); }
+        public IMemberCell GetMemberCell() { return Source.GetMemberCell(); }
         public IMemberCell Parent { get { return Source.Parent; } }
         public IMemberCell HierarchyMemberCell { get { return Source.HierarchyMemberCell; } }
         public int SiblingsCount { get { return Source.SiblingsCount; } }
