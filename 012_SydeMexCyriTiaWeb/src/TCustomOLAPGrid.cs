@@ -41,6 +41,9 @@ namespace SydeMex.CyriTia.Web
         internal string fPreferredLang = "en";
         /// <summary>What the current callback sends back to the page.</summary>
         internal CallbackData callbackData = CallbackData.Nothing;
+        /// <summary>Whether the control shows the cube or a query result.</summary>
+        internal OLAPGridMode fMode = OLAPGridMode.gmStandard;
+        internal const string __PREFERRED_LANG = "en";
         private TCyriTia FCube;
         private TSessionState fSessionState;
 
@@ -141,6 +144,38 @@ namespace SydeMex.CyriTia.Web
         {
             get { return FEmptyDataString; }
             set { FEmptyDataString = value; }
+        }
+
+        /// <summary>Defines whether the drilling option is allowed for users.</summary>
+        [Category("Behavior"), DefaultValue(true), Description("Defines whether the drilling option is allowed for users.")]
+        public bool AllowDrilling
+        {
+            get { return (bool?)ViewState["AllowDrilling"] ?? true; }
+            set
+            {
+                if (value)
+                    ViewState.Remove("AllowDrilling");
+                else
+                    ViewState["AllowDrilling"] = false;
+            }
+        }
+
+        /// <summary>Allows organizing a hierarchy page view in the OLAP Slice table.</summary>
+        [Category("Appearance"), DefaultValue(false), Description("Allows organizing a hierarchy page view in the OLAP Slice table.")]
+        public bool AllowPaging
+        {
+            get { return (bool?)ViewState["AllowPaging"] ?? false; }
+            set
+            {
+                if (AllowPaging == value)
+                    return;
+                if (value)
+                    ViewState["AllowPaging"] = true;
+                else
+                    ViewState.Remove("AllowPaging");
+                if (CellSet != null)
+                    CellSet.Rebuild();
+            }
         }
 
         /// <summary>Keeps the changes made to the control (its state is written to the session).</summary>

@@ -52,7 +52,7 @@ namespace SydeMex.CyriTia.Web
 			if ( !DesignMode )
 			{
 				if ( IsIE ) 
-					writer.AddAttribute( "behaviour", "url(" + CommonUtils.GetWebResourceURL( Page, "SydeMex.CyriTia.Web.Grid.GridScripts.htc" ) + ")" ) ;
+					writer.AddAttribute( "behaviour", "url(" + Page.ClientScript.GetWebResourceUrl( typeof(TOLAPGrid), "SydeMex.CyriTia.Web.Grid.GridScripts.htc" ) + ")" ) ;
 				else
 				{
 					writer.AddAttribute( "xmlns", "urn:schemas-microsoft-com:datatype" );

@@ -36,7 +36,7 @@ namespace SydeMex.CyriTia.Web
         private void WritePagerText(HtmlTextWriter writer, IMemberCell mc, string cellid)
         {
             T_MemberCell LC_nc = mc as T_MemberCell;
-            writer.Write(Cc.GetResStr(INT_ResStr.strPage, fPreferredLang) + ": ");
+            writer.Write(RadarUtils.GetResStr("strPage", fPreferredLang) + ": ");
             int cnt = LC_nc.SiblingsCount;
             int remainder;
             // Page count rounds up: (cnt - 1) div LinesInPage + 1, so 25 siblings at 10 lines per

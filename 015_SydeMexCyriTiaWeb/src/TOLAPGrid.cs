@@ -24,7 +24,7 @@ namespace SydeMex.CyriTia.Web {
 	[AspNetHostingPermission(SecurityAction.LinkDemand,
 		Level = AspNetHostingPermissionLevel.Minimal)]
 	[DisplayName("CyriTia OLAP Grid")]
-	[Designer(typeof(SydeMex.CyriTia.Web.Design.TOLAPGridDesigner))]
+	[Designer("SydeMex.CyriTia.Web.Design.TOLAPGridDesigner")]
 	[Description("The class for displaying and manipulating the cube structure and the data of the current OLAP slice")]
 	[DefaultProperty("CubeID")]
 	public partial class TOLAPGrid : TOLAPGridGeneric, IWebPart, IWebActionable, IPostBackEventHandler, ICallbackEventHandler {

@@ -110,7 +110,7 @@ namespace SydeMex.CyriTia.Web
             // Only the full TOLAPGrid can host separated pivot panels. Any other grid type fails
             // at assignment instead of later at render time.
             if (!(grid is TOLAPGrid))
-                throw new Exception(SR.GetString(SRName.NotSupportedSeparatedPivotControl));
+                throw new Exception(RadarUtils.GetResStr("NotSupportedSeparatedPivotControl"));
             else
                 (grid as TOLAPGrid).HasSeparatedPivots = true;
         }
