@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using SydeMex.CyriTia.Common;
 using System.Linq;
 using System.Linq.Expressions;
 

@@ -1634,7 +1634,7 @@ namespace SydeMex.CyriTia.Web
 
         internal List<TSortedColumnDataItem> GetMeasureData(string MeasureName)
         {
-            TCubeMeasure cubeMeasure = this.fMeasures.FindByDisplayName(MeasureName);
+            TCubeMeasure cubeMeasure = this.frcMeasures.FindByDisplayName(MeasureName);
             return GetMeasureData(cubeMeasure);
         }
 

@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 
 using System.Collections.Generic;
+using SydeMex.CyriTia.Common;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 

@@ -206,7 +206,7 @@ namespace SydeMex.CyriTia.Web
             get { return pivotAreaStyle; }
         }
 
-        private void RenderPivotPanels(HtmlTextWriter writer, List<THierarchy> list, String area)
+        private void RenderPivotPanels(HtmlTextWriter writer, IList<THierarchy> list, String area)
         {
             // IE6 gets GIF icons and every other browser gets PNG. Both icon variants must exist
             // in each format.
