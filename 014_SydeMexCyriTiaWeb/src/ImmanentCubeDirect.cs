@@ -79,13 +79,13 @@ namespace SydeMex.CyriTia.Web
 
       // A working directory that the target cube's current data set already has wins over the one
       // stored in the snapshot.
-      string wDir = null;
+      TWorkingDirectory wDir = null;
       if (c.fDataSet != null)
         wDir = c.fDataSet.fWorkingDirectory;
       
       c.fDataSet = DS;
 
-      if (!string.IsNullOrEmpty(wDir))
+      if (wDir != null)
         c.fDataSet.fWorkingDirectory = wDir;
       
       c.fDataSet.fCube = c; 

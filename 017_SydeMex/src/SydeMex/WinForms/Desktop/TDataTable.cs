@@ -64,7 +64,7 @@ namespace SydeMex.WinForms.Desktop
         internal ushort fTableFlags;
 
         [NonSerialized]
-        private string fDbFileName;
+        internal string fDbFileName;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public TDataTable() {
