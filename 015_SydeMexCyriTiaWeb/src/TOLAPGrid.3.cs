@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 
 using System.Collections.Generic;
+using SydeMex.CyriTia.Common;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 
@@ -194,7 +195,7 @@ namespace SydeMex.CyriTia.Web
       HtmlInputCheckBox c = new HtmlInputCheckBox();
       // Only the Visible flag is tested, so other state bits on the hierarchy do not affect the
       // checkbox.
-      c.Checked = (h.State & THierarchyState.Visible) == THierarchyState.Visible;
+      c.Checked = (h.State & THierarchyState.hsActive) == THierarchyState.hsActive;
       c.Attributes.Add("onclick",
                        "postBackAlt('" + h.UniqueName +
                        "',false);");

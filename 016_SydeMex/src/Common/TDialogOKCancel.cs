@@ -2,36 +2,54 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Common
+#else
 namespace SydeMex.Common
+#endif
 {
     /// <summary>
-    /// A dialog with OK and Cancel buttons along its bottom edge; the derived dialogs fill the
-    /// rest. OK and Cancel set the dialog's result and close it.
+    /// The base of the editors' dialogs: an OK and a Cancel button along the bottom edge. OK closes
+    /// the dialog with DialogResult.OK, Cancel with DialogResult.Cancel; the editors override the
+    /// two handlers to keep or undo their changes first.
     /// </summary>
     internal class TDialogOKCancel : Form
     {
-        protected readonly Panel pnButtons;
-        protected readonly Button btnOK;
-        protected readonly Button btnCancel;
+        protected readonly Button btnOK = new Button();
+        protected readonly Button btnCancel = new Button();
+        protected readonly Panel pnButtons = new Panel();
 
         public TDialogOKCancel()
         {
-            pnButtons = new Panel { Dock = DockStyle.Bottom, Height = 40 };
-            btnOK = new Button { Text = RadarUtils.GetResStr("rsOk"), Anchor = AnchorStyles.Top | AnchorStyles.Right, Size = new Size(75, 23) };
-            btnCancel = new Button { Text = RadarUtils.GetResStr("rsCancel"), Anchor = AnchorStyles.Top | AnchorStyles.Right, Size = new Size(75, 23) };
-            btnCancel.Location = new Point(pnButtons.Width - btnCancel.Width - 8, 8);
-            btnOK.Location = new Point(btnCancel.Left - btnOK.Width - 6, 8);
-            btnOK.Click += (sender, e) => btnOK_Click(sender, e);
-            btnCancel.Click += (sender, e) => btnCancel_Click(sender, e);
-            pnButtons.Controls.Add(btnOK);
-            pnButtons.Controls.Add(btnCancel);
-            Controls.Add(pnButtons);
-            AcceptButton = btnOK;
-            CancelButton = btnCancel;
+            StartPosition = FormStartPosition.Manual;
+            FormBorderStyle = FormBorderStyle.SizableToolWindow;
             MinimizeBox = false;
             MaximizeBox = false;
             ShowInTaskbar = false;
-            StartPosition = FormStartPosition.CenterParent;
+
+            pnButtons.Dock = DockStyle.Bottom;
+            pnButtons.Height = 36;
+            btnOK.Text = "OK";
+            btnOK.Size = new Size(75, 23);
+            btnOK.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            btnOK.Click += delegate (object sender, EventArgs e) { btnOK_Click(sender, e); };
+            btnCancel.Text = "Cancel";
+            btnCancel.Size = new Size(75, 23);
+            btnCancel.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            btnCancel.Click += delegate (object sender, EventArgs e) { btnCancel_Click(sender, e); };
+            pnButtons.Controls.Add(btnOK);
+            pnButtons.Controls.Add(btnCancel);
+            pnButtons.Resize += delegate { PlaceButtons(); };
+            Controls.Add(pnButtons);
+            AcceptButton = btnOK;
+            CancelButton = btnCancel;
+            PlaceButtons();
+        }
+
+        private void PlaceButtons()
+        {
+            btnCancel.Location = new Point(pnButtons.Width - btnCancel.Width - 8, 6);
+            btnOK.Location = new Point(btnCancel.Left - btnOK.Width - 6, 6);
         }
 
         internal virtual void btnOK_Click(object sender, EventArgs e)

@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 using SydeMex.Common;
@@ -5,69 +6,90 @@ using SydeMex.Common;
 namespace SydeMex.WinForms
 {
     /// <summary>
-    /// Picks the alignment of a text in its box: nine buttons, one for each horizontal and vertical
-    /// placement. StringFormat, Alignment and LineAlign give the choice (the given format's
-    /// alignment when the dialog is cancelled).
+    /// The alignment picker of the export settings dialog: nine buttons, one for each place of the
+    /// text in its box (left/centre/right by top/middle/bottom). Cancelling keeps the alignment.
     /// </summary>
-    internal class rsAlignEditor : TDialogOKCancel
+    internal class rsAlignEditor : IcForm
     {
-        private readonly StringFormat fStringFormat;
+        private readonly StringFormat FStringFormat;
+        private readonly RadioButton[,] FButtons = new RadioButton[3, 3];
 
         public rsAlignEditor(StringFormat AStringFormat)
         {
-            fStringFormat = (StringFormat)AStringFormat.Clone();
-            TableLayoutPanel grid = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 3, RowCount = 3, Padding = new Padding(8) };
-            StringAlignment[] values = { StringAlignment.Near, StringAlignment.Center, StringAlignment.Far };
-            for (int row = 0; row < 3; row++)
+            FStringFormat = (StringFormat)AStringFormat.Clone();
+            Text = RadarUtils.GetResStr("exprt_Alignment");
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            StartPosition = FormStartPosition.CenterParent;
+            MinimizeBox = false;
+            MaximizeBox = false;
+            ShowInTaskbar = false;
+            ClientSize = new Size(180, 150);
+
+            TableLayoutPanel grid = new TableLayoutPanel();
+            grid.ColumnCount = 3;
+            grid.RowCount = 3;
+            grid.Bounds = new Rectangle(10, 10, 160, 96);
+            grid.CellBorderStyle = TableLayoutPanelCellBorderStyle.Single;
+            for (int i = 0; i < 3; i++)
             {
-                grid.RowStyles.Add(new RowStyle(SizeType.Percent, 33.3f));
                 grid.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 33.3f));
-                for (int col = 0; col < 3; col++)
-                {
-                    StringAlignment h = values[col], v = values[row];
-                    RadioButton rb = new RadioButton { Appearance = Appearance.Button, Dock = DockStyle.Fill, Text = "Ab", TextAlign = ToContent(h, v) };
-                    rb.Checked = fStringFormat.Alignment == h && fStringFormat.LineAlignment == v;
-                    rb.CheckedChanged += delegate
-                    {
-                        if (!rb.Checked) return;
-                        fStringFormat.Alignment = h;
-                        fStringFormat.LineAlignment = v;
-                    };
-                    grid.Controls.Add(rb, col, row);
-                }
+                grid.RowStyles.Add(new RowStyle(SizeType.Percent, 33.3f));
             }
+            for (int line = 0; line < 3; line++)
+                for (int text = 0; text < 3; text++)
+                {
+                    RadioButton b = new RadioButton();
+                    b.Anchor = AnchorStyles.None;
+                    b.AutoSize = true;
+                    b.Checked = (int)FStringFormat.Alignment == text && (int)FStringFormat.LineAlignment == line;
+                    FButtons[line, text] = b;
+                    grid.Controls.Add(b, text, line);
+                }
             Controls.Add(grid);
-            Controls.SetChildIndex(grid, 0);
-            ClientSize = new Size(200, 190);
-            Text = RadarUtils.GetResStr("exprt_StyleAlign");
-            btnCancel.Click += delegate { fStringFormat.Alignment = AStringFormat.Alignment; fStringFormat.LineAlignment = AStringFormat.LineAlignment; };
+
+            Button ok = new Button();
+            ok.Text = "OK";
+            ok.DialogResult = DialogResult.OK;
+            ok.Bounds = new Rectangle(10, 116, 75, 24);
+            Button cancel = new Button();
+            cancel.Text = RadarUtils.GetResStr("exprt_Cancel");
+            cancel.DialogResult = DialogResult.Cancel;
+            cancel.Bounds = new Rectangle(95, 116, 75, 24);
+            Controls.Add(ok);
+            Controls.Add(cancel);
+            AcceptButton = ok;
+            CancelButton = cancel;
         }
 
-        private static ContentAlignment ToContent(StringAlignment AHorizontal, StringAlignment AVertical)
+        /// <summary>
+        /// Shows the picker; when it is confirmed, StringFormat takes the chosen alignment.
+        /// </summary>
+        public void ShowEditor()
         {
-            int h = (int)AHorizontal, v = (int)AVertical;
-            return (ContentAlignment)(1 << (v * 4 + h));
+            if (ShowDialog() != DialogResult.OK)
+                return;
+            for (int line = 0; line < 3; line++)
+                for (int text = 0; text < 3; text++)
+                    if (FButtons[line, text].Checked)
+                    {
+                        FStringFormat.Alignment = (StringAlignment)text;
+                        FStringFormat.LineAlignment = (StringAlignment)line;
+                    }
         }
 
-        /// <summary>Shows the dialog.</summary>
-        internal void ShowEditor()
+        public StringFormat StringFormat
         {
-            ShowDialog();
+            get { return FStringFormat; }
         }
 
-        internal StringFormat StringFormat
+        public StringAlignment Alignment
         {
-            get { return fStringFormat; }
+            get { return FStringFormat.Alignment; }
         }
 
-        internal StringAlignment Alignment
+        public StringAlignment LineAlign
         {
-            get { return fStringFormat.Alignment; }
-        }
-
-        internal StringAlignment LineAlign
-        {
-            get { return fStringFormat.LineAlignment; }
+            get { return FStringFormat.LineAlignment; }
         }
     }
 }
