@@ -186,6 +186,35 @@ namespace SydeMex.Common
             }
         }
 
+        /// <summary>
+        /// The stream's bytes from its position on as base64 text; AZipped first compresses them
+        /// (GZip), which ConvertFrom64BasedString recognises.
+        /// </summary>
+        internal static string ConvertTo64BasedString(this System.IO.Stream AStream, bool AZipped)
+        {
+            System.IO.MemoryStream bytes = new System.IO.MemoryStream();
+            if (AZipped)
+                using (System.IO.Compression.GZipStream zip = new System.IO.Compression.GZipStream(bytes, System.IO.Compression.CompressionMode.Compress, true))
+                    AStream.CopyTo(zip);
+            else
+                AStream.CopyTo(bytes);
+            return Convert.ToBase64String(bytes.ToArray());
+        }
+
+        /// <summary>The bytes of base64 text (decompressed when they are GZip) as a stream at its start.</summary>
+        internal static System.IO.Stream ConvertFrom64BasedString(this string AText)
+        {
+            byte[] bytes = Convert.FromBase64String(AText);
+            System.IO.MemoryStream res = new System.IO.MemoryStream();
+            if (bytes.Length > 1 && bytes[0] == 0x1F && bytes[1] == 0x8B)
+                using (System.IO.Compression.GZipStream zip = new System.IO.Compression.GZipStream(new System.IO.MemoryStream(bytes), System.IO.Compression.CompressionMode.Decompress))
+                    zip.CopyTo(res);
+            else
+                res.Write(bytes, 0, bytes.Length);
+            res.Position = 0;
+            return res;
+        }
+
         /// <summary>Shows the rows in a table window.</summary>
         internal static void DrillthroughShowDialog(System.Data.DataTable ATable)
         {

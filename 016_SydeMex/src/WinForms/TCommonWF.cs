@@ -81,17 +81,27 @@ namespace SydeMex.WinForms
         }
 
         /// <summary>The grid settings of the cells of a span type (data cells' for rsNone).</summary>
-        internal static TSettings SettingsBySpanType(TOLAPGridBaseSettings ASettings, TSpanType ASpanType)
+        internal static TSettings SettingsBySpanType(this Dictionary<TGridCells, TSettings> AProperties, TSpanType ASpanType)
         {
             switch (ASpanType)
             {
-                case TSpanType.rsCaption: return ASettings[TGridCells.Level];
-                case TSpanType.rsMember: return ASettings[TGridCells.Member];
-                case TSpanType.rsTotal: return ASettings[TGridCells.MemberTotal];
-                case TSpanType.rsGroup: return ASettings[TGridCells.Group];
-                case TSpanType.rsDataTotal: return ASettings[TGridCells.DataTotal];
-                default: return ASettings[TGridCells.Data];
+                case TSpanType.rsCaption: return AProperties[TGridCells.Level];
+                case TSpanType.rsMember: return AProperties[TGridCells.Member];
+                case TSpanType.rsTotal: return AProperties[TGridCells.MemberTotal];
+                case TSpanType.rsGroup: return AProperties[TGridCells.Group];
+                case TSpanType.rsDataTotal: return AProperties[TGridCells.DataTotal];
+                default: return AProperties[TGridCells.Data];
             }
+        }
+
+        internal static TSettings SettingsBySpanType(TOLAPGridBaseSettings ASettings, TSpanType ASpanType)
+        {
+            return ASettings.Properties.SettingsBySpanType(ASpanType);
+        }
+
+        internal static TSettings SettingsBySpanType(IOLAPGridSettings ASettings, TSpanType ASpanType)
+        {
+            return SettingsBySpanType((TOLAPGridBaseSettings)ASettings, ASpanType);
         }
 
         /// <summary>The analysis kinds (grid, chart) as a menu; the checked one is the control's.</summary>

@@ -59,17 +59,17 @@ namespace SydeMex.WinForms
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void grid_ProcessEvent(object sender, TGridEventArgs args) {
 			switch (args.EventType) {
-				case TGridEventType.DataBinding:
+				case TGridEventType.geEndUpdate:
 					// Data binding refreshes state only while the grid reports an update in
 					// progress.
 					if (this.Grid.IsUpdating) {
 						InitState(args.EventType);
 					}
 					break;
-				case TGridEventType.CubeChanged:
+				case TGridEventType.geChangeCubeStructure:
 				// Both the before and after cube notifications reach InitState, so an override
 				// runs twice per cube switch and can tell them apart by the event passed.
-				case TGridEventType.CubeChanging:
+				case TGridEventType.geActiveChanged:
 					InitState(args.EventType);
 					break;
 			}

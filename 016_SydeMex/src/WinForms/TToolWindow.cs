@@ -8,7 +8,7 @@ namespace SydeMex.WinForms
     /// A dockable tool window of the chart (the modificator lists). Initialize runs once, when the
     /// window is first shown, so overrides can fill the tab page menu.
     /// </summary>
-    public class TToolWindow : DockContent
+    public class TToolWindow : SydeMex.WinForms.Docking.TDockContent
     {
         private bool FInitialized;
 

@@ -262,7 +262,7 @@ namespace SydeMex.WinForms.Analysis
             // always match the current selection.
             statusContextMenu = new ContextMenuStrip();
             statusContextMenu.Opening += new CancelEventHandler(OnStatusContextMenuOpening);
-            ((OLAPDockPanel as TOLAPDockAnalysis).DockWindows[DockState.Document] as RadarDockWindow).StatusPanel.ContextMenuStrip = statusContextMenu;
+            ((OLAPDockPanel as TOLAPDockAnalysis).DockWindows[WeifenLuo.WinFormsUI.Docking.DockState.Document] as RadarDockWindow).StatusPanel.ContextMenuStrip = statusContextMenu;
         }
 
         void OnDockContentClose(object a, DockContentEventArgs b)
@@ -553,7 +553,7 @@ namespace SydeMex.WinForms.Analysis
                 base.IsDashMDI = value;
                 if (!value)
                 {
-                    (d.DockWindows[DockState.Document] as RadarDockWindow).ToolPanel.Controls.Add(OLAPToolStrip);
+                    (d.DockWindows[WeifenLuo.WinFormsUI.Docking.DockState.Document] as RadarDockWindow).ToolPanel.Controls.Add(OLAPToolStrip);
                 }
             }
         }
@@ -1156,12 +1156,12 @@ namespace SydeMex.WinForms.Analysis
 
         internal string StatusBarText
         {
-            get => ((OLAPDockPanel as TOLAPDockAnalysis).DockWindows[DockState.Document] as RadarDockWindow).StatusBar.Text;
+            get => ((OLAPDockPanel as TOLAPDockAnalysis).DockWindows[WeifenLuo.WinFormsUI.Docking.DockState.Document] as RadarDockWindow).StatusBar.Text;
             set
             {
                 // Resizing happens only when the text actually changes.
                 if (StatusBarText == value) return;
-                var sp = (OLAPDockPanel as TOLAPDockAnalysis).DockWindows[DockState.Document] as RadarDockWindow;
+                var sp = (OLAPDockPanel as TOLAPDockAnalysis).DockWindows[WeifenLuo.WinFormsUI.Docking.DockState.Document] as RadarDockWindow;
                 sp.StatusBar.Text = value;
                 var g = CreateGraphics();
                 // The panel height follows the measured text height plus 4 pixels of padding. For
@@ -2331,7 +2331,7 @@ namespace SydeMex.WinForms.Analysis
         {
             var d = OLAPDockPanel as TOLAPDockAnalysis;
             if (d == null) return;
-            var sp = d.DockWindows[DockState.Document] as RadarDockWindow;
+            var sp = d.DockWindows[WeifenLuo.WinFormsUI.Docking.DockState.Document] as RadarDockWindow;
             if (sp == null) return;
             switch (SelectionInfo)
             {
