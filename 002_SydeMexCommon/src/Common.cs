@@ -19,7 +19,8 @@ namespace SydeMex.Common
 {   
     enum SerializeAction
     {
-        AfterRead
+        AfterRead,
+        None
     }
 
     /// <summary>

@@ -254,7 +254,7 @@ namespace SydeMex.Common
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static Color GetColor(TSettings ASettings, Double APart)
         {
-            if (ASettings.FillType == TTitleData.TFillType.Solid)
+            if (ASettings.FillType == TFillType.gtUsual)
             {
                 return ASettings.Background;
             }
