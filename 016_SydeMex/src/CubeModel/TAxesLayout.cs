@@ -17,7 +17,7 @@ namespace SydeMex.WinForms
     /// Where a control's hierarchies and measures stand: the rows, columns and page (filter) axes,
     /// the details axis and the chart's colour, size and shape items, and where the measures go.
     /// </summary>
-    public class TAxesLayout : IStreamedObject
+    public partial class TAxesLayout : IStreamedObject
     {
         internal TCustomOLAPControl fGrid;
         internal TObservableCollection<THierarchy> fRowAxis = new TObservableCollection<THierarchy>();

@@ -28,6 +28,9 @@ namespace SydeMex.WinForms.Analysis
     public class TOLAPAnalysis : TOLAPChartbase, IOLAPChart, IOLAPViewer, IOLAPGrid
     {
 
+        /// <summary>The gradients the user edited.</summary>
+        internal List<TGradientColor> FCustomGradients = new List<TGradientColor>();
+
         private TObservableCollection<OLAPSlice> oLAPDocuments = new TObservableCollection<OLAPSlice>();
         /// <summary>
         /// Return collection of OLAPSlices. Each OLAPSlice element is a slice of the cube with its own XMLString.

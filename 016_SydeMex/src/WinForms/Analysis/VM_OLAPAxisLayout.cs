@@ -560,5 +560,18 @@ namespace SydeMex.WinForms.Analysis
 
 
 
+
+        /// <summary>
+        /// The built-in gradient over AModel is replaced by one over a copy of it, so the built-in
+        /// list keeps the gradient as it was while AModel goes on as an edited gradient.
+        /// </summary>
+        internal void ReplaceGradient(TGradientColor AModel)
+        {
+            int i = Model.DefaultColorList.FindIndex(x => x.Model == AModel);
+            if (i < 0) return;
+            TGradientColor copy = new TGradientColor();
+            copy.Assign(AModel);
+            Model.DefaultColorList[i] = new VM_ColorGradient(copy);
+        }
 	}
 }
