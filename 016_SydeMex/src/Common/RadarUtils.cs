@@ -215,6 +215,12 @@ namespace SydeMex.Common
             return res;
         }
 
+        /// <summary>Whether the value lies from AMin to AMax inclusive.</summary>
+        internal static bool InLine(this double AValue, double AMin, double AMax)
+        {
+            return TCommon.InLine(AValue, AMin, AMax);
+        }
+
         /// <summary>Shows the rows in a table window.</summary>
         internal static void DrillthroughShowDialog(System.Data.DataTable ATable)
         {
