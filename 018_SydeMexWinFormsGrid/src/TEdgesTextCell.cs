@@ -53,9 +53,9 @@ namespace SydeMex.WinForms.Grid
         // границы прямоугольника, внутри которого выводится целиком текст, если есть возможность разместить его в FRectTextArea с минимально возможным размером шрифта
         private System.Drawing.Rectangle FRectTextOnly = new System.Drawing.Rectangle();
         // минимально возможный размер текста максимально длинной строки
-        private Size FMinTextSize = new Size(0,0);
+        private System.Drawing.Size FMinTextSize = new System.Drawing.Size(0,0);
         // максимально возможный размер текста максимально длинной строки
-        private Size FMaxTextSize = new Size(0,0);
+        private System.Drawing.Size FMaxTextSize = new System.Drawing.Size(0,0);
         // отступ текста слева
         private int FEdgeLeft;
 
@@ -90,7 +90,7 @@ namespace SydeMex.WinForms.Grid
             set { FEdgeLeft = value; }
         }
 
-        public Size MinTextSize
+        public System.Drawing.Size MinTextSize
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get { return FMinTextSize; }
@@ -98,7 +98,7 @@ namespace SydeMex.WinForms.Grid
             set { FMinTextSize = value; }
         }
 
-        public Size MaxTextSize
+        public System.Drawing.Size MaxTextSize
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get { return FMaxTextSize; }

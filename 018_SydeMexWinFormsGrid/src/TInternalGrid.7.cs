@@ -985,7 +985,7 @@ namespace SydeMex.WinForms.Grid
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal TSettings SettingsBySpanType(TSpanType ASpanType)
 		{
-			return TCommonWF.SettingsBySpanType(VisualSettings, ASpanType);
+			return TCommonWF.SettingsBySpanType(ParentOLAP.OLAPGridSettingsGeneral, ASpanType);
 		}
 
 

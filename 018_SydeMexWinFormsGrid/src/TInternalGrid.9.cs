@@ -82,7 +82,7 @@ internal partial class TInternalGrid : TInternalGridGeneral,
     internal void DrawDataText(TSpanData ACell, Graphics ACanvas, TSettings ACCS)
     {
         // Draws the text and image, then a focus frame.
-        Rectangle rt = ACell.RectText.AsRect;
+        Rectangle rt = ACell.RectText.ToRectangle;
         IDrawData DD = ACell.DrawData;
         TccCondition aCondition = ACell.Condition;
         if (aCondition == TccCondition.ccSelected)

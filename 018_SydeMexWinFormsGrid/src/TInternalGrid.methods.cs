@@ -384,7 +384,7 @@ namespace SydeMex.WinForms.Grid
 			{
 				var sz = CellUnderMouse.DBU.StringOnce;
 				HintNearCursor.ActivateHint(new Point(XY.X + 3 + Cursor.Clip.Width, XY.Y + 3 + Cursor.Clip.Height),
-					new Point(Math.Min(sz.Width, CellUnderMouse.RectText.Right - CellUnderMouse.RectText.X) + 2, sz.Height), 
+					new Point(Math.Min(sz.Width, CellUnderMouse.RectText.Right - CellUnderMouse.RectText.Left) + 2, sz.Height), 
 					CellUnderMouse.Text, CellUnderMouse.SpanType);
 			}
 		}

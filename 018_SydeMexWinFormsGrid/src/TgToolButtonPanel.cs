@@ -18,7 +18,7 @@ namespace SydeMex.WinForms.Grid
     {
 
         private TOLAPGrid FGrid;
-        private TOLAPGridSettingsAnalysis FSettingsGRID;
+        private SydeMex.WinForms.Analysis.TOLAPGridSettingsAnalysis FSettingsGRID;
 
         private TOLAPPanelSettings FSettingsPanel;
         private bool FEnabledRePaint;
@@ -64,7 +64,7 @@ namespace SydeMex.WinForms.Grid
             set { FEnabledRePaint = value; }
         }
         
-        public TOLAPGridSettingsAnalysis SettingsGRID
+        public SydeMex.WinForms.Analysis.TOLAPGridSettingsAnalysis SettingsGRID
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get { return FSettingsGRID; }
