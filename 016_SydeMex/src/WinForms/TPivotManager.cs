@@ -55,6 +55,27 @@ namespace SydeMex.WinForms
             AddSeparator(AMenu.Items);
         }
 
+        internal static void AddSeparator(ToolStripDropDownMenu AMenu)
+        {
+            AddSeparator(AMenu.Items);
+        }
+
+        /// <summary>
+        /// The items that choose which levels of a level's hierarchy are shown; a kind of control
+        /// that offers them adds its own.
+        /// </summary>
+        internal virtual void DoFillExpandAll(ToolStripDropDownMenu APopupMenu, ILevelCell LC, TLevel l)
+        {
+        }
+
+        /// <summary>
+        /// The items that choose how the measures are shown (their show modes); a kind of control
+        /// that offers them adds its own.
+        /// </summary>
+        protected virtual void FillMeasureModesMenu(ToolStripDropDownMenu menu, IList<TMeasure> ml, List<THierarchy> lh)
+        {
+        }
+
         internal virtual void FillPopupMenu(ICell ACell, ContextMenuStrip APopupMenu)
         {
             MenuCell = ACell;
