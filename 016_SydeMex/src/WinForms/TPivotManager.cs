@@ -160,6 +160,9 @@ namespace SydeMex.WinForms
         /// <summary>The image of the "show as" menu item.</summary>
         protected readonly Image fbmpShowModes = TCommonWF.GetResBitmap("showmode");
 
+        /// <summary>The image of the "filter selection" menu item.</summary>
+        protected readonly Image fbmpFltrSel = TCommonWF.GetResBitmap("filtr_sel");
+
         /// <summary>Sorts the rows by the values in the column of the cell the menu was opened on.</summary>
         private void SortByMenuCell(TValueSortingDirection ADirection)
         {
