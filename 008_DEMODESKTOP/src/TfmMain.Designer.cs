@@ -749,7 +749,7 @@ namespace DEMO.DESKTOP
             TaInfo6,
             TaInfo7,
             TaInfo8});
-      this.OLAPCube.WorkingDirectory.CustomDirectory = "c:\\";
+      this.OLAPCube.WorkingDirectory.CustomDirectory = System.IO.Path.GetTempPath();
       this.OLAPCube.OnCalculateField += new SydeMex.WinForms.Desktop.TCalculateFieldEvent(this.tolapCube1_OnCalculateField);
       this.OLAPCube.AfterReadDatabase += new SydeMex.WinForms.Desktop.TAfterReadDatabaseEvent(this.tolapCube1_AfterReadDatabase);
       this.OLAPCube.OnDefineIndex += new SydeMex.WinForms.Desktop.TDefineIndexEvent(this.tolapCube1_OnDefineIndex);
@@ -775,6 +775,8 @@ namespace DEMO.DESKTOP
       this.ClientSize = new System.Drawing.Size(992, 566);
       this.Name = "TfmMain";
       this.Text = "CyriTia Desktop DEMO";
+      this.Load += new System.EventHandler(this.frmMain_Load);
+      this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmMain_FormClosing);
       ((System.ComponentModel.ISupportInitialize)(this.DashDockPanel)).EndInit();
       ((System.ComponentModel.ISupportInitialize)(this.northwind)).EndInit();
       ((System.ComponentModel.ISupportInitialize)(this.OLAPCube)).EndInit();

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using SydeMex.CyriTia.Web;
 #else
 using SydeMex.WinForms;
+using TDockPanelArea = SydeMex.WinForms.Docking.TPivotType;
 #endif
 
 #if CYRITIA_WEB

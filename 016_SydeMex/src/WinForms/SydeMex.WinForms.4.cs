@@ -107,6 +107,18 @@ namespace SydeMex.WinForms
 
         internal abstract TInstanceFabrica InstanceFabrica { get; }
 
+        /// <summary>
+        /// Row heights and column widths of the control's view; the controls that show rows and
+        /// columns override these.
+        /// </summary>
+        internal virtual int GetRowHeight(int index) { throw new NotSupportedException(); }
+
+        internal virtual void SetRowHeight(int index, int value) { throw new NotSupportedException(); }
+
+        internal virtual int GetColumnWidth(int index) { throw new NotSupportedException(); }
+
+        internal virtual void SetColumnWidth(int index, int colWidth) { throw new NotSupportedException(); }
+
         [Browsable(false)]
         public abstract ReadOnlyCollection<TConvertType> AllowedConvertType { get; }
 
@@ -609,7 +621,7 @@ namespace SydeMex.WinForms
             _k.ConvertType = AConvertType;
             _k.Options.Selection = ASelection;
 
-            _k.ExportTo(AStream, AConvertType);
+            _k.ExportTo(AStream, AConvertType, ASelection);
         }
 
         /// <summary>
@@ -633,7 +645,7 @@ namespace SydeMex.WinForms
             TOLAPExportBase _k = OLAPExport;
             _k.ConvertType = AConvertType;
             _k.Options.Selection = ASelection;
-            _k.ExportTo(AFileName, AConvertType);
+            _k.ExportTo(AFileName, AConvertType, ASelection);
         }
         #endregion END! Export
 
@@ -643,7 +655,7 @@ namespace SydeMex.WinForms
         public Boolean ShowSettingDialog()
         {            
             // Only MDX mode has this dialog. Other modes return false without showing anything.
-            if (CellsetMode == OLAPGridMode.gmMDX)
+            if (Mode == OLAPGridMode.gmQueryResult)
             {
                 using (TSettingsDialogBase _k = InstanceFabrica.GetSettingsDialog())
                 {

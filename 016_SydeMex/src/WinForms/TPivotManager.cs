@@ -37,7 +37,7 @@ namespace SydeMex.WinForms
         /// <summary>
         /// The cell the last popup menu was filled for.
         /// </summary>
-        internal ICell MenuCell { get; private set; }
+        internal ICell MenuCell { get; set; }
 
         #region Menus
 
@@ -130,6 +130,48 @@ namespace SydeMex.WinForms
         internal bool PresentMeasure(TMeasure AMeasure)
         {
             return AMeasure != null && AMeasure.Visible;
+        }
+
+        #endregion
+
+        #region Value sorting and show modes
+
+        /// <summary>The image of the "show as" menu item.</summary>
+        protected readonly Image fbmpShowModes = TCommonWF.GetResBitmap("showmode");
+
+        /// <summary>Sorts the rows by the values in the column of the cell the menu was opened on.</summary>
+        private void SortByMenuCell(TValueSortingDirection ADirection)
+        {
+            TCellSet cs = CellSet;
+            if (cs == null || MenuCell == null) return;
+            cs.ValueSortingDirection = ADirection;
+            cs.ValueSortedColumn = MenuCell.StartColumn;
+        }
+
+        protected void PMSortAsc(object sender, EventArgs e)
+        {
+            SortByMenuCell(TValueSortingDirection.sdAscending);
+        }
+
+        protected void PMSortDesc(object sender, EventArgs e)
+        {
+            SortByMenuCell(TValueSortingDirection.sdDescending);
+        }
+
+        /// <summary>Takes the value sorting off.</summary>
+        protected void PMSortAbsence(object sender, EventArgs e)
+        {
+            if (CellSet != null)
+                CellSet.ValueSortedColumn = -1;
+        }
+
+        /// <summary>Shows or hides the show mode the clicked item carries in its Tag.</summary>
+        protected void PMShowAs(object sender, EventArgs e)
+        {
+            ToolStripItem item = sender as ToolStripItem;
+            TMeasureShowMode mode = item == null ? null : item.Tag as TMeasureShowMode;
+            if (mode == null) return;
+            mode.Visible = !mode.Visible;
         }
 
         #endregion

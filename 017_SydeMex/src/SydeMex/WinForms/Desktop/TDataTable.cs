@@ -1023,7 +1023,7 @@ namespace SydeMex.WinForms.Desktop
 
                 // Date-derived columns collect one item per row in CalcColumnFields, so their list
                 // must exist before reading starts.
-                if (column.fBIType != TDataColumn.TBuildInType.Any && column.fBIItems == null)
+                if (column.fBIType != TBIMembersType.ltNone && column.fBIItems == null)
                     column.fBIItems = new List<TDataColumn.TBIItem>();
             }
         }
@@ -1301,11 +1301,11 @@ namespace SydeMex.WinForms.Desktop
                 // item, keeping one item per row.
                 if (MasterRow == null || MasterRow[SourceColumn] == null) {
                     Row.fdata[col.fOrdinal] = null;
-                    if (col.fBIType != TDataColumn.TBuildInType.Any) col.fBIItems.Add(null);
+                    if (col.fBIType != TBIMembersType.ltNone) col.fBIItems.Add(null);
                     continue;
                 }
 
-                if (col.fBIType != TDataColumn.TBuildInType.Any) {
+                if (col.fBIType != TBIMembersType.ltNone) {
                     DateTime dt = Convert.ToDateTime(MasterRow[SourceColumn]);
                     // Date columns store the member name in the row and keep the date with its
                     // numeric id in fBIItems.
