@@ -1,7 +1,11 @@
 // Stand-in for the product's spreadsheet component (see ExcelFile.cs).
 using System.Drawing;
 
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Web
+#else
 namespace SydeMex.WinForms
+#endif
 {
     /// <summary>
     /// The borders of a cell style: which sides have a line, and its colour and style.

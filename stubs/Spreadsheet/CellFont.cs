@@ -1,7 +1,11 @@
 // Stand-in for the product's spreadsheet component (see ExcelFile.cs).
 using System.Drawing;
 
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Web
+#else
 namespace SydeMex.WinForms
+#endif
 {
     /// <summary>
     /// The font of a cell style; Size is in 1/20 of a point and Weight is 400 for normal, 700 for

@@ -1,5 +1,9 @@
 // Stand-in for the product's spreadsheet component (see ExcelFile.cs).
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Web
+#else
 namespace SydeMex.WinForms
+#endif
 {
     /// <summary>
     /// A worksheet cell: a value (text, number, date or boolean) and its style.

@@ -1,7 +1,11 @@
 // Stand-in for the product's spreadsheet component (see ExcelFile.cs).
 using System.Collections.Generic;
 
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Web
+#else
 namespace SydeMex.WinForms
+#endif
 {
     /// <summary>
     /// The rows of a worksheet by index; a row is made when first asked for.

@@ -1,7 +1,11 @@
 // Stand-in for the product's spreadsheet component (see ExcelFile.cs).
 using System.Collections.Generic;
 
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Web
+#else
 namespace SydeMex.WinForms
+#endif
 {
     /// <summary>
     /// A worksheet: its cells, column widths (in 1/256 of a character) and row heights (in 1/20

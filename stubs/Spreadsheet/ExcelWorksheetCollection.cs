@@ -2,7 +2,11 @@
 using System.Collections;
 using System.Collections.Generic;
 
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Web
+#else
 namespace SydeMex.WinForms
+#endif
 {
     /// <summary>
     /// The worksheets of a workbook, in the order they were added.

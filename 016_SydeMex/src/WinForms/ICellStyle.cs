@@ -1,6 +1,10 @@
 using System;
 
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Web
+#else
 namespace SydeMex.WinForms
+#endif
 {
     /// <summary>
     /// NumberFormat is a free string, and Indent is a plain integer with no range enforced here.

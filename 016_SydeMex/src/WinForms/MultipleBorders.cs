@@ -1,6 +1,10 @@
 using System;
 
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Web
+#else
 namespace SydeMex.WinForms
+#endif
 {
     /// <summary>
     /// Describes how to colorize the borders of a particular cell in Excel

@@ -3,7 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Data;
+#if CYRITIA_WEB
+using SydeMex.CyriTia.Web;
+using SydeMex.CyriTia.Common;
+#else
 using SydeMex.WinForms;
+#endif
 namespace MDX
 {
     internal class Evaluator2

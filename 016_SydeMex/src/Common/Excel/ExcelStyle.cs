@@ -1,4 +1,8 @@
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Common.Excel
+#else
 namespace SydeMex.Common.Excel
+#endif
 {
   using System;
   using System.Globalization;

@@ -1,6 +1,10 @@
 #pragma warning disable 1591
 
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Common.Excel
+#else
 namespace SydeMex.Common.Excel
+#endif
 {
 
 	/// <summary>

@@ -1,6 +1,10 @@
 using System;
 
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Web.Design
+#else
 namespace SydeMex.WinForms.Desktop
+#endif
 {
     /// <summary>
     /// The arguments of the events of the cube editor's list of time members (rsCubeEditBIList):

@@ -1,7 +1,15 @@
 using System;
+#if CYRITIA_WEB
+using SydeMex.CyriTia.Common;
+#else
 using SydeMex.Common;
+#endif
 
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Web
+#else
 namespace SydeMex.WinForms.Desktop
+#endif
 {
     /// <summary>
     /// A kind of member of a time (BI) hierarchy the cube editor offers for a date field: its
