@@ -12,5 +12,9 @@ namespace SydeMex.CyriTia.Web
         bool GetCubesList(string serverName, string databaseName, string connectionString, out string result);
         void Activate(string serverName, string databaseName, string cubeName, string connectionString);
         void ExecuteMDX(string mdx, TCustomOLAPGrid grid);
+        /// <summary>The server, database and cube the cube is connected to now.</summary>
+        void GetCurrentStatus(out string server, out string database, out string cube);
+        /// <summary>The servers the user may connect to.</summary>
+        string[] GetServersList();
     }
 }

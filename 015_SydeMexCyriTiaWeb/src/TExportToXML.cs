@@ -250,16 +250,16 @@ namespace SydeMex.CyriTia.Web
                             TEventExportCellArgs re = GetFromEvent(cell, args); 
                             switch (re.AlignText)
                             {
-                                case StringAlignment.Center: args.CellStyle.Alignment.Horizontal = XlHAlign.xlHAlignCenter; break;
-                                case StringAlignment.Far: args.CellStyle.Alignment.Horizontal = XlHAlign.xlHAlignRight; break;
-                                case StringAlignment.Near: args.CellStyle.Alignment.Horizontal = XlHAlign.xlHAlignLeft; break;
+                                case StringAlignment.Center: args.CellStyle.Alignment.Horizontal = XlHAlign.Center; break;
+                                case StringAlignment.Far: args.CellStyle.Alignment.Horizontal = XlHAlign.Right; break;
+                                case StringAlignment.Near: args.CellStyle.Alignment.Horizontal = XlHAlign.Left; break;
                                 default: break;
                             }
                             switch (re.AlingLine)
                             {
-                                case StringAlignment.Center: args.CellStyle.Alignment.Vertical = XlVAlign.xlVAlignCenter;break;
-                                case StringAlignment.Far: args.CellStyle.Alignment.Vertical = XlVAlign.xlVAlignBottom; break;
-                                case StringAlignment.Near: args.CellStyle.Alignment.Vertical = XlVAlign.xlVAlignTop; break;
+                                case StringAlignment.Center: args.CellStyle.Alignment.Vertical = XlVAlign.Center;break;
+                                case StringAlignment.Far: args.CellStyle.Alignment.Vertical = XlVAlign.Bottom; break;
+                                case StringAlignment.Near: args.CellStyle.Alignment.Vertical = XlVAlign.Top; break;
                                 default: break;
                             }
                             args.CellStyle.Font.Size = re.Font.Size;
@@ -271,7 +271,7 @@ namespace SydeMex.CyriTia.Web
                             // that already carries underline keeps it when the font has none.
                             if ((re.Font.Style & FontStyle.Underline) == FontStyle.Underline)
                             {
-                                args.CellStyle.Font.Underline = XlUnderlineStyle.xlUnderlineStyleSingle;
+                                args.CellStyle.Font.Underline = XlUnderlineStyle.Single;
                             }
 
                             // Cells whose start falls in the first three columns and rows after

@@ -121,7 +121,7 @@ namespace SydeMex.CyriTia.Web.Design {
             InfoAttribute.LinkerHierarchy = IH;
             m = InfoAttribute;
           } else
-            Tools.Assert("h == null!", m is IPropertyGridLinker);
+            SydeMex.CyriTia.Web.Tools.Assert("h == null!", m is IPropertyGridLinker);
         }
         if (m != null) {
           // The map from table name to column names is built once, on first use, and then cached

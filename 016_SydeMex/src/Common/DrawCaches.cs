@@ -1,7 +1,11 @@
 using System.Collections.Generic;
 using System.Drawing;
 
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Common
+#else
 namespace SydeMex.Common
+#endif
 {
     /// <summary>
     /// Solid brushes and one-pixel pens shared by the painting code, one per colour. Callers must
