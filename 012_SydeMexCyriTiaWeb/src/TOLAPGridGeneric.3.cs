@@ -348,23 +348,23 @@ public abstract partial class TOLAPGridGeneric: TCustomOLAPGrid {
         	  {
         		  if (valueCol == FCellSet.FValueSortedColumn)
         		  {
-        			  if (FCellSet.FSortingDirection == TValueSortingDirection.sdDescending)
+        			  if (FCellSet.FValueSortingDirection == TValueSortingDirection.sdDescending)
         			  {
         				  FCellSet.ValueSortingDirection = TValueSortingDirection.sdAscending;
         				  return true;
         			  }
-        			  if (FCellSet.FSortingDirection == TValueSortingDirection.sdAscending)
+        			  if (FCellSet.FValueSortingDirection == TValueSortingDirection.sdAscending)
         			  {
         				  FCellSet.ValueSortedColumn = -1;
         				  return true;
         			  }
         		  }
-        		  FCellSet.FSortingDirection = TValueSortingDirection.sdDescending;
+        		  FCellSet.FValueSortingDirection = TValueSortingDirection.sdDescending;
         		  FCellSet.ValueSortedColumn = valueCol;
         	  }
         	  else
         	  {
-        		  FCellSet.FSortingDirection = (TValueSortingDirection)Convert.ToInt32(sValue[2]);
+        		  FCellSet.FValueSortingDirection = (TValueSortingDirection)Convert.ToInt32(sValue[2]);
         		  FCellSet.ValueSortedColumn = valueCol;
         	  }
         	  return true;
@@ -411,9 +411,9 @@ public abstract partial class TOLAPGridGeneric: TCustomOLAPGrid {
         	  {
         		  if (sValue[1] == "all")
         		  {
-        			  if (t.fM.FParent != null)
+        			  if (t.FNode.FParent != null)
         			  {
-        				  foreach (TCellsetMember cm in t.fM.FParent.FChildren)
+        				  foreach (TCellsetMember cm in t.FNode.FParent.FChildren)
         				  {
         					  if (!cm.FIsPager && !cm.FIsTotal)
         					  {
@@ -424,9 +424,9 @@ public abstract partial class TOLAPGridGeneric: TCustomOLAPGrid {
         				  }
         			  }
         			  else
-        				  if (t.fM.FLevel != null)
+        				  if (t.FNode.FLevel != null)
         			  {
-        				  t.fM.FLevel.FLevel.PagerSettings.AllowPaging = false;
+        				  t.FNode.FLevel.FLevel.PagerSettings.AllowPaging = false;
         				  CellSet.Rebuild();
         				  ApplyChanges();
         			  }
@@ -438,7 +438,7 @@ public abstract partial class TOLAPGridGeneric: TCustomOLAPGrid {
         			  c = Convert.ToInt32(sValue[1]);
         			  int n = t.SiblingsCount;
         			  int mod;
-        			  int pages = Math.DivRem(n, t.fM.FLevel.FLevel.PagerSettings.LinesInPage, out mod) + 1;
+        			  int pages = Math.DivRem(n, t.FNode.FLevel.FLevel.PagerSettings.LinesInPage, out mod) + 1;
         			  if (c < 1 || c > pages)
         				  return true;
         			  t.PageTo(c);

@@ -806,11 +806,11 @@ namespace SydeMex.CyriTia.Web
         {
             // New data invalidates the per-level member lists built by GetMembersList.
             this.fSortedData = null;
-            Cache cache = fM.Grid.Page == null ? null : fM.Grid.Page.Cache;
+            Cache cache = fM.FGrid.Page == null ? null : fM.FGrid.Page.Cache;
             // The old cache entry is removed and a fresh key made whenever a page exists or a key
             // was issued earlier. With no page but an old key, cache is null here, so Remove would
             // throw.
-            if (fM.Grid.Page != null | this.fCacheKey != null)
+            if (fM.FGrid.Page != null | this.fCacheKey != null)
             {
                 if (this.fCacheKey != null)
                 {
@@ -933,7 +933,7 @@ namespace SydeMex.CyriTia.Web
             // The cached min and max range no longer match the new values and are rebuilt on the
             // next GetRange.
             this.FRange = null;
-            if (fM.Grid.Page != null | this.fCacheKey != null)
+            if (fM.FGrid.Page != null | this.fCacheKey != null)
             {
                 // Stored with a five-minute sliding expiration; if the entry expires,
                 // CheckLineAlive finds nothing and the line starts over empty.
@@ -999,8 +999,8 @@ namespace SydeMex.CyriTia.Web
             }
             if (this.fCacheKey != null)
             {
-                // This uses fM.Grid.Page without a null check, so a key with no page throws here.
-                this.fLineData = (Dictionary<long, MyPair>)fM.Grid.Page.Cache.Get(this.fCacheKey);
+                // This uses fM.FGrid.Page without a null check, so a key with no page throws here.
+                this.fLineData = (Dictionary<long, MyPair>)fM.FGrid.Page.Cache.Get(this.fCacheKey);
             }
             if (this.fLineData == null)
             {

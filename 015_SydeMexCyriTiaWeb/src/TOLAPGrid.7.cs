@@ -109,9 +109,9 @@ namespace SydeMex.CyriTia.Web
 					ICell cell = CellSet.Cells( c, i );
 					if ( cell is T_MemberCell )
 					{
-						if ( ( cell as T_MemberCell ).fM.Rendered )
+						if ( ( cell as T_MemberCell ).FNode.Rendered )
 							continue;
-						( cell as T_MemberCell ).fM.Rendered = true;
+						( cell as T_MemberCell ).FNode.Rendered = true;
 					} 
 					else if ( cell.StartColumn != c || cell.StartRow != i )
 						continue;

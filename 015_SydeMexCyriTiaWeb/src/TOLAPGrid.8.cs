@@ -42,7 +42,7 @@ namespace SydeMex.CyriTia.Web
             // Page count rounds up: (cnt - 1) div LinesInPage + 1, so 25 siblings at 10 lines per
             // page give 24 div 10 + 1 = 3 pages, and 20 siblings give exactly 2. A count of zero
             // gives 0 pages, and a LinesInPage of zero throws DivideByZeroException.
-            int pagecount = Math.DivRem(cnt - 1, LC_nc.fM.FLevel.FLevel.PagerSettings.LinesInPage, out remainder) + 1;
+            int pagecount = Math.DivRem(cnt - 1, LC_nc.FNode.FLevel.FLevel.PagerSettings.LinesInPage, out remainder) + 1;
             int currpage = LC_nc.CurrentPage;
             // The stored page can point past the end once the sibling list has shrunk, so the cell
             // is paged back to the first page before any links are written; otherwise every link
