@@ -11,6 +11,19 @@ namespace SydeMex.CyriTia.Web
     /// </summary>
     public abstract partial class TLine
     {
+        /// <summary>The key of the line's data in the page's cache, where a web line keeps it between requests.</summary>
+        internal string fCacheKey;
+
+        /// <summary>
+        /// Takes the line out of its metaline when its data has gone from the cache, so that the
+        /// engine reads the line again when it is next asked for.
+        /// </summary>
+        internal void Unregister()
+        {
+            if (fM != null && fID != null)
+                fM.fLines.Remove(fID);
+        }
+
         /// <summary>Makes sure the line's data is there, reading it again when it was dropped.</summary>
         internal virtual void CheckLineAlive()
         {
