@@ -1,5 +1,6 @@
 using System.ComponentModel;
 using System.Drawing;
+using SydeMex.CyriTia.Common;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Runtime.CompilerServices;

@@ -206,10 +206,10 @@ namespace SydeMex.CyriTia.Web
 					
 					if ( ( c - CellSet.FFixedColumns > 2 || i - CellSet.FFixedRows > 2 ) || ( c <= CellSet.FFixedColumns && i <= CellSet.FFixedRows ) )
 					{
-						if ( OnRenderCell != null )
+						if ( fRenderCell != null )
 						{
 							e = new RenderCellEventArgs(cell, ts );
-							OnRenderCell( this, e);
+							fRenderCell( this, e);
 						}
 					}
 					ts.AddAttributesToRender( writer );

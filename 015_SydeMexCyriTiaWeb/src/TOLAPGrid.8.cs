@@ -386,7 +386,7 @@ namespace SydeMex.CyriTia.Web
                     // part 1 chooses one of that cell's cube actions. The result goes straight to
                     // DoDrillthrough and no callback output is produced.
                     ICell cell = CellSet.Cells(Convert.ToInt32(SessionState.ReadObject(TSessionKey.olapgrid_cellcoordcol)), Convert.ToInt32(SessionState.ReadObject(TSessionKey.olapgrid_cellcoordrow)));
-                    SydeMex.CyriTia.TCubeAction action = (SydeMex.CyriTia.TCubeAction)((cell.CubeActions[Convert.ToInt32(partsA[1])]));
+                    TCubeAction action = (TCubeAction)((cell.CubeActions[Convert.ToInt32(partsA[1])]));
                     System.Data.DataSet ds = new System.Data.DataSet();
                     System.Data.DataTable tableDrillthrough = new System.Data.DataTable();
                     ds.Tables.Add(tableDrillthrough);

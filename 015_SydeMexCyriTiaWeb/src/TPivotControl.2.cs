@@ -219,7 +219,7 @@ namespace SydeMex.CyriTia.Web
             // For MeasuresPivotPanel and Undefined both stay at their initial values. The
             // hierarchy branch below would then fail on a null list, so it is taken only for the
             // three axis types.
-            string panelID = ""; List<THierarchy> PanelHierarchies = null;
+            string panelID = ""; IList<THierarchy> PanelHierarchies = null;
             switch (PanelType)
             {
                 case PivotPanelType.ColumnPivotPanel:
@@ -571,21 +571,21 @@ namespace SydeMex.CyriTia.Web
                         panelID = "columnPivotPanel";
                         // These locals are unused. Only panelID and the element id set here
                         // matter, and the client drop scripts refer to the panel by that same id.
-                        List<THierarchy> PanelHierarchies = ((TCustomOLAPGrid)Grid).AxesLayout.fColumnAxis;
+                        IList<THierarchy> PanelHierarchies = ((TCustomOLAPGrid)Grid).AxesLayout.fColumnAxis;
                         writer.AddAttribute(HtmlTextWriterAttribute.Id, "columnPivotPanel");
                         break;
                     }
                 case PivotPanelType.PagePivotPanel:
                     {
                         panelID = "pagePivotPanel";
-                        List<THierarchy> PanelHierarchies = ((TCustomOLAPGrid)Grid).AxesLayout.fPageAxis;
+                        IList<THierarchy> PanelHierarchies = ((TCustomOLAPGrid)Grid).AxesLayout.fPageAxis;
                         writer.AddAttribute(HtmlTextWriterAttribute.Id, "pagePivotPanel");
                         break;
                     }
                 case PivotPanelType.RowPivotPanel:
                     {
                         panelID = "rowPivotPanel";
-                        List<THierarchy> PanelHierarchies = ((TCustomOLAPGrid)Grid).AxesLayout.fRowAxis;
+                        IList<THierarchy> PanelHierarchies = ((TCustomOLAPGrid)Grid).AxesLayout.fRowAxis;
                         writer.AddAttribute(HtmlTextWriterAttribute.Id, "rowPivotPanel");
                         break;
                     }
