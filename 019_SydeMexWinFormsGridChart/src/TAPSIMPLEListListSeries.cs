@@ -252,7 +252,7 @@ namespace SydeMex.WinForms.GridChart
 
           item.Image = _Simulate.GetAdaptorImageOnly();
 
-          ((ISettingsSizing)item.DrawData.CCS).Image = null;
+          ((TSettings)item.DrawData.CCS).Image = null;
           // Set to gtUsual first so the assignment of opt.FillType registers as a change unless
           // the value is gtUsual too.
           item.DrawData.FillType = TFillType.gtUsual;

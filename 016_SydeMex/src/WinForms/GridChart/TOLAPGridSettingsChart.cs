@@ -106,8 +106,9 @@ namespace SydeMex.WinForms.GridChart
             if (fConditionalFormat.Grid != null)
             {
                 TConditionalSelectionMode fConditionalFormatSelectionMode = fConditionalFormat.SelectionMode;
-                // The colourer is refilled for every selection mode except cmValues and cmStrings.
-                if (fConditionalFormatSelectionMode != TConditionalSelectionMode.cmValues && fConditionalFormatSelectionMode != TConditionalSelectionMode.cmStrings)
+                // The colourer is refilled for every selection mode except the mouse selection
+                // modes (left and right button), as in the grid's settings.
+                if (fConditionalFormatSelectionMode != TConditionalSelectionMode.LeftButton && fConditionalFormatSelectionMode != TConditionalSelectionMode.RightButton)
                 {
                     fConditionalFormat.Grid.InternalGridInner.OIColorer.ReFill();
                 }

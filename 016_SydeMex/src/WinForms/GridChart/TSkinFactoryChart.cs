@@ -74,29 +74,29 @@ namespace SydeMex.WinForms.GridChart
 			TSettingsAll Result;
 			switch (ASkinType)
 			{
-				case TSkinType.Blend: Result = GetBlend(Grid); break;
+				case TSkinType.Blend: Result = CreateDefaultSkin(Grid); break;
 				case TSkinType.Blue:
 					{
-						Result = GetBlue(Grid);
+						Result = CreateBlueSkin(Grid);
 						// Blue, Office and any unlisted skin type get a white pivot list and
 						// measure group list with light gray text; Blend, DarkBlue, ExtraRounded
 						// and Gray keep their preset colours.
 						ApplyPivotListColors(((TOLAPPivotAppearanceChart)Result.Properties[TSettingElement.Pivot]));
 					}
 					break;
-				case TSkinType.DarkBlue: Result = GetDarkBlue(Grid); break;
-				case TSkinType.ExtraRounded: Result = GetExtraRounded(Grid); break;
-				case TSkinType.Gray: Result = GetGray(Grid); break;
+				case TSkinType.DarkBlue: Result = BuildNavySkinSettings(Grid); break;
+				case TSkinType.ExtraRounded: Result = CreateDefaultSettings(Grid); break;
+				case TSkinType.Gray: Result = CreateClassicSkin(Grid); break;
 				case TSkinType.Office: 
 					{
-						Result = GetOffice(Grid);
+						Result = GetDefaultSKIN_1757E9E1(Grid);
 						ApplyPivotListColors(((TOLAPPivotAppearanceChart)Result.Properties[TSettingElement.Pivot]));
 					}
 					break;
 				// Unlisted skin types fall back to Blue, not to the Office default.
 				default:
 					{
-						Result = GetBlue(Grid);
+						Result = CreateBlueSkin(Grid);
 						ApplyPivotListColors(((TOLAPPivotAppearanceChart)Result.Properties[TSettingElement.Pivot]));
 					}
 					break;
