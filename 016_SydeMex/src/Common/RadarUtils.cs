@@ -135,10 +135,11 @@ namespace SydeMex.Common
         }
 #if !CYRITIA_WEB
 
-        /// <summary>The range (least, greatest) of the measure's values in the control's cells.</summary>
+        /// <summary>The range (least, greatest) of the measure's values on its chart axis.</summary>
         internal static Tuple<double, double> GetRangeAxis(SydeMex.WinForms.TMeasure AMeasure, SydeMex.WinForms.TCustomOLAPControl AGrid)
         {
-            return AMeasure.GetAxis(AGrid);
+            SydeMex.WinForms.GridChart.TChartAxis axis = AMeasure.GetAxis(AGrid);
+            return axis == null ? null : new Tuple<double, double>(axis.Min, axis.Max);
         }
 
         /// <summary>

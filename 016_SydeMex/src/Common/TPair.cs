@@ -13,6 +13,12 @@ namespace SydeMex.Common
             Position = APosition;
         }
 
+        /// <summary>The colour and position of a gradient's stop.</summary>
+        public TPair(TGradientColor AGradient, int AIndex)
+            : this(AGradient.Data[AIndex], AGradient.Positions[AIndex])
+        {
+        }
+
         public Color Color { get; set; }
         public float Position { get; set; }
 

@@ -381,6 +381,12 @@ namespace SydeMex.WinForms
         {
         }
 
+        /// <summary>Fills the table with the fact rows an MDX drillthrough query selects (cubes over a server).</summary>
+        public virtual void Drillthrough(System.Data.DataTable dataTable, string mdx)
+        {
+            throw new NotSupportedException("This cube has no MDX drillthrough");
+        }
+
         public virtual void Writeback(ICubeAddress Address, object NewValue, TWritebackMethod Method)
         {
         }

@@ -246,6 +246,12 @@ namespace SydeMex.WinForms
             return 0;
         }
 
+        /// <summary>The number of children of each member, in the members' order.</summary>
+        internal int[] RetrieveMembersCount(TCustomOLAPControl grid, TMember[] members)
+        {
+            return members.Select(m => RetrieveMembersCount(grid, (object)m)).ToArray();
+        }
+
         internal virtual void RetrieveMembersPartial(TCustomOLAPControl grid, object source, int from, int count, List<string> list, out bool hasNewMembers)
         {
             hasNewMembers = false;

@@ -161,26 +161,25 @@ namespace SydeMex.WinForms
             return FormatValue(value, FDefaultFormat);
         }
 
-        /// <summary>The range of the measure's values in the control's cells.</summary>
-        internal Tuple<double, double> GetAxis(TCustomOLAPControl grid)
+#if !CYRITIA_WEB
+        /// <summary>
+        /// The chart axis that holds the measure (X, colour or size, or the Y area of its group),
+        /// with the range of its values; null when the control is no chart or the measure is on
+        /// no axis.
+        /// </summary>
+        internal SydeMex.WinForms.GridChart.TChartAxis GetAxis(TCustomOLAPControl grid)
         {
-            if (grid == null || grid.CellSet == null) return null;
-            double min = double.MaxValue, max = double.MinValue;
-            TCellSet cs = grid.CellSet;
-            for (int r = cs.FixedRows; r < cs.RowCount; r++)
-                for (int c = cs.FixedColumns; c < cs.ColumnCount; c++)
-                {
-                    IDataCell dc = cs.Cells(c, r) as IDataCell;
-                    if (dc == null || dc.Address == null || dc.Address.Measure != this || dc.Data == null) continue;
-                    double d;
-                    if (!RadarUtils.IsNumeric(dc.Data)) continue;
-                    d = Convert.ToDouble(dc.Data);
-                    if (d < min) min = d;
-                    if (d > max) max = d;
-                }
-            if (min > max) return null;
-            return new Tuple<double, double>(min, max);
+            SydeMex.WinForms.GridChart.TChartCellSet cs = grid == null ? null : grid.FCellSet as SydeMex.WinForms.GridChart.TChartCellSet;
+            if (cs == null) return null;
+            List<SydeMex.WinForms.GridChart.TChartAxisDescriptor> axes = new List<SydeMex.WinForms.GridChart.TChartAxisDescriptor>
+                { cs.XAxisDescriptor, cs.ColorAxisDescriptor, cs.SizeAxisDescriptor };
+            if (cs.YAxesDescriptor != null) axes.AddRange(cs.YAxesDescriptor.ChartAreas);
+            foreach (SydeMex.WinForms.GridChart.TChartAxisDescriptor d in axes)
+                if (d != null && (d.fDescriptor == this || (d.fDescriptor is TMeasureGroup && ((TMeasureGroup)d.fDescriptor).Contains(this))))
+                    return d.fAxisData;
+            return null;
         }
+#endif
 
         /// <summary>The control drops its hold on the measure.</summary>
         internal void Close()

@@ -51,7 +51,7 @@ namespace SydeMex.WinForms {
       }
 
       switch (e.EventType) {
-        case (TGridEventType.geRepaint):
+        case (TGridEventType.geEndUpdate):
           this.Invalidate();
           // An inactive grid gets an immediate Refresh, because Invalidate alone only queues the
           // repaint.

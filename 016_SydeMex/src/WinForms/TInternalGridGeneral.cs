@@ -123,9 +123,9 @@ namespace SydeMex.WinForms
         }
 
         /// <summary>
-        /// Repaints all cells.
+        /// Repaints the cells; null stands for all of them (the grid repaints as one surface).
         /// </summary>
-        internal void InvalidateCells()
+        internal void InvalidateCells(System.Collections.Generic.IEnumerable<ICell> ACells)
         {
             Invalidate();
         }

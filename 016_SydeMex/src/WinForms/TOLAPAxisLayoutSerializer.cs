@@ -211,6 +211,20 @@ namespace SydeMex.WinForms
             ReadXMLInner(stream);
         }
 
+        /// <summary>Writes the layout to a file (created or overwritten).</summary>
+        public void WriteXML(string fileName, TWriteProperty AWriteProperty)
+        {
+            using (FileStream f = new FileStream(fileName, FileMode.Create, FileAccess.Write))
+                WriteXML(f, AWriteProperty);
+        }
+
+        /// <summary>Reads a layout from a file written by WriteXML.</summary>
+        public void ReadXML(string fileName)
+        {
+            using (FileStream f = new FileStream(fileName, FileMode.Open, FileAccess.Read))
+                ReadXML(f);
+        }
+
         /// <summary>Reads a layout written by WriteXML and applies it to the control.</summary>
         internal virtual void ReadXMLInner(Stream stream)
         {

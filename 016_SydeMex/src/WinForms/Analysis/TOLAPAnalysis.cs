@@ -1306,6 +1306,13 @@ namespace SydeMex.WinForms.Analysis
 
         internal TChartCellSet CellSetChart => FCellSet as TChartCellSet;
 
+        /// <summary>The trend set on a measure's series (its type and colour), or null.</summary>
+        internal SerializedTrend TrendGetData(IChartable AItem)
+        {
+            TTrendPool.TTrendBind bind = TrendPool.GetBind(AItem as TMeasure);
+            return bind == null ? null : new SerializedTrend(bind.Color ?? Color.Empty, bind.TrendType);
+        }
+
         /// <summary>
         /// Do after Pivot hierach event.
         /// </summary>
