@@ -19,19 +19,23 @@ namespace SydeMex.WinForms
     /// </summary>
     public abstract class TCellSetBase
     {
-        private readonly Dictionary<long, ICell> FCells = new Dictionary<long, ICell>();
+        /// <summary>
+        /// The cells made so far, by column and row. A cell set may fill it beforehand (the export
+        /// legends and tables do), and only cells missing from it are made by Cells_Creator.
+        /// </summary>
+        internal readonly Dictionary<System.Drawing.Point, ICell> _ICells = new Dictionary<System.Drawing.Point, ICell>();
 
         internal abstract ICell Cells_Creator(int AColumn, int ARow);
 
         /// <summary>The cell at the column and row (column first).</summary>
         public ICell Cells(int Column, int Row)
         {
-            long key = ((long)Row << 32) | (uint)Column;
+            System.Drawing.Point key = new System.Drawing.Point(Column, Row);
             ICell c;
-            if (!FCells.TryGetValue(key, out c))
+            if (!_ICells.TryGetValue(key, out c))
             {
                 c = Cells_Creator(Column, Row);
-                FCells[key] = c;
+                _ICells[key] = c;
             }
             return c;
         }
@@ -39,7 +43,7 @@ namespace SydeMex.WinForms
         /// <summary>Forgets the cells made; they are made again when asked for.</summary>
         internal void ClearCells()
         {
-            FCells.Clear();
+            _ICells.Clear();
         }
     }
 }
