@@ -2364,12 +2364,6 @@ namespace SydeMex.WinForms
         }
         #endregion
 
-        /// <summary>The members of the measures shown in the data area, in the measures' order.</summary>
-        internal IEnumerable<TMember> MemberForData
-        {
-            get { return Measures.Level.FMembers.Where(m => m.FMeasure != null && m.FMeasure.Visible); }
-        }
-
         #region ITOLAPControlGeneral Members
 
 

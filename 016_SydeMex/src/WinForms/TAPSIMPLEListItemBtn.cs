@@ -187,7 +187,7 @@ protected override void OnMouseMove(System.Windows.Forms.MouseEventArgs e)
                     if (M != null && M.Grid != null && M.Grid.ShowMeasureCloseButton)
                     {
                         SydeMex.Common.TLayoutArea a = TCommonWF.ConvertTo(item.PanelType);
-                        // In pivot mode a panel with no layout area removes the measure with a
+                        // In grid mode a panel with no layout area removes the measure with a
                         // null area instead of laNone.
                         if (a == SydeMex.Common.TLayoutArea.laNone && _List.Grid.CellsetMode == TCellsetMode.cmGrid)
                             M.Grid.PivotingOut(M, true, null);
