@@ -184,10 +184,9 @@ namespace SydeMex.WinForms
             List<TCellsetMember> result = new List<TCellsetMember>();
             if (slots.Count == 0)
             {
-                // An empty axis has one cell: the total of everything.
+                // An empty axis has one cell, the total of everything, and no level.
                 TCellsetMember n = new TCellsetMember(this, null, isRow) { FIsTotal = true };
                 result.Add(n);
-                levels.Add(new TCellsetLevel(null, 0, isRow));
                 fixedCount = 1;
                 n.FAxisLevel = 0;
                 leaves = 1;
