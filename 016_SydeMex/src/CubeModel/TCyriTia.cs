@@ -246,6 +246,15 @@ namespace SydeMex.WinForms
             return 0;
         }
 
+        /// <summary>The numbers of children of several members, in their order.</summary>
+        internal int[] RetrieveMembersCount(TCustomOLAPControl grid, TMember[] members)
+        {
+            int[] counts = new int[members.Length];
+            for (int i = 0; i < members.Length; i++)
+                counts[i] = RetrieveMembersCount(grid, (object)members[i]);
+            return counts;
+        }
+
         internal virtual void RetrieveMembersPartial(TCustomOLAPControl grid, object source, int from, int count, List<string> list, out bool hasNewMembers)
         {
             hasNewMembers = false;

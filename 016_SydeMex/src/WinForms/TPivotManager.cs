@@ -21,6 +21,7 @@ namespace SydeMex.WinForms
 
         private readonly List<Control> FDragCandidates = new List<Control>();
         private object FDragTarget;
+        private readonly List<Control> FTargetElements = new List<Control>();
 
         /// <summary>
         /// The control the manager works for.
@@ -76,9 +77,40 @@ namespace SydeMex.WinForms
         {
         }
 
+        /// <summary>
+        /// The menu of a cell: a level cell gets the sort, totals, levels and filter commands and
+        /// the caption commands of its hierarchy; a member cell gets the calculated member, hide,
+        /// filter and group commands. A kind of control adds its own after these.
+        /// </summary>
         internal virtual void FillPopupMenu(ICell ACell, ContextMenuStrip APopupMenu)
         {
             MenuCell = ACell;
+            ILevelCell lc = ACell as ILevelCell;
+            if (lc != null && lc.Level != null && lc.Level.Hierarchy != null)
+            {
+                TLevel l = lc.Level;
+                if (l.Hierarchy.AllowResort)
+                    DoFillSortDirection(APopupMenu, l);
+                DoFillAggregationRule(APopupMenu, l);
+                DoFillExpandAll(APopupMenu, lc, l);
+                if (l.Hierarchy.AllowFilter)
+                    FillFilterMenu(l, null, null, APopupMenu);
+                FillCaptionPopup(l.Hierarchy, APopupMenu, ACell);
+            }
+            IMemberCell mc = ACell as IMemberCell;
+            TMember m = mc == null ? null : mc.Member;
+            if (m != null && m.Level != null && m.Level.Hierarchy != null)
+            {
+                TCalculatedMember cm = m as TCalculatedMember;
+                if (cm != null)
+                    FillEditCalculatedMember(APopupMenu, cm);
+                if (m.Level.Hierarchy.AllowFilter)
+                {
+                    FillMemberFilter(APopupMenu, m);
+                    FillFilterMenu(m.Level, null, null, APopupMenu);
+                }
+                DoFillGroupMenu(APopupMenu, m.Level, m, mc);
+            }
         }
 
         /// <summary>
@@ -126,6 +158,273 @@ namespace SydeMex.WinForms
             mi.Text = AText;
             mi.Click += AClick;
             return mi;
+        }
+
+        private ToolStripMenuItem NewItem(string AText, string AImage, EventHandler AClick)
+        {
+            ToolStripMenuItem mi = GridInner.InstanceFabrica.GetToolStripMenuItem(AText,
+                AImage == null ? null : TCommonWF.GetResBitmap(AImage), false);
+            if (AClick != null)
+                mi.Click += AClick;
+            return mi;
+        }
+
+        private void RebuildCells()
+        {
+            TCellSet cs = CellSet;
+            if (cs != null)
+                cs.Rebuild();
+        }
+
+        #endregion
+
+        #region Member, level and measure commands
+
+        /// <summary>Edit and delete commands of a calculated member that has an MDX expression.</summary>
+        internal void FillEditCalculatedMember(ToolStripDropDownMenu AMenu, TCalculatedMember AMember)
+        {
+            if (AMember == null || string.IsNullOrEmpty(AMember.Expression)) return;
+            AMenu.Items.Add(NewItem(RadarUtils.GetResStr("rsEditCalcMember"), "CalcMeasure", (s, e) =>
+            {
+                string expression = AMember.Expression, name = AMember.DisplayName, format = "";
+                if (!TFormulaEditor.EditExpression(GridInner, ref expression, ref name, ref format))
+                    return;
+                AMember.Expression = expression;
+                AMember.DisplayName = name;
+                if (GridInner.Engine != null)
+                    GridInner.Engine.Clear();
+                RebuildCells();
+            }));
+            AMenu.Items.Add(NewItem(RadarUtils.GetResStr("rsDeleteCalcMember"), null,
+                (s, e) => AMember.Level.Hierarchy.DeleteCalculatedMember(AMember)));
+            AddSeparator(AMenu);
+        }
+
+        /// <summary>
+        /// The members of AMember's parent in the order the cell shows them, or in the order of
+        /// the hierarchy when there is no cell.
+        /// </summary>
+        private static List<TMember> SiblingsOf(TMember AMember, IMemberCell ACell)
+        {
+            List<TMember> result = new List<TMember>();
+            if (ACell != null)
+            {
+                for (int i = 0; i < ACell.SiblingsCount; i++)
+                    if (ACell.Siblings(i).Member != null)
+                        result.Add(ACell.Siblings(i).Member);
+            }
+            else if (AMember.SiblingsList != null)
+                result.AddRange(AMember.SiblingsList);
+            return result;
+        }
+
+        /// <summary>Hides the given members in one update of their hierarchy.</summary>
+        private static void HideMembers(THierarchy AHierarchy, IEnumerable<TMember> AMembers)
+        {
+            AHierarchy.BeginUpdate();
+            try
+            {
+                foreach (TMember m in AMembers)
+                    m.Visible = false;
+            }
+            finally
+            {
+                AHierarchy.EndUpdate();
+            }
+        }
+
+        /// <summary>Commands that hide the member, all but the member, or the members above or below it.</summary>
+        internal void FillMemberFilter(ToolStripDropDownMenu AMenu, TMember AMember)
+        {
+            if (AMember == null || AMember.Level == null || AMember.Level.Hierarchy == null) return;
+            THierarchy h = AMember.Level.Hierarchy;
+            IMemberCell cell = MenuCell as IMemberCell;
+            if (cell != null && cell.Member != AMember)
+                cell = null;
+            AddSeparator(AMenu);
+            AMenu.Items.Add(NewItem(RadarUtils.GetResStr("repHideMember"), "hidethis",
+                (s, e) => HideMembers(h, new TMember[] { AMember })));
+            AMenu.Items.Add(NewItem(RadarUtils.GetResStr("repHideExcept"), "hideexcept",
+                (s, e) => HideMembers(h, SiblingsOf(AMember, cell).FindAll(m => m != AMember))));
+            AMenu.Items.Add(NewItem(RadarUtils.GetResStr("repHideMembersAbove"), "hideabove", (s, e) =>
+            {
+                List<TMember> sib = SiblingsOf(AMember, cell);
+                int i = sib.IndexOf(AMember);
+                if (i > 0)
+                    HideMembers(h, sib.GetRange(0, i));
+            }));
+            AMenu.Items.Add(NewItem(RadarUtils.GetResStr("repHideMembersBelow"), "hidebelow", (s, e) =>
+            {
+                List<TMember> sib = SiblingsOf(AMember, cell);
+                int i = sib.IndexOf(AMember);
+                if (i >= 0 && i < sib.Count - 1)
+                    HideMembers(h, sib.GetRange(i + 1, sib.Count - i - 1));
+            }));
+        }
+
+        private static bool AskGroupName(ref string AName)
+        {
+            return InputBox.Query(RadarUtils.GetResStr("repEnterGroupName"), RadarUtils.GetResStr("repEnterGroupName"), ref AName)
+                && !string.IsNullOrEmpty(AName);
+        }
+
+        /// <summary>A submenu with an item a group, each moving the members AMembers gives into it.</summary>
+        private ToolStripMenuItem GroupSubmenu(string AText, string AImage, List<TGroupMember> AGroups, Func<List<TMember>> AMembers)
+        {
+            ToolStripMenuItem sub = NewItem(AText, AImage, null);
+            foreach (TGroupMember g in AGroups)
+            {
+                TGroupMember group = g;
+                sub.DropDownItems.Add(NewItem(group.DisplayName, null, (s, e) =>
+                {
+                    List<TMember> members = AMembers();
+                    if (members.Count > 0)
+                        group.Level.Hierarchy.MoveToGroup(group, members);
+                }));
+            }
+            return sub;
+        }
+
+        /// <summary>
+        /// The group commands of a member: a new group of it, moving it (all but it, the members
+        /// below it, all of its level) into a group, and deleting, renaming or leaving a group.
+        /// ACell, when given, orders the member's siblings as shown.
+        /// </summary>
+        internal void DoFillGroupMenu(ToolStripDropDownMenu AMenu, TLevel ALevel, TMember AMember, IMemberCell ACell)
+        {
+            if (ALevel == null || ALevel.Hierarchy == null || AMember == null) return;
+            THierarchy h = ALevel.Hierarchy;
+            AddSeparator(AMenu);
+            AMenu.Items.Add(NewItem(RadarUtils.GetResStr("repCreateNewGroup"), "newgroup", (s, e) =>
+            {
+                string name = RadarUtils.GetResStr("repNewGroupName");
+                if (AskGroupName(ref name))
+                    h.CreateGroup(name, TCustomMemberPosition.cmpGeneralOrder, new TMember[] { AMember });
+            }));
+
+            List<TGroupMember> groups = new List<TGroupMember>();
+            foreach (TMember m in ALevel.Members)
+                if (m is TGroupMember && m != AMember)
+                    groups.Add((TGroupMember)m);
+            if (groups.Count > 0 && AMember.MemberType != TMemberType.mtGroup)
+            {
+                Func<List<TMember>> others = () => SiblingsOf(AMember, ACell).FindAll(m => m.MemberType != TMemberType.mtGroup);
+                if (AMember.MemberType == TMemberType.mtCommon)
+                    AMenu.Items.Add(GroupSubmenu(RadarUtils.GetResStr("repMoveMemberToGroup"), "groupthis", groups,
+                        () => new List<TMember> { AMember }));
+                AMenu.Items.Add(GroupSubmenu(RadarUtils.GetResStr("repMoveExceptToGroup"), "groupexcept", groups,
+                    () => others().FindAll(m => m != AMember)));
+                AMenu.Items.Add(GroupSubmenu(RadarUtils.GetResStr("repMoveBelowToGroup"), "groupbelow", groups, () =>
+                {
+                    List<TMember> sib = SiblingsOf(AMember, ACell);
+                    int i = sib.IndexOf(AMember);
+                    return sib.GetRange(i + 1, sib.Count - i - 1).FindAll(m => m.MemberType != TMemberType.mtGroup);
+                }));
+                if (AMember.MemberType == TMemberType.mtCommon)
+                    AMenu.Items.Add(GroupSubmenu(RadarUtils.GetResStr("repMoveAllToGroup"), "groupall", groups, others));
+            }
+
+            TGroupMember own = AMember as TGroupMember;
+            if (own != null)
+            {
+                if (own.Deleteable)
+                    AMenu.Items.Add(NewItem(RadarUtils.GetResStr("repDeleteGroup"), "delgroup", (s, e) => h.DeleteGroup(own)));
+                AMenu.Items.Add(NewItem(RadarUtils.GetResStr("repRenameGroup"), null, (s, e) =>
+                {
+                    string name = own.DisplayName;
+                    if (!AskGroupName(ref name)) return;
+                    own.DisplayName = name;
+                    RebuildCells();
+                }));
+            }
+            if (AMember.Parent is TGroupMember)
+                AMenu.Items.Add(NewItem(RadarUtils.GetResStr("repMoveFromGroup"), null,
+                    (s, e) => h.MoveFromGroup(new TMember[] { AMember })));
+        }
+
+        /// <summary>The member order of the level's hierarchy: the default, by name ascending or descending.</summary>
+        internal void DoFillSortDirection(ToolStripDropDownMenu AMenu, TLevel ALevel)
+        {
+            if (ALevel == null || ALevel.Hierarchy == null) return;
+            THierarchy h = ALevel.Hierarchy;
+            AddSeparator(AMenu);
+            AddSortItem(AMenu, h, "rspSortByDefault", TMembersSortType.msTypeRelated);
+            AddSortItem(AMenu, h, "rspSortAscending", TMembersSortType.msNameAsc);
+            AddSortItem(AMenu, h, "rspSortDescending", TMembersSortType.msNameDesc);
+        }
+
+        private void AddSortItem(ToolStripDropDownMenu AMenu, THierarchy AHierarchy, string AText, TMembersSortType ASortType)
+        {
+            ToolStripMenuItem mi = NewItem(RadarUtils.GetResStr(AText), null, (s, e) => AHierarchy.SortType = ASortType);
+            mi.Checked = AHierarchy.SortType == ASortType;
+            AMenu.Items.Add(mi);
+        }
+
+        /// <summary>Whether the totals of the level's hierarchy take all its members or the visible ones only.</summary>
+        internal void DoFillAggregationRule(ToolStripDropDownMenu AMenu, TLevel ALevel)
+        {
+            if (ALevel == null || ALevel.Hierarchy == null) return;
+            THierarchy h = ALevel.Hierarchy;
+            AddSeparator(AMenu);
+            ToolStripMenuItem mi = NewItem(RadarUtils.GetResStr("rspAggAllMembers"), null, (s, e) => h.TakeFiltersIntoCalculations = false);
+            mi.Checked = !h.TakeFiltersIntoCalculations;
+            AMenu.Items.Add(mi);
+            mi = NewItem(RadarUtils.GetResStr("rspAggVisibleMembers"), null, (s, e) => h.TakeFiltersIntoCalculations = true);
+            mi.Checked = h.TakeFiltersIntoCalculations;
+            AMenu.Items.Add(mi);
+        }
+
+        /// <summary>The time intelligences of the hierarchies for the measure, into the item's submenu.</summary>
+        internal void FillIntelligenceMenu(ToolStripMenuItem AItem, TMeasure AMeasure, List<THierarchy> AHierarchies)
+        {
+            DoFillIntelligenceMenu(AItem.DropDownItems, AMeasure, AHierarchies);
+        }
+
+        /// <summary>The time intelligences of the hierarchies of a data cell's address for its measure.</summary>
+        internal void FillIntelligenceMenu(ToolStripDropDownMenu AMenu, ICubeAddress AAddress)
+        {
+            if (AAddress == null) return;
+            List<THierarchy> hs = new List<THierarchy>();
+            for (int i = 0; i < AAddress.LevelsCount; i++)
+                if (AAddress.Levels(i).Hierarchy != null && AAddress.Levels(i).Hierarchy.Intelligence.Count > 0)
+                    hs.Add(AAddress.Levels(i).Hierarchy);
+            if (hs.Count == 0) return;
+            AddSeparator(AMenu);
+            DoFillIntelligenceMenu(AMenu.Items, AAddress.Measure, hs);
+        }
+
+        /// <summary>
+        /// A submenu a group of intelligences, an item an intelligence: checked when the measure has
+        /// its show mode; clicking adds or removes the mode.
+        /// </summary>
+        private void DoFillIntelligenceMenu(ToolStripItemCollection AItems, TMeasure AMeasure, List<THierarchy> AHierarchies)
+        {
+            if (AMeasure == null || AHierarchies == null) return;
+            Dictionary<string, ToolStripMenuItem> groups = new Dictionary<string, ToolStripMenuItem>();
+            foreach (THierarchy h in AHierarchies)
+                foreach (TIntelligence ti in h.Intelligence)
+                {
+                    ToolStripMenuItem grp;
+                    string key = ti.fIntelligenceGroup ?? "";
+                    if (!groups.TryGetValue(key, out grp))
+                    {
+                        grp = NewItem(key, null, null);
+                        groups.Add(key, grp);
+                        AItems.Add(grp);
+                    }
+                    TIntelligence intelligence = ti;
+                    bool exists = ti.FindShowMode(AMeasure) != null;
+                    ToolStripMenuItem mi = NewItem(ti.fDisplayName, null, (s, e) =>
+                    {
+                        if (exists)
+                            intelligence.RemoveMeasure(AMeasure);
+                        else
+                            intelligence.AddMeasure(AMeasure);
+                        RebuildCells();
+                    });
+                    mi.Checked = exists;
+                    grp.DropDownItems.Add(mi);
+                }
         }
 
         #endregion
@@ -255,19 +554,43 @@ namespace SydeMex.WinForms
             }
             finally
             {
-                SetTargetElements(null);
+                ClearTargetElements();
             }
         }
 
         /// <summary>
-        /// Marks the drop targets for the item being dragged (null when the drag ends).
+        /// Marks the drop targets for the item a drag starts with.
         /// </summary>
         internal virtual void SetTargetElements(IAPDragItem AItem)
         {
+            ClearTargetElements();
+        }
+
+        /// <summary>Unmarks the drop targets (when a drag ends).</summary>
+        private void ClearTargetElements()
+        {
             FDragTarget = null;
+            FTargetElements.Clear();
             foreach (Control c in FDragCandidates)
                 if (!c.IsDisposed)
                     c.Invalidate();
+        }
+
+        /// <summary>
+        /// Marks the drag candidates of the given panel types as drop targets of the drag under
+        /// way (they paint as targets), and runs AAction, when given, on each of them.
+        /// </summary>
+        internal void DoWithAll(TPivotPanelType APanelTypes, Action<Control> AAction)
+        {
+            foreach (Control c in FDragCandidates)
+            {
+                if (c.IsDisposed || (PanelOf(c).PivotPanelType & APanelTypes) == 0) continue;
+                if (!FTargetElements.Contains(c))
+                    FTargetElements.Add(c);
+                if (AAction != null)
+                    AAction(c);
+                c.Invalidate();
+            }
         }
 
         /// <summary>
@@ -404,7 +727,7 @@ namespace SydeMex.WinForms
 
         internal override bool OverDrawTargetDrag(object sender)
         {
-            return sender != null && sender == FDragTarget;
+            return sender != null && (sender == FDragTarget || FTargetElements.Contains(sender as Control));
         }
 
         /// <summary>
@@ -481,6 +804,7 @@ namespace SydeMex.WinForms
         public virtual void Dispose()
         {
             FDragCandidates.Clear();
+            FTargetElements.Clear();
             FDragTarget = null;
             OnFilteredChanged = null;
         }
