@@ -268,7 +268,7 @@ namespace SydeMex.Common {
 					break;
 				}
 				case TFillType.gtToRight: {
-					if(ADraw.Gradient.GradientType == TGradientType.gtLinearGradient) {
+					if(ADraw.Gradient.GradientType == TGradientType.Continuous) {
 						LB = new LinearGradientBrush(RectF, ADraw.Gradient.From, ADraw.Gradient.Colors[ADraw.Gradient.Colors.Length - 1], LinearGradientMode.Horizontal);
 						// A linear brush with interpolation colours needs at least two stops, so
 						// anything shorter draws nothing.
@@ -531,7 +531,7 @@ namespace SydeMex.Common {
 			}
 		}
 		public static void DrawLightInner(Graphics g, TGradientColorMarginal InnerLight, Rectangle Rect, TRadiuses radius, TMarkerType tvs) {
-			if(Rect.Width == 0 || Rect.Height == 0 || tvs == TMarkerType.Nothing) return;
+			if(Rect.Width == 0 || Rect.Height == 0 || tvs == TMarkerType.None) return;
 			TGradientColorMarginal Light = InnerLight;
 			Light.Offset = InnerLight.Offset;
 			int lightWidth = 0;
@@ -623,7 +623,7 @@ namespace SydeMex.Common {
 				return;
 			}
 
-			if(tvs == TMarkerType.Diamond || tvs == TMarkerType.Square || tvs == TMarkerType.Bubble ||tvs==TMarkerType.Nothing) {
+			if(tvs == TMarkerType.Diamond || tvs == TMarkerType.Square || tvs == TMarkerType.Bubble ||tvs==TMarkerType.None) {
 				DrawRadiusRectangle(g, DrawBack,tvs);
 			}
 			else {

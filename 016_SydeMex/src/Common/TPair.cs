@@ -13,6 +13,12 @@ namespace SydeMex.Common
             Position = APosition;
         }
 
+        /// <summary>The colour and position of the gradient's stop at AIndex.</summary>
+        public TPair(TGradientColor AGradient, int AIndex)
+            : this(AGradient.Data[AIndex], AGradient.Positions[AIndex])
+        {
+        }
+
         public Color Color { get; set; }
         public float Position { get; set; }
 

@@ -123,11 +123,14 @@ namespace SydeMex.WinForms
         }
 
         /// <summary>
-        /// Repaints all cells.
+        /// Repaints the cells in the region; null repaints all cells.
         /// </summary>
-        internal void InvalidateCells()
+        internal void InvalidateCells(Region ARegion)
         {
-            Invalidate();
+            if (ARegion == null)
+                Invalidate();
+            else
+                Invalidate(ARegion);
         }
 
         /// <summary>
