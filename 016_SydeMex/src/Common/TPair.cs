@@ -13,7 +13,7 @@ namespace SydeMex.Common
             Position = APosition;
         }
 
-        /// <summary>The colour and position of the gradient's stop at AIndex.</summary>
+        /// <summary>The colour and position of a gradient's stop.</summary>
         public TPair(TGradientColor AGradient, int AIndex)
             : this(AGradient.Data[AIndex], AGradient.Positions[AIndex])
         {

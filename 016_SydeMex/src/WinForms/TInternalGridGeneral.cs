@@ -123,14 +123,11 @@ namespace SydeMex.WinForms
         }
 
         /// <summary>
-        /// Repaints the cells in the region; null repaints all cells.
+        /// Repaints the cells; null stands for all of them (the grid repaints as one surface).
         /// </summary>
-        internal void InvalidateCells(Region ARegion)
+        internal void InvalidateCells(System.Collections.Generic.IEnumerable<ICell> ACells)
         {
-            if (ARegion == null)
-                Invalidate();
-            else
-                Invalidate(ARegion);
+            Invalidate();
         }
 
         /// <summary>
