@@ -104,7 +104,17 @@ namespace SydeMex.WinForms
             A.OLAPExport.ChangeCellWidth(this);
         }
 
+        /// <summary>
+        /// The view of the cell's kind, wrapping its text as the export's WordHyphenation says.
+        /// </summary>
         internal static TCellView GetStandard(ICell ACell, TExportOptions AOptions)
+        {
+            TCellView view = GetStandardOfKind(ACell, AOptions);
+            view.AllowHyphernation = AOptions.WordHyphenation;
+            return view;
+        }
+
+        static TCellView GetStandardOfKind(ICell ACell, TExportOptions AOptions)
         {
             switch (ACell.CellType)
             {

@@ -167,9 +167,14 @@ namespace SydeMex.WinForms
         {
             byte[] bytes = GetFontFileData(AFont);
             MemoryStream strm = new MemoryStream(bytes);
-            // Fonts are keyed by Font.Name. Later lookups use that same name, so two fonts sharing
-            // a name share one entry.
-            ADoc.addTrueTypeFont1(strm, AFont.Name);
+            // Fonts are keyed by name and style, so bold and regular text of one family each get
+            // their own font file.
+            ADoc.addTrueTypeFont1(strm, FontKey(AFont));
+        }
+
+        static string FontKey(Font AFont)
+        {
+            return AFont.Name + (AFont.Bold ? " Bold" : "") + (AFont.Italic ? " Italic" : "");
         }
 
         internal void AddFontToPDFdoc(Font AFont)
@@ -298,7 +303,7 @@ namespace SydeMex.WinForms
                 AText = AText.Replace(ch1, ch2);
             }
 
-            pdfAbstractFont f = _doc.getFontReference(ATF.Font.Name);
+            pdfAbstractFont f = _doc.getFontReference(FontKey(ATF.Font));
 
             Size s = MeasureString(AText, ATF.Font, int.MaxValue);
 
@@ -404,8 +409,9 @@ namespace SydeMex.WinForms
 
             Size size1 = base.MeasureString(Atext, AFont, int.MaxValue);
 
-            // The font must already be registered by InitPDF, because the lookup is by font name.
-            pdfAbstractFont F = _doc.getFontReference(AFont.Name);
+            // The font must already be registered by InitPDF, because the lookup is by font name
+            // and style.
+            pdfAbstractFont F = _doc.getFontReference(FontKey(AFont));
 
             int Width = F.getWordWidth(Atext, size1.Height);
 

@@ -397,10 +397,15 @@ namespace SydeMex.WinForms
                     data = newLoca;
                 else
                 {
-                    data = new byte[t.Length];
-                    Array.Copy(_Data, t.Offset, data, 0, t.Length);
+                    // The post table keeps only its header (version 3: no glyph names).
+                    data = new byte[tag == "post" ? Math.Min(32, t.Length) : t.Length];
+                    Array.Copy(_Data, t.Offset, data, 0, data.Length);
                     if (tag == "head")
                         data[8] = data[9] = data[10] = data[11] = 0;
+                    if (tag == "post")
+                    {
+                        data[0] = 0; data[1] = 3; data[2] = 0; data[3] = 0;
+                    }
                 }
                 tables.Add(new KeyValuePair<string, byte[]>(tag, data));
             }
