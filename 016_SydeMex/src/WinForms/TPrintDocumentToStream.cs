@@ -74,7 +74,7 @@ namespace SydeMex.WinForms
         }
 
         Rectangle MarginBounds = new Rectangle();
-        Rectangle PageBounds = DefaultPageSettings.Landscape
+        Rectangle PageBounds = OLAPExport.Options.PageOrientation == TPageOrientation.poLandscape
            ? new Rectangle(0, 0, DefaultPageSettings.PaperSize.Height, DefaultPageSettings.PaperSize.Width)
            : new Rectangle(0, 0, DefaultPageSettings.PaperSize.Width, DefaultPageSettings.PaperSize.Height);
 
