@@ -41,6 +41,7 @@ namespace SydeMex.WinForms
         internal int FUpdateCounter;
         internal bool FInitEventFired;
         internal List<TMember> FCustomMembers = new List<TMember>();
+        internal List<TIntelligence> FIntelligence = new List<TIntelligence>();
         /// <summary>The user moved members by hand; sorting keeps their order.</summary>
         internal bool FCustomOrder;
 
@@ -131,6 +132,9 @@ namespace SydeMex.WinForms
             get { return FUnfetchedMembersVisible; }
             set { FUnfetchedMembersVisible = value; }
         }
+
+        /// <summary>The time intelligences the measures can be shown with along this hierarchy.</summary>
+        public List<TIntelligence> Intelligence { get { return FIntelligence; } }
 
         public bool AllowFilter { get { return FAllowFilter; } set { FAllowFilter = value; } }
         public bool AllowHierarchyEditor { get { return FAllowHierarchyEditor; } set { FAllowHierarchyEditor = value; } }
@@ -663,6 +667,19 @@ namespace SydeMex.WinForms
                 if (g.FGroupedMembers.Count == 0) DeleteCustomMember(g);
             }
             SortMembers();
+            DataChanged();
+        }
+
+        /// <summary>Removes the group; its members go back to their places.</summary>
+        public void DeleteGroup(TGroupMember group)
+        {
+            DeleteCustomMember(group);
+            DataChanged();
+        }
+
+        public void DeleteCalculatedMember(TCalculatedMember member)
+        {
+            DeleteCustomMember(member);
             DataChanged();
         }
 
