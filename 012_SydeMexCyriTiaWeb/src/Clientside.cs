@@ -241,7 +241,7 @@ namespace SydeMex.CyriTia.Web {
         internal ClientMeasureMode(TMeasureShowMode m, bool isDefault) {
             DisplayName = m.Caption;
             // The unique name is sent as the string form of fUniqueName.
-            UniqueName = m.fUniqueName.ToString();
+            UniqueName = m.FUniqueName.ToString();
             IsDefault = isDefault;
         }
     }

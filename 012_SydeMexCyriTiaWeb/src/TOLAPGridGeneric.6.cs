@@ -466,7 +466,7 @@
                       TGroupMember group = mc.Member as TGroupMember;
                       // Clearing and renaming are always offered for a group, but deleting only
                       // when the group allows it.
-                      if (group.DeleteableByUser)
+                      if (group.Deleteable)
                       {
                           menuItem = new TGenericMenuItem(TGenericMenuActionType.RefreshData, RadarUtils.GetResStr("repDeleteGroup", fPreferredLang),
                                   ImageUrl("DeleteGroup.gif"), "deletegroup" + "|" + mc.StartColumn + "|" + mc.StartRow);
@@ -537,7 +537,7 @@
                   {
                       // Report items name the attribute by its unique name, while tooltip items
                       // below use its display name. The handler must match each form.
-                      item = new TGenericMenuItem(TGenericMenuActionType.RefreshData, attr.DisplayName, attr.DisplayMode == AttributeDispalyMode.AsColumn, "showinfos" + "|" + "showattrep" + "|" + level.UniqueName + "|" + attr.fUniqueName);
+                      item = new TGenericMenuItem(TGenericMenuActionType.RefreshData, attr.DisplayName, attr.DisplayMode == AttributeDispalyMode.AsColumn, "showinfos" + "|" + "showattrep" + "|" + level.UniqueName + "|" + attr.FUniqueName);
                       menuItem.ChildItems.Add(item);
                   }
                   mnu.Add(menuItem);

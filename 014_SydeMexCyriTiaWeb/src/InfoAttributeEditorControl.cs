@@ -114,7 +114,7 @@ namespace SydeMex.CyriTia.Web
                         fDescription = tag.Description,
                         SourceField = tag.FDisplayField,
                         SourceFieldType = tag.FDisplayFieldType,
-                        fUniqueName = tag.UniqueName
+                        FUniqueName = tag.UniqueName
                     };
                     this.CubeHierarchy.InfoAttributes.Add(item);
                 }

@@ -1050,7 +1050,7 @@ namespace SydeMex.CyriTia.Web
             }
             // The line ID combines hierarchy, measure and show mode, so each of these gets its own
             // TOLAPLine within this meta line.
-            string cacheKey = HierID + "." + AMeasure.UniqueName + "." + Mode.fUniqueName;
+            string cacheKey = HierID + "." + AMeasure.UniqueName + "." + Mode.FUniqueName;
             if (fLines.TryGetValue(cacheKey, out retVal))
             {
                 // cache_line keeps the last line returned by this method.

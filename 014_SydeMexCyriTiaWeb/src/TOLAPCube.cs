@@ -748,7 +748,7 @@ namespace SydeMex.CyriTia.Web
                         if (level.fDataTable == fFactTable)
                             RelatedRow = factTableRow;
                         else
-                            RelatedRow = factTableRow.GetMasterRow(level.fPathFromFactTable);
+                            RelatedRow = factTableRow.GetMasterRow((List<TDataRelation>)level.fPathFromFactTable);
 
                         TDataColumn.TBIItem bii = null;
                         List<TDataColumn.TBIItem> biia = null;
@@ -1070,8 +1070,8 @@ namespace SydeMex.CyriTia.Web
             {
                 String sDisplayField = String.Empty;
                 if (Level != null &&
-                    Level.FCubeHierarchy != null &&
-                    Level.FCubeHierarchy.MemberIsNull == TMemberIsNull.nmRaiseException) {
+                    Level.FHierarchy != null &&
+                    Level.FHierarchy.MemberIsNull == TMemberIsNull.nmRaiseException) {
                     sDisplayField = memberRow[Level.fDisplayField].ToString().Trim();
                 }
                 else {

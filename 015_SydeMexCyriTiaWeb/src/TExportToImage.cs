@@ -109,7 +109,7 @@ namespace SydeMex.CyriTia.Web
             ICell lCell = ACell.Cell;
             if (lCell != null)
             {
-                if (lCell.CellType == TCellType.MemberCell)
+                if (lCell.CellType == TCellType.ctMember)
                 {
                     int lInd;
                     int lIndent = 0;

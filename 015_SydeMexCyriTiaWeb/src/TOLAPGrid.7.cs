@@ -429,7 +429,7 @@ namespace SydeMex.CyriTia.Web
 							writer.AddStyleAttribute( HtmlTextWriterStyle.TextAlign, "right" );
 
 							writer.RenderBeginTag( HtmlTextWriterTag.Div );
-							string name = FCellSet.FSortingDirection == TValueSortingDirection.sdAscending ? "TreeLineUp.gif" : "TreeLineDown.gif";
+							string name = FCellSet.FValueSortingDirection == TValueSortingDirection.sdAscending ? "TreeLineUp.gif" : "TreeLineDown.gif";
 							
 							writer.AddAttribute( HtmlTextWriterAttribute.Width, "16" );
 							writer.AddAttribute( HtmlTextWriterAttribute.Height, "16" );

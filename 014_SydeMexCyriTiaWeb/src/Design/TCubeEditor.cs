@@ -329,7 +329,7 @@ namespace SydeMex.CyriTia.Web.Design {
     /// Throws if the cube or its data source is missing. The caller's handler rethrows the
     /// exception.
     /// </summary>
-    private void PrepareShowEditor() {
+    internal void PrepareShowEditor() {
       if (_Cube == null)
         throw new Exception("Null reference exception! Invalid DataSet");
       FDataSet = _Cube.fDataSource;
@@ -1662,7 +1662,7 @@ namespace SydeMex.CyriTia.Web.Design {
     /// <summary>
     /// True only when the cube has no measures and no dimensions.
     /// </summary>
-    internal bool EmptyCube(TOLAPCube ACube) {
+    static internal bool EmptyCube(TOLAPCube ACube) {
       if (ACube.Measures.Count  > 0)
         return false;
       if (ACube.Dimensions.Count > 0)

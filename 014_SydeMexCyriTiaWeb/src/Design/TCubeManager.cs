@@ -785,7 +785,7 @@ namespace SydeMex.CyriTia.Web.Design
         {
           // Returns the first hierarchy in any dimension that holds an info attribute with this
           // unique name.
-          if ((h.InfoAttributes != null) && (h.InfoAttributes.Find(info.fUniqueName) != null)) return h;
+          if ((h.InfoAttributes != null) && (h.InfoAttributes.Find(info.FUniqueName) != null)) return h;
         }
       }
       return null;

@@ -1,4 +1,8 @@
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Common
+#else
 namespace SydeMex.Common
+#endif
 {
 	/// <summary>
 	/// Check-box entry carrying a typed payload; the payload does not affect the displayed text.

@@ -1,4 +1,8 @@
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Common
+#else
 namespace SydeMex.Common
+#endif
 {
 	/// <summary>
 	/// Check-box entry whose ToString returns Text, which is what the check list displays.

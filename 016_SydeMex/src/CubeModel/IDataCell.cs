@@ -16,7 +16,7 @@ namespace SydeMex.WinForms
     /// <summary>
     /// A cell of the data area: the value of the measure at the address of its row and column.
     /// </summary>
-    public interface IDataCell : ICell
+    public partial interface IDataCell : ICell
     {
         ICubeAddress Address { get; }
         object Data { get; }

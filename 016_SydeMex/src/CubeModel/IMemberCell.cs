@@ -16,7 +16,7 @@ namespace SydeMex.WinForms
     /// <summary>
     /// A cell with a member on the rows or columns of a control (or a total of one).
     /// </summary>
-    public interface IMemberCell : ICell
+    public partial interface IMemberCell : ICell
     {
         TMember Member { get; }
         /// <summary>The cell of the level the member is on.</summary>

@@ -18,7 +18,7 @@ namespace SydeMex.WinForms
     /// user drilled them, their totals, the visible measures, and the data cells whose values the
     /// engine computes for each row and column.
     /// </summary>
-    public class TCellSet : TCellSetBase, IStreamedObject, IDisposable
+    public partial class TCellSet : TCellSetBase, IStreamedObject, IDisposable
 #if !CYRITIA_WEB
         , ICellSet
 #endif
@@ -139,6 +139,9 @@ namespace SydeMex.WinForms
             }
             bool measuresHere = FVisibleMeasures.Count > 0 &&
                 (layout.fMeasureLayout == TLayoutArea.laRow) == rows;
+#if CYRITIA_WEB
+            if (HidesMeasures) measuresHere = false;
+#endif
             if (measuresHere)
             {
                 TSlot s = new TSlot();
@@ -339,6 +342,9 @@ namespace SydeMex.WinForms
         private bool HasData(List<TMember> path, TMember m)
         {
             if (FVisibleMeasures.Count == 0 || FGrid.Engine == null || m.FCubeMember == null) return true;
+#if CYRITIA_WEB
+            if (m.FLevel != null && m.FLevel.FHierarchy != null && m.FLevel.FHierarchy.FShowEmptyLines) return true;
+#endif
             ICubeAddress a = new ICubeAddress(FGrid);
             foreach (TMember p in path) a.AddMember(p);
             a.AddMember(m);
@@ -495,6 +501,10 @@ namespace SydeMex.WinForms
                 a.Measure = columns.FMeasure;
                 a.MeasureMode = columns.FMeasureMode;
             }
+#if CYRITIA_WEB
+            if (a.FMeasure == null && a.FGrid != null && a.FGrid.CellSet != null && a.FGrid.CellSet.HidesMeasures)
+                a.Measure = a.FGrid.CellSet.FVisibleMeasures[0];
+#endif
             return a;
         }
 

@@ -17,7 +17,7 @@ namespace SydeMex.WinForms
     /// A cell of the data area: the value at the address of its row and column node, read through
     /// the control's engine when the cell is made.
     /// </summary>
-    internal class TCellSetDataCell : IDataCell
+    internal partial class TCellSetDataCell : IDataCell
     {
         private readonly TCellSet FCellSet;
         private readonly int FColumn;

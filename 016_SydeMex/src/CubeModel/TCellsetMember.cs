@@ -17,7 +17,7 @@ namespace SydeMex.WinForms
     /// A node of an axis of a cellset: a member, a total, a measure or a show mode, with the
     /// nodes nested in it and its place on the axis.
     /// </summary>
-    public class TCellsetMember
+    public partial class TCellsetMember
     {
         internal TCellSet FCellSet;
         internal TCellsetMember FParent;

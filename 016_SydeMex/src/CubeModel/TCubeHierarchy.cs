@@ -18,7 +18,7 @@ namespace SydeMex.WinForms
     /// (parent-child), or a chain of other hierarchies (composite, one level each). Its levels and
     /// members are filled when the cube reads its data.
     /// </summary>
-    public class TCubeHierarchy
+    public partial class TCubeHierarchy
     {
         internal TCubeDimension FDimension;
         internal string FDisplayName;

@@ -17,7 +17,7 @@ namespace SydeMex.WinForms
     /// A level of a cube hierarchy with the members the cube read. Every member gets an ID, its
     /// position in the level, and the controls key their data by these IDs.
     /// </summary>
-    public class TCubeLevel
+    public partial class TCubeLevel
     {
         internal TCubeHierarchy FHierarchy;
         /// <summary>The hierarchy the level's data come from: the hierarchy itself, or a part of a composite one.</summary>

@@ -17,7 +17,7 @@ namespace SydeMex.WinForms
     /// A measure of the cube: a column of the fact table (or a column calculated by rows) that the
     /// controls aggregate. Every control holds a TMeasure over it.
     /// </summary>
-    public class TCubeMeasure
+    public partial class TCubeMeasure
     {
         internal TCyriTia FCube;
         internal string FDisplayName;

@@ -16,7 +16,7 @@ namespace SydeMex.WinForms
     /// <summary>
     /// A text or date condition on the members of a level (TLevel.Filter).
     /// </summary>
-    public class TFilter
+    public partial class TFilter
     {
         internal TLevel FLevel;
         internal TOLAPFilterType FFilterType;

@@ -17,7 +17,7 @@ namespace SydeMex.WinForms
     /// A hierarchy as a control uses it: its levels and members, where it is pivoted, how its members
     /// are filtered, sorted and grouped, and its calculated members.
     /// </summary>
-    public class THierarchy : IDescriptionable, IStreamedObject
+    public partial class THierarchy : IDescriptionable, IStreamedObject
     {
         internal TDimension FDimension;
         internal TCubeHierarchy FCubeHierarchy;

@@ -17,7 +17,7 @@ namespace SydeMex.WinForms
     /// An attribute of the members of a hierarchy: another field of the hierarchy's table shown with
     /// the member (as a column or in the tooltip).
     /// </summary>
-    public class TInfoAttribute
+    public partial class TInfoAttribute
     {
         internal string FDisplayName;
         internal string FUniqueName;
@@ -81,6 +81,21 @@ namespace SydeMex.WinForms
 #if !CYRITIA_WEB
         /// <summary>Where the attribute is shown (the grid's menus set it).</summary>
         public AttributeDispalyMode DisplayMode { get; set; }
+#else
+        /// <summary>Where the attribute is shown (the grid's menus set it): as a column or in the tooltip.</summary>
+        public AttributeDispalyMode DisplayMode
+        {
+            get
+            {
+                return FIsDisplayModeAsColumn ? AttributeDispalyMode.AsColumn :
+                    FIsDisplayModeAsTooltip ? AttributeDispalyMode.AsTooltip : AttributeDispalyMode.None;
+            }
+            set
+            {
+                FIsDisplayModeAsColumn = value == AttributeDispalyMode.AsColumn;
+                FIsDisplayModeAsTooltip = value == AttributeDispalyMode.AsTooltip;
+            }
+        }
 #endif
 
         public override string ToString()

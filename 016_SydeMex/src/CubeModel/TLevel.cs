@@ -17,7 +17,7 @@ namespace SydeMex.WinForms
     /// A level of a control's hierarchy: the control's members of a cube level, whether the level is
     /// shown, and its text or date filter.
     /// </summary>
-    public class TLevel : IDescriptionable
+    public partial class TLevel : IDescriptionable
     {
         internal THierarchy FHierarchy;
         internal TCubeLevel FCubeLevel;

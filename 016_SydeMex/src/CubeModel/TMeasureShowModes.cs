@@ -16,7 +16,7 @@ namespace SydeMex.WinForms
     /// <summary>
     /// The show modes of a measure; the first is the plain value and is visible by default.
     /// </summary>
-    public class TMeasureShowModes : List<TMeasureShowMode>
+    public partial class TMeasureShowModes : List<TMeasureShowMode>
     {
         internal TMeasure FMeasure;
 

@@ -17,7 +17,7 @@ namespace SydeMex.WinForms
     /// The measures of a control. Level is the level of measures, one member per measure, which
     /// the control's cells use to place measures on an axis.
     /// </summary>
-    public class TMeasures : List<TMeasure>, IStreamedObject
+    public partial class TMeasures : List<TMeasure>, IStreamedObject
     {
         internal TCustomOLAPControl FGrid;
         internal TLevel FLevel;

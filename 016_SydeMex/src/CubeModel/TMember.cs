@@ -18,7 +18,7 @@ namespace SydeMex.WinForms
     /// group or calculated member the control made), with its visibility (filter) and its
     /// children.
     /// </summary>
-    public class TMember : IDescriptionable
+    public partial class TMember : IDescriptionable
     {
         internal TLevel FLevel;
         internal TCubeMember FCubeMember;

@@ -455,6 +455,17 @@ namespace SydeMex.Common
             return ms.ToArray();
         }
 
+#if CYRITIA_WEB
+        /// <summary>Reads the stream to its end into the buffer (large enough for it); returns the bytes read.</summary>
+        internal static int ReadAllBytesFromStream(Stream stream, byte[] buffer)
+        {
+            int total = 0, read;
+            while (total < buffer.Length && (read = stream.Read(buffer, total, buffer.Length - total)) > 0)
+                total += read;
+            return total;
+        }
+#endif
+
         #endregion
 
         #region Streamed objects

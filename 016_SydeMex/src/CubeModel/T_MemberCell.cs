@@ -14,7 +14,7 @@ namespace SydeMex.WinForms
 #endif
 {
     /// <summary>The cell of a node of a cellset axis: a member, a total, a measure or a show mode.</summary>
-    internal class T_MemberCell : IMemberCell
+    internal partial class T_MemberCell : IMemberCell
     {
         internal readonly TCellSet FCellSet;
         internal readonly TCellsetMember FNode;

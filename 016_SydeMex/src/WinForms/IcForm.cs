@@ -3,7 +3,12 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
+#if CYRITIA_WEB
+using SydeMex.CyriTia.Common;
+namespace SydeMex.CyriTia.Web.Design
+#else
 namespace SydeMex.WinForms
+#endif
 {
     public class IcForm : Form
     {

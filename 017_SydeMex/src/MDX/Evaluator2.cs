@@ -8,6 +8,7 @@ using SydeMex.CyriTia.Web;
 using SydeMex.CyriTia.Common;
 #else
 using SydeMex.WinForms;
+using TMemberType = SydeMex.Common.TMemberType;
 #endif
 namespace MDX
 {
@@ -845,7 +846,7 @@ namespace MDX
             TLevel level = ToLevel(pars[0]);
 
             if(level != null)
-                return level.Members.Where(item => item.MemberType == SydeMex.Common.TMemberType.mtCommon).ToList();
+                return level.Members.Where(item => item.MemberType == TMemberType.mtCommon).ToList();
 
             THierarchy hier = ToHierarchy(pars[0]);
 
@@ -854,7 +855,7 @@ namespace MDX
                 if(hier.Levels == null)
                     hier.InitHierarchy(-1);
 
-                return hier.Levels.SelectMany(item => item.Members).Where(item => item.MemberType == SydeMex.Common.TMemberType.mtCommon).ToList();
+                return hier.Levels.SelectMany(item => item.Members).Where(item => item.MemberType == TMemberType.mtCommon).ToList();
             }
 
             return null;

@@ -44,6 +44,18 @@ namespace SydeMex.CyriTia.Common
             return ResourceManager.GetString(name, culture);
         }
 
+        /// <summary>The string stored under the name, its {0}, {1}... filled with the arguments.</summary>
+        internal static string GetResStr(string name, params object[] args)
+        {
+            return string.Format(GetResStr(name) ?? name, args);
+        }
+
+        /// <summary>The unique name of a top object (a dimension) of that display name.</summary>
+        internal static string MakeUniqueName(string displayName)
+        {
+            return MakeUniqueName(displayName, null);
+        }
+
         /// <summary>The string stored under the name in the given string table.</summary>
         internal static string GetResStr(ResourceManager file, string name)
         {

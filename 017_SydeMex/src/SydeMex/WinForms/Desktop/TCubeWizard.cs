@@ -3,9 +3,14 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using SydeMex.Common;
 
+#if CYRITIA_WEB
+using SydeMex.CyriTia.Common;
+namespace SydeMex.CyriTia.Web.Design
+#else
+using SydeMex.Common;
 namespace SydeMex.WinForms.Desktop
+#endif
 {
 	/// <summary>
 	/// Modal dialog that asks the user for the fact table and then offers to auto-fill an empty

@@ -1,8 +1,13 @@
 using System;
 using System.Collections.Generic;
-using SydeMex.Common;
 
+#if CYRITIA_WEB
+using SydeMex.CyriTia.Common;
+namespace SydeMex.CyriTia.Web.Design
+#else
+using SydeMex.Common;
 namespace SydeMex.WinForms.Desktop
+#endif
 {
     /// <summary>
     /// The kinds of time (BI) members the cube editor offers for a date field, with their captions

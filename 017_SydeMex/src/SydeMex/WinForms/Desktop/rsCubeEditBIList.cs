@@ -1,9 +1,14 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using SydeMex.Common;
 
+#if CYRITIA_WEB
+using SydeMex.CyriTia.Common;
+namespace SydeMex.CyriTia.Web.Design
+#else
+using SydeMex.Common;
 namespace SydeMex.WinForms.Desktop
+#endif
 {
     /// <summary>
     /// The cube editor's list of the time (BI) members of a date field: a check a kind of member

@@ -1,6 +1,11 @@
 using System;
 
+#if CYRITIA_WEB
+using SydeMex.CyriTia.Common;
+namespace SydeMex.CyriTia.Web.Design
+#else
 namespace SydeMex.WinForms.Desktop.Controls
+#endif
 {
     /// <summary>
     /// The cube wizard without the editor's window (the "preview"): the steps of TCubeWizard (the
