@@ -36,7 +36,7 @@ namespace SydeMex.CyriTia.Web
         AspNetHostingPermission(SecurityAction.InheritanceDemand, Level = AspNetHostingPermissionLevel.Minimal), 
         AspNetHostingPermission(SecurityAction.LinkDemand, Level = AspNetHostingPermissionLevel.Minimal)
     ]
-    public class TOLAPCube : TCyriTia, IArrayDrilltrough
+    public partial class TOLAPCube : TCyriTia, IArrayDrilltrough
     {
         private struct GridStreamPair
         {

@@ -338,7 +338,7 @@ namespace SydeMex.CyriTia.Web.Design
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void miMeasure_Click(object sender, EventArgs e)
 		{
-			TCubeMeasure it = _CubeEditor.Manager.NewCalculatedMeas(_CubeEditor, new TManagerArgs(this));
+			_CubeEditor.Manager.NewCalculatedMeas(_CubeEditor, new TManagerArgs(this));
 			// Adding the first calculated measure makes this table the fact table.
 			if (_CubeEditor.CubeTables.FactTable == null)
 			{

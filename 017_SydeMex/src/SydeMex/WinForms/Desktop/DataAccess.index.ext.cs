@@ -1,7 +1,11 @@
 using System;
 using System.IO;
 using System.Collections.Generic;
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Web
+#else
 namespace SydeMex.WinForms.Desktop
+#endif
 {
     // ReSharper disable once ClassNeverInstantiated.Global
     internal class TBinaryTree : ITIndexTree

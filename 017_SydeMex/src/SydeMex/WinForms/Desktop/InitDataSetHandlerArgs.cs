@@ -4,9 +4,13 @@ using System.Data;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
+#if CYRITIA_WEB
+using SydeMex.CyriTia.Common;
+namespace SydeMex.CyriTia.Web
+#else
 using SydeMex.Common;
-
 namespace SydeMex.WinForms.Desktop
+#endif
 {
     /// <summary>
     /// Defines the arguments to be passed to <see cref="RadarDataSetControl.InitDataSet"/>.

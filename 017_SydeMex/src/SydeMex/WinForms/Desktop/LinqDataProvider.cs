@@ -4,7 +4,11 @@ using System.Linq;
 using System.Data.Linq;
 using System.Data.Linq.Mapping;
 
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Web
+#else
 namespace SydeMex.WinForms.Desktop
+#endif
 {
 	/// <summary>
 	/// Wraps one link between two tables from one of four source kinds. Every member picks its

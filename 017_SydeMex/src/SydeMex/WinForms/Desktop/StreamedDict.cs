@@ -1,7 +1,11 @@
 using System;
 using System.IO;
 using System.Collections.Generic;
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Web
+#else
 namespace SydeMex.WinForms.Desktop
+#endif
 {
 	/// <summary>
 	/// Name-to-id map persisted as a marker, count, then key/value pairs.

@@ -9,14 +9,6 @@ namespace SydeMex.WinForms.Desktop
     enum TAnchorSide { asToLeft, asRight }
 
     #region TYPES
-    /// <summary>
-    /// Says whether the database was supplied by the user or is to be built from stored properties.
-    /// </summary>
-    internal enum DbCreationMode
-    {
-        UserCreated,
-        TryGetFromProperties,
-    };
     #endregion
 
     #region TYPES
@@ -72,30 +64,10 @@ namespace SydeMex.WinForms.Desktop
     /// The writer and reader must handle fields in the same order, or a saved stream will not read
     /// back correctly.
     /// </summary>
-    internal interface IStreamedDict
-    {
-        void SaveToStream(BinaryWriter writer);
-        void ReadFrom(BinaryReader reader);
-
-    }
     #endregion interfaces
 
     internal enum ActingType {atAdd, atEdit }
 
-    internal interface ITIndexTree
-    {
-        bool Active { set; get; }
-        void Reset();
-        void Flush();
-        /// <summary>
-        /// Each key maps to one unsigned 32-bit value.
-        /// </summary>
-        void Insert(string Key, uint Value);
-        bool LocateKey(string Key, out TBookmark loc);
-        bool LocateKey1(string Key, out TBookmark loc);
-        void Read();
-    }
-    public delegate void InitDataSetHandler(object sender, InitDataSetHandlerArgs e);
 
     internal delegate void TEventAfterManagering(object sender, TEventAfterManageringArgs e);
 

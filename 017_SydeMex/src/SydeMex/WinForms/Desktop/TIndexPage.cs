@@ -5,7 +5,11 @@ using System.Diagnostics;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Web {
+#else
 namespace SydeMex.WinForms.Desktop {
+#endif
 /// <summary>Represents the page of a B-Tree</summary>
 class TIndexPage
 {

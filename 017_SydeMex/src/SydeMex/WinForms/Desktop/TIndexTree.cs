@@ -2,7 +2,11 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 
+#if CYRITIA_WEB
+namespace SydeMex.CyriTia.Web
+#else
 namespace SydeMex.WinForms.Desktop
+#endif
 {
 	internal class TIndexTree: ITIndexTree
 	{

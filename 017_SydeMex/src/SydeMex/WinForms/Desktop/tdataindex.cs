@@ -5,9 +5,13 @@ using System.Data;
 using System.Drawing.Design;
 using System.IO;
 using System.Runtime.CompilerServices;
+#if CYRITIA_WEB
+using SydeMex.CyriTia.Common;
+namespace SydeMex.CyriTia.Web
+#else
 using SydeMex.Common;
-
 namespace SydeMex.WinForms.Desktop
+#endif
 {
 	/// <summary>
 	/// Index over one table's key columns; the tree lives in a temporary file next to the table's
