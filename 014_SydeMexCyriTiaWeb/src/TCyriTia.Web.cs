@@ -109,6 +109,14 @@ namespace SydeMex.CyriTia.Web
             get { return SessionState.WorkingDirectoryName; }
         }
 
+        /// <summary>
+        /// Makes sure the cube's dimensions and measures are there (for the grid's design-time tree):
+        /// a cube that reads them from a server fetches them here; a cube defined on the page has them.
+        /// </summary>
+        internal virtual void RetrieveMetadata()
+        {
+        }
+
         /// <summary>Reads the levels of a cube hierarchy for the grid (cubes that fetch them late).</summary>
         protected internal virtual void RetrieveLevels(TCubeHierarchy AHierarchy, TCustomOLAPGrid grid)
         {

@@ -546,7 +546,18 @@ namespace SydeMex.WinForms
                 if (n == null) return new TCellSetEmptyCell(this, AColumn, ARow);
                 return new T_MemberCell(this, n);
             }
+#if CYRITIA_WEB
+            try
+            {
+                return new TCellSetDataCell(this, AColumn, ARow);
+            }
+            catch (Exception e)
+            {
+                return new T_ErrorCell(this, AColumn, ARow, e.Message);
+            }
+#else
             return new TCellSetDataCell(this, AColumn, ARow);
+#endif
         }
 
         /// <summary>The member cell of the member with the display name (the first found, rows first).</summary>

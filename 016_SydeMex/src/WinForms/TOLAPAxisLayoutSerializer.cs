@@ -6,9 +6,14 @@ using System.Linq;
 using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
+#if CYRITIA_WEB
+using SydeMex.CyriTia.Common;
+using TCustomOLAPControl = SydeMex.CyriTia.Web.TCustomOLAPGrid;
+namespace SydeMex.CyriTia.Web
+#else
 using SydeMex.Common;
-
 namespace SydeMex.WinForms
+#endif
 {
     /// <summary>
     /// The XML form of a control's layout: the hierarchies on each axis, the measures shown, the

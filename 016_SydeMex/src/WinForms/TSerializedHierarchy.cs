@@ -3,9 +3,14 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Xml.Serialization;
+#if CYRITIA_WEB
+using SydeMex.CyriTia.Common;
+using TCustomOLAPControl = SydeMex.CyriTia.Web.TCustomOLAPGrid;
+namespace SydeMex.CyriTia.Web
+#else
 using SydeMex.Common;
-
 namespace SydeMex.WinForms
+#endif
 {
     /// <summary>
     /// A hierarchy's filter as a saved layout keeps it: the members hidden and the level filters.

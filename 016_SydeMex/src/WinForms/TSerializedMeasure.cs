@@ -1,9 +1,14 @@
 using System;
 using System.ComponentModel;
 using System.Xml.Serialization;
+#if CYRITIA_WEB
+using SydeMex.CyriTia.Common;
+using TCustomOLAPControl = SydeMex.CyriTia.Web.TCustomOLAPGrid;
+namespace SydeMex.CyriTia.Web
+#else
 using SydeMex.Common;
-
 namespace SydeMex.WinForms
+#endif
 {
     /// <summary>A measure's filter as a saved layout keeps it.</summary>
     public class TSerializedMeasure
