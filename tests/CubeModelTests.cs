@@ -1,0 +1,224 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using SydeMex.Common;
+using SydeMex.WinForms;
+using SydeMex.WinForms.Desktop;
+using SydeMex.WinForms.Grid;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The desktop cube (TOLAPCube) over an in-memory table with a Region and a Goods dimension
+    /// (Goods drills from Category to Product) and an Amount measure, shown in the grid as the
+    /// helpdesk statistics program shows its cubes.
+    /// </summary>
+    public class CubeModelTests : IDisposable
+    {
+        readonly TOLAPCube cube = new TOLAPCube();
+        readonly TOLAPGrid grid = new TOLAPGrid();
+
+        public CubeModelTests()
+        {
+            DataTable t = new DataTable("Sales");
+            t.Columns.Add("Region", typeof(string));
+            t.Columns.Add("Category", typeof(string));
+            t.Columns.Add("Product", typeof(string));
+            t.Columns.Add("Amount", typeof(double));
+            t.Rows.Add("North", "Fruit", "Apple", 10.0);
+            t.Rows.Add("North", "Fruit", "Apple", 2.0);
+            t.Rows.Add("North", "Fruit", "Pear", 5.0);
+            t.Rows.Add("South", "Fruit", "Apple", 7.0);
+            t.Rows.Add("South", "Veg", "Leek", 3.0);
+            cube.DataSource = t;
+            cube.AddMeasure(t, "Amount", "Amount").AggregateFunction = TFunction.stSum;
+            cube.AddCalculatedMeasure(t, typeof(double), "Amount in cents").AggregateFunction = TFunction.stSum;
+            cube.OnCalculateField += (sender, e) => e.Row["Amount in cents"] = Convert.ToDouble(e.Row["Amount"]) * 100;
+            cube.AddHierarchy("Region", t, "Region", "", "Region");
+            TCubeHierarchy product = cube.AddHierarchy("Goods", t, "Product", "", "Product");
+            TCubeHierarchy category = cube.AddHierarchy("Goods", t, "Category", "", "Category");
+            cube.MakeUpCompositeHierarchy("Goods", "Category by Product", new[] { category, product });
+            cube.Active = true;
+            grid.Cube = cube;
+        }
+
+        public void Dispose()
+        {
+            grid.Dispose();
+            cube.Dispose();
+        }
+
+        TMeasure Amount { get { return grid.Measures.FindByDisplayName("Amount"); } }
+
+        /// <summary>Regions on the rows, goods on the columns, the amount shown.</summary>
+        void PivotRegionsByGoods()
+        {
+            grid.BeginUpdate();
+            grid.Pivoting(grid.Dimensions.FindHierarchyByDisplayName("Region"), TLayoutArea.laRow, 0);
+            grid.Pivoting(grid.Dimensions.FindHierarchyByDisplayName("Category by Product"), TLayoutArea.laColumn, 0);
+            Amount.Visible = true;
+            grid.EndUpdate();
+        }
+
+        /// <summary>The caption of the innermost member (not a measure or show mode) of a data cell's row or column.</summary>
+        static string Caption(IMemberCell m)
+        {
+            while (m != null && (m.Member == null ? !m.IsTotal : m.Member.MemberType == TMemberType.mtMeasure))
+                m = m.Parent;
+            return m == null ? null : m.Value;
+        }
+
+        /// <summary>The data cells by their row and column captions (and the show mode's caption when there is one).</summary>
+        Dictionary<string, object> Cells()
+        {
+            TCellSet cs = grid.CellSet;
+            Dictionary<string, object> result = new Dictionary<string, object>();
+            for (int r = cs.FixedRows; r < cs.RowCount; r++)
+                for (int c = cs.FixedColumns; c < cs.ColumnCount; c++)
+                {
+                    IDataCell d = (IDataCell)cs[c, r];
+                    string key = Caption(d.RowMember) + "/" + Caption(d.ColumnMember);
+                    if (d.Address.MeasureMode != null && d.Address.MeasureMode.Mode != TMeasureShowModeType.smNormal)
+                        key += "/" + d.Address.MeasureMode.Caption;
+                    result[key] = d.Data;
+                }
+            return result;
+        }
+
+        static double? D(object v)
+        {
+            return v == null ? (double?)null : Math.Round(Convert.ToDouble(v), 6);
+        }
+
+        [Fact]
+        public void ASummedMeasureOnRowsAndColumns_GivesItsCellsAndTotals()
+        {
+            PivotRegionsByGoods();
+
+            Dictionary<string, object> cells = Cells();
+            Assert.Equal(9, cells.Count);
+            Assert.Equal(17.0, D(cells["North/Fruit"]));
+            Assert.Null(cells["North/Veg"]);
+            Assert.Equal(7.0, D(cells["South/Fruit"]));
+            Assert.Equal(3.0, D(cells["South/Veg"]));
+            Assert.Equal(17.0, D(cells["North/Grand Total"]));
+            Assert.Equal(10.0, D(cells["South/Grand Total"]));
+            Assert.Equal(24.0, D(cells["Grand Total/Fruit"]));
+            Assert.Equal(3.0, D(cells["Grand Total/Veg"]));
+            Assert.Equal(27.0, D(cells["Grand Total/Grand Total"]));
+        }
+
+        [Fact]
+        public void DrillingAMemberDown_ShowsItsChildren_AndDrillingUpHidesThem()
+        {
+            PivotRegionsByGoods();
+
+            grid.CellSet.FindMember("Fruit").DrillAction(TPossibleDrillActions.esNextLevel);
+            Dictionary<string, object> cells = Cells();
+            Assert.Equal(12.0, D(cells["North/Apple"]));
+            Assert.Equal(5.0, D(cells["North/Pear"]));
+            Assert.Equal(7.0, D(cells["South/Apple"]));
+            Assert.Null(cells["South/Pear"]);
+            Assert.Equal(27.0, D(cells["Grand Total/Grand Total"]));
+
+            grid.CellSet.FindMember("Fruit").DrillAction(TPossibleDrillActions.esCollapsed);
+            Assert.False(Cells().ContainsKey("North/Apple"));
+            Assert.Equal(17.0, D(Cells()["North/Fruit"]));
+        }
+
+        [Theory]
+        [InlineData(TFunction.stCount, 3.0, 5.0)]
+        [InlineData(TFunction.stAverage, 5.666667, 5.4)]
+        [InlineData(TFunction.stMin, 2.0, 2.0)]
+        [InlineData(TFunction.stMax, 10.0, 10.0)]
+        [InlineData(TFunction.stMedian, 5.0, 5.0)]
+        [InlineData(TFunction.stVariance, 16.333333, 10.3)]
+        [InlineData(TFunction.stStdDevB, 3.299832, 2.87054)]
+        public void TheMeasuresFunction_AggregatesTheFactRowsOfACellAndOfTheGrandTotal(TFunction function, double northFruit, double grandTotal)
+        {
+            PivotRegionsByGoods();
+            Amount.AggregateFunction = function;
+
+            Dictionary<string, object> cells = Cells();
+            Assert.Equal(northFruit, D(cells["North/Fruit"]));
+            Assert.Equal(grandTotal, D(cells["Grand Total/Grand Total"]));
+        }
+
+        [Theory]
+        [InlineData(TMeasureShowModeType.smPercentRowTotal, 0.7)]
+        [InlineData(TMeasureShowModeType.smPercentColTotal, 0.291667)]
+        [InlineData(TMeasureShowModeType.smPercentGrandTotal, 0.259259)]
+        [InlineData(TMeasureShowModeType.smRowRank, 1.0)]
+        [InlineData(TMeasureShowModeType.smColumnRank, 2.0)]
+        public void AShowMode_ShowsTheValueBesideItsShareOrRank(TMeasureShowModeType mode, double southFruit)
+        {
+            PivotRegionsByGoods();
+            TMeasureShowMode shown = Amount.ShowModes.Find(mode);
+            grid.BeginUpdate();
+            shown.Visible = true;
+            grid.EndUpdate();
+
+            Dictionary<string, object> cells = Cells();
+            Assert.Equal(7.0, D(cells["South/Fruit"]));
+            Assert.Equal(southFruit, D(cells["South/Fruit/" + shown.Caption]));
+        }
+
+        [Fact]
+        public void ACalculatedMeasure_SumsTheValuesTheCubesEventGivesEachFactRow()
+        {
+            PivotRegionsByGoods();
+            grid.BeginUpdate();
+            Amount.Visible = false;
+            grid.Measures.FindByDisplayName("Amount in cents").Visible = true;
+            grid.EndUpdate();
+
+            Dictionary<string, object> cells = Cells();
+            Assert.Equal(1700.0, D(cells["North/Fruit"]));
+            Assert.Equal(2700.0, D(cells["Grand Total/Grand Total"]));
+        }
+
+        [Fact]
+        public void ACalculatedMember_TakesItsValuesFromTheControlsEvent()
+        {
+            PivotRegionsByGoods();
+            THierarchy region = grid.Dimensions.FindHierarchyByDisplayName("Region");
+            grid.OnCalcMember += (sender, e) =>
+            {
+                object north = e.Evaluator.SiblingValue(region.FindMemberByName("North"));
+                object south = e.Evaluator.SiblingValue(region.FindMemberByName("South"));
+                e.ReturnData = (north == null ? 0 : Convert.ToDouble(north)) - (south == null ? 0 : Convert.ToDouble(south));
+            };
+            grid.BeginUpdate();
+            region.CreateCalculatedMember("North less South", "", region.Levels[0], null, TCustomMemberPosition.cmpLast);
+            grid.EndUpdate();
+
+            Dictionary<string, object> cells = Cells();
+            Assert.Equal(10.0, D(cells["North less South/Fruit"]));
+            Assert.Equal(-3.0, D(cells["North less South/Veg"]));
+            Assert.Equal(7.0, D(cells["North less South/Grand Total"]));
+            Assert.Equal(27.0, D(cells["Grand Total/Grand Total"]));
+        }
+
+        [Fact]
+        public void HidingAMember_TakesItOutOfTheRowsAndTotals_UnlessTheHierarchyTakesNoFiltersIntoCalculations()
+        {
+            PivotRegionsByGoods();
+            THierarchy region = grid.Dimensions.FindHierarchyByDisplayName("Region");
+            grid.BeginUpdate();
+            region.FindMemberByName("South").Visible = false;
+            grid.EndUpdate();
+
+            Assert.Null(grid.CellSet.FindMember("South"));
+            Assert.False(Cells().Keys.Any(k => k.StartsWith("South/")));
+            Assert.Equal(17.0, D(Cells()["North/Fruit"]));
+            Assert.Equal(17.0, D(Cells()["Grand Total/Grand Total"]));
+            Assert.Equal(17.0, D(Cells()["Grand Total/Fruit"]));
+
+            region.TakeFiltersIntoCalculations = false;
+            Assert.Equal(27.0, D(Cells()["Grand Total/Grand Total"]));
+            Assert.Equal(24.0, D(Cells()["Grand Total/Fruit"]));
+        }
+    }
+}
