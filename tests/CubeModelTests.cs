@@ -12,8 +12,8 @@ namespace Tests
 {
     /// <summary>
     /// The desktop cube (TOLAPCube) over an in-memory table with a Region and a Goods dimension
-    /// (Goods drills from Category to Product) and an Amount measure, shown in the grid as the
-    /// helpdesk statistics program shows its cubes.
+    /// (Goods drills from Category to Product), a Date dimension (the month of a day) and an
+    /// Amount measure, shown in the grid as the helpdesk statistics program shows its cubes.
     /// </summary>
     public class CubeModelTests : IDisposable
     {
@@ -27,11 +27,12 @@ namespace Tests
             t.Columns.Add("Category", typeof(string));
             t.Columns.Add("Product", typeof(string));
             t.Columns.Add("Amount", typeof(double));
-            t.Rows.Add("North", "Fruit", "Apple", 10.0);
-            t.Rows.Add("North", "Fruit", "Apple", 2.0);
-            t.Rows.Add("North", "Fruit", "Pear", 5.0);
-            t.Rows.Add("South", "Fruit", "Apple", 7.0);
-            t.Rows.Add("South", "Veg", "Leek", 3.0);
+            t.Columns.Add("Day", typeof(DateTime));
+            t.Rows.Add("North", "Fruit", "Apple", 10.0, new DateTime(2020, 1, 5));
+            t.Rows.Add("North", "Fruit", "Apple", 2.0, new DateTime(2020, 2, 5));
+            t.Rows.Add("North", "Fruit", "Pear", 5.0, new DateTime(2021, 1, 5));
+            t.Rows.Add("South", "Fruit", "Apple", 7.0, new DateTime(2021, 3, 5));
+            t.Rows.Add("South", "Veg", "Leek", 3.0, new DateTime(2021, 4, 5));
             cube.DataSource = t;
             cube.AddMeasure(t, "Amount", "Amount").AggregateFunction = TFunction.stSum;
             cube.AddCalculatedMeasure(t, typeof(double), "Amount in cents").AggregateFunction = TFunction.stSum;
@@ -40,6 +41,7 @@ namespace Tests
             TCubeHierarchy product = cube.AddHierarchy("Goods", t, "Product", "", "Product");
             TCubeHierarchy category = cube.AddHierarchy("Goods", t, "Category", "", "Category");
             cube.MakeUpCompositeHierarchy("Goods", "Category by Product", new[] { category, product });
+            cube.AddBIHierarchy("Date", t, "Month", "Day", TBIMembersType.ltTimeMonthLong);
             cube.Active = true;
             grid.Cube = cube;
         }
@@ -126,6 +128,25 @@ namespace Tests
             grid.CellSet.FindMember("Fruit").DrillAction(TPossibleDrillActions.esCollapsed);
             Assert.False(Cells().ContainsKey("North/Apple"));
             Assert.Equal(17.0, D(Cells()["North/Fruit"]));
+        }
+
+        [Fact]
+        public void ADateHierarchy_GroupsTheFactRowsByTheMonthOfTheirDay_InCalendarOrder()
+        {
+            grid.BeginUpdate();
+            grid.PivotingLast(grid.Dimensions.FindHierarchyByDisplayName("Region"), TLayoutArea.laRow);
+            grid.PivotingLast(grid.Dimensions.FindHierarchyByDisplayName("Month"), TLayoutArea.laColumn);
+            Amount.Visible = true;
+            grid.EndUpdate();
+
+            TCellSet cs = grid.CellSet;
+            Assert.Equal(new[] { "January", "February", "March", "April", "Grand Total" },
+                Enumerable.Range(cs.FixedColumns, cs.ColumnCount - cs.FixedColumns).Select(c => cs[c, 0].Value));
+            Dictionary<string, object> cells = Cells();
+            Assert.Equal(15.0, D(cells["North/January"]));
+            Assert.Equal(2.0, D(cells["North/February"]));
+            Assert.Equal(7.0, D(cells["South/March"]));
+            Assert.Equal(3.0, D(cells["Grand Total/April"]));
         }
 
         [Theory]

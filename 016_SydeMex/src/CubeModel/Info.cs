@@ -105,7 +105,8 @@ namespace SydeMex.WinForms
         }
 
         /// <summary>
-        /// Splits "[Table].[Field]" or "Table.Field" into its two names; false if there is no table part.
+        /// Splits "[Table].[Field]" or "Table.Field" into its two names; false if there is no table
+        /// part, the field name then being the whole name (a field of the caller's own table).
         /// </summary>
         internal static bool SplitFieldName(string fullName, out string tableName, out string fieldName)
         {
@@ -117,16 +118,25 @@ namespace SydeMex.WinForms
             if (s.StartsWith(rsLeftBracket))
             {
                 p = s.IndexOf(rsRightBracket + rsMemberDelimiter, StringComparison.Ordinal);
-                if (p < 0) return false;
-                tableName = s.Substring(1, p - 1);
-                fieldName = s.Substring(p + 2);
+                if (p >= 0)
+                {
+                    tableName = s.Substring(1, p - 1);
+                    fieldName = s.Substring(p + 2);
+                }
             }
             else
             {
                 p = s.IndexOf(rsMemberDelimiter, StringComparison.Ordinal);
-                if (p < 0) return false;
-                tableName = s.Substring(0, p);
-                fieldName = s.Substring(p + 1);
+                if (p >= 0)
+                {
+                    tableName = s.Substring(0, p);
+                    fieldName = s.Substring(p + 1);
+                }
+            }
+            if (p < 0)
+            {
+                tableName = "";
+                fieldName = s;
             }
             if (fieldName.StartsWith(rsLeftBracket) && fieldName.EndsWith(rsRightBracket))
                 fieldName = fieldName.Substring(1, fieldName.Length - 2);
