@@ -75,7 +75,12 @@ namespace Tests
         /// <summary>The data cells by their row and column captions (and the show mode's caption when there is one).</summary>
         Dictionary<string, object> Cells()
         {
-            TCellSet cs = grid.CellSet;
+            return Cells(grid);
+        }
+
+        static Dictionary<string, object> Cells(TOLAPGrid of)
+        {
+            TCellSet cs = of.CellSet;
             Dictionary<string, object> result = new Dictionary<string, object>();
             for (int r = cs.FixedRows; r < cs.RowCount; r++)
                 for (int c = cs.FixedColumns; c < cs.ColumnCount; c++)
@@ -128,6 +133,26 @@ namespace Tests
             grid.CellSet.FindMember("Fruit").DrillAction(TPossibleDrillActions.esCollapsed);
             Assert.False(Cells().ContainsKey("North/Apple"));
             Assert.Equal(17.0, D(Cells()["North/Fruit"]));
+        }
+
+        [Fact]
+        public void ALayoutSavedToAFile_ShowsTheSameCellsInAnotherGrid()
+        {
+            PivotRegionsByGoods();
+            grid.CellSet.FindMember("Fruit").DrillAction(TPossibleDrillActions.esNextLevel);
+            string file = System.IO.Path.GetTempFileName();
+            using (TOLAPGrid other = new TOLAPGrid())
+            {
+                grid.Serializer.WriteXML(file, TWriteProperty.wpAxisLayout);
+                other.Cube = cube;
+                other.Serializer.ReadXML(file);
+                System.IO.File.Delete(file);
+
+                Assert.Equal(grid.CellSet.RowCount, other.CellSet.RowCount);
+                Assert.Equal(grid.CellSet.ColumnCount, other.CellSet.ColumnCount);
+                Assert.Equal(Cells(grid), Cells(other));
+                Assert.Equal(12.0, D(Cells(other)["North/Apple"]));
+            }
         }
 
         [Fact]

@@ -45,10 +45,10 @@ namespace SydeMex.WinForms
         public string[] VisibleLevels { get; set; }
 
         [DefaultValue(TLayoutArea.laColumn)]
-        public TLayoutArea MeasureLayout { get; set; }
+        public TLayoutArea MeasureLayout { get; set; } = TLayoutArea.laColumn;
 
         [DefaultValue(TMeasurePosition.mpLast)]
-        public TMeasurePosition MeasurePosition { get; set; }
+        public TMeasurePosition MeasurePosition { get; set; } = TMeasurePosition.mpLast;
 
         public TSerializedHierarchy[] Filters { get; set; }
 
@@ -146,11 +146,15 @@ namespace SydeMex.WinForms
                         {
                             string[] parts = s.Split('|');
                             TPossibleDrillActions action = (TPossibleDrillActions)int.Parse(parts[0]);
+                            // "action|name" is a drill of a whole hierarchy or of one member.
                             if (parts.Length == 2)
                             {
                                 THierarchy h = grid.Dimensions.FindHierarchy(parts[1]);
-                                if (h != null) grid.CellSet.FDrillActions.Add(new DrillAction(action, h));
-                                continue;
+                                if (h != null)
+                                {
+                                    grid.CellSet.FDrillActions.Add(new DrillAction(action, h));
+                                    continue;
+                                }
                             }
                             List<TMember> members = new List<TMember>();
                             for (int i = 1; i < parts.Length && members != null; i++)
