@@ -57,11 +57,16 @@ namespace Tests
         /// <summary>Regions on the rows, goods on the columns, the amount shown.</summary>
         void PivotRegionsByGoods()
         {
-            grid.BeginUpdate();
-            grid.Pivoting(grid.Dimensions.FindHierarchyByDisplayName("Region"), TLayoutArea.laRow, 0);
-            grid.Pivoting(grid.Dimensions.FindHierarchyByDisplayName("Category by Product"), TLayoutArea.laColumn, 0);
-            Amount.Visible = true;
-            grid.EndUpdate();
+            PivotRegionsByGoods(grid);
+        }
+
+        static void PivotRegionsByGoods(TOLAPGrid of)
+        {
+            of.BeginUpdate();
+            of.Pivoting(of.Dimensions.FindHierarchyByDisplayName("Region"), TLayoutArea.laRow, 0);
+            of.Pivoting(of.Dimensions.FindHierarchyByDisplayName("Category by Product"), TLayoutArea.laColumn, 0);
+            of.Measures.FindByDisplayName("Amount").Visible = true;
+            of.EndUpdate();
         }
 
         /// <summary>The caption of the innermost member (not a measure or show mode) of a data cell's row or column.</summary>
@@ -209,6 +214,27 @@ namespace Tests
             Dictionary<string, object> cells = Cells();
             Assert.Equal(7.0, D(cells["South/Fruit"]));
             Assert.Equal(southFruit, D(cells["South/Fruit/" + shown.Caption]));
+        }
+
+        [Fact]
+        public void AShowModeTheProgramAddsAsTheMeasuresAreMade_TakesItsValuesFromTheControlsEvent()
+        {
+            using (TOLAPGrid other = new TOLAPGrid())
+            {
+                other.OnInitMeasures += (sender, e) => other.Measures.FindByDisplayName("Amount").ShowModes.Add("Twice");
+                other.OnShowMeasure += (sender, e) =>
+                {
+                    if (e.ShowMode.Caption == "Twice") e.ReturnData = Convert.ToDouble(e.OriginalData) * 2;
+                };
+                other.Cube = cube;
+                PivotRegionsByGoods(other);
+                other.BeginUpdate();
+                other.Measures.FindByDisplayName("Amount").ShowModes.Find("Twice").Visible = true;
+                other.EndUpdate();
+
+                Assert.Equal(34.0, D(Cells(other)["North/Fruit/Twice"]));
+                Assert.Equal(54.0, D(Cells(other)["Grand Total/Grand Total/Twice"]));
+            }
         }
 
         [Fact]

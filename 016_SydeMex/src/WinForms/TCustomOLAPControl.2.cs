@@ -234,6 +234,9 @@ namespace SydeMex.WinForms
             // cube measure is dropped.
             if(b)
               fMeasures.RemoveAll(new Predicate<TMeasure>(m => m.FCubeMeasure == null));
+            // The program adds its own show modes to the measures made (OnInitMeasures).
+            if(b)
+              EventInitMeasures();
         }
 
         private void UpdateHierarchy(TDimension d)
