@@ -147,7 +147,7 @@ namespace SydeMex.Common
 
         /// <summary>
         /// The size of DrawingText laid out in the width of ContentRectangle (wrapped when both
-        /// AllowWrappingText and AllowHyphernation allow it).
+        /// AllowWrappingText and AllowHyphernation allow it, and the item has a width).
         /// </summary>
         public override Size StringLimit
         {
@@ -158,7 +158,8 @@ namespace SydeMex.Common
                 if (string.IsNullOrEmpty(s) || f == null) return Size.Empty;
                 bool wrap = FAllowWrappingText && AllowHyphernation;
                 int width = ContentRectangle.Width;
-                if (!wrap) return StringOnce;
+                // Not placed yet (no width): the text takes its one-line size.
+                if (!wrap || width <= 0) return StringOnce;
                 if (s != FLimitText || f != FLimitFont || width != FLimitWidth)
                 {
                     using (StringFormat sf = GetFormat(false))

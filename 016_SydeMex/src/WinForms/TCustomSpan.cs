@@ -340,8 +340,9 @@ namespace SydeMex.WinForms
         }
 
         /// <summary>
-        /// Takes the pooled draw data again when the current one was dropped, so the span is
-        /// measured against the settings in force.
+        /// Takes the pooled draw data again when the current one was dropped, then lets the
+        /// control's draw-cell handlers change the span (its text, font, colours), so the span is
+        /// measured as it is drawn.
         /// </summary>
         internal void ReplaceChangedSource()
         {
@@ -351,6 +352,9 @@ namespace SydeMex.WinForms
                 SetDrawDataIntoHash();
                 CalcedSizesText = false;
             }
+            TInternalGridGeneral g = InternalGridGeneral;
+            if (g != null)
+                g.CheckChangeDrawPropertyEVENT(this);
         }
 
         #endregion
@@ -419,13 +423,12 @@ namespace SydeMex.WinForms
             GC.SuppressFinalize(this);
         }
 
+        /// <summary>
+        /// Leaves the span's list. The draw data stay: the grid's pool of data spans still hands
+        /// a span out again after the list that held it was disposed.
+        /// </summary>
         protected virtual void Close(bool disposing)
         {
-            if (disposing && FDrawData != null)
-            {
-                FDrawData.Dispose();
-                FDrawData = null;
-            }
             ParentList = null;
         }
 
