@@ -167,12 +167,12 @@ namespace SydeMex.WinForms
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal override void Assign(object o, bool OnlyColored)
 		{
-			// Only a TOLAPGridSettingsAnalysis source copies the fields below. Any other object
-			// goes straight to base.Assign. With OnlyColored, the behaviour fields are skipped,
-			// but colours, fill, lights, shadow and images are still copied.
-			if (o is TOLAPGridSettingsAnalysis)
+			// Only grid settings copy the fields below. Any other object goes straight to
+			// base.Assign. With OnlyColored, the behaviour fields are skipped, but colours, fill,
+			// lights, shadow and images are still copied.
+			if (o is TOLAPGridBaseSettings)
 			{
-				var gridSettings = o as TOLAPGridSettingsAnalysis;
+				var gridSettings = o as TOLAPGridBaseSettings;
 				if (!OnlyColored)
 				{
 					scrollFullGrid = gridSettings.scrollFullGrid;
