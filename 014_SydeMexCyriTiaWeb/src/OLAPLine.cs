@@ -1060,6 +1060,7 @@ namespace SydeMex.CyriTia.Web
             retVal = new TOLAPLine(this, cacheKey, AMeasure.UniqueName, Mode, HierID);
             fLines.Add(cacheKey, retVal);
             cache_line = retVal;
+            retVal.DoRetrieveData();
             return retVal;
         }
     }

@@ -322,7 +322,6 @@ namespace SydeMex.CyriTia.Web
 
                 writer.RenderEndTag();
                 writer.RenderEndTag();
-                writer.RenderEndTag();
             }
 
             // A trailing filler row is always written, even for an empty list, so the area table

@@ -1,0 +1,51 @@
+<%@ Page Language="C#" %>
+<%@ Import Namespace="SydeMex.CyriTia.Web" %>
+<%@ Import Namespace="SydeMex.CyriTia.Common" %>
+<%@ Register Assembly="SydeMex.CyriTia.Web" Namespace="SydeMex.CyriTia.Web" TagPrefix="cc" %>
+<script runat="server">
+    // On the first visit the cube reads its table; the grid links it when it loads.
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        if (!IsPostBack && !IsCallback)
+            OLAPCube1.Active = true;
+    }
+
+    // Then the regions go on the rows with their products nested (closed), and the amount is shown.
+    protected void Page_LoadComplete(object sender, EventArgs e)
+    {
+        if (IsPostBack || IsCallback) return;
+        OLAPGrid1.BeginUpdate();
+        OLAPGrid1.PivotingLast(OLAPGrid1.Dimensions.FindHierarchy("[Region]"), TLayoutArea.laRow);
+        OLAPGrid1.PivotingLast(OLAPGrid1.Dimensions.FindHierarchy("[Product]"), TLayoutArea.laRow);
+        OLAPGrid1.Measures.Find("[Measures].[Amount]").Visible = true;
+        OLAPGrid1.EndUpdate();
+        OLAPGrid1.ApplyChanges();
+    }
+</script>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>CyriTia OLAP grid</title></head>
+<body>
+  <form id="form1" runat="server">
+    <asp:ObjectDataSource ID="SalesSource" runat="server" TypeName="SalesData" SelectMethod="GetSales" />
+    <cc:TOLAPCube ID="OLAPCube1" runat="server" DataSourceID="SalesSource" FactTableName="DefaultView">
+      <Measures>
+        <cc:TCubeMeasure DisplayName="Amount" UniqueName="[Measures].[Amount]" DataTable="DefaultView" SourceField="Amount" />
+      </Measures>
+      <Dimensions>
+        <cc:TCubeDimension DisplayName="Region" UniqueName="[Region]">
+          <Hierarchies>
+            <cc:TCubeHierarchy DisplayName="Region" UniqueName="[Region]" DataTable="DefaultView" DisplayField="Region" />
+          </Hierarchies>
+        </cc:TCubeDimension>
+        <cc:TCubeDimension DisplayName="Product" UniqueName="[Product]">
+          <Hierarchies>
+            <cc:TCubeHierarchy DisplayName="Product" UniqueName="[Product]" DataTable="DefaultView" DisplayField="Product" />
+          </Hierarchies>
+        </cc:TCubeDimension>
+      </Dimensions>
+    </cc:TOLAPCube>
+    <cc:TOLAPGrid ID="OLAPGrid1" runat="server" CubeID="OLAPCube1" />
+  </form>
+</body>
+</html>
