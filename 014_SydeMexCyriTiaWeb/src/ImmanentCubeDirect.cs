@@ -77,16 +77,9 @@ namespace SydeMex.CyriTia.Web
       TOLAPCube c = (TOLAPCube)cube;
       c.fActive = Active;
 
-      // A working directory that the target cube's current data set already has wins over the one
-      // stored in the snapshot.
-      TWorkingDirectory wDir = null;
-      if (c.fDataSet != null)
-        wDir = c.fDataSet.fWorkingDirectory;
-      
+      // The snapshot's data set keeps its own working directory: its table files are there (the
+      // directory is removed when the data set's working directory object is finalized).
       c.fDataSet = DS;
-
-      if (wDir != null)
-        c.fDataSet.fWorkingDirectory = wDir;
       
       c.fDataSet.fCube = c; 
       foreach (TDataTable t in DS.Tables)

@@ -1,1 +1,207 @@
-// placeholder
+// The browser side of TOLAPGrid: it sends the grid's commands to the server through the page's
+// callback (provide_cell_data, which the grid registers) and puts the HTML the server answers
+// into the page. Commands are the ones the grid's server code reads (RaiseCallbackEvent):
+// "drill|p|h|l|c|<cell>", "valuesort|<column>", "HIERARCHY|...", "PIVOT|<name>|<area>|<position>",
+// "GMSR|<measure>", "modifycomment|...", "creategroup|...".
+
+var is_radar_page = false;
+var HasSeparatedControls = false;
+var esid = {};
+var CyriTiaCallbackBusy = false;
+
+// The commands of the drill buttons of the member cells (TOLAPGrid.RenderInternalGrid).
+var CyriTiaDrillCodes = { 2300: "p", 3300: "c", 4300: "l", 5300: "h" };
+
+function CyriTiaElement(id) { return document.getElementById(id); }
+
+// The grid (its outer element) and the part of it that holds the cells.
+function CyriTiaGridArea() {
+    var divs = document.getElementsByTagName("div");
+    for (var i = 0; i < divs.length; i++)
+        if (divs[i].id && divs[i].id.indexOf("PanelID") == 0 && /InternalGrid$/.test(divs[i].id)) return divs[i];
+    return null;
+}
+
+function CyriTiaPivotArea() {
+    var divs = document.getElementsByTagName("div");
+    for (var i = 0; i < divs.length; i++)
+        if (divs[i].id && divs[i].id.indexOf("PanelID") == 0 && /Pivot$/.test(divs[i].id)) return divs[i];
+    return null;
+}
+
+// A floating layer for the dialogs the server sends (hierarchy editor, filter settings).
+function CyriTiaDialog() {
+    var d = CyriTiaElement("CyriTiaDialogLayer");
+    if (!d) {
+        d = document.createElement("div");
+        d.id = "CyriTiaDialogLayer";
+        d.style.position = "absolute";
+        d.style.left = "60px";
+        d.style.top = "60px";
+        d.style.background = "#FFFFFF";
+        d.style.border = "1px solid #808080";
+        d.style.padding = "4px";
+        document.body.appendChild(d);
+    }
+    d.style.display = "";
+    return d;
+}
+
+function CyriTiaCloseDialog() {
+    var d = CyriTiaElement("CyriTiaDialogLayer");
+    if (d) { d.innerHTML = ""; d.style.display = "none"; }
+}
+
+// Shows the grid once the page is there (the grid starts hidden in IE).
+function showgrid() {
+    var tables = document.getElementsByTagName("table");
+    for (var i = 0; i < tables.length; i++)
+        if (tables[i].getAttribute("VISIBILITY") == "hidden") tables[i].style.visibility = "visible";
+}
+
+// Each grid's object, CyriTiaGrid_<ClientID> (the cube structure tree and the menus call it).
+function CyriTiaMakeProxies() {
+    var divs = document.getElementsByTagName("div");
+    for (var i = 0; i < divs.length; i++) {
+        var m = /^PanelID(.+)InternalGrid$/.exec(divs[i].id || "");
+        if (m && !window["CyriTiaGrid_" + m[1]]) window["CyriTiaGrid_" + m[1]] = CyriTiaGridProxy(m[1]);
+    }
+}
+
+if (window.addEventListener) {
+    window.addEventListener("load", showgrid, false);
+    window.addEventListener("load", CyriTiaMakeProxies, false);
+}
+
+// Sends a command of the grid to the server; do_callb gets the answer.
+function ExecRenderCallback(arg) {
+    if (CyriTiaCallbackBusy) return;
+    CyriTiaCallbackBusy = true;
+    document.body.style.cursor = "wait";
+    provide_cell_data(null, null, arg.replace(/\|/g, "<!$%>"));
+}
+
+// The drill buttons (2300..5300 with the cell's name), a click on a column of data (its cell
+// index and column: sorts by the column's values) and the filter buttons of the level captions
+// (300/1300 with the hierarchy's unique name).
+function OLAPGridCallback(code, arg) {
+    if (CyriTiaDrillCodes[code]) { ExecRenderCallback("drill|" + CyriTiaDrillCodes[code] + "|" + arg); return; }
+    if (code == 300 || code == 1300) { ExecRenderCallback("HIERARCHY|" + arg); return; }
+    ExecRenderCallback("valuesort|" + arg);
+}
+
+function CyriTiaCancelCallback() {
+    CyriTiaCallbackBusy = false;
+    document.body.style.cursor = "";
+}
+
+// The server's answer: the grid's cells (with the pivot areas after C_CELLTREE when the layout
+// changed), a dialog, or an error report.
+function do_callb(result, context) {
+    CyriTiaCancelCallback();
+    if (result == null || result == "") return;
+    if (result.indexOf("RADARERROR") == 0 || result.indexOf("<!--SydeMex.CyriTia.ERROR-->") >= 0) {
+        CyriTiaDialog().innerHTML = result.replace(/^RADARERROR/, "") +
+            "<div><button type='button' onclick='CyriTiaCloseDialog()'>OK</button></div>";
+        return;
+    }
+    var cmd = context ? String(context).replace(/<!\$%>/g, "|").split("|")[0] : "";
+    if (cmd == "HIERARCHY" && result.indexOf("<table") != 0 && result.indexOf("<!--SydeMex.CyriTia.C_CELLTREE-->") < 0) {
+        CyriTiaDialog().innerHTML = result;
+        return;
+    }
+    if (cmd == "GMSR" || cmd == "GLVL" || cmd.indexOf("DCREATE") == 0 || cmd.indexOf("DEDIT") == 0) {
+        CyriTiaDialog().innerHTML = result;
+        return;
+    }
+    CyriTiaCloseDialog();
+    var parts = result.split("<!--SydeMex.CyriTia.C_CELLTREE-->");
+    var grid = CyriTiaGridArea();
+    if (grid) grid.innerHTML = parts[0];
+    if (parts.length > 1) {
+        var pivot = CyriTiaPivotArea();
+        if (pivot) pivot.innerHTML = parts[1].split("<!--SydeMex.CyriTia.C_FILTER-->")[0];
+    }
+    showgrid();
+}
+
+function do_callb_error(message, context) {
+    CyriTiaCancelCallback();
+    CyriTiaDialog().innerHTML = "<pre>" + message + "</pre><button type='button' onclick='CyriTiaCloseDialog()'>OK</button>";
+}
+
+// The hierarchy editor (member filter): its commands go back with the hierarchy's name.
+function CyriTiaHierarchyEditor(gridId, command, name, value) {
+    var arg = "HIERARCHY|" + command;
+    if (name !== undefined) arg += "|" + name;
+    if (value !== undefined) arg += "|" + value;
+    if (command == "CANCEL") { CyriTiaCloseDialog(); arg = "HIERARCHY|ALL"; }
+    ExecRenderCallback(arg);
+}
+
+// The check boxes of the cube structure tree show or hide a measure, or put a hierarchy on the
+// rows (or off the axes).
+function postBackAlt(name, isMeasure) {
+    var e = window.event, box = e ? (e.target || e.srcElement) : null;
+    var on = box ? box.checked : true;
+    ExecRenderCallback("PIVOT|" + name + "|" + (on ? (isMeasure ? "COLUMNS" : "ROWS") : "TREE"));
+}
+
+// The filter button of a measure in the pivot area opens its filter settings.
+function popup(measure) { ExecRenderCallback("GMSR|" + measure); }
+
+function FormFilterConditionOkClick(level, type, condition) {
+    CyriTiaCloseDialog();
+    return false;
+}
+
+// Dragging a hierarchy between the pivot areas (the grid's own areas: RV; the pivot controls:
+// pivotControl*): the drop sends PIVOT with the area the item was dropped on.
+var CyriTiaDragged = null;
+var RV = {
+    onDragging: function (area, index, element) {
+        CyriTiaDragged = { area: area, index: index, name: element ? element.getAttribute("hname") : null };
+    },
+    hover: function (name, e) { if (name != -1) RV.hovered = name; },
+    hideSubMenu: function (element, e) { },
+    clickedFilterButton: function (name, e) { ExecRenderCallback("HIERARCHY|" + name); return false; }
+};
+
+function pivotControlDrag(e, element, panel, index) {
+    var name = RV.hovered;
+    CyriTiaDragged = { panel: panel, index: index, name: name };
+}
+
+function pivotControlDrop(e, panel) {
+    if (!CyriTiaDragged || !CyriTiaDragged.name) return;
+    var areas = { 0: "PAGES", 1: "ROWS", 2: "COLUMNS", 3: "TREE" };
+    ExecRenderCallback("PIVOT|" + CyriTiaDragged.name + "|" + (areas[panel] || "ROWS"));
+}
+
+function pivotDropMeasures(panel) { }
+
+function pivotControlDragEnd() { CyriTiaDragged = null; }
+
+// The tree of the cube structure (escb: its callback; MenuClick: its clicks).
+function escb(result, context) { do_callb(result, context); }
+
+function CyriTiaGridProxy(id) {
+    return {
+        MenuClick: function (e) { return true; },
+        modifyComment: function (cell, prompt, text) {
+            var t = window.prompt(prompt, text);
+            if (t != null) ExecRenderCallback("modifycomment|" + cell + "|" + t);
+        },
+        createGroup: function (cell, prompt, name) {
+            var t = window.prompt(prompt, name);
+            if (t != null) ExecRenderCallback("creategroup|" + cell + "|" + t);
+        }
+    };
+}
+
+// $find(clientID) and CyriTiaGrid_<clientID> give the grid's object (the context menus call it).
+if (typeof $find == "undefined") {
+    var $find = function (id) {
+        return window["CyriTiaGrid_" + id] || (window["CyriTiaGrid_" + id] = CyriTiaGridProxy(id));
+    };
+}

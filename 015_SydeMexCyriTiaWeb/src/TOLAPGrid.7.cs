@@ -262,7 +262,7 @@ namespace SydeMex.CyriTia.Web
 									writer.AddAttribute( HtmlTextWriterAttribute.Onclick, "OLAPGridCallback(300, '" + lc.Level.FHierarchy.UniqueName + "')" );
 								else
 								{
-									writer.AddAttribute( HtmlTextWriterAttribute.Onclick, "OLAPGridCallback(1300," + lc.Level.FHierarchy.UniqueName + ")" );
+									writer.AddAttribute( HtmlTextWriterAttribute.Onclick, "OLAPGridCallback(1300,'" + lc.Level.FHierarchy.UniqueName + "')" );
 									writer.AddStyleAttribute( HtmlTextWriterStyle.MarginRight, "3px" );
 								}
 								writer.AddStyleAttribute( HtmlTextWriterStyle.Cursor, "pointer" );
@@ -314,7 +314,7 @@ namespace SydeMex.CyriTia.Web
 								if ( IsIE )
 									writer.AddAttribute( HtmlTextWriterAttribute.Onclick, "OLAPGridCallback(2300, '" + mc.UniqueName + "' )" );
 								else
-									writer.AddAttribute( HtmlTextWriterAttribute.Onclick, "OLAPGridCallback(2300," + mc.UniqueName + ")" );
+									writer.AddAttribute( HtmlTextWriterAttribute.Onclick, "OLAPGridCallback(2300,'" + mc.UniqueName + "')" );
 								writer.RenderBeginTag( HtmlTextWriterTag.Img );
 								writer.RenderEndTag();
 								if ( mc.Area != TLayoutArea.laRow )
@@ -331,7 +331,7 @@ namespace SydeMex.CyriTia.Web
 								if ( IsIE )
 									writer.AddAttribute( HtmlTextWriterAttribute.Onclick, "OLAPGridCallback(3300, '" + mc.UniqueName + "' )" );
 								else
-									writer.AddAttribute( HtmlTextWriterAttribute.Onclick, "OLAPGridCallback(3300," + mc.UniqueName + ")" );
+									writer.AddAttribute( HtmlTextWriterAttribute.Onclick, "OLAPGridCallback(3300,'" + mc.UniqueName + "')" );
 								writer.RenderBeginTag( HtmlTextWriterTag.Img );
 								writer.RenderEndTag();
 								if ( mc.Area != TLayoutArea.laRow )
@@ -348,7 +348,7 @@ namespace SydeMex.CyriTia.Web
 								if ( IsIE )
 									writer.AddAttribute( HtmlTextWriterAttribute.Onclick, "OLAPGridCallback(4300, '" + mc.UniqueName + "' )" );
 								else
-									writer.AddAttribute( HtmlTextWriterAttribute.Onclick, "OLAPGridCallback(4300," + mc.UniqueName + ")" );
+									writer.AddAttribute( HtmlTextWriterAttribute.Onclick, "OLAPGridCallback(4300,'" + mc.UniqueName + "')" );
 								writer.RenderBeginTag( HtmlTextWriterTag.Img );
 								writer.RenderEndTag();
 								if ( mc.Area != TLayoutArea.laRow )
@@ -365,7 +365,7 @@ namespace SydeMex.CyriTia.Web
 								if ( IsIE )
 									writer.AddAttribute( HtmlTextWriterAttribute.Onclick, "OLAPGridCallback(5300, '" + mc.UniqueName + "' )" );
 								else
-									writer.AddAttribute( HtmlTextWriterAttribute.Onclick, "OLAPGridCallback(5300," + mc.UniqueName + ")" );
+									writer.AddAttribute( HtmlTextWriterAttribute.Onclick, "OLAPGridCallback(5300,'" + mc.UniqueName + "')" );
 								writer.RenderBeginTag( HtmlTextWriterTag.Img );
 								writer.RenderEndTag();
 								if ( mc.Area != TLayoutArea.laRow )

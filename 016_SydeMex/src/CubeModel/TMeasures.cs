@@ -87,8 +87,19 @@ namespace SydeMex.WinForms
             TCyriTia cube = grid != null ? grid.Cube : null;
             if (cube == null) return;
             foreach (TMeasure m in this)
+            {
                 if (m.FCubeMeasure == null)
                     m.FCubeMeasure = cube.Measures.Find(m.FUniqueName);
+                // The stream keeps the measure's state, not its names: they come from the cube.
+                if (m.FCubeMeasure != null && m.FDisplayName == null)
+                {
+                    m.FDisplayName = m.FCubeMeasure.FDisplayName;
+                    m.FDescription = m.FCubeMeasure.FDescription;
+                    m.FDisplayFolder = m.FCubeMeasure.FDisplayFolder;
+                    m.FExpression = m.FCubeMeasure.FExpression;
+                    m.FVisibleInTree = m.FCubeMeasure.FVisibleInTree;
+                }
+            }
             ClearCache();
         }
 
