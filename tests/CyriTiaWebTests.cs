@@ -28,6 +28,16 @@ namespace Tests
             }
         }
 
+        // Posts a command of the grid as the page's callback does (the page's fields, the grid's ID, the command).
+        static string Callback(WebSite site, CookieContainer session, string page, string command)
+        {
+            string form = "";
+            foreach (Match m in Regex.Matches(page, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
+                form += m.Groups[1].Value + "=" + WebUtility.UrlEncode(WebUtility.HtmlDecode(m.Groups[2].Value)) + "&";
+            form += "__CALLBACKID=OLAPGrid1&__CALLBACKPARAM=" + WebUtility.UrlEncode(command);
+            return site.Request("CyriTiaSample/OLAPGrid.aspx", "POST", form, session);
+        }
+
         [Fact]
         public void SampleGridShowsTheCubesTotalsAndADrillCallbackReturnsTheChildren()
         {
@@ -42,13 +52,26 @@ namespace Tests
                 // North's button that opens the next hierarchy (its products) on the rows
                 string north = Regex.Match(page, "OLAPGridCallback\\(5300,&#39;(\\d+)&#39;\\)[^\\n]*</td><td>North</td>").Groups[1].Value;
                 Assert.NotEqual("", north);
-                string form = "";
-                foreach (Match m in Regex.Matches(page, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
-                    form += m.Groups[1].Value + "=" + WebUtility.UrlEncode(WebUtility.HtmlDecode(m.Groups[2].Value)) + "&";
-                form += "__CALLBACKID=OLAPGrid1&__CALLBACKPARAM=" + WebUtility.UrlEncode("drill|h|" + north);
-                string answer = site.Request("CyriTiaSample/OLAPGrid.aspx", "POST", form, session);
+                string answer = Callback(site, session, page, "drill|h|" + north);
                 Assert.DoesNotContain("SydeMex.CyriTia.ERROR", answer);
                 AssertInOrder(Cells(answer), "North", "Apples", "10", "Pears", "20", "North Total", "30", "South", "75", "Grand Total", "105");
+            }
+        }
+
+        [Fact]
+        public void HierarchyEditorHidesAMemberAndTheTotalLeavesItOut()
+        {
+            using (WebSite site = new WebSite("CyriTiaSample", Path.Combine(Repo.Root, "samples", "CyriTiaSample")))
+            {
+                CookieContainer session = new CookieContainer();
+                string page = site.Request("CyriTiaSample/OLAPGrid.aspx", null, null, session);
+                string editor = Callback(site, session, page, "HIERARCHY|[Region]");
+                Assert.Contains("CyriTiaHierarchyEditor", editor);
+                string tree = Callback(site, session, page, "HIERARCHY|CHECK|[Region].[Region].[North]|0");
+                Assert.Equal(1, Regex.Matches(tree, "checked=\"checked\"").Count);
+                List<string> cells = Cells(Callback(site, session, page, "HIERARCHY|OK"));
+                Assert.DoesNotContain("North", cells);
+                AssertInOrder(cells, "South", "75", "Grand Total", "75");
             }
         }
     }

@@ -135,7 +135,7 @@ function CyriTiaHierarchyEditor(gridId, command, name, value) {
     var arg = "HIERARCHY|" + command;
     if (name !== undefined) arg += "|" + name;
     if (value !== undefined) arg += "|" + value;
-    if (command == "CANCEL") { CyriTiaCloseDialog(); arg = "HIERARCHY|ALL"; }
+    if (command == "ALL") CyriTiaCloseDialog();
     ExecRenderCallback(arg);
 }
 

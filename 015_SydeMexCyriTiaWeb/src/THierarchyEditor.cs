@@ -78,7 +78,7 @@ namespace SydeMex.CyriTia.Web
                 case "CHECK":
                     if (fHierarchy != null && values.Length > 3)
                     {
-                        TMember m = fHierarchy.FindMemberByName(values[2]);
+                        TMember m = fHierarchy.FindMemberByUniqueName(values[2]);
                         if (m != null)
                             SetChecked(m, values[3] == "1");
                     }
