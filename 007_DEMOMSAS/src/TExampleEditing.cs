@@ -36,7 +36,7 @@ namespace DEMO.MSAS
         {
             base.Init();
             // Switched to multi-cell selection for this demo and returned to single cell in Close.
-            Grid.OLAPGridSettings.ConditionalFormat.SelectionMode = TConditionalSelectionMode.csmCells;
+            Grid.OLAPGridSettings.ConditionalFormat.SelectionMode = TConditionalSelectionMode.LeftButton;
             Grid.BeginUpdate();
             Grid.PivotingFirst(Grid.Dimensions.FindHierarchy("[Product]"), TLayoutArea.laRow);
             Grid.PivotingFirst(Grid.Dimensions.FindHierarchy("[Time]"), TLayoutArea.laColumn);
@@ -61,7 +61,7 @@ namespace DEMO.MSAS
         {
             base.Close();
             Grid.OnSetEditText -= Grid_OnSetEditText;
-            Grid.OLAPGridSettings.ConditionalFormat.SelectionMode = TConditionalSelectionMode.csmCell;
+            Grid.OLAPGridSettings.ConditionalFormat.SelectionMode = TConditionalSelectionMode.None;
         
         }
 

@@ -100,13 +100,13 @@ namespace DEMO.MSAS
                 Grid.EndUpdate();
 
                 // SelectionMode
-                Grid.OLAPGridSettings.ConditionalFormat.SelectionMode = TConditionalSelectionMode.cmSelection;
-                // The selection is assigned while cmSelection is active and the mode is switched
-                // to cmRange only afterwards, so keep this order. The rectangle starts at column
+                Grid.OLAPGridSettings.ConditionalFormat.SelectionMode = TConditionalSelectionMode.Programmatically;
+                // The selection is assigned while Programmatically is active and the mode is switched
+                // to LeftButton only afterwards, so keep this order. The rectangle starts at column
                 // 2, row 3 and spans 4 columns by 15 rows, which is columns 2 to 5 and rows 3 to
                 // 17.
                 Grid.Selection = new System.Drawing.Rectangle(2, 3, 4, 15);
-                Grid.OLAPGridSettings.ConditionalFormat.SelectionMode = TConditionalSelectionMode.cmRange;
+                Grid.OLAPGridSettings.ConditionalFormat.SelectionMode = TConditionalSelectionMode.LeftButton;
             }
 
             public override void SetButton()
@@ -132,8 +132,8 @@ namespace DEMO.MSAS
                     Grid.RemoveAction(Grid.PerformedActions[0]);
                 }
                 Grid.ClearPerformedActions();
-                Grid.OLAPGridSettings.ConditionalFormat.SelectionMode = TConditionalSelectionMode.cmNoSelection;
-                Grid.OLAPGridSettings.ConditionalFormat.ColorSchemesMenu = TShowMode.smSimple;
+                Grid.OLAPGridSettings.ConditionalFormat.SelectionMode = TConditionalSelectionMode.None;
+                Grid.OLAPGridSettings.ConditionalFormat.ColorSchemesMenu = TShowMode.smHide;
                 // The handler is attached on each click, but the button is disabled right after,
                 // so a second click cannot attach it again.
                 Grid.OnFillConditionalMenu += new TEventFillConditionalMenu(Grid_OnFillConditionalMenu);
@@ -275,7 +275,7 @@ namespace DEMO.MSAS
                 // The menu handler is detached and selection-driven formatting is turned off
                 // before the base class closes the example.
                 Grid.OnFillConditionalMenu -= new TEventFillConditionalMenu(Grid_OnFillConditionalMenu);
-                Grid.OLAPGridSettings.ConditionalFormat.SelectionMode = TConditionalSelectionMode.cmNoSelection;
+                Grid.OLAPGridSettings.ConditionalFormat.SelectionMode = TConditionalSelectionMode.None;
                 base.Close();
             }
         }

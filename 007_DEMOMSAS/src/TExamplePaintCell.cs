@@ -90,7 +90,7 @@ namespace DEMO.MSAS
             _strdata = _strdata.Substring(0, _strdata.Length - 1);
             float _angle = Convert.ToSingle(_strdata);
             // draw background, text is not drawed 
-            e.DrawCell(TDrawPartCell.dptBackgroundOnly);
+            e.DrawCell(TDrawPartCell.dpcBackGround);
             Graphics _g = e.Canvas;
             // the drawing indicator rectangle coordinates 
             // inside the cell borders
@@ -144,7 +144,7 @@ namespace DEMO.MSAS
             _g.DrawPath(new Pen(_color), _path);
             _g.SmoothingMode = _e;
             // draw text
-            e.DrawCell(TDrawPartCell.dptTextOnly);
+            e.DrawCell(TDrawPartCell.dpcTextOnly);
         }
 
         private void Grid_OnDrawCell(object Sender, TEventDrawCellArgs e)

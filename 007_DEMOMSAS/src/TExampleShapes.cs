@@ -43,7 +43,7 @@ namespace DEMO.MSAS
                 Grid.PivotingFirst(hier, TLayoutArea.laColor);
 
                 // A colour palette is set because Product drives the Color area.
-                Grid.OLAPChartSettings.Chart.PaletteType = TPaletteKind.Color;
+                Grid.OLAPChartSettings.Chart.PaletteType = TPaletteKind.bright;
             
                 hier = Grid.Dimensions.FindHierarchy("[Store]");
                 Grid.PivotingFirst(hier, TLayoutArea.laShape);

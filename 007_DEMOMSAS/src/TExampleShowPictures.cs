@@ -97,7 +97,7 @@ namespace DEMO.MSAS
                     // indexer throws.
                     e.Image.MakeTransparent();
                     e.AlignText = StringAlignment.Center;
-                    e.ImagePosition = TImagePosition.ipText;
+                    e.ImagePosition = TImagePosition.ipUnderText;
                 }
             }
         }

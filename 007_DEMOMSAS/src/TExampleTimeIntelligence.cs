@@ -89,12 +89,12 @@ namespace DEMO.MSAS
 
             // Time to chart it!
             s = Grid.GetChartSettingLayer(measure);
-            s.ChartView = TChartView.BubbleLine;
+            s.ChartView = TChartView.pvPoint | TChartView.pvLine;
             // 3D bubble style
             ser = Grid.GetChartSettingSeries(measure);
-            ser.Points.View = TMarkerType.Sphere;
+            ser.Points.View = TMarkerType.Bubble;
             // Lines connect only bubbles with the same name of 'Product' (by default property 'Pseudo 3d connected positions' is set to product in the 'Chart Settings' dialog)
-            ser.Lines.View = TLinesView.SolidLine;
+            ser.Lines.View = TLinesView.Line;
 
             Grid.EndUpdate();
         }

@@ -55,7 +55,7 @@ namespace DEMO.MSAS
                     // Layer and series settings are looked up by the measure, so they only affect
                     // Store Sales.
                     settingLayer = Grid.GetChartSettingLayer(meas);
-                    settingLayer.ChartView = TChartView.Bubbles;
+                    settingLayer.ChartView = TChartView.pvPoint;
 
                     TChartSettingSeries series;
                     series = Grid.GetChartSettingSeries(meas);

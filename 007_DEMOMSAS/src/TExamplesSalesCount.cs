@@ -63,7 +63,7 @@ namespace DEMO.MSAS
             Grid.Pivoting(measure, TLayoutArea.laColor, null);
             // Time to chart it!
             s = Grid.GetChartSettingLayer(measure);
-            s.ChartView = TChartView.ColumnCylinderMulti;
+            s.ChartView = TChartView.pvBar;
 
             Grid.EndUpdate();
         }

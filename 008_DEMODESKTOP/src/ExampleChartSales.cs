@@ -44,9 +44,9 @@ namespace DEMO.DESKTOP
 
                 // set bubbles chart
                 TChartSettingLayer layer = Grid.GetChartSettingLayer(item);
-                layer.ChartView = TChartView.ScatterChart;
+                layer.ChartView = TChartView.pvPoint;
                 TChartSettingSeries series = Grid.GetChartSettingSeries(item);
-                series.Points.View = TMarkerType.Marker3dBubbles;
+                series.Points.View = TMarkerType.Bubble;
                 series.Lines.View = TLinesView.Line;
                 TMember mem = cur.FindMemberByName("Federal Shipping");
                 if (mem != null)
@@ -121,7 +121,7 @@ namespace DEMO.DESKTOP
                     Grid.PivotingLast(cur, TLayoutArea.laColumn);
 
                 TChartSettingSeries series = Grid.GetChartSettingSeries(item);
-                series.Points.View = TMarkerType.Marker3dCubes;
+                series.Points.View = TMarkerType.Square;
             }
             finally
             {
@@ -192,7 +192,7 @@ namespace DEMO.DESKTOP
                 // The chart type is set on the Sales measure's layer, so all Sales series are
                 // drawn as bars.
                 TChartSettingLayer layer = Grid.GetChartSettingLayer(item);
-                layer.ChartView = TChartView.Bar;
+                layer.ChartView = TChartView.pvBar;
             }
             finally
             {
@@ -264,9 +264,9 @@ namespace DEMO.DESKTOP
                     Grid.MemberModificator(mem).Background = Color.Cyan;
 
                 TChartSettingLayer layer = Grid.GetChartSettingLayer(item);
-                layer.ChartView = TChartView.ScatterChart;
+                layer.ChartView = TChartView.pvPoint;
                 TChartSettingSeries series = Grid.GetChartSettingSeries(item);
-                series.Points.View = TMarkerType.Marker3dBubbles;
+                series.Points.View = TMarkerType.Bubble;
                 series.Lines.View = TLinesView.Line;
 
                 // drop measure
@@ -278,7 +278,7 @@ namespace DEMO.DESKTOP
                 // layer is reassigned here, so the Bar view applies to Quantity only and Sales
                 // keeps its scatter view.
                 layer = Grid.GetChartSettingLayer(item2);
-                layer.ChartView = TChartView.Bar;
+                layer.ChartView = TChartView.pvBar;
             }
             finally
             {

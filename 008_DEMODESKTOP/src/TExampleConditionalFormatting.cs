@@ -60,10 +60,10 @@ namespace DEMO.DESKTOP
             // layout.
             SetButton();
             Grid.CellSet.ValueSortedColumn = 4;
-            // The selection is assigned while the mode is CellsStandard, and the mode is then set
+            // The selection is assigned while the mode is Programmatically, and the mode is then set
             // to None. The standard formatting is applied once to this range, and later user
             // selections keep the mode that is in force.
-            Grid.OLAPGridSettings.ConditionalFormat.SelectionMode = TConditionalSelectionMode.CellsStandard;
+            Grid.OLAPGridSettings.ConditionalFormat.SelectionMode = TConditionalSelectionMode.Programmatically;
             Grid.Selection = new Rectangle(1, 2, 3, 8);
             Grid.OLAPGridSettings.ConditionalFormat.SelectionMode = TConditionalSelectionMode.None;
             Grid.Refresh();
@@ -94,8 +94,8 @@ namespace DEMO.DESKTOP
             // The button is disabled because each click adds one more OnFillConditionalMenu
             // subscription. A second click would fill the menu twice.
             _Main.btnHelper.Enabled = false;
-            Grid.OLAPGridSettings.ConditionalFormat.SelectionMode = TConditionalSelectionMode.SelectedCell;
-            Grid.OLAPGridSettings.ConditionalFormat.ColorSchemesMenu = TShowMode.None;
+            Grid.OLAPGridSettings.ConditionalFormat.SelectionMode = TConditionalSelectionMode.None;
+            Grid.OLAPGridSettings.ConditionalFormat.ColorSchemesMenu = TShowMode.smHide;
             Grid.OnFillConditionalMenu += Grid_OnFillConditionalMenu;
         }
 
@@ -301,13 +301,13 @@ namespace DEMO.DESKTOP
 
         /// <summary>
         /// Undoes what this example hooked onto the shared grid and button, so the next example
-        /// starts without this menu handler or click handler. SelectedCell mode is set back before
+        /// starts without this menu handler or click handler. The usual selection mode (None) is set back before
         /// the base close.
         /// </summary>
         public override void Close()
         {
             Grid.OnFillConditionalMenu -= Grid_OnFillConditionalMenu;
-            Grid.OLAPGridSettings.ConditionalFormat.SelectionMode = TConditionalSelectionMode.SelectedCell;
+            Grid.OLAPGridSettings.ConditionalFormat.SelectionMode = TConditionalSelectionMode.None;
             _Main.btnHelper.Click -= new EventHandler(btnHelper_Click);
             base.Close();
         }

@@ -35,10 +35,10 @@ namespace DEMO.DESKTOP
 
                 // ChartSettings
                 TChartSettingLayer chartSetLayer = Grid.GetChartSettingLayer(meas);
-                chartSetLayer.ChartView = TChartView.PseudoThreeDimensional;
+                chartSetLayer.ChartView = TChartView.pvPoint;
 
                 TChartSettingSeries chartSetSeries = Grid.GetChartSettingSeries(meas);
-                chartSetSeries.Points.View = TMarkerType.Bubbles;
+                chartSetSeries.Points.View = TMarkerType.Bubble;
 
                 hier = Grid.Dimensions.FindHierarchyByDisplayName("Customers");
                 if (hier != null)

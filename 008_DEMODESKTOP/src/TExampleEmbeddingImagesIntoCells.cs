@@ -108,7 +108,7 @@ namespace DEMO.DESKTOP
                     else e.Image = (Bitmap)_Main.IL2.Images[28];
                     e.Image.MakeTransparent();
                     e.AlignText = StringAlignment.Center;
-                    e.ImagePosition = TImagePosition.AlignCenter;
+                    e.ImagePosition = TImagePosition.ipUnderText;
                 }
             }
 
@@ -165,7 +165,7 @@ namespace DEMO.DESKTOP
             Bmp.MakeTransparent();
 
             e.Image = Bmp;
-            e.ImagePosition = TImagePosition.AlignLeft;
+            e.ImagePosition = TImagePosition.ipLeftOnText;
         }
 
         /// <summary>

@@ -113,7 +113,7 @@ namespace DEMO.DESKTOP
 
             // The cell data is the angle in degrees set by OnCalcTrendMembers2.
             Single trend = Convert.ToSingle(cell.Data);
-            e.DrawCell(TDrawPartCell.All);
+            e.DrawCell(TDrawPartCell.dpcAll);
 
             Graphics Canvas = e.Canvas;
 
@@ -176,7 +176,7 @@ namespace DEMO.DESKTOP
 
             #endregion
 
-            e.DrawCell(TDrawPartCell.Image);
+            e.DrawCell(TDrawPartCell.dpcTextOnly);
         }
 
         /// <summary>

@@ -76,7 +76,7 @@ namespace DEMO.DESKTOP
 
       // For a column drag the arrow tip moves to the opposite edge of the target and the gradient
       // colours are swapped, so the shading fades the other way.
-      if (e.DragCellType == TDragCellType.Column)
+      if (e.DragCellType == TDragCellType.dcToGroup)
       {
         if (vert)
           ptarget.Offset(e.RectTarget.Width, 0);
@@ -209,7 +209,7 @@ namespace DEMO.DESKTOP
 
     private void tmCubeStruct_Click(object sender, EventArgs e)
     {
-      Grid.LoadDockState(TDockState.Default);
+      Grid.LoadDockState(TDockState.AllArea);
     }
     
     private void tmPivot_Click(object sender, EventArgs e)
@@ -285,7 +285,7 @@ namespace DEMO.DESKTOP
         return;
       }
 
-      Grid.DockState = TDockState.Default;
+      Grid.DockState = TDockState.AllArea;
     }
 
     internal void ActivateOLAPCube()

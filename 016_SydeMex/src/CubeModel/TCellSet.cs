@@ -569,6 +569,15 @@ namespace SydeMex.WinForms
             return null;
         }
 
+        /// <summary>The member cell of the member (the first found, rows first).</summary>
+        public IMemberCell FindMember(TMember member)
+        {
+            foreach (TCellsetMember n in AllNodes(FRowMembers).Concat(AllNodes(FColumnMembers)))
+                if (!n.FIsTotal && n.FMember == member)
+                    return (IMemberCell)Cells(n.FStartColumn, n.FStartRow);
+            return null;
+        }
+
         internal static IEnumerable<TCellsetMember> AllNodes(List<TCellsetMember> nodes)
         {
             foreach (TCellsetMember n in nodes)

@@ -59,6 +59,9 @@ namespace SydeMex.WinForms
 
         public string DisplayName { get { return fDisplayName; } }
 
+        /// <summary>The date of a BI (time) member.</summary>
+        public DateTime BIDate { get { return fBIDate; } }
+
         public string Description { get { return FDescription; } }
 
         public string UniqueName { get { return FUniqueName; } }

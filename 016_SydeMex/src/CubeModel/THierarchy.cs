@@ -715,7 +715,7 @@ namespace SydeMex.WinForms
         }
 
         /// <summary>Shows the levels of the hierarchy down to the given one.</summary>
-        internal void DetailsHierarchyTo(TLevel level)
+        public void DetailsHierarchyTo(TLevel level)
         {
             if (level == null) return;
             foreach (TLevel l in Levels)

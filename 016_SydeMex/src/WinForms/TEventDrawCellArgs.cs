@@ -16,7 +16,7 @@ namespace SydeMex.WinForms
         internal TCustomSpan FSpan;
         internal TDrawDataChangeAbleCell FChangablePart;
         internal bool FModify;
-        private Image FImage;
+        private Bitmap FImage;
         private TImagePosition FImagePosition;
         private StringAlignment FAlignText = StringAlignment.Near;
 
@@ -83,7 +83,7 @@ namespace SydeMex.WinForms
             }
         }
 
-        public Image Image
+        public Bitmap Image
         {
             get { return FImage; }
             set

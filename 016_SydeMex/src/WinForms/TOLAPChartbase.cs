@@ -140,6 +140,12 @@ namespace SydeMex.WinForms
 
         #region Properties
 
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public IMemberModificator MemberModificator(TMember AMember)
+        {
+            return new TMemberModificator(ChartsInternalGrid, AMember);
+        }
+
         internal virtual SliceChart ChartsInternalGrid
         {
             [MethodImpl(MethodImplOptions.NoInlining)]

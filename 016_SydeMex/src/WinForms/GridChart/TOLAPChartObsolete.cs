@@ -845,12 +845,6 @@ namespace SydeMex.WinForms.GridChart {
 
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public IMemberModificator MemberModificator(TMember AMember)
-        {
-            return new TMemberModificator(ChartsInternalGrid, AMember);
-        }
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public IMeasureModificator MeasureModificator(TMeasure AMeasure)
         {
             return new TMeasureModificator(ChartsInternalGrid, AMeasure);
