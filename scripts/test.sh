@@ -5,13 +5,19 @@ set -uo pipefail
 root=$(cd "$(dirname "$0")/.." && pwd)
 cd "$root"
 need=()
-for p in mono-complete xvfb libgdiplus nginx-light mono-fastcgi-server4; do
+for p in mono-complete xvfb libgdiplus nginx-light mono-fastcgi-server4 poppler-utils cups-daemon cups-client printer-driver-cups-pdf; do
   dpkg -s "$p" >/dev/null 2>&1 || need+=("$p")
 done
 if [ ${#need[@]} -gt 0 ]; then
   sudo=""; [ "$(id -u)" = 0 ] || sudo=sudo
   $sudo apt-get update -q && DEBIAN_FRONTEND=noninteractive $sudo apt-get install -y -q "${need[@]}" || exit 1
 fi
+# Mono's page settings refuse to work without an installed printer: a PDF printer (CUPS) stands in
+# for the printing tests, which render pages themselves and send nothing to it.
+sudo=""; [ "$(id -u)" = 0 ] || sudo=sudo
+pgrep -x cupsd >/dev/null || $sudo cupsd
+for i in 1 2 3 4 5; do lpstat -r >/dev/null 2>&1 && break; sleep 1; done
+lpstat -p PDF >/dev/null 2>&1 || { $sudo lpadmin -p PDF -E -v cups-pdf:/ -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd && $sudo lpadmin -d PDF; } >/dev/null 2>&1
 dotnet build SydeMex.slnx -nologo -v q || { echo "0 passed, 1 failed"; exit 1; }
 runner=$(ls -d ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48)/xunit.console.exe
 log=$(mktemp /tmp/sydemex-tests-XXXXXX.log)   # one log a run: other checkouts on this machine run tests too
