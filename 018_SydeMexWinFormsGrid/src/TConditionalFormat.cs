@@ -25,13 +25,13 @@ namespace SydeMex.WinForms.Grid
         TConditionalCommand _SelectedCommand;
         bool _ExportShow = true;
 
-        internal TOLAPGrid Grid
+        internal SydeMex.WinForms.Analysis.TOLAPAnalysis Grid
         {
             get
             {
-                // This is a direct cast. It throws if the bound control is not a TOLAPGrid, and it
-                // returns null before Init.
-                return (TOLAPGrid)this._Grid;
+                // The analysis control, grid or chart (TOLAPGrid and TOLAPChart derive from it);
+                // null before Init.
+                return (SydeMex.WinForms.Analysis.TOLAPAnalysis)this._Grid;
             }
         }
 
@@ -523,9 +523,9 @@ namespace SydeMex.WinForms.Grid
             this.Selectors.Assing(f.Selectors);
 
             // After the palettes change, the grid's colour cell pool is emptied and rebuilt so
-            // that cells use the new colours. This happens only when a TOLAPGrid with an inner
-            // grid is attached.
-            TOLAPGrid fgrid = this._Grid as TOLAPGrid;
+            // that cells use the new colours. This happens only when an analysis control with an
+            // inner grid is attached.
+            SydeMex.WinForms.Analysis.TOLAPAnalysis fgrid = this._Grid as SydeMex.WinForms.Analysis.TOLAPAnalysis;
 
             if (fgrid != null && fgrid.InternalGridInner != null)
             {

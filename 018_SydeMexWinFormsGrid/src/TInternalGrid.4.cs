@@ -1062,8 +1062,8 @@ namespace SydeMex.WinForms.Grid
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         void IOLAPGridParent.Init(TOLAPControlGeneral AGrid)
         {
-            // The parent must be a TOLAPGrid; any other TOLAPControlGeneral makes this cast throw.
-            FParentOLAP = (TOLAPGrid)AGrid;
+            // The parent: the analysis control in grid or chart mode.
+            FParentOLAP = AGrid;
         }
 
         IEnumerable<IAPContainer> IAPContainer.Items

@@ -67,17 +67,22 @@ namespace SydeMex.CommonChart
             foreach (TChartSeries series in Serieses)
             {
                 Dictionary<TChartPoint, Point> points = GetPoints(series);
-                List<KeyValuePair<TChartPoint, Point>> visible = points.Where(p => p.Key._Visiblity).ToList();
-                visible.Sort((a, b) => vertical ? a.Value.Y.CompareTo(b.Value.Y) : a.Value.X.CompareTo(b.Value.X));
-                PointF[] line = visible.Select(p => (PointF)p.Value).ToArray();
                 int width = GetDiameter(series);
-                Color color = series.Settings.Background;
-                if (visible.Count > 0)
+                // The control gives each point its colour and visibility (its filters) as it is
+                // modified; the line takes the colour of its first visible point.
+                Dictionary<TChartPoint, Color> colors = new Dictionary<TChartPoint, Color>();
+                foreach (TChartPoint p in points.Keys)
                 {
                     int diam = width;
                     TMarkerType marker = TMarkerType.None;
-                    SetModified(visible[0].Key, ref diam, ref marker, out color, PlotView);
+                    Color c;
+                    SetModified(p, ref diam, ref marker, out c, PlotView);
+                    colors[p] = c;
                 }
+                List<KeyValuePair<TChartPoint, Point>> visible = points.Where(p => p.Key._Visiblity).ToList();
+                visible.Sort((a, b) => vertical ? a.Value.Y.CompareTo(b.Value.Y) : a.Value.X.CompareTo(b.Value.X));
+                PointF[] line = visible.Select(p => (PointF)p.Value).ToArray();
+                Color color = visible.Count > 0 ? colors[visible[0].Key] : series.Settings.Background;
                 if (series.Settings.Lines.View == TLinesView.Step)
                 {
                     using (Pen pen = new Pen(color, Math.Max(1, width)))

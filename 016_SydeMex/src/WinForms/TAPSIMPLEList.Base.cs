@@ -229,8 +229,9 @@ namespace SydeMex.WinForms
 
 		private void DoReLayout()
 		{
-			// An item that builds its draw data during the layout asks for another one.
-			if (FInReLayout)
+			// An item that builds its draw data during the layout asks for another one; a list lays
+			// out while bound to a control that is not closing (its settings come from it).
+			if (FInReLayout || Grid == null || Grid.IsDisposed2)
 				return;
 			FInReLayout = true;
 			try
