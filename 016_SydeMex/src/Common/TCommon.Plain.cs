@@ -172,10 +172,14 @@ namespace SydeMex.Common
             return GetResBitmap(ResourceName);
         }
 
+        /// <summary>The image the measuring surfaces draw on; it lives as long as they may.</summary>
+        private static readonly Bitmap fMeasureImage = new Bitmap(1, 1);
+
         /// <summary>A graphics surface to measure text on, apart from any control.</summary>
         internal static Graphics CreateGraphics()
         {
-            return Graphics.FromImage(new Bitmap(1, 1));
+            lock (fMeasureImage)
+                return Graphics.FromImage(fMeasureImage);
         }
 
         /// <summary>Whether the key code of the keys pressed (modifiers aside) is the key.</summary>
