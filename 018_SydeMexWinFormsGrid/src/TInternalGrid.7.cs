@@ -57,7 +57,7 @@ namespace SydeMex.WinForms.Grid
             }
 			for (i = 0; i < c; i++)
 			{
-				FMINWidths.Add(VisualSettings.DefaultColumnWidth);
+				FMINWidths.Add(i < fc ? Math.Max(VisualSettings.DefaultColumnWidth, Grid.RowHeaderMinWidth(i, fc)) : VisualSettings.DefaultColumnWidth);
             }
 			FRowHeights = new TLimitedArray(r, FMINHeights);
 			FColWidths = new TLimitedArray(c, FMINWidths);

@@ -51,9 +51,17 @@ namespace SydeMex.Common
         /// Formats a value with a format string: "Currency", "Percent", "Standard" and "Short Date"
         /// style names or a .NET format string; the default format is used when the format is empty.
         /// </summary>
-        public static string InternalFormatValue(object value, string format, string defaultFormat, string currencyFormat, string emptyString)
+        public static string InternalFormatValue(object value, string format, string defaultFormat, string currencyFormat, string emptyString, string decimalSeparator = null)
         {
             if (value == null || value is DBNull) return emptyString;
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            if (!string.IsNullOrEmpty(decimalSeparator))
+            {
+                culture = (CultureInfo)culture.Clone();
+                culture.NumberFormat.NumberDecimalSeparator = decimalSeparator;
+                culture.NumberFormat.CurrencyDecimalSeparator = decimalSeparator;
+                culture.NumberFormat.PercentDecimalSeparator = decimalSeparator;
+            }
             string f = string.IsNullOrEmpty(format) ? defaultFormat : format;
             if (value is string)
             {
@@ -63,10 +71,10 @@ namespace SydeMex.Common
             if (string.IsNullOrEmpty(f))
             {
                 if (value is double || value is float)
-                    return Convert.ToDouble(value).ToString("#,0.##", CultureInfo.CurrentCulture);
+                    return Convert.ToDouble(value).ToString("#,0.##", culture);
                 if (value is decimal)
-                    return ((decimal)value).ToString("#,0.##", CultureInfo.CurrentCulture);
-                return Convert.ToString(value, CultureInfo.CurrentCulture);
+                    return ((decimal)value).ToString("#,0.##", culture);
+                return Convert.ToString(value, culture);
             }
             switch (f)
             {
@@ -80,11 +88,11 @@ namespace SydeMex.Common
             if (fv == null) return value.ToString();
             try
             {
-                return fv.ToString(f, CultureInfo.CurrentCulture);
+                return fv.ToString(f, culture);
             }
             catch (FormatException)
             {
-                return fv.ToString(null, CultureInfo.CurrentCulture);
+                return fv.ToString(null, culture);
             }
         }
 

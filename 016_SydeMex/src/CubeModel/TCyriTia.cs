@@ -48,6 +48,10 @@ namespace SydeMex.WinForms
             frcMeasures.FCube = this;
         }
 
+        /// <summary>Put between the members of a subset where they are listed as one text (a filter's visible members).</summary>
+        [DefaultValue(", ")]
+        public string SubSetSeparator { get; set; } = ", ";
+
         #region Metadata
 
         public virtual TCubeMeasures Measures

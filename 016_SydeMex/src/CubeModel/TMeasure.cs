@@ -153,7 +153,11 @@ namespace SydeMex.WinForms
             if (value == null) return FGrid != null ? FGrid.FEmptyDataString : "";
             string currency = FGrid != null ? FGrid.FCurrencyFormatString : "$#,#.00";
             string empty = FGrid != null ? FGrid.FEmptyDataString : "";
+#if CYRITIA_WEB
             return RadarUtils.InternalFormatValue(value, format, FDefaultFormat, currency, empty);
+#else
+            return RadarUtils.InternalFormatValue(value, format, FDefaultFormat, currency, empty, FGrid != null ? FGrid.FDecimalSeparator : null);
+#endif
         }
 
         public string FormatValue(object value)

@@ -149,7 +149,7 @@ namespace SydeMex.WinForms
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         [TypeConverter(typeof(ExpandableObjectConverter))]
         [Category("Appearance")]
-        internal TOLAPPanelSettings OLAPPanelSettings
+        public TOLAPPanelSettings OLAPPanelSettings
         {
            [MethodImpl(MethodImplOptions.NoInlining)]
            get

@@ -285,6 +285,41 @@ namespace SydeMex.WinForms
             set { FEmptyDataString = value; }
         }
 
+        internal string FDecimalSeparator;
+
+        /// <summary>The decimal separator of the numbers in the data cells; empty or null: the current culture's.</summary>
+        [Category("Localization")]
+        [DefaultValue(null)]
+        public string DecimalSeparator
+        {
+            get { return FDecimalSeparator; }
+            set { FDecimalSeparator = value; }
+        }
+
+        /// <summary>The unit of RowHeaderWidth and TotalRowHeaderWidth (and of the analysis control's GridLineWidth).</summary>
+        [Category("Appearance")]
+        [DefaultValue(TUnits.Pixel)]
+        public TUnits Units { get; set; }
+
+        /// <summary>The least width of each column of row headers (the member cells left of the data), in Units; 0: no least width beyond the grid's default column width.</summary>
+        [Category("Appearance")]
+        [DefaultValue(0f)]
+        public float RowHeaderWidth { get; set; }
+
+        /// <summary>The least width of all the columns of row headers together, in Units; the last of them widens to make it up.</summary>
+        [Category("Appearance")]
+        [DefaultValue(0f)]
+        public float TotalRowHeaderWidth { get; set; }
+
+        /// <summary>The least width in pixels of the row header column ACol of AFixedCols, from RowHeaderWidth and TotalRowHeaderWidth.</summary>
+        internal int RowHeaderMinWidth(int ACol, int AFixedCols)
+        {
+            float w = RowHeaderWidth;
+            if (ACol == AFixedCols - 1)
+                w = Math.Max(w, TotalRowHeaderWidth - (AFixedCols - 1) * RowHeaderWidth);
+            return (int)Math.Round(w);
+        }
+
         /// <summary>
         /// Creates dimensions and hierarchies that are new in the cube and removes those that are no longer there (when structure changed!)
         /// </summary>

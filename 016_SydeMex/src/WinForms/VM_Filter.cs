@@ -37,7 +37,7 @@ namespace SydeMex.WinForms
                         parts.Add(l.DisplayName + " " + l.Filter.FilterCondition + " " + l.Filter.FirstValue
                             + (string.IsNullOrEmpty(l.Filter.SecondValue) ? "" : " " + l.Filter.SecondValue));
                 if (h.Filtered && h.Levels.Count > 0)
-                    parts.Add(string.Join(", ", h.Levels[0].Members.Where(x => x.Visible).Select(x => x.DisplayName).ToArray()));
+                    parts.Add(string.Join(h.Grid != null && h.Grid.Cube != null ? h.Grid.Cube.SubSetSeparator : ", ", h.Levels[0].Members.Where(x => x.Visible).Select(x => x.DisplayName).ToArray()));
                 return string.Join("; ", parts.ToArray());
             }
         }

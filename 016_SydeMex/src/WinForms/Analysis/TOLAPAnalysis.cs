@@ -2314,6 +2314,67 @@ namespace SydeMex.WinForms.Analysis
             set => OLAPGridSettingsAnalysis.AllowEditing = value;
         }
 
+        /// <summary>Data cells can't be edited in place: the opposite of AllowEditing.</summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        [Browsable(false)]
+        public bool ReadOnly
+        {
+            get => !AllowEditing;
+            set => AllowEditing = !value;
+        }
+
+        /// <summary>The chart's zoom (1: none), kept in the chart settings; a value outside 0.1 to 5 is ignored.</summary>
+        [DefaultValue(1f)]
+        public float ZoomFactor
+        {
+            get => OLAPChartSettings.Zoom;
+            set => OLAPChartSettings.Zoom = value;
+        }
+
+        bool showGridLines = true;
+        float gridLineWidth = 1;
+
+        /// <summary>Grid lines: the cells' right and bottom border lines, GridLineWidth wide in OLAPGridSettings.LineColor; false: none.</summary>
+        [DefaultValue(true)]
+        public bool ShowGridLines
+        {
+            get => showGridLines;
+            set { showGridLines = value; ApplyGridLines(); }
+        }
+
+        /// <summary>The width of the grid lines, in Units (whole pixels: 1.5 draws 2 lines).</summary>
+        [DefaultValue(1f)]
+        public float GridLineWidth
+        {
+            get => gridLineWidth;
+            set { gridLineWidth = value; ApplyGridLines(); }
+        }
+
+        void ApplyGridLines()
+        {
+            int n = showGridLines ? Math.Max(1, (int)Math.Round(gridLineWidth, MidpointRounding.AwayFromZero)) : 0;
+            Color[] lines = Enumerable.Repeat(OLAPGridSettings.LineColor, n).ToArray();
+            foreach (TSettings s in new[] { OLAPGridSettings.CellData, OLAPGridSettings.CellDataTotal, OLAPGridSettings.CellMember,
+                OLAPGridSettings.CellMemberTotal, OLAPGridSettings.CellLevel })
+                s.Lines3D = new TLines3D(null, null, lines, lines);
+        }
+
+        /// <summary>The pivot areas around the data (the hierarchies' and measures' panels): false leaves the data area alone (DockState).</summary>
+        [DefaultValue(true)]
+        public bool ShowHeader
+        {
+            get => DockState != TDockState.DataArea;
+            set => DockState = value ? TDockState.AllArea : TDockState.DataArea;
+        }
+
+        /// <summary>How the dock panel holds the OLAP slices: on tabs, or one without tabs.</summary>
+        [DefaultValue(TDockContainerType.Single)]
+        public TDockContainerType DockContainerType
+        {
+            get => OLAPDockPanel.DocumentStyle == DocumentStyle.DockingWindow ? TDockContainerType.Tabbed : TDockContainerType.Single;
+            set => OLAPDockPanel.DocumentStyle = value == TDockContainerType.Tabbed ? DocumentStyle.DockingWindow : DocumentStyle.DockingSdi;
+        }
+
         #endregion
 
         #region Custom Analysis
