@@ -1681,7 +1681,8 @@ namespace SydeMex.WinForms.Analysis
                 if (olapChartSettings == null && !IsDisposed2 && !Disposing)
                 {
                     olapChartSettings = new TOLAPChartSettings();
-                    TSkinFactoryBase skinFactory = InstanceFabrica.GetSkinFactory();
+                    // The chart's skins hold the chart settings, in grid mode as well.
+                    TSkinFactoryBase skinFactory = (instanceFabricaChart ?? (instanceFabricaChart = new TInstanceFabricaChart(this))).GetSkinFactory();
                     olapChartSettings.Assign(skinFactory.DefaultSettings.Properties[TSettingElement.Chart], true);
                 }
                 // Init runs whenever Grid is unset, including for settings assigned through the

@@ -338,6 +338,10 @@ namespace SydeMex.WinForms.Desktop
                 if (column == null)
                     throw new OlapCubeException(String.Format(OLAPRes.rsecFieldNotFound, fTable.TableName, ColumnName));
 
+                // A calculated field's handler may give another type than its column's (a Single
+                // quotient for a Double field); the row keeps the column's type, as a DataRow does.
+                if (value is IConvertible && !(value is DBNull) && value.GetType() != column.fDataType && column.fDataType != null)
+                    value = Convert.ChangeType(value, column.fDataType, System.Globalization.CultureInfo.InvariantCulture);
                 fdata[column.fOrdinal] = value;
             }
         }
