@@ -1,0 +1,75 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace Tests
+{
+    /// <summary>
+    /// Answers the modal dialogs that a program's job opens on the test's thread, the way a user
+    /// would: a timer hands each new dialog to the answer given. A message box is closed and kept in
+    /// Messages (the programs' error handler shows its errors in one).
+    /// </summary>
+    public sealed class Dialogs : IDisposable
+    {
+        readonly Timer timer = new Timer { Interval = 50 };
+        readonly HashSet<Form> seen = new HashSet<Form>();
+        readonly Func<Form, bool> answer;
+        public readonly List<string> Messages = new List<string>();
+
+        /// <param name="answer">Gets each dialog; true when it has answered it (it is asked again on the next tick otherwise).</param>
+        public Dialogs(Func<Form, bool> answer)
+        {
+            this.answer = answer;
+            timer.Tick += delegate { Answer(); };
+            timer.Start();
+        }
+
+        void Answer()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (!f.Modal || !f.Visible || f.InvokeRequired || seen.Contains(f))
+                    continue;
+                if (f.GetType().Name == "MessageBoxForm")
+                {
+                    seen.Add(f);
+                    // Mono's message box draws its text itself; it keeps it in this field
+                    System.Reflection.FieldInfo text = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                    Messages.Add(text != null ? (string)text.GetValue(f) : f.Text);
+                    f.Close();
+                }
+                else if (answer(f))
+                    seen.Add(f);
+            }
+        }
+
+        /// <summary>The control and all the controls inside it.</summary>
+        public static IEnumerable<Control> All(Control c)
+        {
+            yield return c;
+            foreach (Control child in c.Controls)
+                foreach (Control d in All(child))
+                    yield return d;
+        }
+
+        /// <summary>Clicks the dialog's button with this text.</summary>
+        public static void Click(Form f, string text)
+        {
+            All(f).OfType<Button>().First(b => b.Text.Replace("&", "") == text).PerformClick();
+        }
+
+        /// <summary>Lets the programs' windows handle what is waiting for them.</summary>
+        public static void Pump()
+        {
+            for (int i = 0; i < 5; i++)
+                Application.DoEvents();
+        }
+
+        public void Dispose()
+        {
+            timer.Stop();
+            timer.Dispose();
+        }
+    }
+}
