@@ -5,6 +5,9 @@ using System.Linq;
 using System.Windows.Forms;
 using HelpdeskOLAPStatistics;
 using HelpdeskResponder;
+using Microsoft.Win32;
+using SydeMex.WinForms;
+using SydeMex.WinForms.GridChart;
 using Xunit;
 
 namespace Tests
@@ -70,20 +73,37 @@ namespace Tests
             Assert.Empty(dialogs.Messages);
         }
 
-        [Fact]
-        public void PredefinedView_ShowsTheCostsOfTheTechniciansByCaseType()
+        /// <summary>Picks the predefined view with this key in the views dialog.</summary>
+        void PredefinedView(string key)
         {
-            LoadDatabase();
             answer = f =>
             {
                 TreeView tree = Dialogs.All(f).OfType<TreeView>().Single();
-                tree.SelectedNode = tree.Nodes.Find("Technicians2", true).Single();
+                tree.SelectedNode = tree.Nodes.Find(key, true).Single();
                 Dialogs.Click(f, "Show");
                 return true;
             };
             form.PredefinedViewsToolStripMenuItem.PerformClick();
+            Dialogs.Pump();
             Assert.Empty(dialogs.Messages);
+        }
 
+        /// <summary>Answers a file dialog with this file.</summary>
+        Func<Form, bool> FileDialog(string file)
+        {
+            return f =>
+            {
+                // Mono's file dialog: the file name box, beside the file type box
+                ComboBox name = Dialogs.All(f).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && !c.Text.Contains("(*."));
+                name.Text = file;
+                Dialogs.Click(f, f.Text.StartsWith("Save") ? "Save" : "Open");
+                return true;
+            };
+        }
+
+        /// <summary>The grid shows the costs (the sums of the cases' rates) of the technicians by case type.</summary>
+        void AssertCostsOfTechniciansByCaseType()
+        {
             Assert.Equal("Technician Name | Case Type | Cost", OlapCells.Layout(form.TolapGrid1));
             Dictionary<string, double?> cells = OlapCells.Values(form.TolapGrid1);
             Assert.Equal(10, cells["Ann/Incident"]);
@@ -91,7 +111,160 @@ namespace Tests
             Assert.Equal(12, cells["Bob/Incident"]);
             Assert.Null(cells["Bob/Request"]);
             Assert.Equal(42, cells["Grand Total/Grand Total"]);
+        }
+
+        [Fact]
+        public void StartedWithoutTheHelpdeskProduct_LoadsNothing()
+        {
+            Assert.Equal("", modGlobal.strProductCode);
+            Assert.False(form.TolapCube1.Active);
+            Assert.Null(form.TolapGrid1.Cube);
+            Assert.Empty(dialogs.Messages);
+        }
+
+        [Fact]
+        public void LoadingTheDatabase_MakesTheCubeOfTheCases()
+        {
+            LoadDatabase();
+
+            Assert.True(form.TolapCube1.Active);
+            Assert.Same(form.TolapCube1, form.TolapChart1.Cube);
+            Assert.Equal(new[] { "Ann", "Bob" }, Members("Technician Name"));
+            Assert.Equal(new[] { "Incident", "Request" }, Members("Case Type"));
+            Assert.Equal(new[] { "2023", "2024" }, Members("Year - Date Created"));
+            Assert.Equal(15, form.TolapGrid1.Measures.Count);
+            Assert.NotNull(form.TolapGrid1.Measures.FindByDisplayName("Average Time Spent (mins)"));
+        }
+
+        string[] Members(string hierarchy)
+        {
+            THierarchy h = form.TolapGrid1.Dimensions.FindHierarchyByDisplayName(hierarchy);
+            return h.Levels[0].Members.Select(m => m.DisplayName).OrderBy(n => n).ToArray();
+        }
+
+        [Fact]
+        public void PredefinedView_ShowsTheCostsOfTheTechniciansByCaseType()
+        {
+            LoadDatabase();
+            PredefinedView("Technicians2");
+
+            AssertCostsOfTechniciansByCaseType();
             Assert.Equal("Case Type | Technician Name | Cost", OlapCells.Layout(form.TolapChart1));
+        }
+
+        [Fact]
+        public void ViewSavedAsAFile_IsLoadedBackFromTheFile()
+        {
+            LoadDatabase();
+            PredefinedView("Technicians2");
+            string file = Path.Combine(folder, "costs.olapreport");
+            answer = FileDialog(file);
+            form.SaveOLAPViewAsToolStripMenuItem.PerformClick();
+            Assert.Empty(dialogs.Messages);
+            Assert.True(File.Exists(file));
+            form.EmptyChartGridToolStripMenuItem.PerformClick();
+            Assert.Equal(" |  | ", OlapCells.Layout(form.TolapGrid1));
+
+            form.LoadReportViewFromFileToolStripMenuItem.PerformClick();
+
+            Assert.Empty(dialogs.Messages);
+            AssertCostsOfTechniciansByCaseType();
+        }
+
+        [Fact]
+        public void SavedView_OpensFromTheListOfViews()
+        {
+            LoadDatabase();
+            PredefinedView("Technicians2");
+            answer = f =>
+            {
+                Dialogs.All(f).OfType<TextBox>().Single().Text = "Costs";
+                Dialogs.Click(f, "OK");
+                return true;
+            };
+            form.SaveOLAPViewToolStripMenuItem.PerformClick();
+            Assert.True(File.Exists(Path.Combine(modGlobal.GetViewsFolder(), "Costs.olapreport")));
+            form.EmptyChartGridToolStripMenuItem.PerformClick();
+            Assert.Equal(" |  | ", OlapCells.Layout(form.TolapChart1));
+
+            answer = f =>
+            {
+                ListBox views = Dialogs.All(f).OfType<ListBox>().Single();
+                views.SelectedItem = "Costs";
+                Dialogs.Click(f, "Open");
+                return true;
+            };
+            form.OpenOLAPViewToolStripMenuItem.PerformClick();
+
+            Assert.Empty(dialogs.Messages);
+            AssertCostsOfTechniciansByCaseType();
+        }
+
+        [Fact]
+        public void Synchronizing_LaysTheChartsViewOnTheGrid()
+        {
+            LoadDatabase();
+            PredefinedView("Technicians2");
+            // the user puts the problem type in the case type's place on the chart
+            TOLAPChart chart = form.TolapChart1;
+            chart.PivotingOut(chart.Dimensions.FindHierarchyByDisplayName("Case Type"), null);
+            chart.PivotingLast(chart.Dimensions.FindHierarchyByDisplayName("Problem Type"), SydeMex.Common.TLayoutArea.laRow);
+            form.tcOLAP.SelectedIndex = 1;
+
+            form.SynchronizeChartGridToolStripMenuItem.PerformClick();
+
+            Assert.Empty(dialogs.Messages);
+            Assert.Equal(0, form.tcOLAP.SelectedIndex);
+            Assert.Equal("Technician Name | Problem Type | Cost", OlapCells.Layout(form.TolapGrid1));
+            Dictionary<string, double?> cells = OlapCells.Values(form.TolapGrid1);
+            Assert.Equal(10, cells["Ann/Printer"]);
+            Assert.Equal(20, cells["Ann/Mail"]);
+            Assert.Equal(5, cells["Bob/Mail"]);
+            Assert.Equal(7, cells["Bob/Printer"]);
+        }
+
+        [Fact]
+        public void OfflineCube_IsSavedAndLoadedAfterTheCubeIsClosed()
+        {
+            LoadDatabase();
+            string file = Path.Combine(folder, "cases.offlinecube");
+            answer = FileDialog(file);
+            form.GenerateOfflineCubeToolStripMenuItem.PerformClick();
+            Assert.Empty(dialogs.Messages);
+            Assert.True(File.Exists(file));
+            PredefinedView("Technicians2");
+
+            form.CloseCubeToolStripMenuItem.PerformClick();
+            Assert.False(form.TolapCube1.Active);
+            Assert.Equal(" |  | ", OlapCells.Layout(form.TolapGrid1));
+
+            answer = FileDialog(file);
+            form.tsOpenSchema.PerformClick();
+            Assert.Empty(dialogs.Messages);
+            Assert.True(form.TolapCube1.Active);
+            PredefinedView("Technicians2");
+            AssertCostsOfTechniciansByCaseType();
+            Assert.Empty(dialogs.Messages);
+        }
+
+        [Fact]
+        public void Exit_ClosesTheProgramAndKeepsTheWindowsPlace()
+        {
+            LoadDatabase();
+            form.Bounds = new System.Drawing.Rectangle(20, 30, 700, 500);
+            Dialogs.Pump();
+            try
+            {
+                form.ExitToolStripMenuItem.PerformClick();
+
+                Assert.True(form.IsDisposed);
+                using (RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\PeldeNor\SCO\UISettings"))
+                    Assert.Equal("20,30,700,500", key.GetValue("Bounds"));
+            }
+            finally
+            {
+                Registry.CurrentUser.DeleteSubKeyTree(@"Software\PeldeNor\SCO", false);
+            }
         }
     }
 }

@@ -673,7 +673,8 @@ internal partial class TInternalGrid : TInternalGridGeneral,
         {
             this.FillAll(e.Graphics);
         }
-        else if (CellMemALL.Count == 0)
+        // A closed cube leaves the spans of its last cell set but no cell set.
+        else if (CellMemALL.Count == 0 || CellSetInternal == null)
         {
             this.FillAll(e.Graphics);
         }

@@ -16,6 +16,7 @@ namespace Tests
         readonly HashSet<Form> seen = new HashSet<Form>();
         readonly Func<Form, bool> answer;
         public readonly List<string> Messages = new List<string>();
+        readonly System.Threading.Thread thread = System.Threading.Thread.CurrentThread;
 
         /// <param name="answer">Gets each dialog; true when it has answered it (it is asked again on the next tick otherwise).</param>
         public Dialogs(Func<Form, bool> answer)
@@ -23,6 +24,14 @@ namespace Tests
             this.answer = answer;
             timer.Tick += delegate { Answer(); };
             timer.Start();
+            Application.ThreadException += Unhandled;
+        }
+
+        /// <summary>An error that a window of the test's thread let through (Mono would print it and go on).</summary>
+        void Unhandled(object sender, System.Threading.ThreadExceptionEventArgs e)
+        {
+            if (System.Threading.Thread.CurrentThread == thread)
+                Messages.Add("Unhandled: " + e.Exception);
         }
 
         void Answer()
@@ -39,8 +48,21 @@ namespace Tests
                     Messages.Add(text != null ? (string)text.GetValue(f) : f.Text);
                     f.Close();
                 }
-                else if (answer(f))
-                    seen.Add(f);
+                else
+                {
+                    try
+                    {
+                        if (answer(f))
+                            seen.Add(f);
+                    }
+                    catch (Exception e)
+                    {
+                        // an answer that does not fit the dialog: it is closed and the test fails
+                        seen.Add(f);
+                        Messages.Add("Could not answer " + f.GetType().Name + " \"" + f.Text + "\" (" + string.Join(", ", All(f).Select(c => c.GetType().Name + " " + c.Name + " '" + c.Text + "'")) + "): " + e.Message);
+                        f.Close();
+                    }
+                }
             }
         }
 
@@ -68,6 +90,7 @@ namespace Tests
 
         public void Dispose()
         {
+            Application.ThreadException -= Unhandled;
             timer.Stop();
             timer.Dispose();
         }
