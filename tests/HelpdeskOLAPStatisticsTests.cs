@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using HelpdeskOLAPStatistics;
-using HelpdeskResponder;
 using Microsoft.Win32;
 using SydeMex.WinForms;
 using SydeMex.WinForms.GridChart;
@@ -17,7 +16,7 @@ namespace Tests
     /// program shows it and its jobs started from its menu, over cases that the helpdesk stand-in
     /// keeps in its SQLite file. The helpdesk program would start it beside its own dll with the
     /// database on the command line; here the form starts without them (nothing loads) and the test
-    /// then names the product and loads the database as the start would.
+    /// then names the product and loads the database as the start would. The cases: HelpdeskCases.
     /// </summary>
     [Collection("003 forms")]
     public class HelpdeskOLAPStatisticsTests : IDisposable
@@ -34,24 +33,10 @@ namespace Tests
             // the views folder is under the user's application data
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", folder);
             db = Path.Combine(folder, "SCO cases.db");
-            CaseStore store = new CaseStore(db);
-            Case(store, "Ann", "Incident", "Printer", 10, 30, "2023-01-15 10:00:00");
-            Case(store, "Ann", "Request", "Mail", 20, 90, "2023-04-20 11:00:00");
-            Case(store, "Bob", "Incident", "Mail", 5, 60, "2024-02-03 09:00:00");
-            Case(store, "Bob", "Incident", "Printer", 7, 15, "2024-02-10 14:00:00");
+            HelpdeskCases.Create(db);
             dialogs = new Dialogs(f => answer(f));
             form.Show();
             Dialogs.Pump();
-        }
-
-        static void Case(CaseStore store, string technician, string caseType, string problemType, double rate, double minutes, string created)
-        {
-            store.InsertCase(new Dictionary<string, object> {
-                { "Technicians", technician }, { "CaseType", caseType }, { "ProblemCategory", "IT" }, { "ProblemType", problemType },
-                { "Status", "Open" }, { "CallerName", "Cy" }, { "CallerEmail", "cy@example.com" }, { "CallerDepartment", "Sales" },
-                { "CallerCompany", "Acme" }, { "Author", "Ann" }, { "Origin", "E-mail" }, { "Subject", problemType + " fails" },
-                { "ServiceLevel", "Gold" }, { "AssetName", "PC-1" }, { "AssetField2", "Desktop" }, { "Rate", rate }, { "TimeSpent", minutes },
-                { "DateCreated", created }, { "DateClosed", created }, { "DueDate", created }, { "DateReceived", created } });
         }
 
         public void Dispose()
