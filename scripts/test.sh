@@ -21,7 +21,8 @@ lpstat -p PDF >/dev/null 2>&1 || { $sudo lpadmin -p PDF -E -v cups-pdf:/ -m lsb/
 dotnet build SydeMex.slnx -nologo -v q || { echo "0 passed, 1 failed"; exit 1; }
 runner=$(ls -d ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48)/xunit.console.exe
 log=$(mktemp /tmp/sydemex-tests-XXXXXX.log)   # one log a run: other checkouts on this machine run tests too
-xvfb-run -a mono "$runner" out/Tests/Tests.dll -noshadow < /dev/null 2>&1 | tee "$log"
+# -parallel none: libgdiplus (text measuring through pango) is not safe to call from test classes running at once
+xvfb-run -a mono "$runner" out/Tests/Tests.dll -noshadow -parallel none < /dev/null 2>&1 | tee "$log"
 rc=${PIPESTATUS[0]}
 line=$(grep -aE 'Total: [0-9]+' "$log" | tail -1); rm -f "$log"
 total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$line"); failed=$(sed -E 's/.*Failed: ([0-9]+).*/\1/' <<<"$line")
