@@ -32,6 +32,9 @@ namespace Tests
         public CustomerPortalTests(CustomerPortalSite portal)
         {
             site = portal.Site;
+            // replies left by an earlier test or run (CaseStatus never deletes its own) would answer this one
+            foreach (string f in Directory.GetFiles(Path.Combine(CustomerPortalSite.Folder, "Temp"), "*.xml"))
+                File.Delete(f);
             string db = Path.Combine(Repo.NewTempFolder(), "helpdesk.db");
             ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Repo.Out("HelpdeskResponder", "HelpdeskResponder.exe") + "\" \"" + CustomerPortalSite.Folder + "\"");
             psi.UseShellExecute = false;
