@@ -15,7 +15,6 @@ namespace Tests
     /// (Goods drills from Category to Product), a Date dimension (the month of a day) and an
     /// Amount measure, shown in the grid as the helpdesk statistics program shows its cubes.
     /// </summary>
-    [Collection(WinFormsControls.Name)]
     public class CubeModelTests : IDisposable
     {
         readonly TOLAPCube cube = new TOLAPCube();
@@ -293,15 +292,5 @@ namespace Tests
             Assert.Equal(27.0, D(Cells()["Grand Total/Grand Total"]));
             Assert.Equal(24.0, D(Cells()["Grand Total/Fruit"]));
         }
-    }
-
-    /// <summary>
-    /// Tests that make WinForms controls run alone: libgdiplus measures fonts from one thread at a
-    /// time (two grids made at once crashed Mono in GdipGetFontHeightGivenDPI).
-    /// </summary>
-    [CollectionDefinition(Name, DisableParallelization = true)]
-    public class WinFormsControls
-    {
-        public const string Name = "WinForms controls";
     }
 }
