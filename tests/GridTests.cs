@@ -1,0 +1,306 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using SydeMex.Common;
+using SydeMex.WinForms;
+using SydeMex.WinForms.Desktop;
+using SydeMex.WinForms.Grid;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The WinForms grid (TOLAPGrid) over a small desktop cube, shown on a form under Xvfb: its
+    /// painting, pivoting by drag and drop, drilling, column resizing, skins and cell menus.
+    /// </summary>
+    public class GridTests : IDisposable
+    {
+        readonly Form form = new Form { Width = 1000, Height = 700 };
+        readonly TOLAPGrid grid = new TOLAPGrid { Dock = DockStyle.Fill };
+        readonly TOLAPCube cube = new TOLAPCube();
+
+        public GridTests()
+        {
+            DataTable t = new DataTable("Sales");
+            t.Columns.Add("Region", typeof(string));
+            t.Columns.Add("Category", typeof(string));
+            t.Columns.Add("Product", typeof(string));
+            t.Columns.Add("Amount", typeof(double));
+            t.Rows.Add("North", "Fruit", "Apple", 10.0);
+            t.Rows.Add("North", "Fruit", "Pear", 5.0);
+            t.Rows.Add("South", "Fruit", "Apple", 7.0);
+            t.Rows.Add("South", "Veg", "Leek", 3.0);
+            cube.DataSource = t;
+            cube.AddMeasure(t, "Amount", "Amount").AggregateFunction = TFunction.stSum;
+            cube.AddHierarchy("Region", t, "Region", "", "Region");
+            var p = cube.AddHierarchy("Goods", t, "Product", "", "Product");
+            var c = cube.AddHierarchy("Goods", t, "Category", "", "Category");
+            cube.MakeUpCompositeHierarchy("Goods", "Goods", new[] { c, p });
+            cube.Active = true;
+            form.Controls.Add(grid);
+            form.Show();
+            grid.Cube = cube;
+        }
+
+        public void Dispose()
+        {
+            form.Close();
+            form.Dispose();
+            cube.Dispose();
+        }
+
+        THierarchy H(string name)
+        {
+            return grid.Dimensions.FindHierarchyByDisplayName(name);
+        }
+
+        /// <summary>Region on the rows, Goods on the columns, Amount in the data.</summary>
+        void Layout()
+        {
+            grid.BeginUpdate();
+            grid.Pivoting(H("Goods"), TLayoutArea.laColumn, 0);
+            grid.Pivoting(H("Region"), TLayoutArea.laRow, 0);
+            grid.Measures.FindByDisplayName("Amount").Visible = true;
+            grid.EndUpdate();
+            Application.DoEvents();
+        }
+
+        static IEnumerable<T> All<T>(Control c) where T : Control
+        {
+            if (c is T) yield return (T)c;
+            foreach (Control x in c.Controls)
+                foreach (T y in All<T>(x))
+                    yield return y;
+        }
+
+        TInternalGrid Inner
+        {
+            get { return All<TInternalGrid>(grid).First(); }
+        }
+
+        /// <summary>The captions of the cell set, row by row.</summary>
+        List<string> Texts()
+        {
+            TCellSet cs = grid.CellSet;
+            List<string> r = new List<string>();
+            for (int row = 0; row < cs.RowCount; row++)
+                for (int col = 0; col < cs.ColumnCount; col++)
+                    r.Add(cs[col, row].Value);
+            return r;
+        }
+
+        /// <summary>
+        /// Paints the grid's cells into a bitmap; painted receives each cell's text and place, as
+        /// the grid hands them to its paint-cell event.
+        /// </summary>
+        Bitmap Paint(List<KeyValuePair<string, Rectangle>> painted)
+        {
+            TEventPaintCell h = (s, e) => painted.Add(new KeyValuePair<string, Rectangle>(e.Text, e.Rect));
+            grid.OnPaintCell += h;
+            try
+            {
+                TInternalGrid inner = Inner;
+                Bitmap b = new Bitmap(inner.Width, inner.Height);
+                inner.DrawToBitmap(b, new Rectangle(Point.Empty, inner.Size));
+                return b;
+            }
+            finally
+            {
+                grid.OnPaintCell -= h;
+            }
+        }
+
+        static void Raise(Control c, string method, EventArgs e)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { e });
+        }
+
+        static MouseEventArgs Mouse(MouseButtons b, int clicks, Point p)
+        {
+            return new MouseEventArgs(b, clicks, p.X, p.Y, 0);
+        }
+
+        [Fact]
+        public void PaintsMemberAndDataCellsIntoABitmap()
+        {
+            Layout();
+            List<KeyValuePair<string, Rectangle>> painted = new List<KeyValuePair<string, Rectangle>>();
+            using (Bitmap b = Paint(painted))
+            {
+                string[] texts = painted.Select(x => x.Key).ToArray();
+                foreach (string s in new[] { "Region", "Category", "North", "South", "Grand Total", "Fruit", "Veg", "Amount", "15", "7", "3", "10", "22", "25" })
+                    Assert.Contains(s, texts);
+                // Short texts in columns wide enough for them take one line.
+                Assert.All(painted, x => Assert.InRange(x.Value.Height, 1, 40));
+                // The text of each data cell is drawn: dark pixels inside its rectangle.
+                foreach (var cell in painted.Where(x => x.Key == "15" || x.Key == "25"))
+                {
+                    Rectangle r = Rectangle.Inflate(cell.Value, -3, -3);
+                    r.Intersect(new Rectangle(Point.Empty, b.Size));
+                    Assert.False(r.IsEmpty, cell.Key + " lies outside the grid");
+                    bool dark = false;
+                    for (int x = r.Left; x < r.Right && !dark; x++)
+                        for (int y = r.Top; y < r.Bottom && !dark; y++)
+                            dark = b.GetPixel(x, y).GetBrightness() < 0.4f;
+                    Assert.True(dark, "no text drawn in the cell " + cell.Key);
+                }
+            }
+        }
+
+        [Fact]
+        public void DraggingAHierarchyFromRowsToColumnsPivotsIt()
+        {
+            Layout();
+            List<TAPSIMPLEList> lists = All<TAPSIMPLEList>(grid).ToList();
+            TAPSIMPLEList rows = lists.First(l => l.ListType == TPivotPanelType.pptRow);
+            TAPSIMPLEList cols = lists.First(l => l.ListType == TPivotPanelType.pptCol);
+            IAPDragItem item = rows.Items.OfType<IAPDragItem>().First(i => i.Data == H("Region"));
+
+            // The data a drag of the item carries (TPivotManager.DoDrag), dropped at the end of
+            // the column panel.
+            DataObject data = new DataObject();
+            data.SetData(TPivotManager.DragItemFormat, item);
+            data.SetData(item.Data.GetType(), item.Data);
+            Point at = cols.PointToScreen(new Point(cols.Width - 2, cols.Height / 2));
+            DragEventArgs over = new DragEventArgs(data, 1, at.X, at.Y, DragDropEffects.Move | DragDropEffects.Copy, DragDropEffects.None);
+            Raise(cols, "OnDragEnter", over);
+            Raise(cols, "OnDragOver", over);
+            Assert.Equal(DragDropEffects.Move, over.Effect);
+            Raise(cols, "OnDragDrop", new DragEventArgs(data, 1, at.X, at.Y, DragDropEffects.Move | DragDropEffects.Copy, DragDropEffects.None));
+
+            Assert.Empty(grid.AxesLayout.RowAxis);
+            Assert.Equal(new[] { H("Goods"), H("Region") }, grid.AxesLayout.ColumnAxis.ToArray());
+            TCellSet cs = grid.CellSet;
+            Assert.Equal(1, cs.FixedColumns);
+            Assert.Contains("North", Texts());
+            Assert.Contains("South", Texts());
+        }
+
+        /// <summary>The cell of the cell set with the text.</summary>
+        ICell Cell(string text)
+        {
+            TCellSet cs = grid.CellSet;
+            for (int row = 0; row < cs.RowCount; row++)
+                for (int col = 0; col < cs.ColumnCount; col++)
+                    if (cs[col, row].Value == text)
+                        return cs[col, row];
+            return null;
+        }
+
+        /// <summary>The grid's span of the member cell with the text.</summary>
+        TSpanMember MemberSpan(string text)
+        {
+            ICell c = Cell(text);
+            return (TSpanMember)Inner.CellByColRow(c.StartColumn, c.StartRow);
+        }
+
+        /// <summary>Moves the mouse onto the drill button of the member cell and clicks it.</summary>
+        void ClickDrillButton(string member, TPossibleDrillActions button)
+        {
+            TInternalGrid inner = Inner;
+            TSpanMember span = MemberSpan(member);
+            Rectangle r = span.RectByBtn(button);
+            Assert.False(r.IsEmpty, member + " shows no such button");
+            Point p = new Point(r.Left + r.Width / 2, r.Top + r.Height / 2);
+            Raise(inner, "OnMouseMove", Mouse(MouseButtons.None, 0, p));
+            Raise(inner, "OnMouseDown", Mouse(MouseButtons.Left, 1, p));
+            Raise(inner, "OnMouseUp", Mouse(MouseButtons.Left, 1, p));
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void ClickingADrillButtonOpensAndClosesTheMember()
+        {
+            grid.BeginUpdate();
+            grid.Pivoting(H("Goods"), TLayoutArea.laRow, 0);
+            grid.Measures.FindByDisplayName("Amount").Visible = true;
+            grid.EndUpdate();
+            Application.DoEvents();
+            Assert.DoesNotContain("Apple", Texts());
+
+            ClickDrillButton("Fruit", TPossibleDrillActions.esNextLevel);
+            Assert.Contains("Apple", Texts());
+            Assert.Contains("Pear", Texts());
+            Assert.DoesNotContain("Leek", Texts());
+
+            // The same button closes the member again.
+            ClickDrillButton("Fruit", TPossibleDrillActions.esNextLevel);
+            Assert.DoesNotContain("Apple", Texts());
+        }
+
+        [Fact]
+        public void DraggingAColumnBorderResizesTheColumnAndItsCells()
+        {
+            Layout();
+            TInternalGrid inner = Inner;
+            TSpanMember fruit = MemberSpan("Fruit");
+            int col = fruit.Col, before = inner.ColWidths[col];
+            // The right border of the column, on the column headers.
+            Point from = new Point(inner.WidthCumularr[col + 1], fruit.Rect.Top + fruit.Rect.Height / 2);
+            Point to = new Point(from.X + 40, from.Y);
+            Raise(inner, "OnMouseMove", Mouse(MouseButtons.None, 0, from));
+            Raise(inner, "OnMouseDown", Mouse(MouseButtons.Left, 1, from));
+            Raise(inner, "OnMouseMove", Mouse(MouseButtons.Left, 0, to));
+            Raise(inner, "OnMouseUp", Mouse(MouseButtons.Left, 1, to));
+            Application.DoEvents();
+
+            Assert.Equal(before + 40, inner.ColWidths[col]);
+            List<KeyValuePair<string, Rectangle>> painted = new List<KeyValuePair<string, Rectangle>>();
+            Paint(painted).Dispose();
+            Assert.Equal(before + 40, painted.Single(x => x.Key == "Fruit").Value.Width);
+        }
+
+        [Fact]
+        public void ApplyingASkinRepaintsTheCellsInItsColours()
+        {
+            Layout();
+            foreach (TSkinType skin in new[] { TSkinType.Blend, TSkinType.Office })
+            {
+                grid.Skin = skin;
+                Application.DoEvents();
+                TSettingsFull look = (TSettingsFull)new TSkinFactory(grid).CreateSettings(grid, skin);
+                Color expected = look.OLAPGridSettings[TGridCells.Data].Background;
+                List<KeyValuePair<string, Rectangle>> painted = new List<KeyValuePair<string, Rectangle>>();
+                using (Bitmap b = Paint(painted))
+                {
+                    // The bottom left corner of a data cell, away from its right-aligned text.
+                    Rectangle r = painted.First(x => x.Key == "15").Value;
+                    Assert.Equal(expected.ToArgb(), b.GetPixel(r.Left + 4, r.Bottom - 4).ToArgb());
+                }
+            }
+        }
+
+        /// <summary>Clicks the item with the text in the menu the grid opens on the cell.</summary>
+        void ClickMenuItem(ICell cell, string text)
+        {
+            ContextMenuStrip menu = Inner.GetContextMenu(cell);
+            ToolStripMenuItem item = menu.Items.OfType<ToolStripMenuItem>().FirstOrDefault(i => i.Text == text);
+            Assert.True(item != null, text + " is not in the menu of " + cell.Value + ": "
+                + string.Join(", ", menu.Items.Cast<ToolStripItem>().Select(i => i.Text)));
+            item.PerformClick();
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void CellMenusSortTheLevelAndHideMembers()
+        {
+            Layout();
+            List<string> rows = Texts();
+            Assert.True(rows.IndexOf("North") < rows.IndexOf("South"));
+
+            ClickMenuItem(Cell("Region"), "Sort descending");
+            rows = Texts();
+            Assert.True(rows.IndexOf("South") < rows.IndexOf("North"));
+
+            ClickMenuItem(Cell("South"), "Hide member");
+            Assert.DoesNotContain("South", Texts());
+            Assert.Contains("North", Texts());
+            // The totals leave the hidden member out: North alone is 15.
+            Assert.Equal("15", grid.CellSet[grid.CellSet.ColumnCount - 1, grid.CellSet.RowCount - 1].Value);
+        }
+    }
+}
