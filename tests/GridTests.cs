@@ -274,13 +274,21 @@ namespace Tests
             }
         }
 
-        /// <summary>Clicks the item with the text in the menu the grid opens on the cell.</summary>
-        void ClickMenuItem(ICell cell, string text)
+        /// <summary>
+        /// Clicks the item at the path of texts (a submenu item after its submenu) in the menu
+        /// the grid opens on the cell.
+        /// </summary>
+        void ClickMenuItem(ICell cell, params string[] path)
         {
-            ContextMenuStrip menu = Inner.GetContextMenu(cell);
-            ToolStripMenuItem item = menu.Items.OfType<ToolStripMenuItem>().FirstOrDefault(i => i.Text == text);
-            Assert.True(item != null, text + " is not in the menu of " + cell.Value + ": "
-                + string.Join(", ", menu.Items.Cast<ToolStripItem>().Select(i => i.Text)));
+            ToolStripItemCollection items = Inner.GetContextMenu(cell).Items;
+            ToolStripMenuItem item = null;
+            foreach (string text in path)
+            {
+                item = items.OfType<ToolStripMenuItem>().FirstOrDefault(i => i.Text == text);
+                Assert.True(item != null, text + " is not in the menu of " + cell.Value + ": "
+                    + string.Join(", ", items.Cast<ToolStripItem>().Select(i => i.Text)));
+                items = item.DropDownItems;
+            }
             item.PerformClick();
             Application.DoEvents();
         }
@@ -301,6 +309,24 @@ namespace Tests
             Assert.Contains("North", Texts());
             // The totals leave the hidden member out: North alone is 15.
             Assert.Equal("15", grid.CellSet[grid.CellSet.ColumnCount - 1, grid.CellSet.RowCount - 1].Value);
+        }
+
+        [Fact]
+        public void CellMenusMoveMembersIntoAGroupAndOut()
+        {
+            Layout();
+            TGroupMember both = H("Region").CreateGroup("Both", TCustomMemberPosition.cmpGeneralOrder, new TMember[] { H("Region").FindMemberByName("North") });
+            Application.DoEvents();
+            Assert.Null(H("Region").FindMemberByName("South").Parent);
+
+            ClickMenuItem(Cell("South"), "Move member to group", "Both");
+            Assert.Same(both, H("Region").FindMemberByName("South").Parent);
+
+            ClickMenuItem(Cell("Both"), "Delete group");
+            Assert.Null(H("Region").FindMemberByName("Both"));
+            Assert.Null(H("Region").FindMemberByName("South").Parent);
+            Assert.Contains("North", Texts());
+            Assert.Contains("South", Texts());
         }
     }
 }
