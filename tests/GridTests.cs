@@ -328,5 +328,28 @@ namespace Tests
             Assert.Contains("North", Texts());
             Assert.Contains("South", Texts());
         }
+
+        [Fact]
+        public void ADrawCellHandlerChangesTheTextAndColourOfOneCell()
+        {
+            grid.OnDrawCell += (s, e) =>
+            {
+                if (e.Cell.StartRow == Cell("North").StartRow && e.Cell.StartColumn == Cell("Fruit").StartColumn)
+                {
+                    e.BackColor = Color.Red;
+                    e.Text = "fifteen";
+                }
+            };
+            Layout();
+            List<KeyValuePair<string, Rectangle>> painted = new List<KeyValuePair<string, Rectangle>>();
+            using (Bitmap b = Paint(painted))
+            {
+                // The corners of the changed cell and of another data cell, away from the texts.
+                Rectangle r = painted.Single(x => x.Key == "fifteen").Value;
+                Assert.Equal(Color.Red.ToArgb(), b.GetPixel(r.Left + 4, r.Bottom - 4).ToArgb());
+                r = painted.First(x => x.Key == "7").Value;
+                Assert.NotEqual(Color.Red.ToArgb(), b.GetPixel(r.Left + 4, r.Bottom - 4).ToArgb());
+            }
+        }
     }
 }

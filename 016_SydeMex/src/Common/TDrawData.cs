@@ -274,14 +274,15 @@ namespace SydeMex.Common
         #region Settings
 
         /// <summary>
-        /// Puts back the settings' own values, dropping what painting changed.
+        /// Puts back the settings' own values (or the kept look a draw-cell handler gave the
+        /// item), dropping what painting changed.
         /// </summary>
         public void ResetChanges()
         {
             TDrawDataChangeAble c = DrawDataChangeble;
             if (c == null || c.IsDisposed || FModel == null || ReferenceEquals(c, FModel)) return;
             c.ResetChanges();
-            TDrawDataChangeAble.LoadToClone(c, FModel);
+            TDrawDataChangeAble.LoadToClone(c, (ISettings)KeptChanges ?? FModel);
         }
 
         /// <summary>

@@ -14,6 +14,7 @@ namespace SydeMex.Common
     {
         private static Graphics FGraphics;
         private TDrawDataChangeAble FDrawDataChangeble;
+        private TDrawDataChangeAble FKeptChanges;
         private Rectangle FRect;
         private GraphicsPath FGraphicsPath;
         private bool FDisposed;
@@ -42,7 +43,33 @@ namespace SydeMex.Common
         internal TDrawDataChangeAble DrawDataChangeble
         {
             get { return FDrawDataChangeble; }
-            set { FDrawDataChangeble = value; }
+            set
+            {
+                FDrawDataChangeble = value;
+                FKeptChanges = null;
+            }
+        }
+
+        /// <summary>
+        /// Keeps the values the changeable layer has now (the look a draw-cell handler gave the
+        /// item): ResetChanges returns to them instead of to the settings.
+        /// </summary>
+        internal void KeepChanges()
+        {
+            FKeptChanges = null;
+            if (FDrawDataChangeble == null) return;
+            FKeptChanges = new TDrawDataChangeAbleCell(new TSettings());
+            TDrawDataChangeAble.LoadToClone(FKeptChanges, FDrawDataChangeble);
+        }
+
+        internal void ForgetKeptChanges()
+        {
+            FKeptChanges = null;
+        }
+
+        internal TDrawDataChangeAble KeptChanges
+        {
+            get { return FKeptChanges; }
         }
 
         /// <summary>

@@ -353,8 +353,14 @@ namespace SydeMex.WinForms
                 CalcedSizesText = false;
             }
             TInternalGridGeneral g = InternalGridGeneral;
-            if (g != null)
-                g.CheckChangeDrawPropertyEVENT(this);
+            if (g == null) return;
+            // The handlers start from the settings in force, not from the look they gave before.
+            if (DrawData.KeptChanges != null)
+            {
+                DrawData.ForgetKeptChanges();
+                DrawData.ResetChanges();
+            }
+            g.CheckChangeDrawPropertyEVENT(this);
         }
 
         #endregion

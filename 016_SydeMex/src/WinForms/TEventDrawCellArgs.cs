@@ -7,8 +7,8 @@ namespace SydeMex.WinForms
 {
     /// <summary>
     /// The arguments of a control's OnDrawCell event: the handler changes how a cell is drawn (its
-    /// text, font, colours, image). The changes go into ChangablePart, which the grid puts into the
-    /// cell's drawing data when Modify is set.
+    /// text, font, colours, image). The changes go into ChangablePart, a copy of the cell's
+    /// changeable drawing data that the cell draws with, and keeps, from the first change on.
     /// </summary>
     public class TEventDrawCellArgs : EventArgs, IDisposable
     {
@@ -16,9 +16,6 @@ namespace SydeMex.WinForms
         internal TCustomSpan FSpan;
         internal TDrawDataChangeAbleCell FChangablePart;
         internal bool FModify;
-        private Bitmap FImage;
-        private TImagePosition FImagePosition;
-        private StringAlignment FAlignText = StringAlignment.Near;
 
         internal TEventDrawCellArgs(TCustomOLAPControl grid, TCustomSpan span)
         {
@@ -48,7 +45,7 @@ namespace SydeMex.WinForms
             set
             {
                 FChangablePart.Font = value;
-                FModify = true;
+                Changed();
             }
         }
 
@@ -58,7 +55,7 @@ namespace SydeMex.WinForms
             set
             {
                 FChangablePart.ForeColor = value;
-                FModify = true;
+                Changed();
             }
         }
 
@@ -68,7 +65,7 @@ namespace SydeMex.WinForms
             set
             {
                 FChangablePart.Background = value;
-                FModify = true;
+                Changed();
             }
         }
 
@@ -85,32 +82,41 @@ namespace SydeMex.WinForms
 
         public Bitmap Image
         {
-            get { return FImage; }
+            get { return FSpan.DrawData.Image as Bitmap; }
             set
             {
-                FImage = value;
+                FSpan.DrawData.Image = value;
                 FModify = true;
             }
         }
 
         public TImagePosition ImagePosition
         {
-            get { return FImagePosition; }
+            get { return FChangablePart.ImagePosition; }
             set
             {
-                FImagePosition = value;
-                FModify = true;
+                FChangablePart.ImagePosition = value;
+                Changed();
             }
         }
 
         public StringAlignment AlignText
         {
-            get { return FAlignText; }
+            get { return FChangablePart.AlignText; }
             set
             {
-                FAlignText = value;
-                FModify = true;
+                FChangablePart.AlignText = value;
+                Changed();
             }
+        }
+
+        /// <summary>The cell draws with the changed copy from now on.</summary>
+        private void Changed()
+        {
+            FModify = true;
+            if (FSpan.DrawData == null) return;
+            FSpan.DrawData.DrawDataChangeble = FChangablePart;
+            FSpan.DrawData.KeepChanges();
         }
 
         public void Dispose()
