@@ -235,6 +235,11 @@ namespace SydeMex.WinForms.GridChart
             {
                 fXLevel = columnLevels[columnLevels.Count - 1];
                 columnLevels.RemoveAt(columnLevels.Count - 1);
+                // When the colour axis holds the X level's hierarchy (a pie's slices follow the
+                // last column level), its members split the series and the X axis has one place.
+                TLevel colorLevel = LevelOf(layout.fColorAxisItem);
+                if (colorLevel != null && colorLevel.Hierarchy == fXLevel.Hierarchy)
+                    fXLevel = null;
             }
             if (xMeasure != null && groups.Count == 0 && rowLevels.Count > 0)
             {
@@ -413,6 +418,11 @@ namespace SydeMex.WinForms.GridChart
             members.Add(ACategory);
             members.Add(AColorMember);
             members.AddRange(APoint);
+            // Two members of one hierarchy, neither above the other (the colour member and a row
+            // member of the same hierarchy), meet in no cell.
+            List<TMember> given = members.Where(m => m != null).ToList();
+            if (given.Any(a => given.Any(b => a != b && a.Level.Hierarchy == b.Level.Hierarchy && !a.IsAncestorFor(b) && !b.IsAncestorFor(a))))
+                return;
             ICubeAddress address;
             double x = double.NaN, y = double.NaN;
             if (AYMeasure != null)

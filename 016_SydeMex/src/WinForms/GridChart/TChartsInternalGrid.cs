@@ -36,6 +36,7 @@ namespace SydeMex.WinForms.GridChart
         private Rectangle FSelectionInternal;
         private int FUpdateCount;
         private bool FRefitOnLayout;
+        private bool FZoomed;
 
         internal Dictionary<IDescriptionable, TCharAreaBars> _MaxSummByChartArea = new Dictionary<IDescriptionable, TCharAreaBars>();
 
@@ -313,6 +314,7 @@ namespace SydeMex.WinForms.GridChart
             FSelectedDetails.Clear();
             _MaxSummByChartArea.Clear();
             FRefitOnLayout = true;
+            FZoomed = false;
             UpdateCharts(CellSet);
         }
 
@@ -347,6 +349,7 @@ namespace SydeMex.WinForms.GridChart
                 return;
             TChartCellSet cs = ACellSet as TChartCellSet;
             bool firstBuild = FAdaptors.Count == 0;
+            double zoomX = FListX.Stretch, zoomY = FListY.Stretch;
             ClearCharts();
             if (cs == null || cs.ColumnCount == 0 || OLAPChartSettings == null)
             {
@@ -394,15 +397,36 @@ namespace SydeMex.WinForms.GridChart
                 }
 
             FillHeaders(cs);
+            // The charts' commands (zoom, views, palettes) that the toolbox and menus call.
+            if (Manager != null && Manager.CommandSet.Properties.Count == 0)
+                Manager.FillCommands(null);
             FListX.Init(false);
             FListY.Init(false);
-            if (firstBuild || FRefitOnLayout)
+            if (firstBuild || FRefitOnLayout || !FZoomed)
             {
                 FRefitOnLayout = false;
                 FitToWindow();
             }
+            else
+            {
+                // The charts built again keep the zoom the user set.
+                if (FListX.Count > 0) FListX.SetStretchDirect(Restrict(zoomX, FListX));
+                if (FListY.Count > 0) FListY.SetStretchDirect(Restrict(zoomY, FListY));
+            }
             RefreshScrollBars();
             InvalidateAllCharts();
+            RefreshToolbox();
+        }
+
+        /// <summary>
+        /// The toolbox's zoom buttons follow the charts' commands, which change as the charts are
+        /// built and zoomed.
+        /// </summary>
+        private void RefreshToolbox()
+        {
+            TToolbox toolbox = Grid.OLAPToolStrip;
+            if (toolbox != null)
+                toolbox.CheckAllowedButtons();
         }
 
         private TPlotAxis MakeXAxis(TChartCellSet ACellSet, int AColumn)
@@ -506,10 +530,20 @@ namespace SydeMex.WinForms.GridChart
         private void FitToWindow()
         {
             Rectangle data = GetDataRect();
+            int height = DataHeight(data);
             if (FListX.Count > 0 && FListX.Length > 0 && data.Width > 0)
                 FListX.SetStretchDirect(Restrict(FListX.Stretch * data.Width / FListX.Length, FListX));
-            if (FListY.Count > 0 && FListY.Length > 0 && data.Height > 0)
-                FListY.SetStretchDirect(Restrict(FListY.Stretch * data.Height / FListY.Length, FListY));
+            if (FListY.Count > 0 && FListY.Length > 0 && height > 0)
+                FListY.SetStretchDirect(Restrict(FListY.Stretch * height / FListY.Length, FListY));
+        }
+
+        /// <summary>
+        /// The height the charts may take: below the column headers and above the X axes (the
+        /// data area itself ends where the charts end).
+        /// </summary>
+        private int DataHeight(Rectangle AData)
+        {
+            return ClientSize.Height - (FHScrollBar.Visible ? FHScrollBar.Height : 0) - AData.Top - FListX.AxisSize.Height;
         }
 
         private static double Restrict(double AValue, TListAxis AList)
@@ -693,7 +727,7 @@ namespace SydeMex.WinForms.GridChart
                 case TChartsGAction.TAction.ZoomAll:
                     Rectangle data = GetDataRect();
                     if (FListX.Length > 0) x = Restrict(FListX.Stretch * data.Width / FListX.Length, FListX);
-                    if (FListY.Length > 0) y = Restrict(FListY.Stretch * data.Height / FListY.Length, FListY);
+                    if (FListY.Length > 0) y = Restrict(FListY.Stretch * DataHeight(data) / FListY.Length, FListY);
                     break;
                 default:
                     return;
@@ -707,12 +741,14 @@ namespace SydeMex.WinForms.GridChart
         internal void DoScaleToValues(TChartsGAction AAction, double AZoomX, double AZoomY)
         {
             if (FListX == null) return;
+            FZoomed = true;
             if (!double.IsNaN(AZoomX) && FListX.Count > 0)
                 FListX.SetStretchDirect(AZoomX);
             if (!double.IsNaN(AZoomY) && FListY.Count > 0)
                 FListY.SetStretchDirect(AZoomY);
             RefreshScrollBars();
             InvalidateAllCharts();
+            RefreshToolbox();
             if (OnScaleChange != null)
                 OnScaleChange(this, new EventArgsScale(FListX.Stretch, FListY.Stretch));
         }

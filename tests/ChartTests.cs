@@ -1,0 +1,304 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using SydeMex.Common;
+using SydeMex.CommonChart;
+using SydeMex.WinForms;
+using SydeMex.WinForms.Desktop;
+using SydeMex.WinForms.GridChart;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The chart (TOLAPChart, the analysis control in chart mode, as the demos and the helpdesk
+    /// statistics use it) over a small desktop cube, shown on a form under Xvfb and painted into
+    /// bitmaps.
+    /// </summary>
+    public class ChartTests : IDisposable
+    {
+        readonly Form form = new Form { Width = 900, Height = 600 };
+#pragma warning disable 618
+        readonly TOLAPChart chart = new TOLAPChart { Dock = DockStyle.Fill, ShowToolbox = true };
+#pragma warning restore 618
+        readonly TOLAPCube cube = new TOLAPCube();
+
+        public ChartTests()
+        {
+            DataTable t = new DataTable("Sales");
+            t.Columns.Add("Region", typeof(string));
+            t.Columns.Add("Shipper", typeof(string));
+            t.Columns.Add("Amount", typeof(double));
+            t.Rows.Add("North", "Air", 10.0);
+            t.Rows.Add("North", "Sea", 2.0);
+            t.Rows.Add("South", "Air", 7.0);
+            t.Rows.Add("West", "Sea", 3.0);
+            cube.DataSource = t;
+            cube.AddMeasure(t, "Amount", "Amount").AggregateFunction = TFunction.stSum;
+            cube.AddHierarchy("Region", t, "Region", "", "Region");
+            cube.AddHierarchy("Shipper", t, "Shipper", "", "Shipper");
+            cube.Active = true;
+            form.Controls.Add(chart);
+            form.Show();
+            chart.Cube = cube;
+        }
+
+        public void Dispose()
+        {
+            form.Close();
+            form.Dispose();
+            cube.Dispose();
+        }
+
+        THierarchy H(string name) { return chart.Dimensions.FindHierarchyByDisplayName(name); }
+
+        TMeasure Amount { get { return chart.Measures.FindByDisplayName("Amount"); } }
+
+        /// <summary>Regions along the X axis, Amount on the Y axis, in the view given.</summary>
+        void AmountByRegion(TChartView view = TChartView.pvBar)
+        {
+            chart.BeginUpdate();
+            chart.PivotingLast(H("Region"), TLayoutArea.laColumn);
+            chart.Pivoting(Amount, TLayoutArea.laRow);
+            chart.GetChartSettingLayer(Amount).ChartView = view;
+            chart.EndUpdate();
+            Application.DoEvents();
+        }
+
+        void SetView(TChartView view)
+        {
+            chart.BeginUpdate();
+            chart.GetChartSettingLayer(Amount).ChartView = view;
+            chart.EndUpdate();
+            Application.DoEvents();
+        }
+
+        void Colour(string hierarchy, string member, Color c)
+        {
+            chart.MemberModificator(H(hierarchy).FindMemberByName(member)).Background = c;
+        }
+
+        TOLAPChartSeries[] Series
+        {
+            get
+            {
+                TChartCellSet cs = (TChartCellSet)chart.CellSet;
+                IChartCell cell = (IChartCell)cs[cs.FixedColumns, cs.FixedRows];
+                return Assert.Single(cell.Charts).SeriesList.ToArray();
+            }
+        }
+
+        /// <summary>A series' points: the X member's name (empty for none) and the value.</summary>
+        static Dictionary<string, double> Points(TOLAPChartSeries s)
+        {
+            return s.Data.ToDictionary(d => d.XValue is TMember ? ((TMember)d.XValue).DisplayName : "", d => Convert.ToDouble(d.YValue));
+        }
+
+        static IEnumerable<Control> All(Control c)
+        {
+            yield return c;
+            foreach (Control x in c.Controls)
+                foreach (Control y in All(x))
+                    yield return y;
+        }
+
+        /// <summary>The chart grid that draws the plots, painted as it shows on the form.</summary>
+        Bitmap Plot()
+        {
+            Control c = All(chart).Single(x => x.GetType().Name == "SliceChart");
+            Bitmap b = new Bitmap(c.Width, c.Height);
+            c.DrawToBitmap(b, new Rectangle(Point.Empty, c.Size));
+            return b;
+        }
+
+        static bool HueOf(Color p, Color c)
+        {
+            double d = Math.Abs(p.GetHue() - c.GetHue());
+            return p.GetSaturation() > 0.35 && p.GetBrightness() > 0.15 && p.GetBrightness() < 0.95 && Math.Min(d, 360 - d) < 12;
+        }
+
+        /// <summary>
+        /// The stretches of pixel columns painted in the colour's hue, left to right: their width
+        /// and the height (in pixels of that hue) of their tallest column, and their top.
+        /// </summary>
+        static List<Rectangle> Runs(Bitmap b, Color c)
+        {
+            List<Rectangle> result = new List<Rectangle>();
+            int start = -1, height = 0, top = int.MaxValue;
+            for (int x = 0; x <= b.Width; x++)
+            {
+                int n = 0, t = int.MaxValue;
+                if (x < b.Width)
+                    for (int y = 0; y < b.Height; y++)
+                        if (HueOf(b.GetPixel(x, y), c)) { n++; t = Math.Min(t, y); }
+                if (n > 0)
+                {
+                    if (start < 0) { start = x; height = 0; top = int.MaxValue; }
+                    height = Math.Max(height, n);
+                    top = Math.Min(top, t);
+                }
+                else if (start >= 0)
+                {
+                    result.Add(new Rectangle(start, top, x - start, height));
+                    start = -1;
+                }
+            }
+            return result;
+        }
+
+        static int Count(Bitmap b, Color c)
+        {
+            int n = 0;
+            for (int x = 0; x < b.Width; x++)
+                for (int y = 0; y < b.Height; y++)
+                    if (HueOf(b.GetPixel(x, y), c)) n++;
+            return n;
+        }
+
+        static readonly Color SeriesColour = Color.FromArgb(255, 108, 64);
+
+        [Fact]
+        public void OneMeasureByOneHierarchy_DrawsOneSeriesOfTheCubesCells()
+        {
+            AmountByRegion();
+
+            TOLAPChartSeries series = Assert.Single(Series);
+            Assert.Equal("Amount", series.DisplayName);
+            Assert.Equal(new Dictionary<string, double> { { "North", 12.0 }, { "South", 7.0 }, { "West", 3.0 } }, Points(series));
+
+            // A bar a point, in the series' colour, as tall as its value.
+            Assert.Equal(SeriesColour, chart.GetChartSettingSeries(Amount).Background);
+            using (Bitmap b = Plot())
+            {
+                List<Rectangle> bars = Runs(b, SeriesColour);
+                Assert.Equal(3, bars.Count);
+                Assert.True(bars[0].Height > bars[1].Height && bars[1].Height > bars[2].Height);
+                Assert.True(bars.All(r => r.Width > 10));
+            }
+        }
+
+        [Fact]
+        public void ThePointAndLineViews_DrawAMarkerAtEachValue_TheLineJoiningThem()
+        {
+            AmountByRegion(TChartView.pvPoint);
+            List<Rectangle> markers;
+            using (Bitmap b = Plot())
+                markers = Runs(b, SeriesColour);
+            Assert.Equal(3, markers.Count);
+            Assert.True(markers.All(r => r.Width < 15));
+            // The higher the value, the higher the marker.
+            Assert.True(markers[0].Top < markers[1].Top && markers[1].Top < markers[2].Top);
+
+            SetView(TChartView.pvLine);
+            using (Bitmap b = Plot())
+            {
+                Rectangle line = Assert.Single(Runs(b, SeriesColour));
+                Assert.InRange(line.Left, markers[0].Left - 2, markers[0].Left + 2);
+                Assert.InRange(line.Right, markers[2].Right - 2, markers[2].Right + 2);
+            }
+        }
+
+        [Fact]
+        public void ThePieView_SlicesTheLastColumnLevelsMembers_ByTheirShares()
+        {
+            AmountByRegion();
+            Colour("Region", "North", Color.Red);
+            Colour("Region", "South", Color.Lime);
+            Colour("Region", "West", Color.Magenta);
+            SetView(TChartView.pvPie);
+
+            // The region goes on the colour axis: a series a region, one point each.
+            Assert.Same(H("Region"), chart.AxesLayout.ColorAxis);
+            Assert.Equal(new[] { "Amount, North:12", "Amount, South:7", "Amount, West:3" },
+                Series.Select(s => s.DisplayName + ":" + Assert.Single(Points(s)).Value).ToArray());
+
+            using (Bitmap b = Plot())
+            {
+                double north = Count(b, Color.Red), south = Count(b, Color.Lime), west = Count(b, Color.Magenta);
+                double total = north + south + west;
+                Assert.True(total > 1000);
+                Assert.InRange(north / total, 12.0 / 22 - 0.04, 12.0 / 22 + 0.04);
+                Assert.InRange(south / total, 7.0 / 22 - 0.04, 7.0 / 22 + 0.04);
+                Assert.InRange(west / total, 3.0 / 22 - 0.04, 3.0 / 22 + 0.04);
+            }
+
+            // Back to bars: the region leaves the colour axis.
+            SetView(TChartView.pvBar);
+            Assert.Null(chart.AxesLayout.ColorAxis);
+            Assert.Equal(3, Assert.Single(Series).Data.Count);
+        }
+
+        [Fact]
+        public void AHierarchyOnTheColourAxis_SplitsTheSeries_InItsMembersColours()
+        {
+            AmountByRegion();
+            chart.BeginUpdate();
+            chart.PivotingLast(H("Shipper"), TLayoutArea.laColor);
+            chart.EndUpdate();
+            Colour("Shipper", "Air", Color.Red);
+            Colour("Shipper", "Sea", Color.Lime);
+            chart.Refresh();
+            Application.DoEvents();
+
+            Dictionary<string, Dictionary<string, double>> series = Series.ToDictionary(s => s.DisplayName, Points);
+            Assert.Equal(new Dictionary<string, double> { { "North", 10.0 }, { "South", 7.0 } }, series["Amount, Air"]);
+            Assert.Equal(new Dictionary<string, double> { { "North", 2.0 }, { "West", 3.0 } }, series["Amount, Sea"]);
+            Assert.Equal(2, series.Count);
+
+            using (Bitmap b = Plot())
+            {
+                Assert.Equal(2, Runs(b, Color.Red).Count);
+                Assert.Equal(2, Runs(b, Color.Lime).Count);
+            }
+        }
+
+        static ToolStripItem Item(ToolStripItemCollection items, string name)
+        {
+            foreach (ToolStripItem i in items)
+            {
+                if (i.Name == name) return i;
+                ToolStripDropDownItem d = i as ToolStripDropDownItem;
+                ToolStripItem found = d == null ? null : Item(d.DropDownItems, name);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        void Click(string name)
+        {
+            foreach (ToolStrip s in All(chart).OfType<ToolStrip>())
+            {
+                ToolStripItem i = Item(s.Items, name);
+                if (i != null) { i.PerformClick(); Application.DoEvents(); return; }
+            }
+            throw new InvalidOperationException(name);
+        }
+
+        int BarWidth()
+        {
+            using (Bitmap b = Plot())
+                return Runs(b, SeriesColour)[0].Width;
+        }
+
+        [Fact]
+        public void TheToolboxZoom_WidensTheCharts_KeepsThroughARebuild_AndResets()
+        {
+            AmountByRegion();
+            int width = BarWidth();
+
+            Click("ZoomInButton");
+            int zoomed = BarWidth();
+            Assert.InRange(zoomed, width * 1.25 - 2, width * 1.25 + 2);
+
+            SetView(TChartView.pvPoint);
+            SetView(TChartView.pvBar);
+            Assert.Equal(zoomed, BarWidth());
+
+            Click("ResetZoomButton");
+            Assert.True(BarWidth() < zoomed);
+        }
+    }
+}
