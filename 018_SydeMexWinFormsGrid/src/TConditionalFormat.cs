@@ -25,13 +25,12 @@ namespace SydeMex.WinForms.Grid
         TConditionalCommand _SelectedCommand;
         bool _ExportShow = true;
 
-        internal TOLAPGrid Grid
+        internal SydeMex.WinForms.Analysis.TOLAPAnalysis Grid
         {
             get
             {
-                // This is a direct cast. It throws if the bound control is not a TOLAPGrid, and it
-                // returns null before Init.
-                return (TOLAPGrid)this._Grid;
+                // The grid or the chart (both analysis controls); null before Init.
+                return (SydeMex.WinForms.Analysis.TOLAPAnalysis)this._Grid;
             }
         }
 

@@ -101,7 +101,7 @@ namespace SydeMex.WinForms.Grid {
             this.ContextMenuStrip = FPopupMenu;
             FPopupMenu.Opening += new CancelEventHandler(this.PopupCancelEventHandler);
             this.SuspendLayout();
-            FParentOLAP = (TOLAPGrid)AGrid;
+            FParentOLAP = AGrid;
             new Bitmap(1, 1);
             _DrawDataPool = new TDrawDataPool(AGrid);
             _OIColorer = new TOIColorer(this);

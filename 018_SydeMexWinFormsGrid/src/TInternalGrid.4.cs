@@ -1062,8 +1062,7 @@ namespace SydeMex.WinForms.Grid
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         void IOLAPGridParent.Init(TOLAPControlGeneral AGrid)
         {
-            // The parent must be a TOLAPGrid; any other TOLAPControlGeneral makes this cast throw.
-            FParentOLAP = (TOLAPGrid)AGrid;
+            FParentOLAP = AGrid;
         }
 
         IEnumerable<IAPContainer> IAPContainer.Items

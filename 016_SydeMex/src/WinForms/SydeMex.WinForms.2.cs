@@ -644,7 +644,7 @@ namespace SydeMex.WinForms {
 		/// grid. Any other pivot type is a side panel shared by all grids and re-pointed at the
 		/// active one. Showing works by moving the grid's own inner control into hostPanel.
 		/// </summary>
-		internal class DashContent : DockContent, TDashDockPanel.IDashContent {
+		internal class DashContent : SydeMex.WinForms.Docking.TDockContent, TDashDockPanel.IDashContent {
 			private TDashDockPanel ownerPanel;
 			private SydeMex.WinForms.Docking.TPivotType pivotType;
 			private TDashDockPanel.DashGrid grid;

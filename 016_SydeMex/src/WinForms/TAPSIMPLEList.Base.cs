@@ -229,8 +229,9 @@ namespace SydeMex.WinForms
 
 		private void DoReLayout()
 		{
-			// An item that builds its draw data during the layout asks for another one.
-			if (FInReLayout)
+			// An item that builds its draw data during the layout asks for another one; a list
+			// not yet bound to its grid waits for Init.
+			if (FInReLayout || Grid == null)
 				return;
 			FInReLayout = true;
 			try

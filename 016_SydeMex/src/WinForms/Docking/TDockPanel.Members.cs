@@ -93,19 +93,29 @@ namespace SydeMex.WinForms.Docking
         protected override void OnContentRemoved(DockContentEventArgs e)
         {
             e.Content.DockHandler.DockStateChanged -= Content_DockStateChanged;
+            FClosedContents.Remove(e.Content);
             e.Content.DockHandler.Form.FormClosed -= Content_FormClosed;
             base.OnContentRemoved(e);
         }
 
+        /// <summary>The contents that closed (a closed content that hides while it is disposed is not hidden).</summary>
+        private readonly System.Collections.Generic.HashSet<IDockContent> FClosedContents = new System.Collections.Generic.HashSet<IDockContent>();
+
+        /// <summary>
+        /// A content in a pane hides while the panel's form is on screen: not while the panel is
+        /// built, nor while a layout is loaded (its contents are hidden before they get panes).
+        /// </summary>
         private void Content_DockStateChanged(object sender, EventArgs e)
         {
             DockContentHandler handler = (DockContentHandler)sender;
-            if (handler.DockState == DockState.Hidden && ContentHide != null)
+            if (handler.DockState == DockState.Hidden && handler.Pane != null && FindForm() != null && FindForm().Visible &&
+                !FClosedContents.Contains(handler.Content) && ContentHide != null)
                 ContentHide(this, new DockContentEventArgs(handler.Content));
         }
 
         private void Content_FormClosed(object sender, FormClosedEventArgs e)
         {
+            FClosedContents.Add((IDockContent)sender);
             if (ContentClose != null)
                 ContentClose(this, new DockContentEventArgs((IDockContent)sender));
         }
