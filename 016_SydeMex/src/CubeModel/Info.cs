@@ -105,14 +105,15 @@ namespace SydeMex.WinForms
         }
 
         /// <summary>
-        /// Splits "[Table].[Field]" or "Table.Field" into its two names; false if there is no table part.
+        /// Splits "[Table].[Field]" or "Table.Field" into its two names; false if there is no table part
+        /// (the field name is then the whole name).
         /// </summary>
         internal static bool SplitFieldName(string fullName, out string tableName, out string fieldName)
         {
             tableName = null;
-            fieldName = null;
+            fieldName = fullName;
             if (string.IsNullOrEmpty(fullName)) return false;
-            string s = fullName.Trim();
+            string s = fieldName = fullName.Trim();
             int p;
             if (s.StartsWith(rsLeftBracket))
             {

@@ -559,9 +559,13 @@ namespace SydeMex.WinForms
 #endif
         }
 
-        /// <summary>The member cell of the member with the display name (the first found, rows first).</summary>
+        /// <summary>
+        /// The member cell of the member with the display name (the first found, rows first); in an
+        /// update of the control the cells are built first from the layout so far.
+        /// </summary>
         public IMemberCell FindMember(string displayName)
         {
+            if (FGrid != null && FGrid.IsUpdating) Rebuild();
             foreach (TCellsetMember n in AllNodes(FRowMembers).Concat(AllNodes(FColumnMembers)))
                 if (!n.FIsTotal && n.FMember != null &&
                     string.Compare(n.FMember.DisplayName, displayName, StringComparison.CurrentCultureIgnoreCase) == 0)
@@ -569,9 +573,10 @@ namespace SydeMex.WinForms
             return null;
         }
 
-        /// <summary>The member cell of the member (the first found, rows first).</summary>
+        /// <summary>The member cell of the member (the first found, rows first), as FindMember(string).</summary>
         public IMemberCell FindMember(TMember member)
         {
+            if (FGrid != null && FGrid.IsUpdating) Rebuild();
             foreach (TCellsetMember n in AllNodes(FRowMembers).Concat(AllNodes(FColumnMembers)))
                 if (!n.FIsTotal && n.FMember == member)
                     return (IMemberCell)Cells(n.FStartColumn, n.FStartRow);
