@@ -105,29 +105,38 @@ namespace SydeMex.WinForms
         }
 
         /// <summary>
-        /// Splits "[Table].[Field]" or "Table.Field" into its two names; false if there is no table part
-        /// (the field name is then the whole name).
+        /// Splits "[Table].[Field]" or "Table.Field" into its two names; false if there is no table
+        /// part, the field name then being the whole name (a field of the caller's own table).
         /// </summary>
         internal static bool SplitFieldName(string fullName, out string tableName, out string fieldName)
         {
             tableName = null;
-            fieldName = fullName;
+            fieldName = null;
             if (string.IsNullOrEmpty(fullName)) return false;
-            string s = fieldName = fullName.Trim();
+            string s = fullName.Trim();
             int p;
             if (s.StartsWith(rsLeftBracket))
             {
                 p = s.IndexOf(rsRightBracket + rsMemberDelimiter, StringComparison.Ordinal);
-                if (p < 0) return false;
-                tableName = s.Substring(1, p - 1);
-                fieldName = s.Substring(p + 2);
+                if (p >= 0)
+                {
+                    tableName = s.Substring(1, p - 1);
+                    fieldName = s.Substring(p + 2);
+                }
             }
             else
             {
                 p = s.IndexOf(rsMemberDelimiter, StringComparison.Ordinal);
-                if (p < 0) return false;
-                tableName = s.Substring(0, p);
-                fieldName = s.Substring(p + 1);
+                if (p >= 0)
+                {
+                    tableName = s.Substring(0, p);
+                    fieldName = s.Substring(p + 1);
+                }
+            }
+            if (p < 0)
+            {
+                tableName = "";
+                fieldName = s;
             }
             if (fieldName.StartsWith(rsLeftBracket) && fieldName.EndsWith(rsRightBracket))
                 fieldName = fieldName.Substring(1, fieldName.Length - 2);
