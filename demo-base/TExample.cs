@@ -29,7 +29,10 @@ namespace DEMO
     /// <summary>The control the example shows.</summary>
     public abstract TOLAPControlGeneral Control { get; }
 
-    /// <summary>Empties the control's layout: no hierarchy on an axis, no measure shown.</summary>
+    /// <summary>
+    /// Empties the control's layout: no hierarchy on an axis, no measure shown, each measure in
+    /// its plain value mode only.
+    /// </summary>
     public virtual void Init()
     {
       TOLAPControlGeneral grid = Control;
@@ -40,7 +43,11 @@ namespace DEMO
         foreach (THierarchy h in layout.RowAxis.Concat(layout.ColumnAxis).Concat(layout.PageAxis).Concat(layout.DetailsAxis).ToList())
           grid.PivotingOut(h, null);
         foreach (TMeasure m in grid.Measures)
+        {
           m.Visible = false;
+          foreach (TMeasureShowMode mode in m.ShowModes)
+            mode.Visible = mode == m.ShowModes[0];
+        }
       }
       finally
       {
