@@ -252,10 +252,11 @@ namespace SydeMex.WinForms.GridChart
             FColumnCount = FFixedColumns + columnLeaves.Count;
             FRowLevels.Clear();
             FColumnLevels.Clear();
-            for (int i = 0; i < FFixedColumns; i++)
-                FRowLevels.Add(new TCellsetLevel(i < rowLevels.Count ? rowLevels[i] : null, i, true));
-            for (int i = 0; i < FFixedRows; i++)
-                FColumnLevels.Add(new TCellsetLevel(i < columnLevels.Count ? columnLevels[i] : null, i, false));
+            // An axis without levels keeps its one fixed row or column but lists no level.
+            for (int i = 0; i < rowLevels.Count; i++)
+                FRowLevels.Add(new TCellsetLevel(rowLevels[i], i, true));
+            for (int i = 0; i < columnLevels.Count; i++)
+                FColumnLevels.Add(new TCellsetLevel(columnLevels[i], i, false));
             int pos = FFixedRows;
             foreach (TCellsetMember n in FRowMembers) pos = Place(n, pos);
             pos = FFixedColumns;
