@@ -73,6 +73,17 @@ namespace DEMO
       new TDashDockPanel.OLAPControlSite { Panel = DashDockPanel, Control = GridChart };
     }
 
+    /// <summary>The grid and the chart live in the dock panel's hosts, not among the form's controls: they go with the form.</summary>
+    protected override void Dispose(bool disposing)
+    {
+      base.Dispose(disposing);
+      if (disposing)
+      {
+        Grid.Dispose();
+        GridChart.Dispose();
+      }
+    }
+
     /// <summary>The grid in table mode (the same control as Grid).</summary>
     public TOLAPGrid GridTable
     {

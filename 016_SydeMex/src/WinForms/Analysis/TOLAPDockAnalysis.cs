@@ -33,9 +33,9 @@ namespace SydeMex.WinForms.Analysis
 
 		protected override void Dispose(bool disposing)
 		{
-			base.Dispose(disposing);
-			// The two panels are disposed after the base disposal. The fields are then cleared, so
-			// Modificators and ModificatorsSettings return null from that point on.
+			// The two panels are disposed before the base disposal (they leave the dock panel while
+			// it still works). The fields are then cleared, so Modificators and
+			// ModificatorsSettings return null from that point on.
 			lock (this)
 			{
 				fModificators?.Dispose();
@@ -44,6 +44,7 @@ namespace SydeMex.WinForms.Analysis
 				fModificators = null;
 				fModificatorsSettings = null;
 			}
+			base.Dispose(disposing);
 		}
 
 		/// <summary>

@@ -572,10 +572,12 @@ namespace SydeMex.WinForms.Docking
 			_frmPvtPages.DockPanel = null;
 			_frmPvtMeasure.DockPanel = null;
 			_frmPvtQuickfilter.DockPanel = null;
+			// The grid's own pane is detached too: closing it would dispose the grid's panel that
+			// the new pane takes over.
+			DisposeFloatOLAP();
 
             base.CloseAllContents();
 
-			DisposeFloatOLAP();
             CreateDockPivotGridSDI(_APPanel_);
 		}
 
