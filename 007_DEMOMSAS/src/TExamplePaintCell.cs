@@ -152,7 +152,7 @@ namespace DEMO.MSAS
             // Drill and fictive cells return first; other cell types besides captions and data
             // leave this null.
             ICubeAddress _address = null;
-            if (e.Cell.CellType == TCellType.ctNone)
+            if (e.Cell.CellType == TCellType.ctLevel)
             {
                 return;
             }
