@@ -30,8 +30,8 @@ namespace DEMO
     public abstract TOLAPControlGeneral Control { get; }
 
     /// <summary>
-    /// Empties the control's layout: no hierarchy on an axis, no measure shown, each measure in
-    /// its plain value mode only.
+    /// Empties the control's layout: no hierarchy on an axis, no group or calculated member, no
+    /// measure shown, each measure in its plain value mode only.
     /// </summary>
     public virtual void Init()
     {
@@ -42,6 +42,8 @@ namespace DEMO
         TAxesLayout layout = grid.AxesLayout;
         foreach (THierarchy h in layout.RowAxis.Concat(layout.ColumnAxis).Concat(layout.PageAxis).Concat(layout.DetailsAxis).ToList())
           grid.PivotingOut(h, null);
+        grid.Dimensions.DeleteGroups();
+        grid.Dimensions.DeleteCalculatedMembers();
         foreach (TMeasure m in grid.Measures)
         {
           m.Visible = false;

@@ -64,7 +64,7 @@ namespace DEMO.MSAS
             // Now set the chart
             // Time to chart it!
             s = Grid.GetChartSettingLayer(measure);
-            s.ChartView = TChartView.pvPoint | TChartView.pvLine;
+            s.ChartView = TChartView.pvLine;
             // 3D bubble style
             ser = Grid.GetChartSettingSeries(measure);
             ser.Points.View = TMarkerType.Bubble;

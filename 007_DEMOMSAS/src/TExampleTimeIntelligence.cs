@@ -89,7 +89,7 @@ namespace DEMO.MSAS
 
             // Time to chart it!
             s = Grid.GetChartSettingLayer(measure);
-            s.ChartView = TChartView.pvPoint | TChartView.pvLine;
+            s.ChartView = TChartView.pvLine;
             // 3D bubble style
             ser = Grid.GetChartSettingSeries(measure);
             ser.Points.View = TMarkerType.Bubble;
