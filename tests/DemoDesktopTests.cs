@@ -1,0 +1,119 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Mono.Data.Sqlite;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// 008 desktop demo: its examples, selected in its tree, over the Northwind cube read from
+    /// Northwind.db; the cells are checked against sums over the same file.
+    /// </summary>
+    public class DemoDesktopTests
+    {
+        const string Details = "FROM [Order Details] d JOIN Orders o ON o.OrderID = d.OrderID JOIN Products p ON p.ProductID = d.ProductID " +
+            "JOIN Categories c ON c.CategoryID = p.CategoryID JOIN Customers u ON u.CustomerID = o.CustomerID ";
+        const string Sales = "SUM(d.Quantity * d.UnitPrice * (1 - d.Discount))";
+
+        /// <summary>Key (the selected columns joined by "|") to value, from Northwind.db.</summary>
+        static Dictionary<string, double> Sums(string keys, string value)
+        {
+            Dictionary<string, double> result = new Dictionary<string, double>();
+            using (SqliteConnection connection = new SqliteConnection("Data Source=" + Path.Combine(Repo.Root, "008_DEMODESKTOP", "Northwind.db") + ";Version=3"))
+            {
+                connection.Open();
+                SqliteCommand command = new SqliteCommand("SELECT " + keys + ", " + value + " " + Details + "GROUP BY " + keys, connection);
+                using (SqliteDataReader reader = command.ExecuteReader())
+                    while (reader.Read())
+                        result[string.Join("|", Enumerable.Range(0, reader.FieldCount - 1).Select(i => Convert.ToString(reader.GetValue(i))))] = Convert.ToDouble(reader.GetValue(reader.FieldCount - 1));
+            }
+            return result;
+        }
+
+        const string Year = "strftime('%Y', o.OrderDate)";
+
+        [Fact]
+        public void SalesByCategoryAndYearWithQuantityAndShowModes()
+        {
+            var shown = Demo.Run("DEMO.DESKTOP", "Simple Sales", "Measures and measure view modes");
+            var sales = Sums("c.CategoryName, " + Year, Sales);
+            var rows = shown["Simple Sales"].Skip(1).Where(r => r[1].Length == 4).ToList();
+            Assert.Equal(sales.Count, rows.Count);
+            foreach (string[] r in rows)
+                Assert.Equal(Math.Round(sales[r[0] + "|" + r[1]], 2), Demo.Number(r[2]), 2);
+
+            // columns: year, measure, show mode; rows: a category each
+            var modes = shown["Measures and measure view modes"];
+            var quantity = Sums("c.CategoryName, " + Year, "SUM(d.Quantity)");
+            var categorySales = Sums("c.CategoryName", Sales);
+            foreach (string[] r in modes.Skip(3).Where(r => r[0] != "Grand Total"))
+                for (int col = 1; col < r.Length; col++)
+                {
+                    string year = modes[0][col], mode = modes[2][col];
+                    if (year == "Grand Total") continue;
+                    if (mode == "Quantity") Assert.Equal(quantity[r[0] + "|" + year], Demo.Number(r[col]));
+                    if (mode == "% of row total")
+                        Assert.InRange(Demo.Number(r[col]) - 100 * sales[r[0] + "|" + year] / categorySales[r[0]], -0.005, 0.005);
+                }
+            Assert.Contains("Row rank", modes[2]);
+        }
+
+        [Fact]
+        public void ButtonsSortYearsDownwardsAndGroupAllButBeverages()
+        {
+            var shown = Demo.Run("DEMO.DESKTOP", "Change Sorting Order!", "Group Members!");
+            var years = shown["Change Sorting Order"][0].Skip(1).Where(y => y != "Grand Total").Distinct().ToArray();
+            Assert.Equal(new[] { "1998", "1997", "1996" }, years);
+
+            var grouped = shown["Group Members"];
+            var sales = Sums("c.CategoryName", Sales);
+            int all = Array.IndexOf(grouped[0], "All but Beverages"), beverages = Array.IndexOf(grouped[0], "Beverages");
+            string[] total = Demo.Row(grouped, "Grand Total");
+            Assert.Equal(Math.Round(sales.Values.Sum() - sales["Beverages"], 2), Demo.Number(total[all]), 2);
+            Assert.Equal(Math.Round(sales["Beverages"], 2), Demo.Number(total[beverages]), 2);
+        }
+
+        [Fact]
+        public void CalculatedMembersForecastAndTrendBesideTheQuarterSums()
+        {
+            var shown = Demo.Run("DEMO.DESKTOP", "Calculated Members!", "Embedding images into cells", "Painting Within Cells");
+            var quarters = Sums("c.CategoryName, " + Year + ", (CAST(strftime('%m', o.OrderDate) AS INT) + 2) / 3", Sales);
+            var calculated = shown["Calculated Members"];
+            foreach (string[] r in calculated.Where(r => r[0] == "1998" && r[1].Contains("Quarter")))
+                for (int col = 2; col < r.Length - 1; col++)
+                    if (r[1] == "3rd Quarter") Assert.NotEqual("", r[col]);
+                    else Assert.Equal(Math.Round(quarters[calculated[0][col] + "|1998|" + r[1].Substring(8)], 2), Demo.Number(r[col]), 2);
+
+            var images = shown["Embedding images into cells"];
+            int trend = Array.IndexOf(images[0], "Trend");
+            Assert.All(images.Skip(3), r => Assert.Contains(r[trend], new[] { "-1", "1" }));
+
+            var painting = shown["Painting Within Cells"];
+            int angle = Array.IndexOf(painting[0], "Trend, °");
+            var sales = Sums("c.CategoryName, " + Year, Sales);
+            foreach (string[] r in painting.Skip(2).Where(r => r[0] == r[1] && r[0] != "Grand Total"))
+            {
+                Assert.Equal(Math.Round(sales[r[0] + "|1997"], 2), Demo.Number(r[Array.IndexOf(painting[0], "1997")]), 2);
+                Assert.InRange(Demo.Number(r[angle]), -90, 90);
+            }
+        }
+
+        [Fact]
+        public void ChartsPlotQuantityByCategoryYearAndCustomer()
+        {
+            var shown = Demo.Run("DEMO.DESKTOP", "Shapes", "Cross Sales vs Quantity");
+            var quantity = Sums("c.CategoryName, " + Year, "SUM(d.Quantity)");
+            var shapes = shown["Shapes"];
+            foreach (string[] r in shapes.Skip(1))
+                for (int col = 1; col < r.Length; col++)
+                    Assert.Equal(quantity[shapes[0][col] + "|" + r[0]], Demo.Number(r[col]));
+
+            var byCustomer = Sums("u.CompanyName", "SUM(d.Quantity)");
+            var cross = shown["Cross Sales vs Quantity"];
+            for (int col = 1; col < cross[0].Length; col++)
+                Assert.Equal(byCustomer[cross[0][col]], Demo.Number(cross[1][col]));
+        }
+    }
+}

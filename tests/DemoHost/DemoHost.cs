@@ -1,0 +1,135 @@
+using System;
+using System.Collections;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+
+namespace Tests
+{
+    /// <summary>
+    /// Test helper: starts a demo through its own Main from beside the demo's exe (Mono takes
+    /// Application.ExecutablePath from the process's first argument, so the demo finds its files),
+    /// selects the examples named on the command line in the demo's tree once the form is idle,
+    /// prints each example's cell set (a row a line, cells by tabs) and closes the form.
+    /// usage: mono DemoHost.exe DEMO.DESKTOP.exe "Simple Sales" ["Grouping!" ...]; a "!" after a
+    /// name also clicks the example's helper button; "*" runs every example with its button; a name
+    /// may be given under its group, as "Chart examples/Simple Sales".
+    /// </summary>
+    static class DemoHost
+    {
+        static string[] fExamples;
+        static int fExitCode;
+
+        [STAThread]
+        static int Main(string[] args)
+        {
+            Assembly demo = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, args[0]));
+            fExamples = args.Skip(1).ToArray();
+            Application.Idle += OnIdle;
+            Application.ThreadException += (s, e) => Fail(e.Exception);
+            demo.EntryPoint.Invoke(null, null);
+            Console.Out.Flush();
+            return fExitCode;
+        }
+
+        static void Fail(Exception ex)
+        {
+            Console.WriteLine("ERROR " + ex);
+            fExitCode = 1;
+        }
+
+        static void OnIdle(object sender, EventArgs e)
+        {
+            Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().BaseType.FullName == "DEMO.TfmMain");
+            if (form == null) return;
+            Application.Idle -= OnIdle;
+            try
+            {
+                TreeView tree = (TreeView)Field(form, "tvExamples");
+                if (fExamples.Length == 1 && fExamples[0] == "*")
+                    fExamples = tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).Select(n => n.Text + "!").ToArray();
+                foreach (string name in fExamples)
+                {
+                    bool click = name.EndsWith("!");
+                    string title = click ? name.Substring(0, name.Length - 1) : name;
+                    TreeNode node = tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>())
+                        .First(n => n.Text == title || n.Parent.Text + "/" + n.Text == title);
+                    tree.SelectedNode = node;
+                    Application.DoEvents();
+                    ToolStripButton button = (ToolStripButton)Field(form, "btnHelper");
+                    if (click && button != null)
+                    {
+                        button.PerformClick();
+                        Application.DoEvents();
+                    }
+                    Control control = (Control)node.Tag.GetType().GetProperty("Control").GetValue(node.Tag, null);
+                    Console.WriteLine("== " + title);
+                    Console.Write(Cells(control));
+                }
+            }
+            catch (Exception ex)
+            {
+                Fail(ex);
+            }
+            form.Close();
+        }
+
+        static object Field(object o, string name)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                if (f != null) return f.GetValue(o);
+            }
+            throw new MissingFieldException(name);
+        }
+
+        /// <summary>A chart cell: the count and the sum of the numeric Y values of the points of its charts, as "n:sum".</summary>
+        static string ChartSum(object areas)
+        {
+            int n = 0;
+            double sum = 0;
+            foreach (object area in (IEnumerable)areas)
+                foreach (object series in (IEnumerable)Get(area, "SeriesList"))
+                    foreach (object point in (IEnumerable)Get(series, "Data"))
+                    {
+                        object y = Get(point, "YValue");
+                        if (!(y is IConvertible) || y is string) continue;
+                        n++;
+                        sum += Convert.ToDouble(y, CultureInfo.InvariantCulture);
+                    }
+            return n == 0 ? "" : n + ":" + sum.ToString("0.##", CultureInfo.InvariantCulture);
+        }
+
+        static object Get(object o, string property)
+        {
+            return o.GetType().GetProperty(property).GetValue(o, null);
+        }
+
+        /// <summary>The control's cell set: a row a line, each cell's value (its text where it has none), by tabs.</summary>
+        static string Cells(Control control)
+        {
+            object cs = control.GetType().GetProperty("CellSet").GetValue(control, null);
+            Type t = cs.GetType();
+            int cols = (int)t.GetProperty("ColumnCount").GetValue(cs, null);
+            int rows = (int)t.GetProperty("RowCount").GetValue(cs, null);
+            PropertyInfo cells = t.GetProperty("Item", new[] { typeof(int), typeof(int) });
+            StringBuilder sb = new StringBuilder();
+            for (int r = 0; r < rows; r++)
+            {
+                for (int c = 0; c < cols; c++)
+                {
+                    object cell = cells.GetValue(cs, new object[] { c, r });
+                    PropertyInfo v = cell == null ? null : cell.GetType().GetProperty("Value");
+                    PropertyInfo charts = cell == null ? null : cell.GetType().GetProperty("Charts");
+                    sb.Append(c > 0 ? "\t" : "").Append(charts != null ? ChartSum(charts.GetValue(cell, null)) : v == null ? "" : Convert.ToString(v.GetValue(cell, null)));
+                }
+                sb.Append('\n');
+            }
+            return sb.ToString();
+        }
+    }
+}

@@ -1,0 +1,104 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// 007 MSAS demo: its examples, selected in its tree, over the cube "Warehouse And Sales" that
+    /// the ADOMD stand-in serves from WarehouseAndSales.cub; the cells are checked against sums over
+    /// the facts of that file.
+    /// </summary>
+    public class DemoMsasTests
+    {
+        static readonly string Cube = File.ReadAllText(Path.Combine(Repo.Root, "007_DEMOMSAS", "WarehouseAndSales.cub"));
+        static readonly string[] Dimensions = Regex.Matches(Cube, "<Dimension Name=\"([^\"]+)\"").Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
+        static readonly string[] Measures = Regex.Matches(Cube, "<Measure Name=\"([^\"]+)\"").Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
+
+        /// <summary>The sum of a measure over the facts, by the member path (levels joined by "|") of a dimension cut to depth levels.</summary>
+        static Dictionary<string, double> Sums(string dimension, int depth, string measure)
+        {
+            int d = Array.IndexOf(Dimensions, dimension);
+            string body = Regex.Match(Cube, "<Dimension Name=\"" + dimension + "\"[^>]*>(.*?)</Dimension>", RegexOptions.Singleline).Groups[1].Value;
+            string[] members = Regex.Matches(body, "<M>(.*?)</M>").Cast<Match>().Select(m => string.Join("|", m.Groups[1].Value.Split('|').Take(depth))).ToArray();
+            Dictionary<string, double> result = new Dictionary<string, double>();
+            foreach (string line in Regex.Match(Cube, "<Facts>(.*?)</Facts>", RegexOptions.Singleline).Groups[1].Value.Trim().Split('\n'))
+            {
+                string[] f = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                string key = members[int.Parse(f[d])];
+                double value;
+                result.TryGetValue(key, out value);
+                result[key] = value + Demo.Number(f[Dimensions.Length + Array.IndexOf(Measures, measure)]);
+            }
+            return result;
+        }
+
+        [Fact]
+        public void WarehouseSalesByProductFamilyWithShowModes()
+        {
+            var shown = Demo.Run("DEMO.MSAS", "Fixed sales report", "Measures and measure view modes");
+            var sales = Sums("Product", 1, "Warehouse Sales");
+            var fixedSales = shown["Fixed sales report"];
+            foreach (string family in sales.Keys)
+                Assert.Equal(Math.Round(sales[family], 2), Demo.Number(Demo.Row(fixedSales, family)[1]), 2);
+            Assert.Equal(Math.Round(sales.Values.Sum(), 2), Demo.Number(Demo.Row(fixedSales, "Grand Total")[1]), 2);
+
+            var modes = shown["Measures and measure view modes"];
+            int share = Array.IndexOf(modes[2], "% of row total");
+            foreach (string family in sales.Keys)
+            {
+                Assert.Equal(Math.Round(sales[family], 2), Demo.Number(Demo.Row(modes, family)[1]), 2);
+                Assert.Equal(100, Demo.Number(Demo.Row(modes, family)[share]), 2);
+            }
+        }
+
+        [Fact]
+        public void ButtonsOrderIncomeBandsByAmountAndGroupPrimaryLevel()
+        {
+            var shown = Demo.Run("DEMO.MSAS", "Overriding the sorting order!", "Grouping of hierarchy members!");
+            var sorted = shown["Overriding the sorting order"].Skip(1).Where(r => r[0] != "Grand Total").ToList();
+            var bounds = sorted.Select(r => int.Parse(Regex.Match(r[0], @"\d+").Value)).ToList();
+            Assert.Equal(bounds.OrderBy(b => b), bounds);
+            var units = Sums("Yearly Income", 1, "Unit Sales");
+            Assert.All(sorted, r => Assert.Equal(units[r[0]], Demo.Number(r[1])));
+
+            var grouped = shown["Grouping of hierarchy members"];
+            var count = Sums("Education Level", 1, "Sales Count");
+            Assert.Equal(count["High School Degree"] + count["Partial High School"] + count["Partial College"], Demo.Number(Demo.Row(grouped, "Primary Level")[1]));
+            Assert.Equal(count["Bachelors Degree"], Demo.Number(Demo.Row(grouped, "Bachelors Degree")[1]));
+            Assert.DoesNotContain(grouped, r => r[0] == "Partial College");
+        }
+
+        [Fact]
+        public void CalculatedMembersForecastAndTrendBesideTheQuarterSums()
+        {
+            var shown = Demo.Run("DEMO.MSAS", "Calculated hierarchy members!", "Embedding images into cells", "Painting within cells");
+            var quarters = Sums("Time", 2, "Warehouse Sales");
+            var calculated = shown["Calculated hierarchy members"];
+            string[] total = Demo.Row(calculated, "Grand Total");
+            for (int col = 1; col < total.Length - 1; col++)
+                if (calculated[1][col].StartsWith("Q"))
+                    Assert.Equal(Math.Round(quarters["1997|" + calculated[1][col]], 2), Demo.Number(total[col]), 2);
+                else
+                    Assert.NotEqual("", total[col]);
+
+            foreach (string example in new[] { "Embedding images into cells", "Painting within cells" })
+            {
+                var rows = shown[example];
+                int trend = Array.FindIndex(rows[0], h => h.StartsWith("Trend"));
+                Assert.True(trend > 0);
+                Assert.All(rows.Skip(3), r => Assert.NotEqual("", r[trend]));
+            }
+        }
+
+        [Fact]
+        public void ChartPlotsTheSalesCountOfTheCube()
+        {
+            var shown = Demo.Run("DEMO.MSAS", "Cross Sales Count vs Warehouse Sales");
+            Assert.Equal(Sums("Product", 1, "Sales Count").Values.Sum(), Demo.Number(shown["Cross Sales Count vs Warehouse Sales"][1][1]));
+        }
+    }
+}
