@@ -29,7 +29,8 @@ namespace SydeMex.WinForms.Grid
         {
             get
             {
-                // The grid or the chart (both analysis controls); null before Init.
+                // The analysis control, grid or chart (TOLAPGrid and TOLAPChart derive from it);
+                // null before Init.
                 return (SydeMex.WinForms.Analysis.TOLAPAnalysis)this._Grid;
             }
         }
@@ -522,9 +523,9 @@ namespace SydeMex.WinForms.Grid
             this.Selectors.Assing(f.Selectors);
 
             // After the palettes change, the grid's colour cell pool is emptied and rebuilt so
-            // that cells use the new colours. This happens only when a TOLAPGrid with an inner
-            // grid is attached.
-            TOLAPGrid fgrid = this._Grid as TOLAPGrid;
+            // that cells use the new colours. This happens only when an analysis control with an
+            // inner grid is attached.
+            SydeMex.WinForms.Analysis.TOLAPAnalysis fgrid = this._Grid as SydeMex.WinForms.Analysis.TOLAPAnalysis;
 
             if (fgrid != null && fgrid.InternalGridInner != null)
             {

@@ -1062,6 +1062,7 @@ namespace SydeMex.WinForms.Grid
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         void IOLAPGridParent.Init(TOLAPControlGeneral AGrid)
         {
+            // The parent: the analysis control in grid or chart mode.
             FParentOLAP = AGrid;
         }
 
