@@ -56,8 +56,11 @@ namespace Tests
                     if (mode == "Quantity") Assert.Equal(quantity[r[0] + "|" + year], Demo.Number(r[col]));
                     if (mode == "% of row total")
                         Assert.InRange(Demo.Number(r[col]) - 100 * sales[r[0] + "|" + year] / categorySales[r[0]], -0.005, 0.005);
+                    // the example's own mode: the category's place among the categories of the year
+                    if (mode == "Rank by row")
+                        Assert.Equal(1 + sales.Count(s => s.Key.EndsWith("|" + year) && s.Value > sales[r[0] + "|" + year]), Demo.Number(r[col]));
                 }
-            Assert.Contains("Row rank", modes[2]);
+            Assert.Contains("Rank by row", modes[2]);
         }
 
         [Fact]
