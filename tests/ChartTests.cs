@@ -232,15 +232,14 @@ namespace Tests
         }
 
         [Fact]
-        public void AHierarchyOnTheColourAxis_SplitsTheSeries_InItsMembersColours()
+        public void AHierarchyOnTheColourAxis_SplitsTheSeries_AndTheLegendShowsItsMembersColours()
         {
             AmountByRegion();
             chart.BeginUpdate();
             chart.PivotingLast(H("Shipper"), TLayoutArea.laColor);
-            chart.EndUpdate();
             Colour("Shipper", "Air", Color.Red);
             Colour("Shipper", "Sea", Color.Lime);
-            chart.Refresh();
+            chart.EndUpdate();
             Application.DoEvents();
 
             Dictionary<string, Dictionary<string, double>> series = Series.ToDictionary(s => s.DisplayName, Points);
@@ -252,6 +251,17 @@ namespace Tests
             {
                 Assert.Equal(2, Runs(b, Color.Red).Count);
                 Assert.Equal(2, Runs(b, Color.Lime).Count);
+            }
+
+            // The legend (the colour settings of the modifiers' panel) shows each member in its colour.
+            chart.ShowModificatorsSettings = true;
+            Application.DoEvents();
+            Control legend = All(chart).Single(c => c.GetType().Name == "TAddonPanelChangerSettings" && c.Visible);
+            using (Bitmap b = new Bitmap(legend.Width, legend.Height))
+            {
+                legend.DrawToBitmap(b, new Rectangle(Point.Empty, legend.Size));
+                Assert.True(Count(b, Color.Red) > 0);
+                Assert.True(Count(b, Color.Lime) > 0);
             }
         }
 

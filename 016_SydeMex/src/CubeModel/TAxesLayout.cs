@@ -82,8 +82,11 @@ namespace SydeMex.WinForms
         public IDescriptionable ColorBackAxisItem
         {
             get { return fColorAxisItem; }
-            set { fColorAxisItem = value; }
+            set { fColorAxisItem = value; ColorBackAxisItemChanged(); }
         }
+
+        /// <summary>The WinForms controls show the colour axis' item in their view model.</summary>
+        partial void ColorBackAxisItemChanged();
 
         public IDescriptionable ColorForeAxisItem
         {

@@ -12,6 +12,13 @@ namespace SydeMex.WinForms
     /// </summary>
     public partial class TAxesLayout
     {
+        partial void ColorBackAxisItemChanged()
+        {
+            SydeMex.WinForms.Analysis.TOLAPAnalysis analysis = fGrid as SydeMex.WinForms.Analysis.TOLAPAnalysis;
+            if (analysis != null)
+                analysis.VM_AxisLayout.ColorBackAxisItem = fColorAxisItem == null ? null : new VM_Descriptionable(fColorAxisItem, TLayoutArea.laColor);
+        }
+
         private List<VM_ColorGradient> fDefaultColorList;
         private List<VM_ColorGradient> fColorList;
 
