@@ -12,7 +12,7 @@ using System.Collections.Generic;
 
 namespace SydeMex.CyriTia.Web
 {
-  class TExportBase : Control, IDisposable
+  class TExportBase : System.ComponentModel.Component, IDisposable
   {
     TCustomOLAPGrid _Grid;
     TOLAPGrid _OLAPGrid;
@@ -574,7 +574,7 @@ namespace SydeMex.CyriTia.Web
     #endregion
 
     /// <summary>
-    /// This hides Control.Dispose rather than overriding it, so it runs only when called through
+    /// This hides Component.Dispose rather than overriding it, so it runs only when called through
     /// this type.
     /// </summary>
     public new void Dispose()

@@ -554,7 +554,7 @@ namespace SydeMex.CyriTia.Web
             // A single Graphics object is created on first use and reused for every later
             // measurement.
             if (_Graphics == null)
-                _Graphics = CreateGraphics();
+                _Graphics = TCommon.CreateGraphics();
 
             _Graphics.PageUnit = GraphicsUnit.Display;
 
@@ -570,7 +570,7 @@ namespace SydeMex.CyriTia.Web
         private Size CellTextSize(TCell ACell, GraphicsUnit AUnit)
         {
             if (_Graphics == null)
-                _Graphics = CreateGraphics();
+                _Graphics = TCommon.CreateGraphics();
 
             _Graphics.PageUnit = AUnit;
 
@@ -586,6 +586,8 @@ namespace SydeMex.CyriTia.Web
             // then load the raw system font data
             if (OLAPExport.PresentEventGetFontFile == false)
             {
+                if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                    return File.ReadAllBytes(TCommon.SystemFontFile(AFont));
                 try
                 {
                     // Load the system file data for the font into a Byte Array.

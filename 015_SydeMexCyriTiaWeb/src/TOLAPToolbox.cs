@@ -829,7 +829,7 @@ namespace SydeMex.CyriTia.Web
                         {
                             CheckAJAXUpdatePanel();
                             Page.Response.ContentType = "Content-Type: application/octet-stream; name=\"xxx\"";
-                            Page.Response.AppendHeader("Content-Disposition", "attachment; filename=\"" + imtb.FileName + "." + ct.Extention);
+                            Page.Response.AppendHeader("Content-Disposition", "attachment; filename=\"" + imtb.FileName + ct.Extention + "\"");
                             exportAction(ct);
                             Page.Response.End();
                         }

@@ -45,7 +45,9 @@
         </cc:TCubeDimension>
       </Dimensions>
     </cc:TOLAPCube>
+    <cc:TOLAPToolbox ID="OLAPToolbox1" runat="server" GridID="OLAPGrid1" ExportID="OLAPExport1" />
     <cc:TOLAPGrid ID="OLAPGrid1" runat="server" CubeID="OLAPCube1" />
+    <cc:TOLAPExport ID="OLAPExport1" runat="server" GridID="OLAPGrid1" />
   </form>
 </body>
 </html>

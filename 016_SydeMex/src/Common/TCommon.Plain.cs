@@ -1,5 +1,7 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
+using System.IO;
 using System.Resources;
 using System.Runtime.CompilerServices;
 #if CYRITIA_WEB
@@ -157,6 +159,35 @@ namespace SydeMex.Common
             {
                 throw new Exception("The resource \"" + ResourceName + "\" isn't found!");
             }
+        }
+
+        /// <summary>
+        /// Where there is no GDI to read a system font from, fontconfig names the TrueType file it
+        /// draws the font with.
+        /// </summary>
+        internal static string SystemFontFile(Font AFont)
+        {
+            string style = AFont.Bold && AFont.Italic ? "Bold Italic" : AFont.Bold ? "Bold" : AFont.Italic ? "Italic" : "Regular";
+            ProcessStartInfo si = new ProcessStartInfo("fc-match", "-f %{file} \"" + AFont.FontFamily.Name + ":style=" + style + ":fontformat=TrueType\"");
+            si.UseShellExecute = false;
+            si.RedirectStandardOutput = true;
+            si.CreateNoWindow = true;
+            string file = null;
+            try
+            {
+                using (Process p = Process.Start(si))
+                {
+                    file = p.StandardOutput.ReadToEnd().Trim();
+                    p.WaitForExit();
+                }
+            }
+            catch (System.ComponentModel.Win32Exception ex)
+            {
+                throw new InvalidOperationException("No font file found for '" + AFont.Name + "': fontconfig (fc-match) is not available; name the file in the OnGetFontFile event.", ex);
+            }
+            if (string.IsNullOrEmpty(file) || !File.Exists(file))
+                throw new InvalidOperationException("No font file found for '" + AFont.Name + "'; name the file in the OnGetFontFile event.");
+            return file;
         }
 
 #if CYRITIA_WEB

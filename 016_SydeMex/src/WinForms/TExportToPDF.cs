@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Runtime.InteropServices;
@@ -518,7 +517,7 @@ namespace SydeMex.WinForms
             if (OLAPExport.PresentEventGetFontFile == false)
             {
                 if (Environment.OSVersion.Platform != PlatformID.Win32NT)
-                    return File.ReadAllBytes(SystemFontFile(AFont));
+                    return File.ReadAllBytes(TCommon.SystemFontFile(AFont));
                 try
                 {
                     // Load the system file data for the font into a Byte Array.
@@ -556,35 +555,6 @@ namespace SydeMex.WinForms
             }
 
             return data;
-        }
-
-        /// <summary>
-        /// Where there is no GDI to read a system font from, fontconfig names the TrueType file it
-        /// draws the font with.
-        /// </summary>
-        private static string SystemFontFile(Font AFont)
-        {
-            string style = AFont.Bold && AFont.Italic ? "Bold Italic" : AFont.Bold ? "Bold" : AFont.Italic ? "Italic" : "Regular";
-            ProcessStartInfo si = new ProcessStartInfo("fc-match", "-f %{file} \"" + AFont.FontFamily.Name + ":style=" + style + ":fontformat=TrueType\"");
-            si.UseShellExecute = false;
-            si.RedirectStandardOutput = true;
-            si.CreateNoWindow = true;
-            string file = null;
-            try
-            {
-                using (Process p = Process.Start(si))
-                {
-                    file = p.StandardOutput.ReadToEnd().Trim();
-                    p.WaitForExit();
-                }
-            }
-            catch (System.ComponentModel.Win32Exception ex)
-            {
-                throw new InvalidOperationException("No font file found for '" + AFont.Name + "': fontconfig (fc-match) is not available; name the file in the OnGetFontFile event.", ex);
-            }
-            if (string.IsNullOrEmpty(file) || !File.Exists(file))
-                throw new InvalidOperationException("No font file found for '" + AFont.Name + "'; name the file in the OnGetFontFile event.");
-            return file;
         }
     }
 }
