@@ -28,14 +28,27 @@ namespace Tests
             }
         }
 
-        // Posts a command of the grid as the page's callback does (the page's fields, the grid's ID, the command).
-        static string Callback(WebSite site, CookieContainer session, string page, string command)
+        // The page's hidden fields, as its form posts them (the event's target and argument aside).
+        static string Fields(string page)
         {
             string form = "";
             foreach (Match m in Regex.Matches(page, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
-                form += m.Groups[1].Value + "=" + WebUtility.UrlEncode(WebUtility.HtmlDecode(m.Groups[2].Value)) + "&";
-            form += "__CALLBACKID=OLAPGrid1&__CALLBACKPARAM=" + WebUtility.UrlEncode(command);
+                if (!m.Groups[1].Value.StartsWith("__EVENT"))
+                    form += m.Groups[1].Value + "=" + WebUtility.UrlEncode(WebUtility.HtmlDecode(m.Groups[2].Value)) + "&";
+            return form;
+        }
+
+        // Posts a command of the grid as the page's callback does (the page's fields, the grid's ID, the command).
+        static string Callback(WebSite site, CookieContainer session, string page, string command)
+        {
+            string form = Fields(page) + "__CALLBACKID=OLAPGrid1&__CALLBACKPARAM=" + WebUtility.UrlEncode(command);
             return site.Request("CyriTiaSample/OLAPGrid.aspx", "POST", form, session);
+        }
+
+        // The drill button of a member of the rows (it opens the next hierarchy under the member).
+        static string DrillButton(string page, string member)
+        {
+            return Regex.Match(page, "OLAPGridCallback\\(5300,&#39;(\\d+)&#39;\\)[^\\n]*</td><td>" + member + "</td>").Groups[1].Value;
         }
 
         [Fact]
@@ -50,7 +63,7 @@ namespace Tests
                 Assert.DoesNotContain("Apples", cells);
 
                 // North's button that opens the next hierarchy (its products) on the rows
-                string north = Regex.Match(page, "OLAPGridCallback\\(5300,&#39;(\\d+)&#39;\\)[^\\n]*</td><td>North</td>").Groups[1].Value;
+                string north = DrillButton(page, "North");
                 Assert.NotEqual("", north);
                 string answer = Callback(site, session, page, "drill|h|" + north);
                 Assert.DoesNotContain("SydeMex.CyriTia.ERROR", answer);
@@ -72,6 +85,40 @@ namespace Tests
                 List<string> cells = Cells(Callback(site, session, page, "HIERARCHY|OK"));
                 Assert.DoesNotContain("North", cells);
                 AssertInOrder(cells, "South", "75", "Grand Total", "75");
+            }
+        }
+
+        [Fact]
+        public void ToolboxPdfButtonExportsTheGridsCells()
+        {
+            using (WebSite site = new WebSite("CyriTiaSample", Path.Combine(Repo.Root, "samples", "CyriTiaSample")))
+            {
+                CookieContainer session = new CookieContainer();
+                string page = site.Request("CyriTiaSample/OLAPGrid.aspx", null, null, session);
+                string answer = Callback(site, session, page, "drill|h|" + DrillButton(page, "North"));
+                Callback(site, session, page, "drill|h|" + DrillButton(answer, "South"));
+
+                // the toolbox's PDF button posts the page back to the toolbox with the button's argument
+                Match button = Regex.Match(page, "__doPostBack\\(&#39;(\\w+)&#39;,&#39;([^&]+)&#39;\\)\" alt=\"Export OLAP slice to PDF format\"");
+                Assert.True(button.Success, "no PDF button on the page");
+                HttpWebRequest req = (HttpWebRequest)WebRequest.Create(site.BaseUrl + "CyriTiaSample/OLAPGrid.aspx");
+                req.Method = "POST";
+                req.ContentType = "application/x-www-form-urlencoded";
+                req.CookieContainer = session;
+                using (StreamWriter w = new StreamWriter(req.GetRequestStream()))
+                    w.Write(Fields(page) + "__EVENTTARGET=" + button.Groups[1].Value + "&__EVENTARGUMENT=" + button.Groups[2].Value);
+                string file = Path.Combine(Repo.NewTempFolder(), "Slice.pdf"), text;
+                using (WebResponse resp = req.GetResponse())
+                using (FileStream f = File.Create(file))
+                {
+                    Assert.Equal("attachment; filename=\"Slice.pdf\"", resp.Headers["Content-Disposition"]);
+                    resp.GetResponseStream().CopyTo(f);
+                }
+                Assert.Equal(0, Repo.Run("pdftotext", "-layout \"" + file + "\" -", out text));
+
+                // the export leaves the first data cells blank (TCell), so the values past them are read
+                List<string> words = new List<string>(Regex.Split(text, "\\s+"));
+                AssertInOrder(words, "Region", "Product", "Amount", "North", "Apples", "Pears", "South", "Apples", "Plums", "40", "75", "Grand", "Total", "105");
             }
         }
     }
