@@ -94,6 +94,48 @@ namespace Tests
             }
         }
 
+        /// <summary>The number of points of a chart cell ("36:492" gives 36).</summary>
+        static int Points(string cell)
+        {
+            return cell == "" ? 0 : int.Parse(cell.Split(':')[0]);
+        }
+
+        [Fact]
+        public void ChartsSplitByTheLevelsTheExamplesShow()
+        {
+            var shown = Demo.Run("DEMO.MSAS", "Mountly Sales", "Sales Count by cities", "Shapes");
+            double total = Sums("Product", 1, "Sales Count").Values.Sum();
+            // a point a month and product family
+            string monthly = Demo.Row(shown["Mountly Sales"], "Grand Total")[1];
+            Assert.Equal(12 * 3, Points(monthly));
+            Assert.Equal(total, Demo.Number(monthly));
+
+            // a row a state, a point a city of it
+            var cities = Sums("Customers", 3, "Sales Count");
+            var states = Sums("Customers", 2, "Sales Count");
+            foreach (string state in new[] { "CA", "OR", "WA" })
+            {
+                string cell = Demo.Row(shown["Sales Count by cities"], "USA", state)[2];
+                Assert.Equal(cities.Keys.Count(k => k.StartsWith("USA|" + state + "|")), Points(cell));
+                Assert.Equal(states["USA|" + state], Demo.Number(cell));
+            }
+
+            // details down to the quarters, a shape a store state: a point a quarter, family and state
+            string shapes = Demo.Row(shown["Shapes"], "Grand Total")[1];
+            Assert.Equal(4 * 3 * Sums("Store", 2, "Sales Count").Count, Points(shapes));
+            Assert.Equal(total, Demo.Number(shapes));
+        }
+
+        [Fact]
+        public void TimeIntelligenceChartsTheQuarterToDateSalesCount()
+        {
+            var rows = Demo.Run("DEMO.MSAS", "Time intelligence")["Time intelligence"];
+            // a point a quarter and customer state; the quarter-to-date values of the quarters add
+            // up to the year (less the customer without a name, which the example hides)
+            Assert.All(rows.Skip(1), r => Assert.Equal(4 * 3, Points(r[1])));
+            Assert.Equal(Sums("Customers", 1, "Sales Count")["USA"], rows.Skip(1).Sum(r => Demo.Number(r[1])));
+        }
+
         [Fact]
         public void ChartPlotsTheSalesCountOfTheCube()
         {

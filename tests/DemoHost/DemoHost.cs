@@ -87,7 +87,7 @@ namespace Tests
             throw new MissingFieldException(name);
         }
 
-        /// <summary>A chart cell: the count and the sum of the numeric Y values of the points of its charts, as "n:sum".</summary>
+        /// <summary>A chart cell: the count and the sum of the numeric Y values (X values where the measure is on X) of the points of its charts, as "n:sum".</summary>
         static string ChartSum(object areas)
         {
             int n = 0;
@@ -97,6 +97,7 @@ namespace Tests
                     foreach (object point in (IEnumerable)Get(series, "Data"))
                     {
                         object y = Get(point, "YValue");
+                        if (!(y is IConvertible) || y is string) y = Get(point, "XValue");
                         if (!(y is IConvertible) || y is string) continue;
                         n++;
                         sum += Convert.ToDouble(y, CultureInfo.InvariantCulture);

@@ -301,11 +301,78 @@ namespace SydeMex.WinForms
             return true;
         }
 
+        /// <summary>The children of a member on the next level that the cube holds (no groups or calculated members).</summary>
+        private static List<TMember> CubeChildren(TMember m)
+        {
+            return m.FNextLevelChildren.Where(c => c.FCubeMember != null).ToList();
+        }
+
+        /// <summary>
+        /// A time intelligence's value at the address, for the address's member of the
+        /// intelligence's hierarchy on its level (the expression) or below: to date, the measure
+        /// aggregated over the member's level from the start of the level's period that holds the
+        /// member up to the member; growth, the member's value less that of its like in the
+        /// previous period of the level. No value above the level or without a member.
+        /// </summary>
+        private bool GetIntelligenceValue(ICubeAddress plain, TIntelligence ti, out object Value)
+        {
+            Value = null;
+            THierarchy h = ti.fHierarchy;
+            TLevel level = h.Levels.FirstOrDefault(l => l.FUniqueName == ti.fExpression);
+            TMember m = plain.GetMemberByHierarchy(h);
+            if (level == null || m == null || m.FCubeMember == null || m.FLevel.FIndex < level.FIndex) return false;
+            // The period of the level that holds the member, and the members down from it to the member.
+            List<TMember> path = new List<TMember>();
+            TMember period = m;
+            for (; period != null && period.FLevel != level; period = period.FParent)
+                path.Insert(0, period);
+            if (period == null) return false;
+            List<TMember> periods = new List<TMember>();
+            if (ti.fType == TIntelligenceType.itMemberToDate)
+            {
+                m.FLevel.MembersUnder(period, periods);
+                List<object> values = new List<object>();
+                foreach (TMember p in periods.Take(periods.IndexOf(m) + 1))
+                {
+                    if (p.FCubeMember == null) continue;
+                    ICubeAddress a = plain.Clone();
+                    a.AddMember(p);
+                    object v;
+                    if (GetValue(a, out v) && v != null) values.Add(v);
+                }
+                Value = Aggregate(values, plain.Measure.FFunction);
+                return Value != null;
+            }
+            if (ti.fType != TIntelligenceType.itMemberGrowth) return false;
+            periods = level.OrderedMembers().Where(p => p.FCubeMember != null).ToList();
+            int i = periods.IndexOf(period);
+            if (i <= 0) return false;
+            TMember previous = periods[i - 1];
+            // Down the previous period by the same names (a month of the year before), or else
+            // by the same places (the first month of the quarter before).
+            foreach (TMember step in path)
+            {
+                List<TMember> children = CubeChildren(previous);
+                int k = step.FParent != null ? CubeChildren(step.FParent).IndexOf(step) : -1;
+                previous = children.FirstOrDefault(c => c.FDisplayName == step.FDisplayName) ??
+                    (k >= 0 && k < children.Count ? children[k] : null);
+                if (previous == null) return false;
+            }
+            ICubeAddress pa = plain.Clone();
+            pa.AddMember(previous);
+            double value, previousValue;
+            if (!GetDouble(plain, out value) || !GetDouble(pa, out previousValue)) return false;
+            Value = value - previousValue;
+            return true;
+        }
+
         private bool GetShowModeValue(ICubeAddress Address, TMeasureShowMode mode, out object Value)
         {
             Value = null;
             ICubeAddress plain = Address.Clone();
             plain.MeasureMode = null;
+            if (mode.FIntelligence != null)
+                return GetIntelligenceValue(plain, mode.FIntelligence, out Value);
             switch (mode.FMode)
             {
                 case TMeasureShowModeType.smPercentRowTotal:

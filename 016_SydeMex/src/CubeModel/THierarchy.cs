@@ -185,6 +185,26 @@ namespace SydeMex.WinForms
             FTotalAppearance = cubeHierarchy.FTotalAppearance;
             FTakeFiltersIntoCalculations = cubeHierarchy.FTakeFiltersIntoCalculations;
             FFormatString = cubeHierarchy.FFormatString;
+            CreateIntelligence();
+        }
+
+        /// <summary>
+        /// The time intelligences of a time hierarchy, a group a level from the top: the growth
+        /// against the level's previous period ("QoQ growth") and, above the lowest level, the
+        /// period to date ("QTD"); the expression names the level.
+        /// </summary>
+        private void CreateIntelligence()
+        {
+            FIntelligence.Clear();
+            if (!FCubeHierarchy.IsDate) return;
+            TCubeLevels levels = FCubeHierarchy.FLevels;
+            for (int i = 0; i < levels.Count; i++)
+            {
+                string name = levels[i].FDisplayName, p = name.Substring(0, 1).ToUpper();
+                FIntelligence.Add(new TIntelligence(this, p + "o" + p + " growth", name, TIntelligenceType.itMemberGrowth, levels[i].FUniqueName));
+                if (i < levels.Count - 1)
+                    FIntelligence.Add(new TIntelligence(this, p + "TD", name, TIntelligenceType.itMemberToDate, levels[i].FUniqueName));
+            }
         }
 
         private void CreateLevels()

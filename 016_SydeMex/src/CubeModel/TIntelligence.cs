@@ -49,11 +49,13 @@ namespace SydeMex.WinForms
             return measure != null && fModes.TryGetValue(measure, out mode) ? mode : null;
         }
 
-        /// <summary>Gives the measure the show mode of this intelligence (left hidden).</summary>
+        /// <summary>Gives the measure the show mode of this intelligence (left hidden); the engine computes its values.</summary>
         public void AddMeasure(TMeasure measure)
         {
             if (measure == null || fModes.ContainsKey(measure)) return;
-            fModes.Add(measure, measure.ShowModes.Add(fDisplayName + " " + measure.DisplayName));
+            TMeasureShowMode mode = measure.ShowModes.Add(fDisplayName + " " + measure.DisplayName);
+            mode.FIntelligence = this;
+            fModes.Add(measure, mode);
         }
 
         /// <summary>Takes the show mode of this intelligence off the measure.</summary>

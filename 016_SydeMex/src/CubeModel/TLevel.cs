@@ -182,6 +182,33 @@ namespace SydeMex.WinForms
             return FindMember(m.FUniqueName);
         }
 
+        /// <summary>The members of the level under the member (the member itself on this level), in their order.</summary>
+        internal void MembersUnder(TMember m, List<TMember> into)
+        {
+            if (m.FLevel == this)
+            {
+                into.Add(m);
+                return;
+            }
+            foreach (TMember c in m.FChildren) MembersUnder(c, into);
+            foreach (TMember c in m.FNextLevelChildren) MembersUnder(c, into);
+        }
+
+        /// <summary>
+        /// The members of the level in their order: Members on the first level (where the roots
+        /// are), the members under the first level's members below it.
+        /// </summary>
+        internal List<TMember> OrderedMembers()
+        {
+            List<TMember> result = new List<TMember>();
+            if (FHierarchy == null || FIndex == 0)
+                result.AddRange(Members);
+            else
+                foreach (TMember m in FHierarchy.Levels[0].Members)
+                    MembersUnder(m, result);
+            return result;
+        }
+
         public TMember GetMemberByID(int id)
         {
             if (id < 0 || id >= FAllMembers.Count) return null;

@@ -24,6 +24,8 @@ namespace SydeMex.WinForms
         internal string FCaption;
         internal bool FVisible;
         internal string FUniqueName;
+        /// <summary>The time intelligence that gave the measure this mode; the engine computes its values.</summary>
+        internal TIntelligence FIntelligence;
 
         internal TMeasureShowMode(TMeasure measure, TMeasureShowModeType mode, string caption)
         {

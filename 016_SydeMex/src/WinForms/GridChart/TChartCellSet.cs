@@ -100,12 +100,16 @@ namespace SydeMex.WinForms.GridChart
             return AAxis.SelectMany(ShownLevels).ToList();
         }
 
+        /// <summary>
+        /// The level an item of the colour, size, shape or details axis splits by: a hierarchy's
+        /// deepest visible level (the level it is drilled to, DetailsHierarchyTo).
+        /// </summary>
         private static TLevel LevelOf(IDescriptionable AItem)
         {
             TLevel level = AItem as TLevel;
             if (level != null) return level;
             THierarchy h = AItem as THierarchy;
-            return h != null ? h.FirstVisibleLevel() : null;
+            return h != null ? h.Levels.LastOrDefault(l => l.Visible) ?? h.FirstVisibleLevel() : null;
         }
 
         /// <summary>
@@ -118,7 +122,7 @@ namespace SydeMex.WinForms.GridChart
             if (ALevel == null) return result;
             List<TMember> owners = APath == null ? new List<TMember>() :
                 APath.Where(p => p != null && p.Level != null && p.Level.Hierarchy == ALevel.Hierarchy && p.Level != ALevel).ToList();
-            foreach (TMember m in ALevel.Members)
+            foreach (TMember m in ALevel.OrderedMembers())
                 if (m.FVisible && owners.All(o => o.IsAncestorFor(m)))
                     result.Add(m);
             return result;
@@ -345,7 +349,7 @@ namespace SydeMex.WinForms.GridChart
             // axes when a level is on them.
             List<List<TMember>> pointLists = new List<List<TMember>>();
             foreach (THierarchy h in ALayout.fDetailsAxis)
-                pointLists.Add(MembersOf(h.FirstVisibleLevel(), null));
+                pointLists.Add(MembersOf(LevelOf(h), null));
             int sizeIndex = -1, shapeIndex = -1;
             if (fSizeChartMembers != null) { sizeIndex = pointLists.Count; pointLists.Add(fSizeChartMembers); }
             if (fShapeChartMembers != null) { shapeIndex = pointLists.Count; pointLists.Add(fShapeChartMembers); }
