@@ -99,6 +99,9 @@ namespace SydeMex.WinForms
             View.Text = textbefore + Text + textafter;
 
             BestWidthText = A.MeasureReqWidth(this, !(_Cell.CellType == TCellType.ctData));
+            // A picture (a chart, its axis) is drawn at its own size: the cell is at least as wide.
+            if (Image != null)
+                BestWidthText = System.Math.Max(BestWidthText, Image.Width);
             IndentVal = TExportBase.IndentOfCell(ACell);
             ChangeCell(this);
             A.OLAPExport.ChangeCellWidth(this);

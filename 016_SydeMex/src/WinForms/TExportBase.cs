@@ -538,6 +538,8 @@ namespace SydeMex.WinForms
                         AWidth -= cell.IndentVal * Ind;
                         AWidth = Math.Max(AWidth, 8);
                         Size size = MeasureString(cell, AWidth);
+                        if (cell.Image != null)
+                            size.Height = Math.Max(size.Height, cell.Image.Height);
                         if (cell.RowSpan == 1)
                         {
                             ACells2Dim.RowHeights[iRow] = Math.Max(ACells2Dim.RowHeights[iRow], size.Height + 6);

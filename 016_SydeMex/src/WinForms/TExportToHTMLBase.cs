@@ -111,6 +111,21 @@ namespace SydeMex.WinForms
             return _ListStreams;
         }
 
+        private int _Pictures;
+
+        /// <summary>
+        /// Saves the picture as a PNG in the "name.files" folder beside the exported file, and
+        /// gives its path relative to the file.
+        /// </summary>
+        private string SavePicture(Image APicture)
+        {
+            string folder = Path.GetDirectoryName(Path.GetFullPath(_FileName));
+            string name = Path.GetFileNameWithoutExtension(_FileName) + ".files/picture" + (++_Pictures) + ".png";
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(folder, name)));
+            APicture.Save(Path.Combine(folder, name), ImageFormat.Png);
+            return name;
+        }
+
         /// <summary>
         /// Every line ends with the platform newline, so the line breaks in the output follow the
         /// machine that runs the export.
@@ -388,6 +403,9 @@ namespace SydeMex.WinForms
             // The style tag sits inside the font element, so the face, size and colour apply to it
             // as well.
             Str1 = "<font face=\"" + View.Font.FontFamily.Name + ", sans-serif\" " + "size=\"" + Convert.ToInt32(View.Font.Size) + "\" " + "color=\"" + ColorToHTML(View.ForeColor) + "\">" + Str1 + "</font>";
+            // A picture of the cell (a chart, its axis) is saved beside the page and shown in the cell.
+            if (ACell.Image != null && _FileName != null)
+                Str1 = "<img src=\"" + SavePicture(ACell.Image) + "\">" + Str1;
             // Spans are always written, so a plain cell gets colspan="1" rowspan="1".
             WriteTag("td", Str1, "colspan=\"" + ACell.ColSpan.ToString() + "\" rowspan=\"" + ACell.RowSpan.ToString() + "\"" + SBDCS.ToString());
         }

@@ -33,9 +33,8 @@ namespace SydeMex.WinForms.GridChart
         [MethodImpl(MethodImplOptions.NoInlining)]
         public T_CellLevelExportChart(ICell ACell)
         {
-            // The cast throws if the cell passed in is not a level cell; the gzCellLevel zone is
-            // expected to yield one.
-            this._Cell = (ILevelCell)ACell;
+            // The corner also holds empty cells (ctNone) where no level stands: they have no level.
+            this._Cell = ACell;
             this._CellSet = ACell.CellSet;
         }
 
@@ -125,7 +124,7 @@ namespace SydeMex.WinForms.GridChart
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return this._Cell.Level;
+                return (this._Cell as ILevelCell)?.Level;
             }
         }
 
@@ -164,7 +163,7 @@ namespace SydeMex.WinForms.GridChart
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return this._Cell.Indent;
+                return this._Cell is ILevelCell ? ((ILevelCell)this._Cell).Indent : (byte)0;
             }
         }
 
@@ -186,7 +185,7 @@ namespace SydeMex.WinForms.GridChart
             }
         }
 
-        private ILevelCell _Cell;
+        private ICell _Cell;
 
         TCellSet _CellSet;
     }
