@@ -592,15 +592,14 @@ namespace SydeMex.WinForms
 			cbPageSize.Items.Clear();
 			List<PaperKind> _paperKind = new List<PaperKind>();
 			// In print mode with a document, only sizes the printer reports are listed, Custom
-			// excluded. Exporting, or printing to file with an empty printer name, lists every
-			// predefined size.
-			if (isPrintMode && Document != null)
+			// excluded. Exporting, or printing to file, lists every predefined size.
+			bool printToFile = Document != null && Document == InstancePrintToStream;
+			if (isPrintMode && Document != null && !printToFile)
 				foreach (PaperSize size in Document.PrinterSettings.PaperSizes)
 					if (size.Kind != PaperKind.Custom)
 						_paperKind.Add(size.Kind);
 			foreach (TPredefinedPageSize p in TPredefinedPageSize.Items)
 			{
-				bool printToFile = Document != null && string.IsNullOrEmpty(Document.PrinterSettings.PrinterName);
 				if (isPrintMode == false || _paperKind.Contains(p.PaperKind) || printToFile)
 				{
 					TCheckBoxItem<TPredefinedPageSize> item = new TCheckBoxItem<TPredefinedPageSize>(
@@ -687,7 +686,7 @@ namespace SydeMex.WinForms
 					// overwrites existing files.
 					if (streams.Length > 1)
 						fileName = string.Format(RadarUtils.GetResStr("exprt_ManyFileFormat"), fileName, fileIndex + 1);
-					string filePath = directory + "\\\\" + fileName;
+					string filePath = Path.Combine(directory, fileName);
 					TOLAPExportBase.ChangeExtention(ref filePath, convertType.Extention);
 					fileStream = new FileStream(filePath, FileMode.Create);
 
@@ -1271,12 +1270,12 @@ namespace SydeMex.WinForms
 		private void cbPrinterSelect_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			TCheckBoxItem<string> item = cbPrinterSelect.SelectedItem as TCheckBoxItem<string>;
-			// Empty Data is the print-to-file entry. The stream document becomes current and gets
-			// an empty printer name, which DrawListPaperSizes reads as file output.
+			// Empty Data is the print-to-file entry. The stream document becomes current; it keeps
+			// a printer's name (Mono reads no page settings of an empty one), and DrawListPaperSizes
+			// knows it as file output.
 			if (string.IsNullOrEmpty(item.Data) == true)
 			{
 				currentDocument = InstancePrintToStream;
-				Document.PrinterSettings.PrinterName = item.Data;
 				cbResolution.Enabled = OLAPExport.Options.Unit == TMeasureUnits.muMM;
 				if (!cbResolution.Enabled)
 					cbResolution.SelectedIndex = 0;

@@ -27,6 +27,15 @@ namespace SydeMex.WinForms
         }
 
         /// <summary>
+        /// Opens the print dialog of the export (the toolbox's print button); its OK prints.
+        /// </summary>
+        public static new void Show(TOLAPExportBase AOLAPExport)
+        {
+            using (TOLAPPrint print = new TOLAPPrint(AOLAPExport))
+                print.ShowDialog();
+        }
+
+        /// <summary>
         /// Each printed page as a picture in the given format at the given resolution; a format
         /// that is no picture gives the document in that format instead.
         /// </summary>
