@@ -124,7 +124,7 @@ namespace Tests
         /// The stretches of pixel columns painted in the colour's hue, left to right: their width
         /// and the height (in pixels of that hue) of their tallest column, and their top.
         /// </summary>
-        static List<Rectangle> Runs(Bitmap b, Color c)
+        internal static List<Rectangle> Runs(Bitmap b, Color c)
         {
             List<Rectangle> result = new List<Rectangle>();
             int start = -1, height = 0, top = int.MaxValue;
@@ -158,7 +158,7 @@ namespace Tests
             return n;
         }
 
-        static readonly Color SeriesColour = Color.FromArgb(255, 108, 64);
+        internal static readonly Color SeriesColour = Color.FromArgb(255, 108, 64);
 
         [Fact]
         public void OneMeasureByOneHierarchy_DrawsOneSeriesOfTheCubesCells()

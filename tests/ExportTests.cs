@@ -1,22 +1,28 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
 using SydeMex.Common;
 using SydeMex.WinForms;
 using SydeMex.WinForms.Desktop;
+using SydeMex.WinForms.GridChart;
 using Xunit;
 
 namespace Tests
 {
     /// <summary>
-    /// Export and print of the WinForms OLAP grid (016): a small slice, regions by an amount, is
-    /// saved in each format the grid offers, and printed into page pictures.
+    /// Export and print of the WinForms OLAP grid and chart (016): a small slice, regions by an
+    /// amount, is saved in each format the control offers, and printed into page pictures; the
+    /// chart also through its toolbox (export menu, export settings, print and preview dialogs).
     /// </summary>
     public class ExportTests : IDisposable
     {
@@ -24,11 +30,11 @@ namespace Tests
         TOLAPCube cube;
         SydeMex.WinForms.Grid.TOLAPGrid grid;
 
-        /// <summary>
-        /// Rows Northwind (1,234), Southgate (345) and the grand total (1,579), under the caption
-        /// row Region | Amount.
-        /// </summary>
-        SydeMex.WinForms.Grid.TOLAPGrid SmallGrid()
+        Form form;
+        TOLAPChart chart;
+
+        /// <summary>Amounts by region: Northwind 1,234 (in two rows), Southgate 345.</summary>
+        TOLAPCube SalesCube()
         {
             DataTable t = new DataTable("Sales");
             t.Columns.Add("Region", typeof(string));
@@ -41,12 +47,40 @@ namespace Tests
             cube.AddHierarchy("Region", t, "Region", "", "Region");
             cube.AddMeasure(t, "Amount", "Amount");
             cube.Active = true;
+            return cube;
+        }
+
+        /// <summary>
+        /// Rows Northwind (1,234), Southgate (345) and the grand total (1,579), under the caption
+        /// row Region | Amount.
+        /// </summary>
+        SydeMex.WinForms.Grid.TOLAPGrid SmallGrid()
+        {
+            SalesCube();
             grid = new SydeMex.WinForms.Grid.TOLAPGrid();
             grid.Cube = cube;
             foreach (THierarchy h in grid.Dimensions[0].Hierarchies)
                 grid.PivotingLast(h, TLayoutArea.laRow);
             grid.Measures[0].Visible = true;
             return grid;
+        }
+
+        /// <summary>
+        /// The slice as a bar chart on a form, with its toolbox: a bar a region along the X axis,
+        /// the amount on the Y axis.
+        /// </summary>
+        void SmallChart()
+        {
+            form = new Form { Width = 900, Height = 600 };
+            chart = new TOLAPChart { Dock = DockStyle.Fill, ShowToolbox = true };
+            form.Controls.Add(chart);
+            form.Show();
+            chart.Cube = SalesCube();
+            chart.BeginUpdate();
+            chart.PivotingLast(chart.Dimensions.FindHierarchyByDisplayName("Region"), TLayoutArea.laColumn);
+            chart.Pivoting(chart.Measures.FindByDisplayName("Amount"), TLayoutArea.laRow);
+            chart.EndUpdate();
+            Application.DoEvents();
         }
 #pragma warning restore 618
 
@@ -55,6 +89,11 @@ namespace Tests
         /// </summary>
         public void Dispose()
         {
+            if (form != null)
+            {
+                form.Close();
+                form.Dispose();
+            }
             if (grid != null)
                 grid.Dispose();
             if (cube != null)
@@ -146,6 +185,148 @@ namespace Tests
             Assert.Single(pages);
             using (Bitmap page = new Bitmap(pages[0]))
                 Assert.True(page.Height > page.Width, "a portrait page: " + page.Width + "x" + page.Height);
+        }
+
+        /// <summary>
+        /// The height of the first bar drawn in the series' colour over the second's, in the
+        /// first picture that shows two bars; 0 where none does.
+        /// </summary>
+        static double BarRatio(IEnumerable<Bitmap> pictures)
+        {
+            foreach (Bitmap b in pictures)
+            {
+                List<Rectangle> bars = ChartTests.Runs(b, ChartTests.SeriesColour);
+                if (bars.Count == 2)
+                    return (double)bars[0].Height / bars[1].Height;
+            }
+            return 0;
+        }
+
+        /// <summary>The chart's plot as the form shows it.</summary>
+        Bitmap Plot()
+        {
+            Control c = Dialogs.All(chart).Single(x => x.GetType().Name == "SliceChart");
+            Bitmap b = new Bitmap(c.Width, c.Height);
+            c.DrawToBitmap(b, new Rectangle(Point.Empty, c.Size));
+            return b;
+        }
+
+        /// <summary>
+        /// The chart goes out as pictures (the plot, its axes) in each format it offers: an image,
+        /// a PDF's images, an HTML page's pictures. They show the two regions' bars in the
+        /// proportion of the form's plot.
+        /// </summary>
+        [Theory]
+        [InlineData("png")]
+        [InlineData("pdf")]
+        [InlineData("html")]
+        public void ChartExportHoldsThePictureOfItsSeries(string format)
+        {
+            SmallChart();
+            double ratio = BarRatio(new[] { Plot() });
+            Assert.True(ratio > 2, "Northwind's bar over Southgate's on the form: " + ratio);
+            string folder = Repo.NewTempFolder();
+            string file = Path.Combine(folder, "chart." + format);
+            List<Bitmap> pictures = new List<Bitmap>();
+
+            chart.ExportTo(file, TConvertType.Items.Single(t => t.Extention == format));
+
+            string output;
+            if (format == "png")
+                pictures.Add(new Bitmap(file));
+            if (format == "pdf")
+            {
+                Assert.Equal(0, Repo.Run("pdfimages", "-png \"" + file + "\" \"" + Path.Combine(folder, "image") + "\"", out output));
+                pictures.AddRange(Directory.GetFiles(folder, "image*.png").Select(f => new Bitmap(f)));
+            }
+            if (format == "html")
+                foreach (Match img in Regex.Matches(File.ReadAllText(file), "<img src=\"([^\"]+)\">"))
+                    pictures.Add(new Bitmap(Path.Combine(folder, img.Groups[1].Value)));
+            Assert.InRange(BarRatio(pictures), ratio * 0.95, ratio * 1.05);
+        }
+
+        ToolStripItem ToolboxItem(string name)
+        {
+            return Dialogs.All(chart).OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).Single(i => i.Name == name);
+        }
+
+        [Fact]
+        public void TheToolboxExportMenu_OffersTheChartsFormats_AndExportsWithTheSettingsDialogsChoice()
+        {
+            SmallChart();
+            ToolStripDropDownItem menu = (ToolStripDropDownItem)ToolboxItem("ExportButton");
+            List<ToolStripItem> items = menu.DropDownItems.Cast<ToolStripItem>().ToList();
+            Assert.Equal(chart.AllowedConvertType, items.Select(i => i.Tag).OfType<TConvertType>());
+            string file = Path.Combine(Repo.NewTempFolder(), "chart.pdf");
+            Func<Form, bool> answer = null;
+            using (Dialogs dialogs = new Dialogs(f => answer(f)))
+            {
+                // The export settings (the last item): the page title, then OK.
+                answer = f =>
+                {
+                    Dialogs.All(f).OfType<ToolStrip>().SelectMany(s => s.Items.OfType<ToolStripTextBox>())
+                        .Single(t => t.Name == "tstbColontitle").Text = "Sales by region";
+                    Dialogs.Click(f, "OK");
+                    return true;
+                };
+                items.Last().PerformClick();
+                answer = Dialogs.FileDialog(file);
+                items.Single(i => i.Tag == TConvertType.ctPDF).PerformClick();
+                Assert.Empty(dialogs.Messages);
+            }
+
+            string text = TextOf(file);
+            Assert.Contains("Sales by region", text);
+            Assert.DoesNotContain("Export data slice", text);
+        }
+
+        [Fact]
+        public void TheToolboxPrintDialog_PrintsToFiles_APictureOfEachPage()
+        {
+            SmallChart();
+            string file = Path.Combine(Repo.NewTempFolder(), "pages.gif");
+            using (Dialogs dialogs = new Dialogs(f =>
+            {
+                if (!(f is TOLAPDialogExportSettings))
+                    return Dialogs.FileDialog(file)(f);
+                ComboBox printers = Dialogs.All(f).OfType<ComboBox>().Single(c => c.Name == "cbPrinterSelect");
+                printers.SelectedIndex = printers.Items.Count - 1; // to file
+                Dialogs.All(f).OfType<Button>().Single(b => b.Name == "btnOK").PerformClick();
+                return true;
+            }))
+            {
+                ToolboxItem("PrintButton").PerformClick();
+                Assert.Empty(dialogs.Messages);
+            }
+
+            // A single page, in the picture format the file dialog offers first (GIF).
+            using (Bitmap page = new Bitmap(file))
+                Assert.True(page.Height > page.Width, "a portrait page: " + page.Width + "x" + page.Height);
+        }
+
+        [Fact]
+        public void TheToolboxPreview_ShowsThePrintedPages()
+        {
+            SmallChart();
+            string status = null;
+            Bitmap page = null;
+            using (Dialogs dialogs = new Dialogs(f =>
+            {
+                Dialogs.Pump();
+                status = f.Controls.OfType<StatusStrip>().Single().Items[0].Text;
+                Control preview = Dialogs.All(f).Single(c => c is PrintPreviewControl);
+                page = new Bitmap(preview.Width, preview.Height);
+                preview.DrawToBitmap(page, new Rectangle(Point.Empty, preview.Size));
+                f.Close();
+                return true;
+            }))
+            {
+                ToolboxItem("PreviewButton").PerformClick();
+                Assert.Empty(dialogs.Messages);
+            }
+
+            Assert.Equal("Total pages - 1", status);
+            Assert.NotEmpty(ChartTests.Runs(page, ChartTests.SeriesColour));
         }
     }
 }

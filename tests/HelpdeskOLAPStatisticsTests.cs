@@ -73,19 +73,6 @@ namespace Tests
             Assert.Empty(dialogs.Messages);
         }
 
-        /// <summary>Answers a file dialog with this file.</summary>
-        Func<Form, bool> FileDialog(string file)
-        {
-            return f =>
-            {
-                // Mono's file dialog: the file name box, beside the file type box
-                ComboBox name = Dialogs.All(f).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && !c.Text.Contains("(*."));
-                name.Text = file;
-                Dialogs.Click(f, f.Text.StartsWith("Save") ? "Save" : "Open");
-                return true;
-            };
-        }
-
         /// <summary>The grid shows the costs (the sums of the cases' rates) of the technicians by case type.</summary>
         void AssertCostsOfTechniciansByCaseType()
         {
@@ -143,7 +130,7 @@ namespace Tests
             LoadDatabase();
             PredefinedView("Technicians2");
             string file = Path.Combine(folder, "costs.olapreport");
-            answer = FileDialog(file);
+            answer = Dialogs.FileDialog(file);
             form.SaveOLAPViewAsToolStripMenuItem.PerformClick();
             Assert.Empty(dialogs.Messages);
             Assert.True(File.Exists(file));
@@ -213,7 +200,7 @@ namespace Tests
         {
             LoadDatabase();
             string file = Path.Combine(folder, "cases.offlinecube");
-            answer = FileDialog(file);
+            answer = Dialogs.FileDialog(file);
             form.GenerateOfflineCubeToolStripMenuItem.PerformClick();
             Assert.Empty(dialogs.Messages);
             Assert.True(File.Exists(file));
@@ -223,7 +210,7 @@ namespace Tests
             Assert.False(form.TolapCube1.Active);
             Assert.Equal(" |  | ", OlapCells.Layout(form.TolapGrid1));
 
-            answer = FileDialog(file);
+            answer = Dialogs.FileDialog(file);
             form.tsOpenSchema.PerformClick();
             Assert.Empty(dialogs.Messages);
             Assert.True(form.TolapCube1.Active);

@@ -81,6 +81,20 @@ namespace Tests
             All(f).OfType<Button>().First(b => b.Text.Replace("&", "") == text).PerformClick();
         }
 
+        /// <summary>Answers a file dialog with this file.</summary>
+        public static Func<Form, bool> FileDialog(string file)
+        {
+            return f =>
+            {
+                // Mono's file dialog: the file name box, beside the file type box
+                ComboBox name = All(f).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && !c.Text.Contains("(*."));
+                name.Text = file;
+                // a save dialog's button is Save, whatever its title
+                Click(f, All(f).OfType<Button>().Any(b => b.Text.Replace("&", "") == "Save") ? "Save" : "Open");
+                return true;
+            };
+        }
+
         /// <summary>Lets the programs' windows handle what is waiting for them.</summary>
         public static void Pump()
         {
