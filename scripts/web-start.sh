@@ -51,8 +51,8 @@ $locations  }
 CONF
 
 list=$(IFS=,; echo "${apps[*]}")
-# /nonstop and </dev/null: the server would otherwise read stdin, taking the input of the shell that started it
-fastcgi-mono-server4 /applications="$list" /socket=tcp:127.0.0.1:$FCGI_PORT /nonstop < /dev/null > "$WEB_RUN/fastcgi.log" 2>&1 &
+# </dev/null: the server would otherwise read stdin, taking the input of the shell that started it
+fastcgi-mono-server4 /applications="$list" /socket=tcp:127.0.0.1:$FCGI_PORT < /dev/null > "$WEB_RUN/fastcgi.log" 2>&1 &
 fcgi=$!
 trap 'kill $fcgi 2>/dev/null; kill $(cat "$WEB_RUN/nginx.pid" 2>/dev/null) 2>/dev/null' EXIT INT TERM
 echo "serving on http://127.0.0.1:$WEB_PORT/ :"; printf '  %s\n' "${apps[@]}"
