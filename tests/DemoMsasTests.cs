@@ -56,6 +56,16 @@ namespace Tests
         }
 
         [Fact]
+        public void BrowsingACubeListsTheConnectionsCubes_AndTheNextExampleGetsTheSampleCubeBack()
+        {
+            var shown = Demo.Run("DEMO.MSAS", "Grid examples/Browsing your OLAP cube", "Fixed sales report");
+            Assert.Equal(new[] { "cubes", "Warehouse And Sales" }, shown["Connection dialog"][0]);
+            Assert.Equal("Grand Total", Demo.Row(shown["Grid examples/Browsing your OLAP cube"], "Grand Total")[0]);
+            var sales = Sums("Product", 1, "Warehouse Sales");
+            Assert.Equal(Math.Round(sales.Values.Sum(), 2), Demo.Number(Demo.Row(shown["Fixed sales report"], "Grand Total")[1]), 2);
+        }
+
+        [Fact]
         public void ButtonsOrderIncomeBandsByAmountAndGroupPrimaryLevel()
         {
             var shown = Demo.Run("DEMO.MSAS", "Overriding the sorting order!", "Grouping of hierarchy members!");

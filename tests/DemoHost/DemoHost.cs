@@ -16,7 +16,9 @@ namespace Tests
     /// prints each example's cell set (a row a line, cells by tabs) and closes the form.
     /// usage: mono DemoHost.exe DEMO.DESKTOP.exe "Simple Sales" ["Grouping!" ...]; a "!" after a
     /// name also clicks the example's helper button; "*" runs every example with its button; a name
-    /// may be given under its group, as "Chart examples/Simple Sales".
+    /// may be given under its group, as "Chart examples/Simple Sales". The cube connection dialog is
+    /// answered with OK, after printing the cubes it lists
+    /// (as "Connection dialog", one row).
     /// </summary>
     static class DemoHost
     {
@@ -49,6 +51,17 @@ namespace Tests
             try
             {
                 TreeView tree = (TreeView)Field(form, "tvExamples");
+                // "Browsing your OLAP cube" asks for a connection: it is answered with the one it offers
+                Timer answer = new Timer { Interval = 100 };
+                answer.Tick += delegate
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && f.GetType().Name == "MDConnectionEditor").ToList())
+                    {
+                        Console.WriteLine("== Connection dialog\ncubes\t" + string.Join("\t", ((ComboBox)Field(f, "cbCube")).Items.Cast<object>()));
+                        ((Button)f.AcceptButton).PerformClick();
+                    }
+                };
+                answer.Start();
                 if (fExamples.Length == 1 && fExamples[0] == "*")
                     fExamples = tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).Select(n => n.Text + "!").ToArray();
                 foreach (string name in fExamples)
