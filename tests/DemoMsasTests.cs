@@ -56,11 +56,15 @@ namespace Tests
         }
 
         [Fact]
-        public void BrowsingACubeListsTheConnectionsCubes_AndTheNextExampleGetsTheSampleCubeBack()
+        public void BrowsingACube_ConnectsToACubeTheConnectionLists_AndShowsItsMDXQuery()
         {
-            var shown = Demo.Run("DEMO.MSAS", "Grid examples/Browsing your OLAP cube", "Fixed sales report");
+            var shown = Demo.Run("DEMO.MSAS", "Grid examples/Browsing your OLAP cube!", "Fixed sales report");
             Assert.Equal(new[] { "cubes", "Warehouse And Sales" }, shown["Connection dialog"][0]);
-            Assert.Equal("Grand Total", Demo.Row(shown["Grid examples/Browsing your OLAP cube"], "Grand Total")[0]);
+            // the query the button offers: the first measure on columns
+            var query = shown["Grid examples/Browsing your OLAP cube"];
+            Assert.Equal(Measures[0], query[0][1]);
+            Assert.Equal(Sums("Product", 1, Measures[0]).Values.Sum(), Demo.Number(Demo.Row(query, "Grand Total")[1]), 2);
+            // Close puts the sample cube back for the next example
             var sales = Sums("Product", 1, "Warehouse Sales");
             Assert.Equal(Math.Round(sales.Values.Sum(), 2), Demo.Number(Demo.Row(shown["Fixed sales report"], "Grand Total")[1]), 2);
         }

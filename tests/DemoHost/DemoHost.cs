@@ -16,9 +16,8 @@ namespace Tests
     /// prints each example's cell set (a row a line, cells by tabs) and closes the form.
     /// usage: mono DemoHost.exe DEMO.DESKTOP.exe "Simple Sales" ["Grouping!" ...]; a "!" after a
     /// name also clicks the example's helper button; "*" runs every example with its button; a name
-    /// may be given under its group, as "Chart examples/Simple Sales". The cube connection dialog is
-    /// answered with OK, after printing the cubes it lists
-    /// (as "Connection dialog", one row).
+    /// may be given under its group, as "Chart examples/Simple Sales". The cube connection dialog (after
+    /// printing the cubes it lists as "Connection dialog", one row) and the MDX dialog are answered with OK.
     /// </summary>
     static class DemoHost
     {
@@ -51,13 +50,15 @@ namespace Tests
             try
             {
                 TreeView tree = (TreeView)Field(form, "tvExamples");
-                // "Browsing your OLAP cube" asks for a connection: it is answered with the one it offers
+                // "Browsing your OLAP cube" asks for a connection and, by its button, for an MDX query:
+                // each is answered with the one it offers
                 Timer answer = new Timer { Interval = 100 };
                 answer.Tick += delegate
                 {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && f.GetType().Name == "MDConnectionEditor").ToList())
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && (f.GetType().Name == "MDConnectionEditor" || f.GetType().Name == "fmInputMDX")).ToList())
                     {
-                        Console.WriteLine("== Connection dialog\ncubes\t" + string.Join("\t", ((ComboBox)Field(f, "cbCube")).Items.Cast<object>()));
+                        if (f.GetType().Name == "MDConnectionEditor")
+                            Console.WriteLine("== Connection dialog\ncubes\t" + string.Join("\t", ((ComboBox)Field(f, "cbCube")).Items.Cast<object>()));
                         ((Button)f.AcceptButton).PerformClick();
                     }
                 };
