@@ -89,6 +89,22 @@ namespace Tests
         }
 
         [Fact]
+        public void DroppingTheRowsHierarchyOnTheColumnsPivotsIt()
+        {
+            using (WebSite site = new WebSite("CyriTiaSample", Path.Combine(Repo.Root, "samples", "CyriTiaSample")))
+            {
+                CookieContainer session = new CookieContainer();
+                string page = site.Request("CyriTiaSample/OLAPGrid.aspx", null, null, session);
+                // the name the row area's item gives the hierarchy dragged from it
+                string region = Regex.Match(page, "id=\"PivotRowAreaOLAPGrid1\".*?RV.hover\\(&#39;([^&]+)&#39;", RegexOptions.Singleline).Groups[1].Value;
+                Assert.Equal("[Region]", region);
+                string answer = Callback(site, session, page, "PIVOT|" + region + "|COLUMNS");
+                Assert.DoesNotContain("SydeMex.CyriTia.ERROR", answer);
+                AssertInOrder(Cells(answer), "North", "South", "Grand Total", "30", "75", "105");
+            }
+        }
+
+        [Fact]
         public void ToolboxPdfButtonExportsTheGridsCells()
         {
             using (WebSite site = new WebSite("CyriTiaSample", Path.Combine(Repo.Root, "samples", "CyriTiaSample")))

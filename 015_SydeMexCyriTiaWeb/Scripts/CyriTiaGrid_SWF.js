@@ -155,17 +155,40 @@ function FormFilterConditionOkClick(level, type, condition) {
     return false;
 }
 
-// Dragging a hierarchy between the pivot areas (the grid's own areas: RV; the pivot controls:
-// pivotControl*): the drop sends PIVOT with the area the item was dropped on.
+// Dragging a hierarchy between the pivot areas (the grid's own areas: RV and the drop listeners;
+// the pivot controls: pivotControl*): the drop sends PIVOT with the area the item was dropped on.
 var CyriTiaDragged = null;
 var RV = {
     onDragging: function (area, index, element) {
-        CyriTiaDragged = { area: area, index: index, name: element ? element.getAttribute("hname") : null };
+        // the item's name is the one its mouse-over gave (RV.hover)
+        CyriTiaDragged = { area: area, index: index, name: RV.hovered };
+        var e = window.event;
+        if (e && e.dataTransfer) e.dataTransfer.setData("text", RV.hovered);
     },
     hover: function (name, e) { if (name != -1) RV.hovered = name; },
     hideSubMenu: function (element, e) { },
     clickedFilterButton: function (name, e) { ExecRenderCallback("HIERARCHY|" + name); return false; }
 };
+
+// The grid's own areas (PivotRowArea<grid>, PivotColumnArea..., PivotPageArea...) take the drop.
+function CyriTiaDropArea(element) {
+    var areas = { Row: "ROWS", Column: "COLUMNS", Page: "PAGES" };
+    for (; element; element = element.parentNode) {
+        var m = /^Pivot(Row|Column|Page)Area/.exec(element.id || "");
+        if (m) return areas[m[1]];
+    }
+    return null;
+}
+document.addEventListener("dragover", function (e) {
+    if (CyriTiaDragged && CyriTiaDragged.area && CyriTiaDropArea(e.target)) e.preventDefault();
+});
+document.addEventListener("drop", function (e) {
+    var area = CyriTiaDropArea(e.target);
+    if (!CyriTiaDragged || !CyriTiaDragged.area || !CyriTiaDragged.name || !area) return;
+    e.preventDefault();
+    ExecRenderCallback("PIVOT|" + CyriTiaDragged.name + "|" + area);
+    CyriTiaDragged = null;
+});
 
 function pivotControlDrag(e, element, panel, index) {
     var name = RV.hovered;
