@@ -28,6 +28,7 @@ namespace MDX
 
         public FormulaEditorForm()
         {
+            InitializeComponent();
         }
 
         MDXxmlDocument doc = new MDXxmlDocument();

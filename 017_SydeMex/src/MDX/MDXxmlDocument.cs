@@ -4,7 +4,8 @@ namespace MDX
 {
     /// <summary>
     /// The descriptions of the MDX functions shown by the formula editor: an element for each
-    /// function asked for, with its name and syntax.
+    /// function asked for, its children the name, the syntax, the description (none is known) and
+    /// the template that the editor shows and drops (its third and fourth child).
     /// </summary>
     internal class MDXxmlDocument : XmlDocument
     {
@@ -20,7 +21,8 @@ namespace MDX
                 if (n.Attributes["name"].Value == key) return n;
             XmlElement e = CreateElement("function");
             e.SetAttribute("name", key);
-            e.SetAttribute("syntax", key + "( )");
+            foreach (string child in new[] { "name", "syntax", "description", "template" })
+                e.AppendChild(CreateElement(child)).InnerText = child == "name" ? key : child == "description" ? "" : key + "( )";
             DocumentElement.AppendChild(e);
             return e;
         }

@@ -1,0 +1,45 @@
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// 017's MDX formula editor as its program starts it (FormulaEditorForm with no grid): the
+    /// functions listed by category with their templates, and an expression parsed and evaluated.
+    /// </summary>
+    public class MDXFormulaEditorTests
+    {
+        static T Find<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true).Single();
+        }
+
+        [Fact]
+        public void ListsTheEvaluatorsFunctionsByCategory_AndEvaluatesAnExpression()
+        {
+            using (Dialogs dialogs = new Dialogs(f => false))
+            using (Form form = new MDX.FormulaEditorForm())
+            {
+                form.Show();
+                Dialogs.Pump();
+                TreeView functions = Find<TreeView>(form, "tViewCategories");
+                TreeNode navigation = functions.Nodes[0].Nodes["Navigation"];
+                Assert.NotNull(navigation);
+                TreeNode lastChild = navigation.Nodes.Cast<TreeNode>().First(n => n.Text == "LASTCHILD");
+                functions.SelectedNode = lastChild;
+                Assert.Equal("LASTCHILD( )", Find<Label>(form, "lblTemplate").Text);
+
+                // a known operator is evaluated with no complaint; an unknown function is reported
+                Find<RichTextBox>(form, "rTBoxInsertMDXQuerry").Text = "1+2";
+                Find<Button>(form, "btnParse").PerformClick();
+                Dialogs.Pump();
+                Assert.Empty(dialogs.Messages);
+                Find<RichTextBox>(form, "rTBoxInsertMDXQuerry").Text = "NoSuchFunction(1)";
+                Find<Button>(form, "btnParse").PerformClick();
+                Dialogs.Pump();
+                Assert.NotEmpty(dialogs.Messages);
+            }
+        }
+    }
+}
