@@ -261,7 +261,8 @@ namespace SydeMex.WinForms
             return p;
         }
 
-        private void Map(TCellsetMember n)
+        /// <summary>Enters a member and its children in the row or column member arrays at the cells they span (the chart's cell set maps the same way).</summary>
+        internal void Map(TCellsetMember n)
         {
             for (int r = n.FStartRow; r < n.FStartRow + n.FRowSpan; r++)
                 for (int c = n.FStartColumn; c < n.FStartColumn + n.FColSpan; c++)

@@ -8,7 +8,7 @@ using System.Windows.Forms.Design;
 namespace SydeMex.WinForms.Design
 {
     /// <summary>
-    /// Designer editor of the grid settings (cells, lines, colours): a modal property grid over the value, whose changes it makes in
+    /// Designer editor of the grid settings (cells, lines, colours; OLAPPanelEditor uses it for the pivot panels): a modal property grid over the value, whose changes it makes in
     /// place.
     /// </summary>
     internal class GridSettingsEditor : UITypeEditor

@@ -182,22 +182,6 @@ namespace SydeMex.WinForms.GridChart
             return p;
         }
 
-        private void Map(TCellsetMember n)
-        {
-            for (int r = n.FStartRow; r < n.FStartRow + n.FRowSpan; r++)
-                for (int c = n.FStartColumn; c < n.FStartColumn + n.FColSpan; c++)
-                {
-                    if (n.FIsRow)
-                    {
-                        if (c < FFixedColumns && r < FRowCount)
-                            FRowMembersArray[c + r * FFixedColumns] = n;
-                    }
-                    else if (r < FFixedRows && c < FColumnCount)
-                        FColMembersArray[c + r * FColumnCount] = n;
-                }
-            foreach (TCellsetMember c in n.FChildren) Map(c);
-        }
-
         private void ClearChart()
         {
             FChartCells = new TChartCell[0];
