@@ -1,4 +1,8 @@
+#if CYRITIA_WEB
 namespace SydeMex.CyriTia.Web.Design {
+#else
+namespace SydeMex.WinForms.Desktop {
+#endif
   partial class TCubeEditor {
     private System.ComponentModel.IContainer components = null;
 
@@ -126,7 +130,7 @@ namespace SydeMex.CyriTia.Web.Design {
       // 
       // tsbOK
       // 
-      this.tsbOK.Image = SydeMex.CyriTia.Web.OLAPRes.Task;
+      this.tsbOK.Image = OLAPRes.Task;
       this.tsbOK.ImageTransparentColor = System.Drawing.Color.Magenta;
       this.tsbOK.Name = "tsbOK";
       this.tsbOK.Size = new System.Drawing.Size(54, 22);
@@ -136,7 +140,7 @@ namespace SydeMex.CyriTia.Web.Design {
       // 
       // tsbApply
       // 
-      this.tsbApply.Image = SydeMex.CyriTia.Web.OLAPRes.Save;
+      this.tsbApply.Image = OLAPRes.Save;
       this.tsbApply.ImageTransparentColor = System.Drawing.Color.White;
       this.tsbApply.Name = "tsbApply";
       this.tsbApply.Size = new System.Drawing.Size(54, 22);
@@ -147,7 +151,7 @@ namespace SydeMex.CyriTia.Web.Design {
       // 
       // tsbCancel
       // 
-      this.tsbCancel.Image = SydeMex.CyriTia.Web.OLAPRes.Refresh_Cancel;
+      this.tsbCancel.Image = OLAPRes.Refresh_Cancel;
       this.tsbCancel.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
       this.tsbCancel.ImageTransparentColor = System.Drawing.Color.Magenta;
       this.tsbCancel.Name = "tsbCancel";
@@ -164,7 +168,7 @@ namespace SydeMex.CyriTia.Web.Design {
       // tsbUndo
       // 
       this.tsbUndo.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-      this.tsbUndo.Image = SydeMex.CyriTia.Web.OLAPRes.Undo;
+      this.tsbUndo.Image = OLAPRes.Undo;
       this.tsbUndo.ImageTransparentColor = System.Drawing.Color.White;
       this.tsbUndo.Name = "tsbUndo";
       this.tsbUndo.Size = new System.Drawing.Size(23, 22);
@@ -175,7 +179,7 @@ namespace SydeMex.CyriTia.Web.Design {
       // tsbRedo
       // 
       this.tsbRedo.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-      this.tsbRedo.Image = SydeMex.CyriTia.Web.OLAPRes.Redo;
+      this.tsbRedo.Image = OLAPRes.Redo;
       this.tsbRedo.ImageTransparentColor = System.Drawing.Color.White;
       this.tsbRedo.Name = "tsbRedo";
       this.tsbRedo.Size = new System.Drawing.Size(23, 22);
@@ -191,7 +195,7 @@ namespace SydeMex.CyriTia.Web.Design {
       // tsbAutoStructured
       // 
       this.tsbAutoStructured.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-      this.tsbAutoStructured.Image = SydeMex.CyriTia.Web.OLAPRes.wizard;
+      this.tsbAutoStructured.Image = OLAPRes.wizard;
       this.tsbAutoStructured.ImageTransparentColor = System.Drawing.Color.Magenta;
       this.tsbAutoStructured.Name = "tsbAutoStructured";
       this.tsbAutoStructured.Size = new System.Drawing.Size(23, 22);
@@ -201,7 +205,7 @@ namespace SydeMex.CyriTia.Web.Design {
       // tsbAutoPlaced
       // 
       this.tsbAutoPlaced.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-      this.tsbAutoPlaced.Image = SydeMex.CyriTia.Web.OLAPRes.Usial1;
+      this.tsbAutoPlaced.Image = OLAPRes.Usial1;
       this.tsbAutoPlaced.ImageTransparentColor = System.Drawing.Color.Magenta;
       this.tsbAutoPlaced.Name = "tsbAutoPlaced";
       this.tsbAutoPlaced.Size = new System.Drawing.Size(23, 22);
@@ -214,7 +218,7 @@ namespace SydeMex.CyriTia.Web.Design {
       this.toolStripButton1.Checked = true;
       this.toolStripButton1.CheckState = System.Windows.Forms.CheckState.Checked;
       this.toolStripButton1.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-      this.toolStripButton1.Image = SydeMex.CyriTia.Web.OLAPRes.ToBottom12;
+      this.toolStripButton1.Image = OLAPRes.ToBottom12;
       this.toolStripButton1.ImageTransparentColor = System.Drawing.Color.White;
       this.toolStripButton1.Name = "toolStripButton1";
       this.toolStripButton1.Size = new System.Drawing.Size(23, 22);
@@ -225,7 +229,7 @@ namespace SydeMex.CyriTia.Web.Design {
       // toolStripButton3
       // 
       this.toolStripButton3.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-      this.toolStripButton3.Image = SydeMex.CyriTia.Web.OLAPRes.Properties;
+      this.toolStripButton3.Image = OLAPRes.Properties;
       this.toolStripButton3.ImageTransparentColor = System.Drawing.Color.White;
       this.toolStripButton3.Name = "toolStripButton3";
       this.toolStripButton3.Size = new System.Drawing.Size(23, 22);
@@ -246,7 +250,7 @@ namespace SydeMex.CyriTia.Web.Design {
         this.toolStripMenuItem2,
         this.tsbMeasureDel});
       this.tsbMeasure.Enabled = false;
-      this.tsbMeasure.Image = SydeMex.CyriTia.Web.OLAPRes.MeasureFile;
+      this.tsbMeasure.Image = OLAPRes.MeasureFile;
       this.tsbMeasure.ImageTransparentColor = System.Drawing.Color.White;
       this.tsbMeasure.Name = "tsbMeasure";
       this.tsbMeasure.Size = new System.Drawing.Size(29, 22);
@@ -255,7 +259,7 @@ namespace SydeMex.CyriTia.Web.Design {
       // 
       // tsbMeasureAdd
       // 
-      this.tsbMeasureAdd.Image = SydeMex.CyriTia.Web.OLAPRes.MeasureFile;
+      this.tsbMeasureAdd.Image = OLAPRes.MeasureFile;
       this.tsbMeasureAdd.ImageTransparentColor = System.Drawing.Color.White;
       this.tsbMeasureAdd.Name = "tsbMeasureAdd";
       this.tsbMeasureAdd.Size = new System.Drawing.Size(354, 22);
@@ -268,7 +272,7 @@ namespace SydeMex.CyriTia.Web.Design {
       // 
       // tsbMeasureDel
       // 
-      this.tsbMeasureDel.Image = SydeMex.CyriTia.Web.OLAPRes.delgroup;
+      this.tsbMeasureDel.Image = OLAPRes.delgroup;
       this.tsbMeasureDel.ImageTransparentColor = System.Drawing.Color.White;
       this.tsbMeasureDel.Name = "tsbMeasureDel";
       this.tsbMeasureDel.Size = new System.Drawing.Size(354, 22);
@@ -283,7 +287,7 @@ namespace SydeMex.CyriTia.Web.Design {
         this.toolStripMenuItem1,
         this.tsbHierarchyDel});
       this.tsbHierarchy.Enabled = false;
-      this.tsbHierarchy.Image = SydeMex.CyriTia.Web.OLAPRes.OrgChart;
+      this.tsbHierarchy.Image = OLAPRes.OrgChart;
       this.tsbHierarchy.ImageTransparentColor = System.Drawing.Color.Magenta;
       this.tsbHierarchy.Name = "tsbHierarchy";
       this.tsbHierarchy.Size = new System.Drawing.Size(29, 22);
@@ -293,7 +297,7 @@ namespace SydeMex.CyriTia.Web.Design {
       // 
       // tsbHierarchyAdd
       // 
-      this.tsbHierarchyAdd.Image = SydeMex.CyriTia.Web.OLAPRes.hoAttribute;
+      this.tsbHierarchyAdd.Image = OLAPRes.hoAttribute;
       this.tsbHierarchyAdd.ImageTransparentColor = System.Drawing.Color.White;
       this.tsbHierarchyAdd.Name = "tsbHierarchyAdd";
       this.tsbHierarchyAdd.Size = new System.Drawing.Size(358, 22);
@@ -301,7 +305,7 @@ namespace SydeMex.CyriTia.Web.Design {
       // 
       // tsbHierarchyUDAdd
       // 
-      this.tsbHierarchyUDAdd.Image = SydeMex.CyriTia.Web.OLAPRes.hoUserDefined;
+      this.tsbHierarchyUDAdd.Image = OLAPRes.hoUserDefined;
       this.tsbHierarchyUDAdd.ImageTransparentColor = System.Drawing.Color.White;
       this.tsbHierarchyUDAdd.Name = "tsbHierarchyUDAdd";
       this.tsbHierarchyUDAdd.Size = new System.Drawing.Size(358, 22);
@@ -316,7 +320,7 @@ namespace SydeMex.CyriTia.Web.Design {
       // 
       // tsbHierarchyDel
       // 
-      this.tsbHierarchyDel.Image = SydeMex.CyriTia.Web.OLAPRes.delgroup;
+      this.tsbHierarchyDel.Image = OLAPRes.delgroup;
       this.tsbHierarchyDel.ImageTransparentColor = System.Drawing.Color.White;
       this.tsbHierarchyDel.Name = "tsbHierarchyDel";
       this.tsbHierarchyDel.Size = new System.Drawing.Size(358, 22);
@@ -326,7 +330,7 @@ namespace SydeMex.CyriTia.Web.Design {
       // 
       this.tsbDelete.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
       this.tsbDelete.Enabled = false;
-      this.tsbDelete.Image = SydeMex.CyriTia.Web.OLAPRes.delgroup;
+      this.tsbDelete.Image = OLAPRes.delgroup;
       this.tsbDelete.ImageTransparentColor = System.Drawing.Color.White;
       this.tsbDelete.Name = "tsbDelete";
       this.tsbDelete.Size = new System.Drawing.Size(23, 22);
@@ -344,7 +348,7 @@ namespace SydeMex.CyriTia.Web.Design {
       this.tsbLearningMode.Checked = true;
       this.tsbLearningMode.CheckState = System.Windows.Forms.CheckState.Checked;
       this.tsbLearningMode.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-      this.tsbLearningMode.Image = SydeMex.CyriTia.Web.OLAPRes.book_active_directory;
+      this.tsbLearningMode.Image = OLAPRes.book_active_directory;
       this.tsbLearningMode.ImageTransparentColor = System.Drawing.Color.Magenta;
       this.tsbLearningMode.Name = "tsbLearningMode";
       this.tsbLearningMode.Size = new System.Drawing.Size(23, 22);
@@ -355,7 +359,7 @@ namespace SydeMex.CyriTia.Web.Design {
       // tsbHome
       // 
       this.tsbHome.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-      this.tsbHome.Image = SydeMex.CyriTia.Web.OLAPRes.Web;
+      this.tsbHome.Image = OLAPRes.Web;
       this.tsbHome.ImageTransparentColor = System.Drawing.Color.Magenta;
       this.tsbHome.Name = "tsbHome";
       this.tsbHome.Size = new System.Drawing.Size(23, 22);
@@ -365,7 +369,9 @@ namespace SydeMex.CyriTia.Web.Design {
       // 
       // IL
       // 
+#if CYRITIA_WEB
       this.IL.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("IL.ImageStream")));
+#endif
       this.IL.TransparentColor = System.Drawing.Color.Transparent;
       this.IL.Images.SetKeyName(0, "Help.bmp");
       // 
@@ -480,7 +486,7 @@ namespace SydeMex.CyriTia.Web.Design {
       this.btnMoreHelp.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
       this.btnMoreHelp.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
       this.btnMoreHelp.Dock = System.Windows.Forms.DockStyle.Fill;
-      this.btnMoreHelp.Image = SydeMex.CyriTia.Web.OLAPRes.Help;
+      this.btnMoreHelp.Image = OLAPRes.Help;
       this.btnMoreHelp.Location = new System.Drawing.Point(0, 0);
       this.btnMoreHelp.Name = "btnMoreHelp";
       this.btnMoreHelp.Size = new System.Drawing.Size(30, 112);
@@ -550,7 +556,9 @@ namespace SydeMex.CyriTia.Web.Design {
       // CubeTreeView
       // 
       this.CubeTreeView.AllowDrop = true;
+#if CYRITIA_WEB
       this.CubeTreeView.Already = false;
+#endif
       this.CubeTreeView.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
         | System.Windows.Forms.AnchorStyles.Left) 
         | System.Windows.Forms.AnchorStyles.Right)));

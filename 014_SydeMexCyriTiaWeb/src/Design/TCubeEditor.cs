@@ -5,12 +5,24 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
+#if CYRITIA_WEB
 using SydeMex.CyriTia.Web;
 using SydeMex.CyriTia.Common;
+#else
+using SydeMex.Common;
+using SydeMex.WinForms.Desktop.Controls;
+#endif
 using System.Diagnostics;
 using System.Drawing.Design;
 
+// Compiled into both libraries: the web library's design-time editor and, without CYRITIA_WEB,
+// the WinForms library's cube editor.
+#if CYRITIA_WEB
 namespace SydeMex.CyriTia.Web.Design {
+#else
+namespace SydeMex.WinForms.Desktop {
+  using TImages = SydeMex.WinForms.TOLAPControlGeneral.TImages;
+#endif
   public partial class TCubeEditor: Form {
 
     #region Cube Editor Methods
@@ -24,13 +36,13 @@ namespace SydeMex.CyriTia.Web.Design {
 
     #region Editor
     /// <summary>
-    /// The editor is always disposed, even when showing it throws.
+    /// The editor is always disposed, even when showing it throws. True when it was closed with OK.
     /// </summary>
-    static private void EditorInner(TOLAPCube ACube) {
+    static internal bool EditorInner(TOLAPCube ACube) {
       TCubeEditor CE = null;
       try {
         CE = new TCubeEditor(ACube);
-        CE.ShowEditor();
+        return CE.ShowEditor() == DialogResult.OK;
       } catch (Exception e) {
         // ExceptionMessage always returns OK, so every exception is rethrown to the caller.
         if (ExceptionMessage(e) == System.Windows.Forms.DialogResult.OK)
@@ -41,6 +53,7 @@ namespace SydeMex.CyriTia.Web.Design {
           CE = null;
         }
       }
+      return false;
     }
 
     static internal bool EditorNoEmpty(TOLAPCube ACube) {
@@ -73,7 +86,9 @@ namespace SydeMex.CyriTia.Web.Design {
       return DialogResult.OK;
     }
 
+    /// <summary>The images of the cube trees, in the order of TImages.</summary>
     static internal void LoadImages(ImageList AImageList) {
+#if CYRITIA_WEB
       AImageList.Images.Clear();
       AImageList.Images.Add("Root", TCommon.GetResImage("Root"));
       AImageList.Images.Add("MeasuresRoot", TCommon.GetResImage("MeasuresRoot"));
@@ -92,6 +107,9 @@ namespace SydeMex.CyriTia.Web.Design {
       AImageList.Images.Add("hoEmpty", TCommon.GetResImage("hoEmpty"));
       AImageList.Images.Add("NewDocument", TCommon.GetResImage("NewDocument"));
       AImageList.Images.Add("hoInfoAttribute", (System.Drawing.Image)TCommon.GetResBitmap("hoInfoAttribute"));
+#else
+      TOLAPControlGeneral.LoadImages(AImageList);
+#endif
     }
 
     PropertyGrid _PropertyGrid = new PropertyGrid();
@@ -114,6 +132,7 @@ namespace SydeMex.CyriTia.Web.Design {
         // Only objects that link to a source table get the table-to-field map. An info attribute
         // qualifies only if its owning hierarchy can be found.
         IPropertyGridLinker m = value as IPropertyGridLinker;
+#if CYRITIA_WEB
         TInfoAttribute InfoAttribute = value as TInfoAttribute;
         if (InfoAttribute != null) {
           TCubeHierarchy IH = Manager.FindHierarchy(InfoAttribute);
@@ -123,6 +142,7 @@ namespace SydeMex.CyriTia.Web.Design {
           } else
             SydeMex.CyriTia.Web.Tools.Assert("h == null!", m is IPropertyGridLinker);
         }
+#endif
         if (m != null) {
           // The map from table name to column names is built once, on first use, and then cached
           // for the editor's lifetime. Tables added later do not appear in it.
@@ -1651,13 +1671,48 @@ namespace SydeMex.CyriTia.Web.Design {
     internal void tsbAutoStructured_Click(object sender, EventArgs e) {
       if (!EmptyCube(_Cube)) 
         return;
+#if CYRITIA_WEB
       if (!OLAPCubeWizard.EditCubeHidePreview(_Cube))
         return;
+#else
+      // the WinForms wizard opens this editor itself: here the structure is built in place
+      AutoStructure();
+#endif
       FillTablesData();
       CubeTables.Size = Cube.CubeTablePositions.ScrollValue.Size;
       this.ScrollControlIntoView(this.CubeTables);
       FillCubeTree();
     }
+
+#if !CYRITIA_WEB
+    /// <summary>
+    /// The structure the wizard makes, field by field as the list items' own commands do: the
+    /// numeric fields of the fact table that are no keys become measures, the other fields that are
+    /// no keys become attribute hierarchies, one dimension a table.
+    /// </summary>
+    private void AutoStructure() {
+      TCubeTable fact = CubeTables.FactTable;
+      if (fact == null && CubeTables.CubeTables.List.Count == 1)
+        fact = CubeTables.CubeTables.List[0];
+      foreach (TCubeTable ct in CubeTables) {
+        TCubeDimension dim = null;
+        foreach (TRadarListItem li in ct) {
+          if (li.DataColumn == null || li.IsPrimaryKey || li.ArrowPresent || li.Measure != null || li.Hierarchy != null)
+            continue;
+          if (ct == fact && Info.IsNumeric(li.DataColumn.DataType)) {
+            li.CMAddMeasure(this, EventArgs.Empty);
+            continue;
+          }
+          if (dim == null) {
+            li.CMAddHierToNewDim(this, EventArgs.Empty);
+            if (li.Hierarchy != null)
+              dim = li.Hierarchy.Dimension;
+          } else
+            li.Hierarchy = Manager.AddHierToOLDDim(li, new TManagerArgs(li, dim));
+        }
+      }
+    }
+#endif
 
     /// <summary>
     /// True only when the cube has no measures and no dimensions.
@@ -1735,8 +1790,14 @@ namespace SydeMex.CyriTia.Web.Design {
     private void TCubeEditor_Shown(object sender, EventArgs e) {
       if (!EmptyCube(_Cube))
         return;
+#if CYRITIA_WEB
       if (!OLAPCubeWizard.EditCubeHidePreview(_Cube))
         return;
+#else
+      TCubeWizard.ShowFor(this);
+      if (EmptyCube(_Cube))
+        return;
+#endif
       FillTablesData();
       CubeTables.Size = Cube.CubeTablePositions.ScrollValue.Size;
       this.ScrollControlIntoView(this.CubeTables);

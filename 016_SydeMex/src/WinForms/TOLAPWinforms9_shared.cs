@@ -18,7 +18,7 @@ namespace SydeMex.WinForms
 	{
 		string DataTable { get; set; }
 		string DisplayField { get; set; }
-		IDictionary<string, IList<string>> TableToFields { get; set; }
+		IDictionary<string, IList<string>> TableToIDFields { get; set; }
 	}
 
 	interface ITOLAPGrid<TManager> : ITOLAPGrid where TManager : TPivotManager
