@@ -122,6 +122,11 @@ function do_callb(result, context) {
         var pivot = CyriTiaPivotArea();
         if (pivot) pivot.innerHTML = parts[1].split("<!--SydeMex.CyriTia.C_FILTER-->")[0];
     }
+    // the pivot controls placed apart from the grid (TPivotControl) get their parts of the answer
+    var panels = { CPPAGE: "pagePivotPanel", CPROW: "rowPivotPanel", CPCOL: "columnPivotPanel", CPMEASURE: "measuresPivotPanel" };
+    var separated = result.split(/<!--SydeMex\.CyriTia\.(CPPAGE|CPROW|CPCOL|CPMEASURE)-->/);
+    for (var i = 1; i + 1 < separated.length; i += 2)
+        if (CyriTiaElement(panels[separated[i]])) CyriTiaElement(panels[separated[i]]).innerHTML = separated[i + 1];
     showgrid();
 }
 
@@ -190,18 +195,30 @@ document.addEventListener("drop", function (e) {
     CyriTiaDragged = null;
 });
 
+// A pivot control's item names its hierarchy (or measure) first in its hierarchyid (measureid)
+// attribute; the panel is the control's element (pagePivotPanel, rowPivotPanel, columnPivotPanel).
 function pivotControlDrag(e, element, panel, index) {
-    var name = RV.hovered;
+    var name = (element.getAttribute("hierarchyid") || element.getAttribute("measureid")).split(";")[0];
     CyriTiaDragged = { panel: panel, index: index, name: name };
+    if (e.dataTransfer) e.dataTransfer.setData("text", name);
 }
 
 function pivotControlDrop(e, panel) {
     if (!CyriTiaDragged || !CyriTiaDragged.name) return;
-    var areas = { 0: "PAGES", 1: "ROWS", 2: "COLUMNS", 3: "TREE" };
-    ExecRenderCallback("PIVOT|" + CyriTiaDragged.name + "|" + (areas[panel] || "ROWS"));
+    e.preventDefault();
+    var areas = { pagePivotPanel: "PAGES", rowPivotPanel: "ROWS", columnPivotPanel: "COLUMNS" };
+    ExecRenderCallback("PIVOT|" + CyriTiaDragged.name + "|" + (areas[panel && panel.id] || "ROWS"));
 }
+document.addEventListener("dragover", function (e) {
+    for (var element = e.target; element && CyriTiaDragged; element = element.parentNode)
+        if (/^(page|row|column)PivotPanel$/.test(element.id || "")) { e.preventDefault(); return; }
+});
 
 function pivotDropMeasures(panel) { }
+
+// The filter button of a pivot control's item opens the hierarchy editor (as the grid's own areas do).
+var MouseSimulator;
+function LoadPanelHierarchyEditor(name) { RV.clickedFilterButton(name); }
 
 function pivotControlDragEnd() { CyriTiaDragged = null; }
 

@@ -185,8 +185,6 @@ namespace SydeMex.CyriTia.Web
                 // a distinct id.
                 writer.AddAttribute(HtmlTextWriterAttribute.Id, Grid.ID + "_treeview");
                 writer.RenderBeginTag(HtmlTextWriterTag.Div);
-                NodeStyle.HorizontalPadding = 2;
-                LeafNodeStyle.CssClass = "TREENODE";
                 if (DesignMode)
                     Grid.FillDesignTree();
                 else
@@ -218,6 +216,10 @@ namespace SydeMex.CyriTia.Web
         {
             if (Grid != null)
                 Grid.FillTree();
+            // The node styles are set before the tree registers its styles (base.OnPreRender);
+            // set later, in Render, they have no registered link style to render with.
+            NodeStyle.HorizontalPadding = 2;
+            LeafNodeStyle.CssClass = "TREENODE";
             base.OnPreRender(e);
         }
 

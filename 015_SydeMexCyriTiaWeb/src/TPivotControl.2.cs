@@ -284,6 +284,7 @@ namespace SydeMex.CyriTia.Web
                         else
                         {
                             writer.AddAttribute("hierarchyid", Hierarchy.UniqueName + ";" + panelID + ";" + i.ToString());
+                            writer.AddAttribute("draggable", "true");
                             writer.AddAttribute("onDragStart", "pivotControlDrag(event,  this," + panelID + "," + i.ToString() + ");");
                         }
                     }
@@ -401,6 +402,7 @@ namespace SydeMex.CyriTia.Web
                                 else
                                 {
                                     writer.AddAttribute("measureid", Measure.UniqueName + ";null;" + i.ToString());
+                                    writer.AddAttribute("draggable", "true");
                                     writer.AddAttribute("onDragStart", "pivotControlDrag(event, this, null," + i.ToString() + ");");
                                 }
                             }
