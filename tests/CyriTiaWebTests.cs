@@ -39,10 +39,10 @@ namespace Tests
         }
 
         // Posts a command of the grid as the page's callback does (the page's fields, the grid's ID, the command).
-        static string Callback(WebSite site, CookieContainer session, string page, string command)
+        static string Callback(WebSite site, CookieContainer session, string page, string command, string path = "CyriTiaSample/OLAPGrid.aspx")
         {
             string form = Fields(page) + "__CALLBACKID=OLAPGrid1&__CALLBACKPARAM=" + WebUtility.UrlEncode(command);
-            return site.Request("CyriTiaSample/OLAPGrid.aspx", "POST", form, session);
+            return site.Request(path, "POST", form, session);
         }
 
         // The drill button of a member of the rows (it opens the next hierarchy under the member).
@@ -101,6 +101,43 @@ namespace Tests
                 string answer = Callback(site, session, page, "PIVOT|" + region + "|COLUMNS");
                 Assert.DoesNotContain("SydeMex.CyriTia.ERROR", answer);
                 AssertInOrder(Cells(answer), "North", "South", "Grand Total", "30", "75", "105");
+            }
+        }
+
+        // The second sample page: the cube structure tree and the pivot controls beside the grid.
+        const string PivotPage = "CyriTiaSample/OLAPPivot.aspx";
+
+        [Fact]
+        public void TickingAHierarchyInTheCubeStructureTreePutsItOnTheGrid()
+        {
+            using (WebSite site = new WebSite("CyriTiaSample", Path.Combine(Repo.Root, "samples", "CyriTiaSample")))
+            {
+                CookieContainer session = new CookieContainer();
+                string page = site.Request(PivotPage, null, null, session);
+                // the tree's box of Product; ticked, it sends what postBackAlt sends (the page's script writes | as <!$%>)
+                string product = Regex.Match(page, "postBackAlt\\(&#39;([^&]+)&#39;,false\\);\"[^>]*/><span>Product</span>").Groups[1].Value;
+                Assert.Equal("[Product]", product);
+                string answer = Callback(site, session, page, "PIVOT<!$%>" + product + "<!$%>ROWS", PivotPage);
+                Assert.DoesNotContain("SydeMex.CyriTia.ERROR", answer);
+                Assert.Matches("<td width=\"100%\">Region</td>(?s:.*)<td width=\"100%\">Product</td>(?s:.*)C_CELLTREE", answer);
+            }
+        }
+
+        [Fact]
+        public void DraggingAHierarchyBetweenThePivotControlsPivotsTheGrid()
+        {
+            using (WebSite site = new WebSite("CyriTiaSample", Path.Combine(Repo.Root, "samples", "CyriTiaSample")))
+            {
+                CookieContainer session = new CookieContainer();
+                string page = site.Request(PivotPage, null, null, session);
+                // the rows control's item: the browser drags it, and the script takes the name before the first ';'
+                Match item = Regex.Match(page, "<td valign=\"top\" hierarchyid=\"([^;]+);rowPivotPanel;0\" draggable=\"true\"");
+                Assert.True(item.Success, "no draggable item in the rows pivot control");
+                string answer = Callback(site, session, page, "PIVOT<!$%>" + item.Groups[1].Value + "<!$%>COLUMNS", PivotPage);
+                Assert.DoesNotContain("SydeMex.CyriTia.ERROR", answer);
+                AssertInOrder(Cells(answer), "North", "South", "Grand Total", "30", "75", "105");
+                // the answer's parts for the rows and columns controls show the move
+                Assert.Matches("CPROW-->(?:(?!\\[Region\\]).)*<!--SydeMex.CyriTia.CPCOL-->.*hierarchyid=\"\\[Region\\];columnPivotPanel;0\"", answer.Replace("\n", " "));
             }
         }
 
