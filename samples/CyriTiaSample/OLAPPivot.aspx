@@ -50,8 +50,8 @@
       </tr>
       <tr><td>Columns: <cc:TPivotControl ID="ColumnPivot1" runat="server" GridID="OLAPGrid1" PanelType="ColumnPivotPanel" Orientation="Horizontal" /></td></tr>
       <tr><td>Rows: <cc:TPivotControl ID="RowPivot1" runat="server" GridID="OLAPGrid1" PanelType="RowPivotPanel" /></td></tr>
-      <tr><td></td><td><cc:TOLAPGrid ID="OLAPGrid1" runat="server" CubeID="OLAPCube1" /></td></tr>
     </table>
+    <cc:TOLAPGrid ID="OLAPGrid1" runat="server" CubeID="OLAPCube1" />
   </form>
 </body>
 </html>
