@@ -148,8 +148,9 @@ namespace SydeMex.CyriTia.Web
             writer.AddAttribute(HtmlTextWriterAttribute.Align, "center");
             writer.RenderBeginTag(HtmlTextWriterTag.Td);
             string script;
+            // By default the button only opens its upload window (RenderUploadWindow).
             if ((HandlingType == TClientActionHandlingType.ClientOnly) && String.IsNullOrEmpty(ClientScript))
-                script = "";
+                script = "LoadLayoutQuery.style.display = '';";
             else
                 script = GeneratePushScript();
             if (script != "")
@@ -194,7 +195,7 @@ namespace SydeMex.CyriTia.Web
             HtmlButton b = new HtmlButton();
             b.InnerText = RadarUtils.GetResStr("LoadFileBtn", fOwner.Grid != null ? ((TCustomOLAPGrid)fOwner.Grid).fPreferredLang : TCustomOLAPGrid.__PREFERRED_LANG);
             b.Style.Add("width", "100px");
-            String handler = fOwner.Page.ClientScript.GetPostBackEventReference(fOwner, "loadlayout");
+            String handler = fOwner.Page.ClientScript.GetPostBackEventReference(fOwner, fOwner.ClientID + "_Upload");
             handler = handler.Replace("javascript:", "");
             b.Attributes.Add("onclick", handler);
             b.RenderControl(writer);
@@ -202,7 +203,7 @@ namespace SydeMex.CyriTia.Web
             b = new HtmlButton();
             b.InnerText = RadarUtils.GetResStr("CancelBtn", fOwner.Grid != null ? ((TCustomOLAPGrid)fOwner.Grid).fPreferredLang : TCustomOLAPGrid.__PREFERRED_LANG);
             b.Style.Add("width", "100px");
-            b.Attributes.Add("onclick", "LoadLayoutQuery.style.display = 'none';");
+            b.Attributes.Add("onclick", "LoadLayoutQuery.style.display = 'none'; return false;");
             b.RenderControl(writer);
             writer.RenderEndTag();
             writer.RenderEndTag();
