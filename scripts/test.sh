@@ -5,7 +5,7 @@ set -uo pipefail
 root=$(cd "$(dirname "$0")/.." && pwd)
 cd "$root"
 need=()
-for p in mono-complete xvfb libgdiplus nginx-light mono-fastcgi-server4 poppler-utils cups-daemon cups-client printer-driver-cups-pdf; do
+for p in mono-complete xvfb libgdiplus nginx-light mono-fastcgi-server4 poppler-utils cups-daemon cups-client printer-driver-cups-pdf nodejs; do
   dpkg -s "$p" >/dev/null 2>&1 || need+=("$p")
 done
 if [ ${#need[@]} -gt 0 ]; then

@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
+using System.Net.Http;
+using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -38,10 +40,11 @@ namespace Tests
             return form;
         }
 
-        // Posts a command of the grid as the page's callback does (the page's fields, the grid's ID, the command).
+        // Posts a command of the grid as the page's callback does (the page's fields, the grid's ID, the
+        // command with its "|" written "<!$%>", as Scripts/CyriTiaGrid_SWF.js sends it).
         static string Callback(WebSite site, CookieContainer session, string page, string command)
         {
-            string form = Fields(page) + "__CALLBACKID=OLAPGrid1&__CALLBACKPARAM=" + WebUtility.UrlEncode(command);
+            string form = Fields(page) + "__CALLBACKID=OLAPGrid1&__CALLBACKPARAM=" + WebUtility.UrlEncode(command.Replace("|", "<!$%>"));
             return site.Request("CyriTiaSample/OLAPGrid.aspx", "POST", form, session);
         }
 
@@ -49,6 +52,100 @@ namespace Tests
         static string DrillButton(string page, string member)
         {
             return Regex.Match(page, "OLAPGridCallback\\(5300,&#39;(\\d+)&#39;\\)[^\\n]*</td><td>" + member + "</td>").Groups[1].Value;
+        }
+
+        static string Sample
+        {
+            get { return Path.Combine(Repo.Root, "samples", "CyriTiaSample"); }
+        }
+
+        [Fact]
+        public void EveryScriptOfTheSamplePageParses()
+        {
+            using (WebSite site = new WebSite("CyriTiaSample", Sample))
+            {
+                string page = site.Get("CyriTiaSample/OLAPGrid.aspx"), dir = Repo.NewTempFolder(), output;
+                MatchCollection scripts = Regex.Matches(page, "<script([^>]*)>(.*?)</script>", RegexOptions.Singleline);
+                for (int i = 0; i < scripts.Count; i++)
+                {
+                    // a script resource as the browser fetches it (a missing one fails the request)
+                    Match src = Regex.Match(scripts[i].Groups[1].Value, "src=\"/([^\"]+)\"");
+                    string code = src.Success ? site.Get(WebUtility.HtmlDecode(src.Groups[1].Value)) : scripts[i].Groups[2].Value;
+                    string file = Path.Combine(dir, i + ".js");
+                    File.WriteAllText(file, code);
+                    Assert.True(Repo.Run("node", "--check \"" + file + "\"", out output) == 0, output + code);
+                }
+                Assert.Contains("function provide_cell_data(", page);
+                Assert.DoesNotContain("showgrid()", Regex.Replace(page, "<script.*?</script>", "", RegexOptions.Singleline));
+            }
+        }
+
+        [Fact]
+        public void SamplePageCaptionsReadAsWords()
+        {
+            using (WebSite site = new WebSite("CyriTiaSample", Sample))
+            {
+                string text = new WebPage(site, new CookieContainer(), "CyriTiaSample/OLAPGrid.aspx").Text;
+                foreach (string caption in new[] { "Page area", "Column area", "Row area", "Measures layout", "Measures first", "Load file", "Cancel" })
+                    Assert.Contains(caption, text);
+                Assert.DoesNotContain("Pn ", text);
+            }
+        }
+
+        [Fact]
+        public void ToolboxDrillAndFilterButtonsAreButtonSized()
+        {
+            // ~/Temp keeps the images the library wrote on an earlier run: the page writes them anew
+            if (Directory.Exists(Path.Combine(Sample, "Temp")))
+                Directory.Delete(Path.Combine(Sample, "Temp"), true);
+            using (WebSite site = new WebSite("CyriTiaSample", Sample))
+            using (WebClient web = new WebClient())
+            {
+                string page = site.Get("CyriTiaSample/OLAPGrid.aspx");
+                // the Load layout and CSV buttons, North's drill button, the funnel of the regions' level
+                foreach (string pattern in new[] { "RsLoadLayout.png", "e_csv.gif", "OLAPGridCallback\\(5300", "OLAPGridCallback\\(1300" })
+                {
+                    string img = Regex.Match(page, "<img[^>]*" + pattern + "[^>]*>").Value;
+                    Match src = Regex.Match(img, "src=\"/([^\"]+)\""), width = Regex.Match(img, "width=\"(\\d+)\""), height = Regex.Match(img, "height=\"(\\d+)\"");
+                    // drawn at its own size, or at the size the page gives it
+                    string expected = (width.Success ? width.Groups[1].Value : "16") + "x" + (height.Success ? height.Groups[1].Value : "16");
+                    using (System.Drawing.Image picture = System.Drawing.Image.FromStream(new MemoryStream(web.DownloadData(site.BaseUrl + WebUtility.HtmlDecode(src.Groups[1].Value)))))
+                        Assert.Equal(pattern + " " + expected, pattern + " " + picture.Width + "x" + picture.Height);
+                }
+            }
+        }
+
+        [Fact]
+        public void LoadLayoutButtonOpensItsWindowWhoseFileLaysTheGridOut()
+        {
+            using (WebSite site = new WebSite("CyriTiaSample", Sample))
+            {
+                // a layout saved by the toolbox's Save button, with the regions on the columns
+                CookieContainer saving = new CookieContainer();
+                string page = site.Request("CyriTiaSample/OLAPGrid.aspx", null, null, saving);
+                Callback(site, saving, page, "PIVOT|[Region]|COLUMNS");
+                Match save = Regex.Match(page, "__doPostBack\\(&#39;(\\w+)&#39;,&#39;([^&]+)&#39;\\)\" alt=\"Save the grid layout\"");
+                byte[] layout = Encoding.UTF8.GetBytes(site.Request("CyriTiaSample/OLAPGrid.aspx", "POST",
+                    Fields(page) + "__EVENTTARGET=" + save.Groups[1].Value + "&__EVENTARGUMENT=" + save.Groups[2].Value, saving));
+
+                // a new visitor: the Load layout button shows the window with the file box and its Load button
+                CookieContainer session = new CookieContainer();
+                page = site.Request("CyriTiaSample/OLAPGrid.aspx", null, null, session);
+                Match window = Regex.Match(page, "<div id=\"(\\w+)\"[^>]*>(?:(?!<div).)*name=\"RSFileSelect\"", RegexOptions.Singleline);
+                Assert.Matches("<img onclick=\"[^\"]*" + window.Groups[1].Value + "[^\"]*\"[^>]*RsLoadLayout.png", page);
+                Match load = Regex.Match(page.Substring(window.Index), "<button[^>]*onclick=\"__doPostBack\\(&#39;(\\w+)&#39;,&#39;([^&]+)&#39;\\)\">");
+                using (HttpClient http = new HttpClient(new HttpClientHandler { CookieContainer = session }))
+                using (MultipartFormDataContent form = new MultipartFormDataContent())
+                {
+                    foreach (Match field in Regex.Matches(page, "<input type=\"hidden\" name=\"(__VIEWSTATE\\w*)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
+                        form.Add(new StringContent(WebUtility.HtmlDecode(field.Groups[2].Value)), field.Groups[1].Value);
+                    form.Add(new StringContent(load.Groups[1].Value), "__EVENTTARGET");
+                    form.Add(new StringContent(load.Groups[2].Value), "__EVENTARGUMENT");
+                    form.Add(new ByteArrayContent(layout), "RSFileSelect", "Layout.xml");
+                    string answer = http.PostAsync(site.BaseUrl + "CyriTiaSample/OLAPGrid.aspx", form).Result.Content.ReadAsStringAsync().Result;
+                    AssertInOrder(Cells(answer), "Apples", "10", "35", "45", "Pears", "20", "20", "Plums", "40", "40");
+                }
+            }
         }
 
         [Fact]
