@@ -95,6 +95,13 @@ namespace Tests
         }
 
         [Fact]
+        public void TheBuild_PutsTheHelpdeskProductsDllBesideTheProgram()
+        {
+            // the README's start line loads the cases only beside it (frmMain.Load)
+            Assert.True(File.Exists(Repo.Out("HelpdeskOLAPStatistics", "TeamHelpdeskManager.dll")));
+        }
+
+        [Fact]
         public void LoadingTheDatabase_MakesTheCubeOfTheCases()
         {
             LoadDatabase();
