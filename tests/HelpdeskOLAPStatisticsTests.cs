@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using HelpdeskOLAPStatistics;
 using Microsoft.Win32;
@@ -239,6 +240,36 @@ namespace Tests
                 Assert.True(form.IsDisposed);
                 using (RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\PeldeNor\SCO\UISettings"))
                     Assert.Equal("20,30,700,500", key.GetValue("Bounds"));
+            }
+            finally
+            {
+                Registry.CurrentUser.DeleteSubKeyTree(@"Software\PeldeNor\SCO", false);
+            }
+        }
+
+        [Fact]
+        public void Restarted_OpensWhereItWasClosed()
+        {
+            LoadDatabase();
+            form.Bounds = new System.Drawing.Rectangle(20, 30, 700, 500);
+            Dialogs.Pump();
+            try
+            {
+                form.ExitToolStripMenuItem.PerformClick();
+                modGlobal.strProductCode = "";
+                using (frmMain again = new frmMain())
+                {
+                    // as the start beside the product's dll names the product and restores the window in Load
+                    again.Load += delegate
+                    {
+                        modGlobal.strProductCode = "SCO";
+                        typeof(frmMain).GetMethod("OpenUISettings", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(again, null);
+                    };
+                    again.Show();
+                    Dialogs.Pump();
+
+                    Assert.Equal(new System.Drawing.Rectangle(20, 30, 700, 500), again.Bounds);
+                }
             }
             finally
             {

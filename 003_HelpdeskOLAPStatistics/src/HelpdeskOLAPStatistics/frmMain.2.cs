@@ -133,6 +133,8 @@ namespace HelpdeskOLAPStatistics
                 if (strBounds != "")
                 {
                     string[] b = strBounds.Split(',');
+                    // the designer's CenterScreen would move the window back to the middle when shown
+                    StartPosition = FormStartPosition.Manual;
                     Bounds = new Rectangle(Conversions.ToInteger(b[0]), Conversions.ToInteger(b[1]), Conversions.ToInteger(b[2]), Conversions.ToInteger(b[3]));
                 }
                 if (strState == FormWindowState.Maximized.ToString())
