@@ -181,6 +181,18 @@ namespace Tests
         }
 
         [Fact]
+        public void ViewAfterAViewOfCases_ChartsItsOwnMeasureOnly()
+        {
+            LoadDatabase();
+            PredefinedView("Technicians1");
+            PredefinedView("Technicians2");
+
+            Assert.Equal(new[] { "Cost" }, form.TolapChart1.AxesLayout.YAxis.SelectMany(g => g).Select(m => m.DisplayName));
+            form.EmptyChartGridToolStripMenuItem.PerformClick();
+            Assert.Empty(form.TolapChart1.AxesLayout.YAxis);
+        }
+
+        [Fact]
         public void Synchronizing_LaysTheChartsViewOnTheGrid()
         {
             LoadDatabase();
