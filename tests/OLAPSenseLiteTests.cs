@@ -75,6 +75,17 @@ namespace Tests
         }
 
         [Fact]
+        public void TechniciansCases_CountsTheCases()
+        {
+            ClickReport("Technicians1");
+
+            Dictionary<string, double?> cells = OlapCells.Values(form.TolapGrid1);
+            Assert.Equal(2, cells["Incident/Bob"]);
+            Assert.Equal(1, cells["Request/Ann"]);
+            Assert.Equal(4, cells["Grand Total/Grand Total"]);
+        }
+
+        [Fact]
         public void UserReport_IsSavedAndOpenedFromTheTree()
         {
             ClickReport("Technicians2");

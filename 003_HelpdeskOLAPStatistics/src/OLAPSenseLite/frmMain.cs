@@ -133,9 +133,10 @@ namespace OLAPSenseLite
                     Measure = Cube.AddMeasure(Mytable, "Importance", "Importance");
                     Measure.DefaultFormat = "";
                     Measure.AggregateFunction = SydeMex.Common.TFunction.stAverage;
+                    // CaseNumber holds 1 on every case, so its sum counts the cases (as in HelpdeskOLAPStatistics)
                     Measure = Cube.AddMeasure(Mytable, "CaseNumber", "Cases");
                     Measure.DefaultFormat = "";
-                    Measure.AggregateFunction = SydeMex.Common.TFunction.stAverage;
+                    Measure.AggregateFunction = SydeMex.Common.TFunction.stSum;
                     Measure = Cube.AddCalculatedMeasure(Mytable, typeof(double), "Average Time Spent (hrs)");
                     Measure.DefaultFormat = "";
                     Measure.AggregateFunction = SydeMex.Common.TFunction.stSum;
