@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml;
 using OLAPSenseLite;
 using Xunit;
 
@@ -103,12 +104,28 @@ namespace Tests
 
             ClickReport(reportName);
 
-            Assert.Equal("Technician Name | Case Type | Cost", OlapCells.Layout(form.TolapGrid1));
+            Assert.Equal("Case Type | Technician Name | Cost", OlapCells.Layout(form.TolapGrid1));
             Dictionary<string, double?> cells = OlapCells.Values(form.TolapGrid1);
-            Assert.Equal(10, cells["Ann/Incident"]);
-            Assert.Equal(20, cells["Ann/Request"]);
-            Assert.Equal(12, cells["Bob/Incident"]);
-            Assert.Equal("Technician Name | Case Type | Cost", OlapCells.Layout(form.TolapChart1));
+            Assert.Equal(10, cells["Incident/Ann"]);
+            Assert.Equal(20, cells["Request/Ann"]);
+            Assert.Equal(12, cells["Incident/Bob"]);
+            Assert.Equal("Case Type | Technician Name | Cost", OlapCells.Layout(form.TolapChart1));
+        }
+
+        [Fact]
+        public void SaveToFile_WritesTheReportToTheFileChosen()
+        {
+            ClickReport("Technicians2");
+            string file = Path.Combine(folder, "costs.xml");
+            answer = Dialogs.FileDialog(file);
+
+            form.tsSaveToFile.PerformClick();
+
+            Assert.Empty(dialogs.Messages);
+            XmlDocument report = new XmlDocument();
+            report.Load(file);
+            Assert.Equal(new[] { "Case Type", "Technician Name" }, report.SelectNodes("/REPORT/DIMENSIONS/DIMENSION").Cast<XmlNode>().Select(n => n.InnerText));
+            Assert.Equal(new[] { "Cost" }, report.SelectNodes("/REPORT/MEASURES/MEASURE").Cast<XmlNode>().Select(n => n.InnerText));
         }
     }
 }

@@ -247,7 +247,7 @@ namespace OLAPSenseLite
 
         /// <summary>
         /// Saves the current chart or grid layout as lists of hierarchy and measure display names
-        /// under a name the user types.
+        /// under a name the user types, or, from Save to File, to the file the user chooses.
         /// </summary>
         private void tsSaveReport_Click(object sender, EventArgs e)
         {
@@ -365,20 +365,32 @@ namespace OLAPSenseLite
                 if (colRows.Count > 0 & colColumns.Count > 0)
                 {
                     ErrSection = 300;
-                    My.MyProject.Forms.frmReportName.ShowDialog();
-                    ErrSection = 310;
-                    strReportName = My.MyProject.Forms.frmReportName.strReportName;
-                    // The default form instance is disposed after its name is read, so the next
-                    // access through My.Forms creates a fresh dialog.
-                    My.MyProject.Forms.frmReportName.Dispose();
-                    // An empty name means no report is saved. After a save the user folder is
-                    // re-listed so the new file shows up.
-                    if (Operators.CompareString(strReportName, "", false) != 0)
+                    // Save to File (tsSaveToFile_Click) writes the report to the file chosen in a save
+                    // dialog instead of under a name in the user folder.
+                    if (sender == tsSaveToFile)
                     {
-                        ErrSection = 320;
-                        SaveCustomReport(strReportName, ref colRows, ref colColumns);
-                        ErrSection = 330;
-                        LoadUserReports();
+                        var dlgSaveFile = new System.Windows.Forms.SaveFileDialog { Filter = "SupportCalls Report (*.xml)|*.xml", OverwritePrompt = true };
+                        if (dlgSaveFile.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                            SaveCustomReport("", ref colRows, ref colColumns, dlgSaveFile.FileName);
+                        dlgSaveFile.Dispose();
+                    }
+                    else
+                    {
+                        My.MyProject.Forms.frmReportName.ShowDialog();
+                        ErrSection = 310;
+                        strReportName = My.MyProject.Forms.frmReportName.strReportName;
+                        // The default form instance is disposed after its name is read, so the next
+                        // access through My.Forms creates a fresh dialog.
+                        My.MyProject.Forms.frmReportName.Dispose();
+                        // An empty name means no report is saved. After a save the user folder is
+                        // re-listed so the new file shows up.
+                        if (Operators.CompareString(strReportName, "", false) != 0)
+                        {
+                            ErrSection = 320;
+                            SaveCustomReport(strReportName, ref colRows, ref colColumns);
+                            ErrSection = 330;
+                            LoadUserReports();
+                        }
                     }
 
                     ErrSection = 360;
@@ -1165,7 +1177,7 @@ namespace OLAPSenseLite
 
         private void tsSaveToFile_Click(object sender, EventArgs e)
         {
-            modErrorHandling.subGlobalErrorHandler(Information.Err().Description, Information.Err().Number, Information.Erl(), "frmMain.ShowReportGridDynamic");
+            tsSaveReport_Click(sender, e);
         }
 
         private void tvReports_AfterSelect(object sender, System.Windows.Forms.TreeViewEventArgs e)
