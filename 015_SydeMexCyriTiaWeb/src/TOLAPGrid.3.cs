@@ -405,20 +405,21 @@ namespace SydeMex.CyriTia.Web
         if (!(Page.IsCallback) && (callbackException != null))
           throw callbackException;
 
-        // The width and height are written into the array twice, together with the client ID, for
-        // use by the browser scripts. The "jsENV" key registers the block once per page.
+        // The width and height (as strings: a unit such as "100%" is part of them) are written into
+        // the array twice, together with the client ID, for use by the browser scripts. The "jsENV"
+        // key registers the block once per page; it holds its own script tags.
         Page.ClientScript.RegisterClientScriptBlock(typeof(TOLAPGrid), "jsENV",
           @"<script type=""text/javascript"">
-                    CyriTia_jsVariables = [true, " + Width.ToString() + ", " + Height.ToString() + @", " +
-          Width.ToString() + ", " + Height.ToString() + ", '" + ClientID + @"'];
-                    </script>", true);
+                    CyriTia_jsVariables = [true, '" + Width.ToString() + "', '" + Height.ToString() + @"', '" +
+          Width.ToString() + "', '" + Height.ToString() + "', '" + ClientID + @"'];
+                    </script>", false);
 
         // Tree styles are applied to the internal tree only when no separate tree control is in
         // use.
         if (fSeparatedTree == null)
           _cubestructurestyle.UpdateTreeStyles(_FTree);
         // ToLower turns True/False into valid JavaScript booleans.
-        Page.ClientScript.RegisterClientScriptBlock(typeof(TOLAPGrid), "HasSeparatedControls", @"<script type=""text/javascript"">HasSeparatedControls = " + HasSeparatedControls.ToString().ToLower() + ";</script>", true);
+        Page.ClientScript.RegisterClientScriptBlock(typeof(TOLAPGrid), "HasSeparatedControls", @"<script type=""text/javascript"">HasSeparatedControls = " + HasSeparatedControls.ToString().ToLower() + ";</script>", false);
 
         // Session data is set up before FillTree, so the tree is built from current cube state.
         if (Active)

@@ -394,7 +394,8 @@ namespace SydeMex.CyriTia.Web {
 
 					if (!IsIE)
 						cjss.AppendLine("body {background-image:url(" + ImageUrl("piksel.gif") + ");}");
-					Page.ClientScript.RegisterClientScriptBlock(typeof(TOLAPGrid), "tskwcss", cjss.ToString(), true);
+					// The rules are style sheet, not script: they go in a style element of their own.
+					Page.ClientScript.RegisterClientScriptBlock(typeof(TOLAPGrid), "tskwcss", "<style type=\"text/css\">" + cjss.ToString() + "</style>", false);
 
 					string ll = Page.ClientScript.GetPostBackEventReference(this, "OLAP_CELL_DATA");
 
@@ -407,7 +408,7 @@ namespace SydeMex.CyriTia.Web {
 
 					cjss.AppendLine("  if (document.readyState==\"complete\"){ ");
 					cjss.AppendLine("    showgrid();}");
-					Page.ClientScript.RegisterClientScriptBlock(typeof(TOLAPGrid), "localinit", cjss.ToString());
+					Page.ClientScript.RegisterClientScriptBlock(typeof(TOLAPGrid), "localinit", cjss.ToString(), true);
 
 
 					string t_prov_link;
