@@ -89,6 +89,23 @@ namespace Tests
         }
 
         [Fact]
+        public void AmountSortFlipsOnEachClickAndALaterDrillKeepsIt()
+        {
+            using (WebSite site = new WebSite("CyriTiaSample", Path.Combine(Repo.Root, "samples", "CyriTiaSample")))
+            {
+                CookieContainer session = new CookieContainer();
+                string page = site.Request("CyriTiaSample/OLAPGrid.aspx", null, null, session);
+                // a click on the Amount column sends "valuesort|<column>", "|" written as the script writes it
+                string sort = "valuesort<!$%>" + Regex.Match(page, "OLAPGridCallback\\(this.cellIndex,(\\d+)\\)").Groups[1].Value;
+                string answer = Callback(site, session, page, sort);
+                AssertInOrder(Cells(answer), "South", "75", "North", "30");
+                answer = Callback(site, session, page, "drill<!$%>h<!$%>" + DrillButton(answer, "North"));
+                AssertInOrder(Cells(answer), "South", "75", "North", "Pears", "20", "Apples", "10");
+                AssertInOrder(Cells(Callback(site, session, page, sort)), "North", "Apples", "10", "Pears", "20", "North Total", "30", "South", "75");
+            }
+        }
+
+        [Fact]
         public void DroppingTheRowsHierarchyOnTheColumnsPivotsIt()
         {
             using (WebSite site = new WebSite("CyriTiaSample", Path.Combine(Repo.Root, "samples", "CyriTiaSample")))

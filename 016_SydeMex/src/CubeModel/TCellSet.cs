@@ -704,6 +704,8 @@ namespace SydeMex.WinForms
                 foreach (TMember m in d.FMembers) data.Add(m.UniqueName);
                 TStreamUtils.WriteObject(writer, data);
             }
+            TStreamUtils.WriteInt32(writer, FValueSortedColumn, Tags.tgCellset_SortedColumnIndex);
+            TStreamUtils.WriteInt32(writer, (int)FValueSortingDirection, Tags.tgCellset_SortingDirection);
             TStreamUtils.WriteTag(writer, Tags.tgList_EOT);
         }
 
@@ -713,6 +715,16 @@ namespace SydeMex.WinForms
             TStreamUtils.CheckTag(reader, Tags.tgList);
             for (Tags tag = TStreamUtils.ReadTag(reader); tag != Tags.tgList_EOT; tag = TStreamUtils.ReadTag(reader))
             {
+                if (tag == Tags.tgCellset_SortedColumnIndex)
+                {
+                    FValueSortedColumn = TStreamUtils.ReadInt32(reader);
+                    continue;
+                }
+                if (tag == Tags.tgCellset_SortingDirection)
+                {
+                    FValueSortingDirection = (TValueSortingDirection)TStreamUtils.ReadInt32(reader);
+                    continue;
+                }
                 if (tag != Tags.tgList_Item)
                 {
                     TStreamUtils.SkipValue(reader);
