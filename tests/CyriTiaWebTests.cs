@@ -106,6 +106,24 @@ namespace Tests
         }
 
         [Fact]
+        public void MeasuresLayoutRadioPutsTheMeasuresOnTheRows()
+        {
+            using (WebSite site = new WebSite("CyriTiaSample", Path.Combine(Repo.Root, "samples", "CyriTiaSample")))
+            {
+                CookieContainer session = new CookieContainer();
+                string page = site.Request("CyriTiaSample/OLAPGrid.aspx", null, null, session);
+                // the radio "in rows" posts the page back to the grid with its argument
+                Match radio = Regex.Match(page, "__doPostBack\\(&#39;(\\w+)&#39;,&#39;(_OlapGrid_MeasuresLayout=0.0)&#39;\\)");
+                Assert.True(radio.Success, "no measures-layout radio on the page");
+                page = site.Request("CyriTiaSample/OLAPGrid.aspx", "POST", Fields(page) + "__EVENTTARGET=" + radio.Groups[1].Value + "&__EVENTARGUMENT=" + WebUtility.UrlEncode(radio.Groups[2].Value), session);
+                AssertInOrder(Cells(page), "North", "Amount", "30", "South", "Amount", "75");
+                // a later callback keeps them there
+                string answer = Callback(site, session, page, "drill<!$%>h<!$%>" + DrillButton(page, "South"));
+                AssertInOrder(Cells(answer), "South", "Apples", "Amount", "35");
+            }
+        }
+
+        [Fact]
         public void DroppingTheRowsHierarchyOnTheColumnsPivotsIt()
         {
             using (WebSite site = new WebSite("CyriTiaSample", Path.Combine(Repo.Root, "samples", "CyriTiaSample")))

@@ -340,6 +340,16 @@ namespace SydeMex.CyriTia.Web
                         return;
                     }
                 }
+                else if (partsA[0] == "_OlapGrid_MeasuresLayout=0.0" || partsA[0] == "_OlapGrid_MeasuresLayout=1.0")
+                {
+                    // The measures-layout radios: the measures on the rows (0) or the columns (1).
+                    AxesLayout.MeasureLayout = partsA[0].EndsWith("0.0") ? TLayoutArea.laRow : TLayoutArea.laColumn;
+                }
+                else if (partsA[0] == "_OlapGrid_MeasuresPosition=0.0" || partsA[0] == "_OlapGrid_MeasuresPosition=1.0")
+                {
+                    // The measures-position radios: the measures before (0) or after (1) the hierarchies of their axis.
+                    AxesLayout.MeasurePosition = partsA[0].EndsWith("0.0") ? TMeasurePosition.mpFirst : TMeasurePosition.mpLast;
+                }
                 else if (partsA[0] == "DCREATEMEMBER")
                 {
                     TLevel l = (TLevel)Dimensions.FindLevel(partsA[1]);

@@ -201,6 +201,8 @@ namespace SydeMex.WinForms
             TStreamUtils.WriteObject(writer, Names(fColumnAxis));
             TStreamUtils.WriteTag(writer, Tags.tgLayout_PageNodes);
             TStreamUtils.WriteObject(writer, Names(fPageAxis));
+            TStreamUtils.WriteInt32(writer, (int)fMeasureLayout, Tags.tgLayout_MeasureLayout);
+            TStreamUtils.WriteInt32(writer, (int)fMeasurePosition, Tags.tgLayout_MeasurePosition);
             TStreamUtils.WriteTag(writer, Tags.tgLayout_EOT);
         }
 
@@ -214,6 +216,8 @@ namespace SydeMex.WinForms
                     case Tags.tgLayout_RowNodes: fRowNodes = ReadNames(reader); break;
                     case Tags.tgLayout_ColumnNodes: fColumnNodes = ReadNames(reader); break;
                     case Tags.tgLayout_PageNodes: fPageNodes = ReadNames(reader); break;
+                    case Tags.tgLayout_MeasureLayout: fMeasureLayout = (TLayoutArea)TStreamUtils.ReadInt32(reader); break;
+                    case Tags.tgLayout_MeasurePosition: fMeasurePosition = (TMeasurePosition)TStreamUtils.ReadInt32(reader); break;
                     default: TStreamUtils.SkipValue(reader); break;
                 }
             }
