@@ -88,6 +88,41 @@ namespace Tests
             }
         }
 
+        // The answer of a callback as the page's callback function hands it on (after the event validation field).
+        static string Answer(string response)
+        {
+            int bar = response.IndexOf('|');
+            return response.Substring(bar + 1 + int.Parse(response.Substring(0, bar)));
+        }
+
+        // Runs the grid's script as the site serves it (CyriTiaGrid_SWF.js) in node, in a document that
+        // holds the elements the code puts in `elements` by id, then the code (text(i) reads texts[i]).
+        // The page's callback prints what the script sends; the printed lines are returned.
+        static string RunGridScript(WebSite site, CookieContainer session, string page, string code, params string[] texts)
+        {
+            string script = "", folder = Repo.NewTempFolder(), output;
+            foreach (Match m in Regex.Matches(page, "<script src=\"/([^\"]*)\""))
+            {
+                try
+                {
+                    string s = site.Request(WebUtility.HtmlDecode(m.Groups[1].Value), null, null, session);
+                    if (s.Contains("function do_callb("))
+                        script = s;
+                }
+                catch (WebException) { } // the page's other scripts are not this test's business
+            }
+            for (int i = 0; i < texts.Length; i++)
+                File.WriteAllText(Path.Combine(folder, "text" + i), texts[i]);
+            File.WriteAllText(Path.Combine(folder, "grid.js"), @"var elements = {}, window = {};
+var document = { body: { style: {}, appendChild: function (e) { elements[e.id] = e; } }, createElement: function () { return { style: {} }; },
+    getElementById: function (id) { return elements[id] || null; }, getElementsByTagName: function () { return []; }, addEventListener: function () { } };
+function provide_cell_data(a, b, arg) { console.log(arg); }
+function text(i) { return require('fs').readFileSync(__dirname + '/text' + i, 'utf8'); }
+" + script + "\n" + code);
+            Assert.True(Repo.Run("node", "\"" + Path.Combine(folder, "grid.js") + "\"", out output) == 0, output);
+            return output.Trim();
+        }
+
         [Fact]
         public void AmountSortFlipsOnEachClickAndALaterDrillKeepsIt()
         {
@@ -102,6 +137,28 @@ namespace Tests
                 answer = Callback(site, session, page, "drill<!$%>h<!$%>" + DrillButton(answer, "North"));
                 AssertInOrder(Cells(answer), "South", "75", "North", "Pears", "20", "Apples", "10");
                 AssertInOrder(Cells(Callback(site, session, page, sort)), "North", "Apples", "10", "Pears", "20", "North Total", "30", "South", "75");
+            }
+        }
+
+        [Fact]
+        public void HierarchyEditorKeepsItsOkButtonWhenABoxIsTicked()
+        {
+            using (WebSite site = new WebSite("CyriTiaSample", Path.Combine(Repo.Root, "samples", "CyriTiaSample")))
+            {
+                CookieContainer session = new CookieContainer();
+                string page = site.Request("CyriTiaSample/OLAPGrid.aspx", null, null, session);
+                string editor = Callback(site, session, page, "HIERARCHY<!$%>[Product]");
+                string tree = Callback(site, session, page, "HIERARCHY<!$%>CHECK<!$%>[Product].[Product].[Pears]<!$%>0");
+                // the page's script puts the editor into the dialog layer, then the ticked tree into the editor's tree
+                string dialog = RunGridScript(site, session, page, @"
+var layer = elements.CyriTiaDialogLayer = { id: 'CyriTiaDialogLayer', style: {}, innerHTML: '' };
+layer.querySelector = function () { return { set innerHTML(v) { layer.innerHTML = layer.innerHTML.replace(/(_HierarchyEditorTree"">)[\s\S]*?<\/ul>/, '$1' + v); } }; };
+do_callb(text(0), 'HIERARCHY<!$%>[Product]');
+do_callb(text(1), 'HIERARCHY<!$%>CHECK<!$%>[Product].[Product].[Pears]<!$%>0');
+console.log(layer.innerHTML);", Answer(editor), Answer(tree));
+                Assert.Contains("value=\"OK\"", dialog);
+                Assert.Equal(2, Regex.Matches(dialog, "checked=\"checked\"").Count);
+                AssertInOrder(Cells(Callback(site, session, page, "HIERARCHY<!$%>OK")), "North", "10", "South", "75", "Grand Total", "85");
             }
         }
 

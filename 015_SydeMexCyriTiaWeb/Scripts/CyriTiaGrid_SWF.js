@@ -107,7 +107,9 @@ function do_callb(result, context) {
     }
     var cmd = context ? String(context).replace(/<!\$%>/g, "|").split("|")[0] : "";
     if (cmd == "HIERARCHY" && result.indexOf("<table") != 0 && result.indexOf("<!--SydeMex.CyriTia.C_CELLTREE-->") < 0) {
-        CyriTiaDialog().innerHTML = result;
+        // the member tree alone (after a tick or an opened member) replaces the dialog's tree
+        var tree = result.indexOf("<ul") == 0 ? CyriTiaDialog().querySelector("[id$='_HierarchyEditorTree']") : null;
+        (tree || CyriTiaDialog()).innerHTML = result;
         return;
     }
     if (cmd == "GMSR" || cmd == "GLVL" || cmd.indexOf("DCREATE") == 0 || cmd.indexOf("DEDIT") == 0) {
