@@ -163,6 +163,28 @@ console.log(layer.innerHTML);", Answer(editor), Answer(tree));
         }
 
         [Fact]
+        public void MeasureFilterDialogsOkLeavesTheCellsAboveTheValue()
+        {
+            using (WebSite site = new WebSite("CyriTiaSample", Path.Combine(Repo.Root, "samples", "CyriTiaSample")))
+            {
+                CookieContainer session = new CookieContainer();
+                string page = site.Request("CyriTiaSample/OLAPGrid.aspx", null, null, session);
+                // the measure's filter button asks for the dialog; its OK, with "Greater than" 50, sends the condition
+                string dialog = Answer(Callback(site, session, page, "GMSR<!$%>[Measures].[Amount]"));
+                string ok = WebUtility.HtmlDecode(Regex.Match(dialog, "onclick=\"(return FormMeasureFilterConditionOkClick[^\"]*)\"").Groups[1].Value);
+                string command = RunGridScript(site, session, page, @"
+elements._OperationsCombo = { value: 'fcGreater' }; elements._ed1 = { value: '50' }; elements._Value2 = { value: '' }; elements._rbNo = { checked: false };
+(function () { " + ok + "; })();");
+                string answer = Callback(site, session, page, command);
+                AssertInOrder(Cells(answer), "North", "", "South", "75", "Grand Total", "105");
+                // the filter stays: South's products (35, 40) are under it
+                List<string> cells = Cells(Callback(site, session, page, "drill<!$%>h<!$%>" + DrillButton(answer, "South")));
+                AssertInOrder(cells, "South", "South Total", "75");
+                Assert.DoesNotContain("35", cells);
+            }
+        }
+
+        [Fact]
         public void MeasuresLayoutRadioPutsTheMeasuresOnTheRows()
         {
             using (WebSite site = new WebSite("CyriTiaSample", Path.Combine(Repo.Root, "samples", "CyriTiaSample")))

@@ -369,8 +369,9 @@ namespace SydeMex.CyriTia.Web
                 return;
             }
             // The measure filter is applied to each raw source value before aggregation only when
-            // it restricts values; other filter kinds are not checked here.
-            if (this.Measure.Filter != null && this.Measure.Filter.RestrictsTo == TMeasureFilterRestriction.mfrAggregatedValues)
+            // it restricts the fact rows; a filter on the aggregated values is applied to the cells
+            // (TOLAPEngine.RemoveFiltered).
+            if (this.Measure.Filter != null && this.Measure.Filter.RestrictsTo == TMeasureFilterRestriction.mfrFactTable)
             {
                 if (!Info.MeetsMeasureFilter(Value, Column.fDataType, this.Measure.Filter))
                 {

@@ -2,7 +2,7 @@
 // callback (provide_cell_data, which the grid registers) and puts the HTML the server answers
 // into the page. Commands are the ones the grid's server code reads (RaiseCallbackEvent):
 // "drill|p|h|l|c|<cell>", "valuesort|<column>", "HIERARCHY|...", "PIVOT|<name>|<area>|<position>",
-// "GMSR|<measure>", "modifycomment|...", "creategroup|...".
+// "GMSR|<measure>", "cmfilter|<measure>|...", "modifycomment|...", "creategroup|...".
 
 var is_radar_page = false;
 var HasSeparatedControls = false;
@@ -155,6 +155,31 @@ function popup(measure) { ExecRenderCallback("GMSR|" + measure); }
 function FormFilterConditionOkClick(level, type, condition) {
     CyriTiaCloseDialog();
     return false;
+}
+
+function FormFilterConditionCancelClick() {
+    CyriTiaCloseDialog();
+    return false;
+}
+
+// The measure filter dialog (TFilterConditionDialog): OK sets the measure's filter ("cmfilter"),
+// Cancel clears it ("resetcmfilter"); the second value shows for the range conditions only.
+function FormMeasureFilterConditionOkClick(measure) {
+    var facts = CyriTiaElement("_rbNo");
+    ExecRenderCallback("cmfilter|" + measure + "|" + CyriTiaElement("_OperationsCombo").value + "|" + CyriTiaElement("_ed1").value +
+        "|" + CyriTiaElement("_Value2").value + "|" + (facts && facts.checked ? "1" : "0"));
+    return false;
+}
+
+function FormMeasureFilterConditionCancelClick(measure) {
+    ExecRenderCallback("resetcmfilter|" + measure);
+    return false;
+}
+
+function rsFilterOpChanged(select, second) {
+    var range = select.value == "fcBetween" || select.value == "fcNotBetween";
+    CyriTiaElement(second).style.display = range ? "" : "none";
+    CyriTiaElement("_Cell1").style.display = range ? "" : "none";
 }
 
 // Dragging a hierarchy between the pivot areas (the grid's own areas: RV and the drop listeners;

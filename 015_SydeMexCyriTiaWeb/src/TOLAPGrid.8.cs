@@ -340,6 +340,22 @@ namespace SydeMex.CyriTia.Web
                         return;
                     }
                 }
+                else if (partsA[0] == "cmfilter" || partsA[0] == "resetcmfilter")
+                {
+                    // The measure filter dialog's OK sends "cmfilter|measure|condition|first value|
+                    // second value|1 for the fact rows, 0 for the aggregated values", its Cancel and
+                    // the menu's reset "resetcmfilter|measure": the measure's filter is set or cleared.
+                    TMeasure m = Measures.Find(partsA[1]);
+                    TMeasureFilter f = null;
+                    if (partsA[0] == "cmfilter")
+                    {
+                        f = new TMeasureFilter(m, (TOLAPFilterCondition)Enum.Parse(typeof(TOLAPFilterCondition), partsA[2]), partsA[3], partsA[4]);
+                        if (partsA[5] == "1")
+                            f.RestrictsTo = TMeasureFilterRestriction.mfrFactTable;
+                    }
+                    m.Filter = f;
+                    callbackData = CallbackData.PivotAndData;
+                }
                 else if (partsA[0] == "_OlapGrid_MeasuresLayout=0.0" || partsA[0] == "_OlapGrid_MeasuresLayout=1.0")
                 {
                     // The measures-layout radios: the measures on the rows (0) or the columns (1).

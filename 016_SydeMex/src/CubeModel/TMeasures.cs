@@ -116,6 +116,12 @@ namespace SydeMex.WinForms
                     modes.Append(sm.FVisible ? '1' : '0');
                 TStreamUtils.WriteObject(writer, new object[] { m.FUniqueName, m.FVisible, (int)m.FFunction, m.FDefaultFormat, modes.ToString() });
             }
+            foreach (TMeasure m in this)
+                if (m.fFilter != null)
+                {
+                    TStreamUtils.WriteTag(writer, Tags.tgMeasure_Filter);
+                    TStreamUtils.WriteObject(writer, new object[] { m.FUniqueName, (int)m.fFilter.fCondition, m.fFilter.FFirstValue, m.fFilter.FSecondValue, (int)m.fFilter.FRestrictsTo });
+                }
             TStreamUtils.WriteTag(writer, Tags.tgList_EOT);
         }
 
@@ -124,6 +130,13 @@ namespace SydeMex.WinForms
             TStreamUtils.CheckTag(reader, Tags.tgList);
             for (Tags tag = TStreamUtils.ReadTag(reader); tag != Tags.tgList_EOT; tag = TStreamUtils.ReadTag(reader))
             {
+                if (tag == Tags.tgMeasure_Filter)
+                {
+                    System.Collections.IList f = (System.Collections.IList)TStreamUtils.ReadObject(reader);
+                    TMeasure fm = Find((string)f[0]);
+                    fm.fFilter = new TMeasureFilter(fm, (TOLAPFilterCondition)(int)f[1], (string)f[2], (string)f[3]) { FRestrictsTo = (TMeasureFilterRestriction)(int)f[4] };
+                    continue;
+                }
                 if (tag != Tags.tgList_Item)
                 {
                     TStreamUtils.SkipValue(reader);
