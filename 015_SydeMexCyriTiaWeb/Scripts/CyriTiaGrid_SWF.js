@@ -2,7 +2,8 @@
 // callback (provide_cell_data, which the grid registers) and puts the HTML the server answers
 // into the page. Commands are the ones the grid's server code reads (RaiseCallbackEvent):
 // "drill|p|h|l|c|<cell>", "valuesort|<column>", "HIERARCHY|...", "PIVOT|<name>|<area>|<position>",
-// "GMSR|<measure>", "cmfilter|<measure>|...", "modifycomment|...", "creategroup|...".
+// "GMSR|<measure>", "cmfilter|<measure>|...", "modifycomment|...", "creategroup|...", and the
+// context menu's "RENDER_CONTEXT_MENU|<cell>" (showmenu) with the commands of its items.
 
 var is_radar_page = false;
 var HasSeparatedControls = false;
@@ -112,6 +113,14 @@ function do_callb(result, context) {
         (tree || CyriTiaDialog()).innerHTML = result;
         return;
     }
+    if (cmd == "RENDER_CONTEXT_MENU") {
+        // the cell's context menu, where the right click was
+        var menu = CyriTiaDialog();
+        menu.style.left = CyriTiaMenuAt.x + "px";
+        menu.style.top = CyriTiaMenuAt.y + "px";
+        menu.innerHTML = result;
+        return;
+    }
     if (cmd == "GMSR" || cmd == "GLVL" || cmd.indexOf("DCREATE") == 0 || cmd.indexOf("DEDIT") == 0) {
         CyriTiaDialog().innerHTML = result;
         return;
@@ -181,6 +190,33 @@ function rsFilterOpChanged(select, second) {
     CyriTiaElement(second).style.display = range ? "" : "none";
     CyriTiaElement("_Cell1").style.display = range ? "" : "none";
 }
+
+// A right click on a cell of the grid asks for the cell's context menu (showmenu, which the grid
+// registers); the menu's items call the three functions below with their commands.
+var CyriTiaMenuAt = { x: 0, y: 0 };
+document.addEventListener("contextmenu", function (e) {
+    var grid = CyriTiaGridArea(), cell = e.target;
+    while (cell && cell != grid && !(cell.getAttribute && cell.getAttribute("svpos"))) cell = cell.parentNode;
+    if (!grid || !cell || cell == grid || !grid.contains(cell)) return;
+    e.preventDefault();
+    CyriTiaMenuAt = { x: e.pageX, y: e.pageY };
+    showmenu(null, null, cell.getAttribute("svpos"));
+});
+
+// The menu's dialog commands under the names the grid's server code reads (TOLAPGrid.8.cs).
+var CyriTiaDialogCommands = { showfiltersettings: "GLVL", showmfiltersettings: "GMSR", createcalculatedmember: "DCREATEMEMBER",
+    editcalculatedmember: "DEDITMEMBER", createcalculatedmeasure: "DCREATECALC", editcalculatedmeasure: "DEDITCALC" };
+
+function JSFunctionCall(command) {
+    var parts = command.split("|");
+    if (CyriTiaDialogCommands[parts[0]]) parts[0] = CyriTiaDialogCommands[parts[0]];
+    CyriTiaCloseDialog();
+    ExecRenderCallback(parts.join("|"));
+}
+
+function CBFunctionCall(command) { CyriTiaCloseDialog(); ExecRenderCallback(command); }
+
+var QueryStringCall = CBFunctionCall;
 
 // Dragging a hierarchy between the pivot areas (the grid's own areas: RV and the drop listeners;
 // the pivot controls: pivotControl*): the drop sends PIVOT with the area the item was dropped on.

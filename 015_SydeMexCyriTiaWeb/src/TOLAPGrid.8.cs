@@ -356,6 +356,13 @@ namespace SydeMex.CyriTia.Web
                     m.Filter = f;
                     callbackData = CallbackData.PivotAndData;
                 }
+                else if (partsA[0] == "resetfilter")
+                {
+                    // The menu's reset filter of a level ("resetfilter|level") shows its hierarchy's
+                    // members again and drops its level filters.
+                    Dimensions.FindLevel(partsA[1]).Hierarchy.ResetFilter();
+                    callbackData = CallbackData.PivotAndData;
+                }
                 else if (partsA[0] == "_OlapGrid_MeasuresLayout=0.0" || partsA[0] == "_OlapGrid_MeasuresLayout=1.0")
                 {
                     // The measures-layout radios: the measures on the rows (0) or the columns (1).

@@ -34,11 +34,11 @@ namespace SydeMex.CyriTia.Web
 			
 			// With no ExtraCommand the marker closes the call after the main command; otherwise
 			// ExtraCommand is passed as a second quoted argument. The "-main-command-" placeholder
-			// is replaced per action type below.
-			string ParamMarker = (string.IsNullOrEmpty(item.ExtraCommand) ? "\" )</script>" : "','" + item.ExtraCommand + "')</script>" + "\" ");
-			string JSMarker = "<script>JSFunctionCall('" + ParamMarker;
-			string CBMarker = "<script>CBFunctionCall('" + ParamMarker;
-			string QSMarker = "<script>QueryStringCall('" + ParamMarker;
+			// is replaced per action type below (the functions are in CyriTiaGrid_SWF.js).
+			string ParamMarker = (string.IsNullOrEmpty(item.ExtraCommand) ? "')" : "','" + item.ExtraCommand + "')");
+			string JSMarker = "javascript:JSFunctionCall('-main-command-" + ParamMarker;
+			string CBMarker = "javascript:CBFunctionCall('-main-command-" + ParamMarker;
+			string QSMarker = "javascript:QueryStringCall('-main-command-" + ParamMarker;
 			string MSG_EmptyImageURL = ImageUrl("msg_empty.gif");
 
 			MenuItem mit = new MenuItem(item.Caption);
@@ -218,7 +218,9 @@ namespace SydeMex.CyriTia.Web
 					return;
 				}
 
-				if (values[0] == "CELLPROP")
+				// RENDER_CONTEXT_MENU (the grid's showmenu) names the cell as CELLPROP does, and
+				// the answer is the cell's context menu.
+				if (values[0] == "CELLPROP" || values[0] == "RENDER_CONTEXT_MENU")
 				{
 					// With fewer than four fields the second field is a flat cell index. For
 					// example, index 23 with 10 columns gives row 2, column 3. A column count of
@@ -233,7 +235,7 @@ namespace SydeMex.CyriTia.Web
 					SessionState.Write(irow, TSessionKey.olapgrid_cellcoordrow);
 					SessionState.Write(icol, TSessionKey.olapgrid_cellcoordcol);
 
-					callbackData = CallbackData.Nothing;
+					callbackData = values[0] == "CELLPROP" ? CallbackData.Nothing : CallbackData.Popup;
 					return;
 				}
 

@@ -418,9 +418,10 @@ namespace SydeMex.CyriTia.Web {
 					string cb_prov_link = Page.ClientScript.GetCallbackEventReference(this, "rn", "do_callb", "rn", "do_callb_error", false);
 						t_prov_link = "function provide_cell_data(a,b,rn){" + cb_prov_link + ";}";
 					Page.ClientScript.RegisterClientScriptBlock(typeof(TOLAPGrid), "tsopcd", t_prov_link, true);
-					string s_showmenu_link = Page.ClientScript.GetPostBackEventReference(this, "RENDER_CONTEXT_MENU");
-					// The generated postback reference has "arg" replaced with "transmit", so the
-					// menu argument comes from the client function's parameter.
+					// The context menu of the cell (its svpos) comes back through the callback as a
+					// RENDER_CONTEXT_MENU answer. The generated reference has "arg" replaced with
+					// "transmit", so the menu argument comes from the client function's parameter.
+					string s_showmenu_link = Page.ClientScript.GetCallbackEventReference(this, "'RENDER_CONTEXT_MENU|'+arg", "do_callb", "'RENDER_CONTEXT_MENU'", "do_callb_error", false);
 					string s_showmenu_course = "function showmenu(a,b,transmit){var obj=" + s_showmenu_link.Replace("arg", "transmit") + ";}";
 					Page.ClientScript.RegisterClientScriptBlock(typeof(TOLAPGrid), "basicmenufunc", s_showmenu_course, true);
 
