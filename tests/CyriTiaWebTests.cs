@@ -214,8 +214,8 @@ elements._OperationsCombo = { value: 'fcGreater' }; elements._ed1 = { value: '50
                 string north = Regex.Match(page, "svpos=\"(\\d+)\"><table((?!svpos).)*?<td>North</td>", RegexOptions.Singleline).Groups[1].Value;
                 string sent = RunGridScript(site, session, page, "window.WebForm_DoCallback = function (id, arg) { console.log(arg); };\n" + showmenu + "\nshowmenu(null, null, '" + north + "');");
                 string menu = WebUtility.HtmlDecode(Answer(Callback(site, session, page, sent)));
-                // the menu's "Drill hierarchy" opens North's products
-                string drill = Regex.Match(menu, "href=\"javascript:([^\"]*)\"><img[^>]*>Drill hierarchy<").Groups[1].Value;
+                // the menu's drill to the next hierarchy opens North's products
+                string drill = Regex.Match(menu, "href=\"javascript:(CBFunctionCall\\('drill\\|h\\|[^\"]*)\"").Groups[1].Value;
                 Assert.NotEqual("", drill);
                 string command = RunGridScript(site, session, page, drill + ";");
                 AssertInOrder(Cells(Callback(site, session, page, command)), "North", "Apples", "10", "Pears", "20", "North Total", "30", "South", "75");
