@@ -209,6 +209,9 @@ elements._OperationsCombo = { value: 'fcGreater' }; elements._ed1 = { value: '50
             {
                 CookieContainer session = new CookieContainer();
                 string page = site.Request("CyriTiaSample/OLAPGrid.aspx", null, null, session);
+                // the menus' scripts find their elements when the page loads
+                foreach (Match m in Regex.Matches(page, "new Sys.WebForms.Menu \\(\\{ element: '([^']+)'"))
+                    Assert.Contains("id=\"" + m.Groups[1].Value + "\"", page);
                 // a right click on North calls the page's showmenu with the cell's svpos
                 string showmenu = Regex.Match(page, "function showmenu\\(.*?\\);}").Value;
                 string north = Regex.Match(page, "svpos=\"(\\d+)\"><table((?!svpos).)*?<td>North</td>", RegexOptions.Singleline).Groups[1].Value;

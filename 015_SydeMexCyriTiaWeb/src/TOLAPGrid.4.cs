@@ -148,6 +148,15 @@ namespace SydeMex.CyriTia.Web
             writer.RenderBeginTag(HtmlTextWriterTag.Div);
             RenderInternalGrid(writer);
             writer.RenderEndTag(); // div
+            // The context menus' scripts (registered when they prerender) look for their elements
+            // when the page loads; an empty menu writes none, so their places are written here.
+            if (!DesignMode)
+                foreach (Control m in new Control[] { mnu, mnu_cf })
+                {
+                    writer.AddAttribute(HtmlTextWriterAttribute.Id, m.ClientID);
+                    writer.RenderBeginTag(HtmlTextWriterTag.Div);
+                    writer.RenderEndTag();
+                }
             writer.RenderEndTag(); // td
 
             // Closes the Tr opened at the start of this method.
