@@ -185,6 +185,143 @@ namespace Tests
             }
         }
 
+        // The answer of a callback as the page's callback function hands it on (after the event validation field).
+        static string Answer(string response)
+        {
+            int bar = response.IndexOf('|');
+            return response.Substring(bar + 1 + int.Parse(response.Substring(0, bar)));
+        }
+
+        // Runs the grid's script as the site serves it (CyriTiaGrid_SWF.js) in node, in a document that
+        // holds the elements the code puts in `elements` by id, then the code (text(i) reads texts[i]).
+        // The page's callback prints what the script sends; the printed lines are returned.
+        static string RunGridScript(WebSite site, CookieContainer session, string page, string code, params string[] texts)
+        {
+            string script = "", folder = Repo.NewTempFolder(), output;
+            foreach (Match m in Regex.Matches(page, "<script src=\"/([^\"]*)\""))
+            {
+                try
+                {
+                    string s = site.Request(WebUtility.HtmlDecode(m.Groups[1].Value), null, null, session);
+                    if (s.Contains("function do_callb("))
+                        script = s;
+                }
+                catch (WebException) { } // the page's other scripts are not this test's business
+            }
+            for (int i = 0; i < texts.Length; i++)
+                File.WriteAllText(Path.Combine(folder, "text" + i), texts[i]);
+            File.WriteAllText(Path.Combine(folder, "grid.js"), @"var elements = {}, window = {};
+var document = { body: { style: {}, appendChild: function (e) { elements[e.id] = e; } }, createElement: function () { return { style: {} }; },
+    getElementById: function (id) { return elements[id] || null; }, getElementsByTagName: function () { return []; }, addEventListener: function () { } };
+function provide_cell_data(a, b, arg) { console.log(arg); }
+function text(i) { return require('fs').readFileSync(__dirname + '/text' + i, 'utf8'); }
+" + script + "\n" + code);
+            Assert.True(Repo.Run("node", "\"" + Path.Combine(folder, "grid.js") + "\"", out output) == 0, output);
+            return output.Trim();
+        }
+
+        [Fact]
+        public void AmountSortFlipsOnEachClickAndALaterDrillKeepsIt()
+        {
+            using (WebSite site = new WebSite("CyriTiaSample", Path.Combine(Repo.Root, "samples", "CyriTiaSample")))
+            {
+                CookieContainer session = new CookieContainer();
+                string page = site.Request("CyriTiaSample/OLAPGrid.aspx", null, null, session);
+                // a click on the Amount column sends "valuesort|<column>", "|" written as the script writes it
+                string sort = "valuesort<!$%>" + Regex.Match(page, "OLAPGridCallback\\(this.cellIndex,(\\d+)\\)").Groups[1].Value;
+                string answer = Callback(site, session, page, sort);
+                AssertInOrder(Cells(answer), "South", "75", "North", "30");
+                answer = Callback(site, session, page, "drill<!$%>h<!$%>" + DrillButton(answer, "North"));
+                AssertInOrder(Cells(answer), "South", "75", "North", "Pears", "20", "Apples", "10");
+                AssertInOrder(Cells(Callback(site, session, page, sort)), "North", "Apples", "10", "Pears", "20", "North Total", "30", "South", "75");
+            }
+        }
+
+        [Fact]
+        public void HierarchyEditorKeepsItsOkButtonWhenABoxIsTicked()
+        {
+            using (WebSite site = new WebSite("CyriTiaSample", Path.Combine(Repo.Root, "samples", "CyriTiaSample")))
+            {
+                CookieContainer session = new CookieContainer();
+                string page = site.Request("CyriTiaSample/OLAPGrid.aspx", null, null, session);
+                string editor = Callback(site, session, page, "HIERARCHY<!$%>[Product]");
+                string tree = Callback(site, session, page, "HIERARCHY<!$%>CHECK<!$%>[Product].[Product].[Pears]<!$%>0");
+                // the page's script puts the editor into the dialog layer, then the ticked tree into the editor's tree
+                string dialog = RunGridScript(site, session, page, @"
+var layer = elements.CyriTiaDialogLayer = { id: 'CyriTiaDialogLayer', style: {}, innerHTML: '' };
+layer.querySelector = function () { return { set innerHTML(v) { layer.innerHTML = layer.innerHTML.replace(/(_HierarchyEditorTree"">)[\s\S]*?<\/ul>/, '$1' + v); } }; };
+do_callb(text(0), 'HIERARCHY<!$%>[Product]');
+do_callb(text(1), 'HIERARCHY<!$%>CHECK<!$%>[Product].[Product].[Pears]<!$%>0');
+console.log(layer.innerHTML);", Answer(editor), Answer(tree));
+                Assert.Contains("value=\"OK\"", dialog);
+                Assert.Equal(2, Regex.Matches(dialog, "checked=\"checked\"").Count);
+                AssertInOrder(Cells(Callback(site, session, page, "HIERARCHY<!$%>OK")), "North", "10", "South", "75", "Grand Total", "85");
+            }
+        }
+
+        [Fact]
+        public void MeasureFilterDialogsOkLeavesTheCellsAboveTheValue()
+        {
+            using (WebSite site = new WebSite("CyriTiaSample", Path.Combine(Repo.Root, "samples", "CyriTiaSample")))
+            {
+                CookieContainer session = new CookieContainer();
+                string page = site.Request("CyriTiaSample/OLAPGrid.aspx", null, null, session);
+                // the measure's filter button asks for the dialog; its OK, with "Greater than" 50, sends the condition
+                string dialog = Answer(Callback(site, session, page, "GMSR<!$%>[Measures].[Amount]"));
+                string ok = WebUtility.HtmlDecode(Regex.Match(dialog, "onclick=\"(return FormMeasureFilterConditionOkClick[^\"]*)\"").Groups[1].Value);
+                string command = RunGridScript(site, session, page, @"
+elements._OperationsCombo = { value: 'fcGreater' }; elements._ed1 = { value: '50' }; elements._Value2 = { value: '' }; elements._rbNo = { checked: false };
+(function () { " + ok + "; })();");
+                string answer = Callback(site, session, page, command);
+                AssertInOrder(Cells(answer), "North", "", "South", "75", "Grand Total", "105");
+                // the filter stays: South's products (35, 40) are under it
+                List<string> cells = Cells(Callback(site, session, page, "drill<!$%>h<!$%>" + DrillButton(answer, "South")));
+                AssertInOrder(cells, "South", "South Total", "75");
+                Assert.DoesNotContain("35", cells);
+            }
+        }
+
+        [Fact]
+        public void MeasuresLayoutRadioPutsTheMeasuresOnTheRows()
+        {
+            using (WebSite site = new WebSite("CyriTiaSample", Path.Combine(Repo.Root, "samples", "CyriTiaSample")))
+            {
+                CookieContainer session = new CookieContainer();
+                string page = site.Request("CyriTiaSample/OLAPGrid.aspx", null, null, session);
+                // the radio "in rows" posts the page back to the grid with its argument
+                Match radio = Regex.Match(page, "__doPostBack\\(&#39;(\\w+)&#39;,&#39;(_OlapGrid_MeasuresLayout=0.0)&#39;\\)");
+                Assert.True(radio.Success, "no measures-layout radio on the page");
+                page = site.Request("CyriTiaSample/OLAPGrid.aspx", "POST", Fields(page) + "__EVENTTARGET=" + radio.Groups[1].Value + "&__EVENTARGUMENT=" + WebUtility.UrlEncode(radio.Groups[2].Value), session);
+                AssertInOrder(Cells(page), "North", "Amount", "30", "South", "Amount", "75");
+                // a later callback keeps them there
+                string answer = Callback(site, session, page, "drill<!$%>h<!$%>" + DrillButton(page, "South"));
+                AssertInOrder(Cells(answer), "South", "Apples", "Amount", "35");
+            }
+        }
+
+        [Fact]
+        public void RightClickOnAMemberOpensTheGridsMenuWhoseDrillActs()
+        {
+            using (WebSite site = new WebSite("CyriTiaSample", Path.Combine(Repo.Root, "samples", "CyriTiaSample")))
+            {
+                CookieContainer session = new CookieContainer();
+                string page = site.Request("CyriTiaSample/OLAPGrid.aspx", null, null, session);
+                // the menus' scripts find their elements when the page loads
+                foreach (Match m in Regex.Matches(page, "new Sys.WebForms.Menu \\(\\{ element: '([^']+)'"))
+                    Assert.Contains("id=\"" + m.Groups[1].Value + "\"", page);
+                // a right click on North calls the page's showmenu with the cell's svpos
+                string showmenu = Regex.Match(page, "function showmenu\\(.*?\\);}").Value;
+                string north = Regex.Match(page, "svpos=\"(\\d+)\"><table((?!svpos).)*?<td>North</td>", RegexOptions.Singleline).Groups[1].Value;
+                string sent = RunGridScript(site, session, page, "window.WebForm_DoCallback = function (id, arg) { console.log(arg); };\n" + showmenu + "\nshowmenu(null, null, '" + north + "');");
+                string menu = WebUtility.HtmlDecode(Answer(Callback(site, session, page, sent)));
+                // the menu's drill to the next hierarchy opens North's products
+                string drill = Regex.Match(menu, "href=\"javascript:(CBFunctionCall\\('drill\\|h\\|[^\"]*)\"").Groups[1].Value;
+                Assert.NotEqual("", drill);
+                string command = RunGridScript(site, session, page, drill + ";");
+                AssertInOrder(Cells(Callback(site, session, page, command)), "North", "Apples", "10", "Pears", "20", "North Total", "30", "South", "75");
+            }
+        }
+
         [Fact]
         public void DroppingTheRowsHierarchyOnTheColumnsPivotsIt()
         {
