@@ -369,9 +369,7 @@ namespace SydeMex.WinForms.Desktop {
       // 
       // IL
       // 
-#if CYRITIA_WEB
       this.IL.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("IL.ImageStream")));
-#endif
       this.IL.TransparentColor = System.Drawing.Color.Transparent;
       this.IL.Images.SetKeyName(0, "Help.bmp");
       // 

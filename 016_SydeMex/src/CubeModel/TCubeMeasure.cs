@@ -23,7 +23,8 @@ namespace SydeMex.WinForms
         internal string FDisplayName;
         internal string FUniqueName;
         internal string FDescription;
-        internal string FDisplayFolder;
+        // empty, not null: the cube editor and the cube trees read the folder's Length
+        internal string FDisplayFolder = "";
         internal string FDataTable;
         internal string FSourceField;
         internal Type FSourceFieldType;
@@ -67,7 +68,7 @@ namespace SydeMex.WinForms
             set { FDescription = value; }
         }
 
-        [DefaultValue(null)]
+        [DefaultValue("")]
         public string DisplayFolder
         {
             get { return FDisplayFolder; }

@@ -33,7 +33,8 @@ namespace SydeMex.WinForms.Desktop
       if (AImageName is string) item.Image = TCommonWF.GetResBitmap((string)AImageName);
       if (AImageName is Image) item.Image = (Image)AImageName;
       item.ImageTransparentColor = AColor;
-      item.Click += new EventHandler(AEventHandler);
+      // a parent item (its drop-down holds the commands) is added with no handler
+      item.Click += AEventHandler;
       return item;
     }
 
