@@ -6,7 +6,7 @@ namespace Tests
 {
     /// <summary>
     /// 017's MDX formula editor as its program starts it (FormulaEditorForm with no grid): the
-    /// functions listed by category with their templates, and an expression parsed and evaluated.
+    /// functions listed by category with their descriptions and templates, and an expression parsed and evaluated.
     /// </summary>
     public class MDXFormulaEditorTests
     {
@@ -29,6 +29,7 @@ namespace Tests
                 TreeNode lastChild = navigation.Nodes.Cast<TreeNode>().First(n => n.Text == "LASTCHILD");
                 functions.SelectedNode = lastChild;
                 Assert.Equal("LASTCHILD( )", Find<Label>(form, "lblTemplate").Text);
+                Assert.Equal("Returns the last child of a member.", Find<Label>(form, "lblDescText").Text);
 
                 // a known operator is evaluated with no complaint; an unknown function is reported
                 Find<RichTextBox>(form, "rTBoxInsertMDXQuerry").Text = "1+2";
