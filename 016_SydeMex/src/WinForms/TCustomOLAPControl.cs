@@ -90,17 +90,20 @@ namespace SydeMex.WinForms
                     // Snapshot of the whole serialized grid state, taken before the dialog, so a
                     // cancel can undo any previews applied while it was open.
                     string xmlString = Serializer.XMLString;
-                    // The same action serves both preview and OK. It registers the edited model as
-                    // a custom gradient and, only when the edited item was the default gradient,
-                    // replaces the default with the model captured before editing.
+                    // The same action serves both preview and OK. It registers the edited gradient
+                    // (the dialog's own copy, ReturnGradient) as a custom gradient in place of the
+                    // one an earlier preview registered; when the edited item was a default
+                    // gradient, the defaults keep a copy of it as it was; then the item takes the
+                    // edited stops, so the layout (and the chart's colours) show them.
                     Action action = (Action)(() =>
                     {
                         if (colorGradient != null)
                             this.AsOLAPAnalysis().FCustomGradients.Remove(colorGradient);
-                        this.AsOLAPAnalysis().FCustomGradients.Add(evm.Model);
-                        if (!flag)
-                            return;
-                        this.AsOLAPAnalysis().VM_AxisLayout.ReplaceGradient(model);
+                        colorGradient = gradientEditorForm.ReturnGradient;
+                        this.AsOLAPAnalysis().FCustomGradients.Add(colorGradient);
+                        if (flag)
+                            this.AsOLAPAnalysis().VM_AxisLayout.ReplaceGradient(model);
+                        evm.Assign(new VM_ColorGradient(colorGradient));
                     });
                     // GradientEditor_OnPreview reads the action from Tag, so it must be set before
                     // ShowDialog.
