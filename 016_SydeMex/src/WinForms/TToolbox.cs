@@ -1358,7 +1358,7 @@ namespace SydeMex.WinForms
       this.analysisGroup.ImageTransparentColor = System.Drawing.Color.White;
       this.analysisGroup.Name = "AnalysisGroupButton";
       this.analysisGroup.Size = new System.Drawing.Size(32, 22);
-      this.analysisGroup.Text = RadarUtils.GetResStr("rsApplySkin");
+      this.analysisGroup.Text = RadarUtils.GetResStr("rsAnalysisType");
       this.newOLAPDoc.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
       this.newOLAPDoc.ImageTransparentColor = System.Drawing.Color.White;
       this.newOLAPDoc.Name = "AnalysisGroupButton";
