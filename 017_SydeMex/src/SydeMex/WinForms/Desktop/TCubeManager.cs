@@ -100,6 +100,7 @@ namespace SydeMex.WinForms.Desktop
             // "Sales2".
             while (fNames.Contains(tmpRes.FDisplayName))
                 tmpRes.FDisplayName = tmpRes.FDisplayName + (++nindDI).ToString();
+            tmpRes.FUniqueName = Info.GenerateMeasureUniqueName(tmpRes.FDisplayName);
 
             FCubeEditor.Cube.Measures.Add(tmpRes);
             FCubeEditor.Cube.MapChanged();
@@ -245,6 +246,7 @@ namespace SydeMex.WinForms.Desktop
             TCubeHierarchy tmpRes = new TCubeHierarchy();
             tmpRes.Init(e.CubeDimension);
             tmpRes.DisplayName = FNewName;
+            tmpRes.UniqueName = RadarUtils.MakeUniqueName(FNewName, e.CubeDimension.UniqueName);
             tmpRes.Origin = THierarchyOrigin.hoUserDefined;
             e.CubeDimension.Hierarchies.Add(tmpRes);
             SetTypeForHier(tmpRes, e.DataColumn);
@@ -273,6 +275,7 @@ namespace SydeMex.WinForms.Desktop
             tmpRes.FDisplayName = e.DataColumn.Caption ?? e.DataColumn.ColumnName;
             tmpRes.FDisplayField = e.DataColumn.ColumnName;
             tmpRes.FIDField = tmpRes.FDisplayField;
+            tmpRes.UniqueName = RadarUtils.MakeUniqueName(tmpRes.FDisplayName, e.CubeDimension.UniqueName);
             // The list item's type is switched to match the hierarchy origin, so both stay
             // consistent.
             if (e.RadarListItem.IsParentChild())
@@ -333,6 +336,7 @@ namespace SydeMex.WinForms.Desktop
                 tmpRes.Init(e.CubeDimension);
                 tmpRes.FDisplayName = e.DataColumn_Caption;
                 tmpRes.Origin = THierarchyOrigin.hoUserDefined;
+                tmpRes.UniqueName = RadarUtils.MakeUniqueName(tmpRes.FDisplayName, e.CubeDimension.UniqueName);
             }
             tmpResChild = tmpRes;
             // Gives the list item a unique name within the table. Emulated date/time children use
@@ -358,6 +362,7 @@ namespace SydeMex.WinForms.Desktop
                 tmpResChild.FIDField = tmpResChild.FDisplayField;
                 tmpResChild.FDisplayName = mData.Text;
                 tmpResChild.FDataTable = e.DataColumn_Table_TableName;
+                tmpResChild.UniqueName = RadarUtils.MakeUniqueName(tmpResChild.FDisplayName, e.CubeDimension.UniqueName);
 
                 e.CubeDimension.Hierarchies.Add(tmpResChild);
                 tmpRes.ChildrenList.Add(tmpResChild);
@@ -475,6 +480,7 @@ namespace SydeMex.WinForms.Desktop
                     tmpResizechild.CalculatedByRows = true;
                     tmpResizechild.FDisplayName = mData.Text;
                     tmpResizechild.FDataTable = e.DataColumn_Table_TableName;
+                    tmpResizechild.UniqueName = RadarUtils.MakeUniqueName(tmpResizechild.FDisplayName, e.CubeDimension.UniqueName);
                 }
 
                 // Only newly created children are added and linked to a parent. Kept children
@@ -657,6 +663,7 @@ namespace SydeMex.WinForms.Desktop
                 tmpHierarchy.FDisplayName = e.DataColumn.ColumnName;
                 tmpHierarchy.FDisplayField = e.DataColumn.ColumnName;
                 tmpHierarchy.FIDField = tmpHierarchy.FDisplayField;
+                tmpHierarchy.UniqueName = RadarUtils.MakeUniqueName(tmpHierarchy.FDisplayName, tmpDimension.UniqueName);
                 tmpDimension.Hierarchies.Add(tmpHierarchy);
                 SetTypeForHier(tmpHierarchy, e.DataColumn);
 
@@ -842,6 +849,7 @@ namespace SydeMex.WinForms.Desktop
             // The display field equals the generated name, since a calculated hierarchy has no
             // real column.
             tmpHierarchy.FDisplayField = tmpHierarchy.FDisplayName;
+            tmpHierarchy.UniqueName = RadarUtils.MakeUniqueName(tmpHierarchy.FDisplayName, tmpDimension.UniqueName);
             tmpDimension.Hierarchies.Add(tmpHierarchy);
             SetTypeForHier(tmpHierarchy, e.DataColumn);
             FCubeEditor.Cube.MapChanged();
@@ -869,6 +877,7 @@ namespace SydeMex.WinForms.Desktop
             // both values are equal.
             tmpMeas.SourceField = GetNewFieldName(e.CubeTable);
             tmpMeas.FDisplayName = GetNewFieldName(e.CubeTable);
+            tmpMeas.FUniqueName = Info.GenerateMeasureUniqueName(tmpMeas.FDisplayName);
 
             FCubeEditor.Cube.Measures.Add(tmpMeas);
             FCubeEditor.Cube.MapChanged();
