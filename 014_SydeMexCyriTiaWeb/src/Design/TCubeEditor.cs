@@ -386,6 +386,8 @@ namespace SydeMex.WinForms.Desktop {
     public DialogResult ShowEditor() {
       PrepareShowEditor();
       this.ShowDialog();
+      // the cube, made inactive for the editing, is active again if it was (with the structure made)
+      _Cube.Active = _OLDActivity;
       return ResultDialog;
     }
 
