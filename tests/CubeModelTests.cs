@@ -292,5 +292,151 @@ namespace Tests
             Assert.Equal(27.0, D(Cells()["Grand Total/Grand Total"]));
             Assert.Equal(24.0, D(Cells()["Grand Total/Fruit"]));
         }
+
+        /// <summary>Sales (the fact table) and the products they name, related by ProductID.</summary>
+        static DataSet Shop()
+        {
+            DataSet ds = new DataSet("Shop");
+            DataTable products = ds.Tables.Add("Products");
+            products.Columns.Add("ProductID", typeof(int));
+            products.Columns.Add("ProductName", typeof(string));
+            products.Columns.Add("Category", typeof(string));
+            products.PrimaryKey = new[] { products.Columns[0] };
+            products.Rows.Add(1, "Apple", "Fruit");
+            products.Rows.Add(2, "Pear", "Fruit");
+            products.Rows.Add(3, "Leek", "Veg");
+            DataTable sales = ds.Tables.Add("Sales");
+            sales.Columns.Add("SaleID", typeof(int));
+            sales.Columns.Add("ProductID", typeof(int));
+            sales.Columns.Add("Region", typeof(string));
+            sales.Columns.Add("Amount", typeof(double));
+            sales.Rows.Add(1, 1, "North", 10.0);
+            sales.Rows.Add(2, 2, "North", 5.0);
+            sales.Rows.Add(3, 1, "South", 7.0);
+            sales.Rows.Add(4, 3, "South", 3.0);
+            ds.Relations.Add("FK_Sales_Products", products.Columns["ProductID"], sales.Columns["ProductID"]);
+            return ds;
+        }
+
+        /// <summary>Answers the new dimension's name prompt with the next name.</summary>
+        static bool NameTheDimension(System.Windows.Forms.Form f, Queue<string> names)
+        {
+            Dialogs.All(f).OfType<System.Windows.Forms.TextBox>().Single().Text = names.Dequeue();
+            Dialogs.Click(f, "OK");
+            return true;
+        }
+
+        /// <summary>The cube's hierarchies as dimension/hierarchy (table.field).</summary>
+        static string[] Structure(TOLAPCube of)
+        {
+            return of.Dimensions.SelectMany(d => d.Hierarchies.Select(h => d.DisplayName + "/" + h.DisplayName + " (" + h.DataTable + "." + h.DisplayField + ")"))
+                .Concat(of.Measures.Select(m => "Measures/" + m.DisplayName)).OrderBy(x => x).ToArray();
+        }
+
+        /// <summary>A grid over the cube with the categories (of the related products) on its rows and Amount shown.</summary>
+        static Dictionary<string, object> AmountByCategory(TOLAPCube of)
+        {
+            using (TOLAPGrid g = new TOLAPGrid())
+            {
+                g.Cube = of;
+                g.BeginUpdate();
+                g.Pivoting(g.Dimensions.FindHierarchyByDisplayName("Category"), TLayoutArea.laRow, 0);
+                g.Measures.FindByDisplayName("Amount").Visible = true;
+                g.EndUpdate();
+                return Cells(g);
+            }
+        }
+
+        [Fact]
+        public void TheCubeWizard_MakesADimensionOfEachTablesFields_AndMeasuresOfTheFactTablesNumbers()
+        {
+            using (TOLAPCube shop = new TOLAPCube())
+            {
+                shop.DataSource = Shop();
+                Queue<string> names = new Queue<string>(new[] { "Goods", "Place" });
+                bool made;
+                using (Dialogs dialogs = new Dialogs(f =>
+                {
+                    if (f.GetType().Name == "InputBox")
+                        return NameTheDimension(f, names);
+                    // the wizard's first step: the recommended fact table; its second: build the structure
+                    System.Windows.Forms.ListBox tables = Dialogs.All(f).OfType<System.Windows.Forms.ListBox>().SingleOrDefault();
+                    if (tables != null)
+                    {
+                        tables.SelectedIndex = tables.Items.Cast<object>().Select(i => i.ToString()).ToList().IndexOf("Sales");
+                        Dialogs.Click(f, "OK");
+                        return false;
+                    }
+                    Dialogs.All(f).OfType<System.Windows.Forms.RadioButton>().Single(r => r.Name == "rbYes").Checked = true;
+                    // its OK asks for the dimensions' names: clicked after this answer
+                    f.BeginInvoke((Action)(() => Dialogs.Click(f, "OK")));
+                    return true;
+                }))
+                {
+                    made = shop.ShowWizard();
+                    Assert.Empty(dialogs.Messages);
+                }
+
+                Assert.True(made);
+                Assert.Equal("Sales", shop.FactTableName);
+                Assert.Equal(new[] {
+                    "Goods/Category (Products.Category)", "Goods/ProductName (Products.ProductName)",
+                    "Measures/Amount", "Measures/SaleID", "Place/Region (Sales.Region)" }, Structure(shop));
+                shop.Active = true;
+                Dictionary<string, object> cells = AmountByCategory(shop);
+                Assert.Equal(22.0, D(cells["Fruit/"]));
+                Assert.Equal(3.0, D(cells["Veg/"]));
+            }
+        }
+
+        [Fact]
+        public void TheCubeEditorsOK_GivesTheCubeTheStructureMadeInIt_AndTheCubeIsActiveAgain()
+        {
+            using (TOLAPCube shop = new TOLAPCube())
+            {
+                DataSet ds = Shop();
+                shop.DataSource = ds;
+                shop.FactTableName = "Sales";
+                shop.AddMeasure(ds.Tables["Sales"], "Amount", "Amount");
+                shop.AddHierarchy("Place", ds.Tables["Sales"], "Region", "", "Region");
+                shop.Active = true;
+                Queue<string> names = new Queue<string>(new[] { "Goods" });
+                bool ok;
+                using (Dialogs dialogs = new Dialogs(f =>
+                {
+                    if (f.GetType().Name == "InputBox")
+                        return NameTheDimension(f, names);
+                    TCubeEditor editor = (TCubeEditor)f;
+                    Func<string, string, TRadarListItem> item = (table, field) => editor.CubeTables.Single(t => t.TableName == table)
+                        .Single(i => i.DataColumn != null && i.DataColumn.ColumnName == field);
+                    Func<string, System.Windows.Forms.ToolStripItem> button = name => Dialogs.All(f).OfType<System.Windows.Forms.ToolStrip>()
+                        .SelectMany(s => s.Items.Cast<System.Windows.Forms.ToolStripItem>()).Single(i => i.Name == name);
+                    // as the table fields' menus do (the new dimension's name is asked for), then OK
+                    f.BeginInvoke((Action)(() =>
+                    {
+                        item("Products", "Category").CMAddHierToNewDim(editor, EventArgs.Empty);
+                        item("Sales", "SaleID").CMAddMeasure(editor, EventArgs.Empty);
+                        item("Sales", "Region").CMRemoveHierarchy(editor, EventArgs.Empty);
+                        button("tsbUndo").PerformClick();
+                        button("tsbUndo").PerformClick();
+                        button("tsbRedo").PerformClick();
+                        button("tsbOK").PerformClick();
+                    }));
+                    return true;
+                }))
+                {
+                    ok = shop.ShowEditor();
+                    Assert.Empty(dialogs.Messages);
+                }
+
+                Assert.True(ok);
+                // the Region hierarchy's removal undone, the measure's addition undone and redone
+                Assert.Equal(new[] { "Goods/Category (Products.Category)", "Measures/Amount", "Measures/SaleID", "Place/Region (Sales.Region)" }, Structure(shop));
+                Assert.True(shop.Active);
+                Dictionary<string, object> cells = AmountByCategory(shop);
+                Assert.Equal(22.0, D(cells["Fruit/"]));
+                Assert.Equal(3.0, D(cells["Veg/"]));
+            }
+        }
     }
 }

@@ -105,11 +105,13 @@ namespace SydeMex.WinForms.Desktop {
                         CalculatedByRows = source.CalculatedByRows,
                         SourceField = source.SourceField,
                         FDisplayName = source.FDisplayName,
+                        FUniqueName = source.FUniqueName,
                         FDataTable = source.FDataTable };
         }
         private TCubeDimension CloneDimension(TCubeDimension source) {
             return new TCubeDimension() {
-                        FDisplayName = source.DisplayName };
+                        FDisplayName = source.DisplayName,
+                        FUniqueName = source.FUniqueName };
         }
         
         /// <summary>
