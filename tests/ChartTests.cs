@@ -232,6 +232,33 @@ namespace Tests
         }
 
         [Fact]
+        public void AMeasureOnTheColourAxis_ColoursTheBarsByTheGradientAsEdited()
+        {
+            AmountByRegion();
+            chart.BeginUpdate();
+            chart.Pivoting(Amount, TLayoutArea.laColor);
+            chart.EndUpdate();
+            Application.DoEvents();
+            using (Bitmap b = Plot())
+                Assert.Equal(0, Count(b, Color.Magenta));
+
+            // the colour scale's gradient edited to magenta alone, as the legend's edit button opens it
+            using (Dialogs dialogs = new Dialogs(f =>
+            {
+                Dialogs.All(f).OfType<TGradientEditor>().Single().Gradient = new TGradientColor(Color.Magenta, Color.Magenta);
+                Dialogs.Click(f, "OK");
+                return true;
+            }))
+            {
+                chart.EditGradientCommandExecuted(chart, new ExecutedRoutedEventArgs(null, chart.VM_AxisLayout.SelectedBackColor));
+                Assert.Empty(dialogs.Messages);
+            }
+            Application.DoEvents();
+            using (Bitmap b = Plot())
+                Assert.Equal(3, Runs(b, Color.Magenta).Count);
+        }
+
+        [Fact]
         public void AHierarchyOnTheColourAxis_SplitsTheSeries_AndTheLegendShowsItsMembersColours()
         {
             AmountByRegion();

@@ -94,9 +94,10 @@ namespace SydeMex.WinForms
                     // (the dialog's own copy, ReturnGradient) as a custom gradient in place of the
                     // one an earlier preview registered; when the edited item was a default
                     // gradient, the defaults keep a copy of it as it was; then the item takes the
-                    // edited stops, so the layout (and the chart's colours) show them.
+                    // edited stops; within an update, whose end rebuilds the chart with them.
                     Action action = (Action)(() =>
                     {
+                        this.BeginUpdate();
                         if (colorGradient != null)
                             this.AsOLAPAnalysis().FCustomGradients.Remove(colorGradient);
                         colorGradient = gradientEditorForm.ReturnGradient;
@@ -104,6 +105,7 @@ namespace SydeMex.WinForms
                         if (flag)
                             this.AsOLAPAnalysis().VM_AxisLayout.ReplaceGradient(model);
                         evm.Assign(new VM_ColorGradient(colorGradient));
+                        this.EndUpdate();
                     });
                     // GradientEditor_OnPreview reads the action from Tag, so it must be set before
                     // ShowDialog.
