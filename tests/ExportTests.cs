@@ -247,7 +247,7 @@ namespace Tests
 
         ToolStripItem ToolboxItem(string name)
         {
-            return Dialogs.All(chart).OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).Single(i => i.Name == name);
+            return Dialogs.All((Control)chart ?? grid).OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).Single(i => i.Name == name);
         }
 
         [Fact]
@@ -280,12 +280,10 @@ namespace Tests
             Assert.DoesNotContain("Export data slice", text);
         }
 
-        [Fact]
-        public void TheToolboxPrintDialog_PrintsToFiles_APictureOfEachPage()
+        /// <summary>Answers the print dialog with printing to file, and the file dialog with the file.</summary>
+        static Func<Form, bool> PrintToFile(string file)
         {
-            SmallChart();
-            string file = Path.Combine(Repo.NewTempFolder(), "pages.gif");
-            using (Dialogs dialogs = new Dialogs(f =>
+            return f =>
             {
                 if (!(f is TOLAPDialogExportSettings))
                     return Dialogs.FileDialog(file)(f);
@@ -293,7 +291,15 @@ namespace Tests
                 printers.SelectedIndex = printers.Items.Count - 1; // to file
                 Dialogs.All(f).OfType<Button>().Single(b => b.Name == "btnOK").PerformClick();
                 return true;
-            }))
+            };
+        }
+
+        [Fact]
+        public void TheToolboxPrintDialog_PrintsToFiles_APictureOfEachPage()
+        {
+            SmallChart();
+            string file = Path.Combine(Repo.NewTempFolder(), "pages.gif");
+            using (Dialogs dialogs = new Dialogs(PrintToFile(file)))
             {
                 ToolboxItem("PrintButton").PerformClick();
                 Assert.Empty(dialogs.Messages);
@@ -302,6 +308,38 @@ namespace Tests
             // A single page, in the picture format the file dialog offers first (GIF).
             using (Bitmap page = new Bitmap(file))
                 Assert.True(page.Height > page.Width, "a portrait page: " + page.Width + "x" + page.Height);
+        }
+
+        [Fact]
+        public void PagesPrintedToFiles_AreNamedAfterTheChosenFile_WithTheirNumbers()
+        {
+            // a grid of 25 regions and their total: two pages
+            DataTable t = new DataTable("Sales");
+            t.Columns.Add("Region", typeof(string));
+            t.Columns.Add("Amount", typeof(double));
+            for (int i = 1; i <= 25; i++)
+                t.Rows.Add("Region " + i, 10.0 * i);
+            cube = new TOLAPCube();
+            cube.DataSource = t;
+            cube.AddHierarchy("Region", t, "Region", "", "Region");
+            cube.AddMeasure(t, "Amount", "Amount");
+            cube.Active = true;
+            form = new Form { Width = 900, Height = 600 };
+            grid = new SydeMex.WinForms.Grid.TOLAPGrid { Dock = DockStyle.Fill, ShowToolbox = true };
+            form.Controls.Add(grid);
+            form.Show();
+            grid.Cube = cube;
+            grid.PivotingLast(grid.Dimensions.FindHierarchyByDisplayName("Region"), TLayoutArea.laRow);
+            grid.Measures[0].Visible = true;
+            string folder = Repo.NewTempFolder();
+
+            using (Dialogs dialogs = new Dialogs(PrintToFile(Path.Combine(folder, "pages.gif"))))
+            {
+                ToolboxItem("PrintButton").PerformClick();
+                Assert.Empty(dialogs.Messages);
+            }
+
+            Assert.Equal(new[] { "pages_1.gif", "pages_2.gif" }, Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(n => n).ToArray());
         }
 
         [Fact]
