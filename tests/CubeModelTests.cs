@@ -353,12 +353,9 @@ namespace Tests
             using (TOLAPCube shop = new TOLAPCube())
             {
                 shop.DataSource = Shop();
-                Queue<string> names = new Queue<string>(new[] { "Goods", "Place" });
                 bool made;
                 using (Dialogs dialogs = new Dialogs(f =>
                 {
-                    if (f.GetType().Name == "InputBox")
-                        return NameTheDimension(f, names);
                     // the wizard's first step: the recommended fact table; its second: build the structure
                     System.Windows.Forms.ListBox tables = Dialogs.All(f).OfType<System.Windows.Forms.ListBox>().SingleOrDefault();
                     if (tables != null)
@@ -368,8 +365,7 @@ namespace Tests
                         return false;
                     }
                     Dialogs.All(f).OfType<System.Windows.Forms.RadioButton>().Single(r => r.Name == "rbYes").Checked = true;
-                    // its OK asks for the dimensions' names: clicked after this answer
-                    f.BeginInvoke((Action)(() => Dialogs.Click(f, "OK")));
+                    Dialogs.Click(f, "OK");
                     return true;
                 }))
                 {
@@ -380,8 +376,8 @@ namespace Tests
                 Assert.True(made);
                 Assert.Equal("Sales", shop.FactTableName);
                 Assert.Equal(new[] {
-                    "Goods/Category (Products.Category)", "Goods/ProductName (Products.ProductName)",
-                    "Measures/Amount", "Measures/SaleID", "Place/Region (Sales.Region)" }, Structure(shop));
+                    "Measures/Amount", "Measures/SaleID", "Products/Category (Products.Category)",
+                    "Products/ProductName (Products.ProductName)", "Sales/Region (Sales.Region)" }, Structure(shop));
                 shop.Active = true;
                 Dictionary<string, object> cells = AmountByCategory(shop);
                 Assert.Equal(22.0, D(cells["Fruit/"]));

@@ -1690,7 +1690,7 @@ namespace SydeMex.WinForms.Desktop {
     /// <summary>
     /// The structure the wizard makes, field by field as the list items' own commands do: the
     /// numeric fields of the fact table that are no keys become measures, the other fields that are
-    /// no keys become attribute hierarchies, one dimension a table.
+    /// no keys become attribute hierarchies, one dimension a table, named after it.
     /// </summary>
     private void AutoStructure() {
       TCubeTable fact = CubeTables.FactTable;
@@ -1705,12 +1705,9 @@ namespace SydeMex.WinForms.Desktop {
             li.CMAddMeasure(this, EventArgs.Empty);
             continue;
           }
-          if (dim == null) {
-            li.CMAddHierToNewDim(this, EventArgs.Empty);
-            if (li.Hierarchy != null)
-              dim = li.Hierarchy.Dimension;
-          } else
-            li.Hierarchy = Manager.AddHierToOLDDim(li, new TManagerArgs(li, dim));
+          if (dim == null)
+            dim = Manager.AddNewDim(this, ct.TableName);
+          li.Hierarchy = Manager.AddHierToOLDDim(li, new TManagerArgs(li, dim));
         }
       }
     }
