@@ -21,7 +21,7 @@ namespace MDX
             { "COALESCEEMPTY", "Returns the first of its values that is not empty." },
             { "CORRELATION", "Returns the correlation of two measures (or a measure and the current one) over the members of a set." },
             { "COUNT", "Returns the number of members of a set." },
-            { "COUSIN", "Returns the member at the same position under an ancestor member as a member has under its own." },
+            { "COUSIN", "Returns the member under the second member at the same position as the first member has under its ancestor at the second member's level." },
             { "COVARIANCE", "Returns the covariance of two measures (or a measure and the current one) over the members of a set." },
             { "CURRENTMEMBER", "Returns the current member of a hierarchy in the cell being calculated." },
             { "DESCENDANTS", "Returns the descendants of a member at a level, with the option SELF, AFTER, BEFORE or their combinations." },
