@@ -179,6 +179,15 @@ namespace SydeMex.WinForms
             foreach (TCellsetMember n in FRowMembers) Map(n);
             foreach (TCellsetMember n in FColumnMembers) Map(n);
             ClearCells();
+#if !CYRITIA_WEB
+            // The control follows the new cells, as after EndUpdate: its list source table, and its
+            // grid or chart by geRebuildNodes (within an update, EndUpdate rebuilds and tells it).
+            if (!FGrid.IsUpdating)
+            {
+                RebuildCellsetTable(FGrid.fSavedCellsetRect);
+                FGrid.EndChange(TGridEventType.geRebuildNodes);
+            }
+#endif
         }
 
         private List<TCellsetMember> BuildAxis(List<TSlot> slots, bool isRow, List<TCellsetLevel> levels, out int fixedCount, out int leaves)
