@@ -161,6 +161,8 @@ namespace SydeMex.WinForms.Grid
             if (((TOLAPControlGeneral)ParentOLAP).PresentPaintCell)
             {
                 TEventPaintCellArgs lCell = new TEventPaintCellArgs((TOLAPControlGeneral)ParentOLAP, ACell, AContinue);
+                // The handler paints on the canvas the grid is painting (and clips below).
+                lCell.Canvas = Graphics;
 
                 try
                 {
