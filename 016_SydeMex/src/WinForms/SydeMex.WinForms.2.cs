@@ -2335,7 +2335,7 @@ namespace SydeMex.WinForms {
 						string gName1 = content.Name;
 						{
 							int idx = content.Name.IndexOf("||");
-							if (idx > 0 && idx < persistString.Length) {
+							if (idx > 0 && idx < content.Name.Length) {
 								gName1 = content.Name.Substring(0, idx);
 							}
 						}
