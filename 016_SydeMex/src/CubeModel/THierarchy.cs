@@ -412,7 +412,9 @@ namespace SydeMex.WinForms
             int r;
             if (FSortType == TMembersSortType.msTypeRelated)
             {
-                if (FCubeHierarchy != null && FCubeHierarchy.FBIMembersType != TBIMembersType.ltNone)
+                // Time members (years, quarters, months...) sort by their rank, the calendar order;
+                // in a hierarchy of several levels the level's source hierarchy gives their kind.
+                if (a.FLevel != null && a.FLevel.FCubeLevel != null && a.FLevel.FCubeLevel.BIMembersType != TBIMembersType.ltNone)
                     r = a.FRank.CompareTo(b.FRank);
                 else
                 {
