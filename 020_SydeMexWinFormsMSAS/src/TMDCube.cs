@@ -162,7 +162,17 @@ namespace SydeMex.WinForms.MSAS
         /// </summary>
         public void ShowMDXQuery(TOLAPControlGeneral Grid, string MDX)
         {
-            CellSet cs = Execute(MDX);
+            CellSet cs;
+            // A query the server refuses is shown to the user by the control's error handler.
+            try
+            {
+                cs = Execute(MDX);
+            }
+            catch (Exception ex)
+            {
+                Grid.OnError(ex);
+                return;
+            }
             Grid.BeginUpdate();
             try
             {
