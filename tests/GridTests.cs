@@ -351,5 +351,33 @@ namespace Tests
                 Assert.NotEqual(Color.Red.ToArgb(), b.GetPixel(r.Left + 4, r.Bottom - 4).ToArgb());
             }
         }
+
+        [Fact]
+        public void ToggleShowsAndExportsTheSwappedGrid()
+        {
+            Layout();
+            grid.ToggleLayout();
+            Application.DoEvents();
+
+            // Goods down the rows and the regions across; the grid paints each data cell of it.
+            TCellSet cs = grid.CellSet;
+            Assert.Equal("North", cs[cs.FixedColumns, 0].Value);
+            List<string> painted = new List<string>();
+            TEventPaintCell h = (s, e) => { if (e.Cell is IDataCell) painted.Add(e.Cell.StartColumn + "," + e.Cell.StartRow + " " + e.Text); };
+            grid.OnPaintCell += h;
+            using (Bitmap b = new Bitmap(Inner.Width, Inner.Height))
+                Inner.DrawToBitmap(b, new Rectangle(Point.Empty, Inner.Size));
+            grid.OnPaintCell -= h;
+            for (int row = cs.FixedRows; row < cs.RowCount; row++)
+                for (int col = cs.FixedColumns; col < cs.ColumnCount; col++)
+                    Assert.Contains(col + "," + row + " " + cs[col, row].Value, painted);
+
+            string file = System.IO.Path.Combine(Repo.NewTempFolder(), "toggled.csv");
+            grid.ExportTo(file, TConvertType.ctCSV);
+            string[] lines = System.IO.File.ReadAllLines(file);
+            Assert.Contains("North", lines[0]);
+            Assert.Contains("South", lines[0]);
+            Assert.Contains(lines, l => l.StartsWith("Fruit"));
+        }
     }
 }
