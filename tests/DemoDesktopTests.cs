@@ -118,5 +118,49 @@ namespace Tests
             for (int col = 1; col < cross[0].Length; col++)
                 Assert.Equal(byCustomer[cross[0][col]], Demo.Number(cross[1][col]));
         }
+
+        /// <summary>The dark (text) pixels of what the example's control showed on the screen.</summary>
+        static int Dark(string example)
+        {
+            return int.Parse(Demo.Drawn[example]["screen"][0]);
+        }
+
+        [Fact]
+        public void ExampleButtonsChangeTheGridOnTheScreen()
+        {
+            string[] buttons = { "Change Sorting Order", "Group Members", "Calculated Members", "Replacing Cell Content" };
+            Demo.Run("DEMO.DESKTOP", buttons.Select(b => b + "!").ToArray());
+            foreach (string b in buttons)
+            {
+                // the hash of the grid's pixels after the button, then before it
+                string[] screen = Demo.Drawn[b]["screen"];
+                Assert.True(screen[1] != screen[3], b + ": the grid on the screen is the same after the button");
+            }
+        }
+
+        [Fact]
+        public void PaintingWithinCellsShowsThePaintedCells()
+        {
+            Demo.Run("DEMO.DESKTOP", "Painting Within Cells");
+            // the texts of the cells, as many as the plain grids show (a blank grid has none)
+            Assert.InRange(Dark("Painting Within Cells"), 1000, int.MaxValue);
+        }
+
+        static readonly string[] PivotPanels = { "TDockPivotTree", "TPivotRow", "TPivotColumn", "TPivotPage", "TDockPivotMeasure" };
+
+        [Fact]
+        public void TheBundledLayoutShowsThePivotPanels()
+        {
+            Demo.Run("DEMO.DESKTOP", "Simple Sales");
+            Assert.Subset(new HashSet<string>(Demo.Drawn["Simple Sales"]["panels"]), new HashSet<string>(PivotPanels));
+        }
+
+        [Fact]
+        public void ChartMonthsComeInCalendarOrder()
+        {
+            Demo.Run("DEMO.DESKTOP", "Chart examples/Simple Sales");
+            // the points of 1996's first cell, a month each
+            Assert.Equal(new[] { "July", "August", "September", "October", "November", "December" }, Demo.Drawn["Chart examples/Simple Sales"]["labels"]);
+        }
     }
 }

@@ -156,5 +156,14 @@ namespace Tests
             var shown = Demo.Run("DEMO.MSAS", "Cross Sales Count vs Warehouse Sales");
             Assert.Equal(Sums("Product", 1, "Sales Count").Values.Sum(), Demo.Number(shown["Cross Sales Count vs Warehouse Sales"][1][1]));
         }
+
+        [Fact]
+        public void AnMDXQueryTheCubeRefuses_GivesItsMessage_AndTheDemoGoesOn()
+        {
+            var shown = Demo.Run("DEMO.MSAS", "mdx=SELECT nonsense", "Grid examples/Browsing your OLAP cube!", "Fixed sales report");
+            Assert.Contains("MDX", shown["Error dialog"][0][1]);
+            var sales = Sums("Product", 1, "Warehouse Sales");
+            Assert.Equal(Math.Round(sales.Values.Sum(), 2), Demo.Number(Demo.Row(shown["Fixed sales report"], "Grand Total")[1]), 2);
+        }
     }
 }

@@ -1,5 +1,7 @@
 using System;
 using System.Collections;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -17,18 +19,24 @@ namespace Tests
     /// usage: mono DemoHost.exe DEMO.DESKTOP.exe "Simple Sales" ["Grouping!" ...]; a "!" after a
     /// name also clicks the example's helper button; "*" runs every example with its button; a name
     /// may be given under its group, as "Chart examples/Simple Sales". The cube connection dialog (after
-    /// printing the cubes it lists as "Connection dialog", one row) and the MDX dialog are answered with OK.
+    /// printing the cubes it lists as "Connection dialog", one row) and the MDX dialog are answered with OK,
+    /// the MDX dialog with the query of an argument "mdx=..." if one is given; an error dialog is printed
+    /// as "Error dialog" (its message, one row) and closed. Each example's cells follow a line
+    /// "screen", the dark pixels and a hash of what its control shows on the screen (after its
+    /// button; then the same of before it).
     /// </summary>
     static class DemoHost
     {
         static string[] fExamples;
+        static string fMDX;
         static int fExitCode;
 
         [STAThread]
         static int Main(string[] args)
         {
             Assembly demo = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, args[0]));
-            fExamples = args.Skip(1).ToArray();
+            fExamples = args.Skip(1).Where(a => !a.StartsWith("mdx=")).ToArray();
+            fMDX = args.Skip(1).Where(a => a.StartsWith("mdx=")).Select(a => a.Substring(4)).FirstOrDefault();
             Application.Idle += OnIdle;
             Application.ThreadException += (s, e) => Fail(e.Exception);
             demo.EntryPoint.Invoke(null, null);
@@ -55,10 +63,14 @@ namespace Tests
                 Timer answer = new Timer { Interval = 100 };
                 answer.Tick += delegate
                 {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && (f.GetType().Name == "MDConnectionEditor" || f.GetType().Name == "fmInputMDX")).ToList())
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && (f.GetType().Name == "MDConnectionEditor" || f.GetType().Name == "fmInputMDX" || f.GetType().Name == "ExceptionHandlerForm")).ToList())
                     {
                         if (f.GetType().Name == "MDConnectionEditor")
                             Console.WriteLine("== Connection dialog\ncubes\t" + string.Join("\t", ((ComboBox)Field(f, "cbCube")).Items.Cast<object>()));
+                        if (f.GetType().Name == "fmInputMDX" && fMDX != null)
+                            f.GetType().GetProperty("MDX").SetValue(f, fMDX, null);
+                        if (f.GetType().Name == "ExceptionHandlerForm")
+                            Console.WriteLine("== Error dialog\nmessage\t" + f.Controls.OfType<Label>().First().Text);
                         ((Button)f.AcceptButton).PerformClick();
                     }
                 };
@@ -74,14 +86,20 @@ namespace Tests
                     tree.SelectedNode = node;
                     Application.DoEvents();
                     ToolStripButton button = (ToolStripButton)Field(form, "btnHelper");
+                    Control control = (Control)node.Tag.GetType().GetProperty("Control").GetValue(node.Tag, null);
+                    string before = "";
                     if (click && button != null)
                     {
+                        before = "\t" + Screen(form, control);
                         button.PerformClick();
                         Application.DoEvents();
                     }
-                    Control control = (Control)node.Tag.GetType().GetProperty("Control").GetValue(node.Tag, null);
                     Console.WriteLine("== " + title);
+                    Console.WriteLine("screen\t" + Screen(form, control) + before);
+                    Console.WriteLine("panels\t" + string.Join("\t", All(form).Where(x => x.Visible && x.GetType().Name.StartsWith("TDockPivot") && x.Controls.Count > 0).Select(x => x.GetType().IsGenericType ? x.GetType().GetGenericArguments()[0].Name : x.GetType().Name)));
+                    fLabels = null;
                     Console.Write(Cells(control));
+                    if (fLabels != null) Console.WriteLine("labels" + fLabels);
                 }
             }
             catch (Exception ex)
@@ -89,6 +107,48 @@ namespace Tests
                 Fail(ex);
             }
             form.Close();
+        }
+
+        /// <summary>
+        /// What the control shows on the form's part of the screen (the control's view there, the
+        /// largest visible one that names it as its owner): its dark pixels and a hash of all, by a
+        /// tab ("0\t-" when the form shows none).
+        /// </summary>
+        static string Screen(Form form, Control control)
+        {
+            form.Refresh();
+            Application.DoEvents();
+            Control c = All(form).Where(x => x.Visible && x.GetType().GetProperty("OwnerOLAP") != null && x.GetType().GetProperty("OwnerOLAP").GetValue(x, null) == control)
+                .OrderByDescending(x => x.Width * x.Height).FirstOrDefault();
+            if (c == null || !c.Visible) return "0\t-";
+            Rectangle r = c.RectangleToScreen(c.ClientRectangle);
+            r.Intersect(form.RectangleToScreen(form.ClientRectangle));
+            if (r.Width <= 0 || r.Height <= 0) return "0\t-";
+            using (Bitmap b = new Bitmap(r.Width, r.Height, PixelFormat.Format32bppArgb))
+            {
+                using (Graphics g = Graphics.FromImage(b))
+                    g.CopyFromScreen(r.Location, Point.Empty, r.Size);
+                BitmapData d = b.LockBits(new Rectangle(Point.Empty, b.Size), ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
+                int[] px = new int[d.Stride / 4 * d.Height];
+                System.Runtime.InteropServices.Marshal.Copy(d.Scan0, px, 0, px.Length);
+                b.UnlockBits(d);
+                int dark = 0;
+                long hash = 17;
+                foreach (int p in px)
+                {
+                    if (Color.FromArgb(p).GetBrightness() < 0.4f) dark++;
+                    hash = hash * 31 + p;
+                }
+                return dark + "\t" + hash.ToString("x");
+            }
+        }
+
+        static System.Collections.Generic.IEnumerable<Control> All(Control c)
+        {
+            yield return c;
+            foreach (Control x in c.Controls)
+                foreach (Control y in All(x))
+                    yield return y;
         }
 
         static object Field(object o, string name)
@@ -106,6 +166,7 @@ namespace Tests
         {
             int n = 0;
             double sum = 0;
+            string labels = "";
             foreach (object area in (IEnumerable)areas)
                 foreach (object series in (IEnumerable)Get(area, "SeriesList"))
                     foreach (object point in (IEnumerable)Get(series, "Data"))
@@ -113,11 +174,17 @@ namespace Tests
                         object y = Get(point, "YValue");
                         if (!(y is IConvertible) || y is string) y = Get(point, "XValue");
                         if (!(y is IConvertible) || y is string) continue;
+                        object label = Get(point, y == Get(point, "YValue") ? "XValue" : "YValue");
+                        if (!(label is IConvertible)) labels += "\t" + label;
                         n++;
                         sum += Convert.ToDouble(y, CultureInfo.InvariantCulture);
                     }
+            if (fLabels == null && labels != "") fLabels = labels;
             return n == 0 ? "" : n + ":" + sum.ToString("0.##", CultureInfo.InvariantCulture);
         }
+
+        /// <summary>The members along the discrete axis of the first chart cell with points, in the order of its points (each after a tab).</summary>
+        static string fLabels;
 
         static object Get(object o, string property)
         {

@@ -14,7 +14,20 @@ namespace Tests
     /// </summary>
     public static class Demo
     {
+        /// <summary>
+        /// Of the last run, what each example drew (DemoHost's lines by their first word): "screen",
+        /// the dark pixels and the hash of what its control showed, after and before its button;
+        /// "panels", the pivot panels the form showed; "labels", a chart's members in the order of its points.
+        /// </summary>
+        public static Dictionary<string, Dictionary<string, string[]>> Drawn = new Dictionary<string, Dictionary<string, string[]>>();
+
         public static Dictionary<string, List<string[]>> Run(string demo, params string[] examples)
+        {
+            return Run(demo, 1, examples);
+        }
+
+        /// <summary>As Run, the demo started the given number of times in the same folder (it keeps its files there); the last start gives the cells.</summary>
+        public static Dictionary<string, List<string[]>> Run(string demo, int starts, params string[] examples)
         {
             string dir = Repo.NewTempFolder();
             try
@@ -27,15 +40,25 @@ namespace Tests
                     File.Copy(file, to);
                 }
                 File.Copy(Repo.Out("DemoHost", "DemoHost.exe"), Path.Combine(dir, "DemoHost.exe"));
-                string output;
-                int rc = Repo.Run(Path.Combine(dir, "DemoHost.exe"), demo + ".exe " + string.Join(" ", examples.Select(e => "\"" + e + "\"")),
-                    out output, "LANG", "C.UTF-8");
-                Assert.True(rc == 0 && !output.Contains("ERROR "), output);
+                string output = null;
+                for (int i = 0; i < starts; i++)
+                {
+                    int rc = Repo.Run(Path.Combine(dir, "DemoHost.exe"), demo + ".exe " + string.Join(" ", examples.Select(e => "\"" + e + "\"")),
+                        out output, "LANG", "C.UTF-8");
+                    Assert.True(rc == 0 && !output.Contains("ERROR "), output);
+                }
                 Dictionary<string, List<string[]>> result = new Dictionary<string, List<string[]>>();
+                Drawn = new Dictionary<string, Dictionary<string, string[]>>();
                 List<string[]> rows = null;
+                string title = null;
                 foreach (string line in output.Split('\n'))
                     if (line.StartsWith("== "))
-                        result[line.Substring(3).TrimEnd('!')] = rows = new List<string[]>();
+                    {
+                        result[title = line.Substring(3).TrimEnd('!')] = rows = new List<string[]>();
+                        Drawn[title] = new Dictionary<string, string[]>();
+                    }
+                    else if (line.StartsWith("screen\t") || line.StartsWith("panels\t") || line.StartsWith("labels\t"))
+                        Drawn[title][line.Substring(0, 6)] = line.TrimEnd('\r').Split('\t').Skip(1).ToArray();
                     else if (rows != null && line.Contains("\t"))
                         rows.Add(line.Split('\t'));
                 return result;
