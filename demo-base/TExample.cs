@@ -30,8 +30,8 @@ namespace DEMO
     public abstract TOLAPControlGeneral Control { get; }
 
     /// <summary>
-    /// Empties the control's layout: no hierarchy on an axis, no group or calculated member, no
-    /// measure shown, each measure in its plain value mode only.
+    /// Empties the control's layout: no hierarchy on an axis (and so no drill), no group or
+    /// calculated member, no hidden member, no measure shown, each measure in its plain value mode only.
     /// </summary>
     public virtual void Init()
     {
@@ -44,6 +44,10 @@ namespace DEMO
           grid.PivotingOut(h, null);
         grid.Dimensions.DeleteGroups();
         grid.Dimensions.DeleteCalculatedMembers();
+        foreach (TDimension d in grid.Dimensions)
+          foreach (THierarchy h in d.Hierarchies)
+            if (h.Filtered)
+              h.ResetFilter();
         foreach (TMeasure m in grid.Measures)
         {
           m.Visible = false;
