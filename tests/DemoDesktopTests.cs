@@ -156,6 +156,15 @@ namespace Tests
         }
 
         [Fact]
+        public void RestartedWithItsSavedLayout_ShowsTheGridAndThePivotPanels()
+        {
+            // the first start saves DockPanel.config beside the exe as it closes, the second loads it
+            Demo.Run("DEMO.DESKTOP", 2, "Simple Sales");
+            Assert.InRange(Dark("Simple Sales"), 1000, int.MaxValue);
+            Assert.Subset(new HashSet<string>(Demo.Drawn["Simple Sales"]["panels"]), new HashSet<string>(PivotPanels));
+        }
+
+        [Fact]
         public void ChartMonthsComeInCalendarOrder()
         {
             Demo.Run("DEMO.DESKTOP", "Chart examples/Simple Sales");

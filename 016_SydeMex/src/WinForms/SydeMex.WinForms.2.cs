@@ -2982,6 +2982,10 @@ namespace SydeMex.WinForms {
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void LoadDockState(string filename, ResourceManager rm) {
+			// The grids' panes are captured again first: a grid that loaded its own dock layout
+			// (LoadDockFrom) has docked them in its own dock panel.
+			ReleaseGridControls();
+			RecaptureGridControls();
 			innerDockPanel.LoadLayoutFromResource(filename, rm);
 		}
 		/// <summary>

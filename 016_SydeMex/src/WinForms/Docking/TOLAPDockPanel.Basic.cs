@@ -560,9 +560,8 @@ namespace SydeMex.WinForms.Docking
 		}
 
 		/// <summary>
-		/// The pivot panes are detached before the base close runs, so they survive as the same
-		/// instances and can be re-added by GetContentFromPersistString. The grid pane is detached
-		/// and then replaced by a new one built from _APPanel_.
+		/// The pivot panes and the grid pane are detached before the base close runs, so they
+		/// survive as the same instances and can be re-added by GetContentFromPersistString.
 		/// </summary>
 		protected override void CloseAllContents()
 		{
@@ -572,13 +571,11 @@ namespace SydeMex.WinForms.Docking
 			_frmPvtPages.DockPanel = null;
 			_frmPvtMeasure.DockPanel = null;
 			_frmPvtQuickfilter.DockPanel = null;
-			// The grid's own pane is detached too: closing it would dispose the grid's panel that
-			// the new pane takes over.
+			// The grid's own pane is detached too (closing it would dispose the grid's panel) and
+			// is re-added like them.
 			DisposeFloatOLAP();
 
             base.CloseAllContents();
-
-            CreateDockPivotGridSDI(_APPanel_);
 		}
 
 		private void DisposeFloatOLAP()
