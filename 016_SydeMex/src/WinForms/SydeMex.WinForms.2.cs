@@ -789,6 +789,10 @@ namespace SydeMex.WinForms {
 				}
 			}
 
+			/// <summary>The control this content captured has left it (its grid docked it in its own dock panel).</summary>
+			internal bool CaptureLost {
+				get { return capturedControl != null && capturedControl.Parent != hostPanel; }
+			}
 			/// <summary>
 			/// Moves the grid's own control for this pivot type into hostPanel and remembers its
 			/// previous parent, so UncaptureGridControl can return it. A control that is a hidden
@@ -2982,10 +2986,15 @@ namespace SydeMex.WinForms {
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void LoadDockState(string filename, ResourceManager rm) {
-			// The grids' panes are captured again first: a grid that loaded its own dock layout
+			// The grids' panes are captured again first when a grid that loaded its own dock layout
 			// (LoadDockFrom) has docked them in its own dock panel.
-			ReleaseGridControls();
-			RecaptureGridControls();
+			foreach (DashContent content in dashContents) {
+				if (content.CaptureLost) {
+					ReleaseGridControls();
+					RecaptureGridControls();
+					break;
+				}
+			}
 			innerDockPanel.LoadLayoutFromResource(filename, rm);
 		}
 		/// <summary>
