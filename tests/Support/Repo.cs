@@ -36,8 +36,8 @@ namespace Tests
                 psi.EnvironmentVariables[environment[i]] = environment[i + 1];
             using (Process p = Process.Start(psi))
             {
-                string err = p.StandardError.ReadToEndAsync().Result;
-                output = p.StandardOutput.ReadToEnd() + err;
+                System.Threading.Tasks.Task<string> err = p.StandardError.ReadToEndAsync();
+                output = p.StandardOutput.ReadToEnd() + err.Result;
                 p.WaitForExit();
                 return p.ExitCode;
             }
