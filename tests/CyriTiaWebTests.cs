@@ -405,7 +405,7 @@ elements._OperationsCombo = { value: 'fcGreater' }; elements._ed1 = { value: '50
 
                 // the export leaves the first data cells blank (TCell), so the values past them are read
                 List<string> words = new List<string>(Regex.Split(text, "\\s+"));
-                AssertInOrder(words, "Region", "Product", "Amount", "North", "Apples", "Pears", "South", "Apples", "Plums", "40", "75", "Grand", "Total", "105");
+                AssertInOrder(words, "Amount", "Region", "Product", "North", "Apples", "Pears", "South", "Apples", "Plums", "40", "75", "Grand", "Total", "105");
             }
         }
     }

@@ -39,7 +39,7 @@ namespace Tests
         {
             var shown = Demo.Run("DEMO.DESKTOP", "Simple Sales", "Measures and measure view modes");
             var sales = Sums("c.CategoryName, " + Year, Sales);
-            var rows = shown["Simple Sales"].Skip(1).Where(r => r[1].Length == 4).ToList();
+            var rows = shown["Simple Sales"].Skip(2).Where(r => r[1].Length == 4).ToList();
             Assert.Equal(sales.Count, rows.Count);
             foreach (string[] r in rows)
                 Assert.Equal(Math.Round(sales[r[0] + "|" + r[1]], 2), Demo.Number(r[2]), 2);
@@ -48,7 +48,7 @@ namespace Tests
             var modes = shown["Measures and measure view modes"];
             var quantity = Sums("c.CategoryName, " + Year, "SUM(d.Quantity)");
             var categorySales = Sums("c.CategoryName", Sales);
-            foreach (string[] r in modes.Skip(3).Where(r => r[0] != "Grand Total"))
+            foreach (string[] r in modes.Skip(4).Where(r => r[0] != "Grand Total"))
                 for (int col = 1; col < r.Length; col++)
                 {
                     string year = modes[0][col], mode = modes[2][col];
@@ -91,7 +91,7 @@ namespace Tests
 
             var images = shown["Embedding images into cells"];
             int trend = Array.IndexOf(images[0], "Trend");
-            Assert.All(images.Skip(3), r => Assert.Contains(r[trend], new[] { "-1", "1" }));
+            Assert.All(images.Skip(4), r => Assert.Contains(r[trend], new[] { "-1", "1" }));
 
             var painting = shown["Painting Within Cells"];
             int angle = Array.IndexOf(painting[0], "Trend, °");

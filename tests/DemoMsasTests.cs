@@ -73,7 +73,7 @@ namespace Tests
         public void ButtonsOrderIncomeBandsByAmountAndGroupPrimaryLevel()
         {
             var shown = Demo.Run("DEMO.MSAS", "Overriding the sorting order!", "Grouping of hierarchy members!");
-            var sorted = shown["Overriding the sorting order"].Skip(1).Where(r => r[0] != "Grand Total").ToList();
+            var sorted = shown["Overriding the sorting order"].Skip(2).Where(r => r[0] != "Grand Total").ToList();
             var bounds = sorted.Select(r => int.Parse(Regex.Match(r[0], @"\d+").Value)).ToList();
             Assert.Equal(bounds.OrderBy(b => b), bounds);
             var units = Sums("Yearly Income", 1, "Unit Sales");

@@ -52,7 +52,7 @@ namespace Tests
 
         /// <summary>
         /// Rows Northwind (1,234), Southgate (345) and the grand total (1,579), under the caption
-        /// row Region | Amount.
+        /// rows Measures | Amount and Region.
         /// </summary>
         SydeMex.WinForms.Grid.TOLAPGrid SmallGrid()
         {
@@ -157,8 +157,8 @@ namespace Tests
         {
             string file = Path.Combine(Repo.NewTempFolder(), "selection.csv");
 
-            // Column 1 (Amount) of row 2 (Southgate), counted in the grid's cells.
-            SmallGrid().ExportTo(file, TConvertType.ctCSV, new Rectangle(1, 2, 1, 1));
+            // Column 1 (Amount) of row 3 (Southgate), counted in the grid's cells.
+            SmallGrid().ExportTo(file, TConvertType.ctCSV, new Rectangle(1, 3, 1, 1));
 
             string text = File.ReadAllText(file);
             Assert.Contains("Southgate", text);
@@ -313,11 +313,11 @@ namespace Tests
         [Fact]
         public void PagesPrintedToFiles_AreNamedAfterTheChosenFile_WithTheirNumbers()
         {
-            // a grid of 25 regions and their total: two pages
+            // a grid of 40 regions and their total: two pages
             DataTable t = new DataTable("Sales");
             t.Columns.Add("Region", typeof(string));
             t.Columns.Add("Amount", typeof(double));
-            for (int i = 1; i <= 25; i++)
+            for (int i = 1; i <= 40; i++)
                 t.Rows.Add("Region " + i, 10.0 * i);
             cube = new TOLAPCube();
             cube.DataSource = t;

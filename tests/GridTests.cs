@@ -134,8 +134,9 @@ namespace Tests
                 string[] texts = painted.Select(x => x.Key).ToArray();
                 foreach (string s in new[] { "Region", "Category", "North", "South", "Grand Total", "Fruit", "Veg", "Amount", "15", "7", "3", "10", "22", "25" })
                     Assert.Contains(s, texts);
-                // Short texts in columns wide enough for them take one line.
-                Assert.All(painted, x => Assert.InRange(x.Value.Height, 1, 40));
+                // Short texts in columns wide enough for them take one line (the measure's captions
+                // span the row of the row captions too).
+                Assert.All(painted.Where(x => x.Key != "Amount"), x => Assert.InRange(x.Value.Height, 1, 40));
                 // The text of each data cell is drawn: dark pixels inside its rectangle.
                 foreach (var cell in painted.Where(x => x.Key == "15" || x.Key == "25"))
                 {

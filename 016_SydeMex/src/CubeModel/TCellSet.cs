@@ -167,6 +167,15 @@ namespace SydeMex.WinForms
             FRowSlots = MakeSlots(true);
             FColumnMembers = BuildAxis(FColumnSlots, false, FColumnLevels, out FFixedRows, out FColumnLeaves);
             FRowMembers = BuildAxis(FRowSlots, true, FRowLevels, out FFixedColumns, out FRowLeaves);
+            // The level captions of the rows have a row of their own under the column headers, which
+            // span down to it (the callers look for them there, e.g. 007 "Replacing cell content" at
+            // (0,1) with only the measures across); the column level captions keep the last fixed column.
+            if (FRowLevels.Count > 0 && FColumnLevels.Count > 0)
+            {
+                foreach (TCellsetMember n in AllNodes(FColumnMembers))
+                    if (n.FAxisLevel + n.FRowSpan == FFixedRows) n.FRowSpan++;
+                FFixedRows++;
+            }
             FColumnCount = FFixedColumns + FColumnLeaves;
             FRowCount = FFixedRows + FRowLeaves;
             // Positions: rows down the row axis, columns across the column axis.
