@@ -108,6 +108,19 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void ReplacingCellContent_SelectedFirst_ShowsTheQuarters_AndTheNextExampleStartsFromItsOwnLayout()
+        {
+            var shown = Demo.Run("DEMO.MSAS", "Replacing cell content", "Calculated hierarchy members");
+            var quarters = Sums("Time", 2, "Warehouse Sales");
+            foreach (string q in new[] { "Q1", "Q2", "Q3", "Q4" })
+            {
+                Assert.Equal(Math.Round(quarters["1997|" + q], 2), Demo.Number(Demo.Row(shown["Replacing cell content"], "1997", q, q + " Total")[3]), 2);
+                // the year the next example opens is not closed again by the drills of the one before
+                Assert.Contains(q, shown["Calculated hierarchy members"][1]);
+            }
+        }
+
         /// <summary>The number of points of a chart cell ("36:492" gives 36).</summary>
         static int Points(string cell)
         {

@@ -153,6 +153,8 @@ namespace SydeMex.WinForms
                     FFilteredHierarchies.Remove(hierarchy);
                 }
                 FLayout.CheckExpandedLevels();
+                // The drills of a hierarchy that left the rows and columns go with it, as in Pivoting.
+                FCellSet.OptimizeDrills();
                 // While an update bracket is open, the rebuild is skipped here.
                 if ((changed || hierarchy.Origin == THierarchyOrigin.hoNamedSet) && !IsUpdating)
                     FCellSet.Rebuild();
