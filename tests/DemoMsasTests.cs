@@ -121,6 +121,14 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void AnExampleShowsTheMemberTheExampleBeforeHid()
+        {
+            // "Time intelligence" hides the customer without a name; the next example has its row
+            var rows = Demo.Run("DEMO.MSAS", "Time intelligence", "Sales Count by cities")["Sales Count by cities"];
+            Assert.Contains(rows, r => r[0] == "");
+        }
+
         /// <summary>The number of points of a chart cell ("36:492" gives 36).</summary>
         static int Points(string cell)
         {
