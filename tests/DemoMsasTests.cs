@@ -73,7 +73,7 @@ namespace Tests
         public void ButtonsOrderIncomeBandsByAmountAndGroupPrimaryLevel()
         {
             var shown = Demo.Run("DEMO.MSAS", "Overriding the sorting order!", "Grouping of hierarchy members!");
-            var sorted = shown["Overriding the sorting order"].Skip(1).Where(r => r[0] != "Grand Total").ToList();
+            var sorted = shown["Overriding the sorting order"].Skip(2).Where(r => r[0] != "Grand Total").ToList();
             var bounds = sorted.Select(r => int.Parse(Regex.Match(r[0], @"\d+").Value)).ToList();
             Assert.Equal(bounds.OrderBy(b => b), bounds);
             var units = Sums("Yearly Income", 1, "Unit Sales");
@@ -106,6 +106,27 @@ namespace Tests
                 Assert.True(trend > 0);
                 Assert.All(rows.Skip(3), r => Assert.NotEqual("", r[trend]));
             }
+        }
+
+        [Fact]
+        public void ReplacingCellContent_SelectedFirst_ShowsTheQuarters_AndTheNextExampleStartsFromItsOwnLayout()
+        {
+            var shown = Demo.Run("DEMO.MSAS", "Replacing cell content", "Calculated hierarchy members");
+            var quarters = Sums("Time", 2, "Warehouse Sales");
+            foreach (string q in new[] { "Q1", "Q2", "Q3", "Q4" })
+            {
+                Assert.Equal(Math.Round(quarters["1997|" + q], 2), Demo.Number(Demo.Row(shown["Replacing cell content"], "1997", q, q + " Total")[3]), 2);
+                // the year the next example opens is not closed again by the drills of the one before
+                Assert.Contains(q, shown["Calculated hierarchy members"][1]);
+            }
+        }
+
+        [Fact]
+        public void AnExampleShowsTheMemberTheExampleBeforeHid()
+        {
+            // "Time intelligence" hides the customer without a name; the next example has its row
+            var rows = Demo.Run("DEMO.MSAS", "Time intelligence", "Sales Count by cities")["Sales Count by cities"];
+            Assert.Contains(rows, r => r[0] == "");
         }
 
         /// <summary>The number of points of a chart cell ("36:492" gives 36).</summary>
