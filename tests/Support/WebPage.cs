@@ -58,12 +58,15 @@ namespace Tests
             return this;
         }
 
-        /// <summary>Fires an ASP.NET AJAX timer until the page no longer shows the waiting text.</summary>
+        /// <summary>
+        /// Fires an ASP.NET AJAX timer until the page no longer shows the waiting text. The pages count
+        /// their ticks to give up, so the ticks slow down to the timers' own pace (5 s) as a browser's are.
+        /// </summary>
         public WebPage Tick(string timer, string waiting)
         {
             for (int i = 0; i < 60 && Text.Contains(waiting); i++)
             {
-                Thread.Sleep(500);
+                Thread.Sleep(Math.Min(500 << Math.Min(i, 4), 5000));
                 Post(timer, "");
             }
             return this;
