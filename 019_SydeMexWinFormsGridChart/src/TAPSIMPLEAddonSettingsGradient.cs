@@ -78,7 +78,7 @@ namespace SydeMex.WinForms.GridChart
 	        // and real range labels start at index 1, which is why the mouse code skips index 0.
 	        TChartsInternalGrid ILChart = AChart.ChartsInternalGrid;
 
-	        TGradientColor gg = ILChart.ColorsPool.GetGradientColor(AMeasure, ILChart.Appearance.Chart.PaletteKindGradient);
+	        TGradientColor gg = ILChart.VM_AxisLayout.SelectedBackColor.Model;
            TChartAxis axisd = null;
 	        // When the cell set has no colour axis descriptor, axisd stays null and the range
 	        // check below dereferences it.
@@ -148,7 +148,7 @@ namespace SydeMex.WinForms.GridChart
 			List<IDescriptionable> DescriptionCharts = GetDescriptionableList(GridChart, _Measure);
 
 			TChartsInternalGrid ILChart = GridChart.ChartsInternalGrid;
-			TGradientColor gg = ILChart.ColorsPool.GetGradientColor(_Measure, ILChart.Appearance.Chart.PaletteKindGradient);
+			TGradientColor gg = ILChart.VM_AxisLayout.SelectedBackColor.Model;
 
 			// A new stack is built on every call and its OnPaintFocused handler is attached to
 			// that new instance.
@@ -296,13 +296,12 @@ namespace SydeMex.WinForms.GridChart
 		{
 			base.OnMouseDown(e);
 
-			TColorsPool ILChartPool = GridChart.ChartsInternalGrid.ColorsPool;
 
 			int dataStart = (_DrawData.Rect.Right + _DrawData.Rect.Left)/2;
 			bool vall = TCommon.InLine(e.X, dataStart - _DrawData.Rect.Width/3, dataStart + _DrawData.Rect.Width/3) ;
 
 			TDrawDataAdvanced current = GridChart.ChartsInternalGrid.Manager.FocusedContainer as TDrawDataAdvanced;
-			TGradientColor gg = ILChartPool.GetGradientColor(_Measure, GridChart.OLAPChartSettings.Chart.PaletteKindGradient);
+			TGradientColor gg = GridChart.ChartsInternalGrid.VM_AxisLayout.SelectedBackColor.Model;
 
 			TChartAxis axisd = null;
 			if (OLAPToVM_AxisConverter.GetChartCellSet(GridChart).ColorAxisDescriptor != null)
@@ -345,7 +344,7 @@ namespace SydeMex.WinForms.GridChart
 
 								if (gg.Colors[index] != tmp)
 								{
-									// The pooled gradient is changed in place before being written
+									// The colour axis's gradient is changed in place before being written
 									// back.
 									gg.Colors[index] = tmp;
 									UpDate(gg);
@@ -359,8 +358,7 @@ namespace SydeMex.WinForms.GridChart
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void UpDate(TGradientColor GradientColor)
 		{
-			TColorsPool pool = GridChart.ChartsInternalGrid.ColorsPool;
-			pool.SetGradientColor(_Measure, GradientColor);			
+			GridChart.ChartsInternalGrid.VM_AxisLayout.SelectedBackColor = new VM_ColorGradient(GradientColor);
 
 			GridChart.ChartsInternalGrid.RefreshAllCharts(true);
 
