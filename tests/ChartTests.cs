@@ -242,7 +242,12 @@ namespace Tests
             using (Bitmap b = Plot())
                 Assert.Equal(0, Count(b, Color.Magenta));
 
-            // the colour scale's gradient edited to magenta alone, as the legend's edit button opens it
+            // the colour scale's gradient edited to magenta alone, in the editor a double-click on
+            // the colour legend (the modifiers' colour settings) opens
+            chart.ShowModificatorsSettings = true;
+            Application.DoEvents();
+            TAddonPanelChangerSettings legend = All(chart).OfType<TAddonPanelChangerSettings>().Single(c => c.Visible);
+            IAPContainer strip = legend.APControls.OfType<TAPSIMPLEAddonSettingsGradient>().Single();
             using (Dialogs dialogs = new Dialogs(f =>
             {
                 Dialogs.All(f).OfType<TGradientEditor>().Single().Gradient = new TGradientColor(Color.Magenta, Color.Magenta);
@@ -250,7 +255,7 @@ namespace Tests
                 return true;
             }))
             {
-                chart.EditGradientCommandExecuted(chart, new ExecutedRoutedEventArgs(null, chart.VM_AxisLayout.SelectedBackColor));
+                GridTests.Raise(legend, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 2, strip.Left + strip.Width / 2, strip.Top + strip.Height / 2, 0));
                 Assert.Empty(dialogs.Messages);
             }
             Application.DoEvents();

@@ -114,7 +114,7 @@ namespace Tests
             }
         }
 
-        static void Raise(Control c, string method, EventArgs e)
+        internal static void Raise(Control c, string method, EventArgs e)
         {
             typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { e });
         }
