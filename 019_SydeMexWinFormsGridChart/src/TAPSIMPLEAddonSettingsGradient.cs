@@ -80,9 +80,9 @@ namespace SydeMex.WinForms.GridChart
 
 	        TGradientColor gg = ILChart.VM_AxisLayout.SelectedBackColor.Model;
            TChartAxis axisd = null;
-	        // When the cell set has no colour axis descriptor, axisd stays null and the range
-	        // check below dereferences it.
-	        if (OLAPToVM_AxisConverter.GetChartCellSet(AChart).ColorAxisDescriptor != null)
+	        // With no chart cell set (grid mode) or no colour axis descriptor, axisd stays null and
+	        // only the blank entry is returned.
+	        if (OLAPToVM_AxisConverter.GetChartCellSet(AChart)?.ColorAxisDescriptor != null)
 		        axisd = OLAPToVM_AxisConverter.GetChartCellSet(AChart).ColorAxisDescriptor.AxisData;
 
 	        List<IDescriptionable> ListDescriptions = new List<IDescriptionable>();
@@ -100,7 +100,7 @@ namespace SydeMex.WinForms.GridChart
 
 	        // double.MinValue and double.MaxValue in either bound mean the axis has no data range
 	        // yet. In that case only the blank entry is returned.
-	        if ((axisd.Min != double.MinValue) &&(axisd.Max != double.MinValue)
+	        if (axisd != null && (axisd.Min != double.MinValue) &&(axisd.Max != double.MinValue)
 		        && (axisd.Min != double.MaxValue) && (axisd.Max != double.MaxValue))
 
 		        switch (gg.GradientType)
