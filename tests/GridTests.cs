@@ -125,6 +125,18 @@ namespace Tests
         }
 
         [Fact]
+        public void AMeasureGoesOnTheColourArea()
+        {
+            Layout();
+            TMeasure amount = grid.Measures.FindByDisplayName("Amount");
+            grid.BeginUpdate();
+            grid.Pivoting(amount, TLayoutArea.laColor);
+            grid.EndUpdate();
+            Application.DoEvents();
+            Assert.Same(amount, grid.FLayout.ColorBackAxisItem);
+        }
+
+        [Fact]
         public void PaintsMemberAndDataCellsIntoABitmap()
         {
             Layout();
