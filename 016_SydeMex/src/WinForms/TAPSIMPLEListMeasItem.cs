@@ -286,6 +286,7 @@ namespace SydeMex.WinForms
 			}
 
 			container.DesiredSize = new Size(width, height);
+			RefreshLayoutForLegendsElements();
 		}
 
 		/// <summary>
