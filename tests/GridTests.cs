@@ -114,7 +114,7 @@ namespace Tests
             }
         }
 
-        static void Raise(Control c, string method, EventArgs e)
+        internal static void Raise(Control c, string method, EventArgs e)
         {
             typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { e });
         }
@@ -122,6 +122,18 @@ namespace Tests
         static MouseEventArgs Mouse(MouseButtons b, int clicks, Point p)
         {
             return new MouseEventArgs(b, clicks, p.X, p.Y, 0);
+        }
+
+        [Fact]
+        public void AMeasureGoesOnTheColourArea()
+        {
+            Layout();
+            TMeasure amount = grid.Measures.FindByDisplayName("Amount");
+            grid.BeginUpdate();
+            grid.Pivoting(amount, TLayoutArea.laColor);
+            grid.EndUpdate();
+            Application.DoEvents();
+            Assert.Same(amount, grid.FLayout.ColorBackAxisItem);
         }
 
         [Fact]
