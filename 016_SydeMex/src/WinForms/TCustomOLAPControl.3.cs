@@ -303,7 +303,11 @@ namespace SydeMex.WinForms
                 History.Updater.BeginUpdate();
                 if (FCellSet != null)
                 {
+                    // The rebuild still counts as part of the update: the control is told once,
+                    // below, not by the rebuild itself as well.
+                    FUpdateCounter++;
                     FCellSet.Rebuild();
+                    FUpdateCounter--;
                     FCellSet.RebuildCellsetTable(fSavedCellsetRect);
                     fCellSetTable.EndInit();
                 }
