@@ -151,7 +151,7 @@ namespace Tests
         [Fact]
         public void SampleGridShowsTheCubesTotalsAndADrillCallbackReturnsTheChildren()
         {
-            using (WebSite site = new WebSite("CyriTiaSample", Path.Combine(Repo.Root, "samples", "CyriTiaSample")))
+            using (WebSite site = new WebSite("CyriTiaSample", Sample))
             {
                 CookieContainer session = new CookieContainer();
                 string page = site.Request("CyriTiaSample/OLAPGrid.aspx", null, null, session);
@@ -171,7 +171,7 @@ namespace Tests
         [Fact]
         public void HierarchyEditorHidesAMemberAndTheTotalLeavesItOut()
         {
-            using (WebSite site = new WebSite("CyriTiaSample", Path.Combine(Repo.Root, "samples", "CyriTiaSample")))
+            using (WebSite site = new WebSite("CyriTiaSample", Sample))
             {
                 CookieContainer session = new CookieContainer();
                 string page = site.Request("CyriTiaSample/OLAPGrid.aspx", null, null, session);
@@ -223,7 +223,7 @@ function text(i) { return require('fs').readFileSync(__dirname + '/text' + i, 'u
         [Fact]
         public void AmountSortFlipsOnEachClickAndALaterDrillKeepsIt()
         {
-            using (WebSite site = new WebSite("CyriTiaSample", Path.Combine(Repo.Root, "samples", "CyriTiaSample")))
+            using (WebSite site = new WebSite("CyriTiaSample", Sample))
             {
                 CookieContainer session = new CookieContainer();
                 string page = site.Request("CyriTiaSample/OLAPGrid.aspx", null, null, session);
@@ -240,7 +240,7 @@ function text(i) { return require('fs').readFileSync(__dirname + '/text' + i, 'u
         [Fact]
         public void HierarchyEditorKeepsItsOkButtonWhenABoxIsTicked()
         {
-            using (WebSite site = new WebSite("CyriTiaSample", Path.Combine(Repo.Root, "samples", "CyriTiaSample")))
+            using (WebSite site = new WebSite("CyriTiaSample", Sample))
             {
                 CookieContainer session = new CookieContainer();
                 string page = site.Request("CyriTiaSample/OLAPGrid.aspx", null, null, session);
@@ -262,7 +262,7 @@ console.log(layer.innerHTML);", Answer(editor), Answer(tree));
         [Fact]
         public void MeasureFilterDialogsOkLeavesTheCellsAboveTheValue()
         {
-            using (WebSite site = new WebSite("CyriTiaSample", Path.Combine(Repo.Root, "samples", "CyriTiaSample")))
+            using (WebSite site = new WebSite("CyriTiaSample", Sample))
             {
                 CookieContainer session = new CookieContainer();
                 string page = site.Request("CyriTiaSample/OLAPGrid.aspx", null, null, session);
@@ -284,7 +284,7 @@ elements._OperationsCombo = { value: 'fcGreater' }; elements._ed1 = { value: '50
         [Fact]
         public void MeasuresLayoutRadioPutsTheMeasuresOnTheRows()
         {
-            using (WebSite site = new WebSite("CyriTiaSample", Path.Combine(Repo.Root, "samples", "CyriTiaSample")))
+            using (WebSite site = new WebSite("CyriTiaSample", Sample))
             {
                 CookieContainer session = new CookieContainer();
                 string page = site.Request("CyriTiaSample/OLAPGrid.aspx", null, null, session);
@@ -302,7 +302,7 @@ elements._OperationsCombo = { value: 'fcGreater' }; elements._ed1 = { value: '50
         [Fact]
         public void RightClickOnAMemberOpensTheGridsMenuWhoseDrillActs()
         {
-            using (WebSite site = new WebSite("CyriTiaSample", Path.Combine(Repo.Root, "samples", "CyriTiaSample")))
+            using (WebSite site = new WebSite("CyriTiaSample", Sample))
             {
                 CookieContainer session = new CookieContainer();
                 string page = site.Request("CyriTiaSample/OLAPGrid.aspx", null, null, session);
@@ -325,7 +325,7 @@ elements._OperationsCombo = { value: 'fcGreater' }; elements._ed1 = { value: '50
         [Fact]
         public void DroppingTheRowsHierarchyOnTheColumnsPivotsIt()
         {
-            using (WebSite site = new WebSite("CyriTiaSample", Path.Combine(Repo.Root, "samples", "CyriTiaSample")))
+            using (WebSite site = new WebSite("CyriTiaSample", Sample))
             {
                 CookieContainer session = new CookieContainer();
                 string page = site.Request("CyriTiaSample/OLAPGrid.aspx", null, null, session);
@@ -344,7 +344,7 @@ elements._OperationsCombo = { value: 'fcGreater' }; elements._ed1 = { value: '50
         [Fact]
         public void TickingAHierarchyInTheCubeStructureTreePutsItOnTheGrid()
         {
-            using (WebSite site = new WebSite("CyriTiaSample", Path.Combine(Repo.Root, "samples", "CyriTiaSample")))
+            using (WebSite site = new WebSite("CyriTiaSample", Sample))
             {
                 CookieContainer session = new CookieContainer();
                 string page = site.Request(PivotPage, null, null, session);
@@ -360,7 +360,7 @@ elements._OperationsCombo = { value: 'fcGreater' }; elements._ed1 = { value: '50
         [Fact]
         public void DraggingAHierarchyBetweenThePivotControlsPivotsTheGrid()
         {
-            using (WebSite site = new WebSite("CyriTiaSample", Path.Combine(Repo.Root, "samples", "CyriTiaSample")))
+            using (WebSite site = new WebSite("CyriTiaSample", Sample))
             {
                 CookieContainer session = new CookieContainer();
                 string page = site.Request(PivotPage, null, null, session);
@@ -378,7 +378,7 @@ elements._OperationsCombo = { value: 'fcGreater' }; elements._ed1 = { value: '50
         [Fact]
         public void ToolboxPdfButtonExportsTheGridsCells()
         {
-            using (WebSite site = new WebSite("CyriTiaSample", Path.Combine(Repo.Root, "samples", "CyriTiaSample")))
+            using (WebSite site = new WebSite("CyriTiaSample", Sample))
             {
                 CookieContainer session = new CookieContainer();
                 string page = site.Request("CyriTiaSample/OLAPGrid.aspx", null, null, session);
