@@ -338,6 +338,44 @@ elements._OperationsCombo = { value: 'fcGreater' }; elements._ed1 = { value: '50
             }
         }
 
+        [Fact]
+        public void AToolboxDownloadLeavesTheGridsNextCallbackToTheGrid()
+        {
+            using (WebSite site = new WebSite("CyriTiaSample", Sample))
+            {
+                // Save layout, then Region dropped on the columns; the CSV export, then North's drill
+                foreach (string button in new[] { "Save the grid layout", "Export OLAP slice to CSV format" })
+                {
+                    CookieContainer session = new CookieContainer();
+                    string page = site.Request("CyriTiaSample/OLAPGrid.aspx", null, null, session);
+                    bool save = button.StartsWith("Save");
+                    string command = save ? "PIVOT<!$%>[Region]<!$%>COLUMNS" : "drill<!$%>h<!$%>" + DrillButton(page, "North");
+                    Match press = Regex.Match(page, "onclick=\"(__doPostBack\\(&#39;(\\w+)&#39;,&#39;([^&]+)&#39;\\))\" alt=\"" + button + "\"");
+                    string file = site.Request("CyriTiaSample/OLAPGrid.aspx", "POST", Fields(page) + "__EVENTTARGET=" + press.Groups[2].Value + "&__EVENTARGUMENT=" + press.Groups[3].Value, session);
+                    Assert.Contains(save ? "<RowAxis>" : ";Measures;Amount", file);
+
+                    // the page stays: its scripts up to the callback fix run, the button's __doPostBack
+                    // (the download above) sets the form's fields, then the grid's callback is sent
+                    List<string> scripts = new List<string> { page };
+                    foreach (Match s in Regex.Matches(page, "<script[^>]*?(?: src=\"/([^\"]*)\"[^>]*)?>(.*?)</script>", RegexOptions.Singleline))
+                        if (!scripts[scripts.Count - 1].Contains("doCallback = WebForm_DoCallback"))
+                            scripts.Add(s.Groups[1].Success ? site.Request(WebUtility.HtmlDecode(s.Groups[1].Value), null, null, session) : s.Groups[2].Value);
+                    string sent = RunGridScript(site, session, page, @"
+var form = elements.form1 = { elements: [], action: 'OLAPGrid.aspx', submit: function () { } };
+text(0).replace(/<input type=""hidden"" name=""([^""]+)"" id=""[^""]*"" value=""([^""]*)""/g, function (m, name, value) {
+    form.elements.push(form[name] = { tagName: 'INPUT', type: 'hidden', name: name, value: value }); });
+window = global.window = global; global.document = document;
+XMLHttpRequest = function () { this.open = this.setRequestHeader = function () { }; this.send = function (qs) { console.log(qs); }; };
+for (var i = 1; i < " + scripts.Count + @"; i++) (0, eval)(text(i));
+WebForm_InitCallback();
+" + WebUtility.HtmlDecode(press.Groups[1].Value) + @";
+WebForm_DoCallback('OLAPGrid1', '" + command + "', null, null, null, false);", scripts.ToArray());
+                    AssertInOrder(Cells(site.Request("CyriTiaSample/OLAPGrid.aspx", "POST", sent, session)),
+                        save ? new[] { "Apples", "10", "35", "45", "Pears", "20", "20", "Plums", "40", "40" } : new[] { "North", "Apples", "10", "Pears", "20", "North Total", "30" });
+                }
+            }
+        }
+
         // The second sample page: the cube structure tree and the pivot controls beside the grid.
         const string PivotPage = "CyriTiaSample/OLAPPivot.aspx";
 
