@@ -30,11 +30,12 @@ namespace SydeMex.WinForms {
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected override void Grid_OnGridEvent(object Sender, TGridEventArgs e) {
-      // Pivot actions and active-state changes always refill the list; node rebuilds refill it
-      // only while the grid is active and not in an update.
+      // Pivot actions and active-state changes always refill the list; node rebuilds, and the end
+      // of an update (whose rebuild tells the control by geEndUpdate alone), refill it only while
+      // the grid is active and not in an update.
       if ((e.EventType == TGridEventType.gePivotAction) ||
             (e.EventType == TGridEventType.geActiveChanged) ||
-            ((e.EventType == TGridEventType.geRebuildNodes) &&
+            ((e.EventType == TGridEventType.geRebuildNodes || e.EventType == TGridEventType.geEndUpdate) &&
             (Grid.Active) && (!Grid.IsUpdating))) {
 
         // Clearing first keeps a refill from duplicating existing items.
