@@ -619,6 +619,12 @@ namespace SydeMex.WinForms
         internal void DoDrillAction(TCellsetMember n, TPossibleDrillActions action)
         {
             if (n == null || n.FMember == null) return;
+            // Several actions together (the grid's double-click gives all the possible ones) do what
+            // the member's first drill button does: close it, else open the next hierarchy, the
+            // children or the next level.
+            foreach (TPossibleDrillActions a in new[] { TPossibleDrillActions.esCollapsed, TPossibleDrillActions.esNextHierarchy,
+                TPossibleDrillActions.esParentChild, TPossibleDrillActions.esNextLevel })
+                if ((action & a) != 0) { action = a; break; }
             if (action == TPossibleDrillActions.esCollapsed || (n.FOpened & action) != 0)
             {
                 // Closing: the member's own drills go, and drills of whole hierarchies skip it.
