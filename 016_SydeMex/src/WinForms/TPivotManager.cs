@@ -114,13 +114,15 @@ namespace SydeMex.WinForms
         }
 
         /// <summary>
-        /// The commands that move a hierarchy between the axes or take it off the layout.
+        /// The commands that move a hierarchy between the axes or take it off the layout; for a
+        /// measure (the cube tree's menu comes here for every node), the measure's commands.
         /// </summary>
         internal virtual void FillContextMenuForHierarchy(ContextMenuStrip AMenu, IAPDragItem AItem)
         {
             if (AItem == null) return;
             THierarchy h = AItem.Data as THierarchy;
             TDragDroper.GetFromData(AItem.Data, ref h);
+            if (h == null && TDragDroper.ItsMeasure(AItem.Data)) FillContextMenuForMeasure(AMenu, AItem);
             if (h == null) return;
             TLayoutArea from = TDragDroper.GerAreaItem(AItem);
             AddSeparator(AMenu);

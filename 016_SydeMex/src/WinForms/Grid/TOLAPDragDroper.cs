@@ -142,7 +142,8 @@ namespace SydeMex.WinForms.Grid
                 {          
                     Grid.BeginUpdate();
                     PivotMarked();
-                    mem.Visible = true;
+                    // The measure is shown (which shows its member too); the member alone is not.
+                    Grid.Measures.Find(mem.UniqueName).Visible = true;
                     // The member moves to index Count - 1, the end of the list. For example, with
                     // 4 members it goes to index 3.
                     Grid.Measures.Level.Members.MoveMember(mem, Grid.Measures.Level.Members.Count - 1);                    
