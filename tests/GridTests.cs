@@ -15,7 +15,8 @@ namespace Tests
 {
     /// <summary>
     /// The WinForms grid (TOLAPGrid) over a small desktop cube, shown on a form under Xvfb: its
-    /// painting, pivoting by drag and drop, drilling, column resizing, skins and cell menus.
+    /// painting, pivoting by drag and drop, drilling, column resizing, skins, cell menus, its Values
+    /// panel and its cube tree's menu.
     /// </summary>
     public class GridTests : IDisposable
     {
@@ -30,12 +31,14 @@ namespace Tests
             t.Columns.Add("Category", typeof(string));
             t.Columns.Add("Product", typeof(string));
             t.Columns.Add("Amount", typeof(double));
-            t.Rows.Add("North", "Fruit", "Apple", 10.0);
-            t.Rows.Add("North", "Fruit", "Pear", 5.0);
-            t.Rows.Add("South", "Fruit", "Apple", 7.0);
-            t.Rows.Add("South", "Veg", "Leek", 3.0);
+            t.Columns.Add("Units", typeof(double));
+            t.Rows.Add("North", "Fruit", "Apple", 10.0, 100.0);
+            t.Rows.Add("North", "Fruit", "Pear", 5.0, 200.0);
+            t.Rows.Add("South", "Fruit", "Apple", 7.0, 400.0);
+            t.Rows.Add("South", "Veg", "Leek", 3.0, 800.0);
             cube.DataSource = t;
             cube.AddMeasure(t, "Amount", "Amount").AggregateFunction = TFunction.stSum;
+            cube.AddMeasure(t, "Units", "Units").AggregateFunction = TFunction.stSum;
             cube.AddHierarchy("Region", t, "Region", "", "Region");
             var p = cube.AddHierarchy("Goods", t, "Product", "", "Product");
             var c = cube.AddHierarchy("Goods", t, "Category", "", "Category");
@@ -243,6 +246,72 @@ namespace Tests
             // The same button closes the member again.
             ClickDrillButton("Fruit", TPossibleDrillActions.esNextLevel);
             Assert.DoesNotContain("Apple", Texts());
+        }
+
+        [Fact]
+        public void DoubleClickingAMemberClosesItAndOpensItAgain()
+        {
+            grid.BeginUpdate();
+            grid.Pivoting(H("Goods"), TLayoutArea.laRow, 0);
+            grid.Pivoting(H("Region"), TLayoutArea.laRow, 1);
+            grid.Measures.FindByDisplayName("Amount").Visible = true;
+            grid.EndUpdate();
+            Application.DoEvents();
+            Assert.Contains("North", Texts());
+
+            // Fruit, open on its regions (it could also open its products), closes to its total
+            // and opens on its regions again; the first row of Fruit follows.
+            foreach (string first in new[] { "22", "15" })
+            {
+                Rectangle r = MemberSpan("Fruit").Rect;
+                Point p = new Point(r.Left + r.Width / 2, r.Top + r.Height / 2);
+                Raise(Inner, "OnMouseMove", Mouse(MouseButtons.None, 0, p));
+                foreach (int clicks in new[] { 1, 2 })
+                {
+                    Raise(Inner, "OnMouseDown", Mouse(MouseButtons.Left, clicks, p));
+                    Raise(Inner, "OnMouseUp", Mouse(MouseButtons.Left, clicks, p));
+                }
+                Application.DoEvents();
+                Assert.Equal(first == "15", Texts().Contains("North"));
+                Assert.Equal(first, grid.CellSet[grid.CellSet.ColumnCount - 1, Cell("Fruit").StartRow].Value);
+            }
+        }
+
+        /// <summary>The measures the grid's Values panel lists.</summary>
+        string[] ValuesPanel()
+        {
+            return All<TAPSIMPLEListMeasure>(grid).Single().Items.OfType<IAPDragItem>().Select(i => ((TMember)i.Data).DisplayName).ToArray();
+        }
+
+        [Fact]
+        public void TheValuesPanelListsTheShownMeasure()
+        {
+            Layout();
+            Assert.Equal(new[] { "Amount" }, ValuesPanel());
+        }
+
+        [Fact]
+        public void TheCubeTreesMenuShowsAnotherMeasureBesideTheFirst()
+        {
+            Layout();
+            TTreeCubeView tree = All<TTreeCubeView>(grid).Single();
+            TreeNode units = tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).Single(n => n.Text == "Units");
+            units.EnsureVisible();
+            ContextMenuStrip menu = null;
+            grid.OnGetPopupMenu += (s, e) => menu = e.Popup;
+            Point p = new Point(units.Bounds.Left + 5, units.Bounds.Top + units.Bounds.Height / 2);
+            Raise(tree, "OnMouseMove", Mouse(MouseButtons.None, 0, p));
+            Raise(tree, "OnMouseDown", Mouse(MouseButtons.Right, 1, p));
+            Assert.True(menu != null, "no menu on Units");
+            menu.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "Move measure to values").PerformClick();
+            menu.Close();
+            Application.DoEvents();
+
+            Assert.Equal(new[] { "Amount", "Units" }, ValuesPanel());
+            // Amount and Units of Fruit, of Veg and in total, by region
+            List<string> texts = Texts();
+            Assert.Equal(new[] { "North", "15", "300", "", "", "15", "300" }, texts.Skip(texts.IndexOf("North")).Take(7));
+            Assert.Equal(new[] { "South", "7", "400", "3", "800", "10", "1,200" }, texts.Skip(texts.IndexOf("South")).Take(7));
         }
 
         [Fact]
