@@ -199,6 +199,7 @@ namespace SydeMex.WinForms
 
     void FTree_MouseDown(object sender, MouseEventArgs e)
     {
+      FDragedTreeCubeViewNode = FTree.CurrentNode as TTreeCubeViewNode;
       if (e.Button == System.Windows.Forms.MouseButtons.Left)
       {
         FStartDragnDrop = e.Location;
@@ -298,7 +299,7 @@ namespace SydeMex.WinForms
     object IAPDragItem.Data 
     {
       get {
-        return FTree.CurrentNode == null ? null : FTree.CurrentNode.Tag;
+        return FDragedTreeCubeViewNode == null ? null : FDragedTreeCubeViewNode.Tag;
       }
     }
     #endregion IDragAvaliable Members
@@ -335,15 +336,16 @@ namespace SydeMex.WinForms
       FTree.DoDragDrop(drgevent);
     }
 
+    /// <summary>
+    /// The node the mouse last went down on: the one a drag from the tree carries and the context
+    /// menu is for (under Mono the tree sees a mouse move at the drop point before the drop).
+    /// </summary>
     TTreeCubeViewNode FDragedTreeCubeViewNode = null;
     /// <summary>
-    /// The location arrives in screen coordinates and is converted to client coordinates before the
-    /// hit test. The container itself is returned as the drag item.
+    /// The container itself is returned as the drag item.
     /// </summary>
     IAPDragItem IAPDragContainer.GetData(Point ALocation)
     {
-      Point LLocation = PointToClient(ALocation);
-      FDragedTreeCubeViewNode = FTree.GetNodeAt(LLocation) as TTreeCubeViewNode;
       return this;
     }
 
