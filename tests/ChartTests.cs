@@ -232,7 +232,7 @@ namespace Tests
         }
 
         [Fact]
-        public void AMeasureOnTheColourAxis_ColoursTheBarsByTheGradientAsEdited()
+        public void AMeasureOnTheColourAxis_ColoursTheBarsByEachGradientAsEdited_TheLegendKeepingItsSize()
         {
             AmountByRegion();
             chart.BeginUpdate();
@@ -242,25 +242,31 @@ namespace Tests
             using (Bitmap b = Plot())
                 Assert.Equal(0, Count(b, Color.Magenta));
 
-            // the colour scale's gradient edited to magenta alone, in the editor a double-click on
-            // the colour legend (the modifiers' colour settings) opens
+            // the colour scale's gradient edited to one colour, three times, in the editor a
+            // double-click on the colour legend (the modifiers' colour settings) opens
             chart.ShowModificatorsSettings = true;
             Application.DoEvents();
             TAddonPanelChangerSettings legend = All(chart).OfType<TAddonPanelChangerSettings>().Single(c => c.Visible);
             IAPContainer strip = legend.APControls.OfType<TAPSIMPLEAddonSettingsGradient>().Single();
-            using (Dialogs dialogs = new Dialogs(f =>
+            int height = strip.Height;
+            foreach (Color colour in new[] { Color.Magenta, Color.Lime, Color.Blue })
             {
-                Dialogs.All(f).OfType<TGradientEditor>().Single().Gradient = new TGradientColor(Color.Magenta, Color.Magenta);
-                Dialogs.Click(f, "OK");
-                return true;
-            }))
-            {
-                GridTests.Raise(legend, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 2, strip.Left + strip.Width / 2, strip.Top + strip.Height / 2, 0));
-                Assert.Empty(dialogs.Messages);
+                using (Dialogs dialogs = new Dialogs(f =>
+                {
+                    Dialogs.All(f).OfType<TGradientEditor>().Single().Gradient = new TGradientColor(colour, colour, colour);
+                    Dialogs.Click(f, "OK");
+                    return true;
+                }))
+                {
+                    GridTests.Raise(legend, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 2, strip.Left + strip.Width / 2, strip.Top + strip.Height / 2, 0));
+                    Assert.Empty(dialogs.Messages);
+                }
+                Application.DoEvents();
+                using (Bitmap b = Plot())
+                    Assert.Equal(3, Runs(b, colour).Count);
+                // the legend's caption and range labels keep their text size
+                Assert.Equal(height, strip.Height);
             }
-            Application.DoEvents();
-            using (Bitmap b = Plot())
-                Assert.Equal(3, Runs(b, Color.Magenta).Count);
         }
 
         [Fact]

@@ -88,12 +88,9 @@ namespace SydeMex.WinForms.GridChart
 	        List<IDescriptionable> ListDescriptions = new List<IDescriptionable>();
 	        TDescription newA = null;
 
-	        // A font two thirds of the default size is used for the band labels, so 12pt becomes
-	        // 8pt.
 	        TDrawDataAdvanced g = new TDrawDataAdvanced(AChart.OLAPPivotAppearance.ModificatorCustomGradient);
 	        g.FillType = TFillType.gtToRight;
 	        g.Gradient = gg;
-	        g.Font = new Font(g.Font.FontFamily, 2 * g.Font.Size / 3);
 
 	        newA = new TDescription(@" ");
 	        ListDescriptions.Add(newA);

@@ -21,7 +21,11 @@ namespace SydeMex.WinForms.GridChart
 		}
 		protected override TDrawDataAdvanced GetDrawDataAdvanced(ISettings ASettings)
 		{
-			TDrawDataAdvanced dd = base.GetDrawDataAdvanced(ASettings);
+			// Each band label has its own copy of the settings, with a font two thirds of theirs
+			// (12pt becomes 8pt): the shared modificator settings keep their font however often
+			// the legend is rebuilt.
+			TDrawDataAdvanced dd = new TDrawDataAdvanced(ASettings, true);
+			dd.Font = new Font(dd.Font.FontFamily, 2 * dd.Font.Size / 3);
 			dd.AlignLine = StringAlignment.Center;
 			dd.AlignText = StringAlignment.Near;
 			dd.ImagePosition = TImagePosition.ipLeftOnText;
