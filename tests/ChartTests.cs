@@ -232,7 +232,7 @@ namespace Tests
         }
 
         [Fact]
-        public void AMeasureOnTheColourAxis_ColoursTheBarsByTheGradientAsEdited()
+        public void AMeasureOnTheColourAxis_ColoursTheBarsByEachGradientAsEdited_TheLegendKeepingItsSize()
         {
             AmountByRegion();
             chart.BeginUpdate();
@@ -242,25 +242,67 @@ namespace Tests
             using (Bitmap b = Plot())
                 Assert.Equal(0, Count(b, Color.Magenta));
 
-            // the colour scale's gradient edited to magenta alone, in the editor a double-click on
-            // the colour legend (the modifiers' colour settings) opens
+            // the colour scale's gradient edited to one colour, three times, in the editor a
+            // double-click on the colour legend (the modifiers' colour settings) opens
             chart.ShowModificatorsSettings = true;
             Application.DoEvents();
             TAddonPanelChangerSettings legend = All(chart).OfType<TAddonPanelChangerSettings>().Single(c => c.Visible);
             IAPContainer strip = legend.APControls.OfType<TAPSIMPLEAddonSettingsGradient>().Single();
-            using (Dialogs dialogs = new Dialogs(f =>
+            int height = strip.Height;
+            foreach (Color colour in new[] { Color.Magenta, Color.Lime, Color.Blue })
             {
-                Dialogs.All(f).OfType<TGradientEditor>().Single().Gradient = new TGradientColor(Color.Magenta, Color.Magenta);
-                Dialogs.Click(f, "OK");
-                return true;
-            }))
-            {
-                GridTests.Raise(legend, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 2, strip.Left + strip.Width / 2, strip.Top + strip.Height / 2, 0));
-                Assert.Empty(dialogs.Messages);
+                using (Dialogs dialogs = new Dialogs(f =>
+                {
+                    Dialogs.All(f).OfType<TGradientEditor>().Single().Gradient = new TGradientColor(colour, colour, colour);
+                    Dialogs.Click(f, "OK");
+                    return true;
+                }))
+                {
+                    GridTests.Raise(legend, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 2, strip.Left + strip.Width / 2, strip.Top + strip.Height / 2, 0));
+                    Assert.Empty(dialogs.Messages);
+                }
+                Application.DoEvents();
+                using (Bitmap b = Plot())
+                    Assert.Equal(3, Runs(b, colour).Count);
+                // the legend's caption and range labels keep their text size
+                Assert.Equal(height, strip.Height);
             }
+        }
+
+        [Fact]
+        public void AHierarchyOrMeasureDraggedFromTheCubeTree_Lands()
+        {
+            chart.BeginUpdate();
+            chart.Pivoting(Amount, TLayoutArea.laRow);
+            chart.EndUpdate();
             Application.DoEvents();
-            using (Bitmap b = Plot())
-                Assert.Equal(3, Runs(b, Color.Magenta).Count);
+            TAPTree cubeTree = All(chart).OfType<TAPTree>().Single();
+            TreeView tree = cubeTree.Tree;
+            Func<TreeNodeCollection, IEnumerable<TreeNode>> nodes = null;
+            nodes = c => c.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(nodes(n.Nodes)));
+            Action<object, Control> drag = (item, target) =>
+            {
+                // The mouse goes down on the item's node; the drag carries what TPivotManager.DoDrag
+                // gives it; Mono shows the tree a mouse move at the release point before the drop.
+                TreeNode node = nodes(tree.Nodes).First(n => n.Tag == item);
+                node.EnsureVisible();
+                GridTests.Raise(tree, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, node.Bounds.X + 2, node.Bounds.Y + 2, 0));
+                DataObject data = new DataObject();
+                data.SetData(TPivotManager.DragItemFormat, cubeTree);
+                data.SetData(item.GetType(), item);
+                Point at = target.PointToScreen(new Point(target.Width / 2, target.Height - 2));
+                GridTests.Raise(target, "OnDragEnter", new DragEventArgs(data, 1, at.X, at.Y, DragDropEffects.Move | DragDropEffects.Copy, DragDropEffects.None));
+                Point release = tree.PointToClient(at);
+                GridTests.Raise(tree, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, release.X, release.Y, 0));
+                GridTests.Raise(target, "OnDragDrop", new DragEventArgs(data, 1, at.X, at.Y, DragDropEffects.Move | DragDropEffects.Copy, DragDropEffects.None));
+                Application.DoEvents();
+            };
+
+            drag(H("Shipper"), All(chart).OfType<TAPSIMPLEList>().Single(l => l.ListType == TPivotPanelType.pptCol && l.Visible));
+            Assert.Equal(new Dictionary<string, double> { { "Air", 17.0 }, { "Sea", 5.0 } }, Points(Assert.Single(Series)));
+
+            drag(Amount, All(chart).OfType<TAddonPlaceBoxChanger>().Single(b => b.AddonType == TAddonType.Color));
+            Assert.Same(Amount, chart.AxesLayout.ColorAxis);
         }
 
         [Fact]
