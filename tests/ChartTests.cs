@@ -297,6 +297,27 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void TheChartAreasMenu_SwitchesItsMeasureFromBarsToLines()
+        {
+            AmountByRegion();
+            SliceChart plot = All(chart).OfType<SliceChart>().Single();
+            // the pointer onto the chart area, then onto the icon at its top left corner
+            Rectangle area = plot.GetAdaptors(null).First().Bounds;
+            foreach (Point p in new[] { new Point(area.Left + 40, area.Top + 40), new Point(area.Left + 8, area.Top + 8) })
+            {
+                Cursor.Position = plot.PointToScreen(p);
+                GridTests.Raise(plot, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, p.X, p.Y, 0));
+            }
+            // its Lines button, the plain line
+            ToolStripMenuItem lines = (ToolStripMenuItem)plot.Controls.OfType<TAdaptiveMenu>().Single().ddToolStrip.Items[1];
+            Assert.Equal("Lines", lines.ToolTipText);
+            lines.DropDownItems[0].PerformClick();
+            Application.DoEvents();
+            using (Bitmap b = Plot())
+                Assert.Single(Runs(b, SeriesColour));
+        }
+
         static ToolStripItem Item(ToolStripItemCollection items, string name)
         {
             foreach (ToolStripItem i in items)

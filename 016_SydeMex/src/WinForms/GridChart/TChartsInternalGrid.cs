@@ -182,7 +182,7 @@ namespace SydeMex.WinForms.GridChart
             get
             {
                 if (FAdaptiveMenu == null)
-                    FAdaptiveMenu = new TAdaptiveMenu(new TSettings());
+                    FAdaptiveMenu = new TAdaptiveMenu(new TSettings()) { Image = TCommonChart.GetResBitmap("mnMenu") };
                 return FAdaptiveMenu;
             }
         }
@@ -781,6 +781,8 @@ namespace SydeMex.WinForms.GridChart
                 foreach (TChartAdaptor a in FAdaptors)
                     a.Draw(g, data);
                 DrawSelection(g);
+                if (FAdaptorUnderMouse != null)
+                    AdaptiveMenu.DrawBitMap(Point.Empty, e);
             });
             DrawPart(g, clip, Rectangle.FromLTRB(FListY.Left, data.Top, data.Left, data.Bottom), () =>
             {
@@ -870,6 +872,17 @@ namespace SydeMex.WinForms.GridChart
                 IChartable newArea = adaptor != null ? adaptor.ChartArea.Chartable : null;
                 if (oldArea != newArea && OnMeasureGroupUnderMouseChange != null)
                     OnMeasureGroupUnderMouseChange(this, EventArgs.Empty);
+                Invalidate();
+            }
+            // The area's advanced menu (its views) opens from the icon at its top left corner.
+            if (adaptor != null && Manager != null && AdaptiveMenu.Parent == null)
+            {
+                AdaptiveMenu.Show(new Point(adaptor.Bounds.Left + 2, adaptor.Bounds.Top + 2), this);
+                if (AdaptiveMenu.Parent != null)
+                {
+                    Manager.CommandSet.MeasureGroup = adaptor.ChartArea.Chartable;
+                    Manager.FillAdvancedMenuForChart(AdaptiveMenu);
+                }
             }
         }
 
@@ -881,7 +894,9 @@ namespace SydeMex.WinForms.GridChart
                 FCellUnderMouse = null;
                 Invalidate();
             }
-            FAdaptorUnderMouse = null;
+            // The pointer gone onto the area's advanced menu is still over its area.
+            if (AdaptiveMenu.Parent == null)
+                FAdaptorUnderMouse = null;
         }
 
         protected override void OnMouseDown(MouseEventArgs e)
