@@ -318,6 +318,25 @@ namespace Tests
                 Assert.Single(Runs(b, SeriesColour));
         }
 
+        [Fact]
+        public void AQuadraticTrend_GoesThroughTheCellsPoints()
+        {
+            AmountByRegion();
+            // the measure's menu in the Values panel, opened on it: Trend add, Trend quadratic
+            TAPSIMPLEListSeries values = All(chart).OfType<TAPSIMPLEListSeries>().Single();
+            IAPContainer sales = values.APControls.Single();
+            GridTests.Raise(values, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, sales.Left + sales.Width / 2, sales.Top + sales.Height / 2, 0));
+            ContextMenuStrip menu = values.FillContextMenu(sales);
+            ToolStripMenuItem add = menu.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "Trend add");
+            add.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == "Trend quadratic").PerformClick();
+            Application.DoEvents();
+
+            // three points: the least-squares parabola passes through each
+            TTrend trend = All(chart).OfType<SliceChart>().Single().GetAdaptors(null).Single().Trends.Values.Single();
+            Assert.Equal(new Dictionary<string, double> { { "North", 12.0 }, { "South", 7.0 }, { "West", 3.0 } },
+                trend._Series.ToDictionary(p => ((TMember)p.X).DisplayName, p => Math.Round(p.YAsDouble, 6)));
+        }
+
         static ToolStripItem Item(ToolStripItemCollection items, string name)
         {
             foreach (ToolStripItem i in items)

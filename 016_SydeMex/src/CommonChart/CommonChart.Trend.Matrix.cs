@@ -156,12 +156,10 @@ namespace SydeMex.CommonChart
                 {
                     foreach (TChartLabel Label in Axis.RealLabels)
                     {
-                        // In this branch FinishMember sets Start and StartMember sets Finish,
-                        // matching the reversed label numbering.
                         if (Label.Data == FinishMember)
-                            Start = Label.IndexX;
-                        if (Label.Data == StartMember)
                             Finish = Label.IndexX;
+                        if (Label.Data == StartMember)
+                            Start = Label.IndexX;
                     }
                     PointCount = Finish - Start;
                 }
