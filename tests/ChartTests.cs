@@ -38,6 +38,7 @@ namespace Tests
             t.Rows.Add("West", "Sea", 3.0);
             cube.DataSource = t;
             cube.AddMeasure(t, "Amount", "Amount").AggregateFunction = TFunction.stSum;
+            cube.AddMeasure(t, "Amount", "Orders").AggregateFunction = TFunction.stCount;
             cube.AddHierarchy("Region", t, "Region", "", "Region");
             cube.AddHierarchy("Shipper", t, "Shipper", "", "Shipper");
             cube.Active = true;
@@ -316,6 +317,23 @@ namespace Tests
             Application.DoEvents();
             using (Bitmap b = Plot())
                 Assert.Single(Runs(b, SeriesColour));
+        }
+
+        [Fact]
+        public void BesideAMeasureOnX_AMeasureGivenBarsIsDrawnAsPoints()
+        {
+            AmountByRegion(TChartView.pvBar);
+            chart.BeginUpdate();
+            chart.Pivoting(chart.Measures.FindByDisplayName("Orders"), TLayoutArea.laColumn);
+            chart.EndUpdate();
+            Application.DoEvents();
+            // a chart a region, Amount against Orders: one marker each
+            using (Bitmap b = Plot())
+            {
+                List<Rectangle> markers = Runs(b, SeriesColour);
+                Assert.Equal(3, markers.Count);
+                Assert.True(markers.All(r => r.Width < 15));
+            }
         }
 
         [Fact]

@@ -366,6 +366,11 @@ namespace SydeMex.WinForms.GridChart
                 groups.Add(list);
             }
             ListMeasureGroup.Value = groups;
+            // Beside a measure on X the measure groups are drawn as points only (TGridState.SaveTo's
+            // rule), whatever view their measures were given before.
+            if (Manager != null && Manager.OnlyPointView())
+                foreach (TMeasureGroup g in Grid.FLayout.fYAxisMeasures)
+                    Manager.ChangePlotViewFor(g, TChartView.pvPoint);
             FListX.Init((SliceChart)this);
             FListY.Init((SliceChart)this);
             FListX.BeginUpdate();
