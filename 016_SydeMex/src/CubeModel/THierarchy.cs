@@ -722,17 +722,12 @@ namespace SydeMex.WinForms
         #region Pivoting
 
         /// <summary>
-        /// Whether this hierarchy may stand on the axes together with another: a composite
-        /// hierarchy and one of its own parts would show the same members twice.
+        /// Whether this hierarchy may stand in the layout together with another: it may, also
+        /// beside a composite hierarchy it is a part of (a chart's shape area takes Quarter while
+        /// Date stands on its rows).
         /// </summary>
         internal bool DoAllowPivoting(THierarchy other)
         {
-            if (other == null || other == this) return true;
-            if (FCubeHierarchy == null || other.FCubeHierarchy == null) return true;
-            foreach (TCubeHierarchy c in FCubeHierarchy.FChildrenList)
-                if (c == other.FCubeHierarchy) return false;
-            foreach (TCubeHierarchy c in other.FCubeHierarchy.FChildrenList)
-                if (c == FCubeHierarchy) return false;
             return true;
         }
 
