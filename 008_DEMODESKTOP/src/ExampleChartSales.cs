@@ -246,18 +246,19 @@ namespace DEMO.DESKTOP
                 // drop hierarchy
                 THierarchy cur = Grid.Dimensions.FindHierarchyByDisplayName("Date");
                 if (cur != null)
-                    Grid.PivotingLast(cur, TLayoutArea.laRow);
+                    Grid.PivotingLast(cur, TLayoutArea.laColumn);
                 cur.Levels[2].Visible = true;
 
                 // drop measure
                 TMeasure item = Grid.Measures.FindByDisplayName("Sales");
                 if (item != null)
-                    Grid.Pivoting(item, TLayoutArea.laColumn);
+                    Grid.Pivoting(item, TLayoutArea.laRow);
 
                 // drop hierarchy
                 cur = Grid.Dimensions.FindHierarchyByDisplayName("Shippers");
+                // before Date, so the months stay the date axis
                 if (cur != null)
-                    Grid.PivotingLast(cur, TLayoutArea.laColumn);
+                    Grid.PivotingFirst(cur, TLayoutArea.laColumn);
                 // The shipper lookup reuses cur, which now points at Shippers rather than Date.
                 TMember mem = cur.FindMemberByName("Federal Shipping");
                 if (mem != null)
@@ -271,10 +272,10 @@ namespace DEMO.DESKTOP
 
                 // drop measure
                 TMeasure item2 = Grid.Measures.FindByDisplayName("Quantity");
-                // A second measure on X adds a separate layer, and that layer can carry a
+                // A second measure on Y adds a separate layer, and that layer can carry a
                 // different ChartView from Sales.
                 if (item2 != null)
-                    Grid.Pivoting(item2, TLayoutArea.laColumn);
+                    Grid.Pivoting(item2, TLayoutArea.laRow);
                 // layer is reassigned here, so the Bar view applies to Quantity only and Sales
                 // keeps its scatter view.
                 layer = Grid.GetChartSettingLayer(item2);
