@@ -30,8 +30,9 @@ namespace DEMO
     public abstract TOLAPControlGeneral Control { get; }
 
     /// <summary>
-    /// Empties the control's layout: no hierarchy on an axis (and so no drill), no group or
-    /// calculated member, no hidden member, no measure shown, each measure in its plain value mode only.
+    /// Empties the control's layout: no hierarchy on an axis or a chart's colour, size or shape
+    /// area (and so no drill), no group or calculated member, no hidden member, no measure shown
+    /// (nor left in a chart's areas), each measure in its plain value mode only.
     /// </summary>
     public virtual void Init()
     {
@@ -40,7 +41,8 @@ namespace DEMO
       try
       {
         TAxesLayout layout = grid.AxesLayout;
-        foreach (THierarchy h in layout.RowAxis.Concat(layout.ColumnAxis).Concat(layout.PageAxis).Concat(layout.DetailsAxis).ToList())
+        foreach (THierarchy h in layout.RowAxis.Concat(layout.ColumnAxis).Concat(layout.PageAxis).Concat(layout.DetailsAxis)
+          .Concat(new[] { layout.ColorBackAxisItem, layout.ColorForeAxisItem, layout.SizeAxisItem, layout.ShapeAxisItem }.OfType<THierarchy>()).ToList())
           grid.PivotingOut(h, null);
         grid.Dimensions.DeleteGroups();
         grid.Dimensions.DeleteCalculatedMembers();
@@ -48,8 +50,13 @@ namespace DEMO
           foreach (THierarchy h in d.Hierarchies)
             if (h.Filtered)
               h.ResetFilter();
+        TOLAPChartbase chart = grid as TOLAPChartbase;
         foreach (TMeasure m in grid.Measures)
         {
+          // a chart shows the measures left in its areas, visible or not
+          if (chart != null)
+            foreach (TLayoutArea area in new[] { TLayoutArea.laRow, TLayoutArea.laColumn, TLayoutArea.laColor, TLayoutArea.laSize, TLayoutArea.laShape })
+              chart.PivotingOut(m, area);
           m.Visible = false;
           foreach (TMeasureShowMode mode in m.ShowModes)
             mode.Visible = mode == m.ShowModes[0];

@@ -14,7 +14,7 @@ namespace Tests
     public class DemoDesktopTests
     {
         const string Details = "FROM [Order Details] d JOIN Orders o ON o.OrderID = d.OrderID JOIN Products p ON p.ProductID = d.ProductID " +
-            "JOIN Categories c ON c.CategoryID = p.CategoryID JOIN Customers u ON u.CustomerID = o.CustomerID ";
+            "JOIN Categories c ON c.CategoryID = p.CategoryID JOIN Customers u ON u.CustomerID = o.CustomerID JOIN Shippers s ON s.ShipperID = o.ShipVia ";
         const string Sales = "SUM(d.Quantity * d.UnitPrice * (1 - d.Discount))";
 
         /// <summary>Key (the selected columns joined by "|") to value, from Northwind.db.</summary>
@@ -117,6 +117,36 @@ namespace Tests
             var cross = shown["Cross Sales vs Quantity"];
             for (int col = 1; col < cross[0].Length; col++)
                 Assert.Equal(byCustomer[cross[0][col]], Demo.Number(cross[1][col]));
+        }
+
+        [Fact]
+        public void ChartExamplesShowWhatTheirInitSets_OneAfterAnother()
+        {
+            var shown = Demo.Run("DEMO.DESKTOP", "Chart examples/Compare Sales & Quantity", "Chart examples/Shapes", "Chart examples/Density of distribution");
+            // a chart a shipper and year: the Sales points over its months and the Quantity bars
+            var compare = shown["Chart examples/Compare Sales & Quantity"];
+            var sales = Sums("s.CompanyName, " + Year, Sales);
+            var quantity = Sums("s.CompanyName, " + Year, "SUM(d.Quantity)");
+            for (int col = 1; col < compare[0].Length; col++)
+            {
+                string key = compare[0][col] + "|" + compare[1][col];
+                Assert.Equal(Math.Round(sales[key] + quantity[key], 2), Demo.Number(compare[2][col]), 2);
+            }
+
+            // Quarter on the shape area: a point a quarter
+            var shapes = shown["Chart examples/Shapes"];
+            var quarters = Sums("c.CategoryName, " + Year, "COUNT(DISTINCT (CAST(strftime('%m', o.OrderDate) AS INT) + 2) / 3)");
+            foreach (string[] r in shapes.Skip(1))
+                for (int col = 1; col < r.Length; col++)
+                    Assert.Equal(quarters[shapes[0][col] + "|" + r[0]], double.Parse(r[col].Split(':')[0]));
+
+            // after them, Sales alone by customer: neither Quantity nor Quarter left on the chart
+            var density = shown["Chart examples/Density of distribution"];
+            var byCustomer = Sums(Year + ", s.CompanyName, u.CompanyName", Sales);
+            foreach (string[] r in density.Skip(1))
+                for (int col = 2; col < r.Length; col++)
+                    if (r[col] != "")
+                        Assert.Equal(Math.Round(byCustomer[r[0] + "|" + r[1] + "|" + density[0][col]], 2), Demo.Number(r[col]), 2);
         }
 
         /// <summary>The dark (text) pixels of what the example's control showed on the screen.</summary>
