@@ -38,6 +38,7 @@ namespace Tests
             t.Rows.Add("West", "Sea", 3.0);
             cube.DataSource = t;
             cube.AddMeasure(t, "Amount", "Amount").AggregateFunction = TFunction.stSum;
+            cube.AddMeasure(t, "Amount", "Orders").AggregateFunction = TFunction.stCount;
             cube.AddHierarchy("Region", t, "Region", "", "Region");
             cube.AddHierarchy("Shipper", t, "Shipper", "", "Shipper");
             cube.Active = true;
@@ -337,6 +338,63 @@ namespace Tests
                 Assert.True(Count(b, Color.Red) > 0);
                 Assert.True(Count(b, Color.Lime) > 0);
             }
+        }
+
+        [Fact]
+        public void TheChartAreasMenu_SwitchesItsMeasureFromBarsToLines()
+        {
+            AmountByRegion();
+            SliceChart plot = All(chart).OfType<SliceChart>().Single();
+            // the pointer onto the chart area, then onto the icon at its top left corner
+            Rectangle area = plot.GetAdaptors(null).First().Bounds;
+            foreach (Point p in new[] { new Point(area.Left + 40, area.Top + 40), new Point(area.Left + 8, area.Top + 8) })
+            {
+                Cursor.Position = plot.PointToScreen(p);
+                GridTests.Raise(plot, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, p.X, p.Y, 0));
+            }
+            // its Lines button, the plain line
+            ToolStripMenuItem lines = (ToolStripMenuItem)plot.Controls.OfType<TAdaptiveMenu>().Single().ddToolStrip.Items[1];
+            Assert.Equal("Lines", lines.ToolTipText);
+            lines.DropDownItems[0].PerformClick();
+            Application.DoEvents();
+            using (Bitmap b = Plot())
+                Assert.Single(Runs(b, SeriesColour));
+        }
+
+        [Fact]
+        public void BesideAMeasureOnX_AMeasureGivenBarsIsDrawnAsPoints()
+        {
+            AmountByRegion(TChartView.pvBar);
+            chart.BeginUpdate();
+            chart.Pivoting(chart.Measures.FindByDisplayName("Orders"), TLayoutArea.laColumn);
+            chart.EndUpdate();
+            Application.DoEvents();
+            // a chart a region, Amount against Orders: one marker each
+            using (Bitmap b = Plot())
+            {
+                List<Rectangle> markers = Runs(b, SeriesColour);
+                Assert.Equal(3, markers.Count);
+                Assert.True(markers.All(r => r.Width < 15));
+            }
+        }
+
+        [Fact]
+        public void AQuadraticTrend_GoesThroughTheCellsPoints()
+        {
+            AmountByRegion();
+            // the measure's menu in the Values panel, opened on it: Trend add, Trend quadratic
+            TAPSIMPLEListSeries values = All(chart).OfType<TAPSIMPLEListSeries>().Single();
+            IAPContainer sales = values.APControls.Single();
+            GridTests.Raise(values, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, sales.Left + sales.Width / 2, sales.Top + sales.Height / 2, 0));
+            ContextMenuStrip menu = values.FillContextMenu(sales);
+            ToolStripMenuItem add = menu.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "Trend add");
+            add.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == "Trend quadratic").PerformClick();
+            Application.DoEvents();
+
+            // three points: the least-squares parabola passes through each
+            TTrend trend = All(chart).OfType<SliceChart>().Single().GetAdaptors(null).Single().Trends.Values.Single();
+            Assert.Equal(new Dictionary<string, double> { { "North", 12.0 }, { "South", 7.0 }, { "West", 3.0 } },
+                trend._Series.ToDictionary(p => ((TMember)p.X).DisplayName, p => Math.Round(p.YAsDouble, 6)));
         }
 
         static ToolStripItem Item(ToolStripItemCollection items, string name)

@@ -182,7 +182,7 @@ namespace SydeMex.WinForms.GridChart
             get
             {
                 if (FAdaptiveMenu == null)
-                    FAdaptiveMenu = new TAdaptiveMenu(new TSettings());
+                    FAdaptiveMenu = new TAdaptiveMenu(new TSettings()) { Image = TCommonChart.GetResBitmap("mnMenu") };
                 return FAdaptiveMenu;
             }
         }
@@ -366,6 +366,11 @@ namespace SydeMex.WinForms.GridChart
                 groups.Add(list);
             }
             ListMeasureGroup.Value = groups;
+            // Beside a measure on X the measure groups are drawn as points only (TGridState.SaveTo's
+            // rule), whatever view their measures were given before.
+            if (Manager != null && Manager.OnlyPointView())
+                foreach (TMeasureGroup g in Grid.FLayout.fYAxisMeasures)
+                    Manager.ChangePlotViewFor(g, TChartView.pvPoint);
             FListX.Init((SliceChart)this);
             FListY.Init((SliceChart)this);
             FListX.BeginUpdate();
@@ -781,6 +786,8 @@ namespace SydeMex.WinForms.GridChart
                 foreach (TChartAdaptor a in FAdaptors)
                     a.Draw(g, data);
                 DrawSelection(g);
+                if (FAdaptorUnderMouse != null)
+                    AdaptiveMenu.DrawBitMap(Point.Empty, e);
             });
             DrawPart(g, clip, Rectangle.FromLTRB(FListY.Left, data.Top, data.Left, data.Bottom), () =>
             {
@@ -870,6 +877,17 @@ namespace SydeMex.WinForms.GridChart
                 IChartable newArea = adaptor != null ? adaptor.ChartArea.Chartable : null;
                 if (oldArea != newArea && OnMeasureGroupUnderMouseChange != null)
                     OnMeasureGroupUnderMouseChange(this, EventArgs.Empty);
+                Invalidate();
+            }
+            // The area's advanced menu (its views) opens from the icon at its top left corner.
+            if (adaptor != null && Manager != null && AdaptiveMenu.Parent == null)
+            {
+                AdaptiveMenu.Show(new Point(adaptor.Bounds.Left + 2, adaptor.Bounds.Top + 2), this);
+                if (AdaptiveMenu.Parent != null)
+                {
+                    Manager.CommandSet.MeasureGroup = adaptor.ChartArea.Chartable;
+                    Manager.FillAdvancedMenuForChart(AdaptiveMenu);
+                }
             }
         }
 
@@ -881,7 +899,9 @@ namespace SydeMex.WinForms.GridChart
                 FCellUnderMouse = null;
                 Invalidate();
             }
-            FAdaptorUnderMouse = null;
+            // The pointer gone onto the area's advanced menu is still over its area.
+            if (AdaptiveMenu.Parent == null)
+                FAdaptorUnderMouse = null;
         }
 
         protected override void OnMouseDown(MouseEventArgs e)
