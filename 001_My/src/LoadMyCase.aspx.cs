@@ -668,7 +668,7 @@ protected void RequestCaseNumber(string strCaseNumber)
         if (strListXMLFile == null)
             return;
         FileInfo objFI = new FileInfo( strListXMLFile);
-        if (objFI.Exists)
+        if (objFI.Exists && !TimerLoadCase.Enabled)
             objFI.Delete();
         objFI = null;
     }

@@ -364,7 +364,7 @@ public partial class _LoadMyEmail : System.Web.UI.Page, System.Web.SessionState.
             return;
         }
         FileInfo info = new FileInfo(fileName);
-        if (info.Exists)
+        if (info.Exists && !this.TimerLoadEmail.Enabled)
         {
             info.Delete();
         }

@@ -477,7 +477,7 @@ public class _MyCases : System.Web.UI.Page, System.Web.SessionState.IRequiresSes
 
 		var oListFile = new System.IO.FileInfo(strListXMLFile);
 
-		if (oListFile.Exists)
+		if (oListFile.Exists && !TimerListAllMyCases.Enabled)
 			oListFile.Delete();
 
 		oListFile = null;

@@ -609,13 +609,13 @@ public class _OtherCases : System.Web.UI.Page, System.Web.SessionState.IRequires
 
     protected void Page_Unload(object sender, EventArgs e)
     {
-        // The result file is removed at the end of every request, including the tick that read it.
-        // A later postback can't reload the same result without filing a new request.
+        // The result file is removed at the end of every request that is not waiting for it, including
+        // the tick that read it. A later postback can't reload the same result without filing a new request.
         string strListXMLFile = System.IO.Path.Combine(Server.MapPath("."), "Temp", "OtherCases_" + lblTechnicianEmail.Text + ".xml");
 
         //Force delete an xml
         System.IO.FileInfo fn = new System.IO.FileInfo(strListXMLFile);
-        if (fn.Exists)
+        if (fn.Exists && !TimerListAllMyCases.Enabled)
             fn.Delete();
         fn = null;
     }

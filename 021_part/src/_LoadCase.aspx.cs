@@ -1485,7 +1485,7 @@ public partial class _LoadCase : Page
         if (Operators.CompareString(strTempFile, "", false) != 0)
         {
             FileInfo fileEmail = new FileInfo(strTempFile);
-            if (fileEmail.Exists)
+            if (fileEmail.Exists && !TimerLoadCase.Enabled)
                 fileEmail.Delete();
             fileEmail = null;
         }

@@ -624,7 +624,7 @@ public partial class _LoadEmail: System.Web.UI.Page
         if (IsInsideFolder(strFile, strWorkingDir))
         {
             System.IO.FileInfo ff = new System.IO.FileInfo(strFile);
-            if (ff.Exists)
+            if (ff.Exists && !TimerLoadEmail.Enabled)
                 ff.Delete();
             ff = null;
         }
