@@ -201,5 +201,51 @@ namespace Tests
             // the points of 1996's first cell, a month each
             Assert.Equal(new[] { "July", "August", "September", "October", "November", "December" }, Demo.Drawn["Chart examples/Simple Sales"]["labels"]);
         }
+
+        /// <summary>Of each category ("" for all), the linear trend of its Sales over the quarters in date order, the first quarter's and the trend's next quarter's.</summary>
+        static Dictionary<string, double[]> QuarterTrends()
+        {
+            var sales = Sums("c.CategoryName, " + Year + " || ((CAST(strftime('%m', o.OrderDate) AS INT) + 2) / 3)", Sales);
+            var quarters = sales.Keys.Select(k => k.Split('|')[1]).Distinct().OrderBy(q => q).ToList();
+            var result = new Dictionary<string, double[]>();
+            foreach (string category in sales.Keys.Select(k => k.Split('|')[0]).Distinct().Concat(new[] { "" }))
+            {
+                double[] y = quarters.Select(q => sales.Where(s => s.Key.StartsWith(category == "" ? "" : category + "|") && s.Key.EndsWith("|" + q)).Sum(s => s.Value)).ToArray();
+                double mx = (y.Length - 1) / 2.0, my = y.Average();
+                double k = y.Select((v, i) => (i - mx) * (v - my)).Sum() / y.Select((v, i) => (i - mx) * (i - mx)).Sum();
+                result[category] = new[] { y[0], my + k * (y.Length - mx) };
+            }
+            return result;
+        }
+
+        [Fact]
+        public void CalculatedMembers_ForecastIsTheTrendOverTheQuartersInDateOrder()
+        {
+            var shown = Demo.Run("DEMO.DESKTOP", "Calculated Members!")["Calculated Members"];
+            var trends = QuarterTrends();
+            string[] forecast = Demo.Row(shown, "1998", "3rd Quarter");
+            for (int col = 2; col < forecast.Length; col++)
+                Assert.Equal(Math.Round(trends[shown[0][col] == "Grand Total" ? "" : shown[0][col]][1], 2), Demo.Number(forecast[col]), 2);
+        }
+
+        [Fact]
+        public void ArrowsAndAnglesFollowTheQuartersInDateOrder()
+        {
+            var shown = Demo.Run("DEMO.DESKTOP", "Embedding images into cells", "Painting Within Cells");
+            var trends = QuarterTrends();
+            foreach (string example in new[] { "Embedding images into cells", "Painting Within Cells" })
+            {
+                var rows = shown[example];
+                int trend = Array.FindIndex(rows[0], h => h.StartsWith("Trend"));
+                foreach (string[] r in rows.Where(r => r[0] == r[1] || r[1] == r[0] + " Total"))
+                {
+                    double[] t = trends[r[0] == "Grand Total" ? "" : r[0]];
+                    if (example == "Painting Within Cells")
+                        Assert.Equal(Math.Round(Math.Atan((t[1] - t[0]) / t[0]) * 180 / Math.PI, 1), Demo.Number(r[trend]), 1);
+                    else
+                        Assert.Equal(Math.Sign(t[1] - t[0]), Demo.Number(r[trend]));
+                }
+            }
+        }
     }
 }

@@ -412,10 +412,11 @@ namespace SydeMex.WinForms
             int r;
             if (FSortType == TMembersSortType.msTypeRelated)
             {
-                // Time members (years, quarters, months...) sort by their rank, the calendar order;
+                // Time members (years, quarters, months...) sort by their rank, the calendar order,
+                // after their parents (a quarter's rank is its number within its year);
                 // in a hierarchy of several levels the level's source hierarchy gives their kind.
                 if (a.FLevel != null && a.FLevel.FCubeLevel != null && a.FLevel.FCubeLevel.BIMembersType != TBIMembersType.ltNone)
-                    r = a.FRank.CompareTo(b.FRank);
+                    r = a.FParent != null && b.FParent != null && a.FParent != b.FParent ? CompareMembers(a.FParent, b.FParent) : a.FRank.CompareTo(b.FRank);
                 else
                 {
                     object da = a.FCubeMember != null ? a.FCubeMember._data : null;
