@@ -247,5 +247,14 @@ namespace Tests
                 }
             }
         }
+
+        [Fact]
+        public void PaintingWithinCells_TrendCellsShowTheHandlersText()
+        {
+            var rows = Demo.Run("DEMO.DESKTOP", "Painting Within Cells")["Painting Within Cells"];
+            int angle = Array.IndexOf(rows[0], "Trend, °");
+            // the handler's text: the angle with one decimal and a degree sign
+            Assert.All(rows.Skip(4), r => Assert.Matches(@"^-?\d+\.\d°$", r[angle]));
+        }
     }
 }

@@ -69,10 +69,10 @@ namespace Tests
             }
         }
 
-        /// <summary>The number a cell shows ("1,234.50", "27.63 %", "1:701" gives the sum after the colon).</summary>
+        /// <summary>The number a cell shows ("1,234.50", "27.63 %", "-32.3°", "1:701" gives the sum after the colon).</summary>
         public static double Number(string text)
         {
-            text = text.Substring(text.IndexOf(':') + 1).Replace("%", "").Trim();
+            text = text.Substring(text.IndexOf(':') + 1).Replace("%", "").Replace("°", "").Trim();
             return double.Parse(text, NumberStyles.Any, CultureInfo.InvariantCulture);
         }
 

@@ -27,6 +27,9 @@ namespace SydeMex.WinForms
         internal TCustomOLAPControl FGrid;
         [NonSerialized]
         internal Dictionary<string, TMetaLine> FMetaLines = new Dictionary<string, TMetaLine>();
+        /// <summary>The text the OnCalcMember handler gave the last calculated member's cell (its ReturnValue).</summary>
+        [NonSerialized]
+        private string FCalcMemberText;
 
         internal TCubeEngine(TCyriTia ACube, TCustomOLAPControl AGrid)
         {
@@ -126,10 +129,13 @@ namespace SydeMex.WinForms
         public bool GetCellValue(ICubeAddress Address, out object Value, out TCellFormattingProperties Properties)
         {
             Properties = null;
+            FCalcMemberText = null;
             bool result = GetCellValue(Address, out Value);
             TMeasureShowMode mode = Address != null ? Address.MeasureMode : null;
             if (result && mode != null && IsPercentMode(mode.FMode))
                 Properties = new TCellFormattingProperties(Convert.ToDouble(Value).ToString("P"));
+            else if (result && FCalcMemberText != null && (mode == null || mode.FMode == TMeasureShowModeType.smNormal))
+                Properties = new TCellFormattingProperties(FCalcMemberText);
             return result;
         }
 
@@ -175,6 +181,7 @@ namespace SydeMex.WinForms
                 {
                     TCalcMemberArgs e = new TCalcMemberArgs(new TEvaluator(FGrid, Address), cm);
                     FGrid.EventCalcMember(e);
+                    FCalcMemberText = e.ReturnValue;
                     Value = e.ReturnData;
                     return Value != null;
                 }
