@@ -256,5 +256,13 @@ namespace Tests
             // the handler's text: the angle with one decimal and a degree sign
             Assert.All(rows.Skip(4), r => Assert.Matches(@"^-?\d+\.\d°$", r[angle]));
         }
+
+        [Fact]
+        public void SortOrderChangedByItsButton_IsUndoneForTheNextExample()
+        {
+            var shown = Demo.Run("DEMO.DESKTOP", "Change Sorting Order!", "Simple Sales");
+            Assert.Equal(new[] { "1998", "1997", "1996" }, shown["Change Sorting Order"][0].Skip(1).Where(y => y != "Grand Total").Distinct());
+            Assert.Equal(new[] { "1996", "1997", "1998" }, shown["Simple Sales"].Where(r => r[0] == "Beverages" && r[1].Length == 4).Select(r => r[1]));
+        }
     }
 }

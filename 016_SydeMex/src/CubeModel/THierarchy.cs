@@ -169,11 +169,16 @@ namespace SydeMex.WinForms
             }
         }
 
-        /// <summary>When true the control's OnMemberSort event decides the order of the members.</summary>
+        /// <summary>When true the control's OnMemberSort event decides the order of the members; setting it sorts them again.</summary>
         public bool OverrideSortMethods
         {
             get { return FOverrideSortMethods; }
-            set { FOverrideSortMethods = value; }
+            set
+            {
+                if (FOverrideSortMethods == value) return;
+                FOverrideSortMethods = value;
+                Sort();
+            }
         }
 
         #region Initialization
