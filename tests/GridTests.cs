@@ -461,5 +461,51 @@ namespace Tests
             Assert.Contains("South", lines[0]);
             Assert.Contains(lines, l => l.StartsWith("Fruit"));
         }
+
+        /// <summary>
+        /// Drops what a drag of the item carries (TPivotManager.DoDrag) at the target's point p,
+        /// as the target sees the drag enter, move and drop.
+        /// </summary>
+        static void Drop(IAPDragItem item, Control target, Point p)
+        {
+            DataObject data = new DataObject();
+            data.SetData(TPivotManager.DragItemFormat, item);
+            data.SetData(item.Data.GetType(), item.Data);
+            Point at = target.PointToScreen(p);
+            foreach (string e in new[] { "OnDragEnter", "OnDragOver", "OnDragDrop" })
+                Raise(target, e, new DragEventArgs(data, 1, at.X, at.Y, DragDropEffects.Move | DragDropEffects.Copy, DragDropEffects.None));
+            Application.DoEvents();
+        }
+
+        /// <summary>The Values panel's item of the measure and the middle of it.</summary>
+        IAPDragItem ValuesItem(string measure, out Point middle)
+        {
+            IAPContainer c = All<TAPSIMPLEListMeasure>(grid).Single().Items.OfType<IAPContainer>().Single(i => ((TMember)((IAPDragItem)i).Data).DisplayName == measure);
+            middle = new Point(c.Left + c.Width / 2, c.Top + c.Height / 2);
+            return (IAPDragItem)c;
+        }
+
+        [Fact]
+        public void AMeasureDraggedFromTheCubeTreeOntoAValuesItemIsShownBeforeIt()
+        {
+            Layout();
+            grid.BeginUpdate();
+            grid.Measures.FindByDisplayName("Amount").Visible = false;
+            grid.Measures.FindByDisplayName("Units").Visible = true;
+            grid.EndUpdate();
+            Application.DoEvents();
+            // The mouse goes down on Amount's node; the drag carries the cube tree.
+            TAPTree cubeTree = All<TAPTree>(grid).Single();
+            TreeNode amount = cubeTree.Tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).Single(n => n.Text == "Amount");
+            amount.EnsureVisible();
+            Raise(cubeTree.Tree, "OnMouseDown", Mouse(MouseButtons.Left, 1, new Point(amount.Bounds.X + 2, amount.Bounds.Y + 2)));
+            Point units;
+            ValuesItem("Units", out units);
+            Drop(cubeTree, All<TAPSIMPLEListMeasure>(grid).Single(), units);
+
+            Assert.Equal(new[] { "Amount", "Units" }, ValuesPanel());
+            List<string> texts = Texts();
+            Assert.Equal(new[] { "North", "15", "300" }, texts.Skip(texts.IndexOf("North")).Take(3));
+        }
     }
 }

@@ -113,8 +113,9 @@ namespace SydeMex.WinForms.Grid
                 {
                     Grid.BeginUpdate();
                     PivotMarked();
-                    // A hidden measure is made visible before it moves to position 0.
-                    mem.Visible = true;
+                    // A hidden measure is shown (which shows its member too) before it moves to
+                    // position 0.
+                    Grid.Measures.Find(mem.UniqueName).Visible = true;
                     Grid.Measures.Level.Members.MoveMember(mem, 0);
                     // The cell set is rebuilt before EndUpdate so the grid repaints with the new
                     // order.
@@ -196,15 +197,16 @@ namespace SydeMex.WinForms.Grid
                         return;
                 }
 
-                // The target index is read before the move, so the dragged member takes the
-                // target's old position.
+                // The dragged member goes before the target: one place less when it stands before
+                // it, as taking it out moves the target one place up.
                 int ind = IndexOfMember(DestMember);
+                if (IndexOfMember(Member) < ind) ind--;
                 if ((Member != null) && (DestMember != null))
                 {
                     Grid.BeginUpdate();
                     if (!Member.Visible)
                     {
-                        Member.Visible = true;
+                        Grid.Measures.Find(Member.UniqueName).Visible = true;
                         Grid.Measures.Level.Members.MoveMember(Member, ind);
                     }
                     else
