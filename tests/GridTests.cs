@@ -507,5 +507,21 @@ namespace Tests
             List<string> texts = Texts();
             Assert.Equal(new[] { "North", "15", "300" }, texts.Skip(texts.IndexOf("North")).Take(3));
         }
+
+        [Fact]
+        public void AValuesItemDraggedOntoAnotherMovesBeforeItInThePanelAndTheGrid()
+        {
+            Layout();
+            grid.Measures.FindByDisplayName("Units").Visible = true;
+            Application.DoEvents();
+            Point amount, units;
+            ValuesItem("Amount", out amount);
+            Drop(ValuesItem("Units", out units), All<TAPSIMPLEListMeasure>(grid).Single(), amount);
+
+            Assert.Equal(new[] { "Units", "Amount" }, ValuesPanel());
+            // Units and Amount of Fruit, of Veg and in total, by region
+            List<string> texts = Texts();
+            Assert.Equal(new[] { "South", "400", "7", "800", "3", "1,200", "10" }, texts.Skip(texts.IndexOf("South")).Take(7));
+        }
     }
 }

@@ -161,8 +161,9 @@ namespace SydeMex.WinForms
                 FRowCount = FColumnCount = FFixedColumns = FFixedRows = 0;
                 return;
             }
-            FVisibleMeasures = FGrid.Measures.Where(m => m.Visible).ToList();
-            FGrid.Measures.Level.FMembers.Sort((a, b) => FGrid.Measures.IndexOf(a.FMeasure).CompareTo(FGrid.Measures.IndexOf(b.FMeasure)));
+            // The measures stand in the order of their members, which the pivot moves (MoveMember).
+            TLevel ml = FGrid.Measures.Level;
+            FVisibleMeasures = FGrid.Measures.Where(m => m.Visible).OrderBy(m => ml.FMembers.IndexOf(ml.FindMember(m.UniqueName))).ToList();
             FColumnSlots = MakeSlots(false);
             FRowSlots = MakeSlots(true);
             FColumnMembers = BuildAxis(FColumnSlots, false, FColumnLevels, out FFixedRows, out FColumnLeaves);
