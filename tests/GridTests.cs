@@ -523,5 +523,18 @@ namespace Tests
             List<string> texts = Texts();
             Assert.Equal(new[] { "South", "400", "7", "800", "3", "1,200", "10" }, texts.Skip(texts.IndexOf("South")).Take(7));
         }
+
+        [Fact]
+        public void AValuesItemDraggedOntoTheCubeTreeLeavesTheGrid()
+        {
+            Layout();
+            Point amount;
+            TTreeCubeView tree = All<TTreeCubeView>(grid).Single();
+            Drop(ValuesItem("Amount", out amount), tree, new Point(tree.Width / 2, tree.Height - 4));
+
+            Assert.False(grid.Measures.FindByDisplayName("Amount").Visible);
+            Assert.Empty(ValuesPanel());
+            Assert.DoesNotContain("15", Texts());
+        }
     }
 }

@@ -120,6 +120,9 @@ namespace SydeMex.WinForms
       FTree.Dock = System.Windows.Forms.DockStyle.Fill;
       FTree.MouseMove += new MouseEventHandler(FTree_MouseMove);
       FTree.MouseDown += new MouseEventHandler(FTree_MouseDown);
+      // The tree fills the panel and takes the drops (AllowDrop): they are the panel's.
+      FTree.DragOver += (s, e) => DoDragOver(e);
+      FTree.DragDrop += (s, e) => DoDragDrop(e);
       if (Grid != null)
         FTree.CheckBoxes = Grid.ShowCubeStructureTreeCheckBoxes;
 

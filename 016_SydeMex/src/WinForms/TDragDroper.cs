@@ -159,7 +159,7 @@ namespace SydeMex.WinForms
         {
             e.Effect = DragDropEffects.None;
             if (e.DataFrom == null || e.Source == null) return;
-            if (e.Source.PivotPanelType != TPivotPanelType.pptTree && ItsHierOrLevel(e.DataFrom))
+            if (e.Source.PivotPanelType != TPivotPanelType.pptTree && (ItsHierOrLevel(e.DataFrom) || ItsMeasureOrMemberPointer(e.DataFrom)))
                 e.Effect = DragDropEffects.Move & e.AllowedEffect;
         }
 
