@@ -446,5 +446,140 @@ WebForm_DoCallback('OLAPGrid1', '" + command + "', null, null, null, false);", s
                 AssertInOrder(words, "Amount", "Region", "Product", "North", "Apples", "Pears", "South", "Apples", "Plums", "40", "75", "Grand", "Total", "105");
             }
         }
+
+        // The place (svpos) of the grid's cell that shows the text.
+        static string Svpos(string html, string text)
+        {
+            return Regex.Match(html, "svpos=\"(\\d+)\"[^>]*>(?:<table(?:(?!svpos).)*?<td(?: width=\"100%\")?>)?" + Regex.Escape(text) + "</td>", RegexOptions.Singleline).Groups[1].Value;
+        }
+
+        // What the grid gets when the user right-clicks the cell showing the text and chooses the item
+        // of the cell's menu whose command begins so: the page's showmenu asks for the menu, the item's
+        // link runs in the page's script (a prompt it shows is answered), and the command it sends goes.
+        static string ChooseFromMenu(WebSite site, CookieContainer session, string page, string html, string cell, string command, string answer = "")
+        {
+            string showmenu = Regex.Match(page, "function showmenu\\(.*?\\);}").Value;
+            string sent = RunGridScript(site, session, page, "window.WebForm_DoCallback = function (id, arg) { console.log(arg); };\n" + showmenu + "\nshowmenu(null, null, '" + Svpos(html, cell) + "');");
+            string menu = WebUtility.HtmlDecode(Answer(Callback(site, session, page, sent)));
+            Assert.DoesNotContain("SydeMex.CyriTia.ERROR", menu);
+            string item = Regex.Match(menu, "href=\"javascript:([^\"]*" + Regex.Escape(command) + "[^\"]*)\"").Groups[1].Value;
+            Assert.True(item != "", "no " + command + " in the menu of " + cell + ": " + menu);
+            string chosen = RunGridScript(site, session, page, "window.prompt = function () { return '" + answer + "'; };\n" + item + ";");
+            return Callback(site, session, page, chosen);
+        }
+
+        [Fact]
+        public void DataCellsMenuSortsItsColumnByValue()
+        {
+            using (WebSite site = new WebSite("CyriTiaSample", Sample))
+            {
+                CookieContainer session = new CookieContainer();
+                string page = site.Request("CyriTiaSample/OLAPGrid.aspx", null, null, session);
+                // the menu of North's 30 (it began with a separator, which failed the menu's making)
+                string answer = ChooseFromMenu(site, session, page, page, "30", "valuesort|2|1");
+                AssertInOrder(Cells(answer), "South", "75", "North", "30");
+                AssertInOrder(Cells(ChooseFromMenu(site, session, page, answer, "30", "valuesort|2|0")), "North", "30", "South", "75");
+            }
+        }
+
+        [Fact]
+        public void LevelFilterDialogsOpenFromAMembersMenu()
+        {
+            using (WebSite site = new WebSite("CyriTiaSample", Sample))
+            {
+                CookieContainer session = new CookieContainer();
+                string page = site.Request("CyriTiaSample/OLAPGrid.aspx", null, null, session);
+                // Filters on caption, begins with; Filters on value, greater than
+                foreach (string item in new[] { "ftOnCaption|fcStartsWith", "ftOnValue|fcGreater" })
+                {
+                    string dialog = Answer(ChooseFromMenu(site, session, page, page, "North", item));
+                    Assert.DoesNotContain("SydeMex.CyriTia.ERROR", dialog);
+                    Assert.Matches("Filter.* Region</td>(?s:.*)FormFilterConditionOkClick", dialog);
+                }
+            }
+        }
+
+        [Fact]
+        public void HideCommandsOfAMemberHideItOrTheMembersAroundIt()
+        {
+            using (WebSite site = new WebSite("CyriTiaSample", Sample))
+            {
+                foreach (string[] c in new[] { new[] { "hidethis", "South" }, new[] { "hideexcept", "North" }, new[] { "hideabove", "South" }, new[] { "hidebelow", "North" } })
+                {
+                    CookieContainer session = new CookieContainer();
+                    string page = site.Request("CyriTiaSample/OLAPGrid.aspx", null, null, session);
+                    List<string> cells = Cells(ChooseFromMenu(site, session, page, page, c[0] == "hideabove" ? "South" : "North", "('" + c[0] + "|"));
+                    string left = c[1], total = left == "North" ? "30" : "75";
+                    AssertInOrder(cells, left, total, "Grand Total", total);
+                    Assert.DoesNotContain(left == "North" ? "South" : "North", cells);
+                }
+            }
+        }
+
+        [Fact]
+        public void ShowOnlyTopOrBottomKeepsTheLargestOrSmallestMember()
+        {
+            using (WebSite site = new WebSite("CyriTiaSample", Sample))
+            {
+                foreach (string command in new[] { "showtop|1|", "showbottom|1|" })
+                {
+                    CookieContainer session = new CookieContainer();
+                    string page = site.Request("CyriTiaSample/OLAPGrid.aspx", null, null, session);
+                    List<string> cells = Cells(ChooseFromMenu(site, session, page, page, "North", command));
+                    string left = command.StartsWith("showtop") ? "South" : "North", total = left == "North" ? "30" : "75";
+                    AssertInOrder(cells, left, total, "Grand Total", total);
+                    Assert.DoesNotContain(left == "North" ? "South" : "North", cells);
+                }
+            }
+        }
+
+        [Fact]
+        public void HideMeasureTakesTheMeasureOffTheGrid()
+        {
+            using (WebSite site = new WebSite("CyriTiaSample", Sample))
+            {
+                CookieContainer session = new CookieContainer();
+                string page = site.Request("CyriTiaSample/OLAPGrid.aspx", null, null, session);
+                string answer = ChooseFromMenu(site, session, page, page, "Amount", "hidemeasure|[Measures].[Amount]");
+                List<string> cells = Cells(answer.Substring(0, answer.IndexOf("C_CELLTREE")));
+                AssertInOrder(cells, "North", "South", "Grand Total");
+                Assert.DoesNotContain("Amount", cells);
+                Assert.DoesNotContain("105", cells);
+            }
+        }
+
+        [Fact]
+        public void CommentsAreKeptAndShownOnTheirCells()
+        {
+            using (WebSite site = new WebSite("CyriTiaSample", Sample))
+            {
+                CookieContainer session = new CookieContainer();
+                string page = site.Request("CyriTiaSample/OLAPGrid.aspx", null, null, session);
+                ChooseFromMenu(site, session, page, page, "North", "modifyComment", "hello");
+                // Grand Total has a menu: the comment of its cell
+                string answer = ChooseFromMenu(site, session, page, page, "Grand Total", "modifyComment", "all");
+                Assert.Matches("(?s)title=\"hello\"(?:(?!</tr>).)*North", answer);
+                // a later callback keeps them
+                answer = Callback(site, session, page, "drill|h|" + DrillButton(answer, "South"));
+                Assert.Matches("(?s)title=\"hello\"(?:(?!</tr>).)*North", answer);
+                Assert.Matches("(?s)title=\"all\"(?:(?!</tr>).)*Grand Total", answer);
+            }
+        }
+
+        [Fact]
+        public void ANewGroupHoldsTheMemberItWasMadeFrom()
+        {
+            using (WebSite site = new WebSite("CyriTiaSample", Sample))
+            {
+                CookieContainer session = new CookieContainer();
+                string page = site.Request("CyriTiaSample/OLAPGrid.aspx", null, null, session);
+                string answer = ChooseFromMenu(site, session, page, page, "North", "createGroup", "G1");
+                AssertInOrder(Cells(answer), "G1", "30", "South", "75", "Grand Total", "105");
+                Assert.DoesNotContain("North", Cells(answer));
+                // a later callback keeps the group, and the group's children are North
+                answer = Callback(site, session, page, "drill|h|" + DrillButton(answer, "South"));
+                AssertInOrder(Cells(ChooseFromMenu(site, session, page, answer, "G1", "drill|p|")), "G1", "30", "North", "30", "South", "Apples", "35");
+            }
+        }
     }
 }

@@ -317,6 +317,57 @@ public abstract partial class TOLAPGridGeneric: TCustomOLAPGrid {
               return true;
           }
 
+          if (sValue[0] == "hidethis" || sValue[0] == "hideexcept" || sValue[0] == "hideabove" || sValue[0] == "hidebelow" || sValue[0] == "showtop" || sValue[0] == "showbottom")
+          {
+              // The member menu's "hidethis|<col>|<row>" (hideexcept, hideabove, hidebelow) and
+              // "showtop|<count or percent>|<col>|<row>" (showbottom) hide members among the cell's
+              // siblings as the WinForms pivot manager does; top and bottom go by the first measure's values.
+              bool show = sValue[0].StartsWith("show");
+              IMemberCell mc = (IMemberCell)CellSet.Cells(Convert.ToInt32(sValue[show ? 2 : 1]), Convert.ToInt32(sValue[show ? 3 : 2]));
+              List<IMemberCell> cells = new List<IMemberCell>();
+              for (int i = 0; i < mc.SiblingsCount; i++)
+                  if (mc.Siblings(i).Member != null)
+                      cells.Add(mc.Siblings(i));
+              List<TMember> sib = cells.ConvertAll(c => c.Member);
+              int at = sib.IndexOf(mc.Member);
+              List<TMember> hide;
+              if (sValue[0] == "hidethis")
+                  hide = new List<TMember> { mc.Member };
+              else if (sValue[0] == "hideexcept")
+                  hide = sib.FindAll(m => m != mc.Member);
+              else if (sValue[0] == "hideabove")
+                  hide = sib.GetRange(0, Math.Max(at, 0));
+              else if (sValue[0] == "hidebelow")
+                  hide = at < 0 ? new List<TMember>() : sib.GetRange(at + 1, sib.Count - at - 1);
+              else
+              {
+                  Dictionary<TMember, double> values = new Dictionary<TMember, double>();
+                  foreach (IMemberCell c in cells)
+                  {
+                      ICubeAddress a = c.Address;
+                      if (a.Measure == null) a.Measure = CellSet.DefaultMeasure;
+                      object v;
+                      values[c.Member] = Engine.GetCellValue(a, out v) && RadarUtils.IsNumeric(v) ? Convert.ToDouble(v) : double.MinValue;
+                  }
+                  int count = sValue[1].EndsWith("%") ? (int)Math.Ceiling(sib.Count * Convert.ToDouble(sValue[1].TrimEnd('%')) / 100) : Convert.ToInt32(sValue[1]);
+                  hide = (sValue[0] == "showtop" ? sib.OrderByDescending(m => values[m]) : sib.OrderBy(m => values[m])).Skip(count).ToList();
+              }
+              mc.Member.Level.Hierarchy.BeginUpdate();
+              foreach (TMember m in hide)
+                  m.Visible = false;
+              mc.Member.Level.Hierarchy.EndUpdate();
+              callbackData = CallbackData.PivotAndData;
+              return true;
+          }
+
+          if (sValue[0] == "hidemeasure")
+          {
+              // The measure header's "hidemeasure|<measure>" takes the measure off the grid.
+              Measures.Find(sValue[1]).Visible = false;
+              callbackData = CallbackData.PivotAndData;
+              return true;
+          }
+
           if (sValue[0] == "changehidemeasures")
           {
               AxesLayout.HideMeasureIfPossible = !AxesLayout.HideMeasureIfPossible;
@@ -329,13 +380,14 @@ public abstract partial class TOLAPGridGeneric: TCustomOLAPGrid {
               if (lc is ILevelCell)
               {
                   TLevel fLevel = (lc as ILevelCell).Level;
-                  fLevel.Hierarchy.CreateGroup(sValue[3], TCustomMemberPosition.cmpGeneralOrder, new TMember[0]);
+                  // a level caption's group starts empty among the level's members; the user moves members into it
+                  fLevel.Hierarchy.CreateGroup(sValue[3], "", fLevel.Members[0], true, new TMember[0]);
               }
               if (lc is IMemberCell)
               {
                   IMemberCell sibl = lc as IMemberCell;
                   TLevel fLevel = sibl.Member.Level;
-                  fLevel.Hierarchy.CreateGroup(sValue[3], "", sibl.Member, true, new TMember[0]);
+                  fLevel.Hierarchy.CreateGroup(sValue[3], "", sibl.Member, true, new TMember[] { sibl.Member });
               }
               
               return true;
@@ -344,7 +396,9 @@ public abstract partial class TOLAPGridGeneric: TCustomOLAPGrid {
           if (sValue[0] == "valuesort")
           {
         	  int valueCol = Convert.ToInt32(sValue[1]);
-        	  if (sValue.Length < 4)
+        	  // a column header's click ("valuesort|<column>") flips the column's order; a data
+        	  // cell's menu sends the order too ("valuesort|<column>|0" ascending, "|1" descending)
+        	  if (sValue.Length < 3)
         	  {
         		  if (valueCol == FCellSet.FValueSortedColumn)
         		  {
@@ -364,8 +418,8 @@ public abstract partial class TOLAPGridGeneric: TCustomOLAPGrid {
         	  }
         	  else
         	  {
-        		  FCellSet.FValueSortingDirection = (TValueSortingDirection)Convert.ToInt32(sValue[2]);
         		  FCellSet.ValueSortedColumn = valueCol;
+        		  FCellSet.ValueSortingDirection = (TValueSortingDirection)Convert.ToInt32(sValue[2]);
         	  }
         	  return true;
           }

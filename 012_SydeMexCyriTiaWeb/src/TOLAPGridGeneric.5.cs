@@ -264,6 +264,12 @@ namespace SydeMex.CyriTia.Web
             RenderMemberPopup(mc);
           }
         }
+        else
+        {
+          // A grand total has no member: its menu holds the comment of the cell.
+          var js = "javascript:$find('" + ClientID + "').modifyComment('" + mc.StartColumn + "|" + mc.StartRow + "','" + RadarUtils.GetResStr("rsCommentCellPrompt", fPreferredLang) + "','" + EncodeJsArgument(mc.Comment) + "')";
+          mnu.Add(new TGenericMenuItem(TGenericMenuActionType.RedirectTo, RadarUtils.GetResStr("rsCommentCell", fPreferredLang), ImageUrl("EditComment.gif"), js));
+        }
       }
 
       // Only one trailing separator is dropped, so the menu does not end in a divider. This

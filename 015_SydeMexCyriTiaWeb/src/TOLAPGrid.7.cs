@@ -227,6 +227,13 @@ namespace SydeMex.CyriTia.Web
 								writer.AddStyleAttribute( HtmlTextWriterStyle.Cursor, "pointer" );
 							}
 						}
+						// a commented cell shows its comment as its tooltip, and a red corner as its mark
+						string comment = cell is IDataCell ? ( ( IDataCell )cell ).Comment : cell is IMemberCell ? ( ( IMemberCell )cell ).Comment : "";
+						if ( !string.IsNullOrEmpty( comment ) )
+						{
+							writer.AddAttribute( HtmlTextWriterAttribute.Title, comment );
+							writer.AddStyleAttribute( "background", "linear-gradient(225deg, red 6px, transparent 6px)" );
+						}
 					}
 							
 

@@ -74,9 +74,11 @@ namespace SydeMex.CyriTia.Web
 
 				// A separator adds no item of its own: it sets the separator image on the item
 				// before it and returns that item, so the next sibling still sees it as the
-				// previous one. A separator as the first child has no previous item to attach to.
+				// previous one. A separator first in its menu (a data cell's menu begins with one)
+				// has no previous item to attach to and is left out.
 				case TGenericMenuActionType.Separator:
-					previousMenu.SeparatorImageUrl = SeparatorImageURL;
+					if (previousMenu != null)
+						previousMenu.SeparatorImageUrl = SeparatorImageURL;
 					return previousMenu;
 
 				case TGenericMenuActionType.RefreshAll:

@@ -40,8 +40,8 @@ namespace SydeMex.CyriTia.Web
 
         public string Comment
         {
-            get { return FCellSet.GetComment(Address); }
-            set { FCellSet.SetComment(Address, value); }
+            get { return FCellSet.GetComment(Address, FNode.FIsRow ? "row:" : "column:"); }
+            set { FCellSet.SetComment(Address, value, FNode.FIsRow ? "row:" : "column:"); }
         }
     }
 

@@ -8,22 +8,26 @@ namespace SydeMex.CyriTia.Web
 {
     public partial class TCellSet
     {
-        /// <summary>The users' comments on cells, by the cells' addresses; they stay when the cellset is rebuilt.</summary>
+        /// <summary>
+        /// The users' comments on cells, by the cells' addresses (a member cell's after its axis, as a
+        /// data cell of a grand total has the address of its measure's header); they stay when the
+        /// cellset is rebuilt.
+        /// </summary>
         internal Dictionary<string, string> FComments = new Dictionary<string, string>();
 
-        internal string GetComment(ICubeAddress address)
+        internal string GetComment(ICubeAddress address, string axis = "")
         {
             string s;
-            return address != null && FComments.TryGetValue(address.ToString(), out s) ? s : "";
+            return address != null && FComments.TryGetValue(axis + address.ToString(), out s) ? s : "";
         }
 
-        internal void SetComment(ICubeAddress address, string comment)
+        internal void SetComment(ICubeAddress address, string comment, string axis = "")
         {
             if (address == null) return;
             if (string.IsNullOrEmpty(comment))
-                FComments.Remove(address.ToString());
+                FComments.Remove(axis + address.ToString());
             else
-                FComments[address.ToString()] = comment;
+                FComments[axis + address.ToString()] = comment;
         }
 
         /// <summary>The cell at the column and row of the current pages (the cellset shows every member, so Cells).</summary>

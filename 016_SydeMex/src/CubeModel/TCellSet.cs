@@ -730,6 +730,11 @@ namespace SydeMex.WinForms
             }
             TStreamUtils.WriteInt32(writer, FValueSortedColumn, Tags.tgCellset_SortedColumnIndex);
             TStreamUtils.WriteInt32(writer, (int)FValueSortingDirection, Tags.tgCellset_SortingDirection);
+#if CYRITIA_WEB
+            // the web grid's comments on cells: address and comment, one pair after the other
+            TStreamUtils.WriteTag(writer, Tags.tgCellset_Comments);
+            TStreamUtils.WriteObject(writer, FComments.SelectMany(c => new object[] { c.Key, c.Value }).ToList());
+#endif
             TStreamUtils.WriteTag(writer, Tags.tgList_EOT);
         }
 
@@ -749,6 +754,15 @@ namespace SydeMex.WinForms
                     FValueSortingDirection = (TValueSortingDirection)TStreamUtils.ReadInt32(reader);
                     continue;
                 }
+#if CYRITIA_WEB
+                if (tag == Tags.tgCellset_Comments)
+                {
+                    System.Collections.IList comments = (System.Collections.IList)TStreamUtils.ReadObject(reader);
+                    for (int i = 0; i + 1 < comments.Count; i += 2)
+                        FComments[(string)comments[i]] = (string)comments[i + 1];
+                    continue;
+                }
+#endif
                 if (tag != Tags.tgList_Item)
                 {
                     TStreamUtils.SkipValue(reader);

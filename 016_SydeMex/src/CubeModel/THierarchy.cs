@@ -790,6 +790,24 @@ namespace SydeMex.WinForms
                 foreach (TMember m in l.FAllMembers)
                     if (m != null && !m.FVisible && m.FCubeMember != null)
                         TStreamUtils.WriteString(writer, m.FUniqueName, Tags.tgHierarchy_Filtered);
+            // the level filters, and the groups (with their members) and calculated members the user made
+            foreach (TLevel l in FLevels)
+                if (l.FFilter != null)
+                {
+                    TStreamUtils.WriteTag(writer, Tags.tgLevel_Filter);
+                    TStreamUtils.WriteObject(writer, new object[] { l.FUniqueName, (int)l.FFilter.FFilterType, (int)l.FFilter.FFilterCondition, l.FFilter.FFirstValue, l.FFilter.FSecondValue });
+                }
+            foreach (TMember m in FCustomMembers)
+            {
+                TGroupMember g = m as TGroupMember;
+                List<object> data = new List<object> { m.FLevel.FUniqueName, m.FDisplayName, (int)(g != null ? g.FPosition : ((TCalculatedMember)m).FPosition) };
+                if (g != null)
+                    data.AddRange(g.FGroupedMembers.Select(x => x.FUniqueName));
+                else
+                    data.Add(((TCalculatedMember)m).FExpression);
+                TStreamUtils.WriteTag(writer, g != null ? Tags.tgGroupMember : Tags.tgCalculatedMember);
+                TStreamUtils.WriteObject(writer, data);
+            }
             TStreamUtils.WriteTag(writer, Tags.tgHierarchy_EOT);
         }
 
@@ -797,6 +815,7 @@ namespace SydeMex.WinForms
         {
             TStreamUtils.CheckTag(reader, Tags.tgHierarchy);
             List<string> hidden = new List<string>();
+            List<KeyValuePair<Tags, System.Collections.IList>> custom = new List<KeyValuePair<Tags, System.Collections.IList>>();
             string levels = null;
             for (Tags tag = TStreamUtils.ReadTag(reader); tag != Tags.tgHierarchy_EOT; tag = TStreamUtils.ReadTag(reader))
             {
@@ -808,6 +827,11 @@ namespace SydeMex.WinForms
                     case Tags.tgHierarchy_NotTakeFiltersIntoCalculations: FTakeFiltersIntoCalculations = !TStreamUtils.ReadBoolean(reader); break;
                     case Tags.tgHierarchy_Levels: levels = TStreamUtils.ReadString(reader); break;
                     case Tags.tgHierarchy_Filtered: hidden.Add(TStreamUtils.ReadString(reader)); break;
+                    case Tags.tgLevel_Filter:
+                    case Tags.tgGroupMember:
+                    case Tags.tgCalculatedMember:
+                        custom.Add(new KeyValuePair<Tags, System.Collections.IList>(tag, (System.Collections.IList)TStreamUtils.ReadObject(reader)));
+                        break;
                     default: TStreamUtils.SkipValue(reader); break;
                 }
             }
@@ -823,6 +847,25 @@ namespace SydeMex.WinForms
                 TMember m = FindMemberByUniqueName(s);
                 if (m != null) m.FVisible = false;
             }
+            foreach (KeyValuePair<Tags, System.Collections.IList> c in custom)
+            {
+                TLevel l = FLevels.Find((string)c.Value[0]);
+                if (l == null) continue;
+                if (c.Key == Tags.tgLevel_Filter)
+                {
+                    l.Filter = new TFilter(l, (TOLAPFilterType)(int)c.Value[1], (TOLAPFilterCondition)(int)c.Value[2], (string)c.Value[3], (string)c.Value[4]);
+                    continue;
+                }
+                TCustomMemberPosition position = (TCustomMemberPosition)(int)c.Value[2];
+                TGroupMember g = c.Key == Tags.tgGroupMember ? new TGroupMember(l, (string)c.Value[1], position) : null;
+                TMember m = (TMember)g ?? new TCalculatedMember(l, (string)c.Value[1], "", position) { FExpression = (string)c.Value[3] };
+                if (g != null)
+                    for (int i = 3; i < c.Value.Count; i++)
+                        g.FGroupedMembers.Add(FindMemberByUniqueName((string)c.Value[i]));
+                FCustomMembers.Add(m);
+                InsertCustomMember(m);
+            }
+            if (custom.Count > 0) SortMembers();
             UpdateFilterState(false);
         }
 
