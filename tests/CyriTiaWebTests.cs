@@ -193,7 +193,8 @@ namespace Tests
         }
 
         // Runs the grid's script as the site serves it (CyriTiaGrid_SWF.js) in node, in a document that
-        // holds the elements the code puts in `elements` by id, then the code (text(i) reads texts[i]).
+        // holds the elements the code puts in `elements` by id (the script's document listeners are in
+        // `listeners` by event), then the code (text(i) reads texts[i]).
         // The page's callback prints what the script sends; the printed lines are returned.
         static string RunGridScript(WebSite site, CookieContainer session, string page, string code, params string[] texts)
         {
@@ -210,9 +211,10 @@ namespace Tests
             }
             for (int i = 0; i < texts.Length; i++)
                 File.WriteAllText(Path.Combine(folder, "text" + i), texts[i]);
-            File.WriteAllText(Path.Combine(folder, "grid.js"), @"var elements = {}, window = {};
+            File.WriteAllText(Path.Combine(folder, "grid.js"), @"var elements = {}, window = {}, listeners = {};
 var document = { body: { style: {}, appendChild: function (e) { elements[e.id] = e; } }, createElement: function () { return { style: {} }; },
-    getElementById: function (id) { return elements[id] || null; }, getElementsByTagName: function () { return []; }, addEventListener: function () { } };
+    getElementById: function (id) { return elements[id] || null; }, getElementsByTagName: function () { return []; },
+    addEventListener: function (type, f) { (listeners[type] = listeners[type] || []).push(f); } };
 function provide_cell_data(a, b, arg) { console.log(arg); }
 function text(i) { return require('fs').readFileSync(__dirname + '/text' + i, 'utf8'); }
 " + script + "\n" + code);
@@ -453,16 +455,22 @@ WebForm_DoCallback('OLAPGrid1', '" + command + "', null, null, null, false);", s
             return Regex.Match(html, "svpos=\"(\\d+)\"[^>]*>(?:<table(?:(?!svpos).)*?<td(?: width=\"100%\")?>)?" + Regex.Escape(text) + "</td>", RegexOptions.Singleline).Groups[1].Value;
         }
 
-        // What the grid gets when the user right-clicks the cell showing the text and chooses the item
-        // of the cell's menu whose command begins so: the page's showmenu asks for the menu, the item's
-        // link runs in the page's script (a prompt it shows is answered), and the command it sends goes.
-        static string ChooseFromMenu(WebSite site, CookieContainer session, string page, string html, string cell, string command, string answer = "")
+        // The menu of the grid's cell showing the text, as the page's showmenu asks for it on a right click.
+        static string Menu(WebSite site, CookieContainer session, string page, string html, string cell)
         {
             string showmenu = Regex.Match(page, "function showmenu\\(.*?\\);}").Value;
             string sent = RunGridScript(site, session, page, "window.WebForm_DoCallback = function (id, arg) { console.log(arg); };\n" + showmenu + "\nshowmenu(null, null, '" + Svpos(html, cell) + "');");
             string menu = WebUtility.HtmlDecode(Answer(Callback(site, session, page, sent)));
             Assert.DoesNotContain("SydeMex.CyriTia.ERROR", menu);
-            string item = Regex.Match(menu, "href=\"javascript:([^\"]*" + Regex.Escape(command) + "[^\"]*)\"").Groups[1].Value;
+            return menu;
+        }
+
+        // What the grid gets when the user right-clicks the cell showing the text and chooses the item
+        // of the cell's menu whose command begins so: the page's showmenu asks for the menu, the item's
+        // link runs in the page's script (a prompt it shows is answered), and the command it sends goes.
+        static string ChooseFromMenu(WebSite site, CookieContainer session, string page, string html, string cell, string command, string answer = "")
+        {
+            string menu = Menu(site, session, page, html, cell), item = Regex.Match(menu, "href=\"javascript:([^\"]*" + Regex.Escape(command) + "[^\"]*)\"").Groups[1].Value;
             Assert.True(item != "", "no " + command + " in the menu of " + cell + ": " + menu);
             string chosen = RunGridScript(site, session, page, "window.prompt = function () { return '" + answer + "'; };\n" + item + ";");
             return Callback(site, session, page, chosen);
@@ -483,52 +491,44 @@ WebForm_DoCallback('OLAPGrid1', '" + command + "', null, null, null, false);", s
         }
 
         [Fact]
-        public void LevelFilterDialogsOpenFromAMembersMenu()
+        public void LevelFilterDialogsOpenFromAMembersMenuAndTheirOkFiltersTheLevel()
         {
             using (WebSite site = new WebSite("CyriTiaSample", Sample))
             {
-                CookieContainer session = new CookieContainer();
-                string page = site.Request("CyriTiaSample/OLAPGrid.aspx", null, null, session);
-                // Filters on caption, begins with; Filters on value, greater than
-                foreach (string item in new[] { "ftOnCaption|fcStartsWith", "ftOnValue|fcGreater" })
+                // Filters on caption, begins with S; Filters on value, greater than 50
+                foreach (string[] c in new[] { new[] { "ftOnCaption|fcStartsWith", "S" }, new[] { "ftOnValue|fcGreater", "50" } })
                 {
-                    string dialog = Answer(ChooseFromMenu(site, session, page, page, "North", item));
-                    Assert.DoesNotContain("SydeMex.CyriTia.ERROR", dialog);
-                    Assert.Matches("Filter.* Region</td>(?s:.*)FormFilterConditionOkClick", dialog);
+                    CookieContainer session = new CookieContainer();
+                    string page = site.Request("CyriTiaSample/OLAPGrid.aspx", null, null, session);
+                    string dialog = Answer(ChooseFromMenu(site, session, page, page, "North", c[0]));
+                    Assert.Matches("Filter.* Region</td>", dialog);
+                    string ok = WebUtility.HtmlDecode(Regex.Match(dialog, "onclick=\"(return FormFilterConditionOkClick[^\"]*)\"").Groups[1].Value);
+                    string command = RunGridScript(site, session, page, "elements._ed1 = { value: '" + c[1] + "' };\n(function () { " + ok + "; })();");
+                    string answer = Callback(site, session, page, command);
+                    AssertInOrder(Cells(answer), "South", "75", "Grand Total", "75");
+                    Assert.DoesNotContain("North", Cells(answer));
+                    // the filter stays
+                    AssertInOrder(Cells(Callback(site, session, page, "drill|h|" + DrillButton(answer, "South"))), "South", "Apples", "35", "Grand Total", "75");
                 }
             }
         }
 
         [Fact]
-        public void HideCommandsOfAMemberHideItOrTheMembersAroundIt()
+        public void HideAndShowOnlyCommandsOfAMemberLeaveTheMembersTheySay()
         {
             using (WebSite site = new WebSite("CyriTiaSample", Sample))
             {
-                foreach (string[] c in new[] { new[] { "hidethis", "South" }, new[] { "hideexcept", "North" }, new[] { "hideabove", "South" }, new[] { "hidebelow", "North" } })
+                // the command, the member whose menu gives it, the member left; Show only top, Other... asks the count
+                foreach (string[] c in new[] { new[] { "('hidethis|", "North", "South" }, new[] { "('hideexcept|", "North", "North" },
+                    new[] { "('hideabove|", "South", "South" }, new[] { "('hidebelow|", "North", "North" }, new[] { "showtop|1|", "North", "South" },
+                    new[] { "showbottom|1|", "North", "North" }, new[] { "customThreshold('Show only top'", "North", "South" } })
                 {
                     CookieContainer session = new CookieContainer();
                     string page = site.Request("CyriTiaSample/OLAPGrid.aspx", null, null, session);
-                    List<string> cells = Cells(ChooseFromMenu(site, session, page, page, c[0] == "hideabove" ? "South" : "North", "('" + c[0] + "|"));
-                    string left = c[1], total = left == "North" ? "30" : "75";
-                    AssertInOrder(cells, left, total, "Grand Total", total);
-                    Assert.DoesNotContain(left == "North" ? "South" : "North", cells);
-                }
-            }
-        }
-
-        [Fact]
-        public void ShowOnlyTopOrBottomKeepsTheLargestOrSmallestMember()
-        {
-            using (WebSite site = new WebSite("CyriTiaSample", Sample))
-            {
-                foreach (string command in new[] { "showtop|1|", "showbottom|1|" })
-                {
-                    CookieContainer session = new CookieContainer();
-                    string page = site.Request("CyriTiaSample/OLAPGrid.aspx", null, null, session);
-                    List<string> cells = Cells(ChooseFromMenu(site, session, page, page, "North", command));
-                    string left = command.StartsWith("showtop") ? "South" : "North", total = left == "North" ? "30" : "75";
-                    AssertInOrder(cells, left, total, "Grand Total", total);
-                    Assert.DoesNotContain(left == "North" ? "South" : "North", cells);
+                    List<string> cells = Cells(ChooseFromMenu(site, session, page, page, c[1], c[0], "1"));
+                    string total = c[2] == "North" ? "30" : "75";
+                    AssertInOrder(cells, c[2], total, "Grand Total", total);
+                    Assert.DoesNotContain(c[2] == "North" ? "South" : "North", cells);
                 }
             }
         }
@@ -579,6 +579,74 @@ WebForm_DoCallback('OLAPGrid1', '" + command + "', null, null, null, false);", s
                 // a later callback keeps the group, and the group's children are North
                 answer = Callback(site, session, page, "drill|h|" + DrillButton(answer, "South"));
                 AssertInOrder(Cells(ChooseFromMenu(site, session, page, answer, "G1", "drill|p|")), "G1", "30", "North", "30", "South", "Apples", "35");
+            }
+        }
+
+        [Fact]
+        public void CalculatedMeasureAndMemberDialogsOkAddThem()
+        {
+            using (WebSite site = new WebSite("CyriTiaSample", Sample))
+            {
+                CookieContainer session = new CookieContainer();
+                string page = site.Request("CyriTiaSample/OLAPGrid.aspx", null, null, session), answer = null;
+                // the Measures caption's Create calc measure, the Region caption's Create calculated member; their OK
+                foreach (string[] c in new[] { new[] { "Measures", "DCREATECALC", "Double", "[Amount]*2" },
+                    new[] { "Region", "createcalculatedmember", "Both", "[Region].[Region].[North]+[Region].[Region].[South]" } })
+                {
+                    string dialog = Answer(ChooseFromMenu(site, session, page, answer ?? page, c[0], c[1] == "DCREATECALC" ? "'createcalculatedmeasure'" : c[1]));
+                    string ok = WebUtility.HtmlDecode(Regex.Match(dialog, "<button[^>]*onclick=\"([^\"]*)\"").Groups[1].Value);
+                    answer = Callback(site, session, page, RunGridScript(site, session, page, "elements.calctxtDisplayName = { value: '" + c[2] + "' }; elements.calctxtDefaultFormat = { value: '' };\n" +
+                        "elements.calcmemoExpression = { value: '" + c[3] + "' };\n" + ok + ";"));
+                }
+                // a later callback shows both
+                List<string> cells = Cells(Callback(site, session, page, "drill|h|" + DrillButton(answer, "North")));
+                AssertInOrder(cells, "Amount", "Double", "North", "Apples", "10", "20", "North Total", "30", "60", "South", "75", "150", "Both", "105", "210", "Grand Total", "105", "210");
+            }
+        }
+
+        [Fact]
+        public void DropOnAnItemOfTheRowAreaPutsTheHierarchyInItsPlace()
+        {
+            using (WebSite site = new WebSite("CyriTiaSample", Sample))
+            {
+                CookieContainer session = new CookieContainer();
+                string page = site.Request("CyriTiaSample/OLAPGrid.aspx", null, null, session);
+                // Product, dragged from the row area, is dropped on Region's item there
+                Match region = Regex.Match(page, "id=\"(PivotRowArea\\w+)\"(?:(?!</table>).)*?RV.hover\\(&#39;\\[Region\\]&#39;[^>]*ondragStart=\"([^\"]*)\"", RegexOptions.Singleline);
+                Match product = Regex.Match(page, "RV.hover\\(&#39;\\[Product\\]&#39;[^>]*ondragStart=\"([^\"]*)\"");
+                string sent = RunGridScript(site, session, page, @"var area = { id: text(0), getAttribute: function () { return null; } };
+var item = { parentNode: area, getAttribute: function (a) { return a == 'ondragstart' ? text(1) : null; } };
+RV.hover('[Product]', null);
+(function () { " + WebUtility.HtmlDecode(product.Groups[1].Value) + @" }).call(null);
+listeners.drop.forEach(function (f) { f({ target: item, preventDefault: function () { } }); });",
+                    region.Groups[1].Value, WebUtility.HtmlDecode(region.Groups[2].Value));
+                Assert.EndsWith("<!$%>0", sent);
+                // the products first, each with the sum of its regions
+                AssertInOrder(Cells(Callback(site, session, page, sent)), "Apples", "45", "Pears", "20", "Plums", "40", "Grand Total", "105");
+            }
+        }
+
+        [Fact]
+        public void TickedMenuItemsShowATick()
+        {
+            using (WebSite site = new WebSite("CyriTiaSample", Sample))
+            using (WebClient web = new WebClient())
+            {
+                CookieContainer session = new CookieContainer();
+                string page = site.Request("CyriTiaSample/OLAPGrid.aspx", null, null, session);
+                // Region's caption: Show subtotals last is ticked, Show subtotals first is not
+                string menu = Menu(site, session, page, page, "Region");
+                string ticked = Regex.Match(menu, "<img src=\"/([^\"]+)\"[^>]*/>Show subtotals last</a>").Groups[1].Value;
+                Assert.NotEqual(Regex.Match(menu, "<img src=\"/([^\"]+)\"[^>]*/>Show subtotals first</a>").Groups[1].Value, ticked);
+                // the site serves the tick, which has something to see
+                using (System.Drawing.Bitmap tick = new System.Drawing.Bitmap(new MemoryStream(web.DownloadData(site.BaseUrl + ticked))))
+                {
+                    int seen = 0;
+                    for (int x = 0; x < tick.Width; x++)
+                        for (int y = 0; y < tick.Height; y++)
+                            if (tick.GetPixel(x, y).A > 0) seen++;
+                    Assert.True(seen > 0, "the tick " + ticked + " is blank");
+                }
             }
         }
     }

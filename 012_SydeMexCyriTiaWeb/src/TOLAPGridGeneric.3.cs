@@ -101,6 +101,27 @@ public abstract partial class TOLAPGridGeneric: TCustomOLAPGrid {
                 return true;
           };
 
+          if (sValue[0] == "applycalcmeasure")
+          {
+              // The calculated measure dialog's OK: "applycalcmeasure|<measure, Measures for a new one>|<caption>|<format>|<expression>".
+              TMeasure m = Measures.Find(sValue[1]);
+              if (m == null)
+              {
+                  if (string.IsNullOrEmpty(sValue[2]) || string.IsNullOrEmpty(sValue[4]))
+                  {
+                      callbackData = CallbackData.Nothing;
+                      return true;
+                  }
+                  m = new TMeasure(this) { FUniqueName = "[Measures].[" + sValue[2] + "]", FDisplayName = sValue[2], FFunction = TFunction.stCalculated, FVisible = true };
+                  Measures.Add(m);
+                  Measures.ClearCache();
+              }
+              m.Expression = sValue[4];
+              m.DefaultFormat = sValue[3];
+              callbackData = CallbackData.PivotAndData;
+              return true;
+          }
+
           if (sValue[0] == "groupthis")
           {
               IMemberCell mc = (IMemberCell)CellSet.Cells(System.Convert.ToInt32(sValue[2]), System.Convert.ToInt32(sValue[3]));

@@ -2,7 +2,7 @@
 // callback (provide_cell_data, which the grid registers) and puts the HTML the server answers
 // into the page. Commands are the ones the grid's server code reads (RaiseCallbackEvent):
 // "drill|p|h|l|c|<cell>", "valuesort|<column>", "HIERARCHY|...", "PIVOT|<name>|<area>|<position>",
-// "GMSR|<measure>", "cmfilter|<measure>|...", "modifycomment|...", "creategroup|...", and the
+// "GMSR|<measure>", "cmfilter|<measure>|...", "cfilter|<level>|...", "modifycomment|...", "creategroup|...", and the
 // context menu's "RENDER_CONTEXT_MENU|<cell>" (showmenu) with the commands of its items.
 
 var is_radar_page = false;
@@ -166,8 +166,12 @@ function postBackAlt(name, isMeasure) {
 // The filter button of a measure in the pivot area opens its filter settings.
 function popup(measure) { ExecRenderCallback("GMSR|" + measure); }
 
+// The level filter dialog (TFilterConditionDialog): OK sets the level's filter as the Silverlight
+// client does ("cfilter|<level>|<type>|<condition>|<first value>|<measure>|<second value>").
 function FormFilterConditionOkClick(level, type, condition) {
-    CyriTiaCloseDialog();
+    var measure = CyriTiaElement("_AttrsName"), second = CyriTiaElement("_ed2");
+    ExecRenderCallback("cfilter|" + level + "|" + type + "|" + condition + "|" + CyriTiaElement("_ed1").value + "|" +
+        (measure ? measure.value : "") + "|" + (second ? second.value : ""));
     return false;
 }
 
@@ -250,11 +254,15 @@ function CyriTiaDropArea(element) {
 document.addEventListener("dragover", function (e) {
     if (CyriTiaDragged && CyriTiaDragged.area && CyriTiaDropArea(e.target)) e.preventDefault();
 });
+// Dropped on an item of an area, the hierarchy takes that item's place (its index, which the
+// item's ondragstart gives RV.onDragging); elsewhere in the area it goes last.
 document.addEventListener("drop", function (e) {
-    var area = CyriTiaDropArea(e.target);
+    var area = CyriTiaDropArea(e.target), item = e.target, at = null;
     if (!CyriTiaDragged || !CyriTiaDragged.area || !CyriTiaDragged.name || !area) return;
     e.preventDefault();
-    ExecRenderCallback("PIVOT|" + CyriTiaDragged.name + "|" + area);
+    for (; item && !at && item.getAttribute; item = item.parentNode)
+        at = /RV\.onDragging\([^,]*,\s*(\d+)/.exec(item.getAttribute("ondragstart") || "");
+    ExecRenderCallback("PIVOT|" + CyriTiaDragged.name + "|" + area + (at ? "|" + at[1] : ""));
     CyriTiaDragged = null;
 });
 
@@ -298,7 +306,27 @@ function CyriTiaGridProxy(id) {
         createGroup: function (cell, prompt, name) {
             var t = window.prompt(prompt, name);
             if (t != null) ExecRenderCallback("creategroup|" + cell + "|" + t);
-        }
+        },
+        // Show only top/bottom, Other...: the count asked for goes as the menu's own counts do
+        // ("showtop|<count>|<column>|<row>"; the menu gives the row first).
+        customThreshold: function (title, prompt, command, row, column) {
+            var t = window.prompt(prompt, "");
+            if (t != null && t != "") ExecRenderCallback(command + "|" + t + "|" + column + "|" + row);
+        },
+        // The calculated measure and member dialogs (TMakeCalculated): OK sends what they hold
+        // ("applycalcmeasure|<measure>|<caption>|<format>|<expression>",
+        // "applycalcmember|<level>|<member>|<caption>||<expression>"), Cancel closes them.
+        UpdateMeasureCalc: function (measure) {
+            var caption = CyriTiaElement("calctxtDisplayName");
+            ExecRenderCallback("applycalcmeasure|" + measure + "|" + (caption ? caption.value : "") + "|" +
+                CyriTiaElement("calctxtDefaultFormat").value + "|" + CyriTiaElement("calcmemoExpression").value);
+        },
+        UpdateMemberCalc: function (level, member) {
+            var caption = CyriTiaElement("calctxtDisplayName");
+            ExecRenderCallback("applycalcmember|" + level + "|" + member + "|" + (caption ? caption.value : "") + "||" +
+                CyriTiaElement("calcmemoExpression").value);
+        },
+        ClosePopup: function () { CyriTiaCloseDialog(); }
     };
 }
 

@@ -195,10 +195,9 @@ namespace SydeMex.CyriTia.Web
             bOK.Style.Add("width", "100px");
             bOK.InnerText = RadarUtils.GetResStr("rs_OK", grid.fPreferredLang);
 
-            // The handler receives the level name as a quoted string and the filter type and
-            // condition as bare words, because enum ToString() yields the member name (for example
-            // ofltAttribute), so the script must know those names as identifiers.
-            bOK.Attributes.Add("onclick", "return FormFilterConditionOkClick('" + filter.MDXLevelName + "', " + filter.FilterType + ", " + filter.FilterCondition + ")"); 
+            // The handler receives the level name, the filter type and the condition (their enum
+            // names, for example ftOnCaption and fcStartsWith) as quoted strings.
+            bOK.Attributes.Add("onclick", "return FormFilterConditionOkClick('" + filter.MDXLevelName + "', '" + filter.FilterType + "', '" + filter.FilterCondition + "')"); 
             bOK.RenderControl(tw);
 
             HtmlButton bCancel = new HtmlButton();

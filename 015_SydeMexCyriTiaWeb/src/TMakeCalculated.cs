@@ -57,12 +57,10 @@ namespace SydeMex.CyriTia.Web
         oHtmlTextWriter.RenderEndTag();
         oHtmlTextWriter.RenderEndTag();
       }
-      // The row labelled as the expression holds the format input, and the row labelled as the
-      // format holds the expression text area; changing the order moves the inputs under the other
-      // labels.
+      // The format input, then the expression text area, each under its label.
       oHtmlTextWriter.RenderBeginTag(System.Web.UI.HtmlTextWriterTag.Tr);
       oHtmlTextWriter.RenderBeginTag(System.Web.UI.HtmlTextWriterTag.Td);
-      oHtmlTextWriter.Write(SydeMex.CyriTia.Common.RadarUtils.GetResStr("rsExpression", grid.fPreferredLang) + ":");
+      oHtmlTextWriter.Write(SydeMex.CyriTia.Common.RadarUtils.GetResStr("rsFormatString", grid.fPreferredLang) + ":");
       oHtmlTextWriter.RenderEndTag();
       oHtmlTextWriter.RenderEndTag();
       oHtmlTextWriter.RenderBeginTag(System.Web.UI.HtmlTextWriterTag.Tr);
@@ -77,7 +75,7 @@ namespace SydeMex.CyriTia.Web
       oHtmlTextWriter.RenderEndTag();
       oHtmlTextWriter.RenderBeginTag(System.Web.UI.HtmlTextWriterTag.Tr);
       oHtmlTextWriter.RenderBeginTag(System.Web.UI.HtmlTextWriterTag.Td);
-      oHtmlTextWriter.Write(SydeMex.CyriTia.Common.RadarUtils.GetResStr("rsFormatString", grid.fPreferredLang) + ":");
+      oHtmlTextWriter.Write(SydeMex.CyriTia.Common.RadarUtils.GetResStr("rsExpression", grid.fPreferredLang) + ":");
       oHtmlTextWriter.RenderEndTag();
       oHtmlTextWriter.RenderEndTag();
       oHtmlTextWriter.RenderBeginTag(System.Web.UI.HtmlTextWriterTag.Tr);
@@ -102,11 +100,11 @@ namespace SydeMex.CyriTia.Web
       oBtnOk.InnerText = SydeMex.CyriTia.Common.RadarUtils.GetResStr("rsOK", grid.fPreferredLang);
       // UniqueName is JavaScript-string-encoded because it is placed inside a single-quoted
       // literal in the onclick handler; for a new measure it is the fixed "Measures".
-      oBtnOk.Attributes.Add("onclick", "SydeMex_PivotGrid.UpdateMeasureCalc('" + System.Web.HttpUtility.JavaScriptStringEncode(UniqueName) + "')");
+      oBtnOk.Attributes.Add("onclick", "$find('" + grid.ClientID + "').UpdateMeasureCalc('" + System.Web.HttpUtility.JavaScriptStringEncode(UniqueName) + "')");
       oBtnOk.RenderControl(oHtmlTextWriter);
       System.Web.UI.HtmlControls.HtmlButton oBtnCancel = new System.Web.UI.HtmlControls.HtmlButton();
       oBtnCancel.InnerText = SydeMex.CyriTia.Common.RadarUtils.GetResStr("rsCancel", grid.fPreferredLang);
-      oBtnCancel.Attributes.Add("onclick", "SydeMex_PivotGrid.ClosePopup()");
+      oBtnCancel.Attributes.Add("onclick", "$find('" + grid.ClientID + "').ClosePopup()");
       oBtnCancel.RenderControl(oHtmlTextWriter);
       oHtmlTextWriter.RenderEndTag();
       oHtmlTextWriter.RenderEndTag();
@@ -193,11 +191,11 @@ namespace SydeMex.CyriTia.Web
       oBtnOk.InnerText = SydeMex.CyriTia.Common.RadarUtils.GetResStr("rsOK", grid.fPreferredLang);
       // Both the level and member names are JavaScript-string-encoded because each sits inside a
       // single-quoted literal in the handler.
-      oBtnOk.Attributes.Add("onclick", "SydeMex_PivotGrid.UpdateMemberCalc('" + System.Web.HttpUtility.JavaScriptStringEncode(level.UniqueName) + "', '" + System.Web.HttpUtility.JavaScriptStringEncode(UniqueName) + "')");
+      oBtnOk.Attributes.Add("onclick", "$find('" + grid.ClientID + "').UpdateMemberCalc('" + System.Web.HttpUtility.JavaScriptStringEncode(level.UniqueName) + "', '" + System.Web.HttpUtility.JavaScriptStringEncode(UniqueName) + "')");
       oBtnOk.RenderControl(oHtmlTextWriter);
       System.Web.UI.HtmlControls.HtmlButton oBtnCancel = new System.Web.UI.HtmlControls.HtmlButton();
       oBtnCancel.InnerText = SydeMex.CyriTia.Common.RadarUtils.GetResStr("rsCancel", grid.fPreferredLang);
-      oBtnCancel.Attributes.Add("onclick", "SydeMex_PivotGrid.ClosePopup()");
+      oBtnCancel.Attributes.Add("onclick", "$find('" + grid.ClientID + "').ClosePopup()");
       oBtnCancel.RenderControl(oHtmlTextWriter);
       oHtmlTextWriter.RenderEndTag();
       oHtmlTextWriter.RenderEndTag();

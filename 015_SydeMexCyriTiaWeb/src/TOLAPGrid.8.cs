@@ -356,6 +356,27 @@ namespace SydeMex.CyriTia.Web
                     m.Filter = f;
                     callbackData = CallbackData.PivotAndData;
                 }
+                else if (partsA[0] == "cfilter")
+                {
+                    // The level filter dialog's OK sends "cfilter|level|type|condition|first value|
+                    // measure|second value": the level's filter is set (the engine leaves out the
+                    // captions it refuses); a filter on value hides the level's members whose value
+                    // of the measure (the first shown one when none) fails the condition.
+                    TLevel l = Dimensions.FindLevel(partsA[1]);
+                    l.Filter = new TFilter(l, (TOLAPFilterType)Enum.Parse(typeof(TOLAPFilterType), partsA[2]), Measures.Find(partsA[5]) ?? CellSet.DefaultMeasure,
+                        (TOLAPFilterCondition)Enum.Parse(typeof(TOLAPFilterCondition), partsA[3]), partsA[4], partsA[6]);
+                    l.Hierarchy.BeginUpdate();
+                    if (l.Filter.FilterType == TOLAPFilterType.ftOnValue)
+                        foreach (TMember member in l.Members)
+                        {
+                            object v;
+                            Engine.GetCellValue(new ICubeAddress(this, l.Filter.AppliesTo, member), out v);
+                            if (!Info.MeetsMeasureFilter(v, null, new TMeasureFilter(l.Filter.AppliesTo, l.Filter.FilterCondition, l.Filter.FirstValue, l.Filter.SecondValue)))
+                                member.Visible = false;
+                        }
+                    l.Hierarchy.EndUpdate();
+                    callbackData = CallbackData.PivotAndData;
+                }
                 else if (partsA[0] == "resetfilter")
                 {
                     // The menu's reset filter of a level ("resetfilter|level") shows its hierarchy's

@@ -30,7 +30,8 @@ namespace SydeMex.CyriTia.Web
 		private MenuItem DoConvertGenericMenu(object parent, MenuItem previousMenu, TGenericMenuItem item)
 		{
 			string SeparatorImageURL = ImageUrl("Separator.gif");
-			string CheckedImageURL = ResolveUrl(Page.ClientScript.GetWebResourceUrl(typeof(TreeView), "TreeView.checked.gif"));
+			// the library's own tick (Mono's TreeView has no TreeView.checked.gif among its web resources)
+			string CheckedImageURL = ImageUrl("Checked.gif");
 			
 			// With no ExtraCommand the marker closes the call after the main command; otherwise
 			// ExtraCommand is passed as a second quoted argument. The "-main-command-" placeholder

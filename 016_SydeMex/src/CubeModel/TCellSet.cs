@@ -334,8 +334,9 @@ namespace SydeMex.WinForms
             }
             TLevel level = s.Hierarchy.Levels[s.FirstLevel];
             List<TCellsetMember> nodes = new List<TCellsetMember>();
+            // a level's filter leaves out the members it refuses, which have no data then
             foreach (TMember m in level.Members)
-                if (m.FVisible && (path.Count == 0 || HasData(path, m)))
+                if (m.FVisible && ((path.Count == 0 && level.FFilter == null) || HasData(path, m)))
                     AddMemberNode(slots, slot, m, 0, parent, path, nodes, isRow);
             SortByValue(nodes, isRow);
             TTotalAppearance ta = s.Hierarchy.TotalAppearance;

@@ -114,7 +114,9 @@ namespace SydeMex.WinForms
                 StringBuilder modes = new StringBuilder();
                 foreach (TMeasureShowMode sm in m.FShowModes)
                     modes.Append(sm.FVisible ? '1' : '0');
-                TStreamUtils.WriteObject(writer, new object[] { m.FUniqueName, m.FVisible, (int)m.FFunction, m.FDefaultFormat, modes.ToString() });
+                // a measure made on the control (a calculated one) keeps its name and expression too; the cube gives the others'
+                TStreamUtils.WriteObject(writer, m.FCubeMeasure != null ? new object[] { m.FUniqueName, m.FVisible, (int)m.FFunction, m.FDefaultFormat, modes.ToString() } :
+                    new object[] { m.FUniqueName, m.FVisible, (int)m.FFunction, m.FDefaultFormat, modes.ToString(), m.FDisplayName, m.FExpression });
             }
             foreach (TMeasure m in this)
                 if (m.fFilter != null)
@@ -157,6 +159,11 @@ namespace SydeMex.WinForms
                 string modes = (string)data[4];
                 for (int i = 0; i < modes.Length && i < m.FShowModes.Count; i++)
                     m.FShowModes[i].FVisible = modes[i] == '1';
+                if (data.Count > 6)
+                {
+                    m.FDisplayName = (string)data[5];
+                    m.FExpression = (string)data[6];
+                }
             }
             ClearCache();
         }
