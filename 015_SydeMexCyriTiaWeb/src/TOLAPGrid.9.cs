@@ -30,7 +30,8 @@ namespace SydeMex.CyriTia.Web
 		private MenuItem DoConvertGenericMenu(object parent, MenuItem previousMenu, TGenericMenuItem item)
 		{
 			string SeparatorImageURL = ImageUrl("Separator.gif");
-			string CheckedImageURL = ResolveUrl(Page.ClientScript.GetWebResourceUrl(typeof(TreeView), "TreeView.checked.gif"));
+			// the library's own tick (Mono's TreeView has no TreeView.checked.gif among its web resources)
+			string CheckedImageURL = ImageUrl("Checked.gif");
 			
 			// With no ExtraCommand the marker closes the call after the main command; otherwise
 			// ExtraCommand is passed as a second quoted argument. The "-main-command-" placeholder
@@ -74,9 +75,11 @@ namespace SydeMex.CyriTia.Web
 
 				// A separator adds no item of its own: it sets the separator image on the item
 				// before it and returns that item, so the next sibling still sees it as the
-				// previous one. A separator as the first child has no previous item to attach to.
+				// previous one. A separator first in its menu (a data cell's menu begins with one)
+				// has no previous item to attach to and is left out.
 				case TGenericMenuActionType.Separator:
-					previousMenu.SeparatorImageUrl = SeparatorImageURL;
+					if (previousMenu != null)
+						previousMenu.SeparatorImageUrl = SeparatorImageURL;
 					return previousMenu;
 
 				case TGenericMenuActionType.RefreshAll:
