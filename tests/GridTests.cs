@@ -461,5 +461,31 @@ namespace Tests
             Assert.Contains("South", lines[0]);
             Assert.Contains(lines, l => l.StartsWith("Fruit"));
         }
+
+        /// <summary>The colour most pixels inside the first painted cell with the text have (its background, beside its text and what is drawn over the grid).</summary>
+        static Color FillOf(Bitmap b, List<KeyValuePair<string, Rectangle>> painted, string text)
+        {
+            Rectangle r = Rectangle.Inflate(painted.First(x => x.Key == text).Value, -2, -2);
+            return Color.FromArgb(Enumerable.Range(r.Left, r.Width).SelectMany(x => Enumerable.Range(r.Top, r.Height).Select(y => b.GetPixel(x, y).ToArgb()))
+                .GroupBy(c => c).OrderByDescending(g => g.Count()).First().Key);
+        }
+
+        [Fact]
+        public void BackColorByAMeasurePaintsTheLeastAndGreatestCellsInTheGradientsEnds()
+        {
+            Layout();
+            grid.BeginUpdate();
+            grid.Pivoting(grid.Measures.FindByDisplayName("Amount"), TLayoutArea.laColor);
+            grid.EndUpdate();
+            grid.VM_AxisLayout.SelectedBackColor = new VM_ColorGradient(new TGradientColor("BlueRed", Color.Blue, Color.Red));
+            Application.DoEvents();
+            List<KeyValuePair<string, Rectangle>> painted = new List<KeyValuePair<string, Rectangle>>();
+            using (Bitmap b = Paint(painted))
+            {
+                // Of the regions' goods 15 (North's fruit) is the greatest, 3 (South's leeks) the least.
+                Assert.Equal(Color.Red.ToArgb(), FillOf(b, painted, "15").ToArgb());
+                Assert.Equal(Color.Blue.ToArgb(), FillOf(b, painted, "3").ToArgb());
+            }
+        }
     }
 }

@@ -92,8 +92,30 @@ namespace SydeMex.WinForms
 
         public bool IsTotalHorizontal { get { return HasTotal(FColumnNode); } }
 
-        public System.Drawing.Color BackColor { get { return FProps != null ? FProps.BackColor : System.Drawing.Color.Empty; } }
-        public System.Drawing.Color ForeColor { get { return FProps != null ? FProps.ForeColor : System.Drawing.Color.Empty; } }
+        public System.Drawing.Color BackColor { get { return FProps != null && !FProps.BackColor.IsEmpty ? FProps.BackColor : ColorByMeasure(false); } }
+        public System.Drawing.Color ForeColor { get { return FProps != null && !FProps.ForeColor.IsEmpty ? FProps.ForeColor : ColorByMeasure(true); } }
+
+        /// <summary>
+        /// With a measure on the (fore) colour area, the selected gradient's colour for its value at
+        /// the cell's address between the measure's least and greatest; else Empty.
+        /// </summary>
+        private System.Drawing.Color ColorByMeasure(bool fore)
+        {
+#if !CYRITIA_WEB
+            IVM_ForeAxisLayout vm = OLAPToVM_AxisConverter.VmForeAxisLayout(FCellSet.FGrid);
+            VM_Descriptionable item = vm == null ? null : fore ? vm.ColorForeAxisItem : vm.ColorBackAxisItem;
+            VM_ColorGradient gradient = vm == null ? null : fore ? vm.SelectedForeColor : vm.SelectedBackColor;
+            object v;
+            if (item != null && item.IsMeasure && gradient != null && FAddress != null)
+            {
+                ICubeAddress a = FAddress.Clone();
+                a.Measure = item.AsMeasure;
+                if (FCellSet.FGrid.Engine.GetCellValue(a, out v) && v != null)
+                    return FCellSet.FGrid.GetColor(a, v, gradient);
+            }
+#endif
+            return System.Drawing.Color.Empty;
+        }
         public System.Drawing.FontStyle? FontStyle { get { return FProps != null ? FProps.FontStyle : null; } }
         public string FontFamily { get { return FProps != null ? FProps.FontFamily : null; } }
         public double? FontSize { get { return FProps != null ? FProps.FontSize : null; } }
