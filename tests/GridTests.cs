@@ -487,5 +487,22 @@ namespace Tests
                 Assert.Equal(Color.Blue.ToArgb(), FillOf(b, painted, "3").ToArgb());
             }
         }
+
+        [Fact]
+        public void ClosingTheForeColorLegendGivesThePlainTextBack()
+        {
+            Layout();
+            grid.BeginUpdate();
+            grid.Pivoting(grid.Measures.FindByDisplayName("Amount"), TLayoutArea.laColorFore);
+            grid.EndUpdate();
+            Application.DoEvents();
+            Assert.NotEqual(Color.Empty, ((IDataCell)Cell("15")).ForeColor);
+            // The close button beside the gradient box of Amount in the Values panel
+            TMeasureLegend legend = All<TMeasureLegend>(grid).Single(l => l.Parent is TAPSIMPLEListMeasure);
+            Raise((Control)typeof(TMeasureLegend).GetField("buttonEdit", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(legend), "OnClick", EventArgs.Empty);
+            Application.DoEvents();
+            Assert.DoesNotContain(All<TMeasureLegend>(grid), l => l.Parent is TAPSIMPLEListMeasure);
+            Assert.Equal(Color.Empty, ((IDataCell)Cell("15")).ForeColor);
+        }
     }
 }

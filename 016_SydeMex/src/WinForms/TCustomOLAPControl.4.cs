@@ -314,6 +314,15 @@ namespace SydeMex.WinForms
                         measure.Visible = false;
                 }
 
+                // The analysis layout is the shared layout; its own setter clears the slot and the
+                // view model's fore colour item with it, so it goes before the shared one.
+                if (this is SydeMex.WinForms.Analysis.TOLAPAnalysis analyzer && analyzer.AnalysisAxesLayout.ColorForeAxisItem == measure && (!from.HasValue || from == TLayoutArea.laColorFore))
+                {
+                    analyzer.AnalysisAxesLayout.ColorForeAxisItem = null;
+                    if (Active && allowRebuild)
+                        CellSet.Rebuild();
+                }
+
                 if (FLayout.ColorForeAxisItem == measure && (!from.HasValue || from == TLayoutArea.laColorFore))
                 {
                     FLayout.ColorForeAxisItem = null;
@@ -329,13 +338,6 @@ namespace SydeMex.WinForms
                 if (this is TOLAPGridObsolete grid && grid.GridAxisLayout.ColorForeAxisItem == measure && (!from.HasValue || from == TLayoutArea.laColorFore))
                 {
                     grid.GridAxisLayout.ColorForeAxisItem = null;
-                    if (Active && allowRebuild)
-                        CellSet.Rebuild();
-                }
-
-                if (this is SydeMex.WinForms.Analysis.TOLAPAnalysis analyzer && analyzer.AnalysisAxesLayout.ColorForeAxisItem == measure && (!from.HasValue || from == TLayoutArea.laColorFore))
-                {
-                    analyzer.AnalysisAxesLayout.ColorForeAxisItem = null;
                     if (Active && allowRebuild)
                         CellSet.Rebuild();
                 }
