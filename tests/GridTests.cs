@@ -489,6 +489,31 @@ namespace Tests
         }
 
         [Fact]
+        public void AConditionalSchemeGivenToASelectedRangePaintsItsLeastAndGreatestInItsTwoColours()
+        {
+            Layout();
+            TGradientColor blueRed = new TGradientColor(Color.Blue, Color.Red);
+            // The command the range takes, selected in the conditional menu as the demo's example does
+            grid.OnFillConditionalMenu += (s, e) =>
+            {
+                e.Commands.Add(e.SelectCommand = new TConditionalCommand(e.Menus[0], TFormatType.BackColor, TActivityType.Gradient, blueRed, 0));
+            };
+            TConditionalFormat format = grid.OLAPGridSettings.ConditionalFormat;
+            format.ColorSchemes = TColorSchemes.Bright;
+            // South's fruit, leeks and total: 7, 3 and 10
+            format.SelectionMode = TConditionalSelectionMode.Programmatically;
+            grid.Selection = new Rectangle(Cell("Fruit").StartColumn, Cell("South").StartRow, 3, 1);
+            format.SelectionMode = TConditionalSelectionMode.None;
+            Application.DoEvents();
+            List<KeyValuePair<string, Rectangle>> painted = new List<KeyValuePair<string, Rectangle>>();
+            using (Bitmap b = Paint(painted))
+            {
+                Assert.Equal(Color.Red.ToArgb(), FillOf(b, painted, "10").ToArgb());
+                Assert.Equal(Color.Blue.ToArgb(), FillOf(b, painted, "3").ToArgb());
+            }
+        }
+
+        [Fact]
         public void ClosingTheForeColorLegendGivesThePlainTextBack()
         {
             Layout();

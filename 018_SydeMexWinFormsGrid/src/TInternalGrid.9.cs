@@ -200,7 +200,6 @@ internal partial class TInternalGrid : TInternalGridGeneral,
             }
         }
         #endregion OI
-        ACell.EnabledSelection = true;
         if (ACell.DrawPartCell != TDrawPartCell.dpcTextOnly)
         {
             DrawDataBackGround(ACell, AGraphics, CCS);
@@ -220,6 +219,7 @@ internal partial class TInternalGrid : TInternalGridGeneral,
             pm.OverDrawData(AGraphics, 
                 (object)ACell, ACell.DrawData, VisualSettings.ViewUnderMouseData); 
         }
+        ACell.EnabledSelection = true;
         DrawCommentImage(ACell, AGraphics);
         if (ACell.DrawPartCell != TDrawPartCell.dpcBackGround)
         {

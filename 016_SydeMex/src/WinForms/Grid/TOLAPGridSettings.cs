@@ -411,11 +411,11 @@ namespace SydeMex.WinForms.Grid
         {
             if (FConditionalFormat.Grid == null) return;
             var xc = FConditionalFormat.SelectionMode;
-            // Selection-based modes leave the cached cell colours in place; every other mode
-            // clears the whole colour pool so cells are recoloured under the new selection.
+            // Selection-based modes leave the menu as it is; every other mode rebuilds it, and
+            // the rules already applied stay.
             if (xc == TConditionalSelectionMode.LeftButton || xc == TConditionalSelectionMode.RightButton) 
                 return;
-            FConditionalFormat.Grid.InternalGridInner.OIColorer.OICellPool.ClearAll();
+            FConditionalFormat.Grid.InternalGridInner.OIColorer.FillItems();
         }
         [Description("Options of conditional formatting")]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]

@@ -106,11 +106,12 @@ namespace SydeMex.WinForms.GridChart
             if (fConditionalFormat.Grid != null)
             {
                 TConditionalSelectionMode fConditionalFormatSelectionMode = fConditionalFormat.SelectionMode;
-                // The colourer is refilled for every selection mode except the mouse selection
-                // modes (left and right button), as in the grid's settings.
+                // The colourer's menu is rebuilt for every selection mode except the mouse
+                // selection modes (left and right button), as in the grid's settings; the rules
+                // already applied stay.
                 if (fConditionalFormatSelectionMode != TConditionalSelectionMode.LeftButton && fConditionalFormatSelectionMode != TConditionalSelectionMode.RightButton)
                 {
-                    fConditionalFormat.Grid.InternalGridInner.OIColorer.ReFill();
+                    fConditionalFormat.Grid.InternalGridInner.OIColorer.FillItems();
                 }
             }
         }
