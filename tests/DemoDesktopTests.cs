@@ -201,5 +201,15 @@ namespace Tests
             // the points of 1996's first cell, a month each
             Assert.Equal(new[] { "July", "August", "September", "October", "November", "December" }, Demo.Drawn["Chart examples/Simple Sales"]["labels"]);
         }
+
+        [Fact]
+        public void ConditionalFormattingGivesItsRulesToTheFirstThreeCategoriesInTheYears()
+        {
+            var rows = Demo.Run("DEMO.DESKTOP", "Conditional Formatting")["Conditional Formatting"];
+            // a year down each row, the categories across from the second column
+            var years = rows.Where(r => r[0].Length == 4 && r[0].All(char.IsDigit)).ToList();
+            Assert.Equal(3, years.Count);
+            Assert.Equal(years.SelectMany(r => r.Skip(1).Take(3)), Demo.Drawn["Conditional Formatting"]["format"]);
+        }
     }
 }

@@ -61,10 +61,11 @@ namespace DEMO.DESKTOP
             SetButton();
             Grid.CellSet.ValueSortedColumn = 4;
             // The selection is assigned while the mode is Programmatically, and the mode is then set
-            // to None. The standard formatting is applied once to this range, and later user
-            // selections keep the mode that is in force.
+            // to None. The standard formatting is applied once to this range (the first three
+            // categories in the three years: the grid takes no range reaching past its cells),
+            // and later user selections keep the mode that is in force.
             Grid.OLAPGridSettings.ConditionalFormat.SelectionMode = TConditionalSelectionMode.Programmatically;
-            Grid.Selection = new Rectangle(1, 2, 3, 8);
+            Grid.Selection = new Rectangle(Grid.CellSet.FixedColumns, Grid.CellSet.FixedRows, 3, 3);
             Grid.OLAPGridSettings.ConditionalFormat.SelectionMode = TConditionalSelectionMode.None;
             Grid.Refresh();
         }

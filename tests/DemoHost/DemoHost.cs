@@ -23,7 +23,8 @@ namespace Tests
     /// the MDX dialog with the query of an argument "mdx=..." if one is given; an error dialog is printed
     /// as "Error dialog" (its message, one row) and closed. Each example's cells follow a line
     /// "screen", the dark pixels and a hash of what its control shows on the screen (after its
-    /// button; then the same of before it).
+    /// button; then the same of before it), and a line "format", the values of the cells its
+    /// grid's conditional formatting gives rules to.
     /// </summary>
     static class DemoHost
     {
@@ -97,6 +98,7 @@ namespace Tests
                     Console.WriteLine("== " + title);
                     Console.WriteLine("screen\t" + Screen(form, control) + before);
                     Console.WriteLine("panels\t" + string.Join("\t", All(form).Where(x => x.Visible && x.GetType().Name.StartsWith("TDockPivot") && x.Controls.Count > 0).Select(x => x.GetType().IsGenericType ? x.GetType().GetGenericArguments()[0].Name : x.GetType().Name)));
+                    Console.WriteLine("format\t" + Formatted(control));
                     fLabels = null;
                     Console.Write(Cells(control));
                     if (fLabels != null) Console.WriteLine("labels" + fLabels);
@@ -189,6 +191,28 @@ namespace Tests
         static object Get(object o, string property)
         {
             return o.GetType().GetProperty(property).GetValue(o, null);
+        }
+
+        /// <summary>The values of the cells a grid's conditional formatting gives rules to, row by row, by tabs ("" for other controls).</summary>
+        static string Formatted(Control control)
+        {
+            BindingFlags any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+            PropertyInfo inner = control.GetType().GetProperty("InternalGridInner", any);
+            object grid = inner == null ? null : inner.GetValue(control, null);
+            if (grid == null) return "";
+            object oi = grid.GetType().GetProperty("OIColorer", any).GetValue(grid, null);
+            object pool = oi.GetType().GetProperty("OICellPool", any).GetValue(oi, null);
+            object cs = Get(control, "CellSet");
+            PropertyInfo cells = cs.GetType().GetProperty("Item", new[] { typeof(int), typeof(int) });
+            System.Collections.Generic.List<string> values = new System.Collections.Generic.List<string>();
+            for (int r = 0; r < (int)Get(cs, "RowCount"); r++)
+                for (int c = 0; c < (int)Get(cs, "ColumnCount"); c++)
+                {
+                    object oiCell = pool.GetType().GetProperty("Item", any).GetValue(pool, new object[] { new Point(c, r) });
+                    if (oiCell != null && ((ICollection)Get(oiCell, "OIActions")).Count > 0)
+                        values.Add(Convert.ToString(Get(cells.GetValue(cs, new object[] { c, r }), "Value")));
+                }
+            return string.Join("\t", values);
         }
 
         /// <summary>The control's cell set: a row a line, each cell's value (its text where it has none), by tabs.</summary>
