@@ -264,5 +264,15 @@ namespace Tests
             Assert.Equal(new[] { "1998", "1997", "1996" }, shown["Change Sorting Order"][0].Skip(1).Where(y => y != "Grand Total").Distinct());
             Assert.Equal(new[] { "1996", "1997", "1998" }, shown["Simple Sales"].Where(r => r[0] == "Beverages" && r[1].Length == 4).Select(r => r[1]));
         }
+
+        [Fact]
+        public void ConditionalFormattingGivesItsRulesToTheFirstThreeCategoriesInTheYears()
+        {
+            var rows = Demo.Run("DEMO.DESKTOP", "Conditional Formatting")["Conditional Formatting"];
+            // a year down each row, the categories across from the second column
+            var years = rows.Where(r => r[0].Length == 4 && r[0].All(char.IsDigit)).ToList();
+            Assert.Equal(3, years.Count);
+            Assert.Equal(years.SelectMany(r => r.Skip(1).Take(3)), Demo.Drawn["Conditional Formatting"]["format"]);
+        }
     }
 }

@@ -536,5 +536,73 @@ namespace Tests
             Assert.Empty(ValuesPanel());
             Assert.DoesNotContain("15", Texts());
         }
+
+        /// <summary>The colour most pixels inside the first painted cell with the text have (its background, beside its text and what is drawn over the grid).</summary>
+        static Color FillOf(Bitmap b, List<KeyValuePair<string, Rectangle>> painted, string text)
+        {
+            Rectangle r = Rectangle.Inflate(painted.First(x => x.Key == text).Value, -2, -2);
+            return Color.FromArgb(Enumerable.Range(r.Left, r.Width).SelectMany(x => Enumerable.Range(r.Top, r.Height).Select(y => b.GetPixel(x, y).ToArgb()))
+                .GroupBy(c => c).OrderByDescending(g => g.Count()).First().Key);
+        }
+
+        [Fact]
+        public void BackColorByAMeasurePaintsTheLeastAndGreatestCellsInTheGradientsEnds()
+        {
+            Layout();
+            grid.BeginUpdate();
+            grid.Pivoting(grid.Measures.FindByDisplayName("Amount"), TLayoutArea.laColor);
+            grid.EndUpdate();
+            grid.VM_AxisLayout.SelectedBackColor = new VM_ColorGradient(new TGradientColor("BlueRed", Color.Blue, Color.Red));
+            Application.DoEvents();
+            List<KeyValuePair<string, Rectangle>> painted = new List<KeyValuePair<string, Rectangle>>();
+            using (Bitmap b = Paint(painted))
+            {
+                // Of the regions' goods 15 (North's fruit) is the greatest, 3 (South's leeks) the least.
+                Assert.Equal(Color.Red.ToArgb(), FillOf(b, painted, "15").ToArgb());
+                Assert.Equal(Color.Blue.ToArgb(), FillOf(b, painted, "3").ToArgb());
+            }
+        }
+
+        [Fact]
+        public void AConditionalSchemeGivenToASelectedRangePaintsItsLeastAndGreatestInItsTwoColours()
+        {
+            Layout();
+            TGradientColor blueRed = new TGradientColor(Color.Blue, Color.Red);
+            // The command the range takes, selected in the conditional menu as the demo's example does
+            grid.OnFillConditionalMenu += (s, e) =>
+            {
+                e.Commands.Add(e.SelectCommand = new TConditionalCommand(e.Menus[0], TFormatType.BackColor, TActivityType.Gradient, blueRed, 0));
+            };
+            TConditionalFormat format = grid.OLAPGridSettings.ConditionalFormat;
+            format.ColorSchemes = TColorSchemes.Bright;
+            // South's fruit, leeks and total: 7, 3 and 10
+            format.SelectionMode = TConditionalSelectionMode.Programmatically;
+            grid.Selection = new Rectangle(Cell("Fruit").StartColumn, Cell("South").StartRow, 3, 1);
+            format.SelectionMode = TConditionalSelectionMode.None;
+            Application.DoEvents();
+            List<KeyValuePair<string, Rectangle>> painted = new List<KeyValuePair<string, Rectangle>>();
+            using (Bitmap b = Paint(painted))
+            {
+                Assert.Equal(Color.Red.ToArgb(), FillOf(b, painted, "10").ToArgb());
+                Assert.Equal(Color.Blue.ToArgb(), FillOf(b, painted, "3").ToArgb());
+            }
+        }
+
+        [Fact]
+        public void ClosingTheForeColorLegendGivesThePlainTextBack()
+        {
+            Layout();
+            grid.BeginUpdate();
+            grid.Pivoting(grid.Measures.FindByDisplayName("Amount"), TLayoutArea.laColorFore);
+            grid.EndUpdate();
+            Application.DoEvents();
+            Assert.NotEqual(Color.Empty, ((IDataCell)Cell("15")).ForeColor);
+            // The close button beside the gradient box of Amount in the Values panel
+            TMeasureLegend legend = All<TMeasureLegend>(grid).Single(l => l.Parent is TAPSIMPLEListMeasure);
+            Raise((Control)typeof(TMeasureLegend).GetField("buttonEdit", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(legend), "OnClick", EventArgs.Empty);
+            Application.DoEvents();
+            Assert.DoesNotContain(All<TMeasureLegend>(grid), l => l.Parent is TAPSIMPLEListMeasure);
+            Assert.Equal(Color.Empty, ((IDataCell)Cell("15")).ForeColor);
+        }
     }
 }
