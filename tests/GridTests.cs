@@ -461,5 +461,27 @@ namespace Tests
             Assert.Contains("South", lines[0]);
             Assert.Contains(lines, l => l.StartsWith("Fruit"));
         }
+
+        [Fact]
+        public void SwitchingToTheChartAndBack_KeepsTheGridsLayout()
+        {
+            grid.ShowToolbox = true;
+            grid.BeginUpdate();
+            grid.PivotingLast(H("Region"), TLayoutArea.laRow);
+            grid.PivotingLast(H("Goods"), TLayoutArea.laRow);
+            grid.Measures.FindByDisplayName("Amount").Visible = true;
+            grid.EndUpdate();
+            Application.DoEvents();
+            List<string> shown = Texts();
+            Assert.Contains("Fruit", shown);
+
+            // the toolbox's "Switch between grid and chart", twice
+            ToolStripSplitButton button = All<ToolStrip>(grid).SelectMany(t => t.Items.OfType<ToolStripSplitButton>()).Single(b => b.Text == "Switch between grid and chart");
+            button.PerformButtonClick();
+            Application.DoEvents();
+            button.PerformButtonClick();
+            Application.DoEvents();
+            Assert.Equal(shown, Texts());
+        }
     }
 }

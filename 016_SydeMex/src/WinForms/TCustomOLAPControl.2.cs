@@ -178,10 +178,12 @@ namespace SydeMex.WinForms
 
         internal void UpdateCellSet()
         {
-            // The old cell set is disposed before it is replaced. The new one is rebuilt right
-            // away so it reflects the current layout.
-            if (FCellSet != null) FCellSet.Dispose();
+            // The old cell set is disposed once the new one has taken its drills (a switch between
+            // grid and chart replaces the cell set). The new one is rebuilt right away so it
+            // reflects the current layout.
+            TCellSet old = FCellSet;
             FCellSet = CreateCellset();
+            if (old != null) { FCellSet.FDrillActions.AddRange(old.FDrillActions); old.Dispose(); }
             FCellSet.Rebuild();
         }
 
