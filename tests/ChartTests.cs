@@ -41,6 +41,8 @@ namespace Tests
             cube.AddMeasure(t, "Amount", "Orders").AggregateFunction = TFunction.stCount;
             cube.AddHierarchy("Region", t, "Region", "", "Region");
             cube.AddHierarchy("Shipper", t, "Shipper", "", "Shipper");
+            // the same two columns as the levels Area and Carrier of one hierarchy
+            cube.MakeUpCompositeHierarchy("Place", "Place", new[] { cube.AddHierarchy("Place", t, "Region", "", "Area"), cube.AddHierarchy("Place", t, "Shipper", "", "Carrier") });
             cube.Active = true;
             form.Controls.Add(chart);
             form.Show();
@@ -441,6 +443,44 @@ namespace Tests
 
             Click("ResetZoomButton");
             Assert.True(BarWidth() < zoomed);
+        }
+
+        [Fact]
+        public void ThePieViewOfALevelOnX_SlicesByItsMembers_AndBarsGiveTheChartBack()
+        {
+            // a chart an area, its carriers along X; Amount and, beside it, Orders as bars
+            TMeasure orders = chart.Measures.FindByDisplayName("Orders");
+            chart.BeginUpdate();
+            chart.PivotingLast(H("Place"), TLayoutArea.laColumn);
+            H("Place").Levels[1].Visible = true;
+            chart.Pivoting(Amount, TLayoutArea.laRow);
+            chart.Pivoting(orders, TLayoutArea.laRow);
+            chart.GetChartSettingLayer(orders).ChartView = TChartView.pvBar;
+            chart.EndUpdate();
+            Colour("Carrier", "Air", Color.Red);
+            Colour("Carrier", "Sea", Color.Lime);
+            SetView(TChartView.pvPie);
+
+            // North's pie: the carriers on the colour axis, a series each with one point, in the
+            // one place of the X axis; its orders a bar a carrier
+            TChartCellSet cs = (TChartCellSet)chart.CellSet;
+            IChartCell north = (IChartCell)cs[cs.FixedColumns, cs.FixedRows];
+            Assert.Same(H("Carrier"), chart.AxesLayout.ColorAxis);
+            Assert.Equal(new[] { "Amount, Air::10", "Amount, Sea::2" },
+                north.Charts[0].SeriesList.Select(s => s.DisplayName + ":" + Assert.Single(Points(s)).Key + ":" + Assert.Single(Points(s)).Value).ToArray());
+            Rectangle bars = All(chart).OfType<SliceChart>().Single().GetAdaptors(orders).First().Bounds;
+            using (Bitmap b = Plot())
+            using (Bitmap area = b.Clone(bars, b.PixelFormat))
+            {
+                Assert.Single(Runs(area, Color.Red));
+                Assert.Single(Runs(area, Color.Lime));
+            }
+
+            SetView(TChartView.pvBar);
+            Assert.Null(chart.AxesLayout.ColorAxis);
+            cs = (TChartCellSet)chart.CellSet;
+            north = (IChartCell)cs[cs.FixedColumns, cs.FixedRows];
+            Assert.Equal(new Dictionary<string, double> { { "Air", 10.0 }, { "Sea", 2.0 } }, Points(Assert.Single(north.Charts[0].SeriesList)));
         }
     }
 }

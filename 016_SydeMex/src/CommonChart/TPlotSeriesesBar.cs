@@ -519,7 +519,9 @@ namespace SydeMex.CommonChart
                     if (labelBAR[serise] == null)
                         continue;
                     TChartPoint chp = labelBAR[serise];
-                    if (p == null || p.X == null || chp.X == null || p.X.ToString() != chp.X.ToString())
+                    // Points are matched by the text of X; beside a pie the X axis has one place
+                    // and its points no X.
+                    if (p == null || Convert.ToString(p.X) != Convert.ToString(chp.X))
                         continue;
                     // A point with no Y position still advances the next bar slot.
                     if (!p.Top(out diametr))

@@ -223,10 +223,11 @@ namespace SydeMex.WinForms.GridChart
             {
                 fXLevel = columnLevels[columnLevels.Count - 1];
                 columnLevels.RemoveAt(columnLevels.Count - 1);
-                // When the colour axis holds the X level's hierarchy (a pie's slices follow the
-                // last column level), its members split the series and the X axis has one place.
+                // When the colour axis holds the X level's hierarchy, or the one the X level is
+                // made of (a pie's slices follow the last column level), its members split the
+                // series and the X axis has one place.
                 TLevel colorLevel = LevelOf(layout.fColorAxisItem);
-                if (colorLevel != null && colorLevel.Hierarchy == fXLevel.Hierarchy)
+                if (colorLevel != null && (colorLevel.Hierarchy == fXLevel.Hierarchy || colorLevel.Hierarchy == fXLevel.ConvertLevelToHierarchy()))
                     fXLevel = null;
             }
             if (xMeasure != null && groups.Count == 0 && rowLevels.Count > 0)
