@@ -482,5 +482,46 @@ namespace Tests
             north = (IChartCell)cs[cs.FixedColumns, cs.FixedRows];
             Assert.Equal(new Dictionary<string, double> { { "Air", 10.0 }, { "Sea", 2.0 } }, Points(Assert.Single(north.Charts[0].SeriesList)));
         }
+
+        /// <summary>The texts of the column member cells of the header row.</summary>
+        string[] ColumnHeaders(int row)
+        {
+            TCellSet cs = chart.CellSet;
+            return Enumerable.Range(cs.FixedColumns, cs.ColumnCount - cs.FixedColumns).Select(c => cs[c, row].Value).ToArray();
+        }
+
+        [Fact]
+        public void AMemberHeadersDrillButton_OpensItsNextLevel_AndClosesIt()
+        {
+            // a chart an area (Carrier hidden), the shippers along X
+            chart.BeginUpdate();
+            chart.PivotingLast(H("Place"), TLayoutArea.laColumn);
+            chart.PivotingLast(H("Shipper"), TLayoutArea.laColumn);
+            chart.Pivoting(Amount, TLayoutArea.laRow);
+            chart.EndUpdate();
+            Application.DoEvents();
+            SliceChart plot = All(chart).OfType<SliceChart>().Single();
+            Action<string> clickDrillButton = member =>
+            {
+                // the pointer onto the header, then a click on its first drill button
+                TPTCellRow cell = plot.PTRows.SelectMany(r => r).Single(c => c.Cell.Value == member);
+                GridTests.Raise(plot, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, cell.Left + 20, cell.Top + 5, 0));
+                IPTPlacement buttons = cell.GetDrillButtons();
+                Point p = new Point(cell.Left + buttons.Left + 3, cell.Top + buttons.Top + 3);
+                GridTests.Raise(plot, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
+                GridTests.Raise(plot, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
+                Application.DoEvents();
+            };
+
+            clickDrillButton("North");
+            // North's carriers under it, a chart each
+            Assert.Equal(new[] { "North", "North", "South", "West" }, ColumnHeaders(0));
+            Assert.Equal(new[] { "Air", "Sea", "South", "West" }, ColumnHeaders(1));
+            Assert.Equal(new Dictionary<string, double> { { "Sea", 2.0 } }, Points(((IChartCell)chart.CellSet[chart.CellSet.FixedColumns + 1, 2]).Charts[0].SeriesList.Single()));
+
+            clickDrillButton("North");
+            Assert.Equal(new[] { "North", "South", "West" }, ColumnHeaders(0));
+            Assert.Equal(1, chart.CellSet.FixedRows);
+        }
     }
 }

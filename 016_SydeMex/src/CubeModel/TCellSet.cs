@@ -396,7 +396,7 @@ namespace SydeMex.WinForms
             return n;
         }
 
-        private bool IsOpened(List<TMember> path, TPossibleDrillActions action)
+        internal bool IsOpened(List<TMember> path, TPossibleDrillActions action)
         {
             foreach (DrillAction d in FDrillActions)
                 if (d.Matches(path, action)) return true;

@@ -128,8 +128,14 @@ namespace SydeMex.WinForms.GridChart
             return result;
         }
 
+        /// <summary>
+        /// The nodes of the members of ALevels[ADepth] under APath, each with those of the levels
+        /// after it. A member drilled to the next level of its hierarchy (by its drill buttons, as
+        /// in the grid) has that level's members under it first; AShown gets the levels of the
+        /// depths so added.
+        /// </summary>
         private List<TCellsetMember> BuildNodes(List<TLevel> ALevels, int ADepth, TCellsetMember AParent, List<TMember> APath,
-            bool AIsRow, List<TCellsetMember> ALeaves)
+            bool AIsRow, List<TCellsetMember> ALeaves, List<TLevel> AShown)
         {
             List<TCellsetMember> result = new List<TCellsetMember>();
             if (ALevels.Count == 0)
@@ -148,8 +154,21 @@ namespace SydeMex.WinForms.GridChart
                 n.FAxisLevel = ADepth;
                 n.FPath.AddRange(APath);
                 n.FPath.Add(m);
-                if (ADepth + 1 < ALevels.Count)
-                    n.FChildren.AddRange(BuildNodes(ALevels, ADepth + 1, n, n.FPath, AIsRow, ALeaves));
+                List<TLevel> levels = ALevels;
+                TLevel next = m.FLevel.FIndex + 1 < m.FLevel.FHierarchy.FLevels.Count ? m.FLevel.FHierarchy.FLevels[m.FLevel.FIndex + 1] : null;
+                if (next != null && !ALevels.Contains(next) && next != fXLevel && next != fYLevel && m.FNextLevelChildren.Any(c => c.FVisible))
+                {
+                    n.FPossibleDrillActions = TPossibleDrillActions.esNextLevel;
+                    if (IsOpened(n.FPath, TPossibleDrillActions.esNextLevel))
+                    {
+                        n.FOpened = TPossibleDrillActions.esNextLevel;
+                        levels = new List<TLevel>(ALevels);
+                        levels.Insert(ADepth + 1, next);
+                        if (AShown.Count < levels.Count) AShown.Add(levels[AShown.Count]);
+                    }
+                }
+                if (ADepth + 1 < levels.Count)
+                    n.FChildren.AddRange(BuildNodes(levels, ADepth + 1, n, n.FPath, AIsRow, ALeaves, AShown));
                 if (n.FChildren.Count == 0)
                     ALeaves.Add(n);
                 result.Add(n);
@@ -238,8 +257,8 @@ namespace SydeMex.WinForms.GridChart
 
             List<TCellsetMember> rowLeaves = new List<TCellsetMember>();
             List<TCellsetMember> columnLeaves = new List<TCellsetMember>();
-            FRowMembers = BuildNodes(rowLevels, 0, null, new List<TMember>(), true, rowLeaves);
-            FColumnMembers = BuildNodes(columnLevels, 0, null, new List<TMember>(), false, columnLeaves);
+            FRowMembers = BuildNodes(new List<TLevel>(rowLevels), 0, null, new List<TMember>(), true, rowLeaves, rowLevels);
+            FColumnMembers = BuildNodes(new List<TLevel>(columnLevels), 0, null, new List<TMember>(), false, columnLeaves, columnLevels);
             FFixedColumns = Math.Max(1, rowLevels.Count);
             FFixedRows = Math.Max(1, columnLevels.Count);
             FRowCount = FFixedRows + rowLeaves.Count;

@@ -911,7 +911,7 @@ namespace SydeMex.WinForms.GridChart
             TPTCell cell = CellAt(e.Location);
             if (cell != null && e.Button == MouseButtons.Left)
             {
-                cell.DrillApprobation((SliceChart)this, e.Location);
+                cell.DrillApprobation((SliceChart)this, e.Location, e.Clicks);
                 return;
             }
             TChartAdaptor adaptor = AdaptorAt(e.Location);

@@ -8,8 +8,8 @@ using System.Runtime.CompilerServices;
 namespace SydeMex.WinForms.GridChart
 {
 	/// <summary>
-	/// Drill buttons drawn inside a chart cell, one button for each drill action the cell's level
-	/// allows.
+	/// Drill buttons drawn inside a chart cell, one button for each drill action the cell's member
+	/// or level allows.
 	/// </summary>
 	internal class TPTDrillCell : TPTDrillButtons<TPTCell>
 	{
@@ -34,11 +34,10 @@ namespace SydeMex.WinForms.GridChart
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void Init()
 		{
-			IMemberCell memberCell = null;
+			IMemberCell memberCell = this.DrillParent.Cell as IMemberCell;
 			ILevelCell levelCell = this.DrillParent.Cell as ILevelCell; 
 			TPossibleDrillActions possibleDrilActions = TPossibleDrillActions.esNone;
 
-			// memberCell is always null here, so only a level cell can supply actions.
 			if (memberCell != null)
 				possibleDrilActions = memberCell.PossibleDrillActions;
 

@@ -145,13 +145,20 @@ namespace SydeMex.WinForms.GridChart
         /// </summary>
         /// <param name="AGrid"></param>
         /// <param name="point"></param>
-        public void DrillApprobation(TChartsInternalGrid AGrid, Point point)
+        public void DrillApprobation(TChartsInternalGrid AGrid, Point point) { DrillApprobation(AGrid, point, 1); }
+
+        public void DrillApprobation(TChartsInternalGrid AGrid, Point point, int AClicks)
         {
-            // Only a point on a drill button gives an action. Clicks anywhere else do nothing.
+            // Only a point on a drill button gives an action, or a double click on a member (all
+            // its actions, as in the grid). Clicks anywhere else do nothing.
             TPossibleDrillActions actions = GetAction(point);
+            IMemberCell memberCell = Cell as IMemberCell;
+            if (AClicks == 2 && memberCell != null)
+                actions = memberCell.PossibleDrillActions;
             if (actions == TPossibleDrillActions.esNone)
                 return;
-            IMemberCell memberCell = Cell as IMemberCell;
+            // The update rebuilds the cell set and the charts once the drill is made.
+            m_OwnerGrid.BeginUpdate();
             if (memberCell != null)
                 memberCell.DrillAction(actions);
             ILevelCell levelCell = Cell as ILevelCell;
@@ -164,6 +171,7 @@ namespace SydeMex.WinForms.GridChart
                 else
                     levelCell.ExpandAllNodes(actions);
             }
+            m_OwnerGrid.EndUpdate();
         }
         /// <summary>
         /// Показываем кнопки дрилла для ячейки справочника или иерархии
@@ -497,6 +505,13 @@ namespace SydeMex.WinForms.GridChart
             DrawData.Rect = r;
             DrawData.TextSTART = GetText();
             TDrawRouting.DrawBackground(g, DrawData);
+            // The drill buttons stand at the cell's left, the text after them.
+            DrawData.MarginLeft = 0;
+            if (ShowDrillButtons && IsDrillable)
+            {
+                DrawDrillButtons(g, r);
+                DrawData.MarginLeft = GetDrillButtons().Width + 2;
+            }
             TDrawRouting.DrawTextImage(g, DrawData);
         }
 
