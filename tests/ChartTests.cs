@@ -523,5 +523,28 @@ namespace Tests
             Assert.Equal(new[] { "North", "South", "West" }, ColumnHeaders(0));
             Assert.Equal(1, chart.CellSet.FixedRows);
         }
+
+        [Fact]
+        public void DraggingARectangleOverAPlot_SelectsThePointsInsideIt()
+        {
+            AmountByRegion(TChartView.pvPoint);
+            SliceChart plot = All(chart).OfType<SliceChart>().Single();
+            Plot().Dispose();
+            TChartAdaptor adaptor = plot.GetAdaptors(null).Single();
+            Func<string, Rectangle> marker = name =>
+            {
+                Rectangle r = Rectangle.Round(adaptor.AllSeries.SelectMany(s => s).Single(p => ((TMember)p.X).DisplayName == name).Path.GetBounds());
+                r.Offset(adaptor.Bounds.Location);
+                return r;
+            };
+            // from above and left of North's marker to below and right of South's (West's is lower)
+            Point from = new Point(marker("North").Left - 3, marker("North").Top - 3), to = new Point(marker("South").Right + 3, marker("South").Bottom + 3);
+            GridTests.Raise(plot, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, from.X, from.Y, 0));
+            GridTests.Raise(plot, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, to.X, to.Y, 0));
+            GridTests.Raise(plot, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, to.X, to.Y, 0));
+
+            Assert.Equal(new[] { "North", "South" },
+                adaptor.AllSeries.SelectMany(s => s).Where(p => p.Selected).Select(p => ((TMember)p.X).DisplayName).ToArray());
+        }
     }
 }

@@ -34,6 +34,11 @@ namespace SydeMex.WinForms.GridChart
         private TPTCell FCellUnderMouse;
         private TChartAdaptor FAdaptorUnderMouse;
         private Rectangle FSelectionInternal;
+        // A rectangle dragged over a plot: its plot, its corners, and the range selections of the
+        // plot's X and Y axes it spans.
+        private TChartAdaptor FRangeAdaptor;
+        private Point FRangeStart, FRangeEnd;
+        private readonly TRageSelection FRangeX = new TRageSelection(), FRangeY = new TRageSelection();
         private int FUpdateCount;
         private bool FRefitOnLayout;
         private bool FZoomed;
@@ -786,6 +791,8 @@ namespace SydeMex.WinForms.GridChart
                 foreach (TChartAdaptor a in FAdaptors)
                     a.Draw(g, data);
                 DrawSelection(g);
+                if (FRangeAdaptor != null)
+                    TDrawRouting.DrawBackground(g, new TDrawData(FRangeAdaptor.Settings.Selection, true) { Rect = RangeRect() });
                 if (FAdaptorUnderMouse != null)
                     AdaptiveMenu.DrawBitMap(Point.Empty, e);
             });
@@ -863,6 +870,11 @@ namespace SydeMex.WinForms.GridChart
         protected override void OnMouseMove(MouseEventArgs e)
         {
             base.OnMouseMove(e);
+            if (FRangeAdaptor != null && e.Button == MouseButtons.Left)
+            {
+                FRangeEnd = e.Location;
+                Invalidate();
+            }
             TPTCell cell = CellAt(e.Location);
             if (cell != FCellUnderMouse)
             {
@@ -920,6 +932,12 @@ namespace SydeMex.WinForms.GridChart
             List<TChartPoint> points = PointsAt(adaptor, e.Location);
             if (e.Button == MouseButtons.Left || points.Count > 0)
                 SelectPoints(points, (ModifierKeys & Keys.Control) != 0);
+            if (e.Button == MouseButtons.Left)
+            {
+                FRangeAdaptor = adaptor;
+                FRangeStart = FRangeEnd = e.Location;
+                LoadRange(e.Location, true);
+            }
             FSelectionInternal = new Rectangle(adaptor.AxisX.IndexInCellSet, adaptor.AxisY.IndexInCellSet, 1, 1);
             if (e.Button == MouseButtons.Right && Manager != null)
             {
@@ -929,6 +947,53 @@ namespace SydeMex.WinForms.GridChart
                 if (menu.Items.Count > 0)
                     menu.Show(this, e.Location);
             }
+        }
+
+        /// <summary>
+        /// A rectangle dragged over a plot selects the points inside it: those in the range of its
+        /// X axis and in the range of its Y axis.
+        /// </summary>
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            if (FRangeAdaptor == null)
+                return;
+            if (Math.Abs(FRangeEnd.X - FRangeStart.X) > 2 || Math.Abs(FRangeEnd.Y - FRangeStart.Y) > 2)
+            {
+                LoadRange(FRangeEnd, false);
+                SelectPoints(FRangeAdaptor.AllSeries.SelectMany(s => s).Where(p => FRangeX.Contains(p) && FRangeY.Contains(p)).ToList(),
+                    (ModifierKeys & Keys.Control) != 0);
+            }
+            FRangeAdaptor = null;
+            Invalidate();
+        }
+
+        private Rectangle RangeRect()
+        {
+            return Rectangle.Intersect(FRangeAdaptor.Bounds, TCommon.RectangleLTRB(Math.Min(FRangeStart.X, FRangeEnd.X),
+                Math.Min(FRangeStart.Y, FRangeEnd.Y), Math.Max(FRangeStart.X, FRangeEnd.X), Math.Max(FRangeStart.Y, FRangeEnd.Y)));
+        }
+
+        /// <summary>
+        /// Loads the start or the end of the range selections from the labels of the plot's axes
+        /// nearest to ALocation.
+        /// </summary>
+        private void LoadRange(Point ALocation, bool AStart)
+        {
+            Point local = new Point(ALocation.X - FListX.Left, ALocation.Y - FListY.Top);
+            FRangeX.LoadSelection(LabelAt(FRangeAdaptor.AxisX, ALocation.X), local, AStart);
+            FRangeY.LoadSelection(LabelAt(FRangeAdaptor.AxisY, ALocation.Y), local, AStart);
+        }
+
+        private static TChartLabel LabelAt(TPlotAxisBase AAxis, int APosition)
+        {
+            bool horizontal = AAxis.Direction == TAxisDirection.adHorizontal;
+            return AAxis.RealLabels.OrderBy(l =>
+            {
+                Rectangle r = l.BoundsAbsolete;
+                int from = horizontal ? r.Left : r.Top, to = horizontal ? r.Right : r.Bottom;
+                return APosition < from ? from - APosition : APosition >= to ? APosition - to + 1 : 0;
+            }).FirstOrDefault();
         }
 
         private void SelectPoints(List<TChartPoint> APoints, bool AAdd)
