@@ -41,6 +41,8 @@ namespace Tests
             cube.AddMeasure(t, "Amount", "Orders").AggregateFunction = TFunction.stCount;
             cube.AddHierarchy("Region", t, "Region", "", "Region");
             cube.AddHierarchy("Shipper", t, "Shipper", "", "Shipper");
+            // the same two columns as the levels Area and Carrier of one hierarchy
+            cube.MakeUpCompositeHierarchy("Place", "Place", new[] { cube.AddHierarchy("Place", t, "Region", "", "Area"), cube.AddHierarchy("Place", t, "Shipper", "", "Carrier") });
             cube.Active = true;
             form.Controls.Add(chart);
             form.Show();
@@ -441,6 +443,108 @@ namespace Tests
 
             Click("ResetZoomButton");
             Assert.True(BarWidth() < zoomed);
+        }
+
+        [Fact]
+        public void ThePieViewOfALevelOnX_SlicesByItsMembers_AndBarsGiveTheChartBack()
+        {
+            // a chart an area, its carriers along X; Amount and, beside it, Orders as bars
+            TMeasure orders = chart.Measures.FindByDisplayName("Orders");
+            chart.BeginUpdate();
+            chart.PivotingLast(H("Place"), TLayoutArea.laColumn);
+            H("Place").Levels[1].Visible = true;
+            chart.Pivoting(Amount, TLayoutArea.laRow);
+            chart.Pivoting(orders, TLayoutArea.laRow);
+            chart.GetChartSettingLayer(orders).ChartView = TChartView.pvBar;
+            chart.EndUpdate();
+            Colour("Carrier", "Air", Color.Red);
+            Colour("Carrier", "Sea", Color.Lime);
+            SetView(TChartView.pvPie);
+
+            // North's pie: the carriers on the colour axis, a series each with one point, in the
+            // one place of the X axis; its orders a bar a carrier
+            TChartCellSet cs = (TChartCellSet)chart.CellSet;
+            IChartCell north = (IChartCell)cs[cs.FixedColumns, cs.FixedRows];
+            Assert.Same(H("Carrier"), chart.AxesLayout.ColorAxis);
+            Assert.Equal(new[] { "Amount, Air::10", "Amount, Sea::2" },
+                north.Charts[0].SeriesList.Select(s => s.DisplayName + ":" + Assert.Single(Points(s)).Key + ":" + Assert.Single(Points(s)).Value).ToArray());
+            Rectangle bars = All(chart).OfType<SliceChart>().Single().GetAdaptors(orders).First().Bounds;
+            using (Bitmap b = Plot())
+            using (Bitmap area = b.Clone(bars, b.PixelFormat))
+            {
+                Assert.Single(Runs(area, Color.Red));
+                Assert.Single(Runs(area, Color.Lime));
+            }
+
+            SetView(TChartView.pvBar);
+            Assert.Null(chart.AxesLayout.ColorAxis);
+            cs = (TChartCellSet)chart.CellSet;
+            north = (IChartCell)cs[cs.FixedColumns, cs.FixedRows];
+            Assert.Equal(new Dictionary<string, double> { { "Air", 10.0 }, { "Sea", 2.0 } }, Points(Assert.Single(north.Charts[0].SeriesList)));
+        }
+
+        /// <summary>The texts of the column member cells of the header row.</summary>
+        string[] ColumnHeaders(int row)
+        {
+            TCellSet cs = chart.CellSet;
+            return Enumerable.Range(cs.FixedColumns, cs.ColumnCount - cs.FixedColumns).Select(c => cs[c, row].Value).ToArray();
+        }
+
+        [Fact]
+        public void AMemberHeadersDrillButton_OpensItsNextLevel_AndClosesIt()
+        {
+            // a chart an area (Carrier hidden), the shippers along X
+            chart.BeginUpdate();
+            chart.PivotingLast(H("Place"), TLayoutArea.laColumn);
+            chart.PivotingLast(H("Shipper"), TLayoutArea.laColumn);
+            chart.Pivoting(Amount, TLayoutArea.laRow);
+            chart.EndUpdate();
+            Application.DoEvents();
+            SliceChart plot = All(chart).OfType<SliceChart>().Single();
+            Action<string> clickDrillButton = member =>
+            {
+                // the pointer onto the header, then a click on its first drill button
+                TPTCellRow cell = plot.PTRows.SelectMany(r => r).Single(c => c.Cell.Value == member);
+                GridTests.Raise(plot, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, cell.Left + 20, cell.Top + 5, 0));
+                IPTPlacement buttons = cell.GetDrillButtons();
+                Point p = new Point(cell.Left + buttons.Left + 3, cell.Top + buttons.Top + 3);
+                GridTests.Raise(plot, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
+                GridTests.Raise(plot, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
+                Application.DoEvents();
+            };
+
+            clickDrillButton("North");
+            // North's carriers under it, a chart each
+            Assert.Equal(new[] { "North", "North", "South", "West" }, ColumnHeaders(0));
+            Assert.Equal(new[] { "Air", "Sea", "South", "West" }, ColumnHeaders(1));
+            Assert.Equal(new Dictionary<string, double> { { "Sea", 2.0 } }, Points(((IChartCell)chart.CellSet[chart.CellSet.FixedColumns + 1, 2]).Charts[0].SeriesList.Single()));
+
+            clickDrillButton("North");
+            Assert.Equal(new[] { "North", "South", "West" }, ColumnHeaders(0));
+            Assert.Equal(1, chart.CellSet.FixedRows);
+        }
+
+        [Fact]
+        public void DraggingARectangleOverAPlot_SelectsThePointsInsideIt()
+        {
+            AmountByRegion(TChartView.pvPoint);
+            SliceChart plot = All(chart).OfType<SliceChart>().Single();
+            Plot().Dispose();
+            TChartAdaptor adaptor = plot.GetAdaptors(null).Single();
+            Func<string, Rectangle> marker = name =>
+            {
+                Rectangle r = Rectangle.Round(adaptor.AllSeries.SelectMany(s => s).Single(p => ((TMember)p.X).DisplayName == name).Path.GetBounds());
+                r.Offset(adaptor.Bounds.Location);
+                return r;
+            };
+            // from above and left of North's marker to below and right of South's (West's is lower)
+            Point from = new Point(marker("North").Left - 3, marker("North").Top - 3), to = new Point(marker("South").Right + 3, marker("South").Bottom + 3);
+            GridTests.Raise(plot, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, from.X, from.Y, 0));
+            GridTests.Raise(plot, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, to.X, to.Y, 0));
+            GridTests.Raise(plot, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, to.X, to.Y, 0));
+
+            Assert.Equal(new[] { "North", "South" },
+                adaptor.AllSeries.SelectMany(s => s).Where(p => p.Selected).Select(p => ((TMember)p.X).DisplayName).ToArray());
         }
     }
 }

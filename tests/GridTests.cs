@@ -604,5 +604,27 @@ namespace Tests
             Assert.DoesNotContain(All<TMeasureLegend>(grid), l => l.Parent is TAPSIMPLEListMeasure);
             Assert.Equal(Color.Empty, ((IDataCell)Cell("15")).ForeColor);
         }
+
+        [Fact]
+        public void SwitchingToTheChartAndBack_KeepsTheGridsLayout()
+        {
+            grid.ShowToolbox = true;
+            grid.BeginUpdate();
+            grid.PivotingLast(H("Region"), TLayoutArea.laRow);
+            grid.PivotingLast(H("Goods"), TLayoutArea.laRow);
+            grid.Measures.FindByDisplayName("Amount").Visible = true;
+            grid.EndUpdate();
+            Application.DoEvents();
+            List<string> shown = Texts();
+            Assert.Contains("Fruit", shown);
+
+            // the toolbox's "Switch between grid and chart", twice
+            ToolStripSplitButton button = All<ToolStrip>(grid).SelectMany(t => t.Items.OfType<ToolStripSplitButton>()).Single(b => b.Text == "Switch between grid and chart");
+            button.PerformButtonClick();
+            Application.DoEvents();
+            button.PerformButtonClick();
+            Application.DoEvents();
+            Assert.Equal(shown, Texts());
+        }
     }
 }
