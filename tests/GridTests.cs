@@ -461,5 +461,23 @@ namespace Tests
             Assert.Contains("South", lines[0]);
             Assert.Contains(lines, l => l.StartsWith("Fruit"));
         }
+    
+
+
+        [Fact]
+        public void AClickOnADataCellMakesItCurrentAndSelectsItAlone()
+        {
+            Layout();
+            Raise(Inner, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.A));
+            ICell cell = Cell("3");
+            Rectangle r = Inner.CellByColRow(cell.StartColumn, cell.StartRow).Rect;
+            Point p = new Point(r.Left + r.Width / 2, r.Top + r.Height / 2);
+            Raise(Inner, "OnMouseMove", Mouse(MouseButtons.None, 0, p));
+            Raise(Inner, "OnMouseDown", Mouse(MouseButtons.Left, 1, p));
+            Raise(Inner, "OnMouseUp", Mouse(MouseButtons.Left, 1, p));
+            Application.DoEvents();
+            Assert.Equal(new Point(cell.StartColumn, cell.StartRow), new Point(Inner.Col, Inner.Row));
+            Assert.Equal(new Rectangle(cell.StartColumn, cell.StartRow, 1, 1), Inner.Selection);
+        }
     }
 }

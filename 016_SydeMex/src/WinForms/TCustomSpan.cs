@@ -368,9 +368,15 @@ namespace SydeMex.WinForms
         #region List
 
         /// <summary>
-        /// The list the span is in.
+        /// The list the span is in. A span the data-span pool hands out again into a new list is
+        /// live again (the list before disposed it), so the mouse finds it.
         /// </summary>
-        internal List<TCustomSpan> ParentList { get; set; }
+        internal List<TCustomSpan> ParentList
+        {
+            get { return FParentList; }
+            set { FParentList = value; if (value != null) FDisposed = false; }
+        }
+        private List<TCustomSpan> FParentList;
 
         /// <summary>
         /// The index of the span in its list, -1 outside a list.
