@@ -479,5 +479,18 @@ namespace Tests
             Assert.Equal(new Point(cell.StartColumn, cell.StartRow), new Point(Inner.Col, Inner.Row));
             Assert.Equal(new Rectangle(cell.StartColumn, cell.StartRow, 1, 1), Inner.Selection);
         }
+
+        [Fact]
+        public void DrillthroughListsTheFactRowsOfTheCellWithAColumnALevel()
+        {
+            Layout();
+            DataTable rows = null;
+            grid.OnDrillthrough += (s, e) => rows = e.DrillthroughData.Tables[0];
+            // North, Fruit: Apple and Pear; Goods' levels are those of Category and Product
+            ClickMenuItem(Cell("15"), "Drillthrough");
+            Assert.Equal(5, rows.Columns.Count);
+            Assert.Equal(new[] { "Apple|Fruit|North", "Pear|Fruit|North" }, rows.Rows.Cast<DataRow>()
+                .Select(r => string.Join("|", new[] { "Product", "Category", "Region" }.Select(c => r[rows.Columns.Cast<DataColumn>().Single(x => x.ColumnName.EndsWith(c + "]")).Ordinal]))).OrderBy(x => x));
+        }
     }
 }

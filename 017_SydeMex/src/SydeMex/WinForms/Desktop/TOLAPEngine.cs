@@ -639,7 +639,9 @@ namespace SydeMex.WinForms.Desktop
 
                         TDataColumn op = d.Columns[_HierarchyField];
 
-                        if (columns == null || columns.Count == 0 || columns.Contains(_HierarchyField))
+                        // A composite hierarchy repeats the levels of the hierarchies it is made
+                        // of: their column is listed once.
+                        if ((columns == null || columns.Count == 0 || columns.Contains(_HierarchyField)) && !table.Columns.Contains(op.FullyQualifiedColumnName))
                         {
                             // _Columns and _Levels are filled together, so the same index refers
                             // to the same level in both lists in ProcessDataRowEx.
