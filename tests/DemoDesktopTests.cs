@@ -201,5 +201,13 @@ namespace Tests
             // the points of 1996's first cell, a month each
             Assert.Equal(new[] { "July", "August", "September", "October", "November", "December" }, Demo.Drawn["Chart examples/Simple Sales"]["labels"]);
         }
+
+        [Fact]
+        public void EndedByTheErrorWindowsAbort_ClosesItsPanesWithoutAnError()
+        {
+            // Abort (after an error in a command) ends the program by Application.Exit, which closes
+            // each pane of the dock panel as a window of its own
+            Demo.Run("DEMO.DESKTOP", "Simple Sales", "exit");
+        }
     }
 }

@@ -10,6 +10,9 @@ namespace DEMO.DESKTOP
     {
       Application.EnableVisualStyles();
       Application.SetCompatibleTextRenderingDefault(false);
+      // An error in a command shows the error window, whose Ignore goes on (as on Windows): Mono shows
+      // it only in a session it takes for interactive, never on Linux, and else ends the program
+      Application.ThreadException += (s, e) => { using (ThreadExceptionDialog d = new ThreadExceptionDialog(e.Exception)) d.ShowDialog(); };
       Application.Run(new TfmMain());
     }
   }

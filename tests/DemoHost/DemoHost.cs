@@ -21,7 +21,9 @@ namespace Tests
     /// may be given under its group, as "Chart examples/Simple Sales". The cube connection dialog (after
     /// printing the cubes it lists as "Connection dialog", one row) and the MDX dialog are answered with OK,
     /// the MDX dialog with the query of an argument "mdx=..." if one is given; an error dialog is printed
-    /// as "Error dialog" (its message, one row) and closed. Each example's cells follow a line
+    /// as "Error dialog" (its message, one row) and closed, the program's own error window (after an error
+    /// in a command) answered with Ignore. An argument "exit" ends the program as that window's Abort
+    /// does (Application.Exit) instead of closing its form. Each example's cells follow a line
     /// "screen", the dark pixels and a hash of what its control shows on the screen (after its
     /// button; then the same of before it).
     /// </summary>
@@ -29,13 +31,15 @@ namespace Tests
     {
         static string[] fExamples;
         static string fMDX;
+        static bool fExit;
         static int fExitCode;
 
         [STAThread]
         static int Main(string[] args)
         {
             Assembly demo = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, args[0]));
-            fExamples = args.Skip(1).Where(a => !a.StartsWith("mdx=")).ToArray();
+            fExamples = args.Skip(1).Where(a => !a.StartsWith("mdx=") && a != "exit").ToArray();
+            fExit = args.Contains("exit");
             fMDX = args.Skip(1).Where(a => a.StartsWith("mdx=")).Select(a => a.Substring(4)).FirstOrDefault();
             Application.Idle += OnIdle;
             Application.ThreadException += (s, e) => Fail(e.Exception);
@@ -63,7 +67,7 @@ namespace Tests
                 Timer answer = new Timer { Interval = 100 };
                 answer.Tick += delegate
                 {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && (f.GetType().Name == "MDConnectionEditor" || f.GetType().Name == "fmInputMDX" || f.GetType().Name == "ExceptionHandlerForm")).ToList())
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && (f.GetType().Name == "MDConnectionEditor" || f.GetType().Name == "fmInputMDX" || f.GetType().Name == "ExceptionHandlerForm" || f.GetType().Name == "ThreadExceptionDialog")).ToList())
                     {
                         if (f.GetType().Name == "MDConnectionEditor")
                             Console.WriteLine("== Connection dialog\ncubes\t" + string.Join("\t", ((ComboBox)Field(f, "cbCube")).Items.Cast<object>()));
@@ -106,7 +110,7 @@ namespace Tests
             {
                 Fail(ex);
             }
-            form.Close();
+            if (fExit) Application.Exit(); else form.Close();
         }
 
         /// <summary>

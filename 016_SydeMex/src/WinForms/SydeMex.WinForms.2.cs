@@ -709,14 +709,17 @@ namespace SydeMex.WinForms {
 					AssignGrid(null);
 				}
 				if (ownerPanel != null) {
-					bool prvEnb = ownerPanel.innerDockPanel.Enabled;
-					ownerPanel.innerDockPanel.Enabled = true;
+					// A local copy: hiding a content with no grid disposes it (OnInnerContentHide),
+					// and that inner Dispose sets ownerPanel to null.
+					TDashDockPanel panel = ownerPanel;
+					bool prvEnb = panel.innerDockPanel.Enabled;
+					panel.innerDockPanel.Enabled = true;
 					try {
 						if (!IsHidden) {
 							IsHidden = true;
 						}
 					} finally {
-						ownerPanel.InnerDockPanel.Enabled = prvEnb;
+						panel.InnerDockPanel.Enabled = prvEnb;
 					}
 				}
 				else {
