@@ -209,5 +209,13 @@ namespace Tests
             // each pane of the dock panel as a window of its own
             Demo.Run("DEMO.DESKTOP", "Simple Sales", "exit");
         }
+
+        [Fact]
+        public void PanelsShowDataOnly_ShowsTheGridAlone_ShowDefaultBringsThePanelsBack()
+        {
+            Demo.Run("DEMO.DESKTOP", "Simple Sales", "menu:Show data only", "menu:Show default");
+            Assert.Equal(new[] { "Grid||Grid" }, Demo.Drawn["menu:Show data only"]["panes"]);
+            Assert.Subset(new HashSet<string>(Demo.Drawn["menu:Show default"]["panes"]), new HashSet<string>(Demo.Drawn["Simple Sales"]["panes"]));
+        }
     }
 }

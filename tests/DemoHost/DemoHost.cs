@@ -18,14 +18,15 @@ namespace Tests
     /// prints each example's cell set (a row a line, cells by tabs) and closes the form.
     /// usage: mono DemoHost.exe DEMO.DESKTOP.exe "Simple Sales" ["Grouping!" ...]; a "!" after a
     /// name also clicks the example's helper button; "*" runs every example with its button; a name
-    /// may be given under its group, as "Chart examples/Simple Sales". The cube connection dialog (after
+    /// may be given under its group, as "Chart examples/Simple Sales", and "menu:Show data only" clicks
+    /// that item of the toolbox (the example before it stays). The cube connection dialog (after
     /// printing the cubes it lists as "Connection dialog", one row) and the MDX dialog are answered with OK,
     /// the MDX dialog with the query of an argument "mdx=..." if one is given; an error dialog is printed
     /// as "Error dialog" (its message, one row) and closed, the program's own error window (after an error
     /// in a command) answered with Ignore. An argument "exit" ends the program as that window's Abort
     /// does (Application.Exit) instead of closing its form. Each example's cells follow a line
     /// "screen", the dark pixels and a hash of what its control shows on the screen (after its
-    /// button; then the same of before it).
+    /// button; then the same of before it), and a line "panes", the texts of the dock panes shown.
     /// </summary>
     static class DemoHost
     {
@@ -81,13 +82,17 @@ namespace Tests
                 answer.Start();
                 if (fExamples.Length == 1 && fExamples[0] == "*")
                     fExamples = tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).Select(n => n.Text + "!").ToArray();
+                TreeNode node = null;
                 foreach (string name in fExamples)
                 {
                     bool click = name.EndsWith("!");
                     string title = click ? name.Substring(0, name.Length - 1) : name;
-                    TreeNode node = tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>())
-                        .First(n => n.Text == title || n.Parent.Text + "/" + n.Text == title);
-                    tree.SelectedNode = node;
+                    if (title.StartsWith("menu:"))
+                        All(form).OfType<ToolStrip>().Where(t => t.Visible && t.GetType().BaseType.Name == "TToolbox").SelectMany(t => Items(t.Items))
+                            .First(i => i.Text == title.Substring(5)).PerformClick();
+                    else
+                        tree.SelectedNode = node = tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>())
+                            .First(n => n.Text == title || n.Parent.Text + "/" + n.Text == title);
                     Application.DoEvents();
                     ToolStripButton button = (ToolStripButton)Field(form, "btnHelper");
                     Control control = (Control)node.Tag.GetType().GetProperty("Control").GetValue(node.Tag, null);
@@ -100,6 +105,7 @@ namespace Tests
                     }
                     Console.WriteLine("== " + title);
                     Console.WriteLine("screen\t" + Screen(form, control) + before);
+                    Console.WriteLine("panes\t" + string.Join("\t", All(form).Where(x => x.Visible && x.GetType().Name == "DashContent").Select(x => x.Text)));
                     Console.WriteLine("panels\t" + string.Join("\t", All(form).Where(x => x.Visible && x.GetType().Name.StartsWith("TDockPivot") && x.Controls.Count > 0).Select(x => x.GetType().IsGenericType ? x.GetType().GetGenericArguments()[0].Name : x.GetType().Name)));
                     fLabels = null;
                     Console.Write(Cells(control));
@@ -153,6 +159,18 @@ namespace Tests
             foreach (Control x in c.Controls)
                 foreach (Control y in All(x))
                     yield return y;
+        }
+
+        /// <summary>The items of a tool strip, each followed by those of its drop-down.</summary>
+        static System.Collections.Generic.IEnumerable<ToolStripItem> Items(ToolStripItemCollection items)
+        {
+            foreach (ToolStripItem i in items)
+            {
+                yield return i;
+                if (i is ToolStripDropDownItem)
+                    foreach (ToolStripItem j in Items(((ToolStripDropDownItem)i).DropDownItems))
+                        yield return j;
+            }
         }
 
         static object Field(object o, string name)

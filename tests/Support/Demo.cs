@@ -17,7 +17,8 @@ namespace Tests
         /// <summary>
         /// Of the last run, what each example drew (DemoHost's lines by their first word): "screen",
         /// the dark pixels and the hash of what its control showed, after and before its button;
-        /// "panels", the pivot panels the form showed; "labels", a chart's members in the order of its points.
+        /// "panels", the pivot panels the form showed; "panes", the dock panes it showed; "labels", a chart's
+        /// members in the order of its points.
         /// </summary>
         public static Dictionary<string, Dictionary<string, string[]>> Drawn = new Dictionary<string, Dictionary<string, string[]>>();
 
@@ -57,8 +58,8 @@ namespace Tests
                         result[title = line.Substring(3).TrimEnd('!')] = rows = new List<string[]>();
                         Drawn[title] = new Dictionary<string, string[]>();
                     }
-                    else if (line.StartsWith("screen\t") || line.StartsWith("panels\t") || line.StartsWith("labels\t"))
-                        Drawn[title][line.Substring(0, 6)] = line.TrimEnd('\r').Split('\t').Skip(1).ToArray();
+                    else if (line.StartsWith("screen\t") || line.StartsWith("panels\t") || line.StartsWith("labels\t") || line.StartsWith("panes\t"))
+                        Drawn[title][line.Substring(0, line.IndexOf('\t'))] = line.TrimEnd('\r').Split('\t').Skip(1).ToArray();
                     else if (rows != null && line.Contains("\t"))
                         rows.Add(line.Split('\t'));
                 return result;

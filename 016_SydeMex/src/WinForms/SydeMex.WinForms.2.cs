@@ -1310,6 +1310,15 @@ namespace SydeMex.WinForms {
 								dashPanel.AttachContentsToActiveGrid();
 								break;
 						}
+						// A side panel the grid now hides is unsticked, as one closed in the dash is
+						// (OnInnerContentHide): sticked, it stays for the other grids' panels.
+						if (ToolboxButtons.PanelsGroup <= button && button <= ToolboxButtons.PanelModificatorSettings) {
+							foreach (DashContent content in dashPanel.dashContents) {
+								if (content.PivotType != SydeMex.WinForms.Docking.TPivotType.Grid && !dashPanel.activeGrid.IsPivotShow(content.PivotType)) {
+									content.Sticked = false;
+								}
+							}
+						}
 						dashPanel.RaiseUpdate();
 					}
 				}

@@ -73,14 +73,14 @@ namespace SydeMex.WinForms.Docking
 
         /// <summary>
         /// Side panes that a loaded layout sized in pixels beyond the panel are cut to half of
-        /// the panel's width or height.
+        /// the panel's width or height (a portion of 0.5: a panel not laid out yet is 0 wide).
         /// </summary>
         internal void CorrectPortions()
         {
-            if (DockLeftPortion > 1 && DockLeftPortion > Width) DockLeftPortion = Width / 2;
-            if (DockRightPortion > 1 && DockRightPortion > Width) DockRightPortion = Width / 2;
-            if (DockTopPortion > 1 && DockTopPortion > Height) DockTopPortion = Height / 2;
-            if (DockBottomPortion > 1 && DockBottomPortion > Height) DockBottomPortion = Height / 2;
+            if (DockLeftPortion > 1 && DockLeftPortion > Width) DockLeftPortion = 0.5;
+            if (DockRightPortion > 1 && DockRightPortion > Width) DockRightPortion = 0.5;
+            if (DockTopPortion > 1 && DockTopPortion > Height) DockTopPortion = 0.5;
+            if (DockBottomPortion > 1 && DockBottomPortion > Height) DockBottomPortion = 0.5;
         }
 
         protected override void OnContentAdded(DockContentEventArgs e)
