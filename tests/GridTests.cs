@@ -492,5 +492,48 @@ namespace Tests
             Assert.Equal(new[] { "Apple|Fruit|North", "Pear|Fruit|North" }, rows.Rows.Cast<DataRow>()
                 .Select(r => string.Join("|", new[] { "Product", "Category", "Region" }.Select(c => r[rows.Columns.Cast<DataColumn>().Single(x => x.ColumnName.EndsWith(c + "]")).Ordinal]))).OrderBy(x => x));
         }
+
+        [Fact]
+        public void TheHierarchyEditorsSearchShowsTheMembersThatMatch()
+        {
+            Layout();
+            int width = 0, highlighted = 0;
+            string[] shown = null;
+            using (Dialogs dialogs = new Dialogs(f =>
+            {
+                // "No" typed in the search box, then Find; the member found selected
+                ToolStrip strip = Dialogs.All(f).OfType<ToolStrip>().First(t => t.Items.OfType<ToolStripTextBox>().Any());
+                ToolStripTextBox box = strip.Items.OfType<ToolStripTextBox>().Single();
+                width = box.Bounds.Width;
+                box.Text = "No";
+                strip.Items.OfType<ToolStripButton>().First(b => b.Text == "Find").PerformClick();
+                TreeView tree = Dialogs.All(f).OfType<TreeView>().Single();
+                shown = tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
+                tree.Focus();
+                tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                tree.Refresh();
+                Rectangle r = tree.RectangleToScreen(tree.SelectedNode.Bounds);
+                using (Bitmap b = new Bitmap(r.Width, r.Height))
+                {
+                    using (Graphics g = Graphics.FromImage(b))
+                        g.CopyFromScreen(r.Location, Point.Empty, r.Size);
+                    for (int x = 0; x < b.Width; x++)
+                        for (int y = 0; y < b.Height; y++)
+                            if (b.GetPixel(x, y).ToArgb() == SystemColors.Highlight.ToArgb()) highlighted++;
+                }
+                Dialogs.Click(f, "Cancel");
+                return true;
+            }))
+            {
+                TgFilterGridButton filter = MemberSpan("Region").FFilterButton;
+                Raise(filter, "OnMouseDown", Mouse(MouseButtons.Left, 1, new Point(2, 2)));
+                Raise(filter, "OnMouseUp", Mouse(MouseButtons.Left, 1, new Point(2, 2)));
+                Assert.Empty(dialogs.Messages);
+            }
+            Assert.InRange(width, 50, 1000);
+            Assert.Equal(new[] { "North" }, shown);
+            // the selected member's label: its text on the highlight
+            Assert.InRange(highlighted, 20, int.MaxValue);
+        }
     }
 }

@@ -1186,6 +1186,10 @@ namespace SydeMex.WinForms
     void treeView1_DrawNode(object sender, DrawTreeNodeEventArgs e)
     {
       e.DrawDefault = true;
+      // Mono's default drawing of an owner-drawn tree's node leaves out the selected node's
+      // highlight and writes its text in the highlight text colour: white on white
+      if ((e.State & TreeNodeStates.Selected) != 0 && hierTree1.Focused)
+        e.Graphics.FillRectangle(SystemBrushes.Highlight, e.Bounds);
 
       THierNodeLink node = e.Node as THierNodeLink;
       if (node != null)

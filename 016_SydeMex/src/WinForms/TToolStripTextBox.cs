@@ -20,5 +20,11 @@ namespace SydeMex.WinForms
             }
             base.OnKeyDown(e);
         }
+
+        /// <summary>The width it is given (as on .NET): Mono's is that of its text, none while it is empty.</summary>
+        public override System.Drawing.Size GetPreferredSize(System.Drawing.Size constrainingSize)
+        {
+            return new System.Drawing.Size(TextBox.Width, base.GetPreferredSize(constrainingSize).Height);
+        }
     }
 }
