@@ -274,5 +274,21 @@ namespace Tests
             Assert.Equal(3, years.Count);
             Assert.Equal(years.SelectMany(r => r.Skip(1).Take(3)), Demo.Drawn["Conditional Formatting"]["format"]);
         }
+
+        [Fact]
+        public void EndedByTheErrorWindowsAbort_ClosesItsPanesWithoutAnError()
+        {
+            // Abort (after an error in a command) ends the program by Application.Exit, which closes
+            // each pane of the dock panel as a window of its own
+            Demo.Run("DEMO.DESKTOP", "Simple Sales", "exit");
+        }
+
+        [Fact]
+        public void PanelsShowDataOnly_ShowsTheGridAlone_ShowDefaultBringsThePanelsBack()
+        {
+            Demo.Run("DEMO.DESKTOP", "Simple Sales", "menu:Show data only", "menu:Show default");
+            Assert.Equal(new[] { "Grid||Grid" }, Demo.Drawn["menu:Show data only"]["panes"]);
+            Assert.Subset(new HashSet<string>(Demo.Drawn["menu:Show default"]["panes"]), new HashSet<string>(Demo.Drawn["Simple Sales"]["panes"]));
+        }
     }
 }

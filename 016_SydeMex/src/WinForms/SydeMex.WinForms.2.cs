@@ -709,14 +709,17 @@ namespace SydeMex.WinForms {
 					AssignGrid(null);
 				}
 				if (ownerPanel != null) {
-					bool prvEnb = ownerPanel.innerDockPanel.Enabled;
-					ownerPanel.innerDockPanel.Enabled = true;
+					// A local copy: hiding a content with no grid disposes it (OnInnerContentHide),
+					// and that inner Dispose sets ownerPanel to null.
+					TDashDockPanel panel = ownerPanel;
+					bool prvEnb = panel.innerDockPanel.Enabled;
+					panel.innerDockPanel.Enabled = true;
 					try {
 						if (!IsHidden) {
 							IsHidden = true;
 						}
 					} finally {
-						ownerPanel.InnerDockPanel.Enabled = prvEnb;
+						panel.InnerDockPanel.Enabled = prvEnb;
 					}
 				}
 				else {
@@ -1306,6 +1309,15 @@ namespace SydeMex.WinForms {
 								dashPanel.DetachContentsFromActiveGrid();
 								dashPanel.AttachContentsToActiveGrid();
 								break;
+						}
+						// A side panel the grid now hides is unsticked, as one closed in the dash is
+						// (OnInnerContentHide): sticked, it stays for the other grids' panels.
+						if (ToolboxButtons.PanelsGroup <= button && button <= ToolboxButtons.PanelModificatorSettings) {
+							foreach (DashContent content in dashPanel.dashContents) {
+								if (content.PivotType != SydeMex.WinForms.Docking.TPivotType.Grid && !dashPanel.activeGrid.IsPivotShow(content.PivotType)) {
+									content.Sticked = false;
+								}
+							}
 						}
 						dashPanel.RaiseUpdate();
 					}
