@@ -41,6 +41,9 @@ namespace Tests
             cube.AddMeasure(t, "Amount", "Orders").AggregateFunction = TFunction.stCount;
             cube.AddHierarchy("Region", t, "Region", "", "Region");
             cube.AddHierarchy("Shipper", t, "Shipper", "", "Shipper");
+            // Route: the areas, each with its carriers below (as the demos' years with their months)
+            TCubeHierarchy area = cube.AddHierarchy("Route", t, "Region", "", "Area");
+            cube.MakeUpCompositeHierarchy("Route", "Route", new[] { area, cube.AddHierarchy("Route", t, "Shipper", "", "Carrier") });
             cube.Active = true;
             form.Controls.Add(chart);
             form.Show();
@@ -441,6 +444,63 @@ namespace Tests
 
             Click("ResetZoomButton");
             Assert.True(BarWidth() < zoomed);
+        }
+
+        /// <summary>Amount over the carriers of each area (Route with its Carrier level shown) along X, as points.</summary>
+        void AmountByRoute()
+        {
+            chart.BeginUpdate();
+            chart.PivotingLast(H("Route"), TLayoutArea.laColumn);
+            H("Route").Levels[1].Visible = true;
+            chart.Pivoting(Amount, TLayoutArea.laRow);
+            chart.GetChartSettingLayer(Amount).ChartView = TChartView.pvPoint;
+            chart.EndUpdate();
+            Application.DoEvents();
+        }
+
+        /// <summary>A right click on the point of the carrier of the area: the menu the chart opens.</summary>
+        ContextMenuStrip PointMenu(string area, string carrier)
+        {
+            SliceChart plot = All(chart).OfType<SliceChart>().Single();
+            var point = plot.GetAdaptors(null).SelectMany(a => a.AllSeries.SelectMany(s => s).OfType<TPlotCoupleGrid>().Select(p => new { a.Bounds, p.Path, p.Detais }))
+                .First(p => ((TMember)p.Detais.XValue).DisplayName == carrier && ((TMember)p.Detais.XValue).Parent.DisplayName == area);
+            RectangleF r = point.Path.GetBounds();
+            Point at = new Point(point.Bounds.X + (int)(r.X + r.Width / 2), point.Bounds.Y + (int)(r.Y + r.Height / 2));
+            ContextMenuStrip menu = null;
+            TEventPopupMenu shown = (s, e) => menu = e.Popup;
+            chart.OnGetPopupMenu += shown;
+            GridTests.Raise(plot, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, at.X, at.Y, 0));
+            chart.OnGetPopupMenu -= shown;
+            Assert.True(menu != null, "no menu on " + area + ", " + carrier);
+            menu.Close();
+            return menu;
+        }
+
+        static ToolStripMenuItem MenuItem(ToolStrip menu, string text)
+        {
+            return menu.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == text);
+        }
+
+        [Fact]
+        public void ShowUnderlying_ListsThePointsMembersWithTheirPath_UnderTheirLevels_AndItsFormattedValue()
+        {
+            AmountByRoute();
+            Amount.DefaultFormat = "0.00";
+            string[] headers = null, row = null;
+            using (Dialogs dialogs = new Dialogs(f =>
+            {
+                DataGridView table = Dialogs.All(f).OfType<DataGridView>().Single();
+                headers = table.Columns.Cast<DataGridViewColumn>().OrderBy(c => c.DisplayIndex).Select(c => c.HeaderText).ToArray();
+                row = table.Columns.Cast<DataGridViewColumn>().OrderBy(c => c.DisplayIndex).Select(c => Convert.ToString(table.Rows[0].Cells[c.Index].FormattedValue)).ToArray();
+                Dialogs.Click(f, "Close");
+                return true;
+            }))
+            {
+                MenuItem(PointMenu("South", "Air"), "Show underlying").PerformClick();
+                Assert.Empty(dialogs.Messages);
+            }
+            Assert.Equal(new[] { "Area", "Carrier", "Amount" }, headers);
+            Assert.Equal(new[] { "South", "Air", "7.00" }, row);
         }
     }
 }

@@ -71,17 +71,28 @@ namespace SydeMex.WinForms.GridChart
 				}
 				dt.Rows.Add(r);
 			}
-			dataGrid.DataSource = dt;
-			// Header text is set again after binding because the grid builds its own columns from
-			// the table.
-			foreach (KeyValuePair<string, string> key in dictTotals)
-			{   
-					dataGrid.Columns[key.Key].HeaderText = key.Value;
-			}
-			foreach (KeyValuePair<string, string> key in dict)
+			// Header text is set each time the grid has bound the table because the grid builds its
+			// own columns from the table (again when it is shown).
+			dataGrid.DataBindingComplete += delegate
 			{
-					dataGrid.Columns[key.Key].HeaderText = key.Value;				
-			}
+				foreach (KeyValuePair<string, string> key in dictTotals)
+				{   
+						dataGrid.Columns[key.Key].HeaderText = key.Value;
+				}
+				foreach (KeyValuePair<string, string> key in dict)
+				{
+						dataGrid.Columns[key.Key].HeaderText = key.Value;				
+				}
+			};
+			// a measure's values as the grid shows them
+			dataGrid.CellFormatting += (sender, e) =>
+			{
+				TMeasure m = grid.Measures.Find(dataGrid.Columns[e.ColumnIndex].Name);
+				if (m == null || !(e.Value is double)) return;
+				e.Value = m.FormatValue(e.Value);
+				e.FormattingApplied = true;
+			};
+			dataGrid.DataSource = dt;
 		}
 
 		/// <summary>

@@ -95,7 +95,8 @@ namespace SydeMex.WinForms.GridChart
         internal void MakeUnderlyingData(Dictionary<string, string> AMeasures, Dictionary<string, string> ALevels, out Dictionary<string, object> ARow)
         {
             ARow = new Dictionary<string, object>();
-            foreach (TMember m in Members)
+            // each member with its path, the members above it first (the year of a month)
+            foreach (TMember m in Members.SelectMany(Path))
             {
                 TLevel level = m.Level;
                 string key = level != null ? level.UniqueName : m.UniqueName;
@@ -110,6 +111,11 @@ namespace SydeMex.WinForms.GridChart
                     AMeasures.Add(p.Key.UniqueName, p.Key.DisplayName);
                 ARow[p.Key.UniqueName] = p.Value;
             }
+        }
+
+        private static IEnumerable<TMember> Path(TMember m)
+        {
+            return m == null ? Enumerable.Empty<TMember>() : Path(m.Parent).Concat(new[] { m });
         }
 
         public override string ToString()

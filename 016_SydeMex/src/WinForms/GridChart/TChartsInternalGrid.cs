@@ -927,7 +927,11 @@ namespace SydeMex.WinForms.GridChart
                 Manager.FillContextMenuForPoint(menu, adaptor.ChartArea.Chartable, SelectedDetails,
                     points.Count > 0 ? points : FAdaptors.SelectMany(a => a.AllSeries).SelectMany(s => s).Where(p => p.Selected).ToList());
                 if (menu.Items.Count > 0)
+                {
+                    // the host may change the items before the menu is shown, as for the grid's menus
+                    Grid.GetPopupMenu(new TEventPopupMenuArgs(Grid, menu, null, SelectedDetails));
                     menu.Show(this, e.Location);
+                }
             }
         }
 
