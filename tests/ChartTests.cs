@@ -476,6 +476,13 @@ namespace Tests
             return menu;
         }
 
+        /// <summary>The points of the charts: "area carrier:value".</summary>
+        string[] RoutePoints()
+        {
+            return All(chart).OfType<SliceChart>().Single().GetAdaptors(null).SelectMany(a => a.AllSeries.SelectMany(s => s).OfType<TPlotCoupleGrid>())
+                .Select(p => ((TMember)p.Detais.XValue).Parent.DisplayName + " " + ((TMember)p.Detais.XValue).DisplayName + ":" + p.Detais.YValue).ToArray();
+        }
+
         static ToolStripMenuItem MenuItem(ToolStrip menu, string text)
         {
             return menu.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == text);
@@ -501,6 +508,19 @@ namespace Tests
             }
             Assert.Equal(new[] { "Area", "Carrier", "Amount" }, headers);
             Assert.Equal(new[] { "South", "Air", "7.00" }, row);
+        }
+
+        [Fact]
+        public void FilterSelection_KeepsThePointsMembers_TheCarrierOfItsArea()
+        {
+            AmountByRoute();
+            Assert.Contains("North Air:10", RoutePoints());
+            MenuItem(PointMenu("South", "Air"), "Filter selection").PerformClick();
+            Application.DoEvents();
+            Assert.Equal(new[] { "South Air:7" }, RoutePoints());
+            // the Filter area lists the filtered hierarchy
+            DataGridView filters = All(All(chart).OfType<TFiltersPanel>().Single()).OfType<DataGridView>().Single();
+            Assert.Equal("Route", filters.Rows[0].Cells[0].Value);
         }
     }
 }

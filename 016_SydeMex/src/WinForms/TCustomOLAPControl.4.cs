@@ -670,14 +670,10 @@ namespace SydeMex.WinForms
             foreach (KeyValuePair<string, List<TMember>> current3 in dictionary)
             {
                 THierarchy tHierarchy = this.Dimensions.FindHierarchy(current3.Key);
-                // DoSetFilter(false) is applied before the chosen members are made visible, all
-                // inside the hierarchy's own update bracket.
+                // The chosen members stay visible with the members above them (the year of a
+                // month) and below them, all inside the hierarchy's own update bracket.
                 tHierarchy.BeginUpdate();
-                tHierarchy.DoSetFilter(false);
-                foreach (TMember current4 in current3.Value)
-                {
-                    current4.Visible = true;
-                }
+                tHierarchy.DoSetFilter(current3.Value);
                 tHierarchy.EndUpdate();
             }
             this.EndUpdate();

@@ -118,6 +118,8 @@ namespace SydeMex.WinForms
 			switch (e.EventType)
 			{
 				case TGridEventType.geRebuildNodes:
+				// the rebuild at the end of an update tells the control by geEndUpdate alone
+				case TGridEventType.geEndUpdate:
 				case TGridEventType.geFilterAction:
 				case TGridEventType.gePivotAction:
 					updateGrid();
