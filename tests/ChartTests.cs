@@ -522,5 +522,23 @@ namespace Tests
             DataGridView filters = All(All(chart).OfType<TFiltersPanel>().Single()).OfType<DataGridView>().Single();
             Assert.Equal("Route", filters.Rows[0].Cells[0].Value);
         }
+
+        [Fact]
+        public void ShowMeasureAs_FromTheValuesPanel_PlotsTheValuesOfTheMode_AndTicksIt()
+        {
+            AmountByRegion();
+            TAPSIMPLEListSeries values = All(chart).OfType<TAPSIMPLEListSeries>().Single();
+            Func<ToolStripMenuItem> modes = () =>
+            {
+                IAPContainer amount = values.APControls.Single();
+                GridTests.Raise(values, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, amount.Left + amount.Width / 2, amount.Top + amount.Height / 2, 0));
+                return values.FillContextMenu(amount).Items.OfType<ToolStripMenuItem>().Single(i => i.Text.StartsWith("Show measure as"));
+            };
+            MenuItem(modes().DropDown, "% of grand total").PerformClick();
+            Application.DoEvents();
+
+            Assert.Equal(new Dictionary<string, double> { { "North", 12.0 / 22 }, { "South", 7.0 / 22 }, { "West", 3.0 / 22 } }, Points(Assert.Single(Series)));
+            Assert.Equal(new[] { "% of grand total" }, modes().DropDownItems.OfType<ToolStripMenuItem>().Where(i => i.Checked).Select(i => i.Text));
+        }
     }
 }

@@ -268,6 +268,8 @@ namespace SydeMex.WinForms.GridChart
         private double GetValue(TMeasure AMeasure, IEnumerable<TMember> AMembers, out ICubeAddress AAddress)
         {
             AAddress = new ICubeAddress(FGrid, AMeasure, AMembers.Where(m => m != null).ToArray());
+            // the value as the measure's show mode gives it (% of grand total, rank...)
+            if (AMeasure != null) AAddress.MeasureMode = AMeasure.ShowModes.FirstVisibleMode;
             object v;
             if (AMeasure != null && FGrid.Engine.GetCellValue(AAddress, out v) && IsNumber(v))
                 return Convert.ToDouble(v);

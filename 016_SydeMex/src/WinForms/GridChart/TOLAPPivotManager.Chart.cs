@@ -2043,7 +2043,8 @@ namespace SydeMex.WinForms.GridChart
          bool sep = false;
          foreach (TMeasure im in ml)
          {
-            ToolStripMenuItem Subitem = Grid.InstanceFabrica.GetToolStripMenuItem(RadarUtils.GetResStr("rsShowMeasureAs", im.DisplayName), TCommonGC.GetResBitmap("ShowSalesCount"), false);
+            // its drop-down keeps the margin where the mode in effect is ticked
+            ToolStripMenuItem Subitem = Grid.InstanceFabrica.GetToolStripMenuItem(RadarUtils.GetResStr("rsShowMeasureAs", im.DisplayName), TCommonGC.GetResBitmap("ShowSalesCount"), true);
 
             Subitem.Image = TCommonGC.GetResBitmap("ShowSalesCount");
             bool showed = false;
@@ -2061,7 +2062,7 @@ namespace SydeMex.WinForms.GridChart
                foreach (TMeasureShowMode mode in modes)
                {
                   TMeasureShowMode msm = mode;
-                  ToolStripMenuItem tmsi = Grid.InstanceFabrica.GetToolStripMenuItem(msm.Caption, new Bitmap(16, 16), false);
+                  ToolStripMenuItem tmsi = Grid.InstanceFabrica.GetToolStripMenuItem(msm.Caption, false);
                   // The check mark goes on the first visible mode, which is the one in effect.
                   if (msm.Visible && im.ShowModes.FirstVisibleMode == msm)
                   {
