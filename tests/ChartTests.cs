@@ -540,5 +540,26 @@ namespace Tests
             Assert.Equal(new Dictionary<string, double> { { "North", 12.0 / 22 }, { "South", 7.0 / 22 }, { "West", 3.0 / 22 } }, Points(Assert.Single(Series)));
             Assert.Equal(new[] { "% of grand total" }, modes().DropDownItems.OfType<ToolStripMenuItem>().Where(i => i.Checked).Select(i => i.Text));
         }
+
+        [Fact]
+        public void RemoveToTree_FromTheValuesPanel_TakesTheMeasureOffTheChart()
+        {
+            AmountByRegion();
+            chart.BeginUpdate();
+            chart.Pivoting(chart.Measures.FindByDisplayName("Orders"), TLayoutArea.laRow);
+            chart.EndUpdate();
+            Application.DoEvents();
+            SliceChart plot = All(chart).OfType<SliceChart>().Single();
+            Assert.Equal(2, plot.GetAdaptors(null).Count());
+
+            TAPSIMPLEListSeries values = All(chart).OfType<TAPSIMPLEListSeries>().Single(l => l.Data.Contains(chart.Measures.FindByDisplayName("Orders")));
+            IAPContainer orders = values.APControls.Single();
+            GridTests.Raise(values, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, orders.Left + orders.Width / 2, orders.Top + orders.Height / 2, 0));
+            MenuItem(values.FillContextMenu(orders), "Remove to tree").PerformClick();
+            Application.DoEvents();
+
+            Assert.Equal("Amount", Assert.Single(Series).DisplayName);
+            Assert.Single(plot.GetAdaptors(null));
+        }
     }
 }

@@ -36,6 +36,8 @@ namespace SydeMex.WinForms
             {
                 case TPivotPanelType.pptCol: return TLayoutArea.laColumn;
                 case TPivotPanelType.pptRow: return TLayoutArea.laRow;
+                // the chart's Values panel: the measures of the Y axis
+                case TPivotPanelType.pptListSeries: return TLayoutArea.laRow;
                 case TPivotPanelType.pptPage: return TLayoutArea.laPage;
                 case TPivotPanelType.pptTree: return TLayoutArea.laTree;
                 case TPivotPanelType.pptChangerColor: return TLayoutArea.laColor;

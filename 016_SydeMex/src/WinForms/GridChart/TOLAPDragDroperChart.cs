@@ -37,10 +37,13 @@ namespace SydeMex.WinForms.GridChart
 			if ((mea == null) && (h == null))
 				return;
 
+			// in an update, whose end rebuilds the charts (the chart's cell set alone tells nothing)
+			Grid.BeginUpdate();
 			if (mea != null)
 				Grid.PivotingOut(mea, TCommonWF.ConvertTo(APivotPanelType));
 			if (h != null)
 				Grid.PivotingOut(h, TCommonWF.ConvertTo(APivotPanelType));
+			Grid.EndUpdate();
 		}
 
 		protected internal override void InsertDataBefor(object AData, object ADestination, 
