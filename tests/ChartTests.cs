@@ -561,5 +561,31 @@ namespace Tests
             Assert.Equal("Amount", Assert.Single(Series).DisplayName);
             Assert.Single(plot.GetAdaptors(null));
         }
+
+        [Fact]
+        public void AMarkerShapeFromTheAreasPointsMenu_AppliesOnceItsPointsButtonTurnedThePointsOn()
+        {
+            AmountByRegion();
+            SliceChart plot = All(chart).OfType<SliceChart>().Single();
+            // the pointer onto the chart area, then onto the icon at its top left corner
+            Rectangle area = plot.GetAdaptors(null).First().Bounds;
+            foreach (Point p in new[] { new Point(area.Left + 40, area.Top + 40), new Point(area.Left + 8, area.Top + 8) })
+            {
+                Cursor.Position = plot.PointToScreen(p);
+                GridTests.Raise(plot, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, p.X, p.Y, 0));
+            }
+            // its Points button turns the bars into points, its drop-down offers the marker shapes
+            ToolStripMenuItem points = (ToolStripMenuItem)plot.Controls.OfType<TAdaptiveMenu>().Single().ddToolStrip.Items[0];
+            Assert.Equal("Points hint", points.ToolTipText);
+            points.PerformClick();
+            Application.DoEvents();
+            points.ShowDropDown();
+            ToolStripItem square = points.DropDownItems.Cast<ToolStripItem>().Single(i => i.ToolTipText == "Marker square");
+            Assert.True(square.Enabled);
+            square.PerformClick();
+            points.HideDropDown();
+            Application.DoEvents();
+            Assert.Equal(TMarkerType.Square, chart.GetChartSettingSeries(Amount).Points.View);
+        }
     }
 }

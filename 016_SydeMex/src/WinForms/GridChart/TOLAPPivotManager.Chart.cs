@@ -1312,11 +1312,8 @@ namespace SydeMex.WinForms.GridChart
             chcomm.DisplayName = TCommonChart.GetStringCHART("mnMarker" + tmp_marker.ToString());
             chcomm.Description = chcomm.DisplayName;
             PSS.Points.View = tmp_marker;
+            // the icon in the marker's colour (the menu greys a disabled item's image itself)
             System.Drawing.Color clr = DD.Background;
-            if (!chcomm.Enabled)
-            {
-               DD.Background = System.Drawing.Color.DarkGray;
-            }
             System.Drawing.Image im = new Bitmap(20, 20);
             Graphics gr = Graphics.FromImage(im);
             gr.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
@@ -1877,6 +1874,21 @@ namespace SydeMex.WinForms.GridChart
             Main.DropDownItems.Add(b);
          }
          Main.DropDown.ResumeLayout();
+         // The items follow their commands again as the drop-down opens and after its own button
+         // ran: the view may have changed since the menu was filled (the Points button turns the
+         // points on, which enables the markers).
+         EventHandler follow = delegate
+         {
+            int i = 0;
+            foreach (TChartCommand item in CommandCollection)
+            {
+               if (item.GetToolStripItem == null)
+                  Main.DropDownItems[i].Enabled = item.Enabled;
+               i++;
+            }
+         };
+         Main.DropDownOpening += follow;
+         Main.Click += follow;
       }
       #endregion
       public void FillContextMenuForPoint(ContextMenuStrip menu, IChartable AChartArea, IList<TChartCellDetails> ASelectedDetails, IList<TChartPoint> APoints)
