@@ -465,15 +465,7 @@ namespace Tests
             var point = plot.GetAdaptors(null).SelectMany(a => a.AllSeries.SelectMany(s => s).OfType<TPlotCoupleGrid>().Select(p => new { a.Bounds, p.Path, p.Detais }))
                 .First(p => ((TMember)p.Detais.XValue).DisplayName == carrier && ((TMember)p.Detais.XValue).Parent.DisplayName == area);
             RectangleF r = point.Path.GetBounds();
-            Point at = new Point(point.Bounds.X + (int)(r.X + r.Width / 2), point.Bounds.Y + (int)(r.Y + r.Height / 2));
-            ContextMenuStrip menu = null;
-            TEventPopupMenu shown = (s, e) => menu = e.Popup;
-            chart.OnGetPopupMenu += shown;
-            GridTests.Raise(plot, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, at.X, at.Y, 0));
-            chart.OnGetPopupMenu -= shown;
-            Assert.True(menu != null, "no menu on " + area + ", " + carrier);
-            menu.Close();
-            return menu;
+            return MenuAt(new Point(point.Bounds.X + (int)(r.X + r.Width / 2), point.Bounds.Y + (int)(r.Y + r.Height / 2)));
         }
 
         /// <summary>The points of the charts: "area carrier:value".</summary>
@@ -481,6 +473,24 @@ namespace Tests
         {
             return All(chart).OfType<SliceChart>().Single().GetAdaptors(null).SelectMany(a => a.AllSeries.SelectMany(s => s).OfType<TPlotCoupleGrid>())
                 .Select(p => ((TMember)p.Detais.XValue).Parent.DisplayName + " " + ((TMember)p.Detais.XValue).DisplayName + ":" + p.Detais.YValue).ToArray();
+        }
+
+        /// <summary>A right click at the point of the chart grid: the menu the chart opens there.</summary>
+        ContextMenuStrip MenuAt(Point at)
+        {
+            ContextMenuStrip menu = null;
+            TEventPopupMenu shown = (s, e) => menu = e.Popup;
+            chart.OnGetPopupMenu += shown;
+            GridTests.Raise(All(chart).OfType<SliceChart>().Single(), "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, at.X, at.Y, 0));
+            chart.OnGetPopupMenu -= shown;
+            Assert.True(menu != null, "no menu at " + at);
+            menu.Close();
+            return menu;
+        }
+
+        static Point Centre(Rectangle r)
+        {
+            return new Point(r.Left + r.Width / 2, r.Top + r.Height / 2);
         }
 
         static ToolStripMenuItem MenuItem(ToolStrip menu, string text)
@@ -586,6 +596,24 @@ namespace Tests
             points.HideDropDown();
             Application.DoEvents();
             Assert.Equal(TMarkerType.Square, chart.GetChartSettingSeries(Amount).Points.View);
+        }
+
+        [Fact]
+        public void AnAxisLabelAndAMemberHeader_HaveTheMenuOfTheirMember()
+        {
+            AmountByRoute();
+            SliceChart plot = All(chart).OfType<SliceChart>().Single();
+            // the label "Sea" of the X axis of North's chart: Hide member
+            TChartLabel sea = plot.ListX.SelectMany(a => a.RealLabels).First(l => l.Data is TMember && ((TMember)l.Data).DisplayName == "Sea" && ((TMember)l.Data).Parent.DisplayName == "North");
+            MenuItem(MenuAt(Centre(sea.BoundsAbsolete)), "Hide member").PerformClick();
+            Application.DoEvents();
+            Assert.Equal(new[] { "North Air:10", "South Air:7", "West Sea:3" }, RoutePoints());
+
+            // the header of West over its chart: Hide member
+            TPTCell west = plot.PTRows.SelectMany(r => r).First(c => c.Cell is IMemberCell && ((IMemberCell)c.Cell).Member.DisplayName == "West");
+            MenuItem(MenuAt(Centre(west.Bounds)), "Hide member").PerformClick();
+            Application.DoEvents();
+            Assert.Equal(new[] { "North Air:10", "South Air:7" }, RoutePoints());
         }
     }
 }

@@ -768,7 +768,15 @@ namespace SydeMex.WinForms
         {
             TCustomOLAPControl grid = Grid;
             if (grid != null && grid.CellSet != null && !grid.IsUpdating)
+            {
                 grid.CellSet.Rebuild();
+#if !CYRITIA_WEB
+                // the chart's cell set tells the chart nothing by itself (the grid's tells it by
+                // geRebuildNodes): a member hidden, sorted or grouped from a chart's menu shows
+                if (grid.CellsetMode == TCellsetMode.cmChart)
+                    grid.EndChange(TGridEventType.geRebuildNodes);
+#endif
+            }
         }
 
         #endregion

@@ -106,7 +106,14 @@ namespace SydeMex.WinForms
                 FVisible = value;
                 TCustomOLAPControl g = Grid;
                 if (g != null && g.CellSet != null && !g.IsUpdating)
+                {
                     g.CellSet.Rebuild();
+#if !CYRITIA_WEB
+                    // as a hierarchy's change: the chart's cell set tells the chart nothing itself
+                    if (g.CellsetMode == TCellsetMode.cmChart)
+                        g.EndChange(TGridEventType.geRebuildNodes);
+#endif
+                }
             }
         }
 

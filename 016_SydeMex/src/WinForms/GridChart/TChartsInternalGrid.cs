@@ -915,6 +915,18 @@ namespace SydeMex.WinForms.GridChart
                 return;
             }
             TChartAdaptor adaptor = AdaptorAt(e.Location);
+            if (adaptor == null && e.Button == MouseButtons.Right && Manager != null)
+            {
+                // A member or level header has the menu of its cell, as in the grid; an axis that
+                // of its level or measure and of the member of the label under the mouse.
+                ContextMenuStrip menu = new ContextMenuStrip();
+                TPlotAxis axis = FListX.Concat(FListY).OfType<TPlotAxis>().FirstOrDefault(a => a.BoundsAbsolete().Contains(e.Location));
+                if (cell != null)
+                    Manager.FillPopupMenu(cell.Cell, menu);
+                else if (axis != null)
+                    Manager.FillContextMenuForAxis(menu, axis, axis.RealLabels.Where(l => l.BoundsAbsolete.Contains(e.Location)).Select(l => l.Data).FirstOrDefault());
+                ShowMenu(menu, e.Location, cell != null ? cell.Cell : null, null);
+            }
             if (adaptor == null)
                 return;
             List<TChartPoint> points = PointsAt(adaptor, e.Location);
@@ -926,13 +938,19 @@ namespace SydeMex.WinForms.GridChart
                 ContextMenuStrip menu = new ContextMenuStrip();
                 Manager.FillContextMenuForPoint(menu, adaptor.ChartArea.Chartable, SelectedDetails,
                     points.Count > 0 ? points : FAdaptors.SelectMany(a => a.AllSeries).SelectMany(s => s).Where(p => p.Selected).ToList());
-                if (menu.Items.Count > 0)
-                {
-                    // the host may change the items before the menu is shown, as for the grid's menus
-                    Grid.GetPopupMenu(new TEventPopupMenuArgs(Grid, menu, null, SelectedDetails));
-                    menu.Show(this, e.Location);
-                }
+                ShowMenu(menu, e.Location, null, SelectedDetails);
             }
+        }
+
+        /// <summary>
+        /// Shows the menu when it has items, once the host may have changed them (OnGetPopupMenu,
+        /// as for the grid's menus).
+        /// </summary>
+        private void ShowMenu(ContextMenuStrip AMenu, Point ALocation, ICell ACell, object AData)
+        {
+            if (AMenu.Items.Count == 0) return;
+            Grid.GetPopupMenu(new TEventPopupMenuArgs(Grid, AMenu, ACell, AData));
+            AMenu.Show(this, ALocation);
         }
 
         private void SelectPoints(List<TChartPoint> APoints, bool AAdd)
