@@ -273,6 +273,29 @@ namespace Tests
             }
         }
 
+        /// <summary>Drags the hierarchy's or measure's node of the cube tree onto the target.</summary>
+        void DragFromTree(object item, Control target)
+        {
+            TAPTree cubeTree = All(chart).OfType<TAPTree>().Single();
+            TreeView tree = cubeTree.Tree;
+            Func<TreeNodeCollection, IEnumerable<TreeNode>> nodes = null;
+            nodes = c => c.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(nodes(n.Nodes)));
+            // The mouse goes down on the item's node; the drag carries what TPivotManager.DoDrag
+            // gives it; Mono shows the tree a mouse move at the release point before the drop.
+            TreeNode node = nodes(tree.Nodes).First(n => n.Tag == item);
+            node.EnsureVisible();
+            GridTests.Raise(tree, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, node.Bounds.X + 2, node.Bounds.Y + 2, 0));
+            DataObject data = new DataObject();
+            data.SetData(TPivotManager.DragItemFormat, cubeTree);
+            data.SetData(item.GetType(), item);
+            Point at = target.PointToScreen(new Point(target.Width / 2, target.Height - 2));
+            GridTests.Raise(target, "OnDragEnter", new DragEventArgs(data, 1, at.X, at.Y, DragDropEffects.Move | DragDropEffects.Copy, DragDropEffects.None));
+            Point release = tree.PointToClient(at);
+            GridTests.Raise(tree, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, release.X, release.Y, 0));
+            GridTests.Raise(target, "OnDragDrop", new DragEventArgs(data, 1, at.X, at.Y, DragDropEffects.Move | DragDropEffects.Copy, DragDropEffects.None));
+            Application.DoEvents();
+        }
+
         [Fact]
         public void AHierarchyOrMeasureDraggedFromTheCubeTree_Lands()
         {
@@ -280,32 +303,10 @@ namespace Tests
             chart.Pivoting(Amount, TLayoutArea.laRow);
             chart.EndUpdate();
             Application.DoEvents();
-            TAPTree cubeTree = All(chart).OfType<TAPTree>().Single();
-            TreeView tree = cubeTree.Tree;
-            Func<TreeNodeCollection, IEnumerable<TreeNode>> nodes = null;
-            nodes = c => c.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(nodes(n.Nodes)));
-            Action<object, Control> drag = (item, target) =>
-            {
-                // The mouse goes down on the item's node; the drag carries what TPivotManager.DoDrag
-                // gives it; Mono shows the tree a mouse move at the release point before the drop.
-                TreeNode node = nodes(tree.Nodes).First(n => n.Tag == item);
-                node.EnsureVisible();
-                GridTests.Raise(tree, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, node.Bounds.X + 2, node.Bounds.Y + 2, 0));
-                DataObject data = new DataObject();
-                data.SetData(TPivotManager.DragItemFormat, cubeTree);
-                data.SetData(item.GetType(), item);
-                Point at = target.PointToScreen(new Point(target.Width / 2, target.Height - 2));
-                GridTests.Raise(target, "OnDragEnter", new DragEventArgs(data, 1, at.X, at.Y, DragDropEffects.Move | DragDropEffects.Copy, DragDropEffects.None));
-                Point release = tree.PointToClient(at);
-                GridTests.Raise(tree, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, release.X, release.Y, 0));
-                GridTests.Raise(target, "OnDragDrop", new DragEventArgs(data, 1, at.X, at.Y, DragDropEffects.Move | DragDropEffects.Copy, DragDropEffects.None));
-                Application.DoEvents();
-            };
-
-            drag(H("Shipper"), All(chart).OfType<TAPSIMPLEList>().Single(l => l.ListType == TPivotPanelType.pptCol && l.Visible));
+            DragFromTree(H("Shipper"), All(chart).OfType<TAPSIMPLEList>().Single(l => l.ListType == TPivotPanelType.pptCol && l.Visible));
             Assert.Equal(new Dictionary<string, double> { { "Air", 17.0 }, { "Sea", 5.0 } }, Points(Assert.Single(Series)));
 
-            drag(Amount, All(chart).OfType<TAddonPlaceBoxChanger>().Single(b => b.AddonType == TAddonType.Color));
+            DragFromTree(Amount, All(chart).OfType<TAddonPlaceBoxChanger>().Single(b => b.AddonType == TAddonType.Color));
             Assert.Same(Amount, chart.AxesLayout.ColorAxis);
         }
 
@@ -614,6 +615,17 @@ namespace Tests
             MenuItem(MenuAt(Centre(west.Bounds)), "Hide member").PerformClick();
             Application.DoEvents();
             Assert.Equal(new[] { "North Air:10", "South Air:7" }, RoutePoints());
+        }
+
+        [Fact]
+        public void AMeasureDroppedOnNewChart_GetsAChartAreaOfItsOwn_ListedInValues()
+        {
+            AmountByRegion();
+            TMeasure orders = chart.Measures.FindByDisplayName("Orders");
+            DragFromTree(orders, All(chart).OfType<TAPPivotNewGraphGroup>().Single());
+
+            Assert.Equal(2, All(chart).OfType<SliceChart>().Single().GetAdaptors(null).Count());
+            Assert.Contains(All(chart).OfType<TAPSIMPLEListSeries>(), l => l.Data.Contains(orders));
         }
     }
 }

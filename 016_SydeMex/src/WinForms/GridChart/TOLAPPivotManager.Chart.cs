@@ -76,8 +76,12 @@ namespace SydeMex.WinForms.GridChart
 
       internal override void AssignedDragDropMethods(Control AItem)
       {
-         base.AssignedDragDropMethods(AItem);
-
+         // The Values panel's New chart box takes measures by its own handlers (the panel hands
+         // it on as a control).
+         if (AItem is TAPPivotNewGraphGroup)
+            AssignedDragDropMethods((TAPPivotNewGraphGroup)AItem);
+         else
+            base.AssignedDragDropMethods(AItem);
       }
       /// <summary>
       /// Changer boxes also take drag candidates, with changer-specific drag-over and drop handlers
