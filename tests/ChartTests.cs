@@ -627,5 +627,42 @@ namespace Tests
             Assert.Equal(2, All(chart).OfType<SliceChart>().Single().GetAdaptors(null).Count());
             Assert.Contains(All(chart).OfType<TAPSIMPLEListSeries>(), l => l.Data.Contains(orders));
         }
+
+        /// <summary>The item of the legend (the modificators' settings of the type) the mouse is moved onto, and the legend.</summary>
+        TAddonPanelChangerSettings LegendItem(TAddonType type, Func<IAPContainer, bool> which, out IAPContainer item)
+        {
+            TAddonPanelChangerSettings legend = All(chart).OfType<TAddonPanelChangerSettings>().Single(c => c.AddonType == type && c.Visible);
+            item = legend.APControls.First(which);
+            GridTests.Raise(legend, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, item.Left + item.Width / 2, item.Top + item.Height / 2, 0));
+            return legend;
+        }
+
+        [Fact]
+        public void TheShapeLegendsMenuHidesAMember_TheSizeLegendsScalesAMeasure()
+        {
+            AmountByRegion(TChartView.pvPoint);
+            TMeasure orders = chart.Measures.FindByDisplayName("Orders");
+            chart.BeginUpdate();
+            chart.PivotingLast(H("Shipper"), TLayoutArea.laShape);
+            chart.Pivoting(orders, TLayoutArea.laSize);
+            chart.EndUpdate();
+            chart.ShowModificatorsSettings = true;
+            Application.DoEvents();
+
+            // the shape legend's Sea › Hide member: the points of Air alone
+            IAPContainer sea;
+            TAddonPanelChangerSettings shapes = LegendItem(TAddonType.Shape, i => ((IAPDragItem)i).Data == H("Shipper").FindMemberByName("Sea"), out sea);
+            MenuItem(shapes.FillContextMenu(sea), "Hide member").PerformClick();
+            Application.DoEvents();
+            Assert.Equal(new Dictionary<string, double> { { "North", 10.0 }, { "South", 7.0 } }, Points(Assert.Single(Series)));
+
+            // the size legend's menu: the top of Orders' scale moved
+            IAPContainer size;
+            TAddonPanelChangerSettings sizes = LegendItem(TAddonType.Size, i => true, out size);
+            float top = chart.ChartsInternalGrid.ColorsPool.GetMultiply(orders).Max;
+            TrackBar topValue = sizes.FillContextMenu(size).Items.OfType<ToolStripControlHost>().SelectMany(h => All(h.Control)).OfType<TrackBar>().Last();
+            topValue.Value = topValue.Value / 2;
+            Assert.NotEqual(top, chart.ChartsInternalGrid.ColorsPool.GetMultiply(orders).Max);
+        }
     }
 }

@@ -222,7 +222,7 @@ namespace SydeMex.WinForms.GridChart
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void AddMeasureScaleMenuItems(ContextMenuStrip AMenu)
+        internal void AddMeasureScaleMenuItems(ContextMenuStrip AMenu)
         {
             var multi = ColorsPool.GetMultiply((TMeasure)this.Descriptionable);
             TrackBar trackBar = new TrackBar
@@ -245,6 +245,8 @@ namespace SydeMex.WinForms.GridChart
             var flowLayoutPanel = new FlowLayoutPanel
             {
                 FlowDirection = FlowDirection.TopDown,
+                // the slider stays under its caption (the margins make them taller than the panel)
+                WrapContents = false
             };
             flowLayoutPanel.SuspendLayout();
             label.Parent = flowLayoutPanel;
@@ -277,7 +279,8 @@ namespace SydeMex.WinForms.GridChart
             };
             flowLayoutPanel = new FlowLayoutPanel
             {
-                FlowDirection = FlowDirection.TopDown
+                FlowDirection = FlowDirection.TopDown,
+                WrapContents = false
             };
             flowLayoutPanel.SuspendLayout();
             label.Parent = flowLayoutPanel;
@@ -332,7 +335,7 @@ namespace SydeMex.WinForms.GridChart
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void AddMemberScaleMenuItem(ContextMenuStrip AMenu)
+        internal void AddMemberScaleMenuItem(ContextMenuStrip AMenu)
         {
             var trackBar = new TrackBar
             {
@@ -351,7 +354,8 @@ namespace SydeMex.WinForms.GridChart
             };
             var views = new FlowLayoutPanel
             {
-                FlowDirection = FlowDirection.TopDown
+                FlowDirection = FlowDirection.TopDown,
+                WrapContents = false
             };
             views.SuspendLayout();
             label.Parent = views;

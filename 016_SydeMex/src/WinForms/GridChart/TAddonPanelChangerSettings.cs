@@ -525,6 +525,13 @@ namespace SydeMex.WinForms.GridChart
                 return menu1;
 
             TPivotManagerChart.FillContextMenuForChangerSettings(item, menu1, item.Data); 
+            // an item of the size legend adds its scale: a measure's smallest and largest size,
+            // a member's size
+            TAPSIMPLEAddonSettingsSize size = item as TAPSIMPLEAddonSettingsSize;
+            if (size != null && item.Data is TMeasure)
+                size.AddMeasureScaleMenuItems(menu1);
+            else if (size != null && item.Data is TMember)
+                size.AddMemberScaleMenuItem(menu1);
             return menu1;
         }
     }
