@@ -41,8 +41,9 @@ namespace Tests
             cube.AddMeasure(t, "Amount", "Orders").AggregateFunction = TFunction.stCount;
             cube.AddHierarchy("Region", t, "Region", "", "Region");
             cube.AddHierarchy("Shipper", t, "Shipper", "", "Shipper");
-            // the same two columns as the levels Area and Carrier of one hierarchy
-            cube.MakeUpCompositeHierarchy("Place", "Place", new[] { cube.AddHierarchy("Place", t, "Region", "", "Area"), cube.AddHierarchy("Place", t, "Shipper", "", "Carrier") });
+            // Route: the areas, each with its carriers below (as the demos' years with their months)
+            TCubeHierarchy area = cube.AddHierarchy("Route", t, "Region", "", "Area");
+            cube.MakeUpCompositeHierarchy("Route", "Route", new[] { area, cube.AddHierarchy("Route", t, "Shipper", "", "Carrier") });
             cube.Active = true;
             form.Controls.Add(chart);
             form.Show();
@@ -272,6 +273,29 @@ namespace Tests
             }
         }
 
+        /// <summary>Drags the hierarchy's or measure's node of the cube tree onto the target.</summary>
+        void DragFromTree(object item, Control target)
+        {
+            TAPTree cubeTree = All(chart).OfType<TAPTree>().Single();
+            TreeView tree = cubeTree.Tree;
+            Func<TreeNodeCollection, IEnumerable<TreeNode>> nodes = null;
+            nodes = c => c.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(nodes(n.Nodes)));
+            // The mouse goes down on the item's node; the drag carries what TPivotManager.DoDrag
+            // gives it; Mono shows the tree a mouse move at the release point before the drop.
+            TreeNode node = nodes(tree.Nodes).First(n => n.Tag == item);
+            node.EnsureVisible();
+            GridTests.Raise(tree, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, node.Bounds.X + 2, node.Bounds.Y + 2, 0));
+            DataObject data = new DataObject();
+            data.SetData(TPivotManager.DragItemFormat, cubeTree);
+            data.SetData(item.GetType(), item);
+            Point at = target.PointToScreen(new Point(target.Width / 2, target.Height - 2));
+            GridTests.Raise(target, "OnDragEnter", new DragEventArgs(data, 1, at.X, at.Y, DragDropEffects.Move | DragDropEffects.Copy, DragDropEffects.None));
+            Point release = tree.PointToClient(at);
+            GridTests.Raise(tree, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, release.X, release.Y, 0));
+            GridTests.Raise(target, "OnDragDrop", new DragEventArgs(data, 1, at.X, at.Y, DragDropEffects.Move | DragDropEffects.Copy, DragDropEffects.None));
+            Application.DoEvents();
+        }
+
         [Fact]
         public void AHierarchyOrMeasureDraggedFromTheCubeTree_Lands()
         {
@@ -279,32 +303,10 @@ namespace Tests
             chart.Pivoting(Amount, TLayoutArea.laRow);
             chart.EndUpdate();
             Application.DoEvents();
-            TAPTree cubeTree = All(chart).OfType<TAPTree>().Single();
-            TreeView tree = cubeTree.Tree;
-            Func<TreeNodeCollection, IEnumerable<TreeNode>> nodes = null;
-            nodes = c => c.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(nodes(n.Nodes)));
-            Action<object, Control> drag = (item, target) =>
-            {
-                // The mouse goes down on the item's node; the drag carries what TPivotManager.DoDrag
-                // gives it; Mono shows the tree a mouse move at the release point before the drop.
-                TreeNode node = nodes(tree.Nodes).First(n => n.Tag == item);
-                node.EnsureVisible();
-                GridTests.Raise(tree, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, node.Bounds.X + 2, node.Bounds.Y + 2, 0));
-                DataObject data = new DataObject();
-                data.SetData(TPivotManager.DragItemFormat, cubeTree);
-                data.SetData(item.GetType(), item);
-                Point at = target.PointToScreen(new Point(target.Width / 2, target.Height - 2));
-                GridTests.Raise(target, "OnDragEnter", new DragEventArgs(data, 1, at.X, at.Y, DragDropEffects.Move | DragDropEffects.Copy, DragDropEffects.None));
-                Point release = tree.PointToClient(at);
-                GridTests.Raise(tree, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, release.X, release.Y, 0));
-                GridTests.Raise(target, "OnDragDrop", new DragEventArgs(data, 1, at.X, at.Y, DragDropEffects.Move | DragDropEffects.Copy, DragDropEffects.None));
-                Application.DoEvents();
-            };
-
-            drag(H("Shipper"), All(chart).OfType<TAPSIMPLEList>().Single(l => l.ListType == TPivotPanelType.pptCol && l.Visible));
+            DragFromTree(H("Shipper"), All(chart).OfType<TAPSIMPLEList>().Single(l => l.ListType == TPivotPanelType.pptCol && l.Visible));
             Assert.Equal(new Dictionary<string, double> { { "Air", 17.0 }, { "Sea", 5.0 } }, Points(Assert.Single(Series)));
 
-            drag(Amount, All(chart).OfType<TAddonPlaceBoxChanger>().Single(b => b.AddonType == TAddonType.Color));
+            DragFromTree(Amount, All(chart).OfType<TAddonPlaceBoxChanger>().Single(b => b.AddonType == TAddonType.Color));
             Assert.Same(Amount, chart.AxesLayout.ColorAxis);
         }
 
@@ -451,8 +453,8 @@ namespace Tests
             // a chart an area, its carriers along X; Amount and, beside it, Orders as bars
             TMeasure orders = chart.Measures.FindByDisplayName("Orders");
             chart.BeginUpdate();
-            chart.PivotingLast(H("Place"), TLayoutArea.laColumn);
-            H("Place").Levels[1].Visible = true;
+            chart.PivotingLast(H("Route"), TLayoutArea.laColumn);
+            H("Route").Levels[1].Visible = true;
             chart.Pivoting(Amount, TLayoutArea.laRow);
             chart.Pivoting(orders, TLayoutArea.laRow);
             chart.GetChartSettingLayer(orders).ChartView = TChartView.pvBar;
@@ -495,7 +497,7 @@ namespace Tests
         {
             // a chart an area (Carrier hidden), the shippers along X
             chart.BeginUpdate();
-            chart.PivotingLast(H("Place"), TLayoutArea.laColumn);
+            chart.PivotingLast(H("Route"), TLayoutArea.laColumn);
             chart.PivotingLast(H("Shipper"), TLayoutArea.laColumn);
             chart.Pivoting(Amount, TLayoutArea.laRow);
             chart.EndUpdate();
@@ -545,6 +547,224 @@ namespace Tests
 
             Assert.Equal(new[] { "North", "South" },
                 adaptor.AllSeries.SelectMany(s => s).Where(p => p.Selected).Select(p => ((TMember)p.X).DisplayName).ToArray());
+        }
+
+        /// <summary>Amount over the carriers of each area (Route with its Carrier level shown) along X, as points.</summary>
+        void AmountByRoute()
+        {
+            chart.BeginUpdate();
+            chart.PivotingLast(H("Route"), TLayoutArea.laColumn);
+            H("Route").Levels[1].Visible = true;
+            chart.Pivoting(Amount, TLayoutArea.laRow);
+            chart.GetChartSettingLayer(Amount).ChartView = TChartView.pvPoint;
+            chart.EndUpdate();
+            Application.DoEvents();
+        }
+
+        /// <summary>A right click on the point of the carrier of the area: the menu the chart opens.</summary>
+        ContextMenuStrip PointMenu(string area, string carrier)
+        {
+            SliceChart plot = All(chart).OfType<SliceChart>().Single();
+            var point = plot.GetAdaptors(null).SelectMany(a => a.AllSeries.SelectMany(s => s).OfType<TPlotCoupleGrid>().Select(p => new { a.Bounds, p.Path, p.Detais }))
+                .First(p => ((TMember)p.Detais.XValue).DisplayName == carrier && ((TMember)p.Detais.XValue).Parent.DisplayName == area);
+            RectangleF r = point.Path.GetBounds();
+            return MenuAt(new Point(point.Bounds.X + (int)(r.X + r.Width / 2), point.Bounds.Y + (int)(r.Y + r.Height / 2)));
+        }
+
+        /// <summary>The points of the charts: "area carrier:value".</summary>
+        string[] RoutePoints()
+        {
+            return All(chart).OfType<SliceChart>().Single().GetAdaptors(null).SelectMany(a => a.AllSeries.SelectMany(s => s).OfType<TPlotCoupleGrid>())
+                .Select(p => ((TMember)p.Detais.XValue).Parent.DisplayName + " " + ((TMember)p.Detais.XValue).DisplayName + ":" + p.Detais.YValue).ToArray();
+        }
+
+        /// <summary>A right click at the point of the chart grid: the menu the chart opens there.</summary>
+        ContextMenuStrip MenuAt(Point at)
+        {
+            ContextMenuStrip menu = null;
+            TEventPopupMenu shown = (s, e) => menu = e.Popup;
+            chart.OnGetPopupMenu += shown;
+            GridTests.Raise(All(chart).OfType<SliceChart>().Single(), "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, at.X, at.Y, 0));
+            chart.OnGetPopupMenu -= shown;
+            Assert.True(menu != null, "no menu at " + at);
+            menu.Close();
+            return menu;
+        }
+
+        static Point Centre(Rectangle r)
+        {
+            return new Point(r.Left + r.Width / 2, r.Top + r.Height / 2);
+        }
+
+        static ToolStripMenuItem MenuItem(ToolStrip menu, string text)
+        {
+            return menu.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == text);
+        }
+
+        [Fact]
+        public void ShowUnderlying_ListsThePointsMembersWithTheirPath_UnderTheirLevels_AndItsFormattedValue()
+        {
+            AmountByRoute();
+            Amount.DefaultFormat = "0.00";
+            string[] headers = null, row = null;
+            using (Dialogs dialogs = new Dialogs(f =>
+            {
+                DataGridView table = Dialogs.All(f).OfType<DataGridView>().Single();
+                headers = table.Columns.Cast<DataGridViewColumn>().OrderBy(c => c.DisplayIndex).Select(c => c.HeaderText).ToArray();
+                row = table.Columns.Cast<DataGridViewColumn>().OrderBy(c => c.DisplayIndex).Select(c => Convert.ToString(table.Rows[0].Cells[c.Index].FormattedValue)).ToArray();
+                Dialogs.Click(f, "Close");
+                return true;
+            }))
+            {
+                MenuItem(PointMenu("South", "Air"), "Show underlying").PerformClick();
+                Assert.Empty(dialogs.Messages);
+            }
+            Assert.Equal(new[] { "Area", "Carrier", "Amount" }, headers);
+            Assert.Equal(new[] { "South", "Air", "7.00" }, row);
+        }
+
+        [Fact]
+        public void FilterSelection_KeepsThePointsMembers_TheCarrierOfItsArea()
+        {
+            AmountByRoute();
+            Assert.Contains("North Air:10", RoutePoints());
+            MenuItem(PointMenu("South", "Air"), "Filter selection").PerformClick();
+            Application.DoEvents();
+            Assert.Equal(new[] { "South Air:7" }, RoutePoints());
+            // the Filter area lists the filtered hierarchy
+            DataGridView filters = All(All(chart).OfType<TFiltersPanel>().Single()).OfType<DataGridView>().Single();
+            Assert.Equal("Route", filters.Rows[0].Cells[0].Value);
+        }
+
+        [Fact]
+        public void ShowMeasureAs_FromTheValuesPanel_PlotsTheValuesOfTheMode_AndTicksIt()
+        {
+            AmountByRegion();
+            TAPSIMPLEListSeries values = All(chart).OfType<TAPSIMPLEListSeries>().Single();
+            Func<ToolStripMenuItem> modes = () =>
+            {
+                IAPContainer amount = values.APControls.Single();
+                GridTests.Raise(values, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, amount.Left + amount.Width / 2, amount.Top + amount.Height / 2, 0));
+                return values.FillContextMenu(amount).Items.OfType<ToolStripMenuItem>().Single(i => i.Text.StartsWith("Show measure as"));
+            };
+            MenuItem(modes().DropDown, "% of grand total").PerformClick();
+            Application.DoEvents();
+
+            Assert.Equal(new Dictionary<string, double> { { "North", 12.0 / 22 }, { "South", 7.0 / 22 }, { "West", 3.0 / 22 } }, Points(Assert.Single(Series)));
+            Assert.Equal(new[] { "% of grand total" }, modes().DropDownItems.OfType<ToolStripMenuItem>().Where(i => i.Checked).Select(i => i.Text));
+        }
+
+        [Fact]
+        public void RemoveToTree_FromTheValuesPanel_TakesTheMeasureOffTheChart()
+        {
+            AmountByRegion();
+            chart.BeginUpdate();
+            chart.Pivoting(chart.Measures.FindByDisplayName("Orders"), TLayoutArea.laRow);
+            chart.EndUpdate();
+            Application.DoEvents();
+            SliceChart plot = All(chart).OfType<SliceChart>().Single();
+            Assert.Equal(2, plot.GetAdaptors(null).Count());
+
+            TAPSIMPLEListSeries values = All(chart).OfType<TAPSIMPLEListSeries>().Single(l => l.Data.Contains(chart.Measures.FindByDisplayName("Orders")));
+            IAPContainer orders = values.APControls.Single();
+            GridTests.Raise(values, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, orders.Left + orders.Width / 2, orders.Top + orders.Height / 2, 0));
+            MenuItem(values.FillContextMenu(orders), "Remove to tree").PerformClick();
+            Application.DoEvents();
+
+            Assert.Equal("Amount", Assert.Single(Series).DisplayName);
+            Assert.Single(plot.GetAdaptors(null));
+        }
+
+        [Fact]
+        public void AMarkerShapeFromTheAreasPointsMenu_AppliesOnceItsPointsButtonTurnedThePointsOn()
+        {
+            AmountByRegion();
+            SliceChart plot = All(chart).OfType<SliceChart>().Single();
+            // the pointer onto the chart area, then onto the icon at its top left corner
+            Rectangle area = plot.GetAdaptors(null).First().Bounds;
+            foreach (Point p in new[] { new Point(area.Left + 40, area.Top + 40), new Point(area.Left + 8, area.Top + 8) })
+            {
+                Cursor.Position = plot.PointToScreen(p);
+                GridTests.Raise(plot, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, p.X, p.Y, 0));
+            }
+            // its Points button turns the bars into points, its drop-down offers the marker shapes
+            ToolStripMenuItem points = (ToolStripMenuItem)plot.Controls.OfType<TAdaptiveMenu>().Single().ddToolStrip.Items[0];
+            Assert.Equal("Points hint", points.ToolTipText);
+            points.PerformClick();
+            Application.DoEvents();
+            points.ShowDropDown();
+            ToolStripItem square = points.DropDownItems.Cast<ToolStripItem>().Single(i => i.ToolTipText == "Marker square");
+            Assert.True(square.Enabled);
+            square.PerformClick();
+            points.HideDropDown();
+            Application.DoEvents();
+            Assert.Equal(TMarkerType.Square, chart.GetChartSettingSeries(Amount).Points.View);
+        }
+
+        [Fact]
+        public void AnAxisLabelAndAMemberHeader_HaveTheMenuOfTheirMember()
+        {
+            AmountByRoute();
+            SliceChart plot = All(chart).OfType<SliceChart>().Single();
+            // the label "Sea" of the X axis of North's chart: Hide member
+            TChartLabel sea = plot.ListX.SelectMany(a => a.RealLabels).First(l => l.Data is TMember && ((TMember)l.Data).DisplayName == "Sea" && ((TMember)l.Data).Parent.DisplayName == "North");
+            MenuItem(MenuAt(Centre(sea.BoundsAbsolete)), "Hide member").PerformClick();
+            Application.DoEvents();
+            Assert.Equal(new[] { "North Air:10", "South Air:7", "West Sea:3" }, RoutePoints());
+
+            // the header of West over its chart: Hide member
+            TPTCell west = plot.PTRows.SelectMany(r => r).First(c => c.Cell is IMemberCell && ((IMemberCell)c.Cell).Member.DisplayName == "West");
+            MenuItem(MenuAt(Centre(west.Bounds)), "Hide member").PerformClick();
+            Application.DoEvents();
+            Assert.Equal(new[] { "North Air:10", "South Air:7" }, RoutePoints());
+        }
+
+        [Fact]
+        public void AMeasureDroppedOnNewChart_GetsAChartAreaOfItsOwn_ListedInValues()
+        {
+            AmountByRegion();
+            TMeasure orders = chart.Measures.FindByDisplayName("Orders");
+            DragFromTree(orders, All(chart).OfType<TAPPivotNewGraphGroup>().Single());
+
+            Assert.Equal(2, All(chart).OfType<SliceChart>().Single().GetAdaptors(null).Count());
+            Assert.Contains(All(chart).OfType<TAPSIMPLEListSeries>(), l => l.Data.Contains(orders));
+        }
+
+        /// <summary>The item of the legend (the modificators' settings of the type) the mouse is moved onto, and the legend.</summary>
+        TAddonPanelChangerSettings LegendItem(TAddonType type, Func<IAPContainer, bool> which, out IAPContainer item)
+        {
+            TAddonPanelChangerSettings legend = All(chart).OfType<TAddonPanelChangerSettings>().Single(c => c.AddonType == type && c.Visible);
+            item = legend.APControls.First(which);
+            GridTests.Raise(legend, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, item.Left + item.Width / 2, item.Top + item.Height / 2, 0));
+            return legend;
+        }
+
+        [Fact]
+        public void TheShapeLegendsMenuHidesAMember_TheSizeLegendsScalesAMeasure()
+        {
+            AmountByRegion(TChartView.pvPoint);
+            TMeasure orders = chart.Measures.FindByDisplayName("Orders");
+            chart.BeginUpdate();
+            chart.PivotingLast(H("Shipper"), TLayoutArea.laShape);
+            chart.Pivoting(orders, TLayoutArea.laSize);
+            chart.EndUpdate();
+            chart.ShowModificatorsSettings = true;
+            Application.DoEvents();
+
+            // the shape legend's Sea › Hide member: the points of Air alone
+            IAPContainer sea;
+            TAddonPanelChangerSettings shapes = LegendItem(TAddonType.Shape, i => ((IAPDragItem)i).Data == H("Shipper").FindMemberByName("Sea"), out sea);
+            MenuItem(shapes.FillContextMenu(sea), "Hide member").PerformClick();
+            Application.DoEvents();
+            Assert.Equal(new Dictionary<string, double> { { "North", 10.0 }, { "South", 7.0 } }, Points(Assert.Single(Series)));
+
+            // the size legend's menu: the top of Orders' scale moved
+            IAPContainer size;
+            TAddonPanelChangerSettings sizes = LegendItem(TAddonType.Size, i => true, out size);
+            float top = chart.ChartsInternalGrid.ColorsPool.GetMultiply(orders).Max;
+            TrackBar topValue = sizes.FillContextMenu(size).Items.OfType<ToolStripControlHost>().SelectMany(h => All(h.Control)).OfType<TrackBar>().Last();
+            topValue.Value = topValue.Value / 2;
+            Assert.NotEqual(top, chart.ChartsInternalGrid.ColorsPool.GetMultiply(orders).Max);
         }
     }
 }

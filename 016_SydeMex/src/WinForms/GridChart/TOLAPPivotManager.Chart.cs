@@ -76,8 +76,12 @@ namespace SydeMex.WinForms.GridChart
 
       internal override void AssignedDragDropMethods(Control AItem)
       {
-         base.AssignedDragDropMethods(AItem);
-
+         // The Values panel's New chart box takes measures by its own handlers (the panel hands
+         // it on as a control).
+         if (AItem is TAPPivotNewGraphGroup)
+            AssignedDragDropMethods((TAPPivotNewGraphGroup)AItem);
+         else
+            base.AssignedDragDropMethods(AItem);
       }
       /// <summary>
       /// Changer boxes also take drag candidates, with changer-specific drag-over and drop handlers
@@ -1312,11 +1316,8 @@ namespace SydeMex.WinForms.GridChart
             chcomm.DisplayName = TCommonChart.GetStringCHART("mnMarker" + tmp_marker.ToString());
             chcomm.Description = chcomm.DisplayName;
             PSS.Points.View = tmp_marker;
+            // the icon in the marker's colour (the menu greys a disabled item's image itself)
             System.Drawing.Color clr = DD.Background;
-            if (!chcomm.Enabled)
-            {
-               DD.Background = System.Drawing.Color.DarkGray;
-            }
             System.Drawing.Image im = new Bitmap(20, 20);
             Graphics gr = Graphics.FromImage(im);
             gr.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
@@ -1877,6 +1878,21 @@ namespace SydeMex.WinForms.GridChart
             Main.DropDownItems.Add(b);
          }
          Main.DropDown.ResumeLayout();
+         // The items follow their commands again as the drop-down opens and after its own button
+         // ran: the view may have changed since the menu was filled (the Points button turns the
+         // points on, which enables the markers).
+         EventHandler follow = delegate
+         {
+            int i = 0;
+            foreach (TChartCommand item in CommandCollection)
+            {
+               if (item.GetToolStripItem == null)
+                  Main.DropDownItems[i].Enabled = item.Enabled;
+               i++;
+            }
+         };
+         Main.DropDownOpening += follow;
+         Main.Click += follow;
       }
       #endregion
       public void FillContextMenuForPoint(ContextMenuStrip menu, IChartable AChartArea, IList<TChartCellDetails> ASelectedDetails, IList<TChartPoint> APoints)
@@ -2043,7 +2059,8 @@ namespace SydeMex.WinForms.GridChart
          bool sep = false;
          foreach (TMeasure im in ml)
          {
-            ToolStripMenuItem Subitem = Grid.InstanceFabrica.GetToolStripMenuItem(RadarUtils.GetResStr("rsShowMeasureAs", im.DisplayName), TCommonGC.GetResBitmap("ShowSalesCount"), false);
+            // its drop-down keeps the margin where the mode in effect is ticked
+            ToolStripMenuItem Subitem = Grid.InstanceFabrica.GetToolStripMenuItem(RadarUtils.GetResStr("rsShowMeasureAs", im.DisplayName), TCommonGC.GetResBitmap("ShowSalesCount"), true);
 
             Subitem.Image = TCommonGC.GetResBitmap("ShowSalesCount");
             bool showed = false;
@@ -2061,7 +2078,7 @@ namespace SydeMex.WinForms.GridChart
                foreach (TMeasureShowMode mode in modes)
                {
                   TMeasureShowMode msm = mode;
-                  ToolStripMenuItem tmsi = Grid.InstanceFabrica.GetToolStripMenuItem(msm.Caption, new Bitmap(16, 16), false);
+                  ToolStripMenuItem tmsi = Grid.InstanceFabrica.GetToolStripMenuItem(msm.Caption, false);
                   // The check mark goes on the first visible mode, which is the one in effect.
                   if (msm.Visible && im.ShowModes.FirstVisibleMode == msm)
                   {
