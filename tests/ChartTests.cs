@@ -624,6 +624,18 @@ namespace Tests
         }
 
         [Fact]
+        public void PointMenusDrillthrough_ListsThePointsFactRows()
+        {
+            // Route repeats the columns of Region and Shipper, Orders counts the column Amount sums:
+            // the amount first, then a column a level
+            AmountByRoute();
+            DataTable rows = null;
+            chart.OnDrillthrough += (s, e) => rows = e.DrillthroughData.Tables[0];
+            MenuItem(PointMenu("South", "Air"), "Drillthrough").PerformClick();
+            Assert.Equal("7|South|Air", string.Join("|", Assert.Single(rows.Rows.Cast<DataRow>()).ItemArray.Where(v => v is string || v is double)));
+        }
+
+        [Fact]
         public void FilterSelection_KeepsThePointsMembers_TheCarrierOfItsArea()
         {
             AmountByRoute();

@@ -290,5 +290,14 @@ namespace Tests
             Assert.Equal(new[] { "Grid||Grid" }, Demo.Drawn["menu:Show data only"]["panes"]);
             Assert.Subset(new HashSet<string>(Demo.Drawn["menu:Show default"]["panes"]), new HashSet<string>(Demo.Drawn["Simple Sales"]["panes"]));
         }
+
+        [Fact]
+        public void PanelsShowExceptTree_InChartMode_LeavesTheChartWithoutTheCubeTree()
+        {
+            Demo.Run("DEMO.DESKTOP", "Chart examples/Simple Sales", "menu:Show except tree");
+            Assert.Contains("Grid||GridChart", Demo.Drawn["menu:Show except tree"]["panes"]);
+            Assert.DoesNotContain("Cube tree", Demo.Drawn["menu:Show except tree"]["panes"]);
+            Assert.Contains("Cube tree", Demo.Drawn["Chart examples/Simple Sales"]["panes"]);
+        }
     }
 }

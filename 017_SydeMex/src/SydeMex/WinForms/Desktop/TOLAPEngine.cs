@@ -600,7 +600,8 @@ namespace SydeMex.WinForms.Desktop
                 // The requested columns are matched against the measure's source field, or its
                 // display name when none is set. They are not matched against the qualified column
                 // name.
-                if (columns == null || columns.Count == 0 || columns.Contains(measureField))
+                // Measures over the same source field (a sum and a count) share its column.
+                if ((columns == null || columns.Count == 0 || columns.Contains(measureField)) && !table.Columns.Contains(y.FullyQualifiedColumnName))
                 {
                     // The measure's default format is stored on the source column, so
                     // ProcessDataRowEx can format values with it.
