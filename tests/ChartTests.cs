@@ -442,5 +442,38 @@ namespace Tests
             Click("ResetZoomButton");
             Assert.True(BarWidth() < zoomed);
         }
+
+        [Fact]
+        public void WithMorePanelsThanTheWindowHolds_EachXAxisSpansItsPanelWithItsLabelsDrawn()
+        {
+            // a chart a region, Amount against Orders, in a window too narrow for the three
+            form.Width = 700;
+            chart.BeginUpdate();
+            chart.PivotingLast(H("Region"), TLayoutArea.laColumn);
+            chart.Pivoting(chart.Measures.FindByDisplayName("Orders"), TLayoutArea.laColumn);
+            chart.Pivoting(Amount, TLayoutArea.laRow);
+            chart.EndUpdate();
+            Application.DoEvents();
+            SliceChart plot = All(chart).OfType<SliceChart>().Single();
+            Assert.True(plot.HScrollBar.Visible);
+
+            using (Bitmap b = Plot())
+            {
+                foreach (TChartAdaptor chartArea in plot.GetAdaptors(null))
+                {
+                    Rectangle panel = chartArea.Bounds;
+                    List<Rectangle> labels = chartArea.AxisX.RealLabels.Select(l => l.BoundsAbsolete).ToList();
+                    Assert.Equal(panel.Left, labels[0].Left);
+                    Assert.InRange(labels.Last().Right, panel.Right - labels.Last().Width / 2, panel.Right);
+                    foreach (Rectangle l in labels.Where(l => l.Right <= b.Width))
+                        Assert.True(Enumerable.Range(l.Left, l.Width).Sum(x => Enumerable.Range(l.Top + 6, l.Height - 6)
+                            .Count(y => b.GetPixel(x, y).GetBrightness() < 0.4)) > 5);
+                }
+                // North's point (2 orders) stands over its axis' label 2
+                TChartLabel two = plot.GetAdaptors(null).First().AxisX.RealLabels.Single(l => Convert.ToDouble(l.Data) == 2);
+                Rectangle north = Runs(b, SeriesColour)[0];
+                Assert.InRange(north.Left + north.Width / 2, two.BoundsAbsolete.Left + two.Width / 2 - 2, two.BoundsAbsolete.Left + two.Width / 2 + 2);
+            }
+        }
     }
 }

@@ -583,8 +583,8 @@ namespace SydeMex.CommonChart
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal void SetGoodCount(int count)
         {
-            // The START count is the upper limit; larger requests fall back to it.
-            if (count > this._countStart)
+            // The START count is the upper limit; requests of it or more get it.
+            if (count >= this._countStart)
             {
                 this._count = this._countStart;
                 return;

@@ -548,7 +548,8 @@ namespace SydeMex.CommonChart
         vLabelsLength = FAxis.LengthLabelMinimum * FAxis.MinLabelCount;
       else
         vLabelsLength = FAxis.LengthLabelMinimum * FAxis.RealLabels.Count;
-      return vLabelsLength + FAxis.AxAddingSumm;
+      // never below the axis' own MinLength, the least its panel takes (GetWidthNow)
+      return Math.Max(vLabelsLength + FAxis.AxAddingSumm, FAxis.MinLength);
     }
 
     public double ValueMIN
@@ -627,8 +628,9 @@ namespace SydeMex.CommonChart
         FAxis.InitScopeZeroInclude(FAxis.Scope.Min, FAxis.Scope.Max);
         return;
       }
-      // The label count is kept at no less than one below MinLabelCount.
-      vMinCount = Math.Max(FAxis.MinLabelCount - 1, vMinCount);
+      // The intervals, one fewer than the labels that fit, are kept at no less than one below
+      // MinLabelCount.
+      vMinCount = Math.Max(FAxis.MinLabelCount - 1, vMinCount - 1);
       FAxis.Scope.SetGoodCount(vMinCount);
       FAxis.InitScope();
     }
