@@ -475,5 +475,52 @@ namespace Tests
                 Assert.InRange(north.Left + north.Width / 2, two.BoundsAbsolete.Left + two.Width / 2 - 2, two.BoundsAbsolete.Left + two.Width / 2 + 2);
             }
         }
+
+        [Fact]
+        public void UndoRedoAndLoadSavedState_GiveTheChartsStateBack()
+        {
+            // the state carries the settings' gradients (TGradientColorMarginal) with the layout
+            AmountByRegion(TChartView.pvPoint);
+            List<Rectangle> before;
+            using (Bitmap b = Plot())
+                before = Runs(b, SeriesColour);
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".rsdata");
+            Action<string> toolbox = name =>
+            {
+                using (Dialogs dialogs = new Dialogs(Dialogs.FileDialog(file)))
+                {
+                    Click(name);
+                    Assert.Empty(dialogs.Messages);
+                }
+            };
+            try
+            {
+                toolbox("SaveStateButton");
+                // Orders on the size area: the markers take sizes
+                chart.BeginUpdate();
+                chart.Pivoting(chart.Measures.FindByDisplayName("Orders"), TLayoutArea.laSize);
+                chart.EndUpdate();
+                Application.DoEvents();
+                Func<List<Rectangle>> markers = () => { using (Bitmap b = Plot()) return Runs(b, SeriesColour); };
+                List<Rectangle> sized = markers();
+                Assert.NotEqual(before, sized);
+
+                toolbox("UndoButton");
+                Assert.Null(chart.AxesLayout.SizeAxis);
+                Assert.Equal(before, markers());
+                Assert.Equal(TTextDirection.ToTop, chart.OLAPChartSettings.AxisY.Title.Direction);
+                toolbox("RedoButton");
+                Assert.Equal("Orders", chart.AxesLayout.SizeAxis.DisplayName);
+                Assert.Equal(sized, markers());
+                toolbox("LoadStateButton");
+                Assert.Null(chart.AxesLayout.SizeAxis);
+                Assert.Equal(H("Region"), Assert.Single(chart.AxesLayout.ColumnAxis));
+                Assert.Equal(before, markers());
+            }
+            finally
+            {
+                System.IO.File.Delete(file);
+            }
+        }
     }
 }

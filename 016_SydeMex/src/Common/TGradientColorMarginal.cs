@@ -295,7 +295,7 @@ namespace SydeMex.Common
             XmlSerializer xmlc = TxmlSerializator.GetXmlSerializer(typeof(TxmlColor));
             XmlSerializer xmlS = TxmlSerializator.GetXmlSerializer(typeof(string));
             if (reader.IsEmptyElement) return;
-            bool hasRoot = "TGradientColor" == reader.Name;
+            bool hasRoot = "TGradientColor" == reader.Name || "TGradientColorMarginal" == reader.Name;
             if (hasRoot)
                 reader.ReadStartElement(); // <TGradientColor>
             List<Color> _list = new List<Color>();

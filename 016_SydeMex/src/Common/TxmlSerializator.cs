@@ -9,10 +9,10 @@ namespace SydeMex.Common
 {
     /// <summary>
     /// The XML form of the settings objects: each public property that can be read and written
-    /// becomes an element of its name holding the value as XmlSerializer writes it. Types that
-    /// XmlSerializer can't write (Color, Font, Image...) go through the wrapper type registered
-    /// for them in _ConvertTo. Properties of IXmlSerializable types without a setter are read back
-    /// into the object they hold.
+    /// becomes an element of its name holding the value as XmlSerializer writes the property's type.
+    /// Types that XmlSerializer can't write (Color, Font, Image...) go through the wrapper type
+    /// registered for them in _ConvertTo. Properties of IXmlSerializable types are read back into
+    /// the object they hold (a new one only when they hold none).
     /// </summary>
     internal static class TxmlSerializator
     {
@@ -98,7 +98,7 @@ namespace SydeMex.Common
                     if (w != null)
                         GetXmlSerializer(w).Serialize(writer, Activator.CreateInstance(w, value), FNoNamespaces);
                     else
-                        GetXmlSerializer(value.GetType() == p.PropertyType ? p.PropertyType : value.GetType()).Serialize(writer, value, FNoNamespaces);
+                        GetXmlSerializer(p.PropertyType).Serialize(writer, value, FNoNamespaces);
                 }
                 writer.WriteEndElement();
             }
@@ -137,9 +137,16 @@ namespace SydeMex.Common
                     reader.ReadStartElement();
                     reader.MoveToContent();
                     Type w = WrapperFor(p.PropertyType);
-                    object value = GetXmlSerializer(w ?? p.PropertyType).Deserialize(reader);
-                    if (w != null) value = ((IxmlGetBack)value).GetBack();
-                    p.SetValue(AObject, value, null);
+                    IXmlSerializable current = w == null ? p.GetValue(AObject, null) as IXmlSerializable : null;
+                    if (current != null)
+                        // the object the property holds reads itself, keeping what the XML leaves out
+                        current.ReadXml(reader);
+                    else
+                    {
+                        object value = GetXmlSerializer(w ?? p.PropertyType).Deserialize(reader);
+                        if (w != null) value = ((IxmlGetBack)value).GetBack();
+                        p.SetValue(AObject, value, null);
+                    }
                     reader.MoveToContent();
                     reader.ReadEndElement();
                 }

@@ -57,6 +57,22 @@ namespace SydeMex.WinForms
         /// <summary>The drills: "action|hierarchy" for a whole hierarchy, "action|member|member..." for a member.</summary>
         public string[] Drills { get; set; }
 
+        /// <summary>A chart's measure on X, its measure groups on Y ("measure|measure..."), the
+        /// hierarchies of its details area and the items of its colour, size and shape areas.</summary>
+        public string XAxisMeasure { get; set; }
+
+        public string[] YAxisMeasures { get; set; }
+
+        public string[] DetailsAxis { get; set; }
+
+        public string ColorAxis { get; set; }
+
+        public string ColorForeAxis { get; set; }
+
+        public string SizeAxis { get; set; }
+
+        public string ShapeAxis { get; set; }
+
         /// <summary>Any text the program keeps with the layout (OnSerialize event).</summary>
         [DefaultValue(null)]
         public string Data { get; set; }
@@ -74,6 +90,13 @@ namespace SydeMex.WinForms
             RowAxis = l.fRowAxis.Select(h => h.UniqueName).ToArray();
             ColumnAxis = l.fColumnAxis.Select(h => h.UniqueName).ToArray();
             PageAxis = l.fPageAxis.Select(h => h.UniqueName).ToArray();
+            XAxisMeasure = Name(l.fXAxisMeasure);
+            YAxisMeasures = l.fYAxisMeasures.Select(g => string.Join("|", g.Select(m => m.UniqueName).ToArray())).ToArray();
+            DetailsAxis = l.fDetailsAxis.Select(h => h.UniqueName).ToArray();
+            ColorAxis = Name(l.fColorAxisItem);
+            ColorForeAxis = Name(l.fColorForeAxisItem);
+            SizeAxis = Name(l.fSizeAxisItem);
+            ShapeAxis = Name(l.fShapeAxisItem);
             VisibleLevels = l.fRowAxis.Concat(l.fColumnAxis).Concat(l.fPageAxis)
                 .Select(h => h.UniqueName + "|" + new string(h.FLevels.Select(x => x.FVisible ? '1' : '0').ToArray())).ToArray();
             MeasureLayout = l.fMeasureLayout;
@@ -104,6 +127,21 @@ namespace SydeMex.WinForms
                 l.RowNodes = new List<string>(RowAxis);
                 l.ColumnNodes = new List<string>(ColumnAxis ?? new string[0]);
                 l.PageNodes = new List<string>(PageAxis ?? new string[0]);
+                l.fXAxisMeasure = XAxisMeasure == null ? null : grid.Measures.Find(XAxisMeasure);
+                l.fYAxisMeasures.Clear();
+                foreach (string g in YAxisMeasures ?? new string[0])
+                {
+                    TMeasureGroup group = new TMeasureGroup();
+                    group.AddRange(g.Split('|').Select(n => grid.Measures.Find(n)).Where(m => m != null));
+                    if (group.Count > 0) l.fYAxisMeasures.Add(group);
+                }
+                l.fDetailsAxis.Clear();
+                foreach (string n in DetailsAxis ?? new string[0])
+                    if (grid.Dimensions.FindHierarchy(n) != null) l.fDetailsAxis.Add(grid.Dimensions.FindHierarchy(n));
+                l.ColorBackAxisItem = Item(grid, ColorAxis);
+                l.ColorForeAxisItem = Item(grid, ColorForeAxis);
+                l.SizeAxisItem = Item(grid, SizeAxis);
+                l.ShapeAxisItem = Item(grid, ShapeAxis);
                 if (VisibleLevels != null)
                     foreach (string s in VisibleLevels)
                     {
@@ -174,6 +212,18 @@ namespace SydeMex.WinForms
             }
         }
 
+        static string Name(IDescriptionable AItem)
+        {
+            return AItem == null ? null : AItem.UniqueName;
+        }
+
+        /// <summary>The measure or hierarchy of the unique name.</summary>
+        static IDescriptionable Item(TCustomOLAPControl grid, string AName)
+        {
+            if (AName == null) return null;
+            return (IDescriptionable)grid.Measures.Find(AName) ?? grid.Dimensions.FindHierarchy(AName);
+        }
+
         /// <summary>Leaves out of the XML the parts not asked for (the derived serializers clear them).</summary>
         protected virtual void SetAttribute(TWriteProperty AWriteProperty)
         {
@@ -187,6 +237,8 @@ namespace SydeMex.WinForms
                 Filters = null;
                 MeasureFilters = null;
                 Drills = null;
+                XAxisMeasure = ColorAxis = ColorForeAxis = SizeAxis = ShapeAxis = null;
+                YAxisMeasures = DetailsAxis = null;
             }
         }
 

@@ -305,9 +305,8 @@ namespace SydeMex.WinForms.Grid {
             this.Clear();
             if (reader.IsEmptyElement)
                 return;
-            // No ReadStartElement is called for the wrapper before this loop, so it relies on the
-            // caller having already stepped into the content; an empty element returns early
-            // above.
+            // the element XmlSerializer wraps the gradients in, as TGradientsColor reads its own
+            reader.ReadStartElement();
             while (reader.NodeType != XmlNodeType.EndElement) {
                 reader.ReadStartElement("gradient");
                 reader.ReadStartElement("key");
@@ -330,6 +329,7 @@ namespace SydeMex.WinForms.Grid {
                     this.Add(key, val);
                 reader.MoveToContent();
             }
+            reader.ReadEndElement();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -389,6 +389,7 @@ namespace SydeMex.WinForms.Grid {
             this.Clear();
             if (reader.IsEmptyElement)
                 return;
+            reader.ReadStartElement();
             while (reader.NodeType != XmlNodeType.EndElement) {
                 reader.ReadStartElement("item");
                 reader.ReadStartElement("key");
@@ -407,6 +408,7 @@ namespace SydeMex.WinForms.Grid {
                 reader.ReadEndElement();
                 reader.MoveToContent();
             }            
+            reader.ReadEndElement();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -535,6 +535,9 @@ namespace SydeMex.WinForms.GridChart
         private void FitToWindow()
         {
             Rectangle data = GetDataRect();
+            // charts built while the control has no room yet (its panels laid out anew, as a loaded
+            // state does) are fitted when it gets its size
+            FRefitOnLayout = data.Width <= 0;
             int height = DataHeight(data);
             if (FListX.Count > 0 && FListX.Length > 0 && data.Width > 0)
                 FListX.SetStretchDirect(Restrict(FListX.Stretch * data.Width / FListX.Length, FListX));
@@ -761,6 +764,11 @@ namespace SydeMex.WinForms.GridChart
         protected override void OnResize(EventArgs e)
         {
             base.OnResize(e);
+            if (FRefitOnLayout)
+            {
+                FitToWindow();
+                InvalidateAllCharts();
+            }
             RefreshScrollBars();
             Invalidate();
         }
