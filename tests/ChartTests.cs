@@ -479,48 +479,44 @@ namespace Tests
         [Fact]
         public void UndoRedoAndLoadSavedState_GiveTheChartsStateBack()
         {
-            // the state carries the settings' gradients (TGradientColorMarginal) with the layout
-            AmountByRegion(TChartView.pvPoint);
-            List<Rectangle> before;
-            using (Bitmap b = Plot())
-                before = Runs(b, SeriesColour);
+            // a chart a region, Amount against Orders; the state carries the settings' gradients
+            chart.BeginUpdate();
+            chart.PivotingLast(H("Region"), TLayoutArea.laColumn);
+            chart.Pivoting(chart.Measures.FindByDisplayName("Orders"), TLayoutArea.laColumn);
+            chart.Pivoting(Amount, TLayoutArea.laRow);
+            chart.EndUpdate();
+            Application.DoEvents();
+            Func<List<Rectangle>> markers = () => { chart.FindForm().Refresh(); Dialogs.Pump(); using (Bitmap b = Plot()) return Runs(b, SeriesColour); };
             string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".rsdata");
-            Action<string> toolbox = name =>
-            {
-                using (Dialogs dialogs = new Dialogs(Dialogs.FileDialog(file)))
+            using (Dialogs dialogs = new Dialogs(Dialogs.FileDialog(file)))
+                try
                 {
-                    Click(name);
+                    List<Rectangle> before = markers();
+                    Assert.Equal(3, before.Count);
+                    Click("SaveStateButton");
+                    // Orders on the colour area: the markers take its gradient's colours
+                    chart.BeginUpdate();
+                    chart.Pivoting(chart.Measures.FindByDisplayName("Orders"), TLayoutArea.laColor);
+                    chart.EndUpdate();
+                    Assert.Empty(markers());
+
+                    Click("UndoButton");
+                    Assert.Null(chart.AxesLayout.ColorAxis);
+                    Assert.Equal(before, markers());
+                    Assert.Equal(TTextDirection.ToTop, chart.OLAPChartSettings.AxisY.Title.Direction);
+                    Click("RedoButton");
+                    Assert.Equal("Orders", chart.AxesLayout.ColorAxis.DisplayName);
+                    Assert.Empty(markers());
+                    Click("LoadStateButton");
+                    Assert.Null(chart.AxesLayout.ColorAxis);
+                    Assert.Equal(H("Region"), Assert.Single(chart.AxesLayout.ColumnAxis));
+                    Assert.Equal(before, markers());
                     Assert.Empty(dialogs.Messages);
                 }
-            };
-            try
-            {
-                toolbox("SaveStateButton");
-                // Orders on the size area: the markers take sizes
-                chart.BeginUpdate();
-                chart.Pivoting(chart.Measures.FindByDisplayName("Orders"), TLayoutArea.laSize);
-                chart.EndUpdate();
-                Application.DoEvents();
-                Func<List<Rectangle>> markers = () => { using (Bitmap b = Plot()) return Runs(b, SeriesColour); };
-                List<Rectangle> sized = markers();
-                Assert.NotEqual(before, sized);
-
-                toolbox("UndoButton");
-                Assert.Null(chart.AxesLayout.SizeAxis);
-                Assert.Equal(before, markers());
-                Assert.Equal(TTextDirection.ToTop, chart.OLAPChartSettings.AxisY.Title.Direction);
-                toolbox("RedoButton");
-                Assert.Equal("Orders", chart.AxesLayout.SizeAxis.DisplayName);
-                Assert.Equal(sized, markers());
-                toolbox("LoadStateButton");
-                Assert.Null(chart.AxesLayout.SizeAxis);
-                Assert.Equal(H("Region"), Assert.Single(chart.AxesLayout.ColumnAxis));
-                Assert.Equal(before, markers());
-            }
-            finally
-            {
-                System.IO.File.Delete(file);
-            }
+                finally
+                {
+                    System.IO.File.Delete(file);
+                }
         }
     }
 }

@@ -116,6 +116,8 @@ namespace SydeMex.WinForms
 			if (e.PropertyName == "GradientCollection")
 			{
 				InvalidateDrawData();
+				CloseBackLegendControl();
+				CloseForeLegendControl();
 				CreateDrawData();
 			}
 		}
@@ -219,10 +221,10 @@ namespace SydeMex.WinForms
 			int width = container.RecomendedSize.Width;
 			int height = container.RecomendedSize.Height;
 
-			// Any existing legends are torn down first, so repeated calls never leave duplicate
-			// controls in _List.
-			CloseBackLegendControl();
-			CloseForeLegendControl();
+			// A legend the item still shows is kept, and one it no longer shows is torn down, so
+			// repeated calls never leave duplicate controls in _List. Under Mono a transparent child
+			// of a legend is painted through the legend and _List, whose items make their draw data
+			// on the way: disposing that legend there broke the paint (after a loaded state).
 
 			var backLayoutVm = _List.Grid.VmAxisLayout();
 			var foreLayoutVm = _List.Grid.VmForeAxisLayout();
@@ -234,6 +236,8 @@ namespace SydeMex.WinForms
 					&& backLayoutVm.ColorBackAxisItem.AsMeasure != null
 					&& backLayoutVm.ColorBackAxisItem.AsMeasure.UniqueName == ((IDescriptionable)cont.Data).UniqueName)
 			{
+				if (backLegendComboBox == null)
+				{
 				backLegendComboBox = new TMeasureLegend(_List.Grid);
 				backLegendComboBox.Paint += OnLegendList_Paint;
 				backLegendComboBox.Padding = new System.Windows.Forms.Padding(2);
@@ -246,11 +250,14 @@ namespace SydeMex.WinForms
 				NotifyCollectionChangedEventHandlerForLegendComboBox(gradientCollection, backLegendComboBox);
 				backLegendComboBox.SelectedIndexChanged += OnBackLegendSelectedIndexChanged;
 				_List.Controls.Add(backLegendComboBox);
+				}
 				// Each legend adds its height plus vertical padding. For example, a recommended
 				// height of 24 plus a 21-pixel back legend with Padding(2) gives 24 + 21 + 4 = 49,
 				// then 50 after the increment below.
 				height += backLegendComboBox.Height + backLegendComboBox.Padding.Vertical;
 			}
+			else
+				CloseBackLegendControl();
 
 			// This uses the same match rule as above, against the text colour axis. Both legends
 			// can appear on one item.
@@ -259,6 +266,8 @@ namespace SydeMex.WinForms
 					&& foreLayoutVm.ColorForeAxisItem.AsMeasure != null
 					&& foreLayoutVm.ColorForeAxisItem.AsMeasure.UniqueName == ((IDescriptionable)cont.Data).UniqueName)
 			{
+				if (foreLegendComboBox == null)
+				{
 				foreLegendComboBox = new TMeasureLegend(_List.Grid);
 				foreLegendComboBox.Paint += OnLegendList_Paint;
 				foreLegendComboBox.Padding = new System.Windows.Forms.Padding(1);
@@ -269,8 +278,11 @@ namespace SydeMex.WinForms
 				NotifyCollectionChangedEventHandlerForLegendComboBox(gradientCollection, foreLegendComboBox);
 				foreLegendComboBox.SelectedIndexChanged += OnForeLegendSelectedIndexChanged;
 				_List.Controls.Add(foreLegendComboBox);
+				}
 				height += foreLegendComboBox.Height + foreLegendComboBox.Padding.Vertical;
 			}
+			else
+				CloseForeLegendControl();
 
 			if (backLegendComboBox != null || foreLegendComboBox != null)
 			{
