@@ -344,20 +344,25 @@ namespace Tests
             }
         }
 
-        [Fact]
-        public void TheChartAreasMenu_SwitchesItsMeasureFromBarsToLines()
+        /// <summary>The views menu of the first chart area: the pointer onto the area, then onto the icon at its top left corner.</summary>
+        ToolStrip AreaMenu()
         {
-            AmountByRegion();
             SliceChart plot = All(chart).OfType<SliceChart>().Single();
-            // the pointer onto the chart area, then onto the icon at its top left corner
             Rectangle area = plot.GetAdaptors(null).First().Bounds;
             foreach (Point p in new[] { new Point(area.Left + 40, area.Top + 40), new Point(area.Left + 8, area.Top + 8) })
             {
                 Cursor.Position = plot.PointToScreen(p);
                 GridTests.Raise(plot, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, p.X, p.Y, 0));
             }
+            return plot.Controls.OfType<TAdaptiveMenu>().Single().ddToolStrip;
+        }
+
+        [Fact]
+        public void TheChartAreasMenu_SwitchesItsMeasureFromBarsToLines()
+        {
+            AmountByRegion();
             // its Lines button, the plain line
-            ToolStripMenuItem lines = (ToolStripMenuItem)plot.Controls.OfType<TAdaptiveMenu>().Single().ddToolStrip.Items[1];
+            ToolStripMenuItem lines = (ToolStripMenuItem)AreaMenu().Items[1];
             Assert.Equal("Lines", lines.ToolTipText);
             lines.DropDownItems[0].PerformClick();
             Application.DoEvents();
@@ -691,16 +696,8 @@ namespace Tests
         public void AMarkerShapeFromTheAreasPointsMenu_AppliesOnceItsPointsButtonTurnedThePointsOn()
         {
             AmountByRegion();
-            SliceChart plot = All(chart).OfType<SliceChart>().Single();
-            // the pointer onto the chart area, then onto the icon at its top left corner
-            Rectangle area = plot.GetAdaptors(null).First().Bounds;
-            foreach (Point p in new[] { new Point(area.Left + 40, area.Top + 40), new Point(area.Left + 8, area.Top + 8) })
-            {
-                Cursor.Position = plot.PointToScreen(p);
-                GridTests.Raise(plot, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, p.X, p.Y, 0));
-            }
             // its Points button turns the bars into points, its drop-down offers the marker shapes
-            ToolStripMenuItem points = (ToolStripMenuItem)plot.Controls.OfType<TAdaptiveMenu>().Single().ddToolStrip.Items[0];
+            ToolStripMenuItem points = (ToolStripMenuItem)AreaMenu().Items[0];
             Assert.Equal("Points hint", points.ToolTipText);
             points.PerformClick();
             Application.DoEvents();
