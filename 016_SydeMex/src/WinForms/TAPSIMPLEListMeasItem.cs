@@ -238,18 +238,18 @@ namespace SydeMex.WinForms
 			{
 				if (backLegendComboBox == null)
 				{
-				backLegendComboBox = new TMeasureLegend(_List.Grid);
-				backLegendComboBox.Paint += OnLegendList_Paint;
-				backLegendComboBox.Padding = new System.Windows.Forms.Padding(2);
-				backLegendComboBox.LayoutArea = TLayoutArea.laColor;
-				backLegendComboBox.Width = container.RecomendedSize.Width;
-				backLegendComboBox.EditClick += OnBackLegendEditClicked;
-				backLegendComboBox.CloseClick += OnBackLegendCloseClicked;
-				// The items are filled before SelectedIndexChanged is hooked, so the initial
-				// selection does not write back to the view model.
-				NotifyCollectionChangedEventHandlerForLegendComboBox(gradientCollection, backLegendComboBox);
-				backLegendComboBox.SelectedIndexChanged += OnBackLegendSelectedIndexChanged;
-				_List.Controls.Add(backLegendComboBox);
+					backLegendComboBox = new TMeasureLegend(_List.Grid);
+					backLegendComboBox.Paint += OnLegendList_Paint;
+					backLegendComboBox.Padding = new System.Windows.Forms.Padding(2);
+					backLegendComboBox.LayoutArea = TLayoutArea.laColor;
+					backLegendComboBox.Width = container.RecomendedSize.Width;
+					backLegendComboBox.EditClick += OnBackLegendEditClicked;
+					backLegendComboBox.CloseClick += OnBackLegendCloseClicked;
+					// The items are filled before SelectedIndexChanged is hooked, so the initial
+					// selection does not write back to the view model.
+					NotifyCollectionChangedEventHandlerForLegendComboBox(gradientCollection, backLegendComboBox);
+					backLegendComboBox.SelectedIndexChanged += OnBackLegendSelectedIndexChanged;
+					_List.Controls.Add(backLegendComboBox);
 				}
 				// Each legend adds its height plus vertical padding. For example, a recommended
 				// height of 24 plus a 21-pixel back legend with Padding(2) gives 24 + 21 + 4 = 49,
@@ -268,16 +268,16 @@ namespace SydeMex.WinForms
 			{
 				if (foreLegendComboBox == null)
 				{
-				foreLegendComboBox = new TMeasureLegend(_List.Grid);
-				foreLegendComboBox.Paint += OnLegendList_Paint;
-				foreLegendComboBox.Padding = new System.Windows.Forms.Padding(1);
-				foreLegendComboBox.LayoutArea = TLayoutArea.laColorFore;
-				foreLegendComboBox.Width = container.RecomendedSize.Width;
-				foreLegendComboBox.EditClick += OnForeLegendEditClicked;
-				foreLegendComboBox.CloseClick += OnForeLegendCloseClicked;
-				NotifyCollectionChangedEventHandlerForLegendComboBox(gradientCollection, foreLegendComboBox);
-				foreLegendComboBox.SelectedIndexChanged += OnForeLegendSelectedIndexChanged;
-				_List.Controls.Add(foreLegendComboBox);
+					foreLegendComboBox = new TMeasureLegend(_List.Grid);
+					foreLegendComboBox.Paint += OnLegendList_Paint;
+					foreLegendComboBox.Padding = new System.Windows.Forms.Padding(1);
+					foreLegendComboBox.LayoutArea = TLayoutArea.laColorFore;
+					foreLegendComboBox.Width = container.RecomendedSize.Width;
+					foreLegendComboBox.EditClick += OnForeLegendEditClicked;
+					foreLegendComboBox.CloseClick += OnForeLegendCloseClicked;
+					NotifyCollectionChangedEventHandlerForLegendComboBox(gradientCollection, foreLegendComboBox);
+					foreLegendComboBox.SelectedIndexChanged += OnForeLegendSelectedIndexChanged;
+					_List.Controls.Add(foreLegendComboBox);
 				}
 				height += foreLegendComboBox.Height + foreLegendComboBox.Padding.Vertical;
 			}
