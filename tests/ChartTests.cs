@@ -711,6 +711,22 @@ namespace Tests
         }
 
         [Fact]
+        public void TheChartAreasMenu_GoesOnceThePointerHasLeftTheChart()
+        {
+            AmountByRegion();
+            ToolStrip views = AreaMenu();
+            // Pie, then Points; the pointer leaves the chart for the form's corner
+            views.Items[3].PerformClick();
+            Application.DoEvents();
+            views.Items[0].PerformClick();
+            Application.DoEvents();
+            SliceChart plot = All(chart).OfType<SliceChart>().Single();
+            Cursor.Position = form.PointToScreen(Point.Empty);
+            GridTests.Raise(plot, "OnMouseLeave", EventArgs.Empty);
+            Assert.Empty(plot.Controls.OfType<TAdaptiveMenu>());
+        }
+
+        [Fact]
         public void AnAxisLabelAndAMemberHeader_HaveTheMenuOfTheirMember()
         {
             AmountByRoute();

@@ -897,6 +897,8 @@ namespace SydeMex.WinForms.GridChart
                 IChartable newArea = adaptor != null ? adaptor.ChartArea.Chartable : null;
                 if (oldArea != newArea && OnMeasureGroupUnderMouseChange != null)
                     OnMeasureGroupUnderMouseChange(this, EventArgs.Empty);
+                // The area's advanced menu goes once the pointer has left its area.
+                AdaptiveMenu.Hide();
                 Invalidate();
             }
             // The area's advanced menu (its views) opens from the icon at its top left corner.
@@ -920,8 +922,11 @@ namespace SydeMex.WinForms.GridChart
                 Invalidate();
             }
             // The pointer gone onto the area's advanced menu is still over its area.
-            if (AdaptiveMenu.Parent == null)
+            if (AdaptiveMenu.Parent == null || !AdaptiveMenu.Bounds.Contains(PointToClient(MousePosition)))
+            {
+                AdaptiveMenu.Hide();
                 FAdaptorUnderMouse = null;
+            }
         }
 
         protected override void OnMouseDown(MouseEventArgs e)
