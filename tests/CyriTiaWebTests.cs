@@ -491,6 +491,24 @@ WebForm_DoCallback('OLAPGrid1', '" + command + "', null, null, null, false);", s
         }
 
         [Fact]
+        public void DataCellsDrillthroughListsTheCellsFactRowsOnThePage()
+        {
+            using (WebSite site = new WebSite("CyriTiaSample", Sample))
+            {
+                CookieContainer session = new CookieContainer();
+                string page = site.Request("CyriTiaSample/OLAPGrid.aspx", null, null, session);
+                // North's 30 › Drillthrough posts the page back to the grid (it answered the callback with nothing)
+                Match item = Regex.Match(Menu(site, session, page, page, "30"), "href=\"javascript:__doPostBack\\('(\\w+)','(dodrillthrough2[^']*)'\\)\"");
+                Assert.True(item.Success, "no Drillthrough that posts the page back in North's menu");
+                page = site.Request("CyriTiaSample/OLAPGrid.aspx", "POST", Fields(page) + "__EVENTTARGET=" + item.Groups[1].Value + "&__EVENTARGUMENT=" + WebUtility.UrlEncode(item.Groups[2].Value), session);
+                // the grid as it was, then the rows the page's OnDrillthrough lists
+                List<string> cells = Cells(page);
+                AssertInOrder(cells, "North", "30", "South", "75", "Grand Total", "105", "North", "Apples", "10", "North", "Pears", "20");
+                Assert.DoesNotContain("Plums", cells);
+            }
+        }
+
+        [Fact]
         public void LevelFilterDialogsOpenFromAMembersMenuAndTheirOkFiltersTheLevel()
         {
             using (WebSite site = new WebSite("CyriTiaSample", Sample))

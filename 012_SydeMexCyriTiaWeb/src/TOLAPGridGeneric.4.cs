@@ -403,7 +403,7 @@ namespace SydeMex.CyriTia.Web {
 		internal void FillDrillthroughMenu(IDataCell dc, TGenericMenu mnu) {
 			if (this.Cube.GetProductID() == RadarUtils.rsAspNetDesktop) {
 				mnu.AddSeparator();
-				TGenericMenuItem item = new TGenericMenuItem(TGenericMenuActionType.ShowDialog, RadarUtils.GetResStr("rsDrillthrough", fPreferredLang), ImageUrl("dt.png"), "dodrillthrough2|" + dc.StartColumn + "|" + dc.StartRow);
+				TGenericMenuItem item = new TGenericMenuItem(TGenericMenuActionType.Postback, RadarUtils.GetResStr("rsDrillthrough", fPreferredLang), ImageUrl("dt.png"), "dodrillthrough2|" + dc.StartColumn + "|" + dc.StartRow);
 				mnu.Add(item);
 			}
 		}

@@ -448,6 +448,19 @@ namespace SydeMex.CyriTia.Web
                     DoDrillthrough(ds);
                     return;
                 }
+                else if (partsA[0] == "dodrillthrough2")
+                {
+                    // A data cell's menu item Drillthrough ("dodrillthrough2|column|row") posts the
+                    // page back: the cell's fact rows go to DoDrillthrough, so the page's
+                    // OnDrillthrough handler can show them on the page it renders.
+                    IDataCell dc = (IDataCell)CellSet[Convert.ToInt32(partsA[1]), Convert.ToInt32(partsA[2])];
+                    System.Data.DataSet ds = new System.Data.DataSet();
+                    System.Data.DataTable tableDrillthrough = new System.Data.DataTable();
+                    ds.Tables.Add(tableDrillthrough);
+                    dc.Drillthrough(tableDrillthrough, 0, TDrillThroughMethod.PureFactTable);
+                    DoDrillthrough(ds);
+                    return;
+                }
                 else if (partsA[0] == "GLVO")
                 {
                     RaiseContextMenuClick(partsA[1]);

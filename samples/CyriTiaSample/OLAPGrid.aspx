@@ -6,6 +6,7 @@
     // On the first visit the cube reads its table; the grid links it when it loads.
     protected void Page_Load(object sender, EventArgs e)
     {
+        OLAPGrid1.OnDrillthrough += OLAPGrid1_Drillthrough;
         if (!IsPostBack && !IsCallback)
             OLAPCube1.Active = true;
     }
@@ -20,6 +21,14 @@
         OLAPGrid1.Measures.Find("[Measures].[Amount]").Visible = true;
         OLAPGrid1.EndUpdate();
         OLAPGrid1.ApplyChanges();
+    }
+
+    // A data cell's menu item Drillthrough posts the page back with the cell's fact rows: they are listed under the grid.
+    protected void OLAPGrid1_Drillthrough(object sender, DrillthroughActionArgs e)
+    {
+        DrillthroughRows.DataSource = e.DrillthroughData.Tables[0];
+        DrillthroughRows.DataBind();
+        e.Handled = true;
     }
 </script>
 <!DOCTYPE html>
@@ -47,6 +56,7 @@
     </cc:TOLAPCube>
     <cc:TOLAPToolbox ID="OLAPToolbox1" runat="server" GridID="OLAPGrid1" ExportID="OLAPExport1" />
     <cc:TOLAPGrid ID="OLAPGrid1" runat="server" CubeID="OLAPCube1" />
+    <asp:GridView ID="DrillthroughRows" runat="server" />
     <cc:TOLAPExport ID="OLAPExport1" runat="server" GridID="OLAPGrid1" />
   </form>
 </body>
