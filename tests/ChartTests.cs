@@ -344,6 +344,32 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void TheColourLegend_ShowsEachMemberItColours_ThePaneScrollingToTheLast()
+        {
+            // twelve regions as pies: a slice a region, West the last in the colour legend
+            cube.Active = false;
+            for (int i = 1; i <= 9; i++)
+                ((DataSet)cube.DataSource).Tables[0].Rows.Add("Region " + i, "Air", 1.0);
+            cube.Active = true;
+            AmountByRegion();
+            Colour("Region", "West", Color.Magenta);
+            SetView(TChartView.pvPie);
+            chart.ShowModificatorsSettings = true;
+            Application.DoEvents();
+
+            TAddonPanelChangerSettings legend = All(chart).OfType<TAddonPanelChangerSettings>().Single(c => c.AddonType == TAddonType.Color && c.Visible);
+            Assert.Equal(12, legend.APControls.Count);
+            using (Bitmap b = new Bitmap(legend.Width, legend.Height))
+            {
+                legend.DrawToBitmap(b, new Rectangle(Point.Empty, legend.Size));
+                Assert.True(Count(b, Color.Magenta) > 0);
+            }
+            // the pane lacks room: its scroll bar reaches the legend's bottom
+            TScrollablePivotList pane = (TScrollablePivotList)legend.Parent.Parent;
+            Assert.True(pane.VScrollBar.Visible && pane.VScrollBar.Maximum + 1 >= legend.Bottom);
+        }
+
         /// <summary>The views menu of the first chart area: the pointer onto the area, then onto the icon at its top left corner.</summary>
         ToolStrip AreaMenu()
         {

@@ -382,10 +382,14 @@ namespace SydeMex.WinForms.GridChart
             
             EndLayout();
 
-            // The grandparent container is laid out again after the item count has changed.
+            // The list of the legends lays them out again after the item count has changed, each
+            // at the height of its items, and its scroll host takes the list's new height.
             // NeedToReLayout is set afterwards so that this panel recomputes its own size.
-            if (Parent != null && Parent.Parent != null)
-                Parent.Parent.PerformLayout();
+            if (ParentList != null && ParentList.Parent is TScrollablePivotList)
+            {
+                ParentList.RefreshLaoyut();
+                ((TScrollablePivotList)ParentList.Parent).ResizeCall();
+            }
 
             NeedToReLayout = true;
         }
