@@ -623,6 +623,25 @@ WebForm_DoCallback('OLAPGrid1', '" + command + "', null, null, null, false);", s
         }
 
         [Fact]
+        public void DeleteCalculatedMeasureTakesItOffTheGridAndTheMeasures()
+        {
+            using (WebSite site = new WebSite("CyriTiaSample", Sample))
+            {
+                CookieContainer session = new CookieContainer();
+                string page = site.Request("CyriTiaSample/OLAPGrid.aspx", null, null, session);
+                // the Measures caption's Create calc measure, its OK; then Double's Delete calculated measure
+                string dialog = Answer(ChooseFromMenu(site, session, page, page, "Measures", "'createcalculatedmeasure'"));
+                string ok = WebUtility.HtmlDecode(Regex.Match(dialog, "<button[^>]*onclick=\"([^\"]*)\"").Groups[1].Value);
+                string answer = Callback(site, session, page, RunGridScript(site, session, page, "elements.calctxtDisplayName = { value: 'Double' }; elements.calctxtDefaultFormat = { value: '' };\n" +
+                    "elements.calcmemoExpression = { value: '[Amount]*2' };\n" + ok + ";"));
+                AssertInOrder(Cells(answer), "Amount", "Double", "North", "30", "60");
+                answer = ChooseFromMenu(site, session, page, answer, "Double", "deletecalculatedmeasure|[Measures].[Double]");
+                AssertInOrder(Cells(answer), "Amount", "North", "30", "South", "75", "Grand Total", "105");
+                Assert.DoesNotContain("Double", answer);
+            }
+        }
+
+        [Fact]
         public void DropOnAnItemOfTheRowAreaPutsTheHierarchyInItsPlace()
         {
             using (WebSite site = new WebSite("CyriTiaSample", Sample))

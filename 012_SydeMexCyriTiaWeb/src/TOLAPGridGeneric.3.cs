@@ -77,6 +77,22 @@ public abstract partial class TOLAPGridGeneric: TCustomOLAPGrid {
 			  level.Hierarchy.DeleteCalculatedMember( cm );
 			  return true;
 		  }
+
+		  if ( sValue[ 0 ] == "deletecalculatedmeasure" )
+		  {
+			  TMeasure m = Measures.Find( sValue[ 1 ] );
+			  if ( m == null )
+			  {
+				  callbackData = CallbackData.Nothing;
+				  return true;
+			  }
+
+			  Measures.Remove( m );
+			  Measures.ClearCache();
+			  CellSet.Rebuild();
+			  callbackData = CallbackData.PivotAndData;
+			  return true;
+		  }
           
       
           if (sValue[0] == "applycalcmember")
