@@ -819,6 +819,26 @@ namespace Tests
         }
 
         [Fact]
+        public void TheSizeLegendsRanges_KeepTheirLabels_ThroughASkinChange()
+        {
+            AmountByRegion(TChartView.pvPoint);
+            chart.BeginUpdate();
+            chart.Pivoting(chart.Measures.FindByDisplayName("Orders"), TLayoutArea.laSize);
+            chart.EndUpdate();
+            chart.ShowModificatorsSettings = true;
+            Application.DoEvents();
+            TAddonPanelChangerSettings sizes = All(chart).OfType<TAddonPanelChangerSettings>().Single(c => c.AddonType == TAddonType.Size && c.Visible);
+            Func<string[]> labels = () => sizes.APControls.Select(i => i.DrawData.TextSTART).ToArray();
+            string[] ranges = labels();
+            Assert.DoesNotContain("Orders", ranges);
+
+            // the skin (the appearance) changed: the items' draw data is made anew, with the ranges
+            chart.Skin = TSkinType.Gray;
+            Application.DoEvents();
+            Assert.Equal(ranges, labels());
+        }
+
+        [Fact]
         public void WithMorePanelsThanTheWindowHolds_EachXAxisSpansItsPanelWithItsLabelsDrawn()
         {
             // a chart a region, Amount against Orders, in a window too narrow for the three

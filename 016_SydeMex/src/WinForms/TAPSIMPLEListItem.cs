@@ -22,6 +22,7 @@ namespace SydeMex.WinForms
       protected TDrawDataAdvanced _DrawData;
       internal Image _ImageDrawData;
       internal TDrawDataChangeAbleAdvanced _ddcaa;
+      private string _textStart;
 
       #endregion Внутренние переменные
 
@@ -282,8 +283,12 @@ namespace SydeMex.WinForms
 
       private void React(object a, EventArgs b)
       {
-         // Only discards the draw data. The rebuild and re-measure happen on the next DrawData
-         // access.
+         // Only discards the draw data, keeping its text (a size legend's range is not the
+         // model's name). The rebuild and re-measure happen on the next DrawData access.
+         if (_DrawData != null)
+         {
+            _textStart = _DrawData.TextSTART;
+         }
          InvalidateDrawData();
       }
 
@@ -300,7 +305,7 @@ namespace SydeMex.WinForms
          IAPContainer cnt = this;
 
          _DrawData = TDrawDataAdvanced.Create(Settings);
-         _DrawData.TextSTART = cnt.DisplayName;
+         _DrawData.TextSTART = _textStart ?? cnt.DisplayName;
          // Text is laid out in an effectively unbounded rectangle, so the measured size is not
          // clipped by the item's current width.
          _DrawData.Rect = new Rectangle(0, 0, 32767, 32767);
