@@ -435,6 +435,23 @@ namespace Tests
         }
 
         [Fact]
+        public void AShowModesCellsShowTheTextTheOnShowMeasureHandlerGave()
+        {
+            // as 008's "Rank by row": the rank as text and as data, a blank text for some values
+            grid.OnShowMeasure += (s, e) => { if (e.OriginalData != null) { e.ReturnValue = (double)e.OriginalData > 9 ? "1" : ""; e.ReturnData = 1; } };
+            Layout();
+            TMeasure amount = grid.Measures.FindByDisplayName("Amount");
+            grid.BeginUpdate();
+            amount.DefaultFormat = "#,0.00";
+            amount.ShowModes[0].Visible = false;
+            amount.ShowModes.Add("Rank").Visible = true;
+            grid.EndUpdate();
+            TCellSet cs = grid.CellSet;
+            var shown = Enumerable.Range(cs.FixedRows, cs.RowCount - cs.FixedRows).SelectMany(r => Enumerable.Range(cs.FixedColumns, cs.ColumnCount - cs.FixedColumns).Select(c => cs[c, r].Value));
+            Assert.Equal(new[] { "1", "", "1", "", "", "1", "1", "", "1" }, shown);
+        }
+
+        [Fact]
         public void ToggleShowsAndExportsTheSwappedGrid()
         {
             Layout();

@@ -27,7 +27,7 @@ namespace SydeMex.WinForms
         internal TCustomOLAPControl FGrid;
         [NonSerialized]
         internal Dictionary<string, TMetaLine> FMetaLines = new Dictionary<string, TMetaLine>();
-        /// <summary>The text the OnCalcMember handler gave the last calculated member's cell (its ReturnValue).</summary>
+        /// <summary>The text the OnCalcMember or OnShowMeasure handler gave the last cell (its ReturnValue).</summary>
         [NonSerialized]
         private string FCalcMemberText;
 
@@ -134,7 +134,7 @@ namespace SydeMex.WinForms
             TMeasureShowMode mode = Address != null ? Address.MeasureMode : null;
             if (result && mode != null && IsPercentMode(mode.FMode))
                 Properties = new TCellFormattingProperties(Convert.ToDouble(Value).ToString("P"));
-            else if (result && FCalcMemberText != null && (mode == null || mode.FMode == TMeasureShowModeType.smNormal))
+            else if (result && FCalcMemberText != null && (mode == null || mode.FMode == TMeasureShowModeType.smNormal || mode.FMode == TMeasureShowModeType.smSpecifiedByEvent))
                 Properties = new TCellFormattingProperties(FCalcMemberText);
             return result;
         }
@@ -431,6 +431,7 @@ namespace SydeMex.WinForms
                         TMember cm = InnermostMember(plain, AxisHierarchies(false));
                         if (cm != null && cm.SiblingsList != null) e.FColumnSiblings.AddRange(cm.SiblingsList.Where(x => x.FVisible));
                         FGrid.EventShowMeasure(e);
+                        FCalcMemberText = e.ReturnValue != e.OriginalValue ? e.ReturnValue : null;
                         Value = e.ReturnData;
                         return Value != null;
                     }
