@@ -42,5 +42,19 @@ namespace Tests
                 Assert.NotEmpty(dialogs.Messages);
             }
         }
+
+        [Fact]
+        public void ParsesADivisionWithNoComplaint()
+        {
+            using (Dialogs dialogs = new Dialogs(f => false))
+            using (Form form = new MDX.FormulaEditorForm())
+            {
+                form.Show();
+                Find<RichTextBox>(form, "rTBoxInsertMDXQuerry").Text = "6/2";
+                Find<Button>(form, "btnParse").PerformClick();
+                Dialogs.Pump();
+                Assert.Empty(dialogs.Messages);
+            }
+        }
     }
 }

@@ -139,6 +139,7 @@ namespace MDX
                 case "<": { t.Text = "operatorless"; break; }
                 case "<=": { t.Text = "operatorlessorequal"; break; }
                 case "*": { t.Text = "mult"; break; }
+                case "/": { t.Text = "divide"; break; }
                 case "(tuple)": { t.Text = "tuple"; break; }
                 default: break;
             }
