@@ -56,5 +56,22 @@ namespace Tests
                 Assert.Empty(dialogs.Messages);
             }
         }
+
+        [Fact]
+        public void AFunctionDraggedFromTheListIsDroppedIntoTheExpression()
+        {
+            using (Form form = new MDX.FormulaEditorForm())
+            {
+                form.Show();
+                RichTextBox box = Find<RichTextBox>(form, "rTBoxInsertMDXQuerry");
+                // as the toolkit hands a drag over the box and its release to it
+                DragEventArgs e = new DragEventArgs(new DataObject("LASTCHILD( )"), 1, 0, 0, DragDropEffects.All, DragDropEffects.None);
+                foreach (string on in new[] { "OnDragEnter", "OnDragDrop" })
+                    typeof(Control).GetMethod(on, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(box, new object[] { e });
+                Assert.True(box.AllowDrop);
+                Assert.Equal(DragDropEffects.Copy, e.Effect);
+                Assert.Equal("LASTCHILD( )", box.Text);
+            }
+        }
     }
 }

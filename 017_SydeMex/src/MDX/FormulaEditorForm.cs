@@ -29,13 +29,15 @@ namespace MDX
         public FormulaEditorForm()
         {
             InitializeComponent();
+            rTBoxInsertMDXQuerry.AllowDrop = true;
+            rTBoxInsertMDXQuerry.DragDrop += new DragEventHandler(rTBoxInsertMDXQuerry_DragDrop);
+            rTBoxInsertMDXQuerry.DragEnter += delegate(object sender, DragEventArgs e) { e.Effect = DragDropEffects.Copy; };
         }
 
         MDXxmlDocument doc = new MDXxmlDocument();
 
-        public FormulaEditorForm(SydeMex.WinForms.TOLAPControlGeneral AGrid)
+        public FormulaEditorForm(SydeMex.WinForms.TOLAPControlGeneral AGrid) : this()
         {
-            InitializeComponent();
             grid = AGrid;
             // The cube tree is built here rather than in the designer because it needs the grid.
             // It fills the panel and shares the drag handling with the category tree.
@@ -44,8 +46,6 @@ namespace MDX
             this.cubeStructureTree.Dock = DockStyle.Fill;
             cubeStructureTree.MouseDown += new MouseEventHandler(tViewCubeStructure_MouseDown);
             cubeStructureTree.MouseMove += new MouseEventHandler(tViewCubeStructure_MouseMove);
-            rTBoxInsertMDXQuerry.AllowDrop = true;
-            rTBoxInsertMDXQuerry.DragDrop += new DragEventHandler(rTBoxInsertMDXQuerry_DragDrop);
         }
 
         public static void ShowThis(SydeMex.WinForms.TOLAPControlGeneral grid)
