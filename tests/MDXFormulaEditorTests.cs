@@ -42,5 +42,36 @@ namespace Tests
                 Assert.NotEmpty(dialogs.Messages);
             }
         }
+
+        [Fact]
+        public void ParsesADivisionWithNoComplaint()
+        {
+            using (Dialogs dialogs = new Dialogs(f => false))
+            using (Form form = new MDX.FormulaEditorForm())
+            {
+                form.Show();
+                Find<RichTextBox>(form, "rTBoxInsertMDXQuerry").Text = "6/2";
+                Find<Button>(form, "btnParse").PerformClick();
+                Dialogs.Pump();
+                Assert.Empty(dialogs.Messages);
+            }
+        }
+
+        [Fact]
+        public void AFunctionDraggedFromTheListIsDroppedIntoTheExpression()
+        {
+            using (Form form = new MDX.FormulaEditorForm())
+            {
+                form.Show();
+                RichTextBox box = Find<RichTextBox>(form, "rTBoxInsertMDXQuerry");
+                // as the toolkit hands a drag over the box and its release to it
+                DragEventArgs e = new DragEventArgs(new DataObject("LASTCHILD( )"), 1, 0, 0, DragDropEffects.All, DragDropEffects.None);
+                foreach (string on in new[] { "OnDragEnter", "OnDragDrop" })
+                    typeof(Control).GetMethod(on, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(box, new object[] { e });
+                Assert.True(box.AllowDrop);
+                Assert.Equal(DragDropEffects.Copy, e.Effect);
+                Assert.Equal("LASTCHILD( )", box.Text);
+            }
+        }
     }
 }
