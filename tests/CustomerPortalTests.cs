@@ -173,6 +173,18 @@ namespace Tests
             Assert.Contains("It jams on every page.", email.Text);
         }
 
+        [Fact]
+        public void RefreshedMyCasesSaysWhenTheListWasExtracted()
+        {
+            SubmitSupportRequest("gus@example.com", "Printer jams");
+
+            WebPage list = Open("login.aspx").Post(null, null, "txtEmail", "gus@example.com", "btnLogin", "Log in").Tick("TimerListAllMyCases", "Please wait");
+            Answered();
+            list.Post(null, null, "cmdRefreshMyCases", "Refresh").Tick("TimerListAllMyCases", "Please wait");
+            Assert.Contains("Printer jams", list.Text);
+            Assert.Contains("This case list is extracted on", list.Text);
+        }
+
         static string EntryId(WebPage myCase)
         {
             string link = myCase.Html.Substring(myCase.Html.IndexOf("entryid=") + 8);

@@ -308,7 +308,7 @@ public class _MyCases : System.Web.UI.Page, System.Web.SessionState.IRequiresSes
 
 			if (Microsoft.VisualBasic.CompilerServices.Operators.CompareString(strEmailAddress, "", false) != 0)
 			{
-				lblDateList.Visible = false;
+				lblDateList.Text = "";
 				ProgressMyCases("Please wait.. getting cases list");
 				// The old list is removed before the new request is written; otherwise the next
 				// tick would show the old list at once.
