@@ -87,6 +87,18 @@ namespace Tests
         }
 
         [Fact]
+        public void ClosedDateCases_CountsTheCasesByTheYearClosed()
+        {
+            ClickReport("Date/Time3");
+
+            Dictionary<string, double?> cells = OlapCells.Values(form.TolapGrid1);
+            Assert.Equal(1, cells["Incident/2023"]);
+            Assert.Equal(2, cells["Incident/2024"]);
+            Assert.Equal(1, cells["Request/2024"]);
+            Assert.Equal(1, cells["Grand Total/2023"]);
+        }
+
+        [Fact]
         public void UserReport_IsSavedAndOpenedFromTheTree()
         {
             ClickReport("Technicians2");

@@ -193,13 +193,15 @@ namespace OLAPSenseLite
                     Cube.AddBIHierarchy("Date Created", Mytable, "Quarter", "DateCreated", SydeMex.Common.TBIMembersType.ltTimeQuarter);
                     Cube.AddBIHierarchy("Date Created", Mytable, "Month", "DateCreated", SydeMex.Common.TBIMembersType.ltTimeMonthLong);
                     Cube.MakeUpCompositeHierarchy("Date Created", "Date Created", new[] { "Year", "Quarter", "Month" });
-                    Cube.AddBIHierarchy("Date Closed", Mytable, "Year", "DateClosed", SydeMex.Common.TBIMembersType.ltTimeYear);
-                    Cube.AddBIHierarchy("Date Closed", Mytable, "Quarter", "DateClosed", SydeMex.Common.TBIMembersType.ltTimeQuarter);
-                    Cube.AddBIHierarchy("Date Closed", Mytable, "Month", "DateClosed", SydeMex.Common.TBIMembersType.ltTimeMonthLong);
-                    Cube.MakeUpCompositeHierarchy("Date Closed", "Date Closed", new[] { "Year", "Quarter", "Month" });
-                    Cube.AddBIHierarchy("Date Due", Mytable, "Year", "DueDate", SydeMex.Common.TBIMembersType.ltTimeYear);
-                    Cube.AddBIHierarchy("Date Due", Mytable, "Quarter", "DueDate", SydeMex.Common.TBIMembersType.ltTimeQuarter);
-                    Cube.AddBIHierarchy("Date Due", Mytable, "Month", "DueDate", SydeMex.Common.TBIMembersType.ltTimeMonthLong);
+                    // The cube keeps a BI hierarchy's members in a table column named after the hierarchy,
+                    // so a second "Year" would show Date Created's years: the later levels carry their dimension's name.
+                    Cube.AddBIHierarchy("Date Closed", Mytable, "Year - Date Closed", "DateClosed", SydeMex.Common.TBIMembersType.ltTimeYear);
+                    Cube.AddBIHierarchy("Date Closed", Mytable, "Quarter - Date Closed", "DateClosed", SydeMex.Common.TBIMembersType.ltTimeQuarter);
+                    Cube.AddBIHierarchy("Date Closed", Mytable, "Month - Date Closed", "DateClosed", SydeMex.Common.TBIMembersType.ltTimeMonthLong);
+                    Cube.MakeUpCompositeHierarchy("Date Closed", "Date Closed", new[] { "Year - Date Closed", "Quarter - Date Closed", "Month - Date Closed" });
+                    Cube.AddBIHierarchy("Date Due", Mytable, "Year - Date Due", "DueDate", SydeMex.Common.TBIMembersType.ltTimeYear);
+                    Cube.AddBIHierarchy("Date Due", Mytable, "Quarter - Date Due", "DueDate", SydeMex.Common.TBIMembersType.ltTimeQuarter);
+                    Cube.AddBIHierarchy("Date Due", Mytable, "Month - Date Due", "DueDate", SydeMex.Common.TBIMembersType.ltTimeMonthLong);
                     Cube.AddBIHierarchy("Date Due", Mytable, "Day of the Week", "DueDate", SydeMex.Common.TBIMembersType.ltTimeDayOfWeekLong);
                     Cube.AddBIHierarchy("Date Due", Mytable, "Day of the Month", "DueDate", SydeMex.Common.TBIMembersType.ltTimeDayOfMonth);
                     Cube.AddBIHierarchy("Date Due", Mytable, "Day of the Year", "DueDate", SydeMex.Common.TBIMembersType.ltTimeDayOfYear);
@@ -208,7 +210,7 @@ namespace OLAPSenseLite
                     Cube.AddBIHierarchy("Date Due", Mytable, "Hour", "DueDate", SydeMex.Common.TBIMembersType.ltTimeHour);
                     // Day of the Week, Day of the Year, Week Of the year and Month Number stay
                     // separate hierarchies outside the Date Due composite.
-                    Cube.MakeUpCompositeHierarchy("Date Due", "Date Due", new[] { "Year", "Quarter", "Month", "Day of the Month", "Hour" });
+                    Cube.MakeUpCompositeHierarchy("Date Due", "Date Due", new[] { "Year - Date Due", "Quarter - Date Due", "Month - Date Due", "Day of the Month", "Hour" });
                     // The cube is activated only after every measure and hierarchy is defined.
                     // Setting Cube to null only clears the local alias.
                     Cube.Active = true;
