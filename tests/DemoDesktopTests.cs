@@ -266,6 +266,15 @@ namespace Tests
         }
 
         [Fact]
+        public void ConditionalFormattingsSortByAColumn_IsUndoneForTheNextExample()
+        {
+            var rows = Demo.Run("DEMO.DESKTOP", "Conditional Formatting", "Drill Through")["Drill Through"];
+            // the categories down the rows in their own order, not by the values of a column
+            var categories = Sums("c.CategoryName", Sales).Keys.OrderBy(c => c, StringComparer.Ordinal).ToList();
+            Assert.Equal(categories, rows.Select(r => r[0]).Where(categories.Contains));
+        }
+
+        [Fact]
         public void ConditionalFormattingGivesItsRulesToTheFirstThreeCategoriesInTheYears()
         {
             var rows = Demo.Run("DEMO.DESKTOP", "Conditional Formatting")["Conditional Formatting"];

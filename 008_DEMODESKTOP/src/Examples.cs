@@ -63,8 +63,9 @@ namespace DEMO.DESKTOP
         }
 
         /// <summary>
-        /// Groups and calculated members are removed and the Date hierarchy goes back to its
-        /// default ordering, all in one update, so the next scenario starts from a clean layout.
+        /// Groups and calculated members are removed, the rows are no longer sorted by a column's
+        /// values and the Date hierarchy goes back to its default ordering, all in one update, so
+        /// the next scenario starts from a clean layout.
         /// </summary>
         public override void Close()
         {
@@ -73,6 +74,7 @@ namespace DEMO.DESKTOP
             {
                 Grid.Dimensions.DeleteGroups();
                 Grid.Dimensions.DeleteCalculatedMembers();
+                Grid.CellSet.ValueSortedColumn = -1;
 
                 THierarchy H = Grid.Dimensions.FindHierarchyByDisplayName("Date");
 
