@@ -163,6 +163,30 @@ namespace Tests
             Assert.Contains("Rolled back the driver", Element(page, "txtNotes"));
         }
 
+        [Fact]
+        public void ChoosingANewAssetKeepsTheCaller()
+        {
+            portal.NewCase("Projector has no picture", "alice@example.com");
+            SignIn();
+            WebPage page = OpenCase("Projector has no picture").Post("ddlAsset", "", "ddlAsset", "New asset");
+            Assert.Contains("selected=\"selected\" value=\"alice@example.com\"", Element(page, "ddlCallerEmail"));
+            Assert.Contains("value=\"Alice Smith\"", Element(page, "txtCallerName"));
+        }
+
+        [Fact]
+        public void SubmitsANewAssetByTheNameTyped()
+        {
+            portal.NewCase("Desk phone crackles", "bob@example.com");
+            portal.NewCase("Desk phone echoes", "bob@example.com");
+            SignIn();
+            foreach (string subject in new[] { "Desk phone crackles", "Desk phone echoes" })
+            {
+                OpenCase(subject).Post("ddlAsset", "", "ddlAsset", "New asset").Post("", "", "txtAssetName", "PHN-077", "btnSubmit", "Submit");
+                portal.WaitForHelpdesk();
+            }
+            Assert.Contains("Desk phone crackles", Element(OpenCase("Desk phone echoes"), "gvAssetCases"));
+        }
+
         /// <summary>Marks the opened case complete: once without the mandatory Contract number, then with it.</summary>
         void MarkComplete(WebPage page)
         {

@@ -55,9 +55,7 @@ public partial class _LoadCase : Page
         linkButtonOtherCases.Click += new EventHandler(linkButtonOtherCases_Click);
         gvOtherCases.SelectedIndexChanged += new EventHandler(gvOtherCases_SelectedIndexChanged);
         linkButtonAsset.Click += new EventHandler(linkButtonAsset_Click);
-        ddlAsset.SelectedIndexChanged += new EventHandler(ddlAssetName_SelectedIndexChanged);
         ddlAsset.SelectedIndexChanged += new EventHandler(ddlAsset_SelectedIndexChanged);
-        ddlAsset.SelectedIndexChanged += new EventHandler(ddlCaller_SelectedIndexChanged);
         gvAssetCases.SelectedIndexChanged += new EventHandler(gvAssetCases_SelectedIndexChanged);
         linkButtonNotes.Click += new EventHandler(linkButtonNotes_Click);
     }
@@ -798,7 +796,7 @@ public partial class _LoadCase : Page
             strAssetname = ddlAssetName.SelectedItem.Text;
         else
         {
-            strAssetname = ddlAssetName.Text;
+            strAssetname = txtAssetName.Text;
         }
         string strAssetField2 = ddlAssetField2.SelectedItem.Text;
         string strAssetField3 = ddlAssetField3.SelectedItem.Text;
