@@ -179,6 +179,14 @@ namespace Tests
         }
 
         [Fact]
+        public void ConditionalFormattingGivesItsRulesToTheQuartersOfEveryRow()
+        {
+            var rows = Demo.Run("DEMO.MSAS", "Conditional  formatting")["Conditional  formatting"];
+            // four heading rows, then the products; the quarters from the third column
+            Assert.Equal(rows.Skip(4).SelectMany(r => r.Skip(2).Take(4)), Demo.Drawn["Conditional  formatting"]["format"]);
+        }
+
+        [Fact]
         public void AnMDXQueryTheCubeRefuses_GivesItsMessage_AndTheDemoGoesOn()
         {
             var shown = Demo.Run("DEMO.MSAS", "mdx=SELECT nonsense", "Grid examples/Browsing your OLAP cube!", "Fixed sales report");

@@ -102,10 +102,10 @@ namespace DEMO.MSAS
                 // SelectionMode
                 Grid.OLAPGridSettings.ConditionalFormat.SelectionMode = TConditionalSelectionMode.Programmatically;
                 // The selection is assigned while Programmatically is active and the mode is switched
-                // to LeftButton only afterwards, so keep this order. The rectangle starts at column
-                // 2, row 3 and spans 4 columns by 15 rows, which is columns 2 to 5 and rows 3 to
-                // 17.
-                Grid.Selection = new System.Drawing.Rectangle(2, 3, 4, 15);
+                // to LeftButton only afterwards, so keep this order. The rectangle is the four
+                // quarters of every row down to the grid's last (the grid takes no range reaching
+                // past its cells).
+                Grid.Selection = new System.Drawing.Rectangle(Grid.CellSet.FixedColumns, Grid.CellSet.FixedRows, 4, Grid.CellSet.RowCount - Grid.CellSet.FixedRows);
                 Grid.OLAPGridSettings.ConditionalFormat.SelectionMode = TConditionalSelectionMode.LeftButton;
             }
 
