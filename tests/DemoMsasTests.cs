@@ -187,6 +187,16 @@ namespace Tests
         }
 
         [Fact]
+        public void AnMDXQueryInTheChartsCubeBrowser_ChartsItsMeasure()
+        {
+            var rows = Demo.Run("DEMO.MSAS", "mdx=SELECT {[Measures].[Sales Count]} ON COLUMNS, {[Gender].Members} ON ROWS FROM [Warehouse And Sales]",
+                "Chart examples/Browsing your OLAP cube!")["Chart examples/Browsing your OLAP cube"];
+            var count = Sums("Gender", 1, "Sales Count");
+            foreach (string gender in count.Keys)
+                Assert.Equal(count[gender], Demo.Number(Demo.Row(rows, gender)[1]));
+        }
+
+        [Fact]
         public void AnMDXQueryTheCubeRefuses_GivesItsMessage_AndTheDemoGoesOn()
         {
             var shown = Demo.Run("DEMO.MSAS", "mdx=SELECT nonsense", "Grid examples/Browsing your OLAP cube!", "Fixed sales report");

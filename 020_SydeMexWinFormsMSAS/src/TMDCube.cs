@@ -179,8 +179,13 @@ namespace SydeMex.WinForms.MSAS
                 TAxesLayout layout = Grid.AxesLayout;
                 foreach (THierarchy h in layout.RowAxis.Concat(layout.ColumnAxis).Concat(layout.PageAxis).ToList())
                     Grid.PivotingOut(h, null);
+                // a chart shows the measures in its rows' groups, visible or not
+                TOLAPChartbase chart = Grid.CellsetMode == TCellsetMode.cmChart ? Grid as TOLAPChartbase : null;
                 foreach (TMeasure m in Grid.Measures)
+                {
+                    if (chart != null) chart.PivotingOut(m, TLayoutArea.laRow);
                     m.Visible = false;
+                }
                 for (int i = 0; i < cs.Axes.Count && i < 2; i++)
                 {
                     TLayoutArea area = i == 0 ? TLayoutArea.laColumn : TLayoutArea.laRow;
@@ -191,7 +196,7 @@ namespace SydeMex.WinForms.MSAS
                             TMeasure measure = Grid.Measures.Find(m.UniqueName);
                             if (measure != null)
                             {
-                                measure.Visible = true;
+                                if (chart != null) chart.Pivoting(measure, TLayoutArea.laRow); else measure.Visible = true;
                                 continue;
                             }
                             THierarchy h = Grid.Dimensions.FindHierarchy(m.ParentLevel.ParentHierarchy.UniqueName);
