@@ -181,6 +181,37 @@ namespace Tests
         }
 
         [Fact]
+        public void SaveViewCancelled_SavesNoView()
+        {
+            LoadDatabase();
+            PredefinedView("Technicians2");
+            answer = f => { Dialogs.Click(f, "Cancel"); return true; };
+
+            form.SaveOLAPViewToolStripMenuItem.PerformClick();
+
+            Assert.Empty(dialogs.Messages);
+            Assert.Empty(Directory.GetFiles(modGlobal.GetViewsFolder()));
+        }
+
+        [Fact]
+        public void SaveViewAsCancelled_LeavesTheFileLastChosenAsItWas()
+        {
+            LoadDatabase();
+            string file = Path.Combine(folder, "cases.offlinecube");
+            answer = Dialogs.FileDialog(file);
+            form.GenerateOfflineCubeToolStripMenuItem.PerformClick();
+            byte[] cube = File.ReadAllBytes(file);
+            PredefinedView("Technicians2");
+
+            // the same file dialog again: answered by a new Dialogs (the first has seen it)
+            using (new Dialogs(f => { Dialogs.Click(f, "Cancel"); return true; }))
+                form.SaveOLAPViewAsToolStripMenuItem.PerformClick();
+
+            Assert.Empty(dialogs.Messages);
+            Assert.Equal(cube, File.ReadAllBytes(file));
+        }
+
+        [Fact]
         public void ViewAfterAViewOfCases_ChartsItsOwnMeasureOnly()
         {
             LoadDatabase();

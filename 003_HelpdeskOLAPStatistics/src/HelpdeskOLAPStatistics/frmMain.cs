@@ -713,8 +713,9 @@ namespace HelpdeskOLAPStatistics
                         My.MyProject.Forms.frmReportName.Dispose();
                         // The file name is the folder, the name and ".olapreport". For example, a
                         // view named "Weekly" becomes "<views folder>Weekly.olapreport". The
-                        // folder string must end with a separator.
-                        strFileName = modGlobal.GetViewsFolder() + strViewName + ".olapreport";
+                        // folder string must end with a separator. Cancel leaves the name empty: nothing is saved.
+                        if (strViewName != "")
+                            strFileName = modGlobal.GetViewsFolder() + strViewName + ".olapreport";
 
                         if (My.MyProject.Computer.FileSystem.FileExists(strFileName))
                         {
@@ -995,9 +996,10 @@ namespace HelpdeskOLAPStatistics
                 // FilterIndex is one-based in WinForms, so 0 selects the first filter.
                 diaOfflineCube.FilterIndex = 0;
                 diaOfflineCube.OverwritePrompt = true;
-                diaOfflineCube.ShowDialog();
-                // Cancel leaves FileName at its previous value. The dialog instance is shared, so
-                // a cancel can reuse the last chosen name.
+                // Cancel leaves FileName at its previous value (the dialog instance is shared), so
+                // nothing is saved then.
+                if (diaOfflineCube.ShowDialog() != DialogResult.OK)
+                    return "";
                 strFilePath = diaOfflineCube.FileName;
                 diaOfflineCube = null;
                 strCubeFilePath = strFilePath;
@@ -1044,7 +1046,8 @@ namespace HelpdeskOLAPStatistics
                     diaOfflineCube.Filter = "Offline Cube file (*.offlinecube)|*.offlinecube";
                     diaOfflineCube.FilterIndex = 0;
                     diaOfflineCube.Multiselect = false;
-                    diaOfflineCube.ShowDialog();
+                    if (diaOfflineCube.ShowDialog() != DialogResult.OK)
+                        return false;
                     strFilePath = diaOfflineCube.FileName;
                     diaOfflineCube = null;
                 }
@@ -1098,7 +1101,8 @@ namespace HelpdeskOLAPStatistics
                 diaOfflineCube.Filter = "OLAP Report View (*.olapreport)|*.olapreport";
                 diaOfflineCube.FilterIndex = 0;
                 diaOfflineCube.Multiselect = false;
-                diaOfflineCube.ShowDialog();
+                if (diaOfflineCube.ShowDialog() != DialogResult.OK)
+                    return;
                 strFilePath = diaOfflineCube.FileName;
                 diaOfflineCube = null;
                 if ((strFilePath ?? "") != "")
@@ -1118,7 +1122,7 @@ namespace HelpdeskOLAPStatistics
         }
 
         /// <summary>
-        /// This returns the chosen path, the previous FileName on cancel, or null when an exception
+        /// This returns the chosen path, an empty one on cancel, or null when an exception
         /// is caught. Callers treat null and empty alike.
         /// </summary>
         private string ShowSaveReportViewToFile()
@@ -1130,7 +1134,8 @@ namespace HelpdeskOLAPStatistics
                 diaOfflineCube.Filter = "OLAP Report View (*.olapreport)|*.olapreport";
                 diaOfflineCube.FilterIndex = 0;
                 diaOfflineCube.OverwritePrompt = true;
-                diaOfflineCube.ShowDialog();
+                if (diaOfflineCube.ShowDialog() != DialogResult.OK)
+                    return "";
                 strFilePath = diaOfflineCube.FileName;
                 diaOfflineCube = null;
                 return strFilePath;
