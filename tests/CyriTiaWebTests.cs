@@ -601,6 +601,21 @@ WebForm_DoCallback('OLAPGrid1', '" + command + "', null, null, null, false);", s
         }
 
         [Fact]
+        public void MoveAllToGroupPutsTheLevelsMembersInTheGroup()
+        {
+            using (WebSite site = new WebSite("CyriTiaSample", Sample))
+            {
+                CookieContainer session = new CookieContainer();
+                string page = site.Request("CyriTiaSample/OLAPGrid.aspx", null, null, session);
+                string answer = ChooseFromMenu(site, session, page, page, "North", "createGroup", "G1");
+                // South, the last member, moves all (itself too) into G1
+                List<string> cells = Cells(ChooseFromMenu(site, session, page, answer, "South", "groupall|[Region].[G1]|"));
+                AssertInOrder(cells, "G1", "105", "Grand Total", "105");
+                Assert.DoesNotContain("South", cells);
+            }
+        }
+
+        [Fact]
         public void CalculatedMeasureAndMemberDialogsOkAddThem()
         {
             using (WebSite site = new WebSite("CyriTiaSample", Sample))

@@ -154,7 +154,7 @@ public abstract partial class TOLAPGridGeneric: TCustomOLAPGrid {
               IMemberCell mc = (IMemberCell)CellSet.Cells(System.Convert.ToInt32(sValue[2]), System.Convert.ToInt32(sValue[3]));
               TGroupMember gm = mc.Member.Level.FindMember(sValue[1]) as TGroupMember;
               List<TMember> mList=new List<TMember>();
-              for (int i = mc.SiblingsOrder + 1; i < mc.SiblingsCount; i++)
+              for (int i = 0; i < mc.SiblingsCount; i++)
               {
                   IMemberCell m = mc.Siblings(i);
                   if (m.Member.MemberType != TMemberType.mtGroup)
