@@ -616,6 +616,20 @@ WebForm_DoCallback('OLAPGrid1', '" + command + "', null, null, null, false);", s
         }
 
         [Fact]
+        public void RenameGroupGivesTheGroupTheNameTyped()
+        {
+            using (WebSite site = new WebSite("CyriTiaSample", Sample))
+            {
+                CookieContainer session = new CookieContainer();
+                string page = site.Request("CyriTiaSample/OLAPGrid.aspx", null, null, session);
+                string answer = ChooseFromMenu(site, session, page, page, "North", "createGroup", "G1");
+                List<string> cells = Cells(ChooseFromMenu(site, session, page, answer, "G1", "renameGroup", "G2"));
+                AssertInOrder(cells, "G2", "30", "South", "75");
+                Assert.DoesNotContain("G1", cells);
+            }
+        }
+
+        [Fact]
         public void CalculatedMeasureAndMemberDialogsOkAddThem()
         {
             using (WebSite site = new WebSite("CyriTiaSample", Sample))

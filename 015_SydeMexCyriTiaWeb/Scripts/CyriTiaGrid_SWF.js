@@ -307,6 +307,10 @@ function CyriTiaGridProxy(id) {
             var t = window.prompt(prompt, name);
             if (t != null) ExecRenderCallback("creategroup|" + cell + "|" + t);
         },
+        renameGroup: function (cell, prompt, name) {
+            var t = window.prompt(prompt, name);
+            if (t != null) ExecRenderCallback("renamegroup|" + cell + "|" + t);
+        },
         // Show only top/bottom, Other...: the count asked for goes as the menu's own counts do
         // ("showtop|<count>|<column>|<row>"; the menu gives the row first).
         customThreshold: function (title, prompt, command, row, column) {
