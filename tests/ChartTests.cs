@@ -698,6 +698,33 @@ namespace Tests
         }
 
         [Fact]
+        public void ColorFromTheValuesPanel_ColoursThePoints_AfterASwitchToTheGridAndBack()
+        {
+            AmountByRegion();
+            ToolStripSplitButton button = All(chart).OfType<ToolStrip>().SelectMany(t => t.Items.OfType<ToolStripSplitButton>()).Single(b => b.Text == "Switch between grid and chart");
+            button.PerformButtonClick();
+            Application.DoEvents();
+            button.PerformButtonClick();
+            Application.DoEvents();
+            SetView(TChartView.pvPoint);
+
+            TAPSIMPLEListSeries values = All(chart).OfType<TAPSIMPLEListSeries>().Single();
+            IAPContainer amount = values.APControls.Single();
+            GridTests.Raise(values, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, amount.Left + amount.Width / 2, amount.Top + amount.Height / 2, 0));
+            using (new Dialogs(f =>
+            {
+                TPickerComponent picker = Dialogs.All(f).OfType<TPickerComponent>().Single();
+                picker.SelectColor = Color.Blue;
+                GridTests.Raise(Dialogs.All(picker).Single(c => c.Name == "pnCustom"), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
+                return true;
+            }))
+                values.FillContextMenu(amount).Items.OfType<ToolStripMenuItem>().Single(i => i.Text.StartsWith("Color")).PerformClick();
+            Application.DoEvents();
+            using (Bitmap b = Plot())
+                Assert.Equal(3, Runs(b, Color.Blue).Count);
+        }
+
+        [Fact]
         public void RemoveToTree_FromTheValuesPanel_TakesTheMeasureOffTheChart()
         {
             AmountByRegion();

@@ -168,7 +168,7 @@ namespace SydeMex.WinForms.GridChart
             TChartSettingSeries pss, Size size, int ind)
         {
             Bitmap res = new Bitmap(size.Width, size.Height);
-            TDrawData dd = new TDrawData(pss);
+            TDrawData dd = new TDrawData(pss, true);
             Color C = pss.Background;
             // The Graphics object is not disposed here.
             System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(res);
