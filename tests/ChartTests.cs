@@ -701,11 +701,7 @@ namespace Tests
         public void ColorFromTheValuesPanel_ColoursThePoints_AfterASwitchToTheGridAndBack()
         {
             AmountByRegion();
-            ToolStripSplitButton button = All(chart).OfType<ToolStrip>().SelectMany(t => t.Items.OfType<ToolStripSplitButton>()).Single(b => b.Text == "Switch between grid and chart");
-            button.PerformButtonClick();
-            Application.DoEvents();
-            button.PerformButtonClick();
-            Application.DoEvents();
+            GridTests.SwitchToTheOtherViewAndBack(chart);
             SetView(TChartView.pvPoint);
 
             TAPSIMPLEListSeries values = All(chart).OfType<TAPSIMPLEListSeries>().Single();

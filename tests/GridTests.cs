@@ -635,13 +635,18 @@ namespace Tests
             List<string> shown = Texts();
             Assert.Contains("Fruit", shown);
 
-            // the toolbox's "Switch between grid and chart", twice
-            ToolStripSplitButton button = All<ToolStrip>(grid).SelectMany(t => t.Items.OfType<ToolStripSplitButton>()).Single(b => b.Text == "Switch between grid and chart");
-            button.PerformButtonClick();
-            Application.DoEvents();
-            button.PerformButtonClick();
-            Application.DoEvents();
+            SwitchToTheOtherViewAndBack(grid);
             Assert.Equal(shown, Texts());
+        }
+
+        /// <summary>The control's toolbox button "Switch between grid and chart", twice.</summary>
+        internal static void SwitchToTheOtherViewAndBack(Control control)
+        {
+            ToolStripSplitButton button = All<ToolStrip>(control).SelectMany(t => t.Items.OfType<ToolStripSplitButton>()).Single(b => b.Text == "Switch between grid and chart");
+            button.PerformButtonClick();
+            Application.DoEvents();
+            button.PerformButtonClick();
+            Application.DoEvents();
         }
 
     
