@@ -181,6 +181,35 @@ namespace Tests
         }
 
         [Fact]
+        public void ViewSavedOnTheChartTab_OpensWithTheChartsHierarchiesOnTheirAxes()
+        {
+            LoadDatabase();
+            PredefinedView("Technicians2");
+            form.SynchronizeChartGridToolStripMenuItem.PerformClick();
+            Assert.Equal(1, form.tcOLAP.SelectedIndex);
+            answer = f =>
+            {
+                Dialogs.All(f).OfType<TextBox>().Single().Text = "ChartCosts";
+                Dialogs.Click(f, "OK");
+                return true;
+            };
+            form.SaveOLAPViewToolStripMenuItem.PerformClick();
+            form.EmptyChartGridToolStripMenuItem.PerformClick();
+            answer = f =>
+            {
+                Dialogs.All(f).OfType<ListBox>().Single().SelectedItem = "ChartCosts";
+                Dialogs.Click(f, "Open");
+                return true;
+            };
+
+            form.OpenOLAPViewToolStripMenuItem.PerformClick();
+
+            Assert.Empty(dialogs.Messages);
+            Assert.Equal("Case Type | Technician Name | Cost", OlapCells.Layout(form.TolapChart1));
+            AssertCostsOfTechniciansByCaseType();
+        }
+
+        [Fact]
         public void SaveViewCancelled_SavesNoView()
         {
             LoadDatabase();

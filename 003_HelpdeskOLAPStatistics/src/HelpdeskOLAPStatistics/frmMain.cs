@@ -508,8 +508,6 @@ namespace HelpdeskOLAPStatistics
 
         public void OpenCustomReport(string strFullReportPath)
         {
-            // This is never set to true, so a loaded view is always laid out as grid mode,
-            // whichever tab saved it.
             bool blnChartMode = false;
             var oDimensionList = new cViewFields();
             var oMeasureList = new cViewFields();
@@ -526,6 +524,10 @@ namespace HelpdeskOLAPStatistics
                 if (My.MyProject.Computer.FileSystem.FileExists(strFullReportPath))
                 {
                     oApp.Load(strFullReportPath);
+                    // The mode of the tab the view was saved on; a view without it is a grid's
+                    oNameList = oApp.GetElementsByTagName("CHARTMODE");
+                    if (oNameList.Count > 0)
+                        blnChartMode = Conversions.ToBoolean(oNameList.Item(0).InnerText);
 
                     // Nodes from Dimension List
                     oNameList = oApp.GetElementsByTagName("DIMENSIONS");
