@@ -284,6 +284,22 @@ elements._OperationsCombo = { value: 'fcGreater' }; elements._ed1 = { value: '50
         }
 
         [Fact]
+        public void MeasureFilterDialogsNoAndYesAreOneChoice()
+        {
+            using (WebSite site = new WebSite("CyriTiaSample", Sample))
+            {
+                CookieContainer session = new CookieContainer();
+                string page = site.Request(PivotPage, null, null, session);
+                // "Apply the filter to the aggregated values too?": a browser unticks one radio when the
+                // other is ticked only when both carry one name (with none, No once ticked stayed ticked)
+                string dialog = Answer(Callback(site, session, page, "GMSR<!$%>[Measures].[Amount]", PivotPage));
+                string no = Regex.Match(dialog, "<input value=\"_rbNo\"[^>]* name=\"([^\"]*)\"").Groups[1].Value;
+                Assert.NotEqual("", no);
+                Assert.Equal(no, Regex.Match(dialog, "<input value=\"_rbYes\"[^>]* name=\"([^\"]*)\"").Groups[1].Value);
+            }
+        }
+
+        [Fact]
         public void MeasuresLayoutRadioPutsTheMeasuresOnTheRows()
         {
             using (WebSite site = new WebSite("CyriTiaSample", Sample))

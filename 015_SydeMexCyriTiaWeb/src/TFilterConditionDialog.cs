@@ -349,6 +349,7 @@ namespace SydeMex.CyriTia.Web
 
                     HtmlInputRadioButton rbNoAlso = new HtmlInputRadioButton();
                     rbNoAlso.ID = "_rbNo";
+                    rbNoAlso.Name = "_rbAlso";
                     if (filter.RestrictsTo == TMeasureFilterRestriction.mfrFactTable)
                         rbNoAlso.Checked = true;
 
@@ -358,6 +359,7 @@ namespace SydeMex.CyriTia.Web
 
                     HtmlInputRadioButton rbYesAlso = new HtmlInputRadioButton();
                     rbYesAlso.ID = "_rbYes";
+                    rbYesAlso.Name = "_rbAlso";
                     if (filter.RestrictsTo == TMeasureFilterRestriction.mfrAggregatedValues)
                         rbYesAlso.Checked = true;
                     rbYesAlso.RenderControl(tw);
