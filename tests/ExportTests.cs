@@ -153,6 +153,19 @@ namespace Tests
         }
 
         [Fact]
+        public void XmlSpreadsheetNumbersAreWrittenAsASpreadsheetReadsThem()
+        {
+            string file = Path.Combine(Repo.NewTempFolder(), "slice.xml");
+
+            SmallGrid().ExportTo(file, TConvertType.ctXML);
+
+            // a Number cell holds a plain number (a spreadsheet refuses "1,234" as one)
+            var numbers = System.Xml.Linq.XDocument.Load(file).Descendants("{urn:schemas-microsoft-com:office:spreadsheet}Data")
+                .Where(d => (string)d.Attribute("{urn:schemas-microsoft-com:office:spreadsheet}Type") == "Number").Select(d => d.Value).ToList();
+            Assert.Equal(new[] { "1234", "345", "1579" }, numbers);
+        }
+
+        [Fact]
         public void SelectionExportHoldsOnlyTheSelectedCells()
         {
             string file = Path.Combine(Repo.NewTempFolder(), "selection.csv");

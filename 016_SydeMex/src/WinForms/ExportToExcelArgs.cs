@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using SydeMex.Common.Excel;
 
 namespace SydeMex.WinForms
@@ -13,7 +14,8 @@ namespace SydeMex.WinForms
         {
             CellType = ACellType;
             CellStyle = AStyle.Clone();
-            Text = ACell.Value;
+            // a number as a spreadsheet reads one, as the export writes a data cell it gives no handler
+            Text = ACellType == "Number" ? Convert.ToDouble(((IDataCell)ACell).Data).ToString(CultureInfo.InvariantCulture.NumberFormat) : ACell.Value;
         }
 
         public string CellType { get; set; }
