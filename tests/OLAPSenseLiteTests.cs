@@ -87,6 +87,19 @@ namespace Tests
         }
 
         [Fact]
+        public void TechniciansAverageTimeSpent_AveragesTheCases()
+        {
+            ClickReport("Technicians6");
+            Dictionary<string, double?> minutes = OlapCells.Values(form.TolapGrid1);
+            ClickReport("Technicians5");
+            Dictionary<string, double?> hours = OlapCells.Values(form.TolapGrid1);
+
+            Assert.Equal(37.5, minutes["Incident/Bob"]);
+            Assert.Equal(48.75, minutes["Grand Total/Grand Total"]);
+            Assert.Equal(0.625, hours["Incident/Bob"]);
+        }
+
+        [Fact]
         public void ClosedDateCases_CountsTheCasesByTheYearClosed()
         {
             ClickReport("Date/Time3");

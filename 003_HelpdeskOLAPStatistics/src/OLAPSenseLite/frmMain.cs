@@ -139,10 +139,10 @@ namespace OLAPSenseLite
                     Measure.AggregateFunction = SydeMex.Common.TFunction.stSum;
                     Measure = Cube.AddCalculatedMeasure(Mytable, typeof(double), "Average Time Spent (hrs)");
                     Measure.DefaultFormat = "";
-                    Measure.AggregateFunction = SydeMex.Common.TFunction.stSum;
+                    Measure.AggregateFunction = SydeMex.Common.TFunction.stAverage;
                     Measure = Cube.AddCalculatedMeasure(Mytable, typeof(double), "Average Time Spent (mins)");
                     Measure.DefaultFormat = "";
-                    Measure.AggregateFunction = SydeMex.Common.TFunction.stSum;
+                    Measure.AggregateFunction = SydeMex.Common.TFunction.stAverage;
 
                     // Creating Composite Hierarchy for Problems 
                     ProblemHierarchy = Cube.AddHierarchy("Problems", Mytable, "ProblemType", "", "Problem Type");
