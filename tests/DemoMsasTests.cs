@@ -197,6 +197,17 @@ namespace Tests
         }
 
         [Fact]
+        public void AnMDXQueryOfAMembersChildren_TotalsThem()
+        {
+            var rows = Demo.Run("DEMO.MSAS", "mdx=SELECT {[Measures].[Unit Sales]} ON COLUMNS, {[Store].[USA].Children} ON ROWS FROM [Warehouse And Sales]",
+                "Grid examples/Browsing your OLAP cube!")["Grid examples/Browsing your OLAP cube"];
+            var units = Sums("Store", 2, "Unit Sales");
+            Assert.Equal(units["USA|WA"], Demo.Number(Demo.Row(rows, "USA", "WA")[2]));
+            // the cities the query leaves out are under its states: the totals take them
+            Assert.Equal(units.Values.Sum(), Demo.Number(Demo.Row(rows, "Grand Total")[2]));
+        }
+
+        [Fact]
         public void AnMDXQueryTheCubeRefuses_GivesItsMessage_AndTheDemoGoesOn()
         {
             var shown = Demo.Run("DEMO.MSAS", "mdx=SELECT nonsense", "Grid examples/Browsing your OLAP cube!", "Fixed sales report");

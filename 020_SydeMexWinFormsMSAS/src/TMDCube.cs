@@ -216,8 +216,9 @@ namespace SydeMex.WinForms.MSAS
                         foreach (TLevel l in hs.Key.Levels)
                         {
                             l.Visible = l.FAllMembers.Any(m => hs.Value.Contains(m.UniqueName)) || l.Index == 0;
+                            // the children of a member the query ends at stay shown: its totals take them
                             foreach (TMember m in l.FAllMembers)
-                                m.Visible = hs.Value.Contains(m.UniqueName);
+                                m.Visible = hs.Value.Contains(m.UniqueName) || m.Parent != null && m.Parent.Visible && !l.FAllMembers.Any(s => s.Parent == m.Parent && hs.Value.Contains(s.UniqueName));
                         }
                     }
                 }
