@@ -300,6 +300,24 @@ namespace Tests
         }
 
         [Fact]
+        public void OfflineCubeLoadedOverAView_OpensWithAnEmptyGridAndChart()
+        {
+            LoadDatabase();
+            string file = Path.Combine(folder, "cases.offlinecube");
+            answer = Dialogs.FileDialog(file);
+            form.GenerateOfflineCubeToolStripMenuItem.PerformClick();
+            PredefinedView("Technicians2");
+            answer = Dialogs.FileDialog(file);
+
+            form.tsOpenSchema.PerformClick();
+
+            Assert.Empty(dialogs.Messages);
+            Assert.True(form.TolapCube1.Active);
+            Assert.Equal(" |  | ", OlapCells.Layout(form.TolapGrid1));
+            Assert.Equal(" |  | ", OlapCells.Layout(form.TolapChart1));
+        }
+
+        [Fact]
         public void Exit_ClosesTheProgramAndKeepsTheWindowsPlace()
         {
             LoadDatabase();

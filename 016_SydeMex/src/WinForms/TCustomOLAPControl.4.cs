@@ -145,6 +145,9 @@ namespace SydeMex.WinForms
                         }
                     }
                 }
+                FLayout.LayoutChanged(TLayoutArea.laRow);
+                FLayout.LayoutChanged(TLayoutArea.laColumn);
+                FLayout.LayoutChanged(TLayoutArea.laPage);
                 // Named-set hierarchies clear the engine and leave the filtered list. A rebuild is
                 // then forced even when the layout itself did not change.
                 if (hierarchy.Origin == THierarchyOrigin.hoNamedSet)
