@@ -187,6 +187,17 @@ namespace Tests
             Assert.Contains("Desk phone crackles", Element(OpenCase("Desk phone echoes"), "gvAssetCases"));
         }
 
+        [Fact]
+        public void RefreshedCaseListsEachChoiceOnce()
+        {
+            portal.NewCase("Docking station not charging", "alice@example.com");
+            SignIn();
+            WebPage page = OpenCase("Docking station not charging").Post("", "", "cmdRefreshCase", "Refresh").Tick("TimerLoadCase", "Please wait");
+            Assert.Contains("loaded from SupportCalls folder", page.Text);
+            Assert.Single(Regex.Matches(Element(page, "ddlProblemCategory"), "value=\"Software\""));
+            Assert.Single(Regex.Matches(Element(page, "ddlTechnicians"), "value=\"tech@example.com\""));
+        }
+
         /// <summary>Marks the opened case complete: once without the mandatory Contract number, then with it.</summary>
         void MarkComplete(WebPage page)
         {

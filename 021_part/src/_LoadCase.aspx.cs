@@ -645,8 +645,7 @@ public partial class _LoadCase : Page
     private void fillDropDownFields(ref DropDownList ddl, string strXMLName)
     {
         System.Data.DataSet ds = new System.Data.DataSet();
-        if (!IsPostBack)
-            ddl.Items.Clear();
+        ddl.Items.Clear();
 
         //Get the dropdown XML list
         string strXMLPath = Path.Combine(Server.MapPath("."), "Bin", strXMLName);
