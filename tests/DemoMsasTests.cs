@@ -208,6 +208,17 @@ namespace Tests
         }
 
         [Fact]
+        public void TheHierarchyEditorListsTheMembers_AndTheTotalsLeaveOutThoseUnticked()
+        {
+            var shown = Demo.Run("DEMO.MSAS", "Fixed sales report", "filter:Product/Food");
+            var sales = Sums("Product", 1, "Warehouse Sales");
+            Assert.Equal(sales.Keys.OrderBy(k => k), shown["Hierarchy editor"][0].Skip(1).OrderBy(k => k));
+            var rows = shown["filter:Product/Food"];
+            Assert.DoesNotContain(rows, r => r[0] == "Food");
+            Assert.Equal(Math.Round(sales.Values.Sum() - sales["Food"], 2), Demo.Number(Demo.Row(rows, "Grand Total")[1]), 2);
+        }
+
+        [Fact]
         public void AnMDXQueryTheCubeRefuses_GivesItsMessage_AndTheDemoGoesOn()
         {
             var shown = Demo.Run("DEMO.MSAS", "mdx=SELECT nonsense", "Grid examples/Browsing your OLAP cube!", "Fixed sales report");

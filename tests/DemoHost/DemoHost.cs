@@ -18,9 +18,11 @@ namespace Tests
     /// prints each example's cell set (a row a line, cells by tabs) and closes the form.
     /// usage: mono DemoHost.exe DEMO.DESKTOP.exe "Simple Sales" ["Grouping!" ...]; a "!" after a
     /// name also clicks the example's helper button; "*" runs every example with its button; a name
-    /// may be given under its group, as "Chart examples/Simple Sales", and "menu:Show data only" clicks
-    /// that item of the toolbox (the example before it stays). The cube connection dialog (after
-    /// printing the cubes it lists as "Connection dialog", one row) and the MDX dialog are answered with OK,
+    /// may be given under its group, as "Chart examples/Simple Sales", "menu:Show data only" clicks
+    /// that item of the toolbox and "filter:Product/Food" the filter button of the level header of
+    /// the hierarchy Product, whose hierarchy editor (printed as "Hierarchy editor", its top members
+    /// one row) ticks or unticks the member Food and is answered with OK (the example before either
+    /// stays). The cube connection dialog (after printing the cubes it lists as "Connection dialog", one row) and the MDX dialog are answered with OK,
     /// the MDX dialog with the query of an argument "mdx=..." if one is given; an error dialog is printed
     /// as "Error dialog" (its message, one row) and closed, the program's own error window (after an error
     /// in a command) answered with Ignore. An argument "exit" ends the program as that window's Abort
@@ -33,6 +35,7 @@ namespace Tests
     {
         static string[] fExamples;
         static string fMDX;
+        static string fToggle;
         static bool fExit;
         static int fExitCode;
 
@@ -69,8 +72,17 @@ namespace Tests
                 Timer answer = new Timer { Interval = 100 };
                 answer.Tick += delegate
                 {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && (f.GetType().Name == "MDConnectionEditor" || f.GetType().Name == "fmInputMDX" || f.GetType().Name == "ExceptionHandlerForm" || f.GetType().Name == "ThreadExceptionDialog")).ToList())
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && (f.GetType().Name == "MDConnectionEditor" || f.GetType().Name == "fmInputMDX" || f.GetType().Name == "ExceptionHandlerForm" || f.GetType().Name == "ThreadExceptionDialog" || f.GetType().Name == "THierarchyEditor")).ToList())
                     {
+                        if (f.GetType().Name == "THierarchyEditor")
+                        {
+                            TreeNode[] members = All(f).OfType<TreeView>().First().Nodes[0].Nodes.Cast<TreeNode>().ToArray();
+                            Console.WriteLine("== Hierarchy editor\nmembers\t" + string.Join("\t", members.Select(n => n.Text)));
+                            foreach (TreeNode n in members.Where(n => n.Text == fToggle))
+                                n.Checked = !n.Checked;
+                            ((Button)Field(f, "btnOK")).PerformClick();
+                            continue;
+                        }
                         if (f.GetType().Name == "MDConnectionEditor")
                             Console.WriteLine("== Connection dialog\ncubes\t" + string.Join("\t", ((ComboBox)Field(f, "cbCube")).Items.Cast<object>()));
                         if (f.GetType().Name == "fmInputMDX" && fMDX != null)
@@ -91,6 +103,13 @@ namespace Tests
                     if (title.StartsWith("menu:"))
                         All(form).OfType<ToolStrip>().Where(t => t.Visible && t.GetType().BaseType.Name == "TToolbox").SelectMany(t => Items(t.Items))
                             .First(i => i.Text == title.Substring(5)).PerformClick();
+                    else if (title.StartsWith("filter:"))
+                    {
+                        string[] hm = title.Substring(7).Split('/');
+                        fToggle = hm[1];
+                        Control filter = All(form).First(x => x.Visible && x.GetType().Name == "TgFilterGridButton" && (string)Get(Get(x, "Hierarhy"), "DisplayName") == hm[0]);
+                        typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(filter, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0) });
+                    }
                     else
                         tree.SelectedNode = node = tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>())
                             .First(n => n.Text == title || n.Parent.Text + "/" + n.Text == title);

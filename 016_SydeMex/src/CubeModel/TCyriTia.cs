@@ -244,10 +244,11 @@ namespace SydeMex.WinForms
 
         #region Members for the controls' editors
 
-        /// <summary>The number of children of a level (its top members) or of a member.</summary>
+        /// <summary>The number of children of a level (its top members) or of a member, of those the control holds.</summary>
         internal virtual int RetrieveMembersCount(TCustomOLAPControl grid, object source)
         {
-            return 0;
+            TMember m = source as TMember;
+            return source is TLevel ? ((TLevel)source).FMembers.Count : m != null ? m.FChildren.Count + m.FNextLevelChildren.Count : 0;
         }
 
         /// <summary>The number of children of each member, in the members' order.</summary>
@@ -256,9 +257,15 @@ namespace SydeMex.WinForms
             return members.Select(m => RetrieveMembersCount(grid, (object)m)).ToArray();
         }
 
+        /// <summary>The unique names of a page of those children: a member's own children, or its next level's when it has none.</summary>
         internal virtual void RetrieveMembersPartial(TCustomOLAPControl grid, object source, int from, int count, List<string> list, out bool hasNewMembers)
         {
             hasNewMembers = false;
+            if (list == null) return;
+            list.Clear();
+            TMember m = source as TMember;
+            TMembers members = source is TLevel ? ((TLevel)source).FMembers : m == null ? null : m.FChildren.Count > 0 ? m.FChildren : m.FNextLevelChildren;
+            if (members != null) list.AddRange(members.Skip(from).Take(count).Select(x => x.UniqueName));
         }
 
         internal virtual void RetrieveMembersFiltered(TCustomOLAPControl grid, THierarchy hierarchy, string filter, List<string> list, out bool hasNewMembers, bool exactMatching, bool VisibleOnly)
