@@ -208,6 +208,16 @@ namespace Tests
         }
 
         [Fact]
+        public void AnMDXQuerysSlicer_FiltersTheGrid()
+        {
+            var rows = Demo.Run("DEMO.MSAS", "mdx=SELECT {[Measures].[Unit Sales]} ON COLUMNS, {[Store].[Store Country].Members} ON ROWS FROM [Warehouse And Sales] WHERE ([Product].[Drink])",
+                "Grid examples/Browsing your OLAP cube!")["Grid examples/Browsing your OLAP cube"];
+            var drink = Sums("Product", 1, "Unit Sales")["Drink"];
+            Assert.Equal(drink, Demo.Number(Demo.Row(rows, "USA")[1]));
+            Assert.Equal(drink, Demo.Number(Demo.Row(rows, "Grand Total")[1]));
+        }
+
+        [Fact]
         public void TheHierarchyEditorListsTheMembers_AndTheTotalsLeaveOutThoseUnticked()
         {
             var shown = Demo.Run("DEMO.MSAS", "Fixed sales report", "filter:Product/Food");

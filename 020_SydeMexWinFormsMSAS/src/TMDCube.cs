@@ -158,7 +158,8 @@ namespace SydeMex.WinForms.MSAS
 
         /// <summary>
         /// Shows the result of an MDX query in the control: the hierarchies of its columns and rows
-        /// on the control's columns and rows with only the members the query names, and its measures.
+        /// on the control's columns and rows, and those of its slicer in the page area, with only the
+        /// members the query names, and its measures.
         /// </summary>
         public void ShowMDXQuery(TOLAPControlGeneral Grid, string MDX)
         {
@@ -186,11 +187,13 @@ namespace SydeMex.WinForms.MSAS
                     if (chart != null) chart.PivotingOut(m, TLayoutArea.laRow);
                     m.Visible = false;
                 }
-                for (int i = 0; i < cs.Axes.Count && i < 2; i++)
+                // the slicer's hierarchies go to the page area with only its members shown
+                List<Axis> axes = cs.Axes.Take(2).Concat(new[] { cs.FilterAxis }).ToList();
+                for (int i = 0; i < axes.Count; i++)
                 {
-                    TLayoutArea area = i == 0 ? TLayoutArea.laColumn : TLayoutArea.laRow;
+                    TLayoutArea area = axes[i] == cs.FilterAxis ? TLayoutArea.laPage : i == 0 ? TLayoutArea.laColumn : TLayoutArea.laRow;
                     Dictionary<THierarchy, HashSet<string>> shown = new Dictionary<THierarchy, HashSet<string>>();
-                    foreach (Position p in cs.Axes[i].Positions)
+                    foreach (Position p in axes[i].Positions)
                         foreach (Member m in p.Members)
                         {
                             TMeasure measure = Grid.Measures.Find(m.UniqueName);

@@ -39,9 +39,12 @@ namespace Microsoft.AnalysisServices.AdomdClient
     internal CellSet()
     {
       Axes = new List<Axis>();
+      FilterAxis = new Axis();
     }
 
     public List<Axis> Axes { get; private set; }
+    /// <summary>The slicer: a position a tuple of the WHERE clause (none without one).</summary>
+    public Axis FilterAxis { get; private set; }
     internal Cell[,] FCells;
 
     public CellCollection Cells { get { return new CellCollection(FCells); } }
@@ -194,6 +197,7 @@ namespace Microsoft.AnalysisServices.AdomdClient
         result.Axes.Add(new Axis());
         foreach (int r in keepRows) result.Axes[1].Positions.Add(new Position(rows[r]));
       }
+      foreach (Member[] t in slicer) result.FilterAxis.Positions.Add(new Position(t));
       result.FCells = new Cell[keepCols.Count, keepRows.Count];
       for (int c = 0; c < keepCols.Count; c++)
         for (int r = 0; r < keepRows.Count; r++)
