@@ -465,6 +465,21 @@ WebForm_DoCallback('OLAPGrid1', '" + command + "', null, null, null, false);", s
             }
         }
 
+        [Fact]
+        public void ToolboxHtmlButtonExportsATableWhoseCellsCloseOnce()
+        {
+            using (WebSite site = new WebSite("CyriTiaSample", Sample))
+            {
+                CookieContainer session = new CookieContainer();
+                string page = site.Request("CyriTiaSample/OLAPGrid.aspx", null, null, session);
+                Match button = Regex.Match(page, "__doPostBack\\(&#39;(\\w+)&#39;,&#39;([^&]+)&#39;\\)\" alt=\"Export OLAP slice to HTML format\"");
+                string file = site.Request("CyriTiaSample/OLAPGrid.aspx", "POST", Fields(page) + "__EVENTTARGET=" + button.Groups[1].Value + "&__EVENTARGUMENT=" + button.Groups[2].Value, session);
+                // each cell is one <td>...</td> (a second </td> followed each)
+                Assert.Equal(Regex.Matches(file, "<td[ >]").Count, Regex.Matches(file, "</td>").Count);
+                AssertInOrder(new List<string>(Regex.Split(Regex.Replace(file, "<[^>]*>", "\n"), "\\s*\n\\s*")), "Measures", "Amount", "Region", "Product", "North", "South", "Grand Total");
+            }
+        }
+
         // The place (svpos) of the grid's cell that shows the text.
         static string Svpos(string html, string text)
         {

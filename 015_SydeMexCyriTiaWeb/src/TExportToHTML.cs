@@ -386,7 +386,6 @@ namespace SydeMex.CyriTia.Web
             Str1 = "<font face=\"" + View.Font.FontFamily.Name + ", sans-serif\" " + "size=\"" + Convert.ToInt32(View.Font.Size) + "\" " + "color=\"" + ColorToHTML(View.ForeColor) + "\">" + Str1 + "</font>";
             // Spans are always written, so a plain cell gets colspan="1" rowspan="1".
             WriteTag("td", Str1, "colspan=\"" + ACell.ColSpan.ToString() + "\" rowspan=\"" + ACell.RowSpan.ToString() + "\"" + SBDCS.ToString());
-            this.WriteCloseTag("td");
         }
 
         /// <summary>
