@@ -435,6 +435,27 @@ namespace Tests
         }
 
         [Fact]
+        public void APaintCellHandlerThatDrawsTheCellLeavesItAsTheGridDrawsIt()
+        {
+            // as 008's "Painting Within Cells": the handler has the grid draw each cell (e.DrawCell)
+            Layout();
+            List<KeyValuePair<string, Rectangle>> painted = new List<KeyValuePair<string, Rectangle>>();
+            using (Bitmap plain = Paint(painted))
+            {
+                TEventPaintCell h = (s, e) => e.DrawCell();
+                grid.OnPaintCell += h;
+                using (Bitmap drawn = Paint(new List<KeyValuePair<string, Rectangle>>()))
+                    foreach (string s in new[] { "Region", "North", "Fruit", "15" })
+                    {
+                        Rectangle r = painted.First(x => x.Key == s).Value;
+                        for (int x = r.Left; x < r.Right; x++)
+                            for (int y = r.Top; y < r.Bottom; y++)
+                                Assert.True(plain.GetPixel(x, y) == drawn.GetPixel(x, y), s + " drawn otherwise at " + x + "," + y);
+                    }
+            }
+        }
+
+        [Fact]
         public void AShowModesCellsShowTheTextTheOnShowMeasureHandlerGave()
         {
             // as 008's "Rank by row": the rank as text and as data, a blank text for some values

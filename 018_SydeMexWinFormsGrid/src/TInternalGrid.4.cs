@@ -148,7 +148,7 @@ namespace SydeMex.WinForms.Grid
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private Boolean CheckChangePaintProperty(TCustomSpan ACell, Boolean AContinue)
+        private Boolean CheckChangePaintProperty(TCustomSpan ACell, Boolean AContinue, TDrawArgs e)
         {
             Boolean Result = false;
 
@@ -163,6 +163,8 @@ namespace SydeMex.WinForms.Grid
                 TEventPaintCellArgs lCell = new TEventPaintCellArgs((TOLAPControlGeneral)ParentOLAP, ACell, AContinue);
                 // The handler paints on the canvas the grid is painting (and clips below).
                 lCell.Canvas = Graphics;
+                lCell.FInternalGrid = this;
+                lCell.FDrawArgs = e;
 
                 try
                 {

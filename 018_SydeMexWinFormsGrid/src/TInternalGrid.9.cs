@@ -302,7 +302,7 @@ internal partial class TInternalGrid : TInternalGridGeneral,
         // When e.Continue is false, this is a standalone cell repaint. Drawing is then clipped to
         // the cell and the clip is removed afterwards. During a full region paint the caller
         // manages the clip.
-        if (!CheckChangePaintProperty(ACell, e.Continue))
+        if (!CheckChangePaintProperty(ACell, e.Continue, e))
         {
             if (!e.Continue)
             {

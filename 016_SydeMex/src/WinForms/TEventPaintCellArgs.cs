@@ -15,6 +15,8 @@ namespace SydeMex.WinForms
         internal TCustomSpan FSpan;
         internal bool FContinue;
         internal bool FModify;
+        internal TInternalGrid FInternalGrid;
+        internal TDrawArgs FDrawArgs;
         private Graphics FCanvas;
         private bool FOwnCanvas;
 
@@ -74,15 +76,7 @@ namespace SydeMex.WinForms
         /// <summary>Draws the background, the text or both parts of the cell as the grid would.</summary>
         public void DrawCell(TDrawPartCell part)
         {
-            Graphics g = Canvas;
-            Rectangle r = Rect;
-            if (part != TDrawPartCell.dpcTextOnly)
-                using (Brush b = new SolidBrush(FSpan.DrawData.Background))
-                    g.FillRectangle(b, r);
-            if (part != TDrawPartCell.dpcBackGround && !string.IsNullOrEmpty(FSpan.Text))
-                using (Brush b = new SolidBrush(FSpan.DrawData.ForeColor))
-                using (StringFormat sf = new StringFormat { LineAlignment = StringAlignment.Center, Trimming = StringTrimming.EllipsisCharacter })
-                    g.DrawString(FSpan.Text, FSpan.DrawData.Font ?? FGrid.Font, b, r, sf);
+            FInternalGrid.DrawThisCellInternal(Canvas, FSpan, FDrawArgs, part);
             FModify = true;
         }
 
