@@ -229,6 +229,16 @@ namespace Tests
         }
 
         [Fact]
+        public void TheHierarchyEditorOfAnMDXQuerysMember_OKLeavesTheMembersTheQueryHid()
+        {
+            var shown = Demo.Run("DEMO.MSAS", "mdx=SELECT {[Measures].[Unit Sales]} ON COLUMNS, {[Store].[USA].[WA]} ON ROWS FROM [Warehouse And Sales]",
+                "Grid examples/Browsing your OLAP cube!", "filter:Store/none");
+            var rows = shown["filter:Store/none"];
+            Assert.DoesNotContain(rows, r => r[1] == "CA" || r[1] == "OR");
+            Assert.Equal(Sums("Store", 2, "Unit Sales")["USA|WA"], Demo.Number(Demo.Row(rows, "Grand Total")[2]));
+        }
+
+        [Fact]
         public void AnMDXQueryTheCubeRefuses_GivesItsMessage_AndTheDemoGoesOn()
         {
             var shown = Demo.Run("DEMO.MSAS", "mdx=SELECT nonsense", "Grid examples/Browsing your OLAP cube!", "Fixed sales report");

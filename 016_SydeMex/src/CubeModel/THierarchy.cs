@@ -549,8 +549,8 @@ namespace SydeMex.WinForms
         }
 
         /// <summary>
-        /// The only member left visible on the first visible level, or null when several (or none)
-        /// are visible; used to name the filter of the hierarchy.
+        /// The only member left visible on the first visible level, with all under it visible, or null when
+        /// several (or none) are visible or some under it hidden; used to name the filter of the hierarchy.
         /// </summary>
         public TMember RetrieveFilteredMember()
         {
@@ -563,6 +563,8 @@ namespace SydeMex.WinForms
                     if (result != null) return null;
                     result = m;
                 }
+            // the editor selects that member with all under it: it is no such filter while some under it are hidden
+            if (result != null && FLevels.Any(x => x.FAllMembers.Any(m => m != null && !m.FVisible && result.IsAncestorFor(m)))) return null;
             return result;
         }
 
