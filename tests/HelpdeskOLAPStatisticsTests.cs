@@ -133,6 +133,21 @@ namespace Tests
         }
 
         [Fact]
+        public void PredefinedViewOfAssets_CountsTheCasesOfEachAssetTypeByCaseType()
+        {
+            LoadDatabase();
+            PredefinedView("Assets5");
+
+            Assert.Equal("Asset by Type | Case Type | Cases", OlapCells.Layout(form.TolapGrid1));
+            Dictionary<string, double?> cells = OlapCells.Values(form.TolapGrid1);
+            Assert.Equal(1, cells["Desktop/Incident"]);
+            Assert.Equal(1, cells["Desktop/Request"]);
+            Assert.Equal(2, cells["Printer/Incident"]);
+            Assert.Null(cells["Printer/Request"]);
+            Assert.Equal(4, cells["Grand Total/Grand Total"]);
+        }
+
+        [Fact]
         public void ViewSavedAsAFile_IsLoadedBackFromTheFile()
         {
             LoadDatabase();

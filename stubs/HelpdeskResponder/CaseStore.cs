@@ -1,7 +1,7 @@
 // Stand-in for the desktop helpdesk program that answers the helpdesk web portals (001_My, 021_part):
 // its case store. Cases, time entries and e-mails live in one SQLite file (Mono.Data.Sqlite). Table
 // tblCases has the columns that 003_HelpdeskOLAPStatistics reads from "Select * FROM tblCases": the
-// named ones, AssetName and AssetField2-5 at positions 16-20 and CustomField1-4 at 24-27. The ticket
+// named ones, AssetName, Type, AssetField3-5 at positions 16-20 and CustomField1-4 at 24-27. The ticket
 // number that the portals show is ID; CaseNumber holds 1 on every row, because the statistics sum it
 // as the count of cases and divide the time spent by it.
 using System;
@@ -21,7 +21,7 @@ CREATE TABLE IF NOT EXISTS tblCases (
   ID INTEGER PRIMARY KEY AUTOINCREMENT, CaseNumber INTEGER DEFAULT 1,
   Subject TEXT, ProblemCategory TEXT, ProblemType TEXT, Status TEXT, Importance INTEGER DEFAULT 1, strImportance TEXT DEFAULT 'Normal',
   CallerName TEXT, CallerEmail TEXT, CallerDepartment TEXT, CallerCompany TEXT, Technicians TEXT, Author TEXT, Origin TEXT, CaseType TEXT,
-  AssetName TEXT, AssetField2 TEXT, AssetField3 TEXT, AssetField4 TEXT, AssetField5 TEXT,
+  AssetName TEXT, Type TEXT, AssetField3 TEXT, AssetField4 TEXT, AssetField5 TEXT,
   ServiceLevel TEXT, DateCreated DATETIME, DateClosed DATETIME,
   CustomField1 TEXT, CustomField2 TEXT, CustomField3 TEXT, CustomField4 TEXT,
   DueDate DATETIME, DateReceived DATETIME, TimeSpent REAL DEFAULT 0, Rate REAL DEFAULT 0,

@@ -7,7 +7,8 @@ namespace Tests
     /// Cases in the helpdesk stand-in's SQLite file, as the OLAP statistics (003) read them:
     /// Ann's incident (printer, rate 10, 30 minutes, January 2023) and request (mail, 20, 90,
     /// April 2023, closed January 2024), Bob's two incidents (mail, 5, 60, February 2024; printer, 7, 15,
-    /// February 2024); the other cases are closed when created.
+    /// February 2024); the other cases are closed when created. A printer case's asset is the printer
+    /// PRN-1 (type Printer), a mail case's the desktop PC-1 (type Desktop).
     /// </summary>
     public static class HelpdeskCases
     {
@@ -27,7 +28,7 @@ namespace Tests
                 { "Technicians", technician }, { "CaseType", caseType }, { "ProblemCategory", "IT" }, { "ProblemType", problemType },
                 { "Status", "Open" }, { "CallerName", "Cy" }, { "CallerEmail", "cy@example.com" }, { "CallerDepartment", "Sales" },
                 { "CallerCompany", "Acme" }, { "Author", "Ann" }, { "Origin", "E-mail" }, { "Subject", problemType + " fails" },
-                { "ServiceLevel", "Gold" }, { "AssetName", "PC-1" }, { "AssetField2", "Desktop" }, { "Rate", rate }, { "TimeSpent", minutes },
+                { "ServiceLevel", "Gold" }, { "AssetName", problemType == "Printer" ? "PRN-1" : "PC-1" }, { "Type", problemType == "Printer" ? "Printer" : "Desktop" }, { "Rate", rate }, { "TimeSpent", minutes },
                 { "DateCreated", created }, { "DateClosed", created }, { "DueDate", created }, { "DateReceived", created } });
         }
     }
