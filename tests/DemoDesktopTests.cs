@@ -275,6 +275,15 @@ namespace Tests
         }
 
         [Fact]
+        public void SampleReportsSortByAColumn_IsUndoneForTheNextExample()
+        {
+            // sorted by its data cell's menu in the grid's sample report, which the user lays out
+            var rows = Demo.Run("DEMO.DESKTOP", "Sample reports", "sort:1", "Drill Through")["Drill Through"];
+            var categories = Sums("c.CategoryName", Sales).Keys.OrderBy(c => c, StringComparer.Ordinal).ToList();
+            Assert.Equal(categories, rows.Select(r => r[0]).Where(categories.Contains));
+        }
+
+        [Fact]
         public void ConditionalFormattingGivesItsRulesToTheFirstThreeCategoriesInTheYears()
         {
             var rows = Demo.Run("DEMO.DESKTOP", "Conditional Formatting")["Conditional Formatting"];

@@ -37,6 +37,16 @@ namespace DEMO.DESKTOP
         {
             get { return "html\\descrSampleRepotrsGrid.htm"; }
         }
+
+        /// <summary>
+        /// As the other examples' Close, the rows are no longer sorted by a column's values (the
+        /// user may sort them from a data cell's menu), so the next example does not open sorted.
+        /// </summary>
+        public override void Close()
+        {
+            Grid.CellSet.ValueSortedColumn = -1;
+            base.Close();
+        }
     }
 
     #endregion

@@ -20,7 +20,8 @@ namespace Tests
     /// name also clicks the example's helper button; "*" runs every example with its button; a name
     /// may be given under its group, as "Chart examples/Simple Sales", "menu:Show data only" clicks
     /// that item of the toolbox and "filter:Product/Food" the filter button of the level header of
-    /// the hierarchy Product, whose hierarchy editor (printed as "Hierarchy editor", its top members
+    /// the hierarchy Product ("sort:2" sorts the example's rows down by the values of its column 2,
+    /// as a data cell's menu item "Sort descending" does), whose hierarchy editor (printed as "Hierarchy editor", its top members
     /// one row) ticks or unticks the member Food and is answered with OK (the example before either
     /// stays). The cube connection dialog (after printing the cubes it lists as "Connection dialog", one row) and the MDX dialog are answered with OK,
     /// the MDX dialog with the query of an argument "mdx=..." if one is given; an error dialog is printed
@@ -109,6 +110,14 @@ namespace Tests
                         fToggle = hm[1];
                         Control filter = All(form).First(x => x.Visible && x.GetType().Name == "TgFilterGridButton" && (string)Get(Get(x, "Hierarhy"), "DisplayName") == hm[0]);
                         typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(filter, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0) });
+                    }
+                    else if (title.StartsWith("sort:"))
+                    {
+                        // as a data cell's menu item "Sort descending" does, the cell's column given
+                        object cs = Get(node.Tag.GetType().GetProperty("Control").GetValue(node.Tag, null), "CellSet");
+                        PropertyInfo direction = cs.GetType().GetProperty("ValueSortingDirection");
+                        direction.SetValue(cs, Enum.Parse(direction.PropertyType, "sdDescending"), null);
+                        cs.GetType().GetProperty("ValueSortedColumn").SetValue(cs, int.Parse(title.Substring(5)), null);
                     }
                     else
                         tree.SelectedNode = node = tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>())
