@@ -33,6 +33,7 @@ namespace DEMO
     protected TExample _BrowseGrid, _BrowseChart;
     protected TExample _SampleReportsGrid, _SampleReportsChart;
 
+    private TDashDockPanel.OLAPControlSite fGridSite, fChartSite;
     private bool fInitSuspended;
     private TExample fCurrent;
 
@@ -69,8 +70,8 @@ namespace DEMO
       Controls.Add(split);
       Controls.Add(tsHelper);
 
-      new TDashDockPanel.OLAPControlSite { Panel = DashDockPanel, Control = Grid };
-      new TDashDockPanel.OLAPControlSite { Panel = DashDockPanel, Control = GridChart };
+      fGridSite = new TDashDockPanel.OLAPControlSite { Panel = DashDockPanel, Control = Grid };
+      fChartSite = new TDashDockPanel.OLAPControlSite { Panel = DashDockPanel, Control = GridChart };
     }
 
     /// <summary>The grid and the chart live in the dock panel's hosts, not among the form's controls: they go with the form.</summary>
@@ -183,6 +184,14 @@ namespace DEMO
         tsHelper.Items.Remove(btnHelper);
       btnHelper = null;
       fCurrent = AExample;
+      // closing a control's tab takes the control out of the dock panel (its site then shows no tab
+      // text): the site puts it back
+      TDashDockPanel.OLAPControlSite site = AExample.Control == Grid ? fGridSite : fChartSite;
+      if (site.ControlText == "")
+      {
+        site.Panel = null;
+        site.Panel = DashDockPanel;
+      }
       DashDockPanel.ActiveOLAPControl = AExample.Control;
       tbDescription.Text = ReadDescription(AExample.FileShortDescription);
       AExample.Init();

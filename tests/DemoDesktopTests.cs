@@ -308,5 +308,16 @@ namespace Tests
             Assert.DoesNotContain("Cube tree", Demo.Drawn["menu:Show except tree"]["panes"]);
             Assert.Contains("Cube tree", Demo.Drawn["Chart examples/Simple Sales"]["panes"]);
         }
+
+        [Fact]
+        public void TheChartsTabClosed_AChartExampleBringsTheChartBack_AndTheGridsLikewise()
+        {
+            var shown = Demo.Run("DEMO.DESKTOP", "Simple Sales", "close:Grid||GridChart", "Chart examples/Simple Sales", "close:Grid||Grid", "Simple Sales");
+            Assert.DoesNotContain("Grid||GridChart", Demo.Drawn["close:Grid||GridChart"]["panes"]);
+            Assert.Contains("Grid||GridChart", Demo.Drawn["Chart examples/Simple Sales"]["panes"]);
+            Assert.Equal(new[] { "July", "August", "September", "October", "November", "December" }, Demo.Drawn["Chart examples/Simple Sales"]["labels"]);
+            Assert.Contains("Grid||Grid", Demo.Drawn["Simple Sales"]["panes"]);
+            Assert.Equal(shown["close:Grid||GridChart"], shown["Simple Sales"]);
+        }
     }
 }

@@ -21,8 +21,8 @@ namespace Tests
     /// may be given under its group, as "Chart examples/Simple Sales", "menu:Show data only" clicks
     /// that item of the toolbox and "filter:Product/Food" the filter button of the level header of
     /// the hierarchy Product, whose hierarchy editor (printed as "Hierarchy editor", its top members
-    /// one row) ticks or unticks the member Food and is answered with OK (the example before either
-    /// stays). The cube connection dialog (after printing the cubes it lists as "Connection dialog", one row) and the MDX dialog are answered with OK,
+    /// one row) ticks or unticks the member Food and is answered with OK, "close:Grid||GridChart" closes
+    /// that tab of the dock panel as its × does (the example before any of these stays). The cube connection dialog (after printing the cubes it lists as "Connection dialog", one row) and the MDX dialog are answered with OK,
     /// the MDX dialog with the query of an argument "mdx=..." if one is given; an error dialog is printed
     /// as "Error dialog" (its message, one row) and closed, the program's own error window (after an error
     /// in a command) answered with Ignore. An argument "exit" ends the program as that window's Abort
@@ -109,6 +109,13 @@ namespace Tests
                         fToggle = hm[1];
                         Control filter = All(form).First(x => x.Visible && x.GetType().Name == "TgFilterGridButton" && (string)Get(Get(x, "Hierarhy"), "DisplayName") == hm[0]);
                         typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(filter, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0) });
+                    }
+                    else if (title.StartsWith("close:"))
+                    {
+                        Control tab = All(form).First(x => x.GetType().Name == "DashContent" && x.Text == title.Substring(6));
+                        object pane = Get(tab, "Pane");
+                        pane.GetType().GetProperty("ActiveContent").SetValue(pane, tab, null);
+                        pane.GetType().GetMethod("CloseActiveContent").Invoke(pane, null);
                     }
                     else
                         tree.SelectedNode = node = tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>())

@@ -103,13 +103,14 @@ namespace SydeMex.WinForms.Docking
 
         /// <summary>
         /// A content in a pane hides while the panel's form is on screen: not while the panel is
-        /// built, nor while a layout is loaded (its contents are hidden before they get panes).
+        /// built, nor while a layout is loaded (its contents are hidden before they get panes), nor
+        /// while a new content passes through Hidden on its way to be shown (it has no handle yet).
         /// </summary>
         private void Content_DockStateChanged(object sender, EventArgs e)
         {
             DockContentHandler handler = (DockContentHandler)sender;
             if (handler.DockState == DockState.Hidden && handler.Pane != null && FindForm() != null && FindForm().Visible &&
-                !FClosedContents.Contains(handler.Content) && ContentHide != null)
+                !FClosedContents.Contains(handler.Content) && handler.Form.IsHandleCreated && ContentHide != null)
                 ContentHide(this, new DockContentEventArgs(handler.Content));
         }
 
