@@ -22,8 +22,8 @@ namespace Tests
     /// that item of the toolbox and "filter:Product/Food" the filter button of the level header of
     /// the hierarchy Product ("sort:2" sorts the example's rows down by the values of its column 2,
     /// as a data cell's menu item "Sort descending" does), whose hierarchy editor (printed as "Hierarchy editor", its top members
-    /// one row) ticks or unticks the member Food and is answered with OK (the example before either
-    /// stays). The cube connection dialog (after printing the cubes it lists as "Connection dialog", one row) and the MDX dialog are answered with OK,
+    /// one row) ticks or unticks the member Food and is answered with OK, "close:Grid||GridChart" closes
+    /// that tab of the dock panel as its × does (the example before any of these stays). The cube connection dialog (after printing the cubes it lists as "Connection dialog", one row) and the MDX dialog are answered with OK,
     /// the MDX dialog with the query of an argument "mdx=..." if one is given; an error dialog is printed
     /// as "Error dialog" (its message, one row) and closed, the program's own error window (after an error
     /// in a command) answered with Ignore. An argument "exit" ends the program as that window's Abort
@@ -118,6 +118,13 @@ namespace Tests
                         PropertyInfo direction = cs.GetType().GetProperty("ValueSortingDirection");
                         direction.SetValue(cs, Enum.Parse(direction.PropertyType, "sdDescending"), null);
                         cs.GetType().GetProperty("ValueSortedColumn").SetValue(cs, int.Parse(title.Substring(5)), null);
+                    }
+                    else if (title.StartsWith("close:"))
+                    {
+                        Control tab = All(form).First(x => x.GetType().Name == "DashContent" && x.Text == title.Substring(6));
+                        object pane = Get(tab, "Pane");
+                        pane.GetType().GetProperty("ActiveContent").SetValue(pane, tab, null);
+                        pane.GetType().GetMethod("CloseActiveContent").Invoke(pane, null);
                     }
                     else
                         tree.SelectedNode = node = tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>())
