@@ -218,10 +218,12 @@ namespace SydeMex.WinForms.MSAS
                         hs.Key.InitHierarchy(-1);
                         foreach (TLevel l in hs.Key.Levels)
                         {
-                            l.Visible = l.FAllMembers.Any(m => hs.Value.Contains(m.UniqueName)) || l.Index == 0;
-                            // the children of a member the query ends at stay shown: its totals take them
+                            List<TMember> named = l.FAllMembers.Where(m => hs.Value.Contains(m.UniqueName)).ToList();
+                            l.Visible = named.Count > 0 || l.Index == 0;
+                            // the children of a member the query ends at (none of whose children it names) stay shown: its totals take them
+                            HashSet<TMember> parentsNamed = new HashSet<TMember>(named.Select(m => m.Parent));
                             foreach (TMember m in l.FAllMembers)
-                                m.Visible = hs.Value.Contains(m.UniqueName) || m.Parent != null && m.Parent.Visible && !l.FAllMembers.Any(s => s.Parent == m.Parent && hs.Value.Contains(s.UniqueName));
+                                m.Visible = hs.Value.Contains(m.UniqueName) || m.Parent != null && m.Parent.Visible && !parentsNamed.Contains(m.Parent);
                         }
                     }
                 }
