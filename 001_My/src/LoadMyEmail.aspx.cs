@@ -12,6 +12,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Xml;
 using System.Collections;
+using Ganss.Xss;
 
 public partial class _LoadMyEmail : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
 {
@@ -173,6 +174,22 @@ public partial class _LoadMyEmail : System.Web.UI.Page, System.Web.SessionState.
                 ProjectData.SetProjectError(exception1);
                 Exception exception = exception1;
                 this.TimerLoadEmail.Enabled = false;
+                if (exception is IOException || exception is XmlException)
+                {
+                    // the reply file is still being written: poll again, as when it is not there yet
+                    if (Conversions.ToLong(this.lblTimeOut.Text) <= 120000L)
+                    {
+                        this.ProgressCase("Please wait.. Still trying to get the email.. " + Conversions.ToString((double)(((double)Conversions.ToLong(this.lblTimeOut.Text)) / 10000.0)) + "/12", true);
+                        this.lblTimeOut.Text = Conversions.ToString((int)(Conversions.ToInteger(this.lblTimeOut.Text) + this.TimerLoadEmail.Interval));
+                        this.TimerLoadEmail.Enabled = true;
+                    }
+                    else
+                    {
+                        this.ProgressCase("", true);
+                        this.spanTimeOut.Visible = true;
+                        this.lblTimeOut.Text = "0";
+                    }
+                }
                 ProjectData.ClearProjectError();
             }
         }
@@ -307,11 +324,11 @@ public partial class _LoadMyEmail : System.Web.UI.Page, System.Web.SessionState.
                 {
                     if (Operators.CompareString(str, "", false) == 0)
                     {
-                        str = "<img border='0' src='images/attachment.png'>&nbsp;<a href='Temp\\" + node2.InnerText + "'>" + this.GetActualAttachmentName(node2.InnerText) + "</a>";
+                        str = "<img border='0' src='images/attachment.png'>&nbsp;<a href='Temp\\" + HttpUtility.HtmlEncode(node2.InnerText) + "'>" + HttpUtility.HtmlEncode(this.GetActualAttachmentName(node2.InnerText)) + "</a>";
                     }
                     else
                     {
-                        str = str + "<br><img border='0' src='images/attachment.png'>&nbsp;<a href='Temp\\" + node2.InnerText + " '>" + this.GetActualAttachmentName(node2.InnerText) + "</a>";
+                        str = str + "<br><img border='0' src='images/attachment.png'>&nbsp;<a href='Temp\\" + HttpUtility.HtmlEncode(node2.InnerText) + " '>" + HttpUtility.HtmlEncode(this.GetActualAttachmentName(node2.InnerText)) + "</a>";
                     }
                 }
                 num2++;
@@ -330,8 +347,8 @@ public partial class _LoadMyEmail : System.Web.UI.Page, System.Web.SessionState.
         {
             this.lblReceived.Text = this.GetTagValueFromXMLDocument(objXMLFile, "ReceivedDate");
 
-            this.spanEmailBody.InnerHtml = this.GetTagValueFromXMLDocument(objXMLFile, "Description");
-            this.spanEmailSubject.InnerHtml = this.GetTagValueFromXMLDocument(objXMLFile, "Subject");
+            this.spanEmailBody.InnerHtml = new HtmlSanitizer().Sanitize(this.GetTagValueFromXMLDocument(objXMLFile, "Description"));
+            this.spanEmailSubject.InnerText = this.GetTagValueFromXMLDocument(objXMLFile, "Subject");
             this.TableCase.Visible = true;
 
             string strAttachmentHTMLString = this.GetAttachmentHTML(objXMLFile, "Attachments");

@@ -295,9 +295,25 @@ public partial class _LoadEmail: System.Web.UI.Page
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 TimerLoadEmail.Enabled = false;
+                if (ex is System.IO.IOException || ex is System.Xml.XmlException)
+                {
+                    // the reply file is still being written: poll again, as when it is not there yet
+                    if ((Conversions.ToDouble(lblTimeOut.Text) <= 120000))
+                    {
+                        ProgressCase("Please wait.. Still trying to get the email.. " + (Conversions.ToDouble(lblTimeOut.Text) / 10000D).ToString() + "/12");
+                        lblTimeOut.Text = (Conversions.ToInteger(lblTimeOut.Text) + TimerLoadEmail.Interval).ToString();
+                        TimerLoadEmail.Enabled = true;
+                    }
+                    else
+                    {
+                        ProgressCase("");
+                        spanTimeOut.Visible = true;
+                        lblTimeOut.Text = "0";
+                    }
+                }
             }
 
         }
@@ -522,11 +538,11 @@ public partial class _LoadEmail: System.Web.UI.Page
 
                     if ((strGeneratedAttachmentHTML ?? "") == "")
                     {
-                        strGeneratedAttachmentHTML = "<img border='0' src='images/attachment.png'>&nbsp;<a href='Temp\\" + tgData.InnerText + "'>" + tgData.InnerText + "</a>";
+                        strGeneratedAttachmentHTML = "<img border='0' src='images/attachment.png'>&nbsp;<a href='Temp\\" + HttpUtility.HtmlEncode(tgData.InnerText) + "'>" + HttpUtility.HtmlEncode(tgData.InnerText) + "</a>";
                     }
                     else
                     {
-                        strGeneratedAttachmentHTML = strGeneratedAttachmentHTML + "<br><img border='0' src='images/attachment.png'>&nbsp;<a href='Temp\\" + tgData.InnerText + " '>" + tgData.InnerText + "</a>";
+                        strGeneratedAttachmentHTML = strGeneratedAttachmentHTML + "<br><img border='0' src='images/attachment.png'>&nbsp;<a href='Temp\\" + HttpUtility.HtmlEncode(tgData.InnerText) + " '>" + HttpUtility.HtmlEncode(tgData.InnerText) + "</a>";
                     }
 
 
