@@ -169,6 +169,8 @@ namespace DEMO.MSAS
             {
                 _address = ((IDataCell)e.Cell).Address;
             }
+            if (_address == null)
+                return;
             // A cell is bold if any member in its address is calculated, so all data under a
             // forecast or trend column turns bold.
             for (int i = 0; i < _address.LevelsCount; i++)
