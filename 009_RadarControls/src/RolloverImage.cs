@@ -80,8 +80,8 @@ namespace RadarControls
                 // browser.
                 string s1 = Page.ResolveClientUrl(HoverImageUrl);
                 string s2 = Page.ResolveClientUrl(ImageUrl);
-                Attributes.Add("onmouseover", string.IsNullOrEmpty(ClientMouseOver) ? "this.src='" + s1 + "'" : ClientMouseOver);
-                Attributes.Add("onmouseout", string.IsNullOrEmpty(ClientMouseOut) ? "this.src='" + s2 + "'" : ClientMouseOut);
+                Attributes.Add("onmouseover", string.IsNullOrEmpty(ClientMouseOver) ? "this.src='" + JsString(s1) + "'" : ClientMouseOver);
+                Attributes.Add("onmouseout", string.IsNullOrEmpty(ClientMouseOut) ? "this.src='" + JsString(s2) + "'" : ClientMouseOut);
             }
         }
 
@@ -99,6 +99,11 @@ namespace RadarControls
                 img1.Style.Add("display", "none");
                 img1.RenderControl(writer);
             }
+        }
+
+        private static string JsString(string s)
+        {
+            return s.Replace("\\", "\\\\").Replace("'", "\\'").Replace("\r", "\\r").Replace("\n", "\\n");
         }
 
         private bool IsIE
