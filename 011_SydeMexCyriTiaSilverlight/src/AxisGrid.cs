@@ -64,7 +64,7 @@ namespace SydeMex.CyriTia.Silverlight
           var chrt = list[k];
           var ToolBox = new ToolboxForChart();
           ToolBox.Init(chrt);
-          Grid.SetRow(ToolBox, k);
+          Grid.SetRow((Canvas)Children[j], k);
           (Children[j] as Canvas).Children.Add(ToolBox);
         
           k++;
