@@ -494,8 +494,9 @@ namespace SydeMex.CyriTia.Silverlight
                             // Level values are shown through members2 first, then a member's
                             // display name, otherwise the raw value; a null value would make these
                             // lookups throw.
-                            if (!_page.iGrid.members2.TryGetValue(value, out newvalue))
+                            if (value != null && !_page.iGrid.members2.TryGetValue(value, out newvalue))
                             {
+                                newvalue = value;
                                 ClientMember member;
                                 if (_page.iGrid.members.TryGetValue(value, out member))
                                     newvalue = member.DisplayName;
