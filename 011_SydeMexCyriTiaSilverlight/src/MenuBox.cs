@@ -213,7 +213,8 @@ namespace SydeMex.CyriTia.Silverlight
                 }
             }
 
-            timer = new System.Threading.Timer(OnTimer, this, 100, System.Threading.Timeout.Infinite);
+            if (timer == null)
+                timer = new System.Threading.Timer(OnTimer, this, 100, System.Threading.Timeout.Infinite);
         }
 
         /// <summary>
