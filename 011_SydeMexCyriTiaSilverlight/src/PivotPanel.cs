@@ -489,7 +489,7 @@ namespace SydeMex.CyriTia.Silverlight
             // Same pie-chart route for drops: only when the dragged hierarchy is the innermost
             // column hierarchy, both ends are in the column area, and the target is not already
             // the last column level.
-            if (grid.ChartSet != null && grid.ChartSet.IsPieExist && draggedControl.Hierarchy.UniqueName == layout.ColumnArea[layout.ColumnArea.Count() - 1] &&
+            if (grid.ChartSet != null && grid.ChartSet.IsPieExist && draggedControl.Hierarchy != null && draggedControl.Hierarchy.UniqueName == layout.ColumnArea[layout.ColumnArea.Count() - 1] &&
                 draggedControl.Area == TLayoutArea.laColumn &&
                 this.LayoutArea == TLayoutArea.laColumn &&
                 Index != layout.ColumnLevels.Count() - 1)
