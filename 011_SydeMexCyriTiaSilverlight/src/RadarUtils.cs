@@ -169,6 +169,7 @@ namespace SydeMex.CyriTia.Silverlight
 				case "Quadre": 
 					return TrendType.Quadre;
 				case "Bar":
+				case "Cubic":
 					return TrendType.Cubic;
 				default:
 					return TrendType.Line;
