@@ -179,6 +179,14 @@ namespace SydeMex.CyriTia.Silverlight
                     ser.ItemsSource = ds.ItemsSource;
                     ser.Trend = ds.Trend;
                 }
+                else if (Ser is DefinitionSeries && ((DefinitionSeries)Ser).SeriesDefinitions.Count > 0)
+                {
+                    var sd0 = ((DefinitionSeries)Ser).SeriesDefinitions[0];
+                    ser.IndependentValueBinding = sd0.IndependentValueBinding;
+                    ser.DependentValueBinding = sd0.DependentValueBinding;
+                    ser.HandlerValueBinding = sd0.HandlerValueBinding;
+                    ser.ItemsSource = sd0.ItemsSource;
+                }
                 // The axis listener registrations move from the old series to the new one. If they
                 // did not, the axes would keep notifying a series that is no longer shown.
                 if (c._ChartSet.RegisteredSeriesX.Contains((IAxisListener)Ser))
