@@ -74,14 +74,14 @@ namespace SydeMex.CyriTia.Silverlight
                     double smallest = list2.Min(item => item.DesiredSize.Height);
                     var w = list2.First(item => item.DesiredSize.Height == smallest);
                     if (w.HasDescendantOfType(typeof(ScrollViewer)))
-                        smallest = Math.Min(smallest, height2 / list2.Count);
+                        smallest = Math.Min(smallest, Math.Max(0, height2) / list2.Count);
                     list[this.Children.IndexOf(w)] = smallest;
                     height2 -= smallest;
                     list2.Remove(w);
                 }
                 for (int i = 0; i < this.Children.Count; i++)
                 {
-                    this.Children[i].Measure(new Size(0, list[i]));
+                    this.Children[i].Measure(new Size(constraint.Width, list[i]));
                 }
             }
             // The reported height never exceeds the constraint, even when children without
