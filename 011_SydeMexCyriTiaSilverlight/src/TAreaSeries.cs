@@ -48,7 +48,7 @@ namespace SydeMex.CyriTia.Silverlight
 				// In this case the category axis sits on Y and the range axis on X, the reverse of
 				// the second case.
 				GetAxes(firstDataPoint, (IAxis axis) => axis as IRangeAxis != null && ((IRangeAxis)axis).Origin != null &&
-					axis.Orientation == AxisOrientation.Y, delegate
+					axis.Orientation == AxisOrientation.X, delegate
 					{
 						IRangeAxis rangeAxis = CreateRangeAxisFromData(firstDataPoint.IndependentValue);
 						rangeAxis.Orientation = AxisOrientation.X;
@@ -58,7 +58,7 @@ namespace SydeMex.CyriTia.Silverlight
 							displayAxis.ShowGridLines = true;
 						}
 						return rangeAxis;
-					}, (IAxis axis) => axis.Orientation == AxisOrientation.X, delegate
+					}, (IAxis axis) => axis.Orientation == AxisOrientation.Y, delegate
 					{
 						CategoryAxis categoryAxis = new CategoryAxis();
 						categoryAxis.Orientation = AxisOrientation.Y;
