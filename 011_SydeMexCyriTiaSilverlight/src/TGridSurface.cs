@@ -85,11 +85,13 @@ namespace SydeMex.CyriTia.Silverlight
         /// <summary>
         /// Builds a new object of the same runtime type and copies every writable public instance
         /// property, recursing into each value. The type needs a public parameterless constructor,
-        /// and values are cloned too, so strings and value types also go through Activator.
+        /// and values are cloned too, so value types also go through Activator; strings are
+        /// returned as they are.
         /// </summary>
         internal static Object GetCloneR(Object element)
         {
             if (element == null) return null;
+            if (element is string) return element;
             Type t = element.GetType();
             Object res = Activator.CreateInstance(t);
             PropertyInfo[] infos = t.GetProperties(BindingFlags.Public | BindingFlags.Instance);
@@ -681,7 +683,7 @@ namespace SydeMex.CyriTia.Silverlight
                 if (arr[2] == TLayoutArea.laColumn.ToString() && arr[4] == TLayoutArea.laColumn.ToString()
                     && layout.ColumnArea.Length > 1)
                 {
-                    col = layout.ColumnLevels[layout.ColumnArea.Length - 2];
+                    col = layout.ColumnArea[layout.ColumnArea.Length - 2];
                     return col;
                 }
             }
