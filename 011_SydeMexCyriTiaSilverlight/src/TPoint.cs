@@ -66,11 +66,12 @@ namespace SydeMex.CyriTia.Silverlight
         }
 
 		/// <summary>
-		/// Compares X and Y with Equals; a null point or a null X throws, and Equals(object) gets
-		/// past this only by checking o for null first.
+		/// Compares X and Y with Equals; a null X throws. A null point equals only another null point.
 		/// </summary>
 		public static bool operator ==(TPoint<TX, TY>  point1, TPoint<TX, TY> point2)
 		{
+			if (ReferenceEquals(point1, null) || ReferenceEquals(point2, null))
+				return ReferenceEquals(point1, point2);
 			return point1.X.Equals(point2.X) && point1.Y.Equals(point2.Y);
 		}
 
