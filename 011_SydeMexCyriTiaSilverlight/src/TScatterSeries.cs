@@ -40,7 +40,7 @@ namespace SydeMex.CyriTia.Silverlight {
           // types are Category, none of them runs and no axes are requested here.
           if (axisType == AxisType.Category && axisType2 == AxisType.Linear) {
             GetAxes(firstDataPoint, (IAxis axis) => axis is IRangeAxis && (axis as IRangeAxis).Origin != null 
-                                                        && axis.Orientation == AxisOrientation.Y, 
+                                                        && axis.Orientation == AxisOrientation.X, 
               () => {
                 // The range axis type is derived from the sample value, so the first point's
                 // independent value decides what kind of numeric axis X gets.
@@ -56,7 +56,7 @@ namespace SydeMex.CyriTia.Silverlight {
                 }
                 return iRangeAxis;
               },
-              (IAxis axis) => axis.Orientation == AxisOrientation.X,
+              (IAxis axis) => axis.Orientation == AxisOrientation.Y,
               () => new CategoryAxis { Orientation = AxisOrientation.Y });
           }
           // Independent values are categories along X. The numeric dependent values get a range
@@ -80,7 +80,7 @@ namespace SydeMex.CyriTia.Silverlight {
           // of the first point, independent on X and dependent on Y.
           if (axisType == AxisType.Linear && axisType2 == AxisType.Linear) {
             GetAxes(firstDataPoint, (IAxis axis) => axis is IRangeAxis && (axis as IRangeAxis).Origin != null
-                                                        && axis.Orientation == AxisOrientation.Y,
+                                                        && axis.Orientation == AxisOrientation.X,
                                                         () => {
                                                             IRangeAxis iRangeAxis = DataPointSeriesWithAxes.CreateRangeAxisFromData(firstDataPoint.IndependentValue);
                                                             iRangeAxis.Orientation = AxisOrientation.X;
