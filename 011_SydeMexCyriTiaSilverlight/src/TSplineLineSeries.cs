@@ -35,8 +35,8 @@ namespace SydeMex.CyriTia.Silverlight
             _isCategoricalIndependent = !RadarUtils.IsNumeric(firstDataPoint.IndependentValue);
             //This is the fallback in the absence of an axis type resolver,
             //or when the axis type resolver returns AxisType.None.
-            AxisType dependentAxisType = _isCategoricalDependent ? AxisType.Linear : AxisType.Category;
-            AxisType independentAxisType = _isCategoricalIndependent ? AxisType.Linear : AxisType.Category;
+            AxisType dependentAxisType = _isCategoricalDependent ? AxisType.Category : AxisType.Linear;
+            AxisType independentAxisType = _isCategoricalIndependent ? AxisType.Category : AxisType.Linear;
 
             // When the chart has an axis factory, its answer replaces the fallback types for both
             // orientations.
