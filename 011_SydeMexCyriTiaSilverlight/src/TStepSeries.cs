@@ -22,8 +22,8 @@ namespace SydeMex.CyriTia.Silverlight
             _isCategoricalIndependent = !RadarUtils.IsNumeric(firstDataPoint.IndependentValue);
             //This is the fallback in the absence of an axis type resolver,
             //or when the axis type resolver returns AxisType.None.
-            AxisType dependentAxisType = _isCategoricalDependent ? AxisType.Linear : AxisType.Category;
-            AxisType independentAxisType = _isCategoricalIndependent ? AxisType.Linear : AxisType.Category;
+            AxisType dependentAxisType = _isCategoricalDependent ? AxisType.Category : AxisType.Linear;
+            AxisType independentAxisType = _isCategoricalIndependent ? AxisType.Category : AxisType.Linear;
 
             // The factory result replaces both fallback types. A missing Y or X entry makes the
             // indexer throw.
