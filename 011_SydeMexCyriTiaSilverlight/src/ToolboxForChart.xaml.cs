@@ -33,6 +33,7 @@ namespace SydeMex.CyriTia.Silverlight {
 			Timer.Stop();
 			if(_Active != null) {
 				_Active.Visibility = Visibility.Collapsed;
+				_active = null;
 				pnChangeAreaTypeBorder_MouseLeave(null, null);
 			}
 		}
