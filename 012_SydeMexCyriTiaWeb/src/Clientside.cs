@@ -751,6 +751,7 @@ namespace SydeMex.CyriTia.Web {
                 else {
                     // A database was given, so its cubes are listed, and the cube is cleared so
                     // the client picks from the new list.
+                    Database = stat[1];
                     p.GetCubesList(Server, stat[1], "", out r);
                     Cubes = r.Split('|');
                     if (status != "||") Cube = "";
