@@ -32,11 +32,18 @@ namespace SydeMex.CyriTia.Web
             var objs = new object[] { AOptions, ATempDirectory };
             var pack = new TThreadData(Data, objs);
 
-            var thread = new System.Threading.Thread(DoGenerateDocument);
+            Exception error = null;
+            var thread = new System.Threading.Thread(o =>
+            {
+                try { DoGenerateDocument(o); }
+                catch (Exception e) { error = e; }
+            });
             thread.SetApartmentState(System.Threading.ApartmentState.STA);
             thread.Start(pack);
             thread.Join();
             thread = null;
+            if (error != null)
+                throw error;
             _Result = pack.Value1;
         }
 
