@@ -209,11 +209,12 @@ namespace SydeMex.CyriTia.Web
         {
             FrameworkElement result = null;
             // Tag must be a string naming a TGridCellType member, or Enum.Parse throws. A type
-            // with no template throws at the dictionary lookup.
+            // with no template gives null.
             TGridCellType gct = (TGridCellType)Enum.Parse(typeof(TGridCellType), (string)tbArg.Tag);
-            if (_CellTemplates != null)
+            UIElement template;
+            if (_CellTemplates != null && _CellTemplates.TryGetValue(gct, out template))
             {
-                result = (FrameworkElement)_CellTemplates[gct];
+                result = (FrameworkElement)template;
                 result = (FrameworkElement)Tools.GetXamlCloneWEB(result);
                 TextBlock tb = Tools.FindTextBlock(result);
                 if (tb != null)
