@@ -286,6 +286,7 @@ namespace SydeMex.CyriTia.Web
             }
             catch (System.Exception GuessWhat)
             {
+                if (GuessWhat == callbackException) throw;
                 callbackException = GuessWhat;
             }
         }
