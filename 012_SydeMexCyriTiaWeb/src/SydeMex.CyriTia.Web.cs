@@ -271,7 +271,7 @@ namespace SydeMex.CyriTia.Web
 
 		class PointFConverter : TypeConverter
 		{
-			private PointFConverter(){}
+			public PointFConverter(){}
 			
 			public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
 			{
