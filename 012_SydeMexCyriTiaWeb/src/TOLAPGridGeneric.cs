@@ -246,7 +246,7 @@ namespace SydeMex.CyriTia.Web
                 // The cache key joins the session working directory with UniqueID, which keeps
                 // grids from different sessions and different controls apart.
                 if (SessionState != null)
-                    Page.Cache.Add(SessionState.WorkingDirectoryName + UniqueID, immanent, null,
+                    Page.Cache.Insert(SessionState.WorkingDirectoryName + UniqueID, immanent, null,
                         System.Web.Caching.Cache.NoAbsoluteExpiration, new TimeSpan(0, 15, 0),
                         CacheItemPriority.AboveNormal, null);
             }
