@@ -123,8 +123,8 @@ namespace SydeMex.CyriTia.Web
                 // Only the first type from a given assembly and namespace goes into
                 // UniqueNameSpace, so one declaration covers the whole namespace.
                 foreach (var it in uniq)
-                    if (it == null)
-                        it._Name = rd.Name;
+                    if (it != null)
+                        rd._Name = it.Name;
             }
             else
             {
@@ -297,16 +297,15 @@ namespace SydeMex.CyriTia.Web
                 new TPoint<string, string>("</", "."),
                 new TPoint<string, string>("</", ">"),
                 new TPoint<string, string>("<", ">"),
-                new TPoint<string, string>("</", " "),
-                new TPoint<string, string>(" ", "=")
+                new TPoint<string, string>("</", " ")
             };
 			
             foreach (var r in TReplacerData.GetReplacer(UniqueNamespace))
                 foreach (var it in Data)
                 {
-                    // Each pattern rewrites one tag or attribute position. For a Grid with prefix
-                    // rdr_17, "<Grid " becomes "<rdr_17:Grid " and " Grid=" becomes "
-                    // rdr_17:Grid=".
+                    // Each pattern rewrites one tag position. For a Grid with prefix
+                    // rdr_17, "<Grid " becomes "<rdr_17:Grid " and "</Grid>" becomes
+                    // "</rdr_17:Grid>".
                     var p = new TPoint<string, string>(string.Format("{0}{1}{2}", it.X, r.ShortNameType, it.Y), string.Format("{0}{1}{2}", it.X, r.Name_p_ShortNameType, it.Y));
                     // This is a plain substring replace, so a short type name can also match
                     // inside a longer name in the same position, such as "<Line" inside
