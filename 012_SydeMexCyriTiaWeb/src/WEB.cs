@@ -298,11 +298,11 @@ namespace SydeMex.CyriTia.Web {
                 d.Z = (int)element.GetValue(Panel.ZIndexProperty);
             }
             RemoveSelf(element);
-            // RemoveSelf cleared this Content, and it is set again here at once, so the line that
-            // follows adding the element to the temporary Canvas hits the ContentControl case.
+            // RemoveSelf cleared this Content, and it stays empty until the element is put back
+            // below, so the element can be added to the temporary Canvas.
             if (parent is ContentControl) {
                 ContentControl cont = (ContentControl)parent;
-                cont.Content = element;
+                cont.Content = null;
             }
             Canvas root = null;
             FrameworkElement res = null;
