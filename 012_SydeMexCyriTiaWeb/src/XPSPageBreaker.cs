@@ -513,12 +513,12 @@ namespace SydeMex.CyriTia.Web
         if (Grid.GetColumnSpan(fe) > 1)
         {
           int col = Grid.GetColumn(fe);
-          fe.Width = PartialSummW(col, col + Grid.GetColumnSpan(fe));
+          fe.Width = PartialSummW(col, col + Grid.GetColumnSpan(fe) - 1);
         }
         if (Grid.GetRowSpan(fe) > 1)
         {
           int row = Grid.GetRow(fe);
-          fe.Height = PartialSummH(row, row + Grid.GetRowSpan(fe));
+          fe.Height = PartialSummH(row, row + Grid.GetRowSpan(fe) - 1);
         }
       }
     }
