@@ -100,7 +100,7 @@ namespace SydeMex.CyriTia.Web
       PackElements(page, dm     , TGridZone.Levels, new TPoint<int, int>(0, 0));
       // Data starts one column after the row captions, leaving room for the Y-axis column.
       PackElements(page, chart  , TGridZone.Data , new TPoint<int, int>(left_.Width + 1, dm.Height));
-      PackElements(page, axis   , TGridZone.YAxis, new TPoint<int, int>(dm.Width, dm.Height));
+      PackElements(page, axis   , TGridZone.YAxis, new TPoint<int, int>(left_.Width, dm.Height));
       // The X-axis row is always placed on the page's last row.
       PackElements(page, bottom , TGridZone.XAxis, new TPoint<int, int>(left_.Width + 1, r - 1));
       PackElements(page, top    , TGridZone.Cols , new TPoint<int, int>(dm.Width, 0));
