@@ -424,8 +424,11 @@ namespace SydeMex.CyriTia.Web
         {
             try
             {
-                _slClient.Width = new Unit("100%");
-                _slClient.Height = new Unit("100%");
+                if (_slClient != null)
+                {
+                    _slClient.Width = new Unit("100%");
+                    _slClient.Height = new Unit("100%");
+                }
                 base.OnPreRender(e);
                 if (!DesignMode)
                 {
@@ -446,6 +449,7 @@ namespace SydeMex.CyriTia.Web
             }
             catch (Exception ex)
             {
+                if (ex == callbackException) throw;
                 callbackException = ex;
             }
         }
