@@ -705,7 +705,9 @@ namespace SydeMex.WinForms.Desktop {
               break;
           }
           TRadarListItem li = _CubeTables.FocusedListItem;
-          if (li != null && li.ItemsType != TItemsType.itUDDateTime) {
+          if (li != null && li.ItemsType != TItemsType.itUDDateTime
+            && (ReferenceEquals(li.Measure, node.Tag) || ReferenceEquals(li.Hierarchy, node.Tag)
+              || (li.Hierarchy != null && ReferenceEquals(li.Hierarchy.Dimension, node.Tag)))) {
             if (CalcMeasure) {
               _CubeTables.FocusedListItem.Measure = null;
               _CubeTables.FocusedListItem.Hierarchy = null;
@@ -900,6 +902,7 @@ namespace SydeMex.WinForms.Desktop {
         if (item == null)
           return;
         switch (item.TreeNodeType) {
+        case TTreeNodeType.ntDimenstion:
         case TTreeNodeType.ntNewDimention: 
           {
           tsbHierarchyUDAdd.Tag = item.Tag;
@@ -928,6 +931,8 @@ namespace SydeMex.WinForms.Desktop {
     }
 
     private void CMAddHierNewDim(object sender, EventArgs e) {
+      if (_CubeTables.FocusedListItem == null)
+        return;
       TCubeDimension newDim = _Manager.AddNewDimQuery(this, new TManagerArgs(RadarUtils.GetResStr("d_edNewDimension")));
       if (newDim != null) {
         if (_CubeTables.FocusedListItem.DataColumn.DataType == typeof(DateTime))
