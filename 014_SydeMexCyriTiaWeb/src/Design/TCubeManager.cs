@@ -196,7 +196,8 @@ namespace SydeMex.CyriTia.Web.Design
         {
           var radarListItem = cubeTable.RadarList.Item(i);
           if (
-            ((radarListItem.ItemsType == TItemsType.itCalcHierarchy) || (radarListItem.ItemsType == TItemsType.itCalcMeasure)) || (radarListItem.DateTimeEmulator))
+            (radarListItem.Hierarchy != null) && object.ReferenceEquals(radarListItem.Hierarchy.Dimension, e.CubeDimension) &&
+            (((radarListItem.ItemsType == TItemsType.itCalcHierarchy) || (radarListItem.ItemsType == TItemsType.itCalcMeasure)) || (radarListItem.DateTimeEmulator)))
           {
             radarListItem.RemoveSelf();
             cubeTable.WasChanged = true;

@@ -194,9 +194,8 @@ namespace SydeMex.WinForms.Desktop
         {
             TCubeTable tmpCT;
 
-            // In each table only the first calculated hierarchy, calculated measure or date/time
-            // emulator item is removed, because of the break. The items are not checked against
-            // e.CubeDimension.
+            // In each table only the first calculated hierarchy or date/time emulator item of
+            // e.CubeDimension is removed, because of the break.
             foreach (TCubeTable tmpTable in FCubeEditor.CubeTables.Controls.OfType<TCubeTable>())
             {
                 tmpCT = tmpTable;
@@ -204,8 +203,9 @@ namespace SydeMex.WinForms.Desktop
                 {
                     TRadarListItem tmpLI = tmpCT.RadarList.Item(i);
 
-                    if (tmpLI.ItemsType == TItemsType.itCalcHierarchy || tmpLI.ItemsType == TItemsType.itCalcMeasure ||
-                        tmpLI.DateTimeEmulator)
+                    if (tmpLI.Hierarchy != null && ReferenceEquals(tmpLI.Hierarchy.Dimension, e.CubeDimension) &&
+                        (tmpLI.ItemsType == TItemsType.itCalcHierarchy || tmpLI.ItemsType == TItemsType.itCalcMeasure ||
+                        tmpLI.DateTimeEmulator))
                     {
                         tmpLI.RemoveSelf();
                         tmpCT.WasChanged = true;
