@@ -277,6 +277,7 @@ namespace SydeMex.CyriTia.Web.Design
 			}
 			if (dim == null)
 			{
+				tRadarList1.Remove(itDT);
 				return;
 			}
 			it = _CubeEditor.Manager.AddHierTIMEToOLDDim(_CubeEditor, new TManagerArgs((TRadarListItem)itDT, dim));

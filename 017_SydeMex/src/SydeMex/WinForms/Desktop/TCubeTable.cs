@@ -156,13 +156,16 @@ namespace SydeMex.WinForms.Desktop
 
             TCubeHierarchy Hierarchy = null;
             // A null Tag means the "create in new dimension" entry was chosen, so a new dimension
-            // is requested. If that gives no dimension, the method stops before a hierarchy is
-            // attached.
+            // is requested. If that gives no dimension, the new item is taken away again and the
+            // method stops before a hierarchy is attached.
             if (dim == null)
                 dim = FCubeEditor.Manager.AddNewDimQuery(sender, new TManagerArgs(RadarUtils.GetResStr("d_edNewDimension")));
 
             if (dim == null)
+            {
+                this.RadarList.Remove(NewItem);
                 return;
+            }
 
             Hierarchy = FCubeEditor.Manager.AddHierTIMEToOLDDim(FCubeEditor, new TManagerArgs(NewItem, dim));
 
