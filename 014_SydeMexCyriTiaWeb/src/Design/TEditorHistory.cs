@@ -106,6 +106,7 @@ namespace SydeMex.CyriTia.Web.Design
 
             TCubeEditorState state = ListHistory[0];
             state.SetStateTo(ref ACube);
+            _Position = 0;
         }
 
     }

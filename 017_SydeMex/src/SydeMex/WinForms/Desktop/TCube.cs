@@ -210,14 +210,14 @@ namespace SydeMex.WinForms.Desktop {
         }
         
         /// <summary>
-        /// Restores step 0 without moving currentIndex, so later undo and redo still start from the
-        /// step that was current before.
+        /// Restores step 0 and moves currentIndex there, so later undo and redo start from it.
         /// </summary>
         public void UndoAll(ref TOLAPCube ACube) {
             if ((this.states.Count == 0)) {
                 return;
             }
             this.states[0].SetStateTo(ref ACube);
+            this.currentIndex = 0;
         }
     }
 }
