@@ -343,7 +343,7 @@ namespace SydeMex.CyriTia.Web.Design
       //If destination type is InstanceDescriptor, return true
       if (destType == typeof(System.ComponentModel.Design.Serialization.InstanceDescriptor)) { return true; }
       // Type values are written as strings, using their full name.
-      if (destType == typeof(string) && context.Instance != null && context.Instance.GetType() == typeof(System.Type)) { return true; }
+      if (destType == typeof(string) && context != null && context.Instance != null && context.Instance.GetType() == typeof(System.Type)) { return true; }
       return base.CanConvertTo(context, destType);
     }
 

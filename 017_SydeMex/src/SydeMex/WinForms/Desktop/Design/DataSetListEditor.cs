@@ -89,7 +89,7 @@ namespace SydeMex.WinForms.Desktop.Design
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public override bool CanConvertTo(ITypeDescriptorContext context, Type destType)
         {
-            if ((destType == typeof(string)) && (context.Instance != null) && (context.Instance.GetType() == typeof(Type)))
+            if ((destType == typeof(string)) && (context != null) && (context.Instance != null) && (context.Instance.GetType() == typeof(Type)))
             {
                 return true;
             }
