@@ -397,7 +397,7 @@ namespace SydeMex.CyriTia.Web.Design
 				new TEventBIChanged(editor_OnResetClick);
 				Editor.ShowEditor();
 			}
-			if (e.Clicks == 2 && e.Button == MouseButtons.Left &&
+			else if (e.Clicks == 2 && e.Button == MouseButtons.Left &&
 				  ItemsType == TItemsType.itUDDateTime && Data != null)
 			{
 
