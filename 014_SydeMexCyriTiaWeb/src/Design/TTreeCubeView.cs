@@ -237,10 +237,9 @@ namespace SydeMex.CyriTia.Web.Design
                 THierarchy lastHier = null;
                 for (j = 0; j < dimens.Hierarchies.Count; j++)
                 {
-                    lastHier = dimens.Hierarchies[j];
-
-                    if (!lastHier.Visible)
+                    if (!dimens.Hierarchies[j].Visible)
                         continue;
+                    lastHier = dimens.Hierarchies[j];
 
                     //Для иерархии, у которой = нет DisplayFolder
                     if (string.IsNullOrEmpty(lastHier.CubeHierarchy.DisplayFolder))
@@ -268,9 +267,9 @@ namespace SydeMex.CyriTia.Web.Design
                         ParentFolder.Nodes.Add(NewNode);
                     }
                 }
-                // A dimension with exactly one child node is shown as a hierarchy. The child is
-                // removed, and the dimension node takes the icon and Tag of lastHier.
-                if (lastDimNode.Nodes.Count == 1)
+                // A dimension with exactly one child node holding at most one hierarchy is shown as
+                // a hierarchy. The child is removed, and the dimension node takes the icon and Tag of lastHier.
+                if (lastDimNode.Nodes.Count == 1 && lastDimNode.Nodes[0].Nodes.Count <= 1)
                 {
                     lastDimNode.Nodes.Clear();
                     SetImagesForDimentionNode(lastHier, lastDimNode);
