@@ -50,7 +50,10 @@ namespace MDX
 
             // A tuple evaluates to an address, so this step reads that cell's value.
             if (probe is ICubeAddress)
-                return Convert.ToDouble(context.GetValue((ICubeAddress)probe));
+            {
+                object cv = context.GetValue((ICubeAddress)probe);
+                return (cv == null) ? (double?)null : Convert.ToDouble(cv);
+            }
 
             string s = probe.ToString();
 
@@ -539,9 +542,13 @@ namespace MDX
 
             int ind = ((List<TCubeMember>)m.CubeMember.ParentLevel.Members).IndexOf(m.CubeMember);
             if (n > 0)
-                ind = Math.Max(0, ind - n + 1);
+            {
+                int start = Math.Max(0, ind - n + 1);
+                n = ind - start + 1;
+                ind = start;
+            }
             else
-                n = -n;
+                n = Math.Min(-n, ((List<TCubeMember>)m.CubeMember.ParentLevel.Members).Count - ind);
 
             return ((List<TCubeMember>)m.CubeMember.ParentLevel.Members).GetRange(ind, n).Select(item => m.Level.FindMember(item.UniqueName)).ToList();
 

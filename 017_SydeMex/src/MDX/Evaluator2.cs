@@ -34,7 +34,14 @@ namespace MDX
                 return (double)value;
 
             if(value is ICubeAddress)
-                return Convert.ToDouble(fEvaluator.GetValue((ICubeAddress)value));
+            {
+                var v = fEvaluator.GetValue((ICubeAddress)value);
+
+                if(v == null)
+                    return null;
+
+                return Convert.ToDouble(v);
+            }
 
             string text = value.ToString();
 
@@ -622,11 +629,13 @@ namespace MDX
             {
                 // The start is clamped to 0, so near the beginning of the level fewer than n
                 // periods come back. For example, index 1 with n = 3 returns members 0 to 1.
-                index = Math.Max(0, index - periods + 1);
+                int start = Math.Max(0, index - periods + 1);
+                periods = index - start + 1;
+                index = start;
             }
             else
             {
-                periods = -periods;
+                periods = Math.Min(-periods, member.CubeMember.ParentLevel.Members.Count - index);
             }
 
             var subList = member.CubeMember.ParentLevel.Members.GetRange(index, periods);
