@@ -73,7 +73,10 @@ namespace SydeMex.CyriTia.Web
 				DataTable.fDataSet = this.fDataSet;
 				if (String.IsNullOrEmpty(DataTable.fTableName))
 				{
-					DataTable.fTableName = GenerateTableName();
+					do
+					{
+						DataTable.fTableName = GenerateTableName();
+					} while (this.fTableNameIdx.ContainsKey(DataTable.fTableName));
 				}
 				// Taken before base.Add, so the ordinal equals the table's list position. IndexOf
 				// returns this value.

@@ -77,7 +77,12 @@ namespace SydeMex.WinForms.Desktop
             {
 				DataTable.fDataSet = fDataSet;
 				if (string.IsNullOrEmpty(DataTable.fTableName))
-					DataTable.fTableName = GetNextDefaultName();
+				{
+					do
+					{
+						DataTable.fTableName = GetNextDefaultName();
+					} while (fHashTable.ContainsKey(DataTable.fTableName));
+				}
 				// The ordinal is the list position at insertion, and IndexOf returns it.
 				DataTable.fOrdinal = Count;
 				base.Add(DataTable);
