@@ -148,7 +148,7 @@ namespace SydeMex.CyriTia.Web
 			uint addr = this.PageAddress;
 			int count = (int)(addr - stream.Length);
 			// If the page lies beyond the end of the file, the gap is filled with zeros first.
-			if (count > 0) writer.Write(new byte[count]);
+			if (count > 0) { stream.Seek(0, SeekOrigin.End); writer.Write(new byte[count]); }
 
 			stream.Seek(addr, SeekOrigin.Begin);
 			// Записываем двоичный файл
@@ -342,6 +342,14 @@ namespace SydeMex.CyriTia.Web
 			UpdateMemoryUsage();
 			page.UpdateMemoryUsage();
 
+			if (!page.IsLeaf) {
+				for (int i = 0; i < page.fKeyCount; i++) {
+					TIndexPage child = fIndexTree.GetPage((int)page.fPageItems[i].Value);
+					child.fParentPage = page.fPageID;
+					child.fWantsFlushing = true;
+				}
+			}
+
 			// Splitting the root adds a new root above, making the tree one level taller.
 			if (IsRoot) {
 				// Если страница - корневая, то необходимо создать новую корневую страницу
@@ -370,6 +378,9 @@ namespace SydeMex.CyriTia.Web
 				// The separator goes right after the slot this page was reached through, so the
 				// parent's trackIndex must come from the most recent descent.
 				parentPage.Insert(page.fPageItems[0].Key, (uint)page.fPageID, (parentPage.trackIndex) + 1);
+			}
+			if (IsLeaf && (Index == 0)) {
+				this.fIndexTree.SetNewLeastKey(Key);
 			}
 		}
 
@@ -414,7 +425,7 @@ namespace SydeMex.CyriTia.Web
 
 			// Иначе пробуем передать элементы правой странице
 			TIndexPage right = this.fIndexTree.GetPage(this.fRightPage);
-			if ((right != null) && !right.FilledUp) {
+			if ((right != null) && !right.FilledUp && (right.fParentPage == this.fParentPage)) {
 				int count = ((int)(this.fMemoryUsage - right.fMemoryUsage) / 2) / (int)fIndexTree.fMaxKeySize;
 
 				// переносим элементы с конца текущей страницы в правую

@@ -179,7 +179,7 @@ class TIndexPage
 		// If the file ends before this page's address, it is zero-filled up to that point so the
 		// seek lands inside the file and the skipped pages get defined bytes.
 		int len = (int)(PageAddr - stream.Length);
-		if (len > 0) writer.Write(new byte[len]);
+		if (len > 0) { stream.Seek(0, SeekOrigin.End); writer.Write(new byte[len]); }
 		stream.Seek(PageAddr, SeekOrigin.Begin);
 
 		// The header is 2 + 4 + 4 + 4 + 4 + 4 = 22 bytes, which must stay equal to PageHeaderSize
@@ -448,6 +448,15 @@ class TIndexPage
 		UpdateMemoryUsage();
 		NewPage.UpdateMemoryUsage();
 
+		// The children moved to the new page get it as their parent.
+		if (!NewPage.IsLeaf) {
+			for (int i = 0; i < NewPage.fKeyCount; i++) {
+				TIndexPage Child = fOwner.GetPage((int)NewPage.fPageItems[i].Value);
+				Child.fParentPage = NewPage.fPageID;
+				Child.fWantsFlushing = true;
+			}
+		}
+
 		// When the root splits, a new root gets two entries whose values are the page IDs of the
 		// two halves and whose keys are their first keys.
 		if (IsRoot) {
@@ -470,6 +479,8 @@ class TIndexPage
 		// The new page's first key becomes its separator in the parent, placed right after the
 		// entry tracked during descent. This may split the parent in turn.
 		Parent.Insert(NewPage.fPageItems[0].Key, (uint)NewPage.fPageID, Parent.trackIndex + 1);
+		// A new smallest key in a leaf is reported to the tree, as without a split.
+		if (IsLeaf && aIndex == 0) { fOwner.SetNewLeastKey(aKey); }
 	}
 
 	//----------------------------------------------------------------------------------------------
@@ -512,7 +523,7 @@ class TIndexPage
 			}
 		}
 		RightPage = fOwner.GetPage(fRightPage);
-		if (RightPage != null && !RightPage.FilledUp) {
+		if (RightPage != null && !RightPage.FilledUp && RightPage.fParentPage == fParentPage) {
 			// If this gives 0, nothing moves, but the parent entry and the memory counts are still
 			// rewritten.
 			int Count = (int)(fMemoryUsage - RightPage.fMemoryUsage) / 2 / (int)fOwner.fMaxKeySize;
