@@ -1573,7 +1573,7 @@ namespace SydeMex.CyriTia.Web
             {
                 bool flag = false;
                 for (int i = 0; i < filter.Length && !flag; i++)
-                    flag = m.FDisplayName.ToLower().Contains(filter[i].ToLower());
+                    flag = m.FDisplayName.ToLower() == filter[i].ToLower();
 
                 m.FTag = flag;
                 if (m.FChildren.Count > 0)
