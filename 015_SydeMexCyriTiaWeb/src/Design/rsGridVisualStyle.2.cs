@@ -229,25 +229,25 @@ namespace SydeMex.CyriTia.Web.Design
       switch (AThemeNum)
       {
         case (int)ThemeNums.Blue:
-          theme.Source = new Uri("pack://application:,,,/Web.WFDesign;component/Common/Themes/Default.xaml", UriKind.Relative);
+          theme.Source = new Uri("pack://application:,,,/Web.WFDesign;component/Common/Themes/Default.xaml", UriKind.Absolute);
           break;
         case (int)ThemeNums.Mars:
-          theme.Source = new Uri("pack://application:,,,/Web.WFDesign;component/Common/Themes/Mars.xaml", UriKind.Relative);
+          theme.Source = new Uri("pack://application:,,,/Web.WFDesign;component/Common/Themes/Mars.xaml", UriKind.Absolute);
           break;
         case (int)ThemeNums.Cooler:
-          theme.Source = new Uri("pack://application:,,,/Web.WFDesign;component/Common/Themes/Cooler.xaml", UriKind.Relative);
+          theme.Source = new Uri("pack://application:,,,/Web.WFDesign;component/Common/Themes/Cooler.xaml", UriKind.Absolute);
           break;
         case (int)ThemeNums.Dark:
-          theme.Source = new Uri("pack://application:,,,/Web.WFDesign;component/Common/Themes/Dark.xaml", UriKind.Relative);
+          theme.Source = new Uri("pack://application:,,,/Web.WFDesign;component/Common/Themes/Dark.xaml", UriKind.Absolute);
           break;
         case (int)ThemeNums.EnergyBlue:
-          theme.Source = new Uri("pack://application:,,,/Web.WFDesign;component/Common/Themes/EnergyBlue.xaml", UriKind.Relative);
+          theme.Source = new Uri("pack://application:,,,/Web.WFDesign;component/Common/Themes/EnergyBlue.xaml", UriKind.Absolute);
           break;
         case (int)ThemeNums.Light:
-          theme.Source = new Uri("pack://application:,,,/Web.WFDesign;component/Common/Themes/Light.xaml", UriKind.Relative);
+          theme.Source = new Uri("pack://application:,,,/Web.WFDesign;component/Common/Themes/Light.xaml", UriKind.Absolute);
           break;
         case (int)ThemeNums.Map:
-          theme.Source = new Uri("pack://application:,,,/Web.WFDesign;component/Common/Themes/Map.xaml", UriKind.Relative);
+          theme.Source = new Uri("pack://application:,,,/Web.WFDesign;component/Common/Themes/Map.xaml", UriKind.Absolute);
           break;
       }
       GetTuneGrid().Resources.MergedDictionaries[0] = theme;
