@@ -301,6 +301,9 @@ namespace SydeMex.CyriTia.Web
             CellMemberView.Assign(AFO.CellMemberView);
             _ExportGrid = AFO._ExportGrid;
             PageBreakeMode = AFO.PageBreakeMode;
+            _Unit = AFO.Unit;
+            PagePadding = AFO.PagePadding;
+            PageOrientation = AFO.PageOrientation;
             PageSize = AFO.PageSize;
             PrintColCaptions = AFO.PrintColCaptions;
             PrintRowCaptions = AFO.PrintRowCaptions;
