@@ -538,6 +538,8 @@ namespace SydeMex.CyriTia.Web.Forms
 
             ColorControl cc = null;
 
+            ColorControl current = (currentSliderIndex >= 0 && currentSliderIndex < slidersList.Count) ? slidersList[currentSliderIndex] : null;
+
             for (int i = 0; i < brush.GradientStops.Count - 1; i++)
             {
 
@@ -566,6 +568,9 @@ namespace SydeMex.CyriTia.Web.Forms
                 brush.GradientStops.Insert(i, gs);
 
             }
+
+            if (current != null)
+                currentSliderIndex = slidersList.IndexOf(current);
 
         }
 
@@ -799,6 +804,7 @@ namespace SydeMex.CyriTia.Web.Forms
         /// </summary>
         public LinearGradientBrush GetCorrectBrush()
         {
+            OrderSliders();
             LinearGradientBrush correctBrush = brush.Clone();
 
             if (brush.GradientStops.Count > 0)
