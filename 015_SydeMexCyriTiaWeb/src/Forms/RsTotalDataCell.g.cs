@@ -231,7 +231,7 @@ namespace SydeMex.CyriTia.Web.Forms {
                 return;
             }
             _contentLoaded = true;
-            System.Uri resourceLocater = new System.Uri("/SydeMex.CyriTia.Web.Grid;component/forms/controls/grid%20cells/rstotadatacell.x" +
+            System.Uri resourceLocater = new System.Uri("/SydeMex.CyriTia.Web.Grid;component/forms/controls/grid%20cells/rstotaldatacell.x" +
                     "aml", System.UriKind.Relative);
             
             #line 1 "..\..\..\..\Web\Forms\Controls\Grid Cells\rsTotalDataCell.xaml"
