@@ -61,8 +61,8 @@ namespace SydeMex.CyriTia.Web.Forms
 				}
 			}
 
-			tunedPropertiesNames[tunedPropertiesNames.IndexOf("Background")] = "CubeGridSettings.levelCellBackground";
-			tunedPropertiesNames[tunedPropertiesNames.IndexOf("BorderBrush")] = "CubeGridSettings.levelCellBorderBrush";
+			tunedPropertiesNames[tunedPropertiesNames.IndexOf(this.ToString() + "Background")] = "CubeGridSettings.levelCellBackground";
+			tunedPropertiesNames[tunedPropertiesNames.IndexOf(this.ToString() + "BorderBrush")] = "CubeGridSettings.levelCellBorderBrush";
 
 			// Settings and TunedProperties are taken from the same object so that the descriptors
 			// match the instance they will be read from.
@@ -100,8 +100,8 @@ namespace SydeMex.CyriTia.Web.Forms
 				}
 			}
 
-			tunedPropertiesNames[tunedPropertiesNames.IndexOf("Background")] = "CubeGridSettings.levelCellBackground";
-			tunedPropertiesNames[tunedPropertiesNames.IndexOf("BorderBrush")] = "CubeGridSettings.levelCellBorderBrush";
+			tunedPropertiesNames[tunedPropertiesNames.IndexOf(this.ToString() + "Background")] = "CubeGridSettings.levelCellBackground";
+			tunedPropertiesNames[tunedPropertiesNames.IndexOf(this.ToString() + "BorderBrush")] = "CubeGridSettings.levelCellBorderBrush";
 		}
 
 		#region Events
