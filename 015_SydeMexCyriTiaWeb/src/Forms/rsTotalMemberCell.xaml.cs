@@ -82,8 +82,8 @@ namespace SydeMex.CyriTia.Web.Forms
 				}
 			}
 
-			tunedPropertiesNames[tunedPropertiesNames.IndexOf("Background")] = "CubeGridSettings.totalCellBackground";
-			tunedPropertiesNames[tunedPropertiesNames.IndexOf("BorderBrush")] = "CubeGridSettings.totalCellBorderBrush";
+			tunedPropertiesNames[tunedPropertiesNames.IndexOf(this.ToString() + "Background")] = "CubeGridSettings.totalCellBackground";
+			tunedPropertiesNames[tunedPropertiesNames.IndexOf(this.ToString() + "BorderBrush")] = "CubeGridSettings.totalCellBorderBrush";
 
 			// Settings and TunedProperties are taken from the same object so that the descriptors
 			// match the instance they will be read from.
@@ -122,8 +122,8 @@ namespace SydeMex.CyriTia.Web.Forms
 				}
 			}
 
-			tunedPropertiesNames[tunedPropertiesNames.IndexOf("Background")] = "CubeGridSettings.totalCellBackground";
-			tunedPropertiesNames[tunedPropertiesNames.IndexOf("BorderBrush")] = "CubeGridSettings.totalCellBorderBrush";
+			tunedPropertiesNames[tunedPropertiesNames.IndexOf(this.ToString() + "Background")] = "CubeGridSettings.totalCellBackground";
+			tunedPropertiesNames[tunedPropertiesNames.IndexOf(this.ToString() + "BorderBrush")] = "CubeGridSettings.totalCellBorderBrush";
 		}
 
 		#region Events
