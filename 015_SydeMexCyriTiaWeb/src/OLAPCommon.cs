@@ -794,6 +794,9 @@ namespace SydeMex.CyriTia.Web
 			// The export grid reference is shared, not copied.
 			_ExportGrid = AFO._ExportGrid;
 			PageBreakeMode = AFO.PageBreakeMode;
+			_Unit = AFO.Unit;
+			PagePadding = AFO.PagePadding;
+			PageOrientation = AFO.PageOrientation;
 			// This goes through the PageSize setter, so the cached pixel size is rebuilt using
 			// this instance's orientation.
 			PageSize = AFO.PageSize;
