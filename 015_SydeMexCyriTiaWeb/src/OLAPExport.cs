@@ -58,7 +58,7 @@ namespace SydeMex.CyriTia.Web
             base.OnInit(e);
             // Binds the grid at page init, when controls declared later in the markup already
             // exist. GridID is never null here because its getter returns an empty string instead.
-            if (GridID != null) Grid = FindControlRecursive(null, GridID) as TOLAPGrid;
+            if (!String.IsNullOrEmpty(GridID)) Grid = FindControlRecursive(null, GridID) as TOLAPGrid;
         }
 
 
