@@ -293,7 +293,7 @@ namespace SydeMex.CyriTia.Web
             if (AllowEditing && dc.Data != null)
             {
                 string href = "javascript:olapgrid_manager.writeback('" + dc.StartColumn.ToString() + '|' + dc.StartRow.ToString() + "','"
-                                + RadarUtils.GetResStr("rsEditValue", fPreferredLang) + "','" + dc.Data.ToString() + "')";
+                                + RadarUtils.GetResStr("rsEditValue", fPreferredLang) + "','" + HttpUtility.JavaScriptStringEncode(dc.Data.ToString()) + "')";
                 TGenericMenuItem item = new TGenericMenuItem(TGenericMenuActionType.CellAction, RadarUtils.GetResStr("rsEditValue", fPreferredLang), ImageUrl("RenameGroup.gif"), href);
                 mnu.Add(item);
             }
@@ -317,8 +317,11 @@ namespace SydeMex.CyriTia.Web
             try
             {
                 // Fills the host div; the div's own size decides the client's size.
-                _slClient.Width = new Unit("100%");
-                _slClient.Height = new Unit("100%");
+                if (_slClient != null)
+                {
+                    _slClient.Width = new Unit("100%");
+                    _slClient.Height = new Unit("100%");
+                }
 
                 base.OnPreRender(e);
                 if (!DesignMode)
