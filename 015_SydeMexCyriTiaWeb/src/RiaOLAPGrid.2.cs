@@ -340,6 +340,8 @@ namespace SydeMex.CyriTia.Web
             }
             catch (Exception e2)
             {
+                if (e2 == callbackException)
+                    throw;
                 callbackException = e2;
             }
         }

@@ -323,6 +323,8 @@ namespace SydeMex.CyriTia.Web
             }
             catch (Exception ex)
             {
+                if (ex == callbackException)
+                    throw;
                 callbackException = ex;
             }
         }
@@ -676,31 +678,26 @@ namespace SydeMex.CyriTia.Web
                 {
                     Page.Response.AppendHeader("Content-Disposition", "attachment; filename=export.jpg");
                     Export.ExportTo(Page.Response.OutputStream, TConvertType.ctJPG);
-                    return;
                 }
                 else if (es[1] == "csv")
                 {
                     Page.Response.AppendHeader("Content-Disposition", "attachment; filename=export.csv");
                     Export.ExportTo(Page.Response.OutputStream, TConvertType.ctCSV);
-                    return;
                 }
                 else if (es[1] == "html")
                 {
                     Page.Response.AppendHeader("Content-Disposition", "attachment; filename=export.html");
                     Export.ExportTo(Page.Response.OutputStream, TConvertType.ctHTML);
-                    return;
                 }
                 else if (es[1] == "pdf")
                 {
                     Page.Response.AppendHeader("Content-Disposition", "attachment; filename=export.pdf");
                     Export.ExportTo(Page.Response.OutputStream, TConvertType.ctPDF);
-                    return;
                 }
                 else if (es[1] == "xls")
                 {
                     Page.Response.AppendHeader("Content-Disposition", "attachment; filename=export.xls");
                     Export.ExportTo(Page.Response.OutputStream, TConvertType.ctXLS);
-                    return;
                 }
 
                 Page.Response.Flush();

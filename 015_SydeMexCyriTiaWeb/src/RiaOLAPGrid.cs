@@ -412,6 +412,8 @@ namespace SydeMex.CyriTia.Web
       }
       catch (Exception ex)
       {
+        if (ex == callbackException)
+          throw;
         this.callbackException = ex;
       }
     }
