@@ -391,8 +391,11 @@ namespace SydeMex.CyriTia.Web
       try
       {
         // The plugin fills the grid's div, so the grid's own size decides the visible area.
-        _slClient.Width = new Unit("100%");
-        _slClient.Height = new Unit("100%");
+        if (_slClient != null)
+        {
+          _slClient.Width = new Unit("100%");
+          _slClient.Height = new Unit("100%");
+        }
 
         base.OnPreRender(e);
 
