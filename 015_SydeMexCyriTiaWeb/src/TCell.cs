@@ -73,7 +73,6 @@ namespace SydeMex.CyriTia.Web
 			}
 			else {
 				View.Text = GetText(_Cell, A.OLAPGrid);
-				ACell.Value.ToCharArray();
 				if ( A.OLAPExport.PresentEventExportCell ) {
 					var OldFont = View.Font;
 					A.OLAPExport.ExportCell( this, View );
