@@ -104,7 +104,7 @@ namespace SydeMex.CyriTia.Web
 					// keeping st+1 in range.
 					if ( st > ExportMain.Cells2Dim.ColWidths.Count - 1 || val < 0 || st >= ExportMain.Cells2Dim.ColCount - 1 || val < ExportMain.Cells2Dim.ColWidths[st + 1] )
 						break; //check if last column in page had same or next to current
-					val -= ExportMain.Cells2Dim.ColWidths[st++];
+					val -= ExportMain.Cells2Dim.ColWidths[++st];
 				}
 				// The stored break is inclusive (the last column on the page), and the next page
 				// starts after it, hence st++.
@@ -118,7 +118,7 @@ namespace SydeMex.CyriTia.Web
 				while ( val > 0 ) {
 					if ( st > ExportMain.Cells2Dim.RowHeights.Count - 1 || val < 0 || st >= ExportMain.Cells2Dim.RowCount - 1 || val < ExportMain.Cells2Dim.RowHeights[st + 1] )
 						break;
-					val -= ExportMain.Cells2Dim.RowHeights[st++];
+					val -= ExportMain.Cells2Dim.RowHeights[++st];
 				}
 				RowBreak.Add( st++ );
 			}
