@@ -498,7 +498,8 @@ namespace SydeMex.CyriTia.Web
                   // with text 50, IndentVal 2 and Ind 10, the width is 76.
                   ACells2Dim.ColWidths[iCol] = Math.Max(ACells2Dim.ColWidths[iCol], cell.BestWidthText + cell.IndentVal * Ind + 6);
               }
-              iMaxWidth = Math.Max(iMaxWidth, cell.IndentVal*Ind + cell.BestWidthText + 6);
+              if (cell.ColSpan == 1)
+                  iMaxWidth = Math.Max(iMaxWidth, cell.IndentVal*Ind + cell.BestWidthText + 6);
           }
           ACells2Dim.ColWidths[iCol] = Math.Max(ACells2Dim.ColWidths[iCol], iMaxWidth);
       }
@@ -619,8 +620,8 @@ namespace SydeMex.CyriTia.Web
         }
 
         // Word wrap aims at a box about five times wider than tall. For example, text 400 wide and
-        // 16 high has a ratio of 25, so w = sqrt(5 * 400 * 16) ≈ 179, which is then capped by the
-        // widest word.
+        // 16 high has a ratio of 25, so w = sqrt(5 * 400 * 16) ≈ 179, which is then kept no
+        // narrower than the widest word.
         var ratio = (sizef.Width / sizef.Height);
         
         int w = MaxWidth;
@@ -628,7 +629,7 @@ namespace SydeMex.CyriTia.Web
         {
             w = Convert.ToInt32(Math.Sqrt(sz * sizef.Width * sizef.Height));
         }
-        w = Math.Min(MaxWidth, w);
+        w = Math.Max(MaxWidth, w);
         return w;
     }
 

@@ -520,7 +520,8 @@ namespace SydeMex.WinForms
                         // The width is the text width plus the indent plus 6 of padding.
                         ACells2Dim.ColWidths[iCol] = Math.Max(ACells2Dim.ColWidths[iCol], cell.BestWidthText + cell.IndentVal * Ind + 6);
                     }
-                    iMaxWidth = Math.Max(iMaxWidth, cell.IndentVal * Ind + cell.BestWidthText + 6);
+                    if (cell.ColSpan == 1)
+                        iMaxWidth = Math.Max(iMaxWidth, cell.IndentVal * Ind + cell.BestWidthText + 6);
                 }
                 ACells2Dim.ColWidths[iCol] = Math.Max(ACells2Dim.ColWidths[iCol], iMaxWidth);
             }
@@ -636,8 +637,8 @@ namespace SydeMex.WinForms
                 }
             }
 
-            // Word wrap aims at a box about five times wider than tall, then is capped by the
-            // widest word.
+            // Word wrap aims at a box about five times wider than tall, then is kept no narrower
+            // than the widest word.
             var ratio = (sizef.Width / sizef.Height);
 
             int w = MaxWidth;
@@ -645,7 +646,7 @@ namespace SydeMex.WinForms
             {
                 w = Convert.ToInt32(Math.Sqrt(sz * sizef.Width * sizef.Height));
             }
-            w = Math.Min(MaxWidth, w);
+            w = Math.Max(MaxWidth, w);
             return w;
         }
 
