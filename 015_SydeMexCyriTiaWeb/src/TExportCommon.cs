@@ -288,8 +288,8 @@ namespace SydeMex.CyriTia.Web
             (
                 Convert.ToInt32(UnitsToDot(ARect.Left, AUnits)),
                 Convert.ToInt32(UnitsToDot(ARect.Top, AUnits)),
-                Convert.ToInt32(UnitsToDot(ARect.Width, AUnits)),
-                Convert.ToInt32(UnitsToDot(ARect.Height, AUnits))
+                Convert.ToInt32(UnitsToDot(ARect.Right, AUnits)),
+                Convert.ToInt32(UnitsToDot(ARect.Bottom, AUnits))
             );
         }
 
