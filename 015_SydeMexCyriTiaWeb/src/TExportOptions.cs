@@ -355,9 +355,12 @@ namespace SydeMex.CyriTia.Web
       CellMemberView.Assign(AFO.CellMemberView);
       _ExportGrid = AFO._ExportGrid;
       PageBreakeMode = AFO.PageBreakeMode;
+      PageOrientation = AFO.PageOrientation;
       // Going through the PageSize setter also recomputes the cached size, using this instance's
       // current orientation.
       PageSize = AFO.PageSize;
+      Unit = AFO.Unit;
+      PagePadding = AFO.PagePadding;
       PrintColCaptions = AFO.PrintColCaptions;
       PrintRowCaptions = AFO.PrintRowCaptions;
       Title = AFO.Title;
