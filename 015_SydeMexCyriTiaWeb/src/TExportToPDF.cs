@@ -30,6 +30,9 @@ namespace SydeMex.CyriTia.Web
         [DllImport("gdi32.dll", EntryPoint = "GetFontData")]
         public static extern uint GetFontDataSize(IntPtr hdc, int dwTable, int dwOffset, IntPtr data, int cbData);
 
+        [DllImport("gdi32.dll", EntryPoint = "DeleteObject")]
+        private static extern bool DeleteObject(IntPtr obj);
+
         public bool PreviewMode
         {
             get
@@ -595,12 +598,14 @@ namespace SydeMex.CyriTia.Web
                     // through the GetFontFile event.
                     IntPtr hfont = AFont.ToHfont();
 
+                    try
+                    {
                     using (Graphics gr = Graphics.FromHwnd(IntPtr.Zero))
                     {
                         IntPtr hdc = gr.GetHdc();
                         // The font has to be selected into the device context, because GetFontData
                         // reads whichever font is currently selected.
-                        SelectObject(hdc, hfont);
+                        IntPtr oldFont = SelectObject(hdc, hfont);
 
                         // With table 0, offset 0 and a null buffer, the call returns the byte size
                         // of the whole font file. That size is used to allocate the buffer.
@@ -608,7 +613,13 @@ namespace SydeMex.CyriTia.Web
 
                         data = new byte[Size];
                         GetFontData(hdc, 0, 0, data, (int)Size);
+                        SelectObject(hdc, oldFont);
                         gr.ReleaseHdc(hdc);
+                    }
+                    }
+                    finally
+                    {
+                        DeleteObject(hfont);
                     }
                 }
                 catch (SecurityException ex)
@@ -626,7 +637,7 @@ namespace SydeMex.CyriTia.Web
                     // The handler returns a file path, and the whole file is read as the font
                     // data.
                     String fn = OLAPExport.GetFontFile(new TEventGetFontFileArgs(AFont));
-                    strm = new FileStream(fn, FileMode.Open);
+                    strm = new FileStream(fn, FileMode.Open, FileAccess.Read, FileShare.Read);
 
                     data = new byte[strm.Length];
                     strm.Read(data, 0, Convert.ToInt32(strm.Length));

@@ -28,6 +28,9 @@ namespace SydeMex.WinForms
         [DllImport("gdi32.dll", EntryPoint = "GetFontData")]
         public static extern uint GetFontDataSize(IntPtr hdc, int dwTable, int dwOffset, IntPtr data, int cbData);
 
+        [DllImport("gdi32.dll", EntryPoint = "DeleteObject")]
+        private static extern bool DeleteObject(IntPtr obj);
+
         /// <summary>
         /// Raised after the layout is composed, before the pages are written; handlers may add
         /// pages (legends) to the composition.
@@ -525,12 +528,14 @@ namespace SydeMex.WinForms
                     // through the GetFontFile event.
                     IntPtr hfont = AFont.ToHfont();
 
+                    try
+                    {
                     using (Graphics gr = Graphics.FromHwnd(IntPtr.Zero))
                     {
                         IntPtr hdc = gr.GetHdc();
                         // The font has to be selected into the device context, because GetFontData
                         // reads whichever font is currently selected.
-                        SelectObject(hdc, hfont);
+                        IntPtr oldFont = SelectObject(hdc, hfont);
 
                         // With table 0, offset 0 and a null buffer, the call returns the byte size
                         // of the whole font file. That size is used to allocate the buffer.
@@ -538,7 +543,13 @@ namespace SydeMex.WinForms
 
                         data = new byte[Size];
                         GetFontData(hdc, 0, 0, data, (int)Size);
+                        SelectObject(hdc, oldFont);
                         gr.ReleaseHdc(hdc);
+                    }
+                    }
+                    finally
+                    {
+                        DeleteObject(hfont);
                     }
                 }
                 catch (SecurityException ex)
