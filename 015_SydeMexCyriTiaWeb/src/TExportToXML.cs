@@ -78,9 +78,9 @@ namespace SydeMex.CyriTia.Web
             XmlDeclaration xmldecl = document.CreateXmlDeclaration("1.0", "UTF-8", String.Empty);
             document.AppendChild(xmldecl);
 
-            // The root is x:ExcelWorkbook with the spreadsheet namespace set as default, and the
+            // The root is Workbook in the spreadsheet namespace, which is also set as default, and the
             // o, html, ss and x prefixes declared as attributes.
-            XmlElement root = document.CreateElement("x:ExcelWorkbook", "urn:schemas-microsoft-com:office:excel");
+            XmlElement root = document.CreateElement("Workbook", "urn:schemas-microsoft-com:office:spreadsheet");
             root.SetAttribute("xmlns", "urn:schemas-microsoft-com:office:spreadsheet");
             root.SetAttribute("xmlns:o", "urn:schemas-microsoft-com:office:office");
             root.SetAttribute("xmlns:html", "http://www.w3.org/TR/REC-html40");
@@ -380,23 +380,23 @@ namespace SydeMex.CyriTia.Web
                                 {
                                     bool stylepresent = false;
                                     IMemberCell mcell = cell as IMemberCell;
-                                    String namestyle = memberStyle == null ? "S" : "M";
+                                    String namestyle = memberStyle == null ? "S" : "Members";
                                     List<ExcelStyle> listStyles = memberStyle == null ? StylesDefault : StylesMember;
                                     // The total check follows the group check, so a member that is
-                                    // both group and total goes to the "t" list when totalStyle is
+                                    // both group and total goes to the "MemberTotal" list when totalStyle is
                                     // set. The else branch below tests group first, which gives
                                     // the same cell "MemberGroup" there.
                                     if (mcell.IsGroup && groupStyle != null)
                                     {
-                                        namestyle = "G";
+                                        namestyle = "MemberGroup";
                                         listStyles = StylesGroup;
                                     }
                                     if (mcell.IsTotal && totalStyle != null)
                                     {
-                                        // New total styles get Parent "t" and group styles Parent
-                                        // "G". Neither ID is among the base style IDs written
-                                        // above ("MemberGroup", "MemberTotal").
-                                        namestyle = "t";
+                                        // New total styles get Parent "MemberTotal" and group styles Parent
+                                        // "MemberGroup", matching the base style IDs written
+                                        // above.
+                                        namestyle = "MemberTotal";
                                         listStyles = StylesTotal;
                                     }
                                     for (int i = 0; i < listStyles.Count; i++)
@@ -530,9 +530,9 @@ namespace SydeMex.CyriTia.Web
                         }
                         else
                         {
-                            // The Type attribute is placed in a namespace URI of "Excel", unlike
-                            // the spreadsheet namespace used for every other attribute here.
-                            data.SetAttribute("Type", "Excel", args.CellType);
+                            // The Type attribute is placed in the spreadsheet namespace, like
+                            // every other attribute here.
+                            data.SetAttribute("Type", "urn:schemas-microsoft-com:office:spreadsheet", args.CellType);
                             XmlText text = document.CreateTextNode(args.Text);
                             data.AppendChild(text);
                             
