@@ -479,7 +479,7 @@ namespace SydeMex.CyriTia.Web
                 SortedDictionary<string, TreeNode> lHs0 = new SortedDictionary<string, TreeNode>();
                 foreach (TDimension lDimension in lDims.Values)
                 {
-                    if (lDimension.Hierarchies.Count == 1)
+                    if (lDimension.Hierarchies.Count == 1 && lDimension.Hierarchies[0].Visible)
                     {
                         THierarchy lHierarchy = lDimension.Hierarchies[0];
                         TreeNode lCH = new TreeNode(MarkHierarchiesForTree(lHierarchy.DisplayName, false), lHierarchy.UniqueName);
