@@ -46,12 +46,12 @@ namespace SydeMex.CyriTia.Web
         }
 
         /// <summary>
-        /// The non-generic walk yields DictionaryEntry items in hash order, not the order they were
+        /// The non-generic walk yields the lines in the order they were
         /// added.
         /// </summary>
         IEnumerator IEnumerable.GetEnumerator()
         {
-            return _Hash.GetEnumerator();
+            return _List.GetEnumerator();
         }
     }
 }
