@@ -40,11 +40,11 @@ namespace SydeMex.CyriTia.Web
         }
 
         /// <summary>
-        /// This yields DictionaryEntry items keyed by name, in no set order.
+        /// This yields the pages in the order they were added.
         /// </summary>
         IEnumerator IEnumerable.GetEnumerator()
         {
-            return _Hash.GetEnumerator();
+            return _List.GetEnumerator();
         }
     }
 }
