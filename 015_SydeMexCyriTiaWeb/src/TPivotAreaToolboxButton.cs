@@ -286,6 +286,8 @@ namespace SydeMex.CyriTia.Web
            writer.RenderBeginTag(HtmlTextWriterTag.Tr);
            writer.RenderBeginTag(HtmlTextWriterTag.Td);
            HtmlInputText n = new HtmlInputText();
+           //never remove or change this id!!!
+           n.ID = "_LoginPanelServerName";
            if (!String.IsNullOrEmpty(LoginWindowSettings.ServerName))
              n.Value = LoginWindowSettings.ServerName;
            n.Style.Add("WIDTH", "95%");
@@ -328,8 +330,8 @@ namespace SydeMex.CyriTia.Web
               ListItem m_item = new ListItem();
               m_item.Value = s;
               m_item.Text = s;
-              // The item is lower-cased before it is compared with the configured name.
-              m_item.Selected = s.ToLower() == LoginWindowSettings.DatabaseName;
+              // The item is compared with the configured name ignoring case.
+              m_item.Selected = String.Compare(s, LoginWindowSettings.DatabaseName, StringComparison.OrdinalIgnoreCase) == 0;
               m.Items.Add(m_item);
            }
            m.RenderControl(writer);
@@ -357,7 +359,7 @@ namespace SydeMex.CyriTia.Web
               ListItem n_item = new ListItem();
               n_item.Value = s;
               n_item.Text = s;
-              n_item.Selected = s.ToLower() == LoginWindowSettings.CubeName;
+              n_item.Selected = String.Compare(s, LoginWindowSettings.CubeName, StringComparison.OrdinalIgnoreCase) == 0;
               n.Items.Add(n_item);
            }
            n.RenderControl(writer);
