@@ -268,15 +268,15 @@ namespace SydeMex.CyriTia.Web
                     {
                         if (IsIE)
                         {
-                            writer.AddAttribute("ondrag", "if (document.selection) document.selection.clear(); pivotControlDrag(this.findParentTag('Tr')," +
+                            writer.AddAttribute("ondragstart", "if (document.selection) document.selection.clear(); pivotControlDrag(this.findParentTag('Tr')," +
                                 panelID + "," + i.ToString() + ");");
                             // The hierarchyid value is "uniqueName;panelID;index", three fields
                             // separated by semicolons, for example "[Geo];rowPivotPanel;0". A
                             // unique name containing ';' would add extra fields.
                             writer.AddAttribute("hierarchyid", Hierarchy.UniqueName + ";" + panelID + ";" + i.ToString());
-                            // This second ondrag replaces the one queued just above on the same
-                            // tag. The same goes for the second onMouseOut, so only the later
-                            // handler of each pair reaches the cell.
+                            // The drag handler clears the selection while dragging. Of the two
+                            // onMouseOut handlers queued on the same tag, only the later one
+                            // reaches the cell.
                             writer.AddAttribute("ondrag", "if (document.all) document.selection.clear();");
                             writer.AddAttribute("onMouseOut", "this.end=false; clearTimeout(this.timer);");
                             writer.AddAttribute("onMouseOut", "this.timer = Timer(this,'handleToolTipMouseOverTable(' + this.event.innerX() + ',' + this.event.innerY() + ',this)'); this.timer();");
@@ -368,8 +368,8 @@ namespace SydeMex.CyriTia.Web
             else
             {
                 // The placeholder {PIVOTS} is replaced per measure with ", uniqueName" to finish
-                // the postback call. This base string carries no closing parenthesis of its own.
-                string doPostback = "__doPostBack('__Page', 'MeasPP';{PIVOTS}";
+                // the event argument inside the quotes, before the closing parenthesis.
+                string doPostback = "__doPostBack('__Page', 'MeasPP{PIVOTS}');";
                 // With no measures level, only the empty outer table is rendered.
                 if ((Grid as TCustomOLAPGrid).Measures.Level != null)
                 {
@@ -428,7 +428,7 @@ namespace SydeMex.CyriTia.Web
                             // Find looks the measure up again by unique name. A measure missing
                             // from the Measures collection would raise a null reference here.
                             string filterImgSrc = (Grid as TCustomOLAPGrid).Measures.Find(Measure.UniqueName).Filter != null ? collapseImg : noFilterImg;
-                            // The measure's unique name goes into the script unencoded, after the
+                            // The measure's unique name goes into the script unencoded, inside the
                             // quoted event argument.
                             writer.AddAttribute(HtmlTextWriterAttribute.Onclick, doPostback.Replace("{PIVOTS}", ", " + Measure.UniqueName));
                             writer.AddStyleAttribute(HtmlTextWriterStyle.Cursor, "pointer");
