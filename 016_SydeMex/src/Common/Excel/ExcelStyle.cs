@@ -465,11 +465,11 @@ namespace SydeMex.Common.Excel
     }
 
     /// <summary>
-    /// Color is set without a namespace, unlike LineStyle and Weight.
+    /// Color is set in the spreadsheet namespace, like LineStyle and Weight.
     /// </summary>
     internal void FillXMLAttribute(XmlElement node) {
       if (this.Color != "") {
-        node.SetAttribute("Color", this.Color);
+        node.SetAttribute("Color", "urn:schemas-microsoft-com:office:spreadsheet", this.Color);
       }
       String S = "";
       switch (this.LineStyle) {
