@@ -29,6 +29,7 @@ namespace SydeMex.Common {
     public TGradPanel( TGradientColor AGradient )
       : this() {
       _Gradient = AGradient;
+      FList.Clear();
       FList.AddRange( _Gradient.GetPairList() );
     }
 
@@ -147,7 +148,8 @@ namespace SydeMex.Common {
 
     protected override void OnMouseMove( MouseEventArgs e ) {
       base.OnMouseMove( e );
-      CurrentPair = GetPairAt( e.X );
+      if( FMode != TMode.moMove )
+        CurrentPair = GetPairAt( e.X );
       // This must be worked out before LastPair is updated, so the event fires only when the
       // pointer moves onto a different stop.
       var last = (object)LastPair != (object)CurrentPair && CurrentPair != null;
