@@ -170,6 +170,7 @@ namespace SydeMex.Common {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void ResetValues(T AValue) {
 			fChanged = false;
+			fModel = AValue;
 			fItem = AValue;
 		}
 
