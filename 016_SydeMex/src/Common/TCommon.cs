@@ -130,7 +130,7 @@ namespace SydeMex.Common
         public static List<TResult> GetStaticProperties<TResult>(Type t) where TResult : struct
         {
             var result = new List<TResult>();
-            foreach (var pInfo in t.GetProperties())
+            foreach (var pInfo in t.GetProperties(BindingFlags.Public | BindingFlags.Static))
             {
                 // The property is read with the PropertyInfo itself as the target; for static
                 // properties the target is ignored. Values that are not of type TResult, including
@@ -150,8 +150,13 @@ namespace SydeMex.Common
         {
             Type t = val.GetType();
             // Enum.GetName returns null for a value with no named member, for example a
-            // combination of flags. GetField then throws.
-            FieldInfo fi = t.GetField(Enum.GetName(t, val));
+            // combination of flags. Such a value is returned as its string.
+            String name = Enum.GetName(t, val);
+            if (name == null)
+            {
+                return val.ToString();
+            }
+            FieldInfo fi = t.GetField(name);
             if (TxmlSerializator.PresentAttribute(fi.GetCustomAttributes(true), typeof(DescriptionAttribute)))
             {
                 return TEnumTypeConverter.GetDescription(val, t);
@@ -688,20 +693,17 @@ namespace SydeMex.Common
             Boolean hold = true;
             try
             {
-                // The result of the conversion is discarded; only whether it throws matters. The
-                // caught exceptions are rethrown, so the method returns true or throws, and never
-                // returns false.
+                // The result of the conversion is discarded; only whether it throws matters.
+                // Argument and format failures give false; an overflow is rethrown.
                 Convert.ToInt32(o);
             }
-            catch (ArgumentException E)
+            catch (ArgumentException)
             {
                 hold = false;
-                throw E;
             }
-            catch (FormatException E)
+            catch (FormatException)
             {
                 hold = false;
-                throw E;
             }
             catch (OverflowException E)
             {
