@@ -112,6 +112,8 @@ namespace SydeMex.Common {
 			// corners of that pair. Width 10 with LeftTop 6 and RightTop 5 gives 11 >= 10, so both
 			// top corners become square. A corner can be zeroed by either its horizontal or its
 			// vertical pair.
+			int savedLeftTop = ARS.LeftTop, savedRightTop = ARS.RightTop;
+			int savedLeftBottom = ARS.LeftBottom, savedRightBottom = ARS.RightBottom;
 			if(ARS.LeftTop + ARS.RightTop >= ARect.Width) {
 				ARS.LeftTop = 0;
 				ARS.RightTop = 0;
@@ -217,6 +219,10 @@ namespace SydeMex.Common {
 			Right.Y = (LT) ? ARect.Top + ARS.LeftTop : ARect.Top;
 			FPath.AddLine(Left, Right);
 
+			ARS.LeftTop = savedLeftTop;
+			ARS.RightTop = savedRightTop;
+			ARS.LeftBottom = savedLeftBottom;
+			ARS.RightBottom = savedRightBottom;
 			return FPath;
 		}
 		public static GraphicsPath GetRoundedGraphicsPathNew(Rectangle ARect, TRadiuses ARS) {
@@ -278,9 +284,6 @@ namespace SydeMex.Common {
 						LB.InterpolationColors = TGradientColor.ColorBlend(ADraw.Gradient.Data, ADraw.Gradient.Positions);
 						g.FillPath(LB, gp);
 
-						// Empties the caller's path after filling it. Later use of gp in this call
-						// sees no points.
-						gp.Reset();
 						LB.Dispose();
 					}
 					else {
@@ -618,7 +621,7 @@ namespace SydeMex.Common {
 		public static void DrawBackground(Graphics g, IDrawData DrawBack, TMarkerType tvs) {
 			// A square with no rounded corners takes the rectangular fast path. Every other case
 			// goes to DrawRadiusRectangle or to the outline markers.
-			if(DrawBack.Radiuses.CornersRound == TCornersRound.crNone&&tvs==TMarkerType.Square) {
+			if(DrawBack.Radiuses != null && DrawBack.Radiuses.CornersRound == TCornersRound.crNone&&tvs==TMarkerType.Square) {
 				DrawRect(g,DrawBack);
 				return;
 			}
