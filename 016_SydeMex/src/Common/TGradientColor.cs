@@ -96,6 +96,7 @@ namespace SydeMex.Common
             if (colors.Length == 1)
             {
                 colors = new Color[] { colors[0], colors[0] };
+                Data = colors;
             }
             _positions = new float[colors.Length];
             for (int i = 0; i < colors.Length; i++)
