@@ -245,7 +245,7 @@ namespace SydeMex.Common
             {
                 scrollvalue = vScrollBar1.Value;
                 AddPalits();
-                Invalidate();
+                Invalidate(true);
 
             }
 
