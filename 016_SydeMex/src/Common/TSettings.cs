@@ -140,7 +140,7 @@ namespace SydeMex.Common
         bool ISettingsSizing.ImageStretch
         {
             get { return fImageStretch; }
-            set { fImageStretch = true; }
+            set { fImageStretch = value; }
         }
         #endregion == Interface
 
