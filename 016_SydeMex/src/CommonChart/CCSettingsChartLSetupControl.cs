@@ -81,6 +81,7 @@ namespace SydeMex.CommonChart
 			EditingValue.LayerSettings.AllBars.LeftMargin = (int)numericUpDownLSLeftMargin.Value;
 			EditingValue.LayerSettings.AllBars.Margin = (int)numericUpDownLSMargin.Value;
 			EditingValue.LayerSettings.AllBars.RightMargin = (int)numericUpDownLSRightMargin.Value;
+			EditingValue.ShowShadow = this.checkBoxShowShadow.Checked;
 			// Each child control saves its own edits first, so its EditingValue holds them before
 			// it is copied back.
 			this.controlShadow.SaveEditingValue();
