@@ -151,6 +151,8 @@ namespace SydeMex.CommonChart
             // numericUpDownOffsetX
             // 
             this.numericUpDownOffsetX.Location = new System.Drawing.Point(136, 0);
+            this.numericUpDownOffsetX.Maximum = int.MaxValue;
+            this.numericUpDownOffsetX.Minimum = int.MinValue;
             this.numericUpDownOffsetX.Name = "numericUpDownOffsetX";
             this.numericUpDownOffsetX.Size = new System.Drawing.Size(108, 20);
             this.numericUpDownOffsetX.TabIndex = 0;
@@ -167,6 +169,8 @@ namespace SydeMex.CommonChart
             // numericUpDownOffsetY
             // 
             this.numericUpDownOffsetY.Location = new System.Drawing.Point(136, 26);
+            this.numericUpDownOffsetY.Maximum = int.MaxValue;
+            this.numericUpDownOffsetY.Minimum = int.MinValue;
             this.numericUpDownOffsetY.Name = "numericUpDownOffsetY";
             this.numericUpDownOffsetY.Size = new System.Drawing.Size(108, 20);
             this.numericUpDownOffsetY.TabIndex = 2;
@@ -175,6 +179,7 @@ namespace SydeMex.CommonChart
             // numericUpDownWidthPixel
             // 
             this.numericUpDownWidthPixel.Location = new System.Drawing.Point(136, 105);
+            this.numericUpDownWidthPixel.Maximum = int.MaxValue;
             this.numericUpDownWidthPixel.Name = "numericUpDownWidthPixel";
             this.numericUpDownWidthPixel.Size = new System.Drawing.Size(108, 20);
             this.numericUpDownWidthPixel.TabIndex = 3;
