@@ -193,9 +193,9 @@ namespace SydeMex.CommonChart
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal Rectangle Bounds()
     {
-      // Reads the field directly, so this throws unless an adaptor was passed to the constructor
-      // or Adaptor has already been read.
-      return this._ChartAdaptor.Bounds;
+      // Resolves the adaptor through Adaptor, so a series placed on a layer works without an
+      // adaptor passed to the constructor.
+      return this.Adaptor.Bounds;
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -282,9 +282,8 @@ namespace SydeMex.CommonChart
       TChartSeries chartSeries = source as TChartSeries;
       if (chartSeries == null)
         return;
-      // This uses fSetting directly rather than Settings, so it fails if this series' settings
-      // were never created.
-      this.fSetting.Assign((object) chartSeries.fSetting);
+      // This uses Settings, so the settings are created first if they were never read.
+      this.Settings.Assign((object) chartSeries.Settings);
       this.FReverted = chartSeries.FReverted;
             // The list is shared, not copied, so a change through either series affects both.
             this.FList = chartSeries.FList;
