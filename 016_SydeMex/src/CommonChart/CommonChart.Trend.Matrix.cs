@@ -12,6 +12,7 @@ namespace SydeMex.CommonChart
     class TrendMakerMatrix : TrendMaker
     {
         int FOrder;
+        int FRequestedOrder;
         MathLib.LinearAlgebra.Matrix Koeffs;
 
         /// <summary>
@@ -44,6 +45,7 @@ namespace SydeMex.CommonChart
             : base(ATrend)
         {
             FOrder = AOrder;
+            FRequestedOrder = AOrder;
         }
 
         /// <summary>
@@ -53,6 +55,7 @@ namespace SydeMex.CommonChart
         internal override void FillTrendSeries()
         {
             Trend._Series.Clear();
+            FOrder = FRequestedOrder;
             List<System.Drawing.PointF> o = ConvertChartPointTo(Trend.ParentSeries);
             if (o.Count == 0)
                 return;
@@ -164,8 +167,8 @@ namespace SydeMex.CommonChart
                     PointCount = Finish - Start;
                 }
             }            
-            // Finish equal to Start makes PointCount 0, and dx becomes infinity or NaN.
-            Double dx = (EndPoints[1].XAsDouble - EndPoints[0].XAsDouble) / PointCount;
+            // Finish equal to Start makes the divisor 0, and dx becomes infinity or NaN.
+            Double dx = (EndPoints[1].XAsDouble - EndPoints[0].XAsDouble) / (Finish - Start);
             for (int i = Start; i <= Finish; i++)
             {
                 TChartPoint Item = new TChartPoint();
