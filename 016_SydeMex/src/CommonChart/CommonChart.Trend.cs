@@ -93,10 +93,13 @@ namespace SydeMex.CommonChart
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                // Null clears the points but keeps _TrendType and _TrendMaker, so setting the same
-                // type again returns early without refilling.
+                // Null clears the points and drops _TrendType and _TrendMaker, so setting a type
+                // again builds a fresh maker and refills.
                 if (!value.HasValue)
                 {
+                    _TrendType = null;
+                    _TrendMaker = null;
+                    _Invalidated = false;
                     _Series.Clear();
                     return;
                 }
