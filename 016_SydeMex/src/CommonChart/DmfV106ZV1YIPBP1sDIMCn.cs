@@ -276,7 +276,7 @@ namespace SydeMex.CommonChart
             min = minDigits.RoundDownToStep(step);
             count = System.Convert.ToInt32(System.Math.Floor((max - min) / step));
             this._step = step;
-            this._stepMin = step;
+            this._stepMin = step / System.Math.Pow(10d, (double)scale);
             // Halving count while doubling step keeps their product, up to rounding, and leaves at
             // most 8 intervals.
             while (count > 8)
@@ -352,7 +352,8 @@ namespace SydeMex.CommonChart
                 double maxValue = this._max;
                 // The range is adjusted again with maxCount as the requested count, on a fresh
                 // copy of 0 and max.
-                positive.AdjustRange(ref zeroMin, ref maxValue, ref maxCount);
+                int requestedCount = maxCount;
+                positive.AdjustRange(ref zeroMin, ref maxValue, ref requestedCount);
                 this._minStart = positive.Min;
                 this._maxStart = positive.Max;
                 this._countStart = positive.Count;
@@ -413,15 +414,15 @@ namespace SydeMex.CommonChart
             {
                 // When both ends are negative the upper half is clamped to zero, so it covers no
                 // range above zero.
-                this._max = System.Math.Max(-System.Math.Max(this._min, this._max), 0d);
+                this._max = System.Math.Max(System.Math.Max(this._min, this._max), 0d);
                 this._max = System.Math.Abs(this._max);
                 upper = new TPlotAxisInitiator(0d, this._max, System.Math.Max(1, this._count / 2));
             }
             double lowerStep = lower.GetRange() / (double)lower.Count;
             double upperStep = upper.GetRange() / (double)upper.Count;
-            // The smaller of the two steps is used on both sides so neither half gets coarser
-            // ticks than it needs.
-            double step = System.Math.Min(lowerStep, upperStep);
+            // The smaller of the two nonzero steps is used on both sides so neither half gets
+            // coarser ticks than it needs.
+            double step = upperStep > 0d ? System.Math.Min(lowerStep, upperStep) : lowerStep;
             lower._minStart = 0d;
             // Setting Min to 0 after resetting _minStart to 0 keeps the setter check from
             // throwing.
