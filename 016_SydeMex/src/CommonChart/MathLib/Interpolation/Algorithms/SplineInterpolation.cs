@@ -61,7 +61,7 @@ namespace SydeMex.CommonChart.MathLib.Interpolation.Algorithms
 			if (c == null)
 				throw new ArgumentNullException("c");
 
-			if (t.Count < 1)
+			if (t.Count < 2)
 				throw new ArgumentOutOfRangeException("t");
 
 			// c holds four coefficients per segment, in powers of (t - t[i]) and starting at
