@@ -143,10 +143,10 @@ namespace SydeMex.CommonChart
         {
             get
             {
-                if (_Adaptors.Count == 0)
+                if (_Adaptors == null || _Adaptors.Count == 0)
                     return null;
                 // This reads only the first layer of the first adaptor. It returns null when there
-                // are no adaptors, but it needs the adaptor list to exist, and the first adaptor
+                // is no adaptor list or no adaptors, but it needs the first adaptor
                 // to have at least one layer.
                 return _Adaptors[0].Layers[0].Settings;
             }
