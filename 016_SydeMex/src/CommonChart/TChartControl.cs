@@ -36,9 +36,21 @@ namespace SydeMex.CommonChart
       {
         // A null value is ignored, so Settings is never null.
         if (value == null) return;
+        if (_Settings != null)
+        {
+          _Settings.OnChanged -= new EventHandler(SettingsChanged);
+          _Settings.AxisX.Label.OnChanged -= new EventHandler(AxisXLabelChanged);
+          _Settings.AxisY.Label.OnChanged -= new EventHandler(AxisYLabelChanged);
+        }
         _Settings = value;
+        _Settings.OnChanged += new EventHandler(SettingsChanged);
+        _Settings.AxisX.Label.OnChanged += new EventHandler(AxisXLabelChanged);
+        _Settings.AxisY.Label.OnChanged += new EventHandler(AxisYLabelChanged);
         if ((Adaptor != null))
+        {
+          _Adaptor.Settings = value;
           Adaptor.InvalidateImage();
+        }
       }
     }
 
