@@ -86,6 +86,7 @@ namespace SydeMex.CommonChart
         void IChartAdapter.InvalidateImage()
         {
             TruncedBitmap.InvalidateImage();
+            _Graphics = null;
 
             foreach (TChartLayer SC in _Layers)
                 ((IChartAdapter)SC).InvalidateImage();
