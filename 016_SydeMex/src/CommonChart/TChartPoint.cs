@@ -42,17 +42,17 @@ namespace SydeMex.CommonChart
       set
       {
         // Detach from the previous series first, so a point is never listed in two series at once.
-        if (FChartSeries != null)
+        TChartSeries previous = FChartSeries;
+        if (FChartSeries != null && (object)FChartSeries != (object)value)
         {
           FChartSeries.Remove(this);
         }
         FChartSeries = value;
         if (value != null)
         {
-          // This compares the field just assigned with the value it was set from, so the two
-          // references are always equal here; when the value is not null, neither the adaptor
-          // reset nor the Add below runs.
-          if ((object)value != (object)FChartSeries)
+          // Only a move to a different series resets the adaptor and adds the point to the new
+          // series; assigning the same series again leaves everything as it is.
+          if ((object)value != (object)previous)
           {
             FChartAdaptor = null;
             FChartSeries.Add(this);
