@@ -279,10 +279,10 @@ namespace SydeMex.CommonChart
                 this._Shadow = new TGradientColorMarginal();
             }
             this._Shadow.Assign(appearance._Shadow);
-            // The zero line is taken by reference, unlike the hatch lines, so both objects then
-            // share one TSettingLine. Gradient, FillType and PaletteKindGradient are not copied
+            // The zero line is copied like the hatch lines, so each object keeps its own
+            // TSettingLine. Gradient, FillType and PaletteKindGradient are not copied
             // here.
-            this.zeroLine = appearance.zeroLine;
+            this.zeroLine.Assign(appearance.zeroLine);
             this.showShadow = appearance.showShadow;
             this.paletteType = appearance.paletteType;
             this.interlace = appearance.interlace;
