@@ -206,12 +206,14 @@ namespace SydeMex.CommonChart {
                 z1 += 0.01;
             }
             z1 = z0;
-            // Steps stop at the gradient's end without wrapping, so starting late on the gradient
-            // gives fewer than ACount colours, e.g. a start of 0.8 with ACount 4 returns only 0.8.
+            // Steps wrap back to the gradient's start, so ACount colours are always returned.
             double num5 = 1f / ((float)ACount);
-            while (z1 < 1.0) {
+            for (int i = 0; i < ACount; i++) {
                 list.Add(this.gradient.ColorBetween(z1));
                 z1 += num5;
+                while (z1 > 1.0) {
+                    z1 -= 1.0;
+                }
             }
             return list.ToArray();
         }
