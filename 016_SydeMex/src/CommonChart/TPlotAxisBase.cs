@@ -735,7 +735,7 @@ namespace SydeMex.CommonChart
       int p2 = l2.Left + l2.Width / 2;
       if (v2 < v1)
       {
-        return Convert.ToInt32(p2 + ((data - v1) * (p1 - p2)) / (v2 - v1));
+        return Convert.ToInt32(p1 + ((data - v1) * (p2 - p1)) / (v2 - v1));
       }
       else
       {
@@ -745,7 +745,7 @@ namespace SydeMex.CommonChart
           for (int i = 1; i < RealLabels.Count; i++)
           {
             TChartLabelContunuesly l = (TChartLabelContunuesly)RealLabels[i];
-            TChartLabelContunuesly lPrev = (TChartLabelContunuesly)RealLabels[i];
+            TChartLabelContunuesly lPrev = (TChartLabelContunuesly)RealLabels[i - 1];
             if ((double)l.Data < 0)
               continue;
             if ((double)l.Data == 0)
@@ -754,10 +754,10 @@ namespace SydeMex.CommonChart
               break;
             }
             int pdif = l.Left + l.Width / 2 -
-              lPrev.Left + lPrev.Width / 2;
+              (lPrev.Left + lPrev.Width / 2);
             if ((double)l.Data == (double)lPrev.Data)
               break;
-            p1 = Convert.ToInt32(pdif / ((double)l.Data - (double)lPrev.Data) * -(double)lPrev.Data);
+            p1 = lPrev.Left + lPrev.Width / 2 + Convert.ToInt32(pdif / ((double)l.Data - (double)lPrev.Data) * -(double)lPrev.Data);
             break;
           }
         }
