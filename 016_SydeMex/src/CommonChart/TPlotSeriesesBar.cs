@@ -378,8 +378,8 @@ namespace SydeMex.CommonChart
                         foreach (TChartPoint p in serise)
                         {
                             // Only the point stored for this series in this group is drawn. Points
-                            // are matched by the text of X.
-                            if (labelBAR[serise] == null || p.X.ToString() != labelBAR[serise].X.ToString())
+                            // are matched by reference.
+                            if (labelBAR[serise] == null || !object.ReferenceEquals(p, labelBAR[serise]))
                                 continue;
                             r.Height = diameter;
                             
