@@ -99,7 +99,7 @@ namespace SydeMex.CommonChart
 
                 // A negative angle makes the first label spill sideways past the axis, so its
                 // overhang beyond half its width goes into _AxAdding2.
-                System.Drawing.Size realSize = RealLabels[0].Measure(null);
+                System.Drawing.Size realSize = (RealLabels.Count > 0) ? RealLabels[0].Measure(null) : System.Drawing.Size.Empty;
                 _AxAdding2 = System.Convert.ToInt32((realSize.Width + __LabelMargin) * System.Math.Cos(angleArgument));
                 _AxAdding2 = System.Math.Max(0, AxAdding2 - (realSize.Width / 2)) + __LabelMargin;
                 _AxAdding1 = 0;
@@ -118,7 +118,7 @@ namespace SydeMex.CommonChart
 
                 // A positive angle makes the last label spill the other way, so its overhang goes
                 // into _AxAdding1.
-                System.Drawing.Size realSize = RealLabels[(RealLabels.Count - 1)].Measure(null);
+                System.Drawing.Size realSize = (RealLabels.Count > 0) ? RealLabels[(RealLabels.Count - 1)].Measure(null) : System.Drawing.Size.Empty;
                 _AxAdding1 = System.Convert.ToInt32(((realSize.Width + __LabelMargin)) * System.Math.Cos(angleArgument));
                 _AxAdding1 = System.Math.Max(0, AxAdding1 - (realSize.Width / 2)) + __LabelMargin;
                 _AxAdding2 = 0;
@@ -138,8 +138,8 @@ namespace SydeMex.CommonChart
                 result.Height = (result.Height + titleSize.Height);
             }
 
-            // The minimum label length is SparseMin + 1 slots of the axis width.
-            _LengthLabelMinimum = System.Convert.ToInt32(((AxisSettings.SparseMin + 1) * result.Width));
+            // The minimum label length is SparseMin + 1 label slots.
+            _LengthLabelMinimum = System.Convert.ToInt32(((AxisSettings.SparseMin + 1) * _LengthLabelStart));
             _AxisSize = result;
             MinLength = result.Width;
             _Start = _AxisSize.Value;
@@ -169,11 +169,11 @@ namespace SydeMex.CommonChart
                 RealLabels[i].Add2 = 0;
                 if ((i == 0))
                 {
-                    int temp = AxAdding1;
+                    RealLabels[i].Add1 = AxAdding1;
                 }
                 if ((i == (RealLabels.Count - 1)))
                 {
-                    int temp = AxAdding2;
+                    RealLabels[i].Add2 = AxAdding2;
                 }
                 RealLabels[i].Draw(null, g, r, pt);
                 r.X += r.Width;

@@ -228,9 +228,9 @@ namespace SydeMex.WinForms.GridChart
             if (LabelFormat.TextAngle > -90 && LabelFormat.TextAngle < 0)
             {
                 // A label slanted to negative angles hangs out past the end of the axis; this
-                // spill from the first label becomes the right-hand padding AxAdding2. Needs at
-                // least one label.
-                Size FirstLabelSize = RealLabels[0].Measure(null);
+                // spill from the first label becomes the right-hand padding AxAdding2. With no
+                // labels an empty size is used.
+                Size FirstLabelSize = RealLabels.Count > 0 ? RealLabels[0].Measure(null) : Size.Empty;
                 Double w1 = (szMaxLabel.Height / 2 + FirstLabelSize.Width) * Math.Cos(TextAngle);
                 Double w2 = (szMaxLabel.Height / 2) * Math.Sin(TextAngle);
                 _AxAdding2 = Convert.ToInt32(w1 + w2);
@@ -243,7 +243,7 @@ namespace SydeMex.WinForms.GridChart
             {
                 // With positive angles the last label spills past the start; its width sets the
                 // left padding AxAdding1.
-                Size LastLabelSize = RealLabels[RealLabels.Count-1].Measure(null);
+                Size LastLabelSize = RealLabels.Count > 0 ? RealLabels[RealLabels.Count-1].Measure(null) : Size.Empty;
                 Double w1 = (szMaxLabel.Height/2 + LastLabelSize.Width)*Math.Cos(TextAngle);
                 Double w2 = (szMaxLabel.Height/2)*Math.Sin(TextAngle);
                 _AxAdding1 = Convert.ToInt32(w1 + w2);
