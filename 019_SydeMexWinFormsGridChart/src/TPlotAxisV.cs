@@ -171,7 +171,7 @@ namespace SydeMex.WinForms.GridChart
             // reset to the tilt itself and used by the sparse lengths below.
             if (LabelFormat.TextAngle > 0 & LabelFormat.TextAngle < 90) {
 
-                Size sizeFirstLabel = RealLabels[0].Measure(null);
+                Size sizeFirstLabel = RealLabels.Count > 0 ? RealLabels[0].Measure(null) : Size.Empty;
                 radians = Math.Abs(Math.PI * Math.Abs(LabelFormat.TextAngle) / 180.0);
                 double ax1 = (labelSize.Height / 2 + sizeFirstLabel.Width) * Math.Sin(radians);
                 double ax2 = labelSize.Height / 2 * Math.Cos(radians);
@@ -182,7 +182,7 @@ namespace SydeMex.WinForms.GridChart
             }
             else if (LabelFormat.TextAngle < 0 & LabelFormat.TextAngle > -90) {
 
-                Size sizeFirstLabel = RealLabels[RealLabels.Count - 1].Measure(null);
+                Size sizeFirstLabel = RealLabels.Count > 0 ? RealLabels[RealLabels.Count - 1].Measure(null) : Size.Empty;
                 radians = Math.Abs(Math.PI * Math.Abs(LabelFormat.TextAngle) / 180.0);
                 double ax1 = (labelSize.Height / 2 + sizeFirstLabel.Width) * Math.Sin(radians);
                 double ax2 = labelSize.Height / 2 * Math.Cos(radians);

@@ -102,8 +102,8 @@ namespace SydeMex.CommonChart
           Result.Width = lSize.Width;
         Result.Height = Convert.ToInt32((double)((lSize.Width + __LabelMargin) * Math.Sin(Rad)));
         Result.Height += Convert.ToInt32((double)(lSize.Height * Math.Cos(Rad)));
-        // This indexes label 0, so a rotated axis needs at least one label.
-        Size s = RealLabels[0].Measure(null);
+        // The overhang is measured from label 0; with no labels an empty size is used.
+        Size s = RealLabels.Count > 0 ? RealLabels[0].Measure(null) : Size.Empty;
         _AxAdding1 = Convert.ToInt32((double)((double)(s.Width + __LabelMargin) * Math.Cos(Rad) + (double)s.Height * Math.Sin(Rad)));
         _AxAdding1 = ((int)Math.Max(0, (int)(AxAdding1 - s.Width / 2))) + __LabelMargin;
         _AxAdding2 = 0;
@@ -120,7 +120,7 @@ namespace SydeMex.CommonChart
           Result.Width = lSize.Width;
         Result.Height = Convert.ToInt32((double)((lSize.Width + __LabelMargin) * Math.Sin(Rad)));
         Result.Height += Convert.ToInt32((double)(lSize.Height * Math.Cos(Rad)));
-        Size s = RealLabels[RealLabels.Count - 1].Measure(null);
+        Size s = RealLabels.Count > 0 ? RealLabels[RealLabels.Count - 1].Measure(null) : Size.Empty;
         _AxAdding2 = Convert.ToInt32((double)((double)(s.Width + __LabelMargin) * Math.Cos(Rad) + (double)s.Height * Math.Sin(Rad)));
         _AxAdding2 = ((int)Math.Max(0, (int)(AxAdding2 - s.Width / 2))) + __LabelMargin;
         _AxAdding1 = 0;
