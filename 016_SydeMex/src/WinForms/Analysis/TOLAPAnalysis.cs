@@ -1166,10 +1166,12 @@ namespace SydeMex.WinForms.Analysis
                 if (StatusBarText == value) return;
                 var sp = (OLAPDockPanel as TOLAPDockAnalysis).DockWindows[WeifenLuo.WinFormsUI.Docking.DockState.Document] as RadarDockWindow;
                 sp.StatusBar.Text = value;
-                var g = CreateGraphics();
-                // The panel height follows the measured text height plus 4 pixels of padding. For
-                // example, a measured height of 15.3 gives 19.
-                sp.StatusPanel.Height = Convert.ToInt32(g.MeasureString(StatusBarText, sp.StatusPanel.Font).Height) + 4;
+                using (var g = CreateGraphics())
+                {
+                    // The panel height follows the measured text height plus 4 pixels of padding. For
+                    // example, a measured height of 15.3 gives 19.
+                    sp.StatusPanel.Height = Convert.ToInt32(g.MeasureString(StatusBarText, sp.StatusPanel.Font).Height) + 4;
+                }
             }
         }
 
