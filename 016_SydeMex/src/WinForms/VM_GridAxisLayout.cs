@@ -323,8 +323,8 @@ namespace SydeMex.WinForms
 
         /// <summary>
         /// The member is added and the cache is dropped before the search, so the rebuilt list
-        /// contains a wrapper for AMember. If AMember is filtered, foundItem is null and the next
-        /// line throws.
+        /// contains a wrapper for AMember. If AMember is filtered, foundItem is null and only the
+        /// brush is set.
         /// </summary>
         internal void ForegroundMembers_Add(TMember AMember, Color AColor)
         {
@@ -336,9 +336,10 @@ namespace SydeMex.WinForms
 
             var foundItem = MembersWithColoredForeground.FirstOrDefault(x => x.Model == AMember);
 
-            foundItem.Color = AColor;
+            if (foundItem != null)
+                foundItem.Color = AColor;
             var staticBrushManager = OLAPToVM_AxisConverter.GetBrushManager(FOlapGrid);
-            this.BrushManager.SetBrushForeground(foundItem.UniqueName, AColor, staticBrushManager.PaletteFore);
+            this.BrushManager.SetBrushForeground(foundItem?.UniqueName ?? AMember.UniqueName, AColor, staticBrushManager.PaletteFore);
 
             Model.fGrid.CellSet.Rebuild();
             Model.fGrid.EndUpdate();

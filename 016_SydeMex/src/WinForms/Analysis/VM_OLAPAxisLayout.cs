@@ -513,11 +513,11 @@ namespace SydeMex.WinForms.Analysis
 			// no coloured item to find.
 			RefreshForeItems();
 			var vm = MembersWithColoredForeground.FirstOrDefault(x => x.Model == AMember);
-			// FirstOrDefault returns null when the member is filtered out of the cache, and this
-			// line then throws.
-			vm.Color = AColor;
+			// FirstOrDefault returns null when the member is filtered out of the cache.
+			if (vm != null)
+				vm.Color = AColor;
 
-			BrushManager.SetBrushForeground(vm.UniqueName, AColor, OLAPAnalysis.ForegroundPalette);
+			BrushManager.SetBrushForeground(vm?.UniqueName ?? AMember.UniqueName, AColor, OLAPAnalysis.ForegroundPalette);
 			Model.fGrid.CellSet.Rebuild();
 			Model.fGrid.EndUpdate();
 		}
