@@ -30,13 +30,13 @@ namespace SydeMex.WinForms.Docking
 
         private void SelfContentAdded(Object sender, DockContentEventArgs e)
         {
-            // Throws ArgumentException when any content in Contents returns an equal persist
+            // Throws ArgumentException when any other content in Contents returns an equal persist
             // string. The comparison is culture-sensitive and case-sensitive.
             string StrPersistString = e.Content.DockHandler.GetPersistStringCallback();
             foreach (IDockContent c in this.Contents)
             {
                 string StrFromContents = c.DockHandler.GetPersistStringCallback();
-                if (String.Compare(StrPersistString, StrFromContents) == 0)
+                if (c != e.Content && String.Compare(StrPersistString, StrFromContents) == 0)
                 {
                     throw new ArgumentException("IDockContent is already present in Contents collection");
                 }
