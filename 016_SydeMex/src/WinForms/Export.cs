@@ -641,6 +641,11 @@ namespace SydeMex.WinForms
       // whether that grid is attached and still initializing.
       Fgrid = AOptions.Fgrid;
       PageBreakeMode = AOptions.PageBreakeMode;
+      PageOrientation = AOptions.PageOrientation;
+      Unit = AOptions.Unit;
+      PagePadding = AOptions.PagePadding;
+      LegendOrientation = AOptions.LegendOrientation;
+      LegendPlacement = AOptions.LegendPlacement;
       // Setting the size through the property recomputes the pixel size using this instance's
       // current orientation.
       PageSize = AOptions.PageSize;
