@@ -290,8 +290,8 @@ namespace SydeMex.WinForms.Grid
 		internal override void ExportSuffix()
 		{
 			base.ExportSuffix();
-			// Unlike the image export, ConditionalFormat is not null-checked here.
-			if (OLAPGrid != null && ConditionalFormat.ShowExport)
+			// As in the image export, ConditionalFormat is null-checked here.
+			if (OLAPGrid != null && ConditionalFormat != null && ConditionalFormat.ShowExport)
 			{
 				InternalGridInner.OIColorer.MaxMinFroGridReset();
 			}
