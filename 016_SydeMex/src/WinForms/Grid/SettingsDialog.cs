@@ -240,12 +240,13 @@ namespace SydeMex.WinForms.Grid
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void pnSelector_MouseDoubleClick(object sender, System.Windows.Forms.MouseEventArgs e)
         {
-            // The result is taken whatever way the editor dialog is closed, so cancelling still
-            // writes the editor's gradient back.
+            // The result is taken only when the editor dialog is closed with OK.
             TGradientColorEditor Editor = new TGradientColorEditor(Options.OLAPGridSettings.ConditionalFormat.Selector);
-            Editor.ShowDialog();
-            Options.OLAPGridSettings.ConditionalFormat.Selector = Editor.GradientColor();
-            pnSelector.Gradient = Editor.GradientColor();
+            if (Editor.ShowDialog() == DialogResult.OK)
+            {
+                Options.OLAPGridSettings.ConditionalFormat.Selector = Editor.GradientColor();
+                pnSelector.Gradient = Editor.GradientColor();
+            }
             base.pnSelector_MouseDoubleClick(sender, e);
         }
 
