@@ -70,7 +70,7 @@ namespace SydeMex.WinForms.Grid
             }
 
             // Data cells never have drill buttons, so there is nothing to hit-test.
-            if (TCommonGrid.PresentDataBIT(i1gE9lkEZhI().SpanType))
+            if (TCommonGrid.PresentDataBIT(member.SpanType))
             {
                 return result;
             }
@@ -540,7 +540,7 @@ namespace SydeMex.WinForms.Grid
 			}
 
 			index = 0;
-			HeightCumularr.FindNearest(out index, y + 2);
+			HeightCumularr.FindNearest(out index, y + TopRowPix + 2);
 			nearest.Y = index;
             if (Math.Abs(HeightCumularr[nearest.Y] - TopRowPix - y) < 2 && y > 2)
             {
