@@ -73,10 +73,6 @@ namespace SydeMex.WinForms.Grid
                             ToolTipObject = s1;
                         }
                     }
-                    else
-                    {
-                        ToolTipObject = null;
-                    }
                 }
                 // A comment wins over all earlier tooltip content, but only while the mouse is
                 // over the comment marker in the cell's top-right corner.
@@ -93,7 +89,7 @@ namespace SydeMex.WinForms.Grid
                 {
                     if (i1gE9lkEZhI().Rect.Contains(MouseLastMove))
                     {
-                        Point pp = PointToClient(MouseLastMove);
+                        Point pp = MouseLastMove;
                         BrushSelector.ShowSelector(pp, i1gE9lkEZhI() as TSpanMember);
                     }
                 }
@@ -642,7 +638,7 @@ namespace SydeMex.WinForms.Grid
                 // The hint is offset by the cursor size plus 3 pixels, and its width is capped to
                 // the span content width plus 2.
                 w4XEB0YNtkq().ActivateHint(
-                    new Point(XY.X + Cursor.Clip.Width + 3, XY.Y + Cursor.Clip.Height + 3),
+                    new Point(XY.X + Cursor.Size.Width + 3, XY.Y + Cursor.Size.Height + 3),
                     new Point(Math.Min(textSize.Width, i1gE9lkEZhI().ContentRectangle.Right - i1gE9lkEZhI().ContentRectangle.X) + 2, textSize.Height),
                     i1gE9lkEZhI().Text,
                     i1gE9lkEZhI().SpanType);
