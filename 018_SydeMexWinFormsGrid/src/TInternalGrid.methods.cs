@@ -485,7 +485,7 @@ namespace SydeMex.WinForms.Grid
 								if (MoveY1 < 2 * (IsRowDrag ? CellUnderMouse.Height : CellUnderMouse.Width) / 5)
 								{
 									_DragOverData = new TDragOverData(MoveMemberInternal, TDragCellType.dcReplace);
-									e.Effect |= DragDropEffects.Copy;
+									e.Effect |= DragDropEffects.Move;
 									TargetType = TMemberType.mtMeasure;
 									break;
 								}

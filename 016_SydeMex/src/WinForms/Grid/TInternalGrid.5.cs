@@ -127,7 +127,7 @@ namespace SydeMex.WinForms.Grid
                         if (delta > 0 && delta < 2 * (verticalHeader ? GetSpanUnderMouse().Height : GetSpanUnderMouse().Width) / 5)
                         {
                             fDragAction = new TDragAction(MoveMemberInternal, TDragCellType.dcReplace);
-                            e.Effect |= DragDropEffects.Copy;
+                            e.Effect |= DragDropEffects.Move;
                             SetDropMemberType(TMemberType.mtMeasure);
                         }
                         else
