@@ -119,7 +119,7 @@ namespace SydeMex.WinForms.Grid
 			CumulHeights = new TIntArray(0);
 			FRowHeights = new TIntArray(0);
 			FHeightCumularr = new TLimitedArray(0, CumulHeights);
-			FWidthCumularr = new TLimitedArray(0, FRowHeights);
+			FWidthCumularr = new TLimitedArray(0, CumulWidths);
 
 			FScrollBars = TScrollStyle.ssBoth;
             FScrollBarV = new TgScrollBarV(this);
@@ -371,7 +371,7 @@ namespace SydeMex.WinForms.Grid
 		{			
             CellByColRow(cel, 0);
 		    if (ColsFixed == null) return string.Empty;
-		    if ((cel < 0) || (cel > ColsFixed.Count)) return string.Empty;
+		    if ((cel < 0) || (cel >= ColsFixed.Count)) return string.Empty;
 		    TSpansMemberList stack = ColsFixed[cel];
 		    if ((stack == null) || (stack.Count <= 0)) return string.Empty;
 		    StringBuilder res = new StringBuilder();
