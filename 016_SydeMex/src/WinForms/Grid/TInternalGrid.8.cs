@@ -45,13 +45,13 @@ namespace SydeMex.WinForms.Grid
             if (pos.X < rctDataZone.X)
                 newMouseLastMove.X--;
 
-            if (pos.X < rctDataZone.Right)
+            if (pos.X > rctDataZone.Right)
                 newMouseLastMove.X++;
 
             if (pos.Y < rctDataZone.Y)
                 newMouseLastMove.Y--;
 
-            if (pos.Y < rctDataZone.Bottom)
+            if (pos.Y > rctDataZone.Bottom)
                 newMouseLastMove.Y++;
 
             ScrollByMouseMove(newMouseLastMove);
@@ -542,7 +542,9 @@ namespace SydeMex.WinForms.Grid
 		    if (CellSetInvalid)
 			{
 				UpdateDataToNull();
+				GridState = TrsGridState.gsNormal;
 				EnabledRePaint = true;
+				ResumeLayout(false);
                 Invalidate();
 				return;
 			}
