@@ -62,7 +62,7 @@ namespace SydeMex.WinForms.Grid
 						if (InplaceEditor.Visible)
 						{
 							System.Drawing.Rectangle R = InplaceEditor.RectDataInternal;
-							RN = new Region(new System.Drawing.Rectangle(R.Left, R.Top, R.Left + InplaceEditor.Width, R.Top + InplaceEditor.Height));
+							RN = new Region(new System.Drawing.Rectangle(R.Left, R.Top, InplaceEditor.Width, InplaceEditor.Height));
 						}
 						else
 							RN = new Region(new System.Drawing.Rectangle(0, 0, 0, 0));

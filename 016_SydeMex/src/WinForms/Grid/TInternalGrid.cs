@@ -585,7 +585,7 @@ internal partial class TInternalGrid : TInternalGridGeneral, IAPDrag, IAPContain
                     if (pFnE9QjjP93().Visible)
                     {
                         popupRect = pFnE9QjjP93().RectDataInternal;
-                        excluded = new System.Drawing.Region(new System.Drawing.Rectangle(popupRect.Left, popupRect.Top, popupRect.Left + pFnE9QjjP93().Width, popupRect.Top + pFnE9QjjP93().Height));
+                        excluded = new System.Drawing.Region(new System.Drawing.Rectangle(popupRect.Left, popupRect.Top, pFnE9QjjP93().Width, pFnE9QjjP93().Height));
                     }
                     else
                     {
