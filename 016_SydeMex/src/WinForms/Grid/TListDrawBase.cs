@@ -87,6 +87,7 @@ namespace SydeMex.WinForms.Grid
                 AssignContent(Value, tuple.Item1);
                 rect.Y += Math.Max(tuple.Item1.MinSize.Height, 0);
                 rect.Width = Math.Max(rect.Width, tuple.Item1.MinSize.Width);
+                Width = Math.Max(Width, rect.Width);
             }
 
 
