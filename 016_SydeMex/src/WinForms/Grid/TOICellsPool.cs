@@ -135,6 +135,7 @@ namespace SydeMex.WinForms.Grid
       // reference through IsDisposed.
       if (FOberemka != null)
       {
+        RemoveRulesFromLast();
         FOberemka.Dispose();
       }
 
@@ -172,7 +173,10 @@ namespace SydeMex.WinForms.Grid
           continue;
         }
 
-        AddRulesToSelection(colorer.Command, FSelectAction);
+        if (OIColorer.ColorerOptions.SelectionMode == TConditionalSelectionMode.None)
+          AddRulesToLast(colorer.Command);
+        else
+          AddRulesToSelection(colorer.Command, FSelectAction);
 
         return;
       }
