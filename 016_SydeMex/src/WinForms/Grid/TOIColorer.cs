@@ -255,6 +255,7 @@ namespace SydeMex.WinForms.Grid
 			// longer called from the grid.
 			conditionalFormat = null;
 			this.Grid.VisualSettings.AllowSelectionChanged -= new System.EventHandler(VisualSettings_AllowSelectionChanged);
+			ColorerOptions.OnColorColorSchemesChanged -= new EventHandler(ColorerOptions_ColorSchemesChanged);
 			grid.OnColumnResize -= new TEventColumnResize(Grid_OnColumnResize);
 			grid = null;
 			}
@@ -325,7 +326,7 @@ namespace SydeMex.WinForms.Grid
 					continue;
 
 				Size maxCell = new Size(0, 0);
-				Size minCell = maxCell;
+				Size minCell = new Size(int.MaxValue, int.MaxValue);
 
 				for (int i = makedAction.Rect.Left; (i < makedAction.Rect.Right); i++)
 					{
@@ -350,6 +351,11 @@ namespace SydeMex.WinForms.Grid
 						minCell.Height = Math.Min(minCell.Height, Cells2Dim.RowHeights[innerRow]);
 						}
 					}
+
+				if (minCell.Width == int.MaxValue)
+					minCell.Width = 0;
+				if (minCell.Height == int.MaxValue)
+					minCell.Height = 0;
 
 				foreach (var action in makedAction.Actions)
 					{
@@ -491,7 +497,7 @@ namespace SydeMex.WinForms.Grid
 			{
 			// The commands are built once. Their Active state starts from the matching
 			// AllowSelectionInfo flags in VisualSettings.
-			if ((selectionCommands == null))
+			if ((selectionCommands == null) || (selectionCommands.Count == 0))
 				{
 				selectionCommands = new List<TLikeExcelCommand>();
 				selectionCommands.Add(new TLikeExcelCommand("rsAverage", TCommandType.Average, this.Grid.VisualSettings.AllowSelectionInfoAverage, this.Grid.VisualSettings));
