@@ -150,14 +150,13 @@ namespace SydeMex.WinForms.Grid
             : base(AColor)
         { }
         /// <summary>
-        /// The base is called with a null action, which works only while no convert handler is
-        /// attached; with a handler it dereferences Act.Parent. A non-empty result from the handler
-        /// wins over the gradient.
+        /// The base is called with the action, so a convert handler's part is written back into it.
+        /// A non-empty result from the handler wins over the gradient.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override Color ConvertTo(TOIActionEmpty Act, double APart)
         {
-            Color F1 = base.ConvertTo(null, APart);
+            Color F1 = base.ConvertTo(Act, APart);
             if (!SydeMex.Common.TCommon.IsEmpty(F1))
                 return F1;
             return SydeMex.Common.TGradientColor.ColorBetween(Data, APart);
