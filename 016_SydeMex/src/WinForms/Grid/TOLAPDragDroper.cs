@@ -148,6 +148,7 @@ namespace SydeMex.WinForms.Grid
                     // The member moves to index Count - 1, the end of the list. For example, with
                     // 4 members it goes to index 3.
                     Grid.Measures.Level.Members.MoveMember(mem, Grid.Measures.Level.Members.Count - 1);                    
+                    Grid.CellSet.Rebuild();
                     Grid.EndUpdate();
                 }
             }
