@@ -56,7 +56,12 @@ namespace SydeMex.WinForms.Grid
 
         public void InvokeNodesDialog()
         {
+            IComponentChangeService changeService = GetService(typeof(IComponentChangeService)) as IComponentChangeService;
+            if (changeService != null)
+                changeService.OnComponentChanging(fGrid, null);
             fGrid.ShowSettingDialog();
+            if (changeService != null)
+                changeService.OnComponentChanged(fGrid, null, null, null);
         }
 
         private PropertyDescriptor GetPropertyByName(String propName)
