@@ -532,8 +532,6 @@ namespace SydeMex.WinForms.Grid
                 SelectedColor = src.SelectedColor;
                 ForeSelect = src.ForeSelect;
                 FocusedBoundColor = src.FocusedBoundColor;
-                // Conditional formatting is copied here even when OnlyColored is set.
-                FConditionalFormat.Assign(src.ConditionalFormat);
             }
             // The base class copies its own settings after this class, for every source type.
             base.Assign(o, OnlyColored);
