@@ -310,9 +310,9 @@ namespace SydeMex.WinForms.Grid
 				tsmi.Text = RadarUtils.GetResStr("rsForeColor");
 				tsmi.Checked = VM_GridAxisLayout.ColorForeAxisItem != null && VM_GridAxisLayout.ColorForeAxisItem.UniqueName == measure.UniqueName;
 				// Foreground colouring is enabled only while no measure holds it, so another
-				// measure has to be cleared first; the checked measure's own item is therefore
-				// disabled as well.
-				tsmi.Enabled = !VM_GridAxisLayout.HierarchyForegrounded && VM_GridAxisLayout.ColorForeAxisItem == null;
+				// measure has to be cleared first; the checked measure's own item stays
+				// enabled so it can be cleared.
+				tsmi.Enabled = !VM_GridAxisLayout.HierarchyForegrounded && (VM_GridAxisLayout.ColorForeAxisItem == null || tsmi.Checked);
 				TMeasure mf = tsmi.Checked ? null : measure;
 				tsmi.Click += delegate(object s, EventArgs e) {
 					Grid.Pivoting_Inner(mf, TLayoutArea.laColorFore);
