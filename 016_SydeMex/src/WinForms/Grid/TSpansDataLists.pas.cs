@@ -27,14 +27,14 @@ namespace SydeMex.WinForms.Grid
                     result = this[0][0];
                 }
             }
-            // Falls back to scanning when the top-left slot is empty; the loop has no bound, so at
-            // least one list must hold a non-null TSpanData or indexing runs past the end.
+            // Falls back to scanning when the top-left slot is empty; the loop stops after the last
+            // list, and null is returned when no list holds a non-null TSpanData.
             if (result == null)
             {
                 int index = 0;
                 TSpanData firstcell = null;
                 TSpansDataList firstlist = null;
-                while (firstcell == null)
+                while (firstcell == null && index < this.FLists.Count)
                 {
                     firstcell = this.FLists[index].List.OfType<TSpanData>().
                                         FirstOrDefault(x => x != null);
@@ -52,7 +52,8 @@ namespace SydeMex.WinForms.Grid
                     if (lst != null)
                         index = this.FLists.IndexOf(lst);
                 }
-                result = this[index][jndex];
+                if (firstcell != null)
+                    result = this[index][jndex];
             }        
             return result;
         }
@@ -242,8 +243,8 @@ namespace SydeMex.WinForms.Grid
 			[MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				// Both counts read list 0 and throw when there are no lists.
-				return this[0].Count;
+				// RowCount reads list 0 and throws when there are no lists.
+				return this.Count;
 			}
 		}
 		//------------------------------------------------------------------------------
