@@ -109,9 +109,8 @@ namespace SydeMex.WinForms.Grid
             int vBreak = AString.IndexOf("|");
             if (vBreak > 0)
             { 
-                // Header stops one character before the "|", so the character just ahead of it is
-                // dropped; for "Ab|cd" the header is "A" and the message "cd".
-                FHeaderHintStr = AString.Substring(0, vBreak - up);
+                // Header stops at the "|"; for "Ab|cd" the header is "Ab" and the message "cd".
+                FHeaderHintStr = AString.Substring(0, vBreak);
                 FMessageHintStr = AString.Substring(vBreak + up, AString.Length - vBreak - up);
                 return;
              }
