@@ -339,6 +339,7 @@ namespace SydeMex.WinForms.Grid
 			{
 				this.Text = Convert.ToString(AStartChar.Value);
 				this.DeselectAll();
+				this.SelectionStart = this.Text.Length;
 			}
 			else
 			{
