@@ -326,6 +326,17 @@ namespace SydeMex.WinForms.Grid
 		}
 
 		/// <summary>
+		/// Unsubscribes from the panel settings when the button is disposed through the base
+		/// Control type, before the base close drops the settings.
+		/// </summary>
+		protected override void Close(bool disposing)
+		{
+			if (disposing && SettingsPanel != null)
+				SettingsPanel.OnChanged -= SettingsPanel_OnChanged;
+			base.Close(disposing);
+		}
+
+		/// <summary>
 		/// A null Tag draws the caption in bold.
 		/// </summary>
 		protected override void OnPaint(PaintEventArgs e)
