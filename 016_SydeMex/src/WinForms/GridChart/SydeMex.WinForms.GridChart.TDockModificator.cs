@@ -102,7 +102,7 @@ namespace SydeMex.WinForms.GridChart
       bool visible = !(List.Dict[aType].Visible);
       this.List.Dict[aType].Visible = visible;
       TAPSIMLEListAddons tempList = ((TOLAPDockPanelChart)Grid.OLAPDockPanel).ModificatorsSettings.List;
-      this.List.Dict[aType].Visible = visible;
+      tempList.Dict[aType].Visible = visible;
       this.PerformResize();
     }
 
