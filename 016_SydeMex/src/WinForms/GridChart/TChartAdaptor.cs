@@ -516,7 +516,7 @@ namespace SydeMex.WinForms.GridChart
 			FChartsGrid = null;
 			GC = null;
 			UnsubscribeSettings();
-			Fsettings.OnPlotViewChanged -= new EventHandler(LayerPlotViewChanged);
+			if (Fsettings != null) Fsettings.OnPlotViewChanged -= new EventHandler(LayerPlotViewChanged);
 			Fsettings = null;
 			FAllSettings = null;
 		}
