@@ -147,7 +147,7 @@ namespace SydeMex.WinForms.GridChart
                 {
                     result = null;
                 }
-                if (TCommon.InLine(num, 0, this.OLAPChart.AxesLayout.fYAxisMeasures.Count - 1))
+                else if (TCommon.InLine(num, 0, this.OLAPChart.AxesLayout.fYAxisMeasures.Count - 1))
                 {
                     result = this.OLAPChart.AxesLayout.fYAxisMeasures[num];
                 }
