@@ -130,6 +130,8 @@ namespace SydeMex.WinForms.GridChart
 
     void Grid_OnScaleChange(object sender, EventArgsScale e)
     {
+      if (Zoom == null)
+        return;
       // These are exact double comparisons. Only a zoom equal to Min or Max snaps the frame to the
       // minimum rectangle or to the full active space.
       if (e.ZoomX == fValuesX.Min)
@@ -143,11 +145,11 @@ namespace SydeMex.WinForms.GridChart
       }
       else
       {
-        // The frame becomes 1/Max of the active space on each axis. With Max = 4 and an active
-        // width of 160, the width is 40. The zoom values carried by the event are not used here.
+        // The frame becomes the event's zoom as a share of Max on each axis. With ZoomX = 2,
+        // Max = 4 and an active width of 160, the width is 80.
         Zoom.Size = new SizeF(
-           (float)(1 / fValuesX.Max) * Zoom.ActiveSpace.Width,
-           (float)(1 / fValuesY.Max) * Zoom.ActiveSpace.Height);
+           (float)(e.ZoomX / fValuesX.Max) * Zoom.ActiveSpace.Width,
+           (float)(e.ZoomY / fValuesY.Max) * Zoom.ActiveSpace.Height);
       }
 
       // This forces resize mode so that the marker rectangles computed next match a resizing
