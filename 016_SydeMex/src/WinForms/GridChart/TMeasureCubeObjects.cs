@@ -173,6 +173,7 @@ namespace SydeMex.WinForms.GridChart
         public TListAxis(SliceChart AChartsGrid, TAxisDirection ADirection, TSettingDirectedArbitrary ALabelFormat)
             : base(ADirection)
             {
+            FGrid = AChartsGrid;
             Init(ALabelFormat);
             }
 
