@@ -268,9 +268,9 @@ namespace SydeMex.WinForms.GridChart
             // Chart mode pivots through the chart path with no group. Any other mode uses the
             // inner pivot, which takes no source area.
             if (Grid.CellsetMode == TCellsetMode.cmChart)
-                Grid.Pivoting((TMeasure)AData, ALayoutArea, null, from);
+                Grid.Pivoting(Grid.PivotManager.TryConvertToMeasure(AData), ALayoutArea, null, from);
             else
-                Grid.Pivoting_Inner((TMeasure)AData, ALayoutArea);
+                Grid.Pivoting_Inner(Grid.PivotManager.TryConvertToMeasure(AData), ALayoutArea);
         }
 
         /// <summary>
