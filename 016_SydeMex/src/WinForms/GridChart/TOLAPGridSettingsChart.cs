@@ -136,10 +136,17 @@ namespace SydeMex.WinForms.GridChart
                 // grid is attached.
                 if (fConditionalFormat != value)
                 {
+                    TOLAPAnalysis grid = Grid;
+                    if (fConditionalFormat != null)
+                        fConditionalFormat.OnMindSelectionChanged -= new EventHandler(Format_OnMindSelectionChanged);
                     fConditionalFormat = value;
-                    if (Grid != null)
+                    if (grid != null && fConditionalFormat != null)
                     {
-                        Grid.InitConditionalFormat();
+                        if (fConditionalFormat.Grid != grid)
+                            fConditionalFormat.Init(grid);
+                        fConditionalFormat.OnMindSelectionChanged -= new EventHandler(Format_OnMindSelectionChanged);
+                        fConditionalFormat.OnMindSelectionChanged += new EventHandler(Format_OnMindSelectionChanged);
+                        grid.InitConditionalFormat();
                     }
                 }
             }
