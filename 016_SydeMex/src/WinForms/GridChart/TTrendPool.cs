@@ -147,8 +147,11 @@ namespace SydeMex.WinForms.GridChart
     internal TTrendBind AddBindTo(TMeasure AMeasure, TrendType ATrendType)
     {
       TTrendBindMeasure cT = new TTrendBindMeasure(AMeasure);
-      if (!fBinds.Contains(cT))
+      int i = fBinds.IndexOf(cT);
+      if (i < 0)
         fBinds.Add(cT);
+      else
+        cT = (TTrendBindMeasure)fBinds[i];
       cT.TrendType = ATrendType;
       return cT;
     }
