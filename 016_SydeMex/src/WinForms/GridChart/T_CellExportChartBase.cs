@@ -344,6 +344,7 @@ namespace SydeMex.WinForms.GridChart
                 {
                     case TChartGridZone.gzCellLevel:
                         var lCell = this._CellSet.Cells(this.col, this.row);
+                        result = lCell.ColSpan;
                         if (lCell.StartColumn + lCell.ColSpan == this.CellSet.FixedColumns)
                         {
                             // A level header ending at the last fixed column stretches one more
