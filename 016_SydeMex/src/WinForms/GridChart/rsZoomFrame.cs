@@ -72,7 +72,7 @@ namespace SydeMex.WinForms.GridChart
                 if (value)
                     fMode |= ZoomMode.mdCapture;
                 else
-                    fMode &= ZoomMode.mdCapture;
+                    fMode &= ~ZoomMode.mdCapture;
             }
         }
 
