@@ -253,9 +253,9 @@ namespace SydeMex.WinForms
             Graphics g = Graphics.FromImage(ret);
             g.SmoothingMode = SmoothingMode.HighQuality;
 
-            // The drawing rectangle starts at (2,2) and is 14-10 = 4 pixels square. The padding of
+            // The drawing rectangle starts at (2,2) and is 14-4 = 10 pixels square. The padding of
             // 2 is set on the draw data as well.
-            vDrawData.Rect = new Rectangle(new Point(2, 2), ret.Size - new Size(10, 10));
+            vDrawData.Rect = new Rectangle(new Point(2, 2), ret.Size - new Size(4, 4));
 
             TDrawRouting.DrawBackground(g, vDrawData, aType);
 
