@@ -190,6 +190,10 @@ namespace SydeMex.WinForms {
 						resizingGrid.noInternalGridResize--;
 					}
 				}
+				System.EventHandler handlers = System.Threading.Interlocked.Exchange(ref disposedHandlers, null);
+				if (handlers != null) {
+					handlers(this, System.EventArgs.Empty);
+				}
 			}
 			/// <summary>
 			/// The grid is already being disposed, so ownership is dropped before tearing down to
@@ -1373,7 +1377,10 @@ namespace SydeMex.WinForms {
 				}
 				AllowEndUserDocking = prvEnableEndUserDocking;
 				ResumeLayout(true, true);
-				GetActiveControl().CheckAllowedButtons();
+				TOLAPControlGeneral activeControl = GetActiveControl();
+				if (activeControl != null) {
+					activeControl.CheckAllowedButtons();
+				}
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal TOLAPControlGeneral GetActiveControl() {
