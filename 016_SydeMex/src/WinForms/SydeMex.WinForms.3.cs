@@ -197,7 +197,7 @@ namespace SydeMex.WinForms
                         drawData.Dispose();
                     }
                 }
-                this.Clear();
+                this.keyedItems.Clear();
             }
 
             if (this.instances != null)
