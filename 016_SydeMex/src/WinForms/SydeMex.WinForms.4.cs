@@ -142,7 +142,7 @@ namespace SydeMex.WinForms
             set { FIsDockGridMode = value; }
         }
 
-        internal virtual bool OLAPDockPanelIsNull { [MethodImpl(MethodImplOptions.NoInlining)] get { return OLAPDockPanel != null; } }
+        internal virtual bool OLAPDockPanelIsNull { [MethodImpl(MethodImplOptions.NoInlining)] get { return OLAPDockPanel == null; } }
 
         private TOLAPPanelSettings FOLAPPanelSettings;
         [Browsable(true)]
@@ -1698,7 +1698,7 @@ namespace SydeMex.WinForms
         /// The flag of gripping to the border: if true, pivot table does not grow, otherwise it does.
         /// The option effects not only "atInplace" mode
         /// </summary>
-        [DefaultValue(false)]
+        [DefaultValue(true)]
         public virtual bool IsDashMDI
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
