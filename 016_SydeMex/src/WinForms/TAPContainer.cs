@@ -134,6 +134,14 @@ namespace SydeMex.WinForms {
                 return;
             }
 
+            if (FOLAP != null) {
+                FOLAP.UnAssignToChangedEvent(OLAPAdvancedSettings_OnChanged, Grid_OnGridEvent);
+            }
+            if (FOnDelGrid != null) {
+                FOnDelGrid();
+                FOnDelGrid = null;
+            }
+
             FOLAP = AGrid;
             FOLAP.AssignToChangedEvent(OLAPAdvancedSettings_OnChanged, Grid_OnGridEvent);
             var appearance = FOLAP.OLAPPivotAppearanceGeneral;
