@@ -199,16 +199,15 @@ namespace SydeMex.WinForms
 
       public virtual int Height
       {
-         // Reads _DrawData directly and never triggers CreateDrawData, so draw data must already
-         // exist.
-         get => _DrawData.Rect.Height;
+         // Reads through DrawData, which rebuilds the draw data when it has been discarded.
+         get => DrawData.Rect.Height;
          set
          {
             if (Height == value)
             {
                return;
             }
-            _DrawData.Rect = new Rectangle(_DrawData.Rect.X, _DrawData.Rect.Y, _DrawData.Rect.Width, value);
+            DrawData.Rect = new Rectangle(DrawData.Rect.X, DrawData.Rect.Y, DrawData.Rect.Width, value);
             RaiseResize();
             RaisePropertyChanged(nameof(Height));
          }
