@@ -210,10 +210,13 @@ namespace SydeMex.WinForms
 				return;
 			}
 
-			// FSDD is recreated below only when at least one legend exists. It stays disposed but
-			// non-null otherwise.
+			// FSDD is recreated below only when at least one legend exists. It stays null
+			// otherwise.
 			if (FSDD != null)
+			{
 				FSDD.Dispose();
+				FSDD = null;
+			}
 
 			IAPContainer container = this;
 			IAPDragItem cont = this;
@@ -443,7 +446,7 @@ namespace SydeMex.WinForms
 			int top = container.Top + container.RecomendedSize.Height + _DrawData.Decreases.Bottom;
 			if (backLegendComboBox != null)
 			{
-				backLegendComboBox.Left = _DrawData.Constraints.Left;
+				backLegendComboBox.Left = container.Left + _DrawData.Constraints.Left;
 				backLegendComboBox.Top = top;
 				backLegendComboBox.Width = container.Width - _DrawData.Constraints.Horizontal;
 
@@ -451,7 +454,7 @@ namespace SydeMex.WinForms
 			}
 			if (foreLegendComboBox != null)
 			{
-				foreLegendComboBox.Left = _DrawData.Constraints.Left;
+				foreLegendComboBox.Left = container.Left + _DrawData.Constraints.Left;
 				foreLegendComboBox.Top = top;
 				foreLegendComboBox.Width = container.Width - _DrawData.Constraints.Horizontal;
 
