@@ -187,7 +187,7 @@ namespace SydeMex.WinForms
             FColoredMember = GetMember();
             if (mc == null || FColoredMember == null || mc.HierarchyMemberCell == null)
                 b = false;
-            if (!ba.MembersWithColoredBackground.Any(x => x.UniqueName == mc.Member.UniqueName)
+            if (b && !ba.MembersWithColoredBackground.Any(x => x.UniqueName == mc.Member.UniqueName)
             && !fa.MembersWithColoredForeground.Any(x => x.UniqueName == mc.Member.UniqueName))
                 b = false;
             btnRemove.Visible = b;
