@@ -88,6 +88,8 @@ namespace SydeMex.WinForms
                 // Same grid: nothing to do. Otherwise the old list is cleared first.
                 if (Grid == value)
                     return;
+                if (RefreshOnGridEvent != null)
+                    RefreshOnGridEvent();
                 if (fPivotList != null)
                     fPivotList.Clear();
                 if (value != null)
@@ -109,10 +111,11 @@ namespace SydeMex.WinForms
                 {
                     if (fPivotList != null)
                     {
-                        // The list is unparented and unbound; a later grid gets a new list from
+                        // The list is unparented, unbound and disposed; a later grid gets a new list from
                         // its own factory.
                         fPivotList.Parent = null;
                         fPivotList.Init((TOLAPControlGeneral)null);
+                        fPivotList.Dispose();
                         fPivotList = null;
                     }
                 }
