@@ -983,7 +983,7 @@ namespace SydeMex.WinForms
             }
 
             //1. create table columns for dimesnions and measures
-            if (useMembers.Count == 0) return res;
+            if (useMembers == null || useMembers.Count == 0) return res;
 
             // The caption column is named after the level of the first member, which is assumed to
             // be the level of all of them.
