@@ -196,7 +196,7 @@ namespace SydeMex.WinForms
                     else
                     {
                         this.BeginUpdate();
-                        if (from == TLayoutArea.laNone)
+                        if (from != TLayoutArea.laNone)
                         {
                             if (this.FLayout.ColorBackAxisItem == Source && from == TLayoutArea.laColor)
                             {
