@@ -65,14 +65,21 @@ namespace SydeMex.WinForms
         [MethodImpl(MethodImplOptions.NoInlining)]
         void TDockPivotGrid_Disposed(object sender, EventArgs e)
         {
-            // Clearing the panel detaches the grid's toolbar without disposing it, so it survives
-            // this pane being disposed.
+            // The grid's toolbar was already detached in Dispose, before child controls were
+            // disposed; clearing again is harmless.
             pnToolboxInner.Controls.Clear();
             if (tsMain != null && !tsMain.IsDisposed)
             {
                 tsMain.Items.Clear();
             }
             cgridMain = null;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void Dispose(bool disposing)
+        {
+            // Detach the grid's toolbar before child controls are disposed, so it survives.
+            if (disposing && pnToolboxInner != null) pnToolboxInner.Controls.Clear();
+            base.Dispose(disposing);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         void TDockChart_OnMouseMove()
@@ -171,11 +178,10 @@ namespace SydeMex.WinForms
         Control IMediator.Item { [MethodImpl(MethodImplOptions.NoInlining)] get { return cgridMain.InternalGrid; } }
         bool IMediator.IsExtracted
         {
-            // Compares the outer control's parent with the parent saved from the inner grid, so
-            // the result reflects the outer control even though the setter moves only
-            // InternalGrid.
+            // Compares the inner grid's parent with the parent saved from it when it was
+            // detached; before any detach nothing is saved and the grid is in place.
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return cgridMain.Parent != parentInner; }
+            get { return parentInner != null && cgridMain.InternalGrid.Parent != parentInner; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
