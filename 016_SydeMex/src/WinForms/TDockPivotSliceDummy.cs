@@ -16,7 +16,7 @@ namespace SydeMex.WinForms
         {
             // Extracted means the analysis view no longer sits in the parent saved when it was
             // handed out; reading the flag does not move anything.
-            get { return Mediator.Parent != Parent_; }
+            get { return Mediator.SliceAnalysis.Parent != Parent_; }
             set 
             {
                 if (value)
