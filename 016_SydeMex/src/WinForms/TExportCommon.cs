@@ -87,7 +87,7 @@ namespace SydeMex.WinForms
 		/// going to even. Convert.ToInt32 throws OverflowException outside the int range.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public static System.Drawing.Rectangle RectToPDF(System.Drawing.Rectangle ARect, TMeasureUnits AUnits) { return SydeMex.Common.TCommon.RectangleLTRB(System.Convert.ToInt32(UnitsToDot(ARect.Left, AUnits)), System.Convert.ToInt32(TExportCommon.UnitsToDot(ARect.Top, AUnits)), System.Convert.ToInt32(TExportCommon.UnitsToDot(ARect.Width, AUnits)), System.Convert.ToInt32(TExportCommon.UnitsToDot(ARect.Height, AUnits))); }
+		public static System.Drawing.Rectangle RectToPDF(System.Drawing.Rectangle ARect, TMeasureUnits AUnits) { return SydeMex.Common.TCommon.RectangleLTRB(System.Convert.ToInt32(UnitsToDot(ARect.Left, AUnits)), System.Convert.ToInt32(TExportCommon.UnitsToDot(ARect.Top, AUnits)), System.Convert.ToInt32(TExportCommon.UnitsToDot(ARect.Right, AUnits)), System.Convert.ToInt32(TExportCommon.UnitsToDot(ARect.Bottom, AUnits))); }
 		/// <summary>
 		/// Convert.ToInt32 throws OverflowException when p lies outside the int range, rather than
 		/// truncating.
