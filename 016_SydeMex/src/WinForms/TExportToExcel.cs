@@ -76,7 +76,7 @@ namespace SydeMex.WinForms
 					case LegendPlacement.Floating:
 						{
 							x = 0;
-							y = CellSet.RowCount + 1;
+							y = 0;
 						}
 						break;
 				}
