@@ -346,6 +346,11 @@ namespace SydeMex.WinForms
 
 		protected override void Dispose(bool disposing)
 		{
+			if (fOLAP != null)
+			{
+				fOLAP.OnGridEvent -= new EventHandler<TGridEventArgs>(OLAP_OnGridEvent);
+				(fOLAP as TOLAPControlGeneral).OLAPPivotAppearanceGeneral.OnChanged -= new EventHandler(Appearance_OnChanged);
+			}
 			// With no grid, a late updateGrid returns at once.
 			fOLAP = null;
 			if (disposing && (components != null))
