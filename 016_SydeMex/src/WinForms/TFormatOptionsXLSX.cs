@@ -18,13 +18,13 @@ namespace SydeMex.WinForms
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]get
 			{
-				// An empty or null format is replaced on first read by the export culture's long
-				// time pattern and cached, so a later culture change is not picked up; without an
+				// An empty or null format is replaced on first read by the export culture's short
+				// date and long time patterns and cached, so a later culture change is not picked up; without an
 				// export it stays empty.
 				if ((String.IsNullOrEmpty(FDateTimeFormat)) && (export != null))
 				{
 					global::System.Globalization.DateTimeFormatInfo fmt = export.CultureInfo.DateTimeFormat;
-					FDateTimeFormat = fmt.LongTimePattern;
+					FDateTimeFormat = fmt.ShortDatePattern + " " + fmt.LongTimePattern;
 				}
 				return FDateTimeFormat;
 			}
