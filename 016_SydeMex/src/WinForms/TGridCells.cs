@@ -16,7 +16,7 @@ namespace SydeMex.WinForms
 		/// <summary>
 		/// The type of member that is Group when the other parameter is true(othewise Group^Member)
 		/// </summary>
-		Group				= 100,
+		Group				= 1,
 
 		/// <summary>
 		/// The type of collapsed member
