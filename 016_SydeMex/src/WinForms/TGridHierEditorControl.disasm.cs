@@ -95,6 +95,7 @@ namespace SydeMex.WinForms
 		private int fLevelIndex = -1;
 		internal string FFilterString = "";
 		private Dictionary<string, bool> fCheckedStates = new Dictionary<string, bool>();
+		private bool fVisibilityChanged;
 		private Dictionary<string, int> fChildrenCounts = new Dictionary<string, int>();
 		private THierNode[] fCurrent = new THierNode[2];
 
@@ -704,7 +705,8 @@ namespace SydeMex.WinForms
 		private void ApplyChanges()
 		{
 			fHierarchy.BeginUpdate();
-			bool changed = false;
+			bool changed = fVisibilityChanged;
+			fVisibilityChanged = false;
 			foreach (string name in fCheckedStates.Keys)
 			{
 				TMember member = fHierarchy.FindMemberByUniqueName(name);
@@ -714,7 +716,7 @@ namespace SydeMex.WinForms
 					// other recorded states are left for later.
 					if (fFilteredNames == null || fFilteredNames.Contains(name))
 					{
-						// The grid is notified only when at least one visibility actually changed.
+						// The grid is notified only when a visibility was changed.
 						changed |= member.FVisible != fCheckedStates[name];
 						member.FVisible = fCheckedStates[name];
 					}
@@ -924,6 +926,7 @@ namespace SydeMex.WinForms
 			}
 			if (node.Member != null)
 			{
+				fVisibilityChanged |= !node.Member.FVisible;
 				node.Member.FVisible = true;
 			}
 			// Selecting a member below root hides unfetched members, while selecting root shows
@@ -1022,6 +1025,7 @@ namespace SydeMex.WinForms
 			{
 				return;
 			}
+			fVisibilityChanged |= member.FVisible != visible;
 			member.FVisible = visible;
 			if (fCheckedStates.ContainsKey(member.UniqueName))
 			{
@@ -1246,6 +1250,10 @@ namespace SydeMex.WinForms
 					// The check handler is detached and the hierarchy and grid references are
 					// dropped so nothing runs against them after disposal.
 					hierTree.AfterCheck -= new TreeViewEventHandler(AfterCheckNode);
+					if (fGrid != null)
+					{
+						fGrid.OnFilteredChanged -= new EventHandler(Grid_FilteredChanged);
+					}
 					fHierarchy = null;
 					fGrid = null;
 				}
@@ -1566,6 +1574,10 @@ namespace SydeMex.WinForms
 			if (disposing && components != null)
 			{
 				components.Dispose();
+			}
+			if (disposing && fGrid != null)
+			{
+				fGrid.OnFilteredChanged -= new EventHandler(Grid_FilteredChanged);
 			}
 			base.Dispose(disposing);
 		}
