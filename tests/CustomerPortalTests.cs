@@ -174,6 +174,23 @@ namespace Tests
         }
 
         [Fact]
+        public void AnEMailFoundHalfWrittenIsShownOnceWhole()
+        {
+            // an entry the helpdesk stand-in does not know: it answers nothing and the test writes the reply
+            Open("login.aspx").Post(null, null, "txtEmail", "dan@example.com", "btnLogin", "Log in");
+            string reply = Path.Combine(CustomerPortalSite.Folder, "Temp", "slow-entry.xml");
+            WebPage email = Open("loadmyemail.aspx?entryid=slow-entry");
+            File.WriteAllText(reply, "<?xml version=\"1.0\"?><Email><Subject>Mail bounces [1]</Subject><Descr");
+            email.Post("TimerLoadEmail", "");
+            File.WriteAllText(reply, "<?xml version=\"1.0\"?><Email><Subject>Mail bounces [1]</Subject><Description>It jams on &lt;b&gt;every&lt;/b&gt; page.</Description>" +
+                "<Attachments><Attachment>O'Brien notes.txt</Attachment></Attachments></Email>");
+            email.Tick("TimerLoadEmail", "Please wait");
+            Assert.Contains("It jams on every page.", email.Text);
+            Assert.Contains("It jams on <b>every</b> page.", email.Html);
+            Assert.Contains("href='Temp\\O&#39;Brien notes.txt'", email.Html);
+        }
+
+        [Fact]
         public void RefreshedMyCasesSaysWhenTheListWasExtracted()
         {
             SubmitSupportRequest("gus@example.com", "Printer jams");
