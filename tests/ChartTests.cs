@@ -414,6 +414,48 @@ namespace Tests
         }
 
         [Fact]
+        public void HorizontalBarsOfANegativeAndAPositiveValue_MeetAtZero_WhereNoLabelIs()
+        {
+            // Amount across (labels -3, 1, 5 ... 21: none at 0), the regions down
+            DataTable t = new DataTable("Balance");
+            t.Columns.Add("Region", typeof(string));
+            t.Columns.Add("Amount", typeof(double));
+            t.Rows.Add("North", 20.0);
+            t.Rows.Add("South", -3.0);
+            using (TOLAPCube balance = new TOLAPCube())
+            {
+                balance.DataSource = t;
+                balance.AddMeasure(t, "Amount", "Amount").AggregateFunction = TFunction.stSum;
+                balance.AddHierarchy("Region", t, "Region", "", "Region");
+                balance.Active = true;
+                chart.Cube = balance;
+                chart.BeginUpdate();
+                chart.PivotingLast(H("Region"), TLayoutArea.laRow);
+                chart.Pivoting(Amount, TLayoutArea.laColumn);
+                chart.EndUpdate();
+                Application.DoEvents();
+
+                // the bars, each a stretch of pixel rows in the series' colour: South's 3 wide ends
+                // where North's 20 wide starts
+                Color c = chart.GetChartSettingSeries(Amount).Background;
+                List<Rectangle> bars = new List<Rectangle>();
+                using (Bitmap b = Plot())
+                    for (int y = 0; y < b.Height; y++)
+                    {
+                        List<int> xs = Enumerable.Range(0, b.Width).Where(x => HueOf(b.GetPixel(x, y), c)).ToList();
+                        if (xs.Count == 0) continue;
+                        Rectangle row = new Rectangle(xs.Min(), y, xs.Max() - xs.Min() + 1, 1);
+                        if (bars.Count > 0 && bars[bars.Count - 1].Bottom == y) bars[bars.Count - 1] = Rectangle.Union(bars[bars.Count - 1], row);
+                        else bars.Add(row);
+                    }
+                Assert.Equal(2, bars.Count);
+                Rectangle south = bars.OrderBy(r => r.Width).First(), north = bars.OrderBy(r => r.Width).Last();
+                Assert.InRange(north.Left - south.Right, -2, 2);
+                Assert.InRange(south.Width * 20.0 / north.Width, 2.5, 3.5);
+            }
+        }
+
+        [Fact]
         public void AQuadraticTrend_GoesThroughTheCellsPoints()
         {
             AmountByRegion();
