@@ -744,5 +744,27 @@ namespace Tests
             // the selected member's label: its text on the highlight
             Assert.InRange(highlighted, 20, int.MaxValue);
         }
+
+        [Fact]
+        public void AHiddenMemberCanBeGivenAForeColour()
+        {
+            Layout();
+            TMember south = H("Region").FindMemberByName("South");
+            south.Visible = false;
+            grid.VM_AxisLayout.ForegroundMembers_Add(south, Color.Red);
+            Assert.Equal(Color.Red.ToArgb(), grid.VM_AxisLayout.BrushManager.GetBrushForeground(south.UniqueName, false).ToArgb());
+        }
+
+        [Fact]
+        public void SelectionInfoTurnedOffAndOnAgainShowsForASelectedRange()
+        {
+            Layout();
+            grid.OLAPGridSettings.AllowSelectionInfo = true;
+            grid.OLAPGridSettings.AllowSelectionInfo = false;
+            grid.OLAPGridSettings.AllowSelectionInfo = true;
+            grid.Selection = new Rectangle(Cell("Fruit").StartColumn, Cell("North").StartRow, 1, 2);
+            Application.DoEvents();
+            Assert.True(Inner.OIColorer.Visible);
+        }
     }
 }
