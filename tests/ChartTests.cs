@@ -311,6 +311,25 @@ namespace Tests
         }
 
         [Fact]
+        public void AMeasureMovedFromTheColourAxisToTheRows_LeavesTheColourAxis()
+        {
+            TMeasure orders = chart.Measures.FindByDisplayName("Orders");
+            AmountByRegion();
+            chart.BeginUpdate();
+            chart.Pivoting(orders, TLayoutArea.laColor);
+            chart.EndUpdate();
+            Assert.Same(orders, chart.AxesLayout.ColorAxis);
+
+            // as a drop from the colour legend onto the rows moves it
+            chart.BeginUpdate();
+            chart.Pivoting(orders, TLayoutArea.laRow, null, TLayoutArea.laColor);
+            chart.EndUpdate();
+            Application.DoEvents();
+            Assert.Null(chart.AxesLayout.ColorAxis);
+            Assert.Contains(chart.AxesLayout.YAxis, g => g.Contains(orders));
+        }
+
+        [Fact]
         public void AHierarchyOnTheColourAxis_SplitsTheSeries_AndTheLegendShowsItsMembersColours()
         {
             AmountByRegion();

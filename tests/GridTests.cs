@@ -337,6 +337,21 @@ namespace Tests
         }
 
         [Fact]
+        public void AFilterPageClosedBeforeTheGrid_LetsTheGridChangeItsSkin()
+        {
+            Layout();
+            TPivotPage page = new TPivotPage { Dock = DockStyle.Top };
+            form.Controls.Add(page);
+            page.Grid = grid;
+            page.Refresh();
+            Application.DoEvents();
+            page.Dispose();
+
+            grid.Skin = TSkinType.Blend;
+            Application.DoEvents();
+        }
+
+        [Fact]
         public void ApplyingASkinRepaintsTheCellsInItsColours()
         {
             Layout();
