@@ -434,5 +434,41 @@ namespace Tests
                 Assert.Equal(3.0, D(cells["Veg/"]));
             }
         }
+
+        [Fact]
+        public void TheCubeEditorsRemovalOfADimension_LeavesTheCalculatedMeasureOfATable()
+        {
+            using (TOLAPCube shop = new TOLAPCube())
+            {
+                DataSet ds = Shop();
+                shop.DataSource = ds;
+                shop.FactTableName = "Sales";
+                shop.AddMeasure(ds.Tables["Sales"], "Amount", "Amount");
+                shop.AddHierarchy("Place", ds.Tables["Sales"], "Region", "", "Region");
+                shop.Active = true;
+                List<string> shown = new List<string>();
+                using (Dialogs dialogs = new Dialogs(f =>
+                {
+                    TCubeEditor editor = (TCubeEditor)f;
+                    TCubeTable sales = editor.CubeTables.Single(t => t.TableName == "Sales");
+                    // as the Sales table's new calculated measure entry and the Place dimension's Remove do; then Cancel
+                    f.BeginInvoke((Action)(() =>
+                    {
+                        editor.Manager.NewCalculatedMeas(editor, new TManagerArgs(sales));
+                        editor.Manager.RemoveDimention(editor, new TManagerArgs(editor.Cube.Dimensions.Single(d => d.DisplayName == "Place"), null));
+                        shown.AddRange(sales.Where(i => i.Measure != null).Select(i => i.Text));
+                        Dialogs.All(f).OfType<System.Windows.Forms.ToolStrip>().SelectMany(s => s.Items.Cast<System.Windows.Forms.ToolStripItem>())
+                            .Single(b => b.Name == "tsbCancel").PerformClick();
+                    }));
+                    return true;
+                }))
+                {
+                    shop.ShowEditor();
+                    Assert.Empty(dialogs.Messages);
+                }
+
+                Assert.Equal(new[] { "Amount", "Sales" }, shown);
+            }
+        }
     }
 }

@@ -702,6 +702,23 @@ WebForm_DoCallback('OLAPGrid1', '" + command + "', null, null, null, false);", s
         }
 
         [Fact]
+        public void ACalculatedMeasuresCoalesceEmpty_OfAnEmptyCell_GivesItsSecondValue()
+        {
+            using (WebSite site = new WebSite("CyriTiaSample", Sample))
+            {
+                CookieContainer session = new CookieContainer();
+                string page = site.Request("CyriTiaSample/OLAPGrid.aspx", null, null, session);
+                // North sold no plums: its Plums cell is empty (the drill shows it)
+                string dialog = Answer(ChooseFromMenu(site, session, page, page, "Measures", "'createcalculatedmeasure'"));
+                string ok = WebUtility.HtmlDecode(Regex.Match(dialog, "<button[^>]*onclick=\"([^\"]*)\"").Groups[1].Value);
+                string answer = Callback(site, session, page, RunGridScript(site, session, page, "elements.calctxtDisplayName = { value: 'North or -1' }; elements.calctxtDefaultFormat = { value: '' };\n" +
+                    "elements.calcmemoExpression = { value: 'CoalesceEmpty(([Region].[Region].[North], [Measures].[Amount]), -1)' };\n" + ok + ";"));
+                List<string> cells = Cells(Callback(site, session, page, "drill|h|" + DrillButton(answer, "North")));
+                AssertInOrder(cells, "Amount", "North or -1", "North", "Apples", "10", "10", "Pears", "20", "20", "Plums", "", "-1", "North Total", "30", "30");
+            }
+        }
+
+        [Fact]
         public void DropOnAnItemOfTheRowAreaPutsTheHierarchyInItsPlace()
         {
             using (WebSite site = new WebSite("CyriTiaSample", Sample))
