@@ -385,17 +385,24 @@ namespace Tests
             }
         }
 
+        // the shop's cube with the Amount measure and a Place dimension of the sales' regions, active
+        static TOLAPCube AmountByPlace()
+        {
+            TOLAPCube shop = new TOLAPCube();
+            DataSet ds = Shop();
+            shop.DataSource = ds;
+            shop.FactTableName = "Sales";
+            shop.AddMeasure(ds.Tables["Sales"], "Amount", "Amount");
+            shop.AddHierarchy("Place", ds.Tables["Sales"], "Region", "", "Region");
+            shop.Active = true;
+            return shop;
+        }
+
         [Fact]
         public void TheCubeEditorsOK_GivesTheCubeTheStructureMadeInIt_AndTheCubeIsActiveAgain()
         {
-            using (TOLAPCube shop = new TOLAPCube())
+            using (TOLAPCube shop = AmountByPlace())
             {
-                DataSet ds = Shop();
-                shop.DataSource = ds;
-                shop.FactTableName = "Sales";
-                shop.AddMeasure(ds.Tables["Sales"], "Amount", "Amount");
-                shop.AddHierarchy("Place", ds.Tables["Sales"], "Region", "", "Region");
-                shop.Active = true;
                 Queue<string> names = new Queue<string>(new[] { "Goods" });
                 bool ok;
                 using (Dialogs dialogs = new Dialogs(f =>
@@ -438,14 +445,8 @@ namespace Tests
         [Fact]
         public void TheCubeEditorsRemovalOfADimension_LeavesTheCalculatedMeasureOfATable()
         {
-            using (TOLAPCube shop = new TOLAPCube())
+            using (TOLAPCube shop = AmountByPlace())
             {
-                DataSet ds = Shop();
-                shop.DataSource = ds;
-                shop.FactTableName = "Sales";
-                shop.AddMeasure(ds.Tables["Sales"], "Amount", "Amount");
-                shop.AddHierarchy("Place", ds.Tables["Sales"], "Region", "", "Region");
-                shop.Active = true;
                 List<string> shown = new List<string>();
                 using (Dialogs dialogs = new Dialogs(f =>
                 {

@@ -682,6 +682,15 @@ WebForm_DoCallback('OLAPGrid1', '" + command + "', null, null, null, false);", s
             }
         }
 
+        // the Measures caption's Create calc measure, its fields filled and its OK: the grid's answer
+        static string CreateCalculatedMeasure(WebSite site, CookieContainer session, string page, string name, string expression)
+        {
+            string dialog = Answer(ChooseFromMenu(site, session, page, page, "Measures", "'createcalculatedmeasure'"));
+            string ok = WebUtility.HtmlDecode(Regex.Match(dialog, "<button[^>]*onclick=\"([^\"]*)\"").Groups[1].Value);
+            return Callback(site, session, page, RunGridScript(site, session, page, "elements.calctxtDisplayName = { value: '" + name + "' }; elements.calctxtDefaultFormat = { value: '' };\n" +
+                "elements.calcmemoExpression = { value: '" + expression + "' };\n" + ok + ";"));
+        }
+
         [Fact]
         public void DeleteCalculatedMeasureTakesItOffTheGridAndTheMeasures()
         {
@@ -690,10 +699,7 @@ WebForm_DoCallback('OLAPGrid1', '" + command + "', null, null, null, false);", s
                 CookieContainer session = new CookieContainer();
                 string page = site.Request("CyriTiaSample/OLAPGrid.aspx", null, null, session);
                 // the Measures caption's Create calc measure, its OK; then Double's Delete calculated measure
-                string dialog = Answer(ChooseFromMenu(site, session, page, page, "Measures", "'createcalculatedmeasure'"));
-                string ok = WebUtility.HtmlDecode(Regex.Match(dialog, "<button[^>]*onclick=\"([^\"]*)\"").Groups[1].Value);
-                string answer = Callback(site, session, page, RunGridScript(site, session, page, "elements.calctxtDisplayName = { value: 'Double' }; elements.calctxtDefaultFormat = { value: '' };\n" +
-                    "elements.calcmemoExpression = { value: '[Amount]*2' };\n" + ok + ";"));
+                string answer = CreateCalculatedMeasure(site, session, page, "Double", "[Amount]*2");
                 AssertInOrder(Cells(answer), "Amount", "Double", "North", "30", "60");
                 answer = ChooseFromMenu(site, session, page, answer, "Double", "deletecalculatedmeasure|[Measures].[Double]");
                 AssertInOrder(Cells(answer), "Amount", "North", "30", "South", "75", "Grand Total", "105");
@@ -709,10 +715,7 @@ WebForm_DoCallback('OLAPGrid1', '" + command + "', null, null, null, false);", s
                 CookieContainer session = new CookieContainer();
                 string page = site.Request("CyriTiaSample/OLAPGrid.aspx", null, null, session);
                 // North sold no plums: its Plums cell is empty (the drill shows it)
-                string dialog = Answer(ChooseFromMenu(site, session, page, page, "Measures", "'createcalculatedmeasure'"));
-                string ok = WebUtility.HtmlDecode(Regex.Match(dialog, "<button[^>]*onclick=\"([^\"]*)\"").Groups[1].Value);
-                string answer = Callback(site, session, page, RunGridScript(site, session, page, "elements.calctxtDisplayName = { value: 'North or -1' }; elements.calctxtDefaultFormat = { value: '' };\n" +
-                    "elements.calcmemoExpression = { value: 'CoalesceEmpty(([Region].[Region].[North], [Measures].[Amount]), -1)' };\n" + ok + ";"));
+                string answer = CreateCalculatedMeasure(site, session, page, "North or -1", "CoalesceEmpty(([Region].[Region].[North], [Measures].[Amount]), -1)");
                 List<string> cells = Cells(Callback(site, session, page, "drill|h|" + DrillButton(answer, "North")));
                 AssertInOrder(cells, "Amount", "North or -1", "North", "Apples", "10", "10", "Pears", "20", "20", "Plums", "", "-1", "North Total", "30", "30");
             }

@@ -137,6 +137,24 @@ public partial class _LoadMyEmail : System.Web.UI.Page, System.Web.SessionState.
         return str2;
     }
 
+    private void WaitForEmail()
+    {
+        if (Conversions.ToLong(this.lblTimeOut.Text) <= 120000L)
+        {
+            this.ProgressCase("Please wait.. Still trying to get the email.. " + Conversions.ToString((double)(((double)Conversions.ToLong(this.lblTimeOut.Text)) / 10000.0)) + "/12", true);
+            this.lblTimeOut.Text = Conversions.ToString((int)(Conversions.ToInteger(this.lblTimeOut.Text) + this.TimerLoadEmail.Interval));
+            this.spanTimeOut.Visible = false;
+            this.TimerLoadEmail.Enabled = true;
+        }
+        else
+        {
+            this.ProgressCase("", true);
+            this.spanTimeOut.Visible = true;
+            this.lblTimeOut.Text = "0";
+            this.TimerLoadEmail.Enabled = false;
+        }
+    }
+
     protected void TimerLoadCase_Tick(object sender, EventArgs e)
     {
         if (Operators.CompareString(this.lblEmailEntryID.Text, "", false) != 0)
@@ -154,19 +172,9 @@ public partial class _LoadMyEmail : System.Web.UI.Page, System.Web.SessionState.
                     TableCase.Visible = true;
                     this.TimerLoadEmail.Enabled = false;
                 }
-                else if (Conversions.ToLong(this.lblTimeOut.Text) <= 120000L)
-                {
-                    this.ProgressCase("Please wait.. Still trying to get the email.. " + Conversions.ToString((double)(((double)Conversions.ToLong(this.lblTimeOut.Text)) / 10000.0)) + "/12", true);
-                    this.lblTimeOut.Text = Conversions.ToString((int)(Conversions.ToInteger(this.lblTimeOut.Text) + this.TimerLoadEmail.Interval));
-                    this.spanTimeOut.Visible = false;
-                    this.TimerLoadEmail.Enabled = true;
-                }
                 else
                 {
-                    this.ProgressCase("", true);
-                    this.spanTimeOut.Visible = true;
-                    this.lblTimeOut.Text = "0";
-                    this.TimerLoadEmail.Enabled = false;
+                    this.WaitForEmail();
                 }
             }
             catch (Exception exception1)
@@ -177,18 +185,7 @@ public partial class _LoadMyEmail : System.Web.UI.Page, System.Web.SessionState.
                 if (exception is IOException || exception is XmlException)
                 {
                     // the reply file is still being written: poll again, as when it is not there yet
-                    if (Conversions.ToLong(this.lblTimeOut.Text) <= 120000L)
-                    {
-                        this.ProgressCase("Please wait.. Still trying to get the email.. " + Conversions.ToString((double)(((double)Conversions.ToLong(this.lblTimeOut.Text)) / 10000.0)) + "/12", true);
-                        this.lblTimeOut.Text = Conversions.ToString((int)(Conversions.ToInteger(this.lblTimeOut.Text) + this.TimerLoadEmail.Interval));
-                        this.TimerLoadEmail.Enabled = true;
-                    }
-                    else
-                    {
-                        this.ProgressCase("", true);
-                        this.spanTimeOut.Visible = true;
-                        this.lblTimeOut.Text = "0";
-                    }
+                    this.WaitForEmail();
                 }
                 ProjectData.ClearProjectError();
             }

@@ -236,6 +236,25 @@ public partial class _LoadEmail: System.Web.UI.Page
     // DB Operations 
     //----------------------------------------------------------------------
 
+    private void WaitForEmail()
+    {
+        if ((Conversions.ToDouble(lblTimeOut.Text) <= 120000))
+        {
+            ProgressCase("Please wait.. Still trying to get the email.. " + (Conversions.ToDouble(lblTimeOut.Text) / 10000D).ToString() + "/12");
+            lblTimeOut.Text = (Conversions.ToInteger(lblTimeOut.Text) + TimerLoadEmail.Interval).ToString();
+            spanTimeOut.Visible = false;
+            TimerLoadEmail.Enabled = true;
+        }
+        else
+        {
+            ProgressCase("");
+            //timed out waiting for the email
+            spanTimeOut.Visible = true;
+            lblTimeOut.Text = "0";
+            TimerLoadEmail.Enabled = false;
+        }
+    }
+
     /// <summary>
     /// TimerLoadCase_Tick
     /// </summary>
@@ -278,21 +297,7 @@ public partial class _LoadEmail: System.Web.UI.Page
                 }
                 else
                 {
-                    if ((Conversions.ToDouble(lblTimeOut.Text) <= 120000))
-                    {
-                        ProgressCase("Please wait.. Still trying to get the email.. " + (Conversions.ToDouble(lblTimeOut.Text) / 10000D).ToString() + "/12");
-                        lblTimeOut.Text = (Conversions.ToInteger(lblTimeOut.Text) + TimerLoadEmail.Interval).ToString();
-                        spanTimeOut.Visible = false;
-                        TimerLoadEmail.Enabled = true;
-                    }
-                    else
-                    {
-                        ProgressCase("");
-                        //timed out waiting for the email
-                        spanTimeOut.Visible = true;
-                        lblTimeOut.Text = "0";
-                        TimerLoadEmail.Enabled = false;
-                    }
+                    WaitForEmail();
                 }
             }
             catch (Exception ex)
@@ -301,18 +306,7 @@ public partial class _LoadEmail: System.Web.UI.Page
                 if (ex is System.IO.IOException || ex is System.Xml.XmlException)
                 {
                     // the reply file is still being written: poll again, as when it is not there yet
-                    if ((Conversions.ToDouble(lblTimeOut.Text) <= 120000))
-                    {
-                        ProgressCase("Please wait.. Still trying to get the email.. " + (Conversions.ToDouble(lblTimeOut.Text) / 10000D).ToString() + "/12");
-                        lblTimeOut.Text = (Conversions.ToInteger(lblTimeOut.Text) + TimerLoadEmail.Interval).ToString();
-                        TimerLoadEmail.Enabled = true;
-                    }
-                    else
-                    {
-                        ProgressCase("");
-                        spanTimeOut.Visible = true;
-                        lblTimeOut.Text = "0";
-                    }
+                    WaitForEmail();
                 }
             }
 
