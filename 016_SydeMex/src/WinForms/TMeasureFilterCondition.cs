@@ -294,6 +294,7 @@ namespace SydeMex.WinForms
 
 		private void Form_Shown(object sender, EventArgs e)
 		{
+			SetFilterConditionList();
 			tbFirst.Focus();
 		}
 
