@@ -199,10 +199,11 @@ namespace SydeMex.WinForms {
 						}
 						break;
 				}
+			Cursor FCCursor = Cursor.Current;
+			try {
 			if (!GridG.AllowedConvertType.Contains(AConvertType))
 				throw new Exception("Unable convert to " + AConvertType.ToString() + " this format!");
 			ConvertType = AConvertType;
-			Cursor FCCursor = Cursor.Current;
 			Cursor.Current = Cursors.WaitCursor;
 			string sfile = obj as string;
 			Stream st = obj as Stream;
@@ -215,16 +216,21 @@ namespace SydeMex.WinForms {
 			if (ConvertType.ItsImage)
 				(exp as TExportToImageBase).ImageFormat = ConvertType.ImageFormat;
 			TExportBase exp1 = exp as TExportBase;
+			try {
 			if (st != null)
 				exp1.ExportTo(st);
 			else
 				exp1.ExportTo(sfile);
+			} finally {
 			exp1.Dispose();
+			}
 			ExportEnd(this, EventArgs.Empty);
+			} finally {
 			Cursor.Current = FCCursor;
 			Grid.HierarchiesDisplayMode = FHD;
 			if (FChange)
 				Grid.EndUpdate();
+			}
 		}
 		TExportToPrintBase FExportToPrint;
 		internal TExportToPrintBase ExportPrint {
