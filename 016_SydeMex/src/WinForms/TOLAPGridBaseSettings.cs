@@ -120,10 +120,9 @@ namespace SydeMex.WinForms
 			// DefaultValue(false) on SelectLayout.
 			SelectLayout = false;
 			scrollAndRefresh = true;
-			// This runs after the drill images above have grown drillButtonSize, so
-			// DrillButtonSize reads Size.Empty after construction until one of those images is
-			// assigned again.
-			drillButtonSize = Size.Empty;
+			// This runs after the drill images above have been assigned, so drillButtonSize is
+			// set from the largest of the four drill images.
+			drillButtonSize = TCommon.Max(TCommon.Max(parentChild.Size, nextLevel.Size), TCommon.Max(nextHier.Size, collapsed.Size));
 
 			AutoScrollBars = true;
 			// This must stay equal to the DefaultValue on DrillingHotKeys, or the designer will
@@ -203,8 +202,7 @@ namespace SydeMex.WinForms
 				else { _Gradient = null; }
 				if (gridSettings.radiuses != null)
 				{
-					if (radiuses == null)
-						radiuses = new TRadiuses(gridSettings.radiuses);
+					radiuses = new TRadiuses(gridSettings.radiuses);
 				}
 				else { radiuses = null; }
 				_FillType = gridSettings._FillType;
