@@ -40,7 +40,7 @@ namespace SydeMex.WinForms
 		}
 
 		internal event EventHandler FilterTreePanelChange;
-		private bool FTreeQuickSearch;
+		private bool FTreeQuickSearch = true;
 		[DefaultValue( true )]
 		[Description( "Enables the Quick Search editbox for the Cube Structure Tree" )]
 		public bool TreeQuickSearch {
@@ -217,7 +217,8 @@ namespace SydeMex.WinForms
 			}
 
 			// The pivot list is copied whether or not OnlyColored is set.
-			PivotList.Assign( Temp.PivotColumn );
+			if( Temp != null )
+				PivotList.Assign( Temp.PivotColumn );
 
 			base.Assign( o, OnlyColored );
 		}
