@@ -280,7 +280,7 @@ namespace SydeMex.WinForms
     private ToolStripMenuItem CreateExportMenuItem(ToolStripDropDownButton AMenuExport, EventHandler ALickAction, TConvertType type, Image AImage)
     {
       // Types not allowed by the grid get no item. The null result is not used by the callers.
-      if (!allowType.Contains(type))
+      if (allowType != null && !allowType.Contains(type))
         return null;
 
       ToolStripMenuItem item = new ToolStripMenuItem(type.Description);
@@ -363,12 +363,10 @@ namespace SydeMex.WinForms
       double zoom = 1;
 
       Size size = printProvider.Options.PageSize.Size;
-      // Control width divided by the page extent plus a 17-unit margin. With a width of 787 and an
-      // extent of 770, the result is 787 / 787 = 1.0.
-      if (printProvider.Options.PageOrientation == TPageOrientation.poPortrait)
-        zoom = 1.0 * printPreviewControl1.Width / (printProvider.Options.PageSize.Height + 17);
-      else
-        zoom = 1.0 * printPreviewControl1.Width / (printProvider.Options.PageSize.Width + 17);
+      // Control width divided by the printed page's width (in hundredths of an inch, as the print
+      // document sets it) plus a 17-unit margin. With a width of 787 and an extent of 770, the
+      // result is 787 / 787 = 1.0.
+      zoom = 1.0 * printPreviewControl1.Width / (printProvider.Options.SizePageInPixels.Width * 100 / 75 + 17);
 
       // The width is shared by the columns, so two columns halve the zoom.
       return zoom / printPreviewControl1.Columns;
@@ -378,10 +376,7 @@ namespace SydeMex.WinForms
     {
       double zoom = 1;
 
-      if (printProvider.Options.PageOrientation == TPageOrientation.poPortrait)
-        zoom = 1.0 * printPreviewControl1.Height / ( printProvider.Options.PageSize.Height + 32);
-      else
-        zoom = 1.0 * printPreviewControl1.Height / (printProvider.Options.PageSize.Width + 32);
+      zoom = 1.0 * printPreviewControl1.Height / (printProvider.Options.SizePageInPixels.Height * 100 / 75 + 32);
 
       return zoom / printPreviewControl1.Rows;
     }
@@ -524,7 +519,8 @@ namespace SydeMex.WinForms
     /// <param name="e">The e.</param>
     private void tbLastPage_Click(object Sender, System.EventArgs e)
     {
-      StartPage = printDocument.CountPages - 1;
+      int countPages = printPreviewControl1.Columns * printPreviewControl1.Rows;
+      StartPage = printDocument.CountPages - 1 - Math.Max(countPages - 1, printDocument.CountPages % countPages);
     }
 
     private void tbUserPage_KeyDown(object sender, KeyEventArgs e)
@@ -532,7 +528,8 @@ namespace SydeMex.WinForms
       int index = -1;
       // Only Return with a number moves to that page. Any other key restores the box to the
       // current page.
-      if (Int32.TryParse(tscbPageUser.Text, out index) && e.KeyData == Keys.Return)
+      if (Int32.TryParse(tscbPageUser.Text, out index) && e.KeyData == Keys.Return
+          && index >= 1 && index <= tscbPageUser.Items.Count)
       {
         tscbPageUser.SelectedIndex = index - 1;
       }
