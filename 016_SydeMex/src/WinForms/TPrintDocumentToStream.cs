@@ -67,8 +67,7 @@ namespace SydeMex.WinForms
           if (i < PrinterSettings.FromPage ||
                     i > PrinterSettings.ToPage)
           {
-            // Skipped pages still advance the counters so PrintedPage stays aligned.
-            CalcedPageCountOnPrint();
+            // The counters start at FromPage, so skipped pages leave them alone.
             continue;
           }
         }
@@ -138,14 +137,17 @@ namespace SydeMex.WinForms
       {
         strm = new MemoryStream();
         // Each page is rendered into a bitmap the size of PageBounds.
-        Bitmap bmp = new Bitmap(ppea.PageBounds.Width, ppea.PageBounds.Height);
-        PrintPageEventArgs ppea1 =
-           new PrintPageEventArgs(Graphics.FromImage(bmp),
-          ppea.MarginBounds,
-          ppea.PageBounds,
-          ppea.PageSettings);
-        base.OnPrintPage(ppea1);
-        bmp.Save(strm, FConvertType.ImageFormat);
+        using (Bitmap bmp = new Bitmap(ppea.PageBounds.Width, ppea.PageBounds.Height))
+        using (Graphics g = Graphics.FromImage(bmp))
+        {
+          PrintPageEventArgs ppea1 =
+             new PrintPageEventArgs(g,
+            ppea.MarginBounds,
+            ppea.PageBounds,
+            ppea.PageSettings);
+          base.OnPrintPage(ppea1);
+          bmp.Save(strm, FConvertType.ImageFormat);
+        }
         // Rewound so readers start at the first byte.
         strm.Position = 0;
         FStreams.Add(strm);
