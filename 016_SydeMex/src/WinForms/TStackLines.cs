@@ -42,6 +42,8 @@ namespace SydeMex.WinForms
             // Reserves the 2-pixel gap between the label column and the value column.
             _Bounds.Width += 2;
 
+            FDrawData.Font = new Font(FDrawData.Font.FontFamily, 17);
+
             List<Size> headerSizes = new List<Size>();
             List<Size> valueSizes = new List<Size>();
             foreach (ICellValue CellValue in _CellValues)
@@ -54,12 +56,11 @@ namespace SydeMex.WinForms
                 headerSizes.Add(header);
                 valueSizes.Add(value);
             }
+            _Bounds.Width = Math.Max(_Bounds.Width, this.HeaderWidth + 2 + valueSizes.Select(v => v.Width).DefaultIfEmpty(0).Max());
 
             _Image = new Bitmap(_Bounds.Width, _Bounds.Height);
             Rectangle r = new Rectangle();
             Graphics MyBitmap = Graphics.FromImage(_Image);
-
-            FDrawData.Font = new Font(FDrawData.Font.FontFamily, 17);
 
             // The size lists were filled in the same order as _CellValues. Removing the first
             // entry after each row keeps index 0 matched to the current row.
@@ -81,7 +82,6 @@ namespace SydeMex.WinForms
                 headerSizes.RemoveAt(0);
                 valueSizes.RemoveAt(0);
             }
-            _Image.Save(@"d:\data.bmp");
         }
 
         /// <summary>
