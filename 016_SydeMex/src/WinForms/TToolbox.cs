@@ -147,6 +147,8 @@ namespace SydeMex.WinForms
           {
             _Grid.Disposed -= new EventHandler(XDisposed);
             _Grid.OnGridEvent -= new EventHandler<TGridEventArgs>(GridEvent);
+            _Grid.OnDockContentVisibleChange -= VisibleChanged;
+            _Grid.PropertyNameChanged -= Grid_PropertyNameChanged;
             // _Grid is cleared before SetOLAPToolStrip(null) runs. If that call assigns Grid =
             // null on this toolbox, the setter then sees value == _Grid and returns early instead
             // of detaching the old grid twice.
@@ -158,7 +160,7 @@ namespace SydeMex.WinForms
         _Grid = value;
         if (this.Grid != null)
         {
-          if (((TOLAPAnalysis)(object)_Grid).IsDashMDI)
+          if (_Grid.IsDashMDI)
           {
             _Grid.SetOLAPToolStrip(this);
           }
@@ -247,7 +249,7 @@ namespace SydeMex.WinForms
       // grid or its document mode changes.
       var Slice = ((object)this.Grid as TOLAPAnalysis);
       newOLAPDoc.Image = TCommon.GetResBitmap("NewDocument");
-      TCommonWF.ClearEventsHandlers(analysisGroup);
+      TCommonWF.ClearEventsHandlers(newOLAPDoc);
       newOLAPDoc.DropDownItems.Clear();
       ToolStripMenuItem t = new ToolStripMenuItem();
       t.Text = RadarUtils.GetResStr("rsNewOLAPSlice");
