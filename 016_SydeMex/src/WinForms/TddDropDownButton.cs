@@ -379,8 +379,8 @@ namespace SydeMex.WinForms
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected override void OnPaint(PaintEventArgs e)
     {
-      // When disabled, only the image is drawn and no text is. Image must not be null here.
-      if (!Enabled)
+      // When disabled and an image is set, only the image is drawn and no text is.
+      if (!Enabled && Image != null)
       {
         DrawBitMap(e);
         return;
