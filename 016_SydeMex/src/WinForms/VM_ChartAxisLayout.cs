@@ -35,7 +35,7 @@ namespace SydeMex.WinForms
             // the chart is in an update batch.
             if (propertyName == "SizeMode")
             {
-                if (!OLAPChart.IsUpdating)
+                if (!OLAPChart.IsUpdating && OLAPChart.CellSet != null)
                 {
                     OLAPChart.CellSet.Rebuild();
                 }
