@@ -165,6 +165,8 @@ namespace SydeMex.WinForms
 			{
 				if (IsDiscrete == value) return;
 				SetIsDiscrete(Model, value);
+				_ViewBrush = null;
+				this.RaisePropertyChanged("ViewBrush");
 				this.RaisePropertyChanged("IsDiscrete");
 			}
 		}
