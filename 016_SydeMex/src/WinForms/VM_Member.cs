@@ -95,9 +95,9 @@ namespace SydeMex.WinForms
             }
             if (temp.Count > 1)
             {
-                // Math.Min with 0 means this always evaluates to at most __MINSIZE. For 4 members:
-                // 20/4 - 1 = 4, min(4, 0) = 0, so each step is 5.
-                FSizeInc = Math.Min(__MAXSIZE / temp.Count - 1, 0) + __MINSIZE;
+                // The steps spread sizes from __MINSIZE to __MAXSIZE. For 4 members:
+                // (20 - 5) / 3 = 5, so each step is 5.
+                FSizeInc = (__MAXSIZE - __MINSIZE) / (temp.Count - 1);
             }
             else
             {
