@@ -66,15 +66,15 @@ namespace SydeMex.WinForms.Desktop.Design
             if (list.Text == "<none>")
                 return null;
 
-            // A chosen type is returned as its assembly-qualified name and a DataSet instance as
-            // itself; a DataContext or ObjectContext instance, or no selection, gives null.
+            // A chosen type is returned as its assembly-qualified name and a DataSet, DataContext
+            // or ObjectContext instance as itself; no selection gives null.
             if (list.SelectedItem == null)
                 return null;
             else
                 if (list.SelectedItem is System.Type)
                     return ((Type)(list.SelectedItem)).AssemblyQualifiedName;
                 else
-                    if (list.SelectedItem is DataSet)
+                    if (list.SelectedItem is DataSet || list.SelectedItem is DataContext || list.SelectedItem is System.Data.Objects.ObjectContext)
                         return list.SelectedItem;
                     else
                         return null;
