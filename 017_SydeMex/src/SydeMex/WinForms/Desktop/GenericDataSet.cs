@@ -40,7 +40,8 @@ namespace SydeMex.WinForms.Desktop
             Assembly[] asm = AppDomain.CurrentDomain.GetAssemblies();
             foreach (var item in asm)
             {
-                res = item.GetType(name);
+                try { res = item.GetType(name); }
+                catch (ArgumentException) { res = null; }
                 if (res != null) return res;
             }
             
