@@ -110,7 +110,7 @@ namespace SydeMex.WinForms.Desktop
         public TManagerArgs(GenericDataColumn ADataColumn, TCubeDimension ADim, TRadarListItem ARLI, TCubeTable ACubeTable, TrsBITypeSet ABITypeSet)
         { FDataColumn = ADataColumn; FDimension = ADim; FRadarListItem = ARLI; FCubeTable = ACubeTable; FBITypeSet = ABITypeSet; }
         public TManagerArgs(GenericDataColumn ADataColumn, TCubeTable ACubeTable)
-        { FDataColumn = ADataColumn;}
+        { FDataColumn = ADataColumn; FCubeTable = ACubeTable;}
         public TManagerArgs(TCubeHierarchy ACubeHierarchy)
         { FHierarchy = ACubeHierarchy; }
         public TManagerArgs(TCubeHierarchy ACubeHierarchy, TrsBITypeSet Aset)
