@@ -97,8 +97,9 @@ namespace SydeMex.WinForms.Desktop
 		#region IComparable<TSortedColumnDataItem>
 		public int CompareTo(TSortedColumnDataItem other)
 		{
-            // A null value on the other side always ranks below, but a null on this side reaches
-            // 0. Two nulls therefore compare inconsistently depending on order.
+            // A null value ranks below any non-null value, and two nulls compare equal.
+            if (this.fData == null)
+                return (other.fData == null) ? 0 : -1;
             if (other.fData == null)
                 return 1;
             if (this.fData is IComparable)
