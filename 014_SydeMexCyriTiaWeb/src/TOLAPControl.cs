@@ -105,9 +105,8 @@ namespace SydeMex.CyriTia.Web
       foreach (TCubeTablePosition table in this)
         if (table.Name == ATableName)
         {
-          // An existing entry gets the location shifted by the scroll offset, e.g. (100,50) with
-          // scroll (20,10) is stored as (120,60). A new entry keeps the location as given, with no
-          // offset.
+          // An entry gets the location shifted by the scroll offset, e.g. (100,50) with scroll
+          // (20,10) is stored as (120,60).
           table.Position = ALocation;
           // Position is a struct property, so += reads a copy, offsets it and writes it back
           // through the setter.
@@ -115,7 +114,7 @@ namespace SydeMex.CyriTia.Web
           return;
         }
 
-      Add(new TCubeTablePosition(ATableName, ALocation));
+      Add(new TCubeTablePosition(ATableName, ALocation + new Size(ScrollValue.Location)));
     }
 
     /// <summary>

@@ -115,7 +115,7 @@ namespace SydeMex.WinForms.Desktop
 		    }
 
 		    // не нашли, добавим
-		    Add(new TCubeTablePosition(ATableName, ALocation));
+		    Add(new TCubeTablePosition(ATableName, ALocation + new Size(ScrollValue.Location)));
 
 		}
 
