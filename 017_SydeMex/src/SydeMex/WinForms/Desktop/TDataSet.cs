@@ -349,10 +349,11 @@ namespace SydeMex.WinForms.Desktop
                 rel.fResolvedOnTableRead = false;
 
             // Each pass removes exactly one table, either one that is unused or one that can now
-            // be read, and then starts over. If no remaining table can ever be read, this loop
-            // does not end.
+            // be read, and then starts over. If a pass removes nothing, the remaining tables depend
+            // on each other, and the first of them other than the fact table is read anyway.
             while (what.Count > 0)
             {
+                int countBeforePass = what.Count;
                 for (int b = 0; b < what.Count; b++ )
                 {
                     TDataTable table = what[b];
@@ -369,6 +370,12 @@ namespace SydeMex.WinForms.Desktop
                     table.ReadTable(false, false);
                     what.RemoveAt(b);
                     break;
+                }
+                if (what.Count == countBeforePass)
+                {
+                    TDataTable table = what.Find(t => t != fCube.fFactTable) ?? what[0];
+                    table.ReadTable(false, false);
+                    what.Remove(table);
                 }
             }
 
