@@ -671,8 +671,8 @@ namespace SydeMex.WinForms.Desktop
 
 				case TDiscretizationMethod.dmEqualAreas:
 
-					// In the equal-width loop, buckets are filled by sorted position, so the map
-					// is indexed by sorted position rather than by the original record index.
+					// In the equal-width loop, buckets are filled by sorted position, and the map
+					// is indexed by the original record index, as in the discretized loop.
 					while (usedRecordsCount < recordsCout - 1 && steps <= initialBucketCount - 1)
 					{
 						bucket = buckets.AddAndReturn();
@@ -680,7 +680,7 @@ namespace SydeMex.WinForms.Desktop
 						bound += i;
 						while ((usedRecordsCount < bound) && usedRecordsCount < recordsCout)
 						{
-							CubeLevel.fRecordToBucketArray[usedRecordsCount] = bucket;
+							CubeLevel.fRecordToBucketArray[records[usedRecordsCount].Item1] = bucket;
 
 							usedRecordsCount++;
 
@@ -707,10 +707,11 @@ namespace SydeMex.WinForms.Desktop
 						bucket = buckets.AddAndReturn();
 						bucket.fMinValue = records[usedRecordsCount].Item2;
 						frontier = bucket.fMinValue + interval;
-						// Values below the frontier go into the current bucket; the next bucket
+						// Values below the frontier, or equal to the bucket minimum, go into the
+						// current bucket; the next bucket
 						// starts at the first value at or above it. The loop also stops once the
 						// bucket count is reached, leaving any rest unassigned.
-						while ((usedRecordsCount < recordsCout) && records[usedRecordsCount].Item2 < frontier)
+						while ((usedRecordsCount < recordsCout) && (records[usedRecordsCount].Item2 < frontier || records[usedRecordsCount].Item2 == bucket.fMinValue))
 						{
 
 							var rec = records[usedRecordsCount];
@@ -744,7 +745,7 @@ namespace SydeMex.WinForms.Desktop
 
 		/// <summary>
 		/// Returns (position, value) pairs for the first level's fetched members, sorted by value.
-		/// Any conversion failure yields whatever was collected before it, possibly an empty list.
+		/// Any conversion failure is passed on to the caller.
 		/// </summary>
 		private IList<Tuple<int, double>> CollectionRecords(TCubeHierarchy hierarchy, Type destinationType)
 		{
@@ -758,6 +759,7 @@ namespace SydeMex.WinForms.Desktop
 			}
 			catch (Exception)
 			{
+				throw;
 			}
 			return res;
 		}
