@@ -188,11 +188,11 @@ namespace SydeMex.CyriTia.Web
             List<TCubeDataNumeric> retVal = new List<TCubeDataNumeric>();
             int[] res = null;
             int ind;
-            // Restriction slots for levels not named stay 0, which the test below treats as a
-            // required member ID 0.
+            // Restriction slots for levels not named stay -1, which the test below lets match
+            // any member.
             if (restriction != null)
             {
-                res = new int[fM.fLevels.Count];
+                res = Enumerable.Repeat(-1, fM.fLevels.Count).ToArray();
                 foreach (TMember member in restriction)
                 {
                     ind = fM.fLevels.IndexOf(member.Level);

@@ -134,7 +134,7 @@ namespace SydeMex.WinForms.Desktop
       if (restriction != null)
       {
         // Positions match fM.fLevels; restriction members whose level is not there are ignored.
-        MemIndx = new int[fM.fLevels.Count];
+        MemIndx = Enumerable.Repeat(-1, fM.fLevels.Count).ToArray();
         foreach (TMember m in restriction)
         {
           int idx = fM.fLevels.IndexOf(m.Level);
@@ -162,8 +162,8 @@ namespace SydeMex.WinForms.Desktop
           bool b = true;
           for (int i = 0; i < MemIndx.Length; i++)
           {
-            // Only non-negative entries restrict, but unset entries stay 0, so they match member
-            // ID 0 only.
+            // Only non-negative entries restrict; unset entries stay -1, so they match any
+            // member.
             if (MemIndx[i] >= 0 && MemIndx[i] != t[i])
             {
               b = false;
