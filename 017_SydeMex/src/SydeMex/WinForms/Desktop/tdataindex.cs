@@ -476,6 +476,8 @@ namespace SydeMex.WinForms.Desktop
 				// reader reopens the file.
 				ReadStream.Close();
 				fStream = null;
+				fReader = null;
+				fWriter = null;
 			}
 			TStreamUtils.WriteTag(writer, Tags.tgDataIndex_EOT);
 		}
@@ -501,6 +503,8 @@ namespace SydeMex.WinForms.Desktop
 			else
 			{
 				reader.BaseStream.Seek(position, SeekOrigin.Begin);
+				TreeType = TreeTypes.VCL;
+				fTree = CreateTree();
 				ReadProperties(this, reader, options);
 				fTree.Read();
 			}
