@@ -58,6 +58,7 @@ namespace SydeMex.WinForms.Desktop
 					// The random subfolder name is dropped, so the next use picks a new folder
 					// under the new base; the old folder is not deleted.
 					fRandomDirectory = null;
+					fUseSystemTempChanged?.Invoke(this, EventArgs.Empty);
 				}
 			}
 		}
