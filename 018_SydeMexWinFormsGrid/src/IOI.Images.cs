@@ -120,9 +120,10 @@ namespace SydeMex.WinForms.Grid {
 
       this.Clear();
       bool bIsEmpty = reader.IsEmptyElement;
-      // Unlike TGradientsColor, this does not read its own start or end tag; the caller's reader
-      // must already be positioned at the first child.
+      // Like TGradientsColor, this reads its own start and end tag.
+      reader.Read();
       if (!bIsEmpty) {
+        reader.MoveToContent();
         while (reader.NodeType != System.Xml.XmlNodeType.EndElement) {
           reader.ReadStartElement("gradient");
           reader.ReadStartElement("key");
@@ -141,6 +142,7 @@ namespace SydeMex.WinForms.Grid {
             this.Add(Key, grColors);
           reader.MoveToContent();
         }
+        reader.ReadEndElement();
       }
     }
 
@@ -207,7 +209,9 @@ namespace SydeMex.WinForms.Grid {
 
       this.Clear();
       bool bIsEmpty = reader.IsEmptyElement;
+      reader.Read();
       if (!bIsEmpty) {
+        reader.MoveToContent();
         while (reader.NodeType != System.Xml.XmlNodeType.EndElement) {
           reader.ReadStartElement("item");
           reader.ReadStartElement("key");
@@ -223,6 +227,7 @@ namespace SydeMex.WinForms.Grid {
           reader.ReadEndElement();
           reader.MoveToContent();
         }
+        reader.ReadEndElement();
       }
     }
 

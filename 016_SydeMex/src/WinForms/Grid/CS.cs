@@ -303,8 +303,10 @@ namespace SydeMex.WinForms.Grid {
             XmlSerializer serKey = TxmlSerializator.GetXmlSerializer(typeof(TxmlColorSchemes));
             XmlSerializer serVal = TxmlSerializator.GetXmlSerializer(typeof(TGradientsColor));
             this.Clear();
-            if (reader.IsEmptyElement)
+            if (reader.IsEmptyElement) {
+                reader.Read();
                 return;
+            }
             // the element XmlSerializer wraps the gradients in, as TGradientsColor reads its own
             reader.ReadStartElement();
             while (reader.NodeType != XmlNodeType.EndElement) {
@@ -387,8 +389,10 @@ namespace SydeMex.WinForms.Grid {
             XmlSerializer serKey = TxmlSerializator.GetXmlSerializer(typeof(TxmlColorSchemes));
             XmlSerializer serVal = TxmlSerializator.GetXmlSerializer(typeof(TGradientColor));
             this.Clear();
-            if (reader.IsEmptyElement)
+            if (reader.IsEmptyElement) {
+                reader.Read();
                 return;
+            }
             reader.ReadStartElement();
             while (reader.NodeType != XmlNodeType.EndElement) {
                 reader.ReadStartElement("item");
