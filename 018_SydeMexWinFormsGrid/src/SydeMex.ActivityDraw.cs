@@ -863,10 +863,10 @@ namespace SydeMex.WinForms.Grid
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override Color ConvertTo(TOIActionEmpty Act, double APart)
         {
-            // The base call is given a null action. If any handler is subscribed, the base reads
-            // Act.Parent and so needs a real action. With no handlers, the base returns
+            // The base call is given the action itself. If any handler is subscribed, the base
+            // reads Act.Parent and so needs a real action. With no handlers, the base returns
             // Transparent, which lets the gradient below decide.
-            Color Background = base.ConvertTo(null, APart);
+            Color Background = base.ConvertTo(Act, APart);
             if (!TCommon.IsEmpty(Background))
                 return Background;
 
