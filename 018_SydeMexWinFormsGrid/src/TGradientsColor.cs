@@ -21,11 +21,13 @@ namespace SydeMex.WinForms.Grid {
          TxmlSerializator.GetXmlSerializer(typeof(TGradientColor));
 
        this.Clear();
-       // An empty element has no end tag to consume, so returning here leaves the reader
-       // positioned as an empty list expects.
+       // An empty element has no end tag, so reading past it and returning here leaves the
+       // reader after this list.
        bool bIsEmpty = reader.IsEmptyElement;
-       if (bIsEmpty)
+       if (bIsEmpty) {
+         reader.Read();
          return;
+       }
 
        reader.ReadStartElement("TGradientsColor");
        // Reads "item" children until the closing element; MoveToContent skips whitespace so the

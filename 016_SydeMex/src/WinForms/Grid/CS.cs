@@ -144,8 +144,10 @@ namespace SydeMex.WinForms.Grid {
             // Clears first, so that even an empty element replaces the old contents instead of
             // merging with them.
             this.Clear();
-            if (reader.IsEmptyElement)
+            if (reader.IsEmptyElement) {
+                reader.Read();
                 return;
+            }
 
             reader.ReadStartElement("TGradientsColor");
             while (reader.NodeType != XmlNodeType.EndElement) {
