@@ -560,7 +560,7 @@ namespace SydeMex.WinForms.Grid
 
             Found = 0;
 
-            HeightCumularr.FindNearest(out Found, Y + tsDelta);
+            HeightCumularr.FindNearest(out Found, Y + TopRowPix + tsDelta);
 
             Pnt = new Point();
             Pnt.X = 0;
