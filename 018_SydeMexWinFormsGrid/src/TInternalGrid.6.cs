@@ -96,12 +96,14 @@ namespace SydeMex.WinForms.Grid
 				OIColorer.Hide();
 			}
 			// When the cell set is invalid, the grid is only emptied. Repainting is turned back on
-			// here because the normal end of the method is skipped. The state is left as
-			// gsUpdatingSpanData and layout stays suspended on this path.
+			// here because the normal end of the method is skipped. The state is reset and
+			// layout is resumed on this path as well.
 			if (CellSetInvalid)
 			{
 				UpdateDataToNull();
+				FGridState = TrsGridState.gsNormal;
 				FEnabledRePaint = true;
+				ResumeLayout(performLayout: false);
 				Invalidate();
 				return;
 			}
