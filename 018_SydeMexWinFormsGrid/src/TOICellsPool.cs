@@ -120,6 +120,7 @@ namespace SydeMex.WinForms.Grid
       {
         // The previous unsaved group is disposed before being replaced, so only groups saved
         // through ApplyActionToLast survive.
+        RemoveRulesFromLast();
         _LastMakedAction.Dispose();
       }
       _LastMakedAction = new TConditionalAction(ARect);
@@ -431,10 +432,10 @@ namespace SydeMex.WinForms.Grid
       Rectangle r = action.Rect;
       Rectangle rr = _OIColorer.Grid.DataRectColRow;
       TCellSet cs = _OIColorer.Grid.CellSet;
-      // The data area is clipped to the column and row counts minus the fixed ones and one more;
-      // for example 10 columns with 1 fixed gives a width of 8.
-      rr.Width = cs.ColumnCount - cs.FixedColumns - 1;
-      rr.Height = cs.RowCount - cs.FixedRows - 1;
+      // The data area is clipped to the column and row counts minus the fixed ones;
+      // for example 10 columns with 1 fixed gives a width of 9.
+      rr.Width = cs.ColumnCount - cs.FixedColumns;
+      rr.Height = cs.RowCount - cs.FixedRows;
       r.Intersect(rr);
       // The new group is dropped when the clipped area is invalid or begins inside the fixed
       // columns or rows.

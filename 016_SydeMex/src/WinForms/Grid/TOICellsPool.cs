@@ -512,10 +512,10 @@ namespace SydeMex.WinForms.Grid
 
       TCellSet cs = FOIColorer.Grid.CellSet;
 
-      // Width and height are the data column and row counts minus one. For 10 columns with 1
-      // fixed, the width is 8.
-      area.Width = cs.ColumnCount - cs.FixedColumns - 1;
-      area.Height = cs.RowCount - cs.FixedRows - 1;
+      // Width and height are the data column and row counts. For 10 columns with 1 fixed, the
+      // width is 9.
+      area.Width = cs.ColumnCount - cs.FixedColumns;
+      area.Height = cs.RowCount - cs.FixedRows;
 
       // The source rectangle is clipped to the data area, so a repeated action is never applied
       // beyond the current grid.
