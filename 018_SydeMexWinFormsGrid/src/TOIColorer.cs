@@ -296,10 +296,10 @@ namespace SydeMex.WinForms.Grid
 				TActionMakerStats ams = MA.ActionMaker as TActionMakerStats;
 				if (ams.ActionType == typeof(TOIActionBar) && MA.Actions.Count != 0)
 				{
-					// Both sizes start at zero, so the Min calls can never go above zero. MinCell
-					// stays 0x0 unless widths or heights are negative.
+					// The maximum starts at zero and the minimum at the largest int, so the first
+					// counted width and height replace them.
 					Size m = new Size(0, 0);
-					Size mi = m;
+					Size mi = new Size(int.MaxValue, int.MaxValue);
 					// Only columns that map to an inner index (not -1) are counted; Rect.Right and
 					// Bottom are exclusive bounds.
 					for (int i = MA.Rect.Left; i < MA.Rect.Right; i++)
@@ -322,6 +322,7 @@ namespace SydeMex.WinForms.Grid
 							mi.Height = Math.Min(mi.Height, Cells2Dim.RowHeights[InnerRow]);
 						}
 					}
+					mi = new Size(Math.Min(mi.Width, m.Width), Math.Min(mi.Height, m.Height));
 
 					foreach (TOIActionEmpty QIAction in MA.Actions)
 					{
