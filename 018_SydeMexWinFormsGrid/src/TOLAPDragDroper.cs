@@ -210,8 +210,8 @@ internal class TOLAPDragDroper : TDragDroper<TOLAPGrid>
     }
 
     /// <summary>
-    /// Hides a measure. A TMember is looked up again by its unique name; a bare TMeasure only gets
-    /// its own Visible flag cleared, without a grid update.
+    /// Hides a measure. A TMeasure is looked up by its unique name in the measures level; a TMember
+    /// is used as it is.
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public override void RemoveMeasure(object AData, TPivotPanelType APivotPanelType)
@@ -221,10 +221,10 @@ internal class TOLAPDragDroper : TDragDroper<TOLAPGrid>
         {
             var Data = AData as TMeasure;
             var Member = AData as TMember;
-            if (Member is not null)    
+            if (Data is not null)    
             {
                 if (Grid.Measures is not null && Grid.Measures.Level is not null)
-                    j = Grid.Measures.Level.FindMember(Member.UniqueName);    
+                    j = Grid.Measures.Level.FindMember(Data.UniqueName);    
             }
             else if (Member is not null)
                 j = (TMember)AData;
