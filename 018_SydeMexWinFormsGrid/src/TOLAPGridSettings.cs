@@ -57,8 +57,8 @@ namespace SydeMex.WinForms.Grid
         }
 
         /// <summary>
-        /// Raised when any of the selection-info switches is set; the handler field is invoked
-        /// without a null check, so a subscriber must be attached before these setters run.
+        /// Raised when any of the selection-info switches is set; with no subscriber attached
+        /// the setters only store the value.
         /// </summary>
         internal event EventHandler AllowSelectionChanged
         {
@@ -80,7 +80,7 @@ namespace SydeMex.WinForms.Grid
                 if (_AllowSelectionInfo != value)
                 {
                     _AllowSelectionInfo = value;
-                    allowSelectionChanged(this, EventArgs.Empty);
+                    if (allowSelectionChanged != null) allowSelectionChanged(this, EventArgs.Empty);
                 }
             }
         }
@@ -95,7 +95,7 @@ namespace SydeMex.WinForms.Grid
             set
             {
                 _AllowSelectionInfoCount = value;
-                allowSelectionChanged(this, EventArgs.Empty);
+                if (allowSelectionChanged != null) allowSelectionChanged(this, EventArgs.Empty);
             }
         }
 
@@ -109,7 +109,7 @@ namespace SydeMex.WinForms.Grid
             set
             {
                 _AllowSelectionInfoMinimum = value;
-                allowSelectionChanged(this, EventArgs.Empty);
+                if (allowSelectionChanged != null) allowSelectionChanged(this, EventArgs.Empty);
             }
         }
 
@@ -123,7 +123,7 @@ namespace SydeMex.WinForms.Grid
             set
             {
                 _AllowSelectionInfoMaximum = value;
-                allowSelectionChanged(this, EventArgs.Empty);
+                if (allowSelectionChanged != null) allowSelectionChanged(this, EventArgs.Empty);
             }
         }
 
@@ -137,7 +137,7 @@ namespace SydeMex.WinForms.Grid
             set
             {
                 _AllowSelectionInfoAverage = value;
-                allowSelectionChanged(this, EventArgs.Empty);
+                if (allowSelectionChanged != null) allowSelectionChanged(this, EventArgs.Empty);
             }
         }
 
@@ -151,7 +151,7 @@ namespace SydeMex.WinForms.Grid
             set
             {
                 _AllowSelectionInfoSum = value;
-                allowSelectionChanged(this, EventArgs.Empty);
+                if (allowSelectionChanged != null) allowSelectionChanged(this, EventArgs.Empty);
             }
         }
 
