@@ -283,7 +283,7 @@ namespace SydeMex.WinForms.Grid
                                 }
 
                                 if (fromarea != TLayoutArea.Data)
-                                    if (!H.Filtered || !H.FilteredByLevelFilters)
+                                    if (!H.Filtered && !H.FilteredByLevelFilters)
                                         this.DragDroper.InsertHierarchyTo(H, fromarea, TLayoutArea.Data);
                             };
                         menu.Items.Add(tsmi);
