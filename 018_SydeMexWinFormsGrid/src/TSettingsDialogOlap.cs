@@ -249,9 +249,11 @@ namespace SydeMex.WinForms.Grid
         protected override void pnSelector_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             var result = new TGradientColorEditor(Options.OLAPGridSettings.ConditionalFormat.Selector);
-            result.ShowDialog();
-            Options.OLAPGridSettings.ConditionalFormat.Selector = result.GradientColor();
-            pnSelector.Gradient = result.GradientColor();
+            if (result.ShowDialog() == DialogResult.OK)
+            {
+                Options.OLAPGridSettings.ConditionalFormat.Selector = result.GradientColor();
+                pnSelector.Gradient = result.GradientColor();
+            }
             base.pnSelector_MouseDoubleClick(sender, e);
         }
 
