@@ -177,10 +177,10 @@ namespace SydeMex.WinForms.Grid
             get { return ((TCustomSpan)this[0][0]).Height; } }
 
         /// <summary>
-        /// The outer list holds columns, yet this returns the count of column 0.
+        /// The outer list holds columns, so this returns the count of the outer list.
         /// </summary>
         public int ColCount { [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return this[0].Count; } }
+            get { return Count; } }
 
         public int RowCount { [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get { return this[0].List.Count; } }
