@@ -109,7 +109,7 @@ namespace SydeMex.WinForms.Grid
         {
             base.OnKeyDown(e);
 
-            Keys Key = e.KeyData;
+            Keys Key = e.KeyCode;
             switch (Key) {
                 case Keys.Prior:
                 case Keys.Next:
@@ -222,6 +222,7 @@ namespace SydeMex.WinForms.Grid
             if (AStartChar != null) {
                 Text = Convert.ToString(AStartChar.Value);
                 DeselectAll();
+                SelectionStart = Text.Length;
             }
             else {
                 Text = Grid.GetEditText(Col, Row);

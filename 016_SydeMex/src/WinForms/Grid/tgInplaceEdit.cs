@@ -204,7 +204,7 @@ namespace SydeMex.WinForms.Grid
 		{
 			base.OnKeyDown(e);
 
-			Keys key = e.KeyData;
+			Keys key = e.KeyCode;
 
 			switch (key)
 			{
