@@ -168,7 +168,7 @@ namespace SydeMex.WinForms.Grid
             {
                 // The matched entry is removed and its width from before the resize is returned,
                 // so the same column is never restored twice.
-                if ((CurrentAddress != null) && (Fdata[index].Level == null) && (Fdata[index].CubeAddress.Equals(CurrentAddress)))
+                if ((CurrentAddress != null) && (Fdata[index].Level == null) && (Fdata[index].CubeAddress != null) && (Fdata[index].CubeAddress.Equals(CurrentAddress)))
                 {
                     res = Fdata[index].WidthOLD;
                     Fdata.Remove(Fdata[index]);
@@ -225,8 +225,8 @@ namespace SydeMex.WinForms.Grid
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int RememberWidthAndDeleteData(int ACol)
         {
-            // Starts from the grid's minimum width, so the -1 check below only passes if a stored
-            // width of -1 was found.
+            // Starts from the grid's minimum width; the cache check below applies only when no
+            // stored entry was found.
             int minh = FParentGRID.MinimumSize.Width;
             int res;
 
@@ -245,7 +245,7 @@ namespace SydeMex.WinForms.Grid
             {
                 // вернём кеш только если не были удалены данные
                 if (
-                         (minh == -1) &&
+                         (res < 0) &&
                          (firstColumn > 0) &&
                          (FParentGRID != null) &&
                          (FParentGRID.Grid != null) &&
@@ -303,16 +303,12 @@ namespace SydeMex.WinForms.Grid
                 // выясним, кого из Fdata надо чистить
                 for (col = 0; col < NewColCount; col++)
                 {
-                    if (col <= lastColIndex)
+                    // An empty or non-level header in a fixed column is handled as a member
+                    // column below.
+                    if ((col <= lastColIndex) &&
+                        (FParentGRID.CellSet.Cells(col, lastRowIndex) != null) &&
+                        (FParentGRID.CellSet.Cells(col, lastRowIndex).CellType == TCellType.ctLevel))
                     {
-                        // An empty or non-level header in a fixed column stops the scan early; the
-                        // marks set so far are then swept.
-                        if (FParentGRID.CellSet.Cells(col, lastRowIndex) == null)
-                            return;
-
-                        if (FParentGRID.CellSet.Cells(col, lastRowIndex).CellType != TCellType.ctLevel)
-                            return;
-
                         // этот столбец измерений
                         tempLevel = ((ILevelCell)FParentGRID.CellSet.Cells(col, lastRowIndex)).Level;
                         // The PresentInCellSet check lets two columns with the same level each
