@@ -114,7 +114,7 @@ namespace SydeMex.WinForms.Grid
             }
             if (v)
             {
-                LC -= 2 * Grid.ScrollBarV.Width;
+                LC -= Grid.ScrollBarV.Width;
             }
             // LargeChange must be at least 1, so the page never collapses to zero on a very narrow
             // grid.

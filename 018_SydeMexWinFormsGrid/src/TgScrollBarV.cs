@@ -128,7 +128,7 @@ namespace SydeMex.WinForms.Grid
             if (LocalVisibleVert)
                 LargeV -= Grid.ScrollBarV.Width;
             if (LocalVisibleHorz)
-                LargeV -= 2 * Grid.ScrollBarH.Height;
+                LargeV -= Grid.ScrollBarH.Height;
             LargeV = Math.Max(LargeV, 1);
 
             #region настройка Scroll вертикального грида
