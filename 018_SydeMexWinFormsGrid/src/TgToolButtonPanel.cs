@@ -136,6 +136,12 @@ namespace SydeMex.WinForms.Grid
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void Dispose(bool disposing)
+        {
+            this.Close(disposing);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
         private void Close(bool disposing)
         {
             Monitor.Enter(this);
@@ -143,7 +149,7 @@ namespace SydeMex.WinForms.Grid
             {
                 // Only the settings handler is unsubscribed here; the draw data subscription is
                 // left in place.
-                if (disposing)
+                if (disposing && FDrawData != null)
                 {
                     FSettingsPanel.OnChanged -= SettingsChanged;
                     FDrawData.Dispose();
