@@ -37,7 +37,19 @@ namespace SydeMex.WinForms.Grid
         }
 
         public Point Offset { get { return FOffset; } set { FOffset = value; } }
-        public bool Directable { get { return FDirectable; } set { FDirectable = value; } }
+        public bool Directable
+        {
+            get { return FDirectable; }
+            set
+            {
+                FDirectable = value;
+                if (!FDirectable)
+                    Region = null;
+                else
+                    OnResize(EventArgs.Empty);
+                Invalidate();
+            }
+        }
 
         /// <summary>
         /// With Directable on, the text size grows by the notch strip plus a small margin, e.g.

@@ -39,7 +39,14 @@ namespace SydeMex.WinForms.Grid {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get { return FDirectable; }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set { FDirectable = value; }
+            set {
+                FDirectable = value;
+                if (!FDirectable)
+                    Region = null;
+                else
+                    OnResize(EventArgs.Empty);
+                Invalidate();
+            }
         }
 
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
