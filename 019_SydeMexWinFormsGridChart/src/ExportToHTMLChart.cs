@@ -97,7 +97,7 @@ namespace SydeMex.WinForms.GridChart
         {
             if (IsNeedLegend)
             {
-                this.WriteTextLine("</td></td></tr>");
+                this.WriteTextLine("</td></tr></table>");
             }
         }
 
