@@ -179,8 +179,8 @@ namespace SydeMex.WinForms.GridChart
 
           // Spreads measure entries evenly over the multiply's range by list position. For
           // example, with Min 0.5, Span 1 and 3 entries, index 1 gives 1.0. A list of one entry
-          // divides 0 by 0 and yields NaN.
-          _Value = mul.Span * idx / (_List.APControls.Count - 1) + mul.Min;
+          // gets Min.
+          _Value = mul.Span * idx / Math.Max(1, _List.APControls.Count - 1) + mul.Min;
           return _Value.Value;
         }
 
