@@ -143,8 +143,12 @@ namespace SydeMex.WinForms.GridChart
 			case TAddonType.Details:
 				foreach (THierarchy current in base.Grid.FLayout.fDetailsAxis)
 				{
-					// The null check used for the single-item axes is not made here.
-					Add(CreateItem(current));
+					// The same null check as for the single-item axes is made here.
+					TAPSIMPLEListItemBtn detailsItem = CreateItem(current);
+					if (detailsItem != null)
+					{
+						Add(detailsItem);
+					}
 				}
 				break;
 			default:
