@@ -603,13 +603,14 @@ namespace SydeMex.WinForms.GridChart
         }
 
         /// <summary>
-        /// Bar view handlers are removed here so closed adaptors stop receiving settings events.
+        /// Bar and plot view handlers are removed here so closed adaptors stop receiving settings events.
         /// </summary>
         protected override void Close()
         {
             foreach (TChartLayer layer in this.Layers)
             {
                 layer.SettingAllBars.OnBarsViewChanged -= new EventHandler(Bars_OnBarsViewChanged);
+                layer.Settings.OnPlotViewChanged -= new EventHandler(PlotSettings_OnPlotViewChanged);
             }
             base.Close();
         }
