@@ -16,6 +16,7 @@ namespace SydeMex.WinForms.GridChart
         public TListAxis(TChartsInternalGrid AChartsGrid, TAxisDirection ADirection, TSettingDirectedArbitrary ALabelFormat)
             : base(ADirection)
         {
+            _ChartsGrid = AChartsGrid;
             Init(ALabelFormat);
         }
 
