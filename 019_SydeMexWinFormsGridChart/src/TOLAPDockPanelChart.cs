@@ -73,7 +73,7 @@ public class TDockModificator : TToolWindow, IMediator
         List.Dict[AType].Visible = hidden;
 
         var ms = ((TOLAPDockPanelChart)Grid.OLAPDockPanel).ModificatorsSettings.List;
-        List.Dict[AType].Visible = hidden;
+        ms.Dict[AType].Visible = hidden;
         // This re-lays out the scroll list so the changed rows take effect. It throws if Grid was
         // never set, because _spl is still null.
         PerformResize();
