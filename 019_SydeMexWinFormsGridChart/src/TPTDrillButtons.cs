@@ -190,7 +190,7 @@ namespace SydeMex.WinForms.GridChart
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Init()
         {
-            IMemberCell membercell = null;
+            IMemberCell membercell = DrillParent.Cell as IMemberCell;
             ILevelCell levelcell = DrillParent.Cell as ILevelCell;
 
             SydeMex.Common.TPossibleDrillActions actions = SydeMex.Common.TPossibleDrillActions.Nothing;
