@@ -137,10 +137,10 @@ namespace SydeMex.WinForms.GridChart {
             // A negative tilt makes the last label stick out past the axis end, so the overhang
             // goes into _AxAdding2. A positive tilt does the same with the first label and
             // _AxAdding1.
-            if (LabelFormat.TextAngle > -90 & LabelFormat.TextAngle < 0) {
+            if (RealLabels.Count > 0 & LabelFormat.TextAngle > -90 & LabelFormat.TextAngle < 0) {
 
-                // RealLabels must not be empty on this path; index 0 would throw.
-                Size sizeFirstLabel = RealLabels[0].Measure(null);
+                // RealLabels is not empty on this path.
+                Size sizeFirstLabel = RealLabels[RealLabels.Count - 1].Measure(null);
                 double ax1 = (labelSize.Height / 2 + sizeFirstLabel.Width) * Math.Cos(radians);
                 double ax2 = labelSize.Height / 2 * Math.Sin(radians);
                 _AxAdding2 = Convert.ToInt32(ax1 + ax2);
@@ -148,9 +148,9 @@ namespace SydeMex.WinForms.GridChart {
                 _AxAdding1 = 0;
                 resultSize.Height += 4;
             }
-            else if (LabelFormat.TextAngle > 0 & LabelFormat.TextAngle < 90) {
+            else if (RealLabels.Count > 0 & LabelFormat.TextAngle > 0 & LabelFormat.TextAngle < 90) {
 
-                Size sizeFirstLabel = RealLabels[RealLabels.Count - 1].Measure(null);
+                Size sizeFirstLabel = RealLabels[0].Measure(null);
                 double ax1 = (labelSize.Height / 2 + sizeFirstLabel.Width) * Math.Cos(radians);
                 double ax2 = labelSize.Height / 2 * Math.Sin(radians);
                 _AxAdding1 = Convert.ToInt32(ax1 + ax2);

@@ -97,9 +97,9 @@ namespace SydeMex.CommonChart
                 result.Height = System.Convert.ToInt32((labelSize.Width + __LabelMargin) * System.Math.Sin(angleArgument));
                 result.Height += System.Convert.ToInt32((labelSize.Height * System.Math.Cos(angleArgument)));
 
-                // A negative angle makes the first label spill sideways past the axis, so its
+                // A negative angle makes the last label spill sideways past the axis, so its
                 // overhang beyond half its width goes into _AxAdding2.
-                System.Drawing.Size realSize = (RealLabels.Count > 0) ? RealLabels[0].Measure(null) : System.Drawing.Size.Empty;
+                System.Drawing.Size realSize = (RealLabels.Count > 0) ? RealLabels[(RealLabels.Count - 1)].Measure(null) : System.Drawing.Size.Empty;
                 _AxAdding2 = System.Convert.ToInt32((realSize.Width + __LabelMargin) * System.Math.Cos(angleArgument));
                 _AxAdding2 = System.Math.Max(0, AxAdding2 - (realSize.Width / 2)) + __LabelMargin;
                 _AxAdding1 = 0;
@@ -116,9 +116,9 @@ namespace SydeMex.CommonChart
                 result.Height = System.Convert.ToInt32(((labelSize.Width + __LabelMargin)) * System.Math.Sin(angleArgument));
                 result.Height += System.Convert.ToInt32((labelSize.Height * System.Math.Cos(angleArgument)));
 
-                // A positive angle makes the last label spill the other way, so its overhang goes
+                // A positive angle makes the first label spill the other way, so its overhang goes
                 // into _AxAdding1.
-                System.Drawing.Size realSize = (RealLabels.Count > 0) ? RealLabels[(RealLabels.Count - 1)].Measure(null) : System.Drawing.Size.Empty;
+                System.Drawing.Size realSize = (RealLabels.Count > 0) ? RealLabels[0].Measure(null) : System.Drawing.Size.Empty;
                 _AxAdding1 = System.Convert.ToInt32(((realSize.Width + __LabelMargin)) * System.Math.Cos(angleArgument));
                 _AxAdding1 = System.Math.Max(0, AxAdding1 - (realSize.Width / 2)) + __LabelMargin;
                 _AxAdding2 = 0;

@@ -228,10 +228,10 @@ namespace SydeMex.WinForms.GridChart
             if (LabelFormat.TextAngle > -90 && LabelFormat.TextAngle < 0)
             {
                 // A label slanted to negative angles hangs out past the end of the axis; this
-                // spill from the first label becomes the right-hand padding AxAdding2. With no
+                // spill from the last label becomes the right-hand padding AxAdding2. With no
                 // labels an empty size is used.
-                Size FirstLabelSize = RealLabels.Count > 0 ? RealLabels[0].Measure(null) : Size.Empty;
-                Double w1 = (szMaxLabel.Height / 2 + FirstLabelSize.Width) * Math.Cos(TextAngle);
+                Size LastLabelSize = RealLabels.Count > 0 ? RealLabels[RealLabels.Count-1].Measure(null) : Size.Empty;
+                Double w1 = (szMaxLabel.Height / 2 + LastLabelSize.Width) * Math.Cos(TextAngle);
                 Double w2 = (szMaxLabel.Height / 2) * Math.Sin(TextAngle);
                 _AxAdding2 = Convert.ToInt32(w1 + w2);
                 _AxAdding2 = Math.Max(0, _AxAdding2.Value);
@@ -241,10 +241,10 @@ namespace SydeMex.WinForms.GridChart
 
             else if (LabelFormat.TextAngle > 0 && LabelFormat.TextAngle < 90)
             {
-                // With positive angles the last label spills past the start; its width sets the
+                // With positive angles the first label spills past the start; its width sets the
                 // left padding AxAdding1.
-                Size LastLabelSize = RealLabels.Count > 0 ? RealLabels[RealLabels.Count-1].Measure(null) : Size.Empty;
-                Double w1 = (szMaxLabel.Height/2 + LastLabelSize.Width)*Math.Cos(TextAngle);
+                Size FirstLabelSize = RealLabels.Count > 0 ? RealLabels[0].Measure(null) : Size.Empty;
+                Double w1 = (szMaxLabel.Height/2 + FirstLabelSize.Width)*Math.Cos(TextAngle);
                 Double w2 = (szMaxLabel.Height/2)*Math.Sin(TextAngle);
                 _AxAdding1 = Convert.ToInt32(w1 + w2);
                 _AxAdding1 = Math.Max(_AxAdding1.Value, 0);
