@@ -167,11 +167,11 @@ namespace SydeMex.WinForms.GridChart
             _AxAdding2 = 0;
 
             // The overhang sides mirror the horizontal axis: a positive tilt fills _AxAdding2 from
-            // the first label, a negative tilt fills _AxAdding1 from the last. radians is then
+            // the last label, a negative tilt fills _AxAdding1 from the first. radians is then
             // reset to the tilt itself and used by the sparse lengths below.
             if (LabelFormat.TextAngle > 0 & LabelFormat.TextAngle < 90) {
 
-                Size sizeFirstLabel = RealLabels.Count > 0 ? RealLabels[0].Measure(null) : Size.Empty;
+                Size sizeFirstLabel = RealLabels.Count > 0 ? RealLabels[RealLabels.Count - 1].Measure(null) : Size.Empty;
                 radians = Math.Abs(Math.PI * Math.Abs(LabelFormat.TextAngle) / 180.0);
                 double ax1 = (labelSize.Height / 2 + sizeFirstLabel.Width) * Math.Sin(radians);
                 double ax2 = labelSize.Height / 2 * Math.Cos(radians);
@@ -182,7 +182,7 @@ namespace SydeMex.WinForms.GridChart
             }
             else if (LabelFormat.TextAngle < 0 & LabelFormat.TextAngle > -90) {
 
-                Size sizeFirstLabel = RealLabels.Count > 0 ? RealLabels[RealLabels.Count - 1].Measure(null) : Size.Empty;
+                Size sizeFirstLabel = RealLabels.Count > 0 ? RealLabels[0].Measure(null) : Size.Empty;
                 radians = Math.Abs(Math.PI * Math.Abs(LabelFormat.TextAngle) / 180.0);
                 double ax1 = (labelSize.Height / 2 + sizeFirstLabel.Width) * Math.Sin(radians);
                 double ax2 = labelSize.Height / 2 * Math.Cos(radians);
