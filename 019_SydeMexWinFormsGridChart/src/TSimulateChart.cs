@@ -115,7 +115,7 @@ namespace SydeMex.WinForms.GridChart
         Random r = new Random((i + 1) * 2247599);
         // X spreads the points evenly from 0 to the workspace width; Restrict then keeps the whole
         // marker inside the workspace.
-        p[i] = new Point(i * workspace.Width / (cnt - 1), r.Next(2, workspace.Height));
+        p[i] = new Point(i * workspace.Width / (cnt - 1), r.Next(2, Math.Max(2, workspace.Height)));
         TCommon.Restrict(ref p[i], 0, 0, workspace.Width - si.Width, workspace.Height - si.Height);
         dr.Rect = new Rectangle(p[i], si);
         TDrawRouting.DrawBackground(_g, dr);

@@ -172,7 +172,7 @@ namespace SydeMex.WinForms.GridChart
                 var r = new Random((s + 1) * RandomSeedFactor);
                 // The x positions are 0, W/2 and W across the three markers. The y position is
                 // pseudo-random from 2 up to the workspace height.
-                points[s] = new Point(s * FWorkspace.Width / (cntChartCount - 1), r.Next(2, FWorkspace.Height));
+                points[s] = new Point(s * FWorkspace.Width / (cntChartCount - 1), r.Next(2, Math.Max(2, FWorkspace.Height)));
                 // The corner is clamped so that the whole marker stays inside the workspace.
                 TCommon.Restrict(ref points[s], 0, 0, FWorkspace.Width - chartSize.Width, FWorkspace.Height - chartSize.Height);
                 rs.Rect = new Rectangle(points[s], chartSize);
