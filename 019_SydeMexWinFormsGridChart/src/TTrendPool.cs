@@ -151,10 +151,13 @@ namespace SydeMex.WinForms.GridChart
 		{
 			TTrendBindMeasure bind = new TTrendBindMeasure(AMeasure);
 
-			// Contains relies on TTrendBindMeasure.Equals, so a second bind for the same measure
-			// is not added.
-			if (!_Pool.Contains(bind))
+			// IndexOf relies on TTrendBindMeasure.Equals, so a second bind for the same measure
+			// is not added; the pooled one is reused.
+			int index = _Pool.IndexOf(bind);
+			if (index < 0)
 				_Pool.Add(bind);
+			else
+				bind = (TTrendBindMeasure)_Pool[index];
 
 			bind.TrendType = ATrendType;
 
