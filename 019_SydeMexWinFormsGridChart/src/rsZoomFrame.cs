@@ -101,7 +101,7 @@ namespace SydeMex.WinForms.GridChart
 				if (value)
 					mode |= ZoomMode.mdCapture;
 				else
-					mode &= ZoomMode.mdCapture;
+					mode &= ~ZoomMode.mdCapture;
 			}
 		}
 
