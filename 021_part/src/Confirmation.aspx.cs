@@ -58,7 +58,8 @@ using System.IO;
             else
             {
                 lblTechnicianEmail.Text = (string)Session["MySession"];
-                lblTimeOut.Text = "0";
+                if (!IsPostBack)
+                    lblTimeOut.Text = "0";
                 spanConfirmation.Visible = false;
                 spanTimeOutCase.Visible = false;
                 ProgressCase("Please wait... checking for case allotment confirmation...");
@@ -127,6 +128,7 @@ using System.IO;
             catch (Exception ex)
             {
                 TimerConfirmation.Enabled = false;
+                ProgressCase("Unable to read the allotment confirmation. Please try again.", false);
             }
         }
 
