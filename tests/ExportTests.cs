@@ -379,5 +379,82 @@ namespace Tests
             Assert.Equal("Total pages - 1", status);
             Assert.NotEmpty(ChartTests.Runs(page, ChartTests.SeriesColour));
         }
+
+        /// <summary>A grid of the amounts of this many regions, on a form: a few printed pages.</summary>
+        void RegionsGrid(int regions)
+        {
+            DataTable t = new DataTable("Sales");
+            t.Columns.Add("Region", typeof(string));
+            t.Columns.Add("Amount", typeof(double));
+            for (int i = 1; i <= regions; i++)
+                t.Rows.Add("Region " + i, 10.0 * i);
+            cube = new TOLAPCube();
+            cube.DataSource = t;
+            cube.AddHierarchy("Region", t, "Region", "", "Region");
+            cube.AddMeasure(t, "Amount", "Amount");
+            cube.Active = true;
+            form = new Form { Width = 900, Height = 600 };
+            grid = new SydeMex.WinForms.Grid.TOLAPGrid { Dock = DockStyle.Fill };
+            form.Controls.Add(grid);
+            form.Show();
+            grid.Cube = cube;
+            grid.PivotingLast(grid.Dimensions.FindHierarchyByDisplayName("Region"), TLayoutArea.laRow);
+            grid.Measures[0].Visible = true;
+        }
+
+        /// <summary>The pages printed to pictures; a range of pages as the print dialog gives it (numbered from 0).</summary>
+        string[] PrintedPages(int from = -1, int to = -1)
+        {
+            TPrintDocumentToStream doc = new TPrintDocumentToStream(grid.OLAPExport) { ConvertType = TConvertType.ctPNG };
+            if (from >= 0)
+            {
+                doc.PrinterSettings.PrintRange = System.Drawing.Printing.PrintRange.SomePages;
+                doc.PrinterSettings.FromPage = from;
+                doc.PrinterSettings.ToPage = to;
+            }
+            doc.Print();
+            return doc.Streams.Select(m => Convert.ToBase64String(m.ToArray())).ToArray();
+        }
+
+        [Fact]
+        public void PrintingARangeOfPages_GivesThePicturesOfThosePages()
+        {
+            RegionsGrid(120);
+            string[] all = PrintedPages();
+            Assert.True(all.Length > 3);
+
+            Assert.Equal(all.Take(1), PrintedPages(0, 0));
+            Assert.Equal(all.Skip(1).Take(2), PrintedPages(1, 2));
+        }
+
+        [Fact]
+        public void ThePreviewsLastPageButtonAndPageBox_GoToThePageAskedFor()
+        {
+            RegionsGrid(120);
+            int shown = -1;
+            using (Dialogs dialogs = new Dialogs(f =>
+            {
+                Dialogs.Pump();
+                ToolStripItem[] items = f.Controls.OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).ToArray();
+                PrintPreviewControl preview = Dialogs.All(f).OfType<PrintPreviewControl>().Single();
+                // the two-page view's last pages: the last two
+                items.Single(i => i.Name == "tsbPageTwo").PerformClick();
+                items.Single(i => i.Name == "tsbPageLast").PerformClick();
+                shown = preview.StartPage;
+                // a page number above the count, then Return: the box goes back to the page shown
+                ToolStripComboBox box = items.OfType<ToolStripComboBox>().Single(i => i.Name == "tscbPageUser");
+                box.Text = (box.Items.Count + 1).ToString();
+                GridTests.Raise(box.ComboBox, "OnKeyDown", new KeyEventArgs(Keys.Return));
+                Assert.Equal(shown, box.SelectedIndex);
+                f.Close();
+                return true;
+            }))
+            {
+                grid.OLAPExport.Preview();
+                Assert.Empty(dialogs.Messages);
+            }
+
+            Assert.Equal(PrintedPages().Length - 2, shown);
+        }
     }
 }
