@@ -91,6 +91,7 @@ namespace MDX
         /// </summary>
         static public object Calculate(TEvaluator eval)
         {
+            TEvaluator previous = _instance.context;
             try
             {
                 string s = "";
@@ -152,6 +153,7 @@ namespace MDX
             finally
             {
                 loopbackCount--;
+                _instance.context = previous;
             }
         }
 
@@ -1204,8 +1206,7 @@ namespace MDX
 
             // Empty cells are left out before the aggregate is taken.
             List<double> tList = _setToValues(mList, ctx);
-            // If every cell is empty, the value list is empty and Max throws.
-            return tList.Max();
+            return tList.Cast<double?>().Max();
         }
 
         [MDXFunc(MDXFuncCategoryName.Statistical)]
@@ -1222,7 +1223,7 @@ namespace MDX
                 ctx.Measure = m;
 
             List<double> tList = _setToValues(mList, ctx);
-            return tList.Min();
+            return tList.Cast<double?>().Min();
         }
 
         [MDXFunc(MDXFuncCategoryName.Statistical)]
@@ -1510,7 +1511,7 @@ namespace MDX
                 return null;
 
             int ind2;
-            if (pars.Length < 2 || !int.TryParse((string)pars[1], out ind2))
+            if (pars.Length < 2 || !int.TryParse(Convert.ToString(pars[1]), out ind2))
                 ind2 = 1;
 
             int ind = ((List<TCubeMember>)m.CubeMember.ParentLevel.Members).IndexOf(m.CubeMember) - ind2;

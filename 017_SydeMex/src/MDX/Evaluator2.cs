@@ -89,6 +89,7 @@ namespace MDX
         /// </summary>
         public static object Calculate(TEvaluator eval)
         {
+            TEvaluator previousEvaluator = fInstance.fEvaluator;
             try
             {
 
@@ -125,7 +126,7 @@ namespace MDX
 
                 // A single static instance serves every call, and the reflected function methods
                 // read fEvaluator from it. It must therefore be set before EvaluateNode runs, and
-                // a nested calculation replaces it.
+                // a nested calculation replaces it until it returns.
                 fInstance.fEvaluator = eval;
 
                 MDXParser parser = new MDXParser(exp);
@@ -163,6 +164,7 @@ namespace MDX
                 // This runs even when parsing or evaluation throws, so an exception cannot leave
                 // the shared depth counter raised for later calculations.
                 fDepth--;
+                fInstance.fEvaluator = previousEvaluator;
             }
         }
 
@@ -1358,7 +1360,7 @@ namespace MDX
                     address.Measure = measure;
 
             }
-            return GetValues(set, address).Max();
+            return GetValues(set, address).Cast<double?>().Max();
         }
 
         [MDXFunc(MDXFuncCategoryName.Statistical)]
@@ -1379,7 +1381,7 @@ namespace MDX
                     address.Measure = measure;
 
             }
-            return GetValues(set, address).Min();
+            return GetValues(set, address).Cast<double?>().Min();
         }
 
         [MDXFunc(MDXFuncCategoryName.Statistical)]
@@ -1731,8 +1733,8 @@ namespace MDX
 
             int shift;
 
-            // The lag is read only from numeric text and defaults to 1.
-            if(pars.Length < 2 || !int.TryParse((string)pars[1], out shift))
+            // The lag is read from a number or numeric text and defaults to 1.
+            if(pars.Length < 2 || !int.TryParse(Convert.ToString(pars[1]), out shift))
                 shift = 1;
 
             TCubeMembers siblingMembers = anc.CubeMember.ParentLevel.Members;
