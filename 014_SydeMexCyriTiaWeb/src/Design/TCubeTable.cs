@@ -680,7 +680,7 @@ namespace SydeMex.CyriTia.Web.Design
 			// list-relative to parent coordinates. The height stays as given.
 			ARU.Left = Left;
 			ARU.Right = Right;
-			ARU.Top = ARU.Top + (Top + tRadarList1.Top);
+			ARU.Top = ARU.Top + (Top + tRadarList1.Parent.Top + tRadarList1.Top);
 			ARU.Bottom = ARU.Top + ARU.Height;
 		}
 

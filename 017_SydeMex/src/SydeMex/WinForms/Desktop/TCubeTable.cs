@@ -634,7 +634,7 @@ namespace SydeMex.WinForms.Desktop
         {
             ARU.Left = this.Left;
             ARU.Right = this.Right;
-            ARU.Top += this.Top + tRadarList1.Top;
+            ARU.Top += this.Top + tRadarList1.Parent.Top + tRadarList1.Top;
             ARU.Bottom = ARU.Top + ARU.Height;
         }
         #endregion
