@@ -273,6 +273,39 @@ namespace Tests
             Assert.Equal(27.0, D(cells["Grand Total/Grand Total"]));
         }
 
+        /// <summary>The cells of a calculated measure of the grid with an MDX expression, shown alone.</summary>
+        Dictionary<string, object> CalculatedCells(string name, string expression)
+        {
+            grid.BeginUpdate();
+            grid.Measures.ForEach(m => m.Visible = false);
+            grid.Measures.Add(new TMeasure(grid) { FUniqueName = "[Measures].[" + name + "]", FDisplayName = name, FFunction = TFunction.stCalculated, Expression = expression });
+            grid.Measures.ClearCache();
+            grid.Measures.FindByDisplayName(name).Visible = true;
+            grid.EndUpdate();
+            return Cells();
+        }
+
+        [Fact]
+        public void ACalculatedMeasuresMaxOrMin_OfEmptyCellsIsEmpty_AndItsLagMayBeNegated()
+        {
+            PivotRegionsByGoods();
+            // North sold no veg
+            Assert.Null(CalculatedCells("Max", "Max({[Region].[Region].[North]}, [Measures].[Amount])")["South/Veg"]);
+            Assert.Null(CalculatedCells("Min", "Min({[Region].[Region].[North]}, [Measures].[Amount])")["South/Veg"]);
+            Assert.Equal(17.0, D(Cells()["South/Fruit"]));
+            // the region one after the current one: South's for North
+            Assert.Equal(7.0, D(CalculatedCells("Next", "(ParallelPeriod([Region], -1), [Measures].[Amount])")["North/Fruit"]));
+        }
+
+        [Fact]
+        public void ACalculatedMeasureReadingAnotherOne_GoesOnWithItsOwnCell()
+        {
+            PivotRegionsByGoods();
+            CalculatedCells("Twice", "[Measures].[Amount]*2");
+            // South's Fruit: twice North's (17) and its own (7)
+            Assert.Equal(41.0, D(CalculatedCells("Sum", "(ParallelPeriod([Region]), [Measures].[Twice]) + [Measures].[Amount]")["South/Fruit"]));
+        }
+
         [Fact]
         public void HidingAMember_TakesItOutOfTheRowsAndTotals_UnlessTheHierarchyTakesNoFiltersIntoCalculations()
         {
