@@ -285,6 +285,7 @@ namespace SydeMex.CyriTia.Web
 				fPageItems[Index] = new TPageItem(Key, need, Value);
 				++fKeyCount;
 				fMemoryUsage += need;
+				fWantsFlushing = true;
 				// A new least key in a leaf must be pushed into the first separators up the tree.
 				if (IsLeaf && (Index == 0)) {
 					this.fIndexTree.SetNewLeastKey(Key);

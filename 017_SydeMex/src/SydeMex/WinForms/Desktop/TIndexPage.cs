@@ -393,6 +393,7 @@ class TIndexPage
 			fPageItems[aIndex] = new TPageItem(aKey, aKeySize, aValue);
 			fKeyCount++;
 			fMemoryUsage += aKeySize;
+			fWantsFlushing = true;
 
 			// A new smallest key in a leaf is reported to the tree.
 			if (IsLeaf && aIndex == 0) { fOwner.SetNewLeastKey(aKey); }
