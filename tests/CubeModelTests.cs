@@ -326,6 +326,35 @@ namespace Tests
             Assert.Equal(24.0, D(Cells()["Grand Total/Fruit"]));
         }
 
+        [Theory]
+        [InlineData(TDiscretizationMethod.dmEqualAreas, new[] { 40.0, 10.0, 30.0, 20.0 }, "10 - 20", 6.0)]
+        [InlineData(TDiscretizationMethod.dmEqualRanges, new[] { 5.0 }, "5 - 5", 1.0)]
+        public void ALevelPutIntoBuckets_SumsTheRowsOfEachBucket(TDiscretizationMethod method, double[] prices, string bucket, double amount)
+        {
+            DataTable t = new DataTable("Sales");
+            t.Columns.Add("Price", typeof(double));
+            t.Columns.Add("Amount", typeof(double));
+            for (int i = 0; i < prices.Length; i++)
+                t.Rows.Add(prices[i], i + 1.0);
+            using (TOLAPCube priced = new TOLAPCube())
+            using (TOLAPGrid g = new TOLAPGrid())
+            {
+                priced.DataSource = t;
+                priced.AddMeasure(t, "Amount", "Amount").AggregateFunction = TFunction.stSum;
+                TCubeHierarchy price = priced.AddHierarchy("Price", t, "Price", "", "Price");
+                price.DiscretizationMethod = method;
+                price.DiscretizationBucketCount = 2;
+                priced.Active = true;
+                g.Cube = priced;
+                g.BeginUpdate();
+                g.Pivoting(g.Dimensions.FindHierarchyByDisplayName("Price"), TLayoutArea.laRow, 0);
+                g.Measures.FindByDisplayName("Amount").Visible = true;
+                g.EndUpdate();
+
+                Assert.Equal(amount, D(Cells(g)[bucket + "/"]));
+            }
+        }
+
         /// <summary>Sales (the fact table) and the products they name, related by ProductID.</summary>
         static DataSet Shop()
         {
