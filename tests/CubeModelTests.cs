@@ -533,5 +533,26 @@ namespace Tests
                 Assert.Equal(new[] { "Amount", "Sales" }, shown);
             }
         }
+
+        [Fact]
+        public void TablesRelatedBothWays_AreReadAndGiveTheirCells()
+        {
+            DataSet ds = Shop();
+            // each product also names a sale, so each of the two tables waits for the other
+            ds.Tables["Products"].Columns.Add("FirstSaleID", typeof(int));
+            ds.Relations.Add("FK_Products_Sales", ds.Tables["Sales"].Columns["SaleID"], ds.Tables["Products"].Columns["FirstSaleID"], false);
+            using (TOLAPCube shop = new TOLAPCube())
+            {
+                shop.DataSource = ds;
+                shop.FactTableName = "Sales";
+                shop.AddMeasure(ds.Tables["Sales"], "Amount", "Amount");
+                shop.AddHierarchy("Goods", ds.Tables["Products"], "Category", "", "Category");
+                Assert.True(System.Threading.Tasks.Task.Run(() => shop.Active = true).Wait(30000), "the cube's read did not end");
+
+                Dictionary<string, object> cells = AmountByCategory(shop);
+                Assert.Equal(3.0, D(cells["Veg/"]));
+                Assert.Equal(25.0, D(cells["Grand Total/"]));
+            }
+        }
     }
 }
