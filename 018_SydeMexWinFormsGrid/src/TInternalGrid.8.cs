@@ -348,8 +348,9 @@ namespace SydeMex.WinForms.Grid
 								}
 							}
 						}
-				// Without an indent extension the plain background is drawn once.
-				if (D <= 0)
+				// Without an indent extension the plain background is drawn once, unless the
+				// sorted highlight is already in place.
+				if (D <= 0 && !ACell.SortedBtn)
 					TDrawRouting.DrawBackground(ACanvas, DBU);
 			}
 			DrawSortedSymbol(ACell, ACanvas, ACell.Rect);
@@ -547,9 +548,11 @@ namespace SydeMex.WinForms.Grid
 		private void DrawCommentImage(TCustomSpan ACell, Graphics AGraphics)
 		{
 			if (!ACell.IsCommented) return;
-			var img = (Image)TCommonWF.GetResBitmap("Comment").Clone();
-			var R = ACell.Rect;
-			AGraphics.DrawImage(this._CommentImage, R.Right - img.Width, R.Top);
+			using (var img = (Image)TCommonWF.GetResBitmap("Comment").Clone())
+			{
+				var R = ACell.Rect;
+				AGraphics.DrawImage(this._CommentImage, R.Right - img.Width, R.Top);
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -112,7 +112,7 @@ namespace SydeMex.WinForms.Grid
             }
           }
 
-        if (Indent <= 0)
+        if (Indent <= 0 && !ACell.SortedBtn)
         TDrawRouting.DrawBackground(ACanvas, DB);
       }
 
@@ -371,11 +371,13 @@ namespace SydeMex.WinForms.Grid
     {
       if (!ACell.IsCommented)
         return;
-      Image im = (Image)TCommonWF.GetResBitmap("Comment").Clone();
-      Rectangle R = ACell.Rect;
-      // The marker is placed in the top-right corner, offset by the width of the Comment resource
-      // image.
-      ACanvas.DrawImage(BdlEBhROEcT, R.Right - im.Width, R.Top);
+      using (Image im = (Image)TCommonWF.GetResBitmap("Comment").Clone())
+      {
+        Rectangle R = ACell.Rect;
+        // The marker is placed in the top-right corner, offset by the width of the Comment resource
+        // image.
+        ACanvas.DrawImage(BdlEBhROEcT, R.Right - im.Width, R.Top);
+      }
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
