@@ -642,6 +642,22 @@ namespace Tests
         }
 
         [Fact]
+        public void AConditionalFormatMadeAgainFromItsActionReachesTheLastColumn()
+        {
+            Layout();
+            // South's fruit, leeks and total, the total in the last column, given the menu's first format
+            TOICellsPool pool = Inner.OIColorer.OICellPool;
+            TOIColorerInfo item = Inner.OIColorer.ListOIColorerItems.First();
+            pool.LoadSelectionStandard(new Rectangle(Cell("Fruit").StartColumn, Cell("South").StartRow, 3, 1), grid.CellSet);
+            pool.AddRulesToLast(item.Command);
+            pool.ApplyActionToLast(item, item.Text);
+            TConditionalAction made = grid.PerformedActions.Single();
+            Assert.Equal(grid.CellSet.ColumnCount, made.Rect.Right);
+            grid.AddAction(made);
+            Assert.Equal(made.Rect, grid.PerformedActions.Last().Rect);
+        }
+
+        [Fact]
         public void ClosingTheForeColorLegendGivesThePlainTextBack()
         {
             Layout();
