@@ -658,6 +658,21 @@ namespace Tests
         }
 
         [Fact]
+        public void AConditionalFormatWithAnEmptyPaletteIsReadBack()
+        {
+            TConditionalFormat format = new TConditionalFormat();
+            format.Fill.Clear();
+            format.Charts.Clear();
+            var ser = new System.Xml.Serialization.XmlSerializer(typeof(TConditionalFormat));
+            var text = new System.IO.StringWriter();
+            ser.Serialize(text, format);
+            TConditionalFormat back = (TConditionalFormat)ser.Deserialize(new System.IO.StringReader(text.ToString()));
+            Assert.Empty(back.Fill);
+            Assert.Empty(back.Charts);
+            Assert.Equal(format.Selectors.Count, back.Selectors.Count);
+        }
+
+        [Fact]
         public void ClosingTheForeColorLegendGivesThePlainTextBack()
         {
             Layout();
