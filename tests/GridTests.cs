@@ -229,6 +229,20 @@ namespace Tests
         }
 
         [Fact]
+        public void TheDragHintOfAMemberCellIsAPlainBoxNotClippedToAnArrow()
+        {
+            Layout();
+            TSpanMember north = MemberSpan("North");
+            // The hint a drag of the cell shows (TInternalGrid's gsDrag), loaded with the cell.
+            using (rsHintDrag hint = new rsHintDrag { Parent = Inner })
+            {
+                hint.LoadDragData(north.Rect.Location, north);
+                Application.DoEvents();
+                Assert.Null(hint.Region);
+            }
+        }
+
+        [Fact]
         public void ClickingADrillButtonOpensAndClosesTheMember()
         {
             grid.BeginUpdate();
