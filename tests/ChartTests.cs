@@ -956,6 +956,46 @@ namespace Tests
         }
 
         [Fact]
+        public void TiltedAxisLabels_GetRoomWhereTheLongFirstLabelLeansOver()
+        {
+            // regions whose first label is long and whose last is short
+            DataTable t = new DataTable("Sales");
+            t.Columns.Add("Region", typeof(string));
+            t.Columns.Add("Amount", typeof(double));
+            t.Rows.Add("Central and Eastern Coastal Territories", 4.0);
+            t.Rows.Add("South", 7.0);
+            t.Rows.Add("West", 3.0);
+            using (TOLAPCube c = new TOLAPCube())
+            {
+                c.DataSource = t;
+                c.AddMeasure(t, "Amount", "Amount").AggregateFunction = TFunction.stSum;
+                c.AddHierarchy("Region", t, "Region", "", "Region");
+                c.Active = true;
+                chart.Cube = c;
+                AmountByRegion();
+                Func<int, TChartAdaptor> tilted = angle =>
+                {
+                    chart.BeginUpdate();
+                    ((TOLAPChartbase)chart).OLAPChartSettings.AxisX.Label.TextAngle = angle;
+                    ((TOLAPChartbase)chart).OLAPChartSettings.AxisY.Label.TextAngle = angle;
+                    chart.EndUpdate();
+                    Application.DoEvents();
+                    return All(chart).OfType<SliceChart>().Single().GetAdaptors(null).First();
+                };
+                // on X, at +30 degrees the labels reach left of their ticks: the long first one gets
+                // room before the axis; at -30 they reach right, where the short last one needs none
+                Assert.True(tilted(30).AxisX.AxAdding1 > 0);
+                Assert.Equal(0, tilted(-30).AxisX.AxAdding2);
+                // the regions on Y: at -30 degrees the labels reach down, the first at the bottom
+                chart.BeginUpdate();
+                chart.PivotingLast(H("Region"), TLayoutArea.laRow);
+                chart.Pivoting(Amount, TLayoutArea.laColumn);
+                chart.EndUpdate();
+                Assert.True(tilted(-30).AxisY.AxAdding1 > 0);
+            }
+        }
+
+        [Fact]
         public void UndoRedoAndLoadSavedState_GiveTheChartsStateBack()
         {
             // a chart a region, Amount against Orders; the state carries the settings' gradients
