@@ -558,11 +558,11 @@ protected void RequestCaseNumber(string strCaseNumber)
                 {
                     if ((strTmp == ""))
                     {
-                        strTmp = "<img border='0' src='images/attachment.png'>&nbsp;<a href='Temp\\" + objFile.InnerText + "'>" + GetActualAttachmentName(objFile.InnerText) + "</a>";
+                        strTmp = "<img border='0' src='images/attachment.png'>&nbsp;<a href='Temp\\" + HttpUtility.HtmlEncode(objFile.InnerText) + "'>" + HttpUtility.HtmlEncode(GetActualAttachmentName(objFile.InnerText)) + "</a>";
                     }
                     else
                     {
-                        strTmp = strTmp + "<br><img border='0' src='images/attachment.png'>&nbsp;<a href='Temp\\" + objFile.InnerText + "'>" + GetActualAttachmentName(objFile.InnerText) + "</a>";
+                        strTmp = strTmp + "<br><img border='0' src='images/attachment.png'>&nbsp;<a href='Temp\\" + HttpUtility.HtmlEncode(objFile.InnerText) + "'>" + HttpUtility.HtmlEncode(GetActualAttachmentName(objFile.InnerText)) + "</a>";
                     }
                 }
             }

@@ -1334,10 +1334,10 @@ public partial class _LoadCase : Page
                 if (Operators.CompareString(objChildNode.InnerText, "", false) != 0)
                 {
                     if (Operators.CompareString(strHTML, "", false) == 0)
-                        strHTML = "<img border='0' src='images/attachment.png'>&nbsp;" + @"<a href='Temp\" + objChildNode.InnerText + "'>" + objChildNode.InnerText + @"</a>";
+                        strHTML = "<img border='0' src='images/attachment.png'>&nbsp;" + @"<a href='Temp\" + HttpUtility.HtmlEncode(objChildNode.InnerText) + "'>" + HttpUtility.HtmlEncode(objChildNode.InnerText) + @"</a>";
                     else
                     {
-                        strHTML = strHTML + @"<br>" + @"<img border='0' src='images/attachment.png'>&nbsp;" + @"<a href='Temp\" + objChildNode.InnerText + "'>" + objChildNode.InnerText + @"</a>";
+                        strHTML = strHTML + @"<br>" + @"<img border='0' src='images/attachment.png'>&nbsp;" + @"<a href='Temp\" + HttpUtility.HtmlEncode(objChildNode.InnerText) + "'>" + HttpUtility.HtmlEncode(objChildNode.InnerText) + @"</a>";
                     }
                 }
             }

@@ -451,7 +451,7 @@ public partial class _LoadEmail: System.Web.UI.Page
                 strFileNamePath = System.IO.Path.Combine(Server.MapPath("."), "Temp", dicList[i].ToString());
                 //-- print this on the client screen (attachments)                       
                 ff = new System.IO.FileInfo(strFileNamePath);
-                if (ff.Exists)
+                if (ff.Exists && IsInsideFolder(strFileNamePath, System.IO.Path.Combine(Server.MapPath("."), "Temp")))
                 {
                     if ((strAttachments ?? "") == "")
                     {
