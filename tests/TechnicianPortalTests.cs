@@ -125,6 +125,18 @@ namespace Tests
         }
 
         [Fact]
+        public void ConfirmationPageGivesUpAfterTwoMinutesWithoutAnAnswer()
+        {
+            SignIn();
+            WebPage page = Open("Technicians/Confirmation.aspx");
+            Assert.Contains("checking for case allotment confirmation", page.Text);
+            // the page counts its timer's 5 s ticks: the 26th is past two minutes
+            for (int i = 0; i < 30 && !page.Text.Contains("did not answer"); i++)
+                page.Post("TimerConfirmation", "");
+            Assert.Contains("The helpdesk did not answer within two minutes.", page.Text);
+        }
+
+        [Fact]
         public void SearchesCasesByCallerTechnicianNumberAndKeyword()
         {
             portal.NewCase("Scanner feeds two sheets", "bob@example.com", "anna.tech@example.com");
