@@ -273,6 +273,39 @@ namespace Tests
             Assert.Equal(27.0, D(cells["Grand Total/Grand Total"]));
         }
 
+        /// <summary>The cells of a calculated measure of the grid with an MDX expression, shown alone.</summary>
+        Dictionary<string, object> CalculatedCells(string name, string expression)
+        {
+            grid.BeginUpdate();
+            grid.Measures.ForEach(m => m.Visible = false);
+            grid.Measures.Add(new TMeasure(grid) { FUniqueName = "[Measures].[" + name + "]", FDisplayName = name, FFunction = TFunction.stCalculated, Expression = expression });
+            grid.Measures.ClearCache();
+            grid.Measures.FindByDisplayName(name).Visible = true;
+            grid.EndUpdate();
+            return Cells();
+        }
+
+        [Fact]
+        public void ACalculatedMeasuresMaxOrMin_OfEmptyCellsIsEmpty_AndItsLagMayBeNegated()
+        {
+            PivotRegionsByGoods();
+            // North sold no veg
+            Assert.Null(CalculatedCells("Max", "Max({[Region].[Region].[North]}, [Measures].[Amount])")["South/Veg"]);
+            Assert.Null(CalculatedCells("Min", "Min({[Region].[Region].[North]}, [Measures].[Amount])")["South/Veg"]);
+            Assert.Equal(17.0, D(Cells()["South/Fruit"]));
+            // the region one after the current one: South's for North
+            Assert.Equal(7.0, D(CalculatedCells("Next", "(ParallelPeriod([Region], -1), [Measures].[Amount])")["North/Fruit"]));
+        }
+
+        [Fact]
+        public void ACalculatedMeasureReadingAnotherOne_GoesOnWithItsOwnCell()
+        {
+            PivotRegionsByGoods();
+            CalculatedCells("Twice", "[Measures].[Amount]*2");
+            // South's Fruit: twice North's (17) and its own (7)
+            Assert.Equal(41.0, D(CalculatedCells("Sum", "(ParallelPeriod([Region]), [Measures].[Twice]) + [Measures].[Amount]")["South/Fruit"]));
+        }
+
         [Fact]
         public void HidingAMember_TakesItOutOfTheRowsAndTotals_UnlessTheHierarchyTakesNoFiltersIntoCalculations()
         {
@@ -291,6 +324,35 @@ namespace Tests
             region.TakeFiltersIntoCalculations = false;
             Assert.Equal(27.0, D(Cells()["Grand Total/Grand Total"]));
             Assert.Equal(24.0, D(Cells()["Grand Total/Fruit"]));
+        }
+
+        [Theory]
+        [InlineData(TDiscretizationMethod.dmEqualAreas, new[] { 40.0, 10.0, 30.0, 20.0 }, "10 - 20", 6.0)]
+        [InlineData(TDiscretizationMethod.dmEqualRanges, new[] { 5.0 }, "5 - 5", 1.0)]
+        public void ALevelPutIntoBuckets_SumsTheRowsOfEachBucket(TDiscretizationMethod method, double[] prices, string bucket, double amount)
+        {
+            DataTable t = new DataTable("Sales");
+            t.Columns.Add("Price", typeof(double));
+            t.Columns.Add("Amount", typeof(double));
+            for (int i = 0; i < prices.Length; i++)
+                t.Rows.Add(prices[i], i + 1.0);
+            using (TOLAPCube priced = new TOLAPCube())
+            using (TOLAPGrid g = new TOLAPGrid())
+            {
+                priced.DataSource = t;
+                priced.AddMeasure(t, "Amount", "Amount").AggregateFunction = TFunction.stSum;
+                TCubeHierarchy price = priced.AddHierarchy("Price", t, "Price", "", "Price");
+                price.DiscretizationMethod = method;
+                price.DiscretizationBucketCount = 2;
+                priced.Active = true;
+                g.Cube = priced;
+                g.BeginUpdate();
+                g.Pivoting(g.Dimensions.FindHierarchyByDisplayName("Price"), TLayoutArea.laRow, 0);
+                g.Measures.FindByDisplayName("Amount").Visible = true;
+                g.EndUpdate();
+
+                Assert.Equal(amount, D(Cells(g)[bucket + "/"]));
+            }
         }
 
         /// <summary>Sales (the fact table) and the products they name, related by ProductID.</summary>
@@ -469,6 +531,27 @@ namespace Tests
                 }
 
                 Assert.Equal(new[] { "Amount", "Sales" }, shown);
+            }
+        }
+
+        [Fact]
+        public void TablesRelatedBothWays_AreReadAndGiveTheirCells()
+        {
+            DataSet ds = Shop();
+            // each product also names a sale, so each of the two tables waits for the other
+            ds.Tables["Products"].Columns.Add("FirstSaleID", typeof(int));
+            ds.Relations.Add("FK_Products_Sales", ds.Tables["Sales"].Columns["SaleID"], ds.Tables["Products"].Columns["FirstSaleID"], false);
+            using (TOLAPCube shop = new TOLAPCube())
+            {
+                shop.DataSource = ds;
+                shop.FactTableName = "Sales";
+                shop.AddMeasure(ds.Tables["Sales"], "Amount", "Amount");
+                shop.AddHierarchy("Goods", ds.Tables["Products"], "Category", "", "Category");
+                Assert.True(System.Threading.Tasks.Task.Run(() => shop.Active = true).Wait(30000), "the cube's read did not end");
+
+                Dictionary<string, object> cells = AmountByCategory(shop);
+                Assert.Equal(3.0, D(cells["Veg/"]));
+                Assert.Equal(25.0, D(cells["Grand Total/"]));
             }
         }
     }

@@ -229,6 +229,20 @@ namespace Tests
         }
 
         [Fact]
+        public void TheDragHintOfAMemberCellIsAPlainBoxNotClippedToAnArrow()
+        {
+            Layout();
+            TSpanMember north = MemberSpan("North");
+            // The hint a drag of the cell shows (TInternalGrid's gsDrag), loaded with the cell.
+            using (rsHintDrag hint = new rsHintDrag { Parent = Inner })
+            {
+                hint.LoadDragData(north.Rect.Location, north);
+                Application.DoEvents();
+                Assert.Null(hint.Region);
+            }
+        }
+
+        [Fact]
         public void ClickingADrillButtonOpensAndClosesTheMember()
         {
             grid.BeginUpdate();
@@ -639,6 +653,37 @@ namespace Tests
                 Assert.Equal(Color.Red.ToArgb(), FillOf(b, painted, "10").ToArgb());
                 Assert.Equal(Color.Blue.ToArgb(), FillOf(b, painted, "3").ToArgb());
             }
+        }
+
+        [Fact]
+        public void AConditionalFormatMadeAgainFromItsActionReachesTheLastColumn()
+        {
+            Layout();
+            // South's fruit, leeks and total, the total in the last column, given the menu's first format
+            TOICellsPool pool = Inner.OIColorer.OICellPool;
+            TOIColorerInfo item = Inner.OIColorer.ListOIColorerItems.First();
+            pool.LoadSelectionStandard(new Rectangle(Cell("Fruit").StartColumn, Cell("South").StartRow, 3, 1), grid.CellSet);
+            pool.AddRulesToLast(item.Command);
+            pool.ApplyActionToLast(item, item.Text);
+            TConditionalAction made = grid.PerformedActions.Single();
+            Assert.Equal(grid.CellSet.ColumnCount, made.Rect.Right);
+            grid.AddAction(made);
+            Assert.Equal(made.Rect, grid.PerformedActions.Last().Rect);
+        }
+
+        [Fact]
+        public void AConditionalFormatWithAnEmptyPaletteIsReadBack()
+        {
+            TConditionalFormat format = new TConditionalFormat();
+            format.Fill.Clear();
+            format.Charts.Clear();
+            var ser = new System.Xml.Serialization.XmlSerializer(typeof(TConditionalFormat));
+            var text = new System.IO.StringWriter();
+            ser.Serialize(text, format);
+            TConditionalFormat back = (TConditionalFormat)ser.Deserialize(new System.IO.StringReader(text.ToString()));
+            Assert.Empty(back.Fill);
+            Assert.Empty(back.Charts);
+            Assert.Equal(format.Selectors.Count, back.Selectors.Count);
         }
 
         [Fact]
