@@ -720,6 +720,26 @@ namespace Tests
             Assert.Equal(shown, Texts());
         }
 
+        [Fact]
+        public void AMemberUnderTheMouse_AfterTheSwitchToTheChartAndBack_GivesNoError()
+        {
+            grid.ShowToolbox = true;
+            grid.BeginUpdate();
+            grid.PivotingLast(H("Region"), TLayoutArea.laRow);
+            grid.PivotingLast(H("Goods"), TLayoutArea.laRow);
+            grid.Measures.FindByDisplayName("Amount").Visible = true;
+            grid.EndUpdate();
+            Application.DoEvents();
+            // the mouse over South (three rows), then over North: the chart has no rows for either
+            foreach (string member in new[] { "South", "North" })
+            {
+                Rectangle r = MemberSpan(member).Rect;
+                Raise(Inner, "OnMouseMove", Mouse(MouseButtons.None, 0, new Point(r.Left + 3, r.Top + r.Height / 2)));
+            }
+            SwitchToTheOtherViewAndBack(grid);
+            Raise(Inner, "OnMouseLeave", EventArgs.Empty);
+        }
+
         /// <summary>The control's toolbox button "Switch between grid and chart", twice.</summary>
         internal static void SwitchToTheOtherViewAndBack(Control control)
         {

@@ -19,6 +19,9 @@ namespace SydeMex.WinForms.Grid
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal void UpdateDataToNull()
 		{
+			// The rows and columns go, so the cells the mouse was over are forgotten.
+			FCellUnderMouse = null;
+			FCellUnderMouseLast = null;
 			if (CellMemALL != null)
 			{
 				CellMemALL.Clear();
