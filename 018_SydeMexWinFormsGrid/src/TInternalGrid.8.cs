@@ -548,11 +548,8 @@ namespace SydeMex.WinForms.Grid
 		private void DrawCommentImage(TCustomSpan ACell, Graphics AGraphics)
 		{
 			if (!ACell.IsCommented) return;
-			using (var img = (Image)TCommonWF.GetResBitmap("Comment").Clone())
-			{
-				var R = ACell.Rect;
-				AGraphics.DrawImage(this._CommentImage, R.Right - img.Width, R.Top);
-			}
+			var R = ACell.Rect;
+			AGraphics.DrawImage(this._CommentImage, R.Right - this._CommentImage.Width, R.Top);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
