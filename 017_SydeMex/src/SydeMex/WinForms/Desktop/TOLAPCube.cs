@@ -750,17 +750,10 @@ namespace SydeMex.WinForms.Desktop
 		private IList<Tuple<int, double>> CollectionRecords(TCubeHierarchy hierarchy, Type destinationType)
 		{
 			IList<Tuple<int, double>> res = new List<Tuple<int, double>>();
-			try
-			{
-				var a = hierarchy.Levels[0].FetchedMembers.Select(x => Convert.ToDouble(x.Data));
-				var index = 0;
-				a.ForEach(x => res.Add(new Tuple<int, double>(index++, x)));
-				res = res.OrderBy(x => x.Item2).ToList();
-			}
-			catch (Exception)
-			{
-				throw;
-			}
+			var a = hierarchy.Levels[0].FetchedMembers.Select(x => Convert.ToDouble(x.Data));
+			var index = 0;
+			a.ForEach(x => res.Add(new Tuple<int, double>(index++, x)));
+			res = res.OrderBy(x => x.Item2).ToList();
 			return res;
 		}
 
