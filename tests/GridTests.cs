@@ -703,8 +703,8 @@ namespace Tests
             Assert.Equal(Color.Empty, ((IDataCell)Cell("15")).ForeColor);
         }
 
-        [Fact]
-        public void SwitchingToTheChartAndBack_KeepsTheGridsLayout()
+        /// <summary>Region, then Goods on the rows, Amount in the data, the toolbox shown.</summary>
+        void RegionAndGoodsOnTheRowsWithTheToolbox()
         {
             grid.ShowToolbox = true;
             grid.BeginUpdate();
@@ -713,6 +713,12 @@ namespace Tests
             grid.Measures.FindByDisplayName("Amount").Visible = true;
             grid.EndUpdate();
             Application.DoEvents();
+        }
+
+        [Fact]
+        public void SwitchingToTheChartAndBack_KeepsTheGridsLayout()
+        {
+            RegionAndGoodsOnTheRowsWithTheToolbox();
             List<string> shown = Texts();
             Assert.Contains("Fruit", shown);
 
@@ -723,13 +729,7 @@ namespace Tests
         [Fact]
         public void AMemberUnderTheMouse_AfterTheSwitchToTheChartAndBack_GivesNoError()
         {
-            grid.ShowToolbox = true;
-            grid.BeginUpdate();
-            grid.PivotingLast(H("Region"), TLayoutArea.laRow);
-            grid.PivotingLast(H("Goods"), TLayoutArea.laRow);
-            grid.Measures.FindByDisplayName("Amount").Visible = true;
-            grid.EndUpdate();
-            Application.DoEvents();
+            RegionAndGoodsOnTheRowsWithTheToolbox();
             // the mouse over South (three rows), then over North: the chart has no rows for either
             foreach (string member in new[] { "South", "North" })
             {
