@@ -689,10 +689,10 @@ namespace SydeMex.CommonChart
         }
     }
 
-    internal class TZalreLinAdaptor : TRadarChartAdaptor
+    internal class TChartControlAdaptor : TRadarChartAdaptor
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public TZalreLinAdaptor(System.Type AChartType, TPlotAxisBase X, TPlotAxisBase Y) : base(AChartType, X, Y)
+        public TChartControlAdaptor(System.Type AChartType, TPlotAxisBase X, TPlotAxisBase Y) : base(AChartType, X, Y)
         {
         }
 

@@ -21,7 +21,7 @@ namespace SydeMex.CommonChart
 
     #region properties
 
-    private TZalreLinAdaptor _Adaptor;
+    private TChartControlAdaptor _Adaptor;
 
     [Category("Appearance"),
       Browsable(true),
@@ -87,7 +87,7 @@ namespace SydeMex.CommonChart
 
         _PlotAxisX = new TRadarAxisH(this, _Settings.AxisX, _AxisX);
         _PlotAxisY = new TRadarAxisV(this, _Settings.AxisY, _AxisY, 0, 100);
-        _Adaptor = new TZalreLinAdaptor(typeof(TZalreLin), _PlotAxisX, _PlotAxisY);
+        _Adaptor = new TChartControlAdaptor(typeof(TSeriesImageAdapter), _PlotAxisX, _PlotAxisY);
         _Adaptor.Settings = _Settings;
         AutoFitChart = true;
         this._AxisX.EndUpdate();

@@ -9,7 +9,7 @@ namespace SydeMex.CommonChart
     /// Draws the chart series into a cached bitmap that is rebuilt on demand after InvalidateImage
     /// or after the outermost EndInit.
     /// </summary>
-    internal class TZalreLin : IChartAdapter, SydeMex.Common.IImagable, ISupportInitialize
+    internal class TSeriesImageAdapter : IChartAdapter, SydeMex.Common.IImagable, ISupportInitialize
     {
         private TChartLayers _layers;
         private TRadarChartAdaptor _adaptor;
@@ -20,12 +20,12 @@ namespace SydeMex.CommonChart
         private int _initCount;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public TZalreLin()
+        public TSeriesImageAdapter()
         {
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public TZalreLin(TRadarChartAdaptor AChartAdaptor) : this()
+        public TSeriesImageAdapter(TRadarChartAdaptor AChartAdaptor) : this()
         {
             _adaptor = AChartAdaptor;
         }

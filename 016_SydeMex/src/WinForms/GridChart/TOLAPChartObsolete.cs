@@ -231,7 +231,7 @@ namespace SydeMex.WinForms.GridChart {
 
        
 #pragma warning disable
-        Type FChartType = typeof(TZalreLin);
+        Type FChartType = typeof(TSeriesImageAdapter);
 #pragma warning restore
 
         /// <summary>
