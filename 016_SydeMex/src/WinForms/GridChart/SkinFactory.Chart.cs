@@ -18,7 +18,7 @@ namespace SydeMex.WinForms.GridChart
         /// one large body of assignments is never merged into its caller.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private TSettingsAll GetDefaultSKIN_1757E9E1(TOLAPChartbase olap)
+        private TSettingsAll CreateOfficeSkin(TOLAPChartbase olap)
         {
             // Must run first. Several groups below (ViewToolItemUnderMouse, MouseOverView,
             // ViewDestinationDrag, ViewNearMouse, ViewSeriesUnderMouse) are assigned without a

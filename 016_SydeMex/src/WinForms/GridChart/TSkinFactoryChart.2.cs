@@ -14,7 +14,7 @@ namespace SydeMex.WinForms.GridChart
         /// into a caller.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private TSettingsAll CreateClassicSkin(TOLAPChartbase chart)
+        private TSettingsAll CreateGraySkin(TOLAPChartbase chart)
         {
             // Every value below is written into the object GetSettings returns for this chart.
             // Members this method never touches keep what GetSettings gave them.

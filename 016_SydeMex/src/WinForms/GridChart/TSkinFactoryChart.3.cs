@@ -11,7 +11,7 @@ namespace SydeMex.WinForms.GridChart
 		/// created with `new` start from constructor defaults. Entries set property by property
 		/// keep any properties left untouched.
 		/// </summary>
-		private TSettingsAll CreateDefaultSettings(TOLAPChartbase a)
+		private TSettingsAll CreateExtraRoundedSkin(TOLAPChartbase a)
 		{
 			// GetSettings hands back the chart's own settings object, and this method changes it
 			// in place. The caller's settings are therefore altered even if the return value is

@@ -13,7 +13,7 @@ namespace SydeMex.WinForms.GridChart
 		/// GetSettings, so every call produces the same look values.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private TSettingsAll BuildNavySkinSettings(TOLAPChartbase chart)
+		private TSettingsAll CreateDarkBlueSkin(TOLAPChartbase chart)
 		{
 			// The object returned at the end is this one. Each look below either replaces a slot
 			// in it or writes into a member it already holds.

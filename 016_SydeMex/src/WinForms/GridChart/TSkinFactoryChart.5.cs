@@ -15,7 +15,7 @@ namespace SydeMex.WinForms.GridChart
         /// <param name="aParent">OLAPChart for which to create a style.</param>
         /// <returns>Created style.</returns>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        TSettingsAll CreateDefaultSkin(TOLAPChartbase aParent)
+        TSettingsAll CreateBlendSkin(TOLAPChartbase aParent)
         {
             // Every assignment below writes into the settings object returned here, and the same
             // object is returned at the end. Nested members such as Gradient, InnerLight, Radiuses

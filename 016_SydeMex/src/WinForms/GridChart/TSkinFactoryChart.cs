@@ -74,7 +74,7 @@ namespace SydeMex.WinForms.GridChart
 			TSettingsAll Result;
 			switch (ASkinType)
 			{
-				case TSkinType.Blend: Result = CreateDefaultSkin(Grid); break;
+				case TSkinType.Blend: Result = CreateBlendSkin(Grid); break;
 				case TSkinType.Blue:
 					{
 						Result = CreateBlueSkin(Grid);
@@ -84,12 +84,12 @@ namespace SydeMex.WinForms.GridChart
 						ApplyPivotListColors(((TOLAPPivotAppearanceChart)Result.Properties[TSettingElement.Pivot]));
 					}
 					break;
-				case TSkinType.DarkBlue: Result = BuildNavySkinSettings(Grid); break;
-				case TSkinType.ExtraRounded: Result = CreateDefaultSettings(Grid); break;
-				case TSkinType.Gray: Result = CreateClassicSkin(Grid); break;
+				case TSkinType.DarkBlue: Result = CreateDarkBlueSkin(Grid); break;
+				case TSkinType.ExtraRounded: Result = CreateExtraRoundedSkin(Grid); break;
+				case TSkinType.Gray: Result = CreateGraySkin(Grid); break;
 				case TSkinType.Office: 
 					{
-						Result = GetDefaultSKIN_1757E9E1(Grid);
+						Result = CreateOfficeSkin(Grid);
 						ApplyPivotListColors(((TOLAPPivotAppearanceChart)Result.Properties[TSettingElement.Pivot]));
 					}
 					break;
