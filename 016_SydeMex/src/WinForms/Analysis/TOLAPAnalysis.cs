@@ -1963,13 +1963,13 @@ namespace SydeMex.WinForms.Analysis
                     {
                         if (mi is ToolStripMenuItem)
                         {
-                            object otgtg = mi.Tag;
+                            object tag = mi.Tag;
                             // Skin menu items carry a Tag of {owning control, skin type}. Only
                             // items belonging to this control are updated.
-                            if (otgtg != null && otgtg is object[] && ((object[])otgtg).Length >= 2)
+                            if (tag != null && tag is object[] && ((object[])tag).Length >= 2)
                             {
-                                object o = ((object[])otgtg)[0];
-                                object o1 = ((object[])otgtg)[1];
+                                object o = ((object[])tag)[0];
+                                object o1 = ((object[])tag)[1];
                                 if (o != null && o1 != null && o is TOLAPControlGeneral && o1 is TSkinType &&
                                     this == (TOLAPControlGeneral)o)
                                     ((ToolStripMenuItem)mi).Checked = AST == (TSkinType)o1;

@@ -304,9 +304,9 @@ namespace SydeMex.WinForms.GridChart
             {
                 // Reverses the mapping used when building the slider: slider position / 200 * Span
                 // + Min gives the scale value.
-                var mirj = (float)slider.Value / (float)(slider.Maximum - slider.Minimum);
-                mirj = mirj * Addons.Span + Addons.Min;
-                ColorsPool.GetMultiply(isMeasure).Max = mirj;
+                var scale = (float)slider.Value / (float)(slider.Maximum - slider.Minimum);
+                scale = scale * Addons.Span + Addons.Min;
+                ColorsPool.GetMultiply(isMeasure).Max = scale;
                 GridChart.ChartsInternalGrid.RefreshAllCharts(true);
                 (ModificatorsSettings.List.Dict[TAddonType.Size] as TAddonPanelChangerSettings).Grid_OnGridEventInner(this, new TGridEventArgs(GridChart, TGridEventType.gePivotAction));
                 // Clears the cached value so the icon and Value are worked out again from the new
@@ -323,9 +323,9 @@ namespace SydeMex.WinForms.GridChart
             TMeasure isMeasure = this.Descriptionable as TMeasure;
             if (isMeasure != null)
             {
-                var mirj = (float)slider.Value / (float)(slider.Maximum - slider.Minimum);
-                mirj = mirj * Addons.Span + Addons.Min;
-                ColorsPool.GetMultiply(isMeasure).Min = mirj;
+                var scale = (float)slider.Value / (float)(slider.Maximum - slider.Minimum);
+                scale = scale * Addons.Span + Addons.Min;
+                ColorsPool.GetMultiply(isMeasure).Min = scale;
                 GridChart.ChartsInternalGrid.RefreshAllCharts(true);
                 GridChart.EndChange(TGridEventType.gePivotAction);
                 (ModificatorsSettings.List.Dict[TAddonType.Size] as TAddonPanelChangerSettings).Grid_OnGridEventInner(this, new TGridEventArgs(GridChart, TGridEventType.gePivotAction));
@@ -384,10 +384,10 @@ namespace SydeMex.WinForms.GridChart
             TMember pType = this.Descriptionable as TMember;
             if (pType != null)
             {
-                var mirj = (float)slider.Value / (float)(slider.Maximum - slider.Minimum);
-                mirj = mirj * Addons.Span + Addons.Min;
+                var scale = (float)slider.Value / (float)(slider.Maximum - slider.Minimum);
+                scale = scale * Addons.Span + Addons.Min;
                 // A member stores a single scale value instead of a Min/Max pair.
-                ColorsPool.SetMultiply(pType, mirj);
+                ColorsPool.SetMultiply(pType, scale);
                 GridChart.ChartsInternalGrid.RefreshAllCharts(true);
                 this.fValue = default(float?);
                 this._List.Invalidate();

@@ -52,9 +52,9 @@ namespace SydeMex.WinForms.GridChart
             Size REqsize;
             var text = ACell.Cell.Value;
             TCommon.MeasureReqWidth(TRadarChartAdaptor.Graphics, text, ACell.DrawData.Font, out REqsize);
-            var ottup = ACell.DrawData.Constraints;            
-            if (ottup.Horizontal != 0)
-                REqsize.Width += ottup.Horizontal;
+            var constraints = ACell.DrawData.Constraints;            
+            if (constraints.Horizontal != 0)
+                REqsize.Width += constraints.Horizontal;
             if (ACell.Cell.ColSpan == 1)
                 {
                 if (Parent.ListX.Count == 0)
@@ -433,12 +433,12 @@ namespace SydeMex.WinForms.GridChart
             AGrid.ListMeasureGroup.Value = mgl;
             AGrid.XAxisMeasure.Value = AGrid.Grid.FLayout.fXAxisMeasure;
 
-            var xagm = AGrid.Grid.FLayout.fXAxisMeasure;
-            if (xagm != null)
+            var xAxisMeasure = AGrid.Grid.FLayout.fXAxisMeasure;
+            if (xAxisMeasure != null)
                 {
-                var se = pool.GetPlotLayerSettingsFor(xagm);
-                if (pool.ContainsPrefferedPlotView(xagm))
-                    se.ChartView = pool.GetPrefferedPlotView(xagm);
+                var se = pool.GetPlotLayerSettingsFor(xAxisMeasure);
+                if (pool.ContainsPrefferedPlotView(xAxisMeasure))
+                    se.ChartView = pool.GetPrefferedPlotView(xAxisMeasure);
                 }
             _StretchX = AGrid.ListX.Stretch;
 
@@ -456,8 +456,8 @@ namespace SydeMex.WinForms.GridChart
             var measgp = new List<TMeasureGroup>();
             var measgplast = AGrid.ListMeasureGroup.Value;
             var measgpNew = AGrid.ListMeasureGroup.ValueLast;
-            var zmear = AGrid.XAxisMeasure.Value;
-            var zmearNew = AGrid.XAxisMeasure.ValueLast;
+            var xAxisMeasure = AGrid.XAxisMeasure.Value;
+            var xAxisMeasureNew = AGrid.XAxisMeasure.ValueLast;
 
             var pool = AGrid.SettingsPool;
             var view = TChartSettingsPool.GetPrefferedData(AGrid);
@@ -474,18 +474,18 @@ namespace SydeMex.WinForms.GridChart
                 if (!_PlotViews.ContainsKey(group))
                     _PlotViews.Add(group, plotview);
                 }
-            zmear = AGrid.Grid.AxesLayout.fXAxisMeasure;
-            if (zmear!=null)
+            xAxisMeasure = AGrid.Grid.AxesLayout.fXAxisMeasure;
+            if (xAxisMeasure!=null)
             {
                 TChartView plotview2 = view.HasValue ? view.Value : TChartView.pvBar;
                 if (AGrid.Grid.AxesLayout.fYAxisMeasures.Count == 0)
                 {
-                    if (pool.ContainsPrefferedPlotView(zmear))
-                        plotview2 = pool.GetPrefferedPlotView(zmear);
-                    pool.SetPrefferedPlotView(zmear, plotview2);
+                    if (pool.ContainsPrefferedPlotView(xAxisMeasure))
+                        plotview2 = pool.GetPrefferedPlotView(xAxisMeasure);
+                    pool.SetPrefferedPlotView(xAxisMeasure, plotview2);
 
-                    if (!_PlotViews.ContainsKey(zmear))
-                        _PlotViews.Add(zmear, plotview2);
+                    if (!_PlotViews.ContainsKey(xAxisMeasure))
+                        _PlotViews.Add(xAxisMeasure, plotview2);
                 }
             }
 

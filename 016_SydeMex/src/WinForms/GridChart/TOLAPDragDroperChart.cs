@@ -49,24 +49,24 @@ namespace SydeMex.WinForms.GridChart
 		protected internal override void InsertDataBefor(object AData, object ADestination, 
 			TLayoutArea ALayoutArea, TLayoutArea from)
 		{
-			THierarchy dmdra = AData as THierarchy;
+			THierarchy hierarchy = AData as THierarchy;
 
-			THierarchy dmdrd = ADestination as THierarchy;
+			THierarchy destination = ADestination as THierarchy;
 
-			TDragDroper.GetFromData(AData, ref dmdra);
-			TDragDroper.GetFromData(ADestination, ref dmdrd);
+			TDragDroper.GetFromData(AData, ref hierarchy);
+			TDragDroper.GetFromData(ADestination, ref destination);
 
-			if ((dmdra == null) || (dmdrd == null))
+			if ((hierarchy == null) || (destination == null))
 				return;
 
 			// The position of the destination hierarchy in the area is clamped at 0, so a missing
 			// destination inserts at the front. Convert.ToByte throws above 255.
-			Grid.Pivoting(dmdra, ALayoutArea, Convert.ToByte(Math.Max(0, IndexHier(dmdrd, ALayoutArea))), from);
+			Grid.Pivoting(hierarchy, ALayoutArea, Convert.ToByte(Math.Max(0, IndexHier(destination, ALayoutArea))), from);
 		}
 
 		protected internal override void InsertHierarchyTo(object AData, TLayoutArea ALayoutArea, TLayoutArea from)
 		{
-			THierarchy dmdra = AData as THierarchy;
+			THierarchy hierarchy = AData as THierarchy;
 			TLevel level = AData as TLevel;
 
 			// A level is pivoted within its own hierarchy, while a whole hierarchy is placed at
@@ -74,20 +74,20 @@ namespace SydeMex.WinForms.GridChart
 			if (level != null)
 				Grid.Pivoting_Inner(level, ALayoutArea);
 
-			if (dmdra != null)
-				Grid.Pivoting(dmdra, ALayoutArea, 999, from);
+			if (hierarchy != null)
+				Grid.Pivoting(hierarchy, ALayoutArea, 999, from);
 		}
 
 		protected internal override void RemoveHierarhy(object AData, TPivotPanelType APivotPanelType)
 		{
-			THierarchy dmdra = AData as THierarchy;
+			THierarchy hierarchy = AData as THierarchy;
 
-			TDragDroper.GetFromData(AData, ref dmdra);
+			TDragDroper.GetFromData(AData, ref hierarchy);
 
-			if (dmdra == null)
+			if (hierarchy == null)
 				return;
 			
-			Grid.PivotingOut(dmdra, TCommonWF.ConvertTo(APivotPanelType));
+			Grid.PivotingOut(hierarchy, TCommonWF.ConvertTo(APivotPanelType));
 		}
 
 		/// <summary>
