@@ -169,9 +169,7 @@ namespace SydeMex.CommonChart
     {
       get
       {
-        // Assumes the layers collection itself implements IChartAdapter; if it does not, the cast
-        // throws.
-        return (IChartAdapter)this.Layers;
+        return this.Layers;
       }
     }
 
@@ -179,14 +177,14 @@ namespace SydeMex.CommonChart
     {
       // One shared 1x1 bitmap surface for the whole class, usable without a visible control, for
       // example to measure text. It is never disposed.
-      TRadarChartAdaptor.Graphics = Graphics.FromImage((System.Drawing.Image) new Bitmap(1, 1));
+      TRadarChartAdaptor.Graphics = Graphics.FromImage(new Bitmap(1, 1));
     }
 
     private TRadarChartAdaptor(Type AChartType, int AIndex)
     {
       this.Index = AIndex;
       this.selected = new List<TChartPoint>();
-      this.layers = new TChartLayers(((TRadarChartAdaptor)this));
+      this.layers = new TChartLayers(this);
       this.Trends = new Dictionary<TChartSeries, TTrend>();
     }
 
@@ -200,8 +198,8 @@ namespace SydeMex.CommonChart
     {
         this.axisX = X;
         this.axisY = Y;
-        X.Charts.Add((TRadarChartAdaptor)this);
-        Y.Charts.Add((TRadarChartAdaptor)this);
+        X.Charts.Add(this);
+        Y.Charts.Add(this);
     }
 
     public Size Size
@@ -313,7 +311,7 @@ namespace SydeMex.CommonChart
 
     public override string ToString()
     {
-      return string.Format("bounds={0}", (object)this.Bounds);
+      return string.Format("bounds={0}", this.Bounds);
     }
 
     public virtual bool Inverse
