@@ -67,7 +67,7 @@ namespace SydeMex.WinForms.Grid
           break;
       }
 
-      // The cast assumes each LoadSettings_ method returns a TSettingsFull; any other TSettingsAll
+      // The cast assumes each CreateSettings...Designer method returns a TSettingsFull; any other TSettingsAll
       // subtype throws InvalidCastException here.
       return (TSettingsFull)lSettingsAll;
     }
