@@ -267,7 +267,7 @@ public abstract partial class TOLAPGridGeneric: TCustomOLAPGrid {
       
           if (sValue[0] == "measureshowmode")
           {
-              TMeasure m = (TMeasure)Measures[sValue[1]];
+              TMeasure m = Measures[sValue[1]];
               TMeasureShowMode mode = m.ShowModes.Find(sValue[2]);
               if (m.ShowModes.CountVisible > 1 || !mode.Visible)
                   mode.Visible = !mode.Visible;

@@ -615,7 +615,7 @@ namespace SydeMex.CyriTia.Web
             {
                 var size = MeasureString(scan[i], ACell.View.Font, int.MaxValue);
 
-                MaxWidth = Math.Max(MaxWidth, (int)size.Width);
+                MaxWidth = Math.Max(MaxWidth, size.Width);
             }
         }
 

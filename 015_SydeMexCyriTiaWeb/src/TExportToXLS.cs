@@ -68,7 +68,7 @@ namespace SydeMex.CyriTia.Web
             try
             {
                 stream = new FileStream( AFileName, FileMode.Create );
-                this.ExportTo( ( Stream )stream );
+                this.ExportTo( stream );
             }
             finally
             {

@@ -193,7 +193,7 @@ namespace SydeMex.CyriTia.Web
             writer.AddAttribute(HtmlTextWriterAttribute.Align, "right");
             writer.RenderBeginTag(HtmlTextWriterTag.Td);
             HtmlButton b = new HtmlButton();
-            b.InnerText = RadarUtils.GetResStr("LoadFileBtn", fOwner.Grid != null ? ((TCustomOLAPGrid)fOwner.Grid).fPreferredLang : TCustomOLAPGrid.__PREFERRED_LANG);
+            b.InnerText = RadarUtils.GetResStr("LoadFileBtn", fOwner.Grid != null ? fOwner.Grid.fPreferredLang : TCustomOLAPGrid.__PREFERRED_LANG);
             b.Style.Add("width", "100px");
             String handler = fOwner.Page.ClientScript.GetPostBackEventReference(fOwner, fOwner.ClientID + "_Upload");
             handler = handler.Replace("javascript:", "");
@@ -201,7 +201,7 @@ namespace SydeMex.CyriTia.Web
             b.RenderControl(writer);
 
             b = new HtmlButton();
-            b.InnerText = RadarUtils.GetResStr("CancelBtn", fOwner.Grid != null ? ((TCustomOLAPGrid)fOwner.Grid).fPreferredLang : TCustomOLAPGrid.__PREFERRED_LANG);
+            b.InnerText = RadarUtils.GetResStr("CancelBtn", fOwner.Grid != null ? fOwner.Grid.fPreferredLang : TCustomOLAPGrid.__PREFERRED_LANG);
             b.Style.Add("width", "100px");
             b.Attributes.Add("onclick", "LoadLayoutQuery.style.display = 'none'; return false;");
             b.RenderControl(writer);

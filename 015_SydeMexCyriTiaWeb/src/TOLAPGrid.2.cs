@@ -160,7 +160,7 @@ namespace SydeMex.CyriTia.Web
 
             if (this.Cube != null)
             {
-                TCyriTia lCube = (TCyriTia)this.Cube;
+                TCyriTia lCube = this.Cube;
                 try
                 {
                     lCube.RetrieveMetadata();
@@ -425,12 +425,12 @@ namespace SydeMex.CyriTia.Web
                     SortedList<string, TreeHelper> lHierFolders = new SortedList<string, TreeHelper>();
                     foreach (THierarchy lHierarchy in lDimension.Hierarchies)
                     {
-                        if (lHierarchy.Visible && !string.IsNullOrEmpty(((TCubeHierarchy)lHierarchy.CubeHierarchy).DisplayFolder) && !lHierFolders.ContainsKey(((TCubeHierarchy)lHierarchy.CubeHierarchy).DisplayFolder))
+                        if (lHierarchy.Visible && !string.IsNullOrEmpty(lHierarchy.CubeHierarchy.DisplayFolder) && !lHierFolders.ContainsKey(lHierarchy.CubeHierarchy.DisplayFolder))
                         {
-                            TreeHelper lHierFolder = new TreeHelper(((TCubeHierarchy)lHierarchy.CubeHierarchy).DisplayFolder);
+                            TreeHelper lHierFolder = new TreeHelper(lHierarchy.CubeHierarchy.DisplayFolder);
                             lHierFolder.Node.ImageUrl = lFolderImage;
                             lHierFolder.Node.SelectAction = TreeNodeSelectAction.Expand;
-                            lHierFolders.Add(((TCubeHierarchy)lHierarchy.CubeHierarchy).DisplayFolder, lHierFolder);
+                            lHierFolders.Add(lHierarchy.CubeHierarchy.DisplayFolder, lHierFolder);
                         }
                     }
 
@@ -452,12 +452,12 @@ namespace SydeMex.CyriTia.Web
                                 lCH.ImageUrl = ImageUrl("RandomSampleDimension.gif");
                             lCH.Value = lHierarchy.UniqueName;
                             lCH.SelectAction = TreeNodeSelectAction.None;
-                            if (string.IsNullOrEmpty(((TCubeHierarchy)lHierarchy.CubeHierarchy).DisplayFolder))
+                            if (string.IsNullOrEmpty(lHierarchy.CubeHierarchy.DisplayFolder))
                                 lLeftHiers.Add(lHierarchy.DisplayName, lCH);
                             else
                             {
                                 TreeHelper lHierFolder;
-                                lHierFolders.TryGetValue(((TCubeHierarchy)lHierarchy.CubeHierarchy).DisplayFolder, out lHierFolder);
+                                lHierFolders.TryGetValue(lHierarchy.CubeHierarchy.DisplayFolder, out lHierFolder);
                                 lHierFolder.SL.Add(lHierarchy.DisplayName, lCH);
                             }
                         }

@@ -274,7 +274,7 @@ namespace SydeMex.CyriTia.Web
                 string[] partsA = eventArgument.Split(new[] { '|' });
                 if (partsA[0] == "GLVL")
                 {
-                    TLevel level = (TLevel)Dimensions.FindLevel(partsA[1]);
+                    TLevel level = Dimensions.FindLevel(partsA[1]);
                     if (level != null)
                     {
                         TFilter f;
@@ -316,7 +316,7 @@ namespace SydeMex.CyriTia.Web
                 }
                 else if (partsA[0] == "GMSR")
                 {
-                    TMeasure m = (TMeasure)Measures.Find(partsA[1]);
+                    TMeasure m = Measures.Find(partsA[1]);
                     if (m != null)
                     {
                         TMeasureFilter f;
@@ -396,7 +396,7 @@ namespace SydeMex.CyriTia.Web
                 }
                 else if (partsA[0] == "DCREATEMEMBER")
                 {
-                    TLevel l = (TLevel)Dimensions.FindLevel(partsA[1]);
+                    TLevel l = Dimensions.FindLevel(partsA[1]);
                     if (l == null)
                     {
                         callbackData = CallbackData.Nothing;
@@ -407,7 +407,7 @@ namespace SydeMex.CyriTia.Web
                 }
                 else if (partsA[0] == "DEDITMEMBER")
                 {
-                    TLevel l = (TLevel)Dimensions.FindLevel(partsA[1]);
+                    TLevel l = Dimensions.FindLevel(partsA[1]);
                     TCalculatedMember cm = null;
                     if (l != null)
                     {
@@ -428,7 +428,7 @@ namespace SydeMex.CyriTia.Web
                 }
                 else if (partsA[0] == "DEDITCALC")
                 {
-                    TMeasure m = (TMeasure)Measures.Find(partsA[1]);
+                    TMeasure m = Measures.Find(partsA[1]);
                     // If the name is not found, m is null and the dialog is built the same way as
                     // for a new calculated measure.
                     _filterconditiondlg = TMakeCalculated.MakeHTML(this, m);
@@ -440,7 +440,7 @@ namespace SydeMex.CyriTia.Web
                     // part 1 chooses one of that cell's cube actions. The result goes straight to
                     // DoDrillthrough and no callback output is produced.
                     ICell cell = CellSet.Cells(Convert.ToInt32(SessionState.ReadObject(TSessionKey.olapgrid_cellcoordcol)), Convert.ToInt32(SessionState.ReadObject(TSessionKey.olapgrid_cellcoordrow)));
-                    TCubeAction action = (TCubeAction)((cell.CubeActions[Convert.ToInt32(partsA[1])]));
+                    TCubeAction action = cell.CubeActions[Convert.ToInt32(partsA[1])];
                     System.Data.DataSet ds = new System.Data.DataSet();
                     System.Data.DataTable tableDrillthrough = new System.Data.DataTable();
                     ds.Tables.Add(tableDrillthrough);
@@ -493,7 +493,7 @@ namespace SydeMex.CyriTia.Web
                             {
                                 throw (new Exception("Error: there is no any measure in this cube structure"));
                             }
-                            TMeasure ms = (TMeasure)Measures.Find(fn.Value);
+                            TMeasure ms = Measures.Find(fn.Value);
                             // A measure is added to the layout only by making it visible, and the
                             // area and position parts are ignored. If no measure matches the node
                             // value, ms is null.

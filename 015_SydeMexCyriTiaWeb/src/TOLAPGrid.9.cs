@@ -365,7 +365,7 @@ namespace SydeMex.CyriTia.Web
 		{
 			get
 			{
-				string s = (string)(((StateBag)this.ViewState)["Description"]);
+				string s = (string)this.ViewState["Description"];
 				if (s != null)
 				{
 					return s;
@@ -382,7 +382,7 @@ namespace SydeMex.CyriTia.Web
 				}
 				else
 				{
-					((StateBag)this.ViewState)["Description"] = (string)value;
+					this.ViewState["Description"] = value;
 				}
 			}
 		}
@@ -409,7 +409,7 @@ namespace SydeMex.CyriTia.Web
 		{
 			get
 			{
-				string s = (string)(((StateBag)this.ViewState)["Title"]);
+				string s = (string)this.ViewState["Title"];
 				if (s != null)
 				{
 					return s;
@@ -426,7 +426,7 @@ namespace SydeMex.CyriTia.Web
 				}
 				else
 				{
-					((StateBag)this.ViewState)["Title"] = (string)value;
+					this.ViewState["Title"] = value;
 				}
 			}
 		}

@@ -302,7 +302,7 @@ namespace SydeMex.CyriTia.Web
         {
             get
             {
-                if (Grid != null) return ((TCustomOLAPGrid)Grid).Cube;
+                if (Grid != null) return Grid.Cube;
                 return null;
             }
         }
@@ -764,7 +764,7 @@ namespace SydeMex.CyriTia.Web
                 {
                     if (File.FileName.ToLower().EndsWith(".xml"))
                     {
-                        ((TOLAPAxisLayoutSerializer)((TCustomOLAPGrid)Grid).Serializer).ReadXML(File.InputStream);
+                        Grid.Serializer.ReadXML(File.InputStream);
                         return;
                     }
 
@@ -821,7 +821,7 @@ namespace SydeMex.CyriTia.Web
                 }
                 
                 Action<TConvertType> expt = (ct1) => Export.ExportTo(Page.Response.OutputStream, ct1);
-                Action<TConvertType> expl = (ct1) => ((TOLAPAxisLayoutSerializer)((TCustomOLAPGrid)Grid).Serializer).WriteXML(Page.Response.OutputStream);
+                Action<TConvertType> expl = (ct1) => Grid.Serializer.WriteXML(Page.Response.OutputStream);
                 Action<TConvertType, TCommonToolboxButton, Action<TConvertType>> doexp = (ct, imtb, exportAction) =>
                 {
                     if (btn == imtb)

@@ -42,7 +42,7 @@ namespace SydeMex.CyriTia.Web
 
         public IEnumerator<TPDFLine> GetEnumerator()
         {
-            return (IEnumerator<TPDFLine>)_List.GetEnumerator();
+            return _List.GetEnumerator();
         }
 
         /// <summary>

@@ -36,7 +36,7 @@ namespace SydeMex.CyriTia.Web
 
         public IEnumerator<TPDFPage> GetEnumerator()
         {
-            return (IEnumerator<TPDFPage>)_List.GetEnumerator();
+            return _List.GetEnumerator();
         }
 
         /// <summary>

@@ -228,19 +228,19 @@ namespace SydeMex.CyriTia.Web
                         // The cast goes through TCustomOLAPGrid to reach AxesLayout. The list used
                         // is the grid's live axis list, so it shows the current layout at render
                         // time.
-                        PanelHierarchies = ((TCustomOLAPGrid)Grid).AxesLayout.fColumnAxis;
+                        PanelHierarchies = Grid.AxesLayout.fColumnAxis;
                         break;
                     }
                 case PivotPanelType.PagePivotPanel:
                     {
                         panelID = "pagePivotPanel";
-                        PanelHierarchies = ((TCustomOLAPGrid)Grid).AxesLayout.fPageAxis;
+                        PanelHierarchies = Grid.AxesLayout.fPageAxis;
                         break;
                     }
                 case PivotPanelType.RowPivotPanel:
                     {
                         panelID = "rowPivotPanel";
-                        PanelHierarchies = ((TCustomOLAPGrid)Grid).AxesLayout.fRowAxis;
+                        PanelHierarchies = Grid.AxesLayout.fRowAxis;
                         break;
                     }
             }
@@ -338,7 +338,7 @@ namespace SydeMex.CyriTia.Web
                         writer.AddStyleAttribute(HtmlTextWriterStyle.Cursor, "pointer");
                         if (!IsIE)
                             writer.AddAttribute("onMouseOver", "if (MouseSimulator != undefined) { MouseSimulator.init(event); }");
-                        writer.AddAttribute(HtmlTextWriterAttribute.Alt, SydeMex.CyriTia.Common.RadarUtils.GetResStr("hierarchyeditor", (Grid as TCustomOLAPGrid).fPreferredLang));
+                        writer.AddAttribute(HtmlTextWriterAttribute.Alt, SydeMex.CyriTia.Common.RadarUtils.GetResStr("hierarchyeditor", Grid.fPreferredLang));
                     }
                     writer.AddAttribute(HtmlTextWriterAttribute.Src, img);
                     writer.RenderBeginTag(HtmlTextWriterTag.Img); // filter img
@@ -371,16 +371,16 @@ namespace SydeMex.CyriTia.Web
                 // the event argument inside the quotes, before the closing parenthesis.
                 string doPostback = "__doPostBack('__Page', 'MeasPP{PIVOTS}');";
                 // With no measures level, only the empty outer table is rendered.
-                if ((Grid as TCustomOLAPGrid).Measures.Level != null)
+                if (Grid.Measures.Level != null)
                 {
                     if (Orientation == Orientation.Horizontal)
                         writer.RenderBeginTag(HtmlTextWriterTag.Tr);
                     // The loop runs over all members, so i is the index among all measures, hidden
                     // ones included. Drag scripts therefore refer to the full member list, not to
                     // the visible position.
-                    for (int i = 0; i < (Grid as TCustomOLAPGrid).Measures.Level.Members.Count; i++)
+                    for (int i = 0; i < Grid.Measures.Level.Members.Count; i++)
                     {
-                        TMember Measure = (Grid as TCustomOLAPGrid).Measures.Level.Members[i];
+                        TMember Measure = Grid.Measures.Level.Members[i];
                         if (Measure.Visible)
                         {
                             if (Orientation == Orientation.Vertical)
@@ -427,12 +427,12 @@ namespace SydeMex.CyriTia.Web
                             writer.RenderBeginTag(HtmlTextWriterTag.Td); //a filter picto
                             // Find looks the measure up again by unique name. A measure missing
                             // from the Measures collection would raise a null reference here.
-                            string filterImgSrc = (Grid as TCustomOLAPGrid).Measures.Find(Measure.UniqueName).Filter != null ? collapseImg : noFilterImg;
+                            string filterImgSrc = Grid.Measures.Find(Measure.UniqueName).Filter != null ? collapseImg : noFilterImg;
                             // The measure's unique name goes into the script unencoded, inside the
                             // quoted event argument.
                             writer.AddAttribute(HtmlTextWriterAttribute.Onclick, doPostback.Replace("{PIVOTS}", ", " + Measure.UniqueName));
                             writer.AddStyleAttribute(HtmlTextWriterStyle.Cursor, "pointer");
-                            writer.AddAttribute(HtmlTextWriterAttribute.Alt, SydeMex.CyriTia.Common.RadarUtils.GetResStr("measuresfilter", (Grid as TCustomOLAPGrid).fPreferredLang));
+                            writer.AddAttribute(HtmlTextWriterAttribute.Alt, SydeMex.CyriTia.Common.RadarUtils.GetResStr("measuresfilter", Grid.fPreferredLang));
                             writer.AddAttribute(HtmlTextWriterAttribute.Src, filterImgSrc);
                             writer.RenderBeginTag(HtmlTextWriterTag.Img); // filter img
                             writer.RenderEndTag(); // of img
@@ -573,21 +573,21 @@ namespace SydeMex.CyriTia.Web
                         panelID = "columnPivotPanel";
                         // These locals are unused. Only panelID and the element id set here
                         // matter, and the client drop scripts refer to the panel by that same id.
-                        IList<THierarchy> PanelHierarchies = ((TCustomOLAPGrid)Grid).AxesLayout.fColumnAxis;
+                        IList<THierarchy> PanelHierarchies = Grid.AxesLayout.fColumnAxis;
                         writer.AddAttribute(HtmlTextWriterAttribute.Id, "columnPivotPanel");
                         break;
                     }
                 case PivotPanelType.PagePivotPanel:
                     {
                         panelID = "pagePivotPanel";
-                        IList<THierarchy> PanelHierarchies = ((TCustomOLAPGrid)Grid).AxesLayout.fPageAxis;
+                        IList<THierarchy> PanelHierarchies = Grid.AxesLayout.fPageAxis;
                         writer.AddAttribute(HtmlTextWriterAttribute.Id, "pagePivotPanel");
                         break;
                     }
                 case PivotPanelType.RowPivotPanel:
                     {
                         panelID = "rowPivotPanel";
-                        IList<THierarchy> PanelHierarchies = ((TCustomOLAPGrid)Grid).AxesLayout.fRowAxis;
+                        IList<THierarchy> PanelHierarchies = Grid.AxesLayout.fRowAxis;
                         writer.AddAttribute(HtmlTextWriterAttribute.Id, "rowPivotPanel");
                         break;
                     }
