@@ -2543,9 +2543,9 @@ namespace SydeMex.CyriTia.Web
                             {
                                 for (int i = 0; i < this.FEngineList.Count; i++)
                                 {
-                                    TCustomOLAPGrid g = ((TCustomOLAPGrid)this.FEngineList[i].Grid);
+                                    TCustomOLAPGrid g = this.FEngineList[i].Grid;
                                     MemoryStream s0 = new MemoryStream();
-                                    ((TOLAPAxisLayoutSerializer)g.Serializer).WriteXML(s0);
+                                    g.Serializer.WriteXML(s0);
                                     s0.Position = 0;
                                     list_streams.Add(s0);
                                 }
@@ -2574,9 +2574,9 @@ namespace SydeMex.CyriTia.Web
 
                                     for (int i = 0; i < list_streams.Count; i++)
                                     {
-                                        TCustomOLAPGrid g = ((TCustomOLAPGrid)this.FEngineList[i].Grid);
+                                        TCustomOLAPGrid g = this.FEngineList[i].Grid;
                                         g.DoReconnect();
-                                        ((TOLAPAxisLayoutSerializer)g.Serializer).ReadXML(list_streams[i]);
+                                        g.Serializer.ReadXML(list_streams[i]);
                                     }
                                 }
                                 else

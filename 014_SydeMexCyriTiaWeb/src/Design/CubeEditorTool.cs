@@ -156,7 +156,7 @@ namespace SydeMex.CyriTia.Web.Design
       TRectUsial rect = ARU;
       // Centers the anchor vertically on the list row. This requires _ListItem, which
       // TAnchorCollection.Add assigns, and the other anchor's _LastRect must already be placed.
-      this.Location.Y = (int) ARU.Top + this._ListItem.Height / 2;
+      this.Location.Y = ARU.Top + this._ListItem.Height / 2;
       TAnchor other;
       if (this._ArrowEnd == TArrowClose.eaChildKey)
         other = this._Arrow.AnchorByType(TArrowClose.eaPrimaryKey);
@@ -167,7 +167,7 @@ namespace SydeMex.CyriTia.Web.Design
       // 100..200 and the other at 300..400, distances are 200, 300, 200, 100, so index 3 wins:
       // this anchor goes right and the other goes left. On ties the lower index wins because the
       // comparison is strict.
-      int[] distances = new int[4]{Math.Abs((int) rect.Left - (int) otherRect.Left), Math.Abs((int) rect.Left - (int) otherRect.Right), Math.Abs((int) rect.Right - (int) otherRect.Right), Math.Abs((int) rect.Right - (int) otherRect.Left)};
+      int[] distances = new int[4]{Math.Abs(rect.Left - otherRect.Left), Math.Abs(rect.Left - otherRect.Right), Math.Abs(rect.Right - otherRect.Right), Math.Abs(rect.Right - otherRect.Left)};
       int minIndex = 0;
       int minDistance = distances[minIndex];
       for (int i = 1; i < 4; ++i)
@@ -199,7 +199,7 @@ namespace SydeMex.CyriTia.Web.Design
       }
       // Location is a Point field, not a property, so its X and Y can be assigned in place.
       // Turning it into a property would stop these writes from compiling.
-      this.Location.X = this.AnchorSide == TAnchorSide.asToLeft ? (int) ARU.Left : (int) ARU.Right;
+      this.Location.X = this.AnchorSide == TAnchorSide.asToLeft ? ARU.Left : ARU.Right;
       this._Arrow.CubeEditor.Invalidate();
     }
  
@@ -215,7 +215,7 @@ namespace SydeMex.CyriTia.Web.Design
         return;
       // The square has the image's height as its side. It sits 4 pixels right of the leftmost of
       // the anchor and stub point, and is centered vertically on the anchor.
-      Rectangle imageRect = new Rectangle((int) Math.Min(this.Location.X, APoint.X) + 4, this.Location.Y, this._Image.Height, this._Image.Height);
+      Rectangle imageRect = new Rectangle(Math.Min(this.Location.X, APoint.X) + 4, this.Location.Y, this._Image.Height, this._Image.Height);
       imageRect.Y = imageRect.Y - imageRect.Height / 2;
       g.DrawImage(this._Image, imageRect);
     }
@@ -251,7 +251,7 @@ namespace SydeMex.CyriTia.Web.Design
  
     System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
     {
-      return (System.Collections.IEnumerator) this.FList.GetEnumerator();
+      return this.FList.GetEnumerator();
     }
   }
 }
@@ -329,7 +329,7 @@ namespace SydeMex.CyriTia.Web.Design
     {
       get
       {
-        return new Rectangle((int) Math.Min(this._Anchor1.Location.X, this._Anchor2.Location.X), (int) Math.Min(this._Anchor1.Location.Y, this._Anchor2.Location.Y), (int) Math.Abs(this._Anchor1.Location.X - this._Anchor2.Location.X), (int) Math.Abs(this._Anchor1.Location.Y - this._Anchor2.Location.Y));
+        return new Rectangle(Math.Min(this._Anchor1.Location.X, this._Anchor2.Location.X), Math.Min(this._Anchor1.Location.Y, this._Anchor2.Location.Y), Math.Abs(this._Anchor1.Location.X - this._Anchor2.Location.X), Math.Abs(this._Anchor1.Location.Y - this._Anchor2.Location.Y));
       }
     }
  
@@ -338,20 +338,20 @@ namespace SydeMex.CyriTia.Web.Design
       AGraphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
       // X is recomputed from the last rect on every paint so that the arrow follows the chosen
       // side. Y keeps the value set by SetPlace.
-      this._Anchor1.Location.X = (this._Anchor1.AnchorSide == TAnchorSide.asToLeft ? (int) this._Anchor1._LastRect.Left : (int) this._Anchor1._LastRect.Right);
-      this._Anchor2.Location.X = (this._Anchor2.AnchorSide == TAnchorSide.asToLeft ? (int) this._Anchor2._LastRect.Left : (int) this._Anchor2._LastRect.Right);
+      this._Anchor1.Location.X = (this._Anchor1.AnchorSide == TAnchorSide.asToLeft ? this._Anchor1._LastRect.Left : this._Anchor1._LastRect.Right);
+      this._Anchor2.Location.X = (this._Anchor2.AnchorSide == TAnchorSide.asToLeft ? this._Anchor2._LastRect.Left : this._Anchor2._LastRect.Right);
       Pen thickPen = new Pen(Brushes.Black, 1.0F);
       Pen thinPen = new Pen(Brushes.Black, 0.75F);
       // Each end gets a 20-pixel horizontal stub pointing away from its table. An anchor at
       // (100,50) on the left side gives a stub end at (80,50).
       if (this._Anchor1.AnchorSide == TAnchorSide.asToLeft)
-        this._p1 = this._Anchor1.Location - (Size) TArrow._Rack;
+        this._p1 = this._Anchor1.Location - TArrow._Rack;
       else
-        this._p1 = this._Anchor1.Location + (Size) TArrow._Rack;
+        this._p1 = this._Anchor1.Location + TArrow._Rack;
       if (this._Anchor2.AnchorSide == TAnchorSide.asToLeft)
-        this._p2 = this._Anchor2.Location - (Size) TArrow._Rack;
+        this._p2 = this._Anchor2.Location - TArrow._Rack;
       else
-        this._p2 = this._Anchor2.Location + (Size) TArrow._Rack;
+        this._p2 = this._Anchor2.Location + TArrow._Rack;
       AGraphics.DrawLine(thinPen, this._Anchor1.Location, this._p1);
       AGraphics.DrawLine(thickPen, this._p1, this._p2);
       AGraphics.DrawLine(thinPen, this._p2, this._Anchor2.Location);
@@ -366,12 +366,12 @@ namespace SydeMex.CyriTia.Web.Design
       // 100.
       if (this._Anchor1.AnchorSide == TAnchorSide.asToLeft)
       {
-        tip.X = (int) Math.Max(this._Anchor1.Location.X, this._p1.X) - 7;
+        tip.X = Math.Max(this._Anchor1.Location.X, this._p1.X) - 7;
         wing1.X = tip.X + 7;
       }
       else
       {
-        tip.X = (int) Math.Min(this._Anchor1.Location.X, this._p1.X) + 7;
+        tip.X = Math.Min(this._Anchor1.Location.X, this._p1.X) + 7;
         wing1.X = tip.X - 7;
       }
       wing2.X = wing1.X;
@@ -384,7 +384,7 @@ namespace SydeMex.CyriTia.Web.Design
     private Rectangle PlaceCaption(Point p1, Point p2, Graphics g, Font font, string AText)
     {
       Size textSize = g.MeasureString(AText, font).ToSize();
-      Rectangle rect = new Rectangle((int) Math.Min(p1.X, p2.X), (int) Math.Min(p1.Y, p2.Y), (int) Math.Abs(p1.X - p2.X), textSize.Height + 1);
+      Rectangle rect = new Rectangle(Math.Min(p1.X, p2.X), Math.Min(p1.Y, p2.Y), Math.Abs(p1.X - p2.X), textSize.Height + 1);
       // Centers the text over the segment and lifts it 2 pixels above the higher point. For X
       // values 300 and 320 with text 8 wide, X becomes 306. The size then grows by 2 in each
       // direction.
@@ -414,12 +414,12 @@ namespace SydeMex.CyriTia.Web.Design
   {
     public void AddLink(TArrow ALink)
     {
-      ((System.Collections.Generic.List<TArrow>) this).Add(ALink);
+      this.Add(ALink);
     }
  
     public void RemoveLink(TArrow ALink)
     {
-      ((System.Collections.Generic.List<TArrow>) this).Remove(ALink);
+      this.Remove(ALink);
     }
  
     /// <summary>
@@ -473,7 +473,7 @@ namespace SydeMex.CyriTia.Web.Design
     /// </summary>
     public TCubeTable Find(string ATableName)
     {
-      TCubeTable result = (TCubeTable) null;
+      TCubeTable result = null;
       foreach (TCubeTable table in this.FList)
       {
         if (table.TableName == ATableName)
@@ -490,7 +490,7 @@ namespace SydeMex.CyriTia.Web.Design
         if (table.TableName == ATableName)
           return table;
       }
-      result = (TCubeTable) null;
+      result = null;
       return result;
     }
  
@@ -534,7 +534,7 @@ namespace SydeMex.CyriTia.Web.Design
           }
         }
       }
-      return (TCubeTable) null;
+      return null;
     }
  
     public System.Collections.Generic.IEnumerator<TCubeTable> GetEnumerator()
@@ -544,7 +544,7 @@ namespace SydeMex.CyriTia.Web.Design
 
     System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
     {
-      return (System.Collections.IEnumerator) this.FList.GetEnumerator();
+      return this.FList.GetEnumerator();
     }
  
     internal int Count()
@@ -575,7 +575,7 @@ namespace SydeMex.CyriTia.Web.Design
     public ToolStripMenuItem Add(string Name, EventHandler AEventHandler, object ATag, string AImageName, Color AColor)
     {
       ToolStripMenuItem item = new ToolStripMenuItem();
-      this._ContextMenuStrip.Items.Add((ToolStripItem) item);
+      this._ContextMenuStrip.Items.Add(item);
       item.Text = Name;
       item.Tag = ATag;
       item.Image = TCommon.GetResImage(AImageName);
@@ -587,7 +587,7 @@ namespace SydeMex.CyriTia.Web.Design
     public ToolStripMenuItem AddDrop(ToolStripMenuItem ADropParent, string Name, EventHandler AEventHandler, object ATag, string AImageName, Color AColor)
     {
       ToolStripMenuItem item = new ToolStripMenuItem();
-      ADropParent.DropDown.Items.Add((ToolStripItem) item);
+      ADropParent.DropDown.Items.Add(item);
       item.Text = Name;
       item.Tag = ATag;
       item.Image = TCommon.GetResImage(AImageName);
@@ -599,7 +599,7 @@ namespace SydeMex.CyriTia.Web.Design
     public void AddSeparator()
     {
       ToolStripSeparator separator = new ToolStripSeparator();
-      this._ContextMenuStrip.Items.Add((ToolStripItem) separator);
+      this._ContextMenuStrip.Items.Add(separator);
     }
  
     internal void Show(Point AScreen)

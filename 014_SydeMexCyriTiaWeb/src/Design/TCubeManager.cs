@@ -79,7 +79,7 @@ namespace SydeMex.CyriTia.Web.Design
       // are batched between BeginUpdate and EndUpdate.
       var MULTI = _CubeEditor.CubeTables.FactTable == null;
       if (MULTI) _CubeEditor.CubeTables.BeginUpdate();
-      cubeMeasure.Init((TCyriTia) _CubeEditor.Cube);
+      cubeMeasure.Init(_CubeEditor.Cube);
       cubeMeasure.SourceField = e.Text;
       // A data column takes priority over an existing measure as the source of table, display name
       // and source field; with neither, the source field is e.Text and the display name is left as
@@ -736,7 +736,7 @@ namespace SydeMex.CyriTia.Web.Design
     internal void NewCalculatedMeas(object sender, TManagerArgs e)
     {
       var cubeMeasure = new TCubeMeasure();
-      cubeMeasure.Init((TCyriTia) _CubeEditor.Cube);
+      cubeMeasure.Init(_CubeEditor.Cube);
       cubeMeasure.CalculatedByRows = true;
       cubeMeasure.FDataTable = e.CubeTable.TableName;
       // GetNewFieldName is called twice, but nothing is added in between, so both calls return the

@@ -280,7 +280,7 @@ namespace SydeMex.CyriTia.Web.Design
 				tRadarList1.Remove(itDT);
 				return;
 			}
-			it = _CubeEditor.Manager.AddHierTIMEToOLDDim(_CubeEditor, new TManagerArgs((TRadarListItem)itDT, dim));
+			it = _CubeEditor.Manager.AddHierTIMEToOLDDim(_CubeEditor, new TManagerArgs(itDT, dim));
 			itDT.Hierarchy = it;
 			itDT.SetItemType();
 			// The count includes the item just added. The first one is named after the table and

@@ -52,7 +52,7 @@ namespace SydeMex.CyriTia.Web.Design
 		{
 			// Shows the computed ItemsType rather than any stored value, so the output follows
 			// whatever Data and DataColumn currently hold.
-			return string.Format("Text={0} ItemType={1}", (object)Text, (object)ItemsType.ToString());
+			return string.Format("Text={0} ItemType={1}", Text, ItemsType.ToString());
 		}
 
 		public TCubeEditor CubeEditor { [MethodImpl(MethodImplOptions.NoInlining)] get { return _CubeEditor; } }
