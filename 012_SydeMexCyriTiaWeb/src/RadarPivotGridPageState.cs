@@ -125,8 +125,7 @@ namespace SydeMex.CyriTia.Web
 
         internal String WrapperToString()
         {
-            var s = Value1.ToString() + " " + Value2;
-            return s;
+            return Value1.ToString() + " " + Value2;
         }
     }
 

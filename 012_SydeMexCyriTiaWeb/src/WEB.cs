@@ -96,8 +96,7 @@ namespace SydeMex.CyriTia.Web {
         internal static string UnZipString64(string arg) {
             byte[] bytes = Convert.FromBase64String(arg);
             // The archive bytes are passed in, so the string argument is not read.
-            string Result = UnZipString(String.Empty, bytes);
-            return Result;
+            return UnZipString(String.Empty, bytes);
         }
 
         #region simple
@@ -340,8 +339,7 @@ namespace SydeMex.CyriTia.Web {
         [MethodImpl(MethodImplOptions.NoInlining)]
         static string GetStringFromWEB(Canvas element) {
             RemoveSelf(element);
-            string s = XamlWriter.Save(element);
-            return s;
+            return XamlWriter.Save(element);
         }
         #endregion
 

@@ -433,8 +433,7 @@ namespace SydeMex.CyriTia.Web
         internal static Margins MarginTo100Inches(Padding APad, TMeasureUnits AFrom)
         {
             Padding mm = PaddingTo(APad, AFrom, TMeasureUnits.muPrintDot);
-            Margins res = new Margins(mm.Left, mm.Top, mm.Right, mm.Bottom);
-            return res;
+            return new Margins(mm.Left, mm.Top, mm.Right, mm.Bottom);
         }
     }
 

@@ -278,14 +278,12 @@ namespace SydeMex.CyriTia.Web
         internal string ListToStr(List<string> AList)
         {
             string[] strs = AList.ToArray();
-            string res = (String.Join(" ", strs));
-            return res;
+            return String.Join(" ", strs);
         }
 
         internal Size SizeOfLine(Font AFont, Rectangle ARect, List<string> Alist)
         {
-            Size size = MeasureString(ListToStr(Alist), AFont, int.MaxValue);
-            return size;
+            return MeasureString(ListToStr(Alist), AFont, int.MaxValue);
         }
 
         private static void AlignRect(TTextFormat ATF, Rectangle ABaseRect, int ADec, Size ATextSize, ref Rectangle AResRect)
@@ -543,8 +541,7 @@ namespace SydeMex.CyriTia.Web
         {
             // This adds width in proportion to font size times line height over 200. For example,
             // size 10 and height 20 give 1.
-            int X = Convert.ToInt32(Font.Size * size.Height *1f / 200);
-            return X;
+            return Convert.ToInt32(Font.Size * size.Height *1f / 200);
         }
 
         private Size CellTextSize(TCell ACell)
@@ -561,8 +558,7 @@ namespace SydeMex.CyriTia.Web
 
             _Graphics.PageUnit = GraphicsUnit.Display;
 
-            Size size = _Graphics.MeasureString(AText, AFont).ToSize();
-            return size;
+            return _Graphics.MeasureString(AText, AFont).ToSize();
         }
 
         private Size CellTextSize(string AText, Font AFont)
@@ -577,8 +573,7 @@ namespace SydeMex.CyriTia.Web
 
             _Graphics.PageUnit = AUnit;
 
-            Size size = _Graphics.MeasureString(ACell.Text, ACell.View.Font).ToSize();
-            return size;
+            return _Graphics.MeasureString(ACell.Text, ACell.View.Font).ToSize();
         }
 
         private byte[] GetFontFileData(Font AFont)

@@ -134,15 +134,13 @@ namespace SydeMex.CyriTia.Web
         internal string ListToStr(List<string> AList)
         {
             string[] strArray = AList.ToArray();
-            string textS = string.Join(" ", strArray);        
-            return textS;
+            return string.Join(" ", strArray);
 
         }
 
         internal Size SizeOfLine(Font AFont, Rectangle ARect, List<string> Alist)
         {
-            Size szLine = MeasureString(ListToStr(Alist), AFont, int.MaxValue);
-            return szLine;
+            return MeasureString(ListToStr(Alist), AFont, int.MaxValue);
         }
 
         /// <summary>

@@ -849,8 +849,7 @@ namespace SydeMex.CyriTia.Web
         {
             get
             {
-                var res = Grid as TOLAPGrid;
-                return res;
+                return Grid as TOLAPGrid;
             }
         }
 

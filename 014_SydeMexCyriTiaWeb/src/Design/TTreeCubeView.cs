@@ -370,8 +370,7 @@ namespace SydeMex.CyriTia.Web.Design
             PropertyInfo i = t.GetProperty("Description");
             if (i == null)
                 return string.Empty;
-            string s = i.GetValue(p, null) as string;
-            return s;
+            return i.GetValue(p, null) as string;
         }
 
         /// <summary>
