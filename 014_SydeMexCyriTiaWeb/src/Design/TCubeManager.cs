@@ -1,4 +1,3 @@
-using ED = SydeMex.CyriTia.Common.TBIMembersType;
 using System;
 using System.Runtime.CompilerServices;
 using System.Collections.Generic;
@@ -288,7 +287,7 @@ namespace SydeMex.CyriTia.Web.Design
     internal bool AlreadyPresentDateTime(TCubeDimension ADim)
     {
       foreach (var cubeHierarchy in ADim.Hierarchies)
-        if (cubeHierarchy.BIMembersType != ED.ltNone) return true;
+        if (cubeHierarchy.BIMembersType != TBIMembersType.ltNone) return true;
       return false;
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -479,7 +478,7 @@ namespace SydeMex.CyriTia.Web.Design
                 if ((ch.TypeOfMembers == THierarchyDataType.htDates) || (ch.TypeOfMembers == THierarchyDataType.htCommon))
                 {
                   foreach (TCubeHierarchy tch in ch.ChildrenList)
-                    if ((tch.Origin == THierarchyOrigin.hoAttribute) && (tch.BIMembersType != ED.ltNone))
+                    if ((tch.Origin == THierarchyOrigin.hoAttribute) && (tch.BIMembersType != TBIMembersType.ltNone))
                       if ((string.Equals(tch.DataTable, cubeHierarchy.DataTable)) && (string.Equals(tch.DisplayField, cubeHierarchy.DisplayField)))
                       {
                         dateParentHierarchy = ch;
@@ -595,7 +594,7 @@ namespace SydeMex.CyriTia.Web.Design
           foreach (var ch in dim.Hierarchies)
           {
             if ((ch.FDataTable == e.CubeHierarchy.FDataTable)
-                && (ch.FDisplayField == e.CubeHierarchy.FDisplayField) && (ch.BIMembersType != ED.ltNone)
+                && (ch.FDisplayField == e.CubeHierarchy.FDisplayField) && (ch.BIMembersType != TBIMembersType.ltNone)
                 && (!object.ReferenceEquals(ch, e.CubeHierarchy)))
             {
               Lookin = ch;
