@@ -1,4 +1,3 @@
-using ED = SydeMex.CyriTia.Common.TBIMembersType;
 using System;
 using System.Runtime.CompilerServices;
 using System.Collections.Generic;
@@ -79,7 +78,7 @@ namespace SydeMex.CyriTia.Web.Design
       // are batched between BeginUpdate and EndUpdate.
       var MULTI = _CubeEditor.CubeTables.FactTable == null;
       if (MULTI) _CubeEditor.CubeTables.BeginUpdate();
-      cubeMeasure.Init((TCyriTia) _CubeEditor.Cube);
+      cubeMeasure.Init(_CubeEditor.Cube);
       cubeMeasure.SourceField = e.Text;
       // A data column takes priority over an existing measure as the source of table, display name
       // and source field; with neither, the source field is e.Text and the display name is left as
@@ -288,7 +287,7 @@ namespace SydeMex.CyriTia.Web.Design
     internal bool AlreadyPresentDateTime(TCubeDimension ADim)
     {
       foreach (var cubeHierarchy in ADim.Hierarchies)
-        if (cubeHierarchy.BIMembersType != ED.ltNone) return true;
+        if (cubeHierarchy.BIMembersType != TBIMembersType.ltNone) return true;
       return false;
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -479,7 +478,7 @@ namespace SydeMex.CyriTia.Web.Design
                 if ((ch.TypeOfMembers == THierarchyDataType.htDates) || (ch.TypeOfMembers == THierarchyDataType.htCommon))
                 {
                   foreach (TCubeHierarchy tch in ch.ChildrenList)
-                    if ((tch.Origin == THierarchyOrigin.hoAttribute) && (tch.BIMembersType != ED.ltNone))
+                    if ((tch.Origin == THierarchyOrigin.hoAttribute) && (tch.BIMembersType != TBIMembersType.ltNone))
                       if ((string.Equals(tch.DataTable, cubeHierarchy.DataTable)) && (string.Equals(tch.DisplayField, cubeHierarchy.DisplayField)))
                       {
                         dateParentHierarchy = ch;
@@ -595,7 +594,7 @@ namespace SydeMex.CyriTia.Web.Design
           foreach (var ch in dim.Hierarchies)
           {
             if ((ch.FDataTable == e.CubeHierarchy.FDataTable)
-                && (ch.FDisplayField == e.CubeHierarchy.FDisplayField) && (ch.BIMembersType != ED.ltNone)
+                && (ch.FDisplayField == e.CubeHierarchy.FDisplayField) && (ch.BIMembersType != TBIMembersType.ltNone)
                 && (!object.ReferenceEquals(ch, e.CubeHierarchy)))
             {
               Lookin = ch;
@@ -736,7 +735,7 @@ namespace SydeMex.CyriTia.Web.Design
     internal void NewCalculatedMeas(object sender, TManagerArgs e)
     {
       var cubeMeasure = new TCubeMeasure();
-      cubeMeasure.Init((TCyriTia) _CubeEditor.Cube);
+      cubeMeasure.Init(_CubeEditor.Cube);
       cubeMeasure.CalculatedByRows = true;
       cubeMeasure.FDataTable = e.CubeTable.TableName;
       // GetNewFieldName is called twice, but nothing is added in between, so both calls return the
