@@ -212,7 +212,7 @@ document.addEventListener("contextmenu", function (e) {
     showmenu(null, null, cell.getAttribute("svpos"));
 });
 
-// The menu's dialog commands under the names the grid's server code reads (TOLAPGrid.8.cs).
+// The menu's dialog commands under the names the grid's server code reads (TOLAPGrid.PostbackCommandsAndCallbackResult.cs).
 var CyriTiaDialogCommands = { showfiltersettings: "GLVL", showmfiltersettings: "GMSR", createcalculatedmember: "DCREATEMEMBER",
     editcalculatedmember: "DEDITMEMBER", createcalculatedmeasure: "DCREATECALC", editcalculatedmeasure: "DEDITCALC" };
 
