@@ -587,10 +587,10 @@ namespace SydeMex.CyriTia.Web
                     v = OLAPExport.Options.CellMemberView.Clone();
                     break;
             }
-            TEventExportCellArgs rese = new TEventExportCellArgs(v, c, OLAPExport.ConvertType);
-            rese.Text = e.Text; 
-            OLAPExport.ExportCell(rese);
-             return rese;
+            TEventExportCellArgs cellArgs = new TEventExportCellArgs(v, c, OLAPExport.ConvertType);
+            cellArgs.Text = e.Text; 
+            OLAPExport.ExportCell(cellArgs);
+             return cellArgs;
         }
         
     }

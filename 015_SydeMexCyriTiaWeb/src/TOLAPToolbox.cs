@@ -752,11 +752,11 @@ namespace SydeMex.CyriTia.Web
             }
             if (eventArgument.StartsWith(ClientID + "_Upload"))
             {
-                var ulae = new ToolboxItemActionArgs(fLoadLayoutButton);
-                if (OnToolboxItemAction(ulae))
+                var actionArgs = new ToolboxItemActionArgs(fLoadLayoutButton);
+                if (OnToolboxItemAction(actionArgs))
                 {
-                    this.callbackResult = ulae.ResultValue;
-                    if (ulae.Handled) return;
+                    this.callbackResult = actionArgs.ResultValue;
+                    if (actionArgs.Handled) return;
                 }
                 #region Upload
                 HttpPostedFile File = fLoadLayoutButton.fFile.PostedFile;

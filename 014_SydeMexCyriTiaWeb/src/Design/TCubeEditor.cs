@@ -1588,9 +1588,9 @@ namespace SydeMex.WinForms.Desktop {
       if (sender is TCubeEditorTree) {
         _Hint = "The Cube structure area. Drag here table fields to create measures and dimensions";
         if (AData is TCubeEditorTreeItem) {
-          TCubeEditorTreeItem aceti = AData as TCubeEditorTreeItem;
+          TCubeEditorTreeItem treeItem = AData as TCubeEditorTreeItem;
           _Hint = "Contains cube measures. Double click to open/hide the properties window";
-          switch(aceti.TreeNodeType) {
+          switch(treeItem.TreeNodeType) {
             case TTreeNodeType.itMeasure: 
               _Hint = "Contains cube measures. Double-click to open/hide the properties window. Drag here an unmarked table item to create a new measure"; 
               break;
@@ -1613,7 +1613,7 @@ namespace SydeMex.WinForms.Desktop {
               
           } // switch == TTreeNodeType
           // The hint for a tree node is also copied into that node's tooltip.
-          aceti.ToolTipText = _Hint;
+          treeItem.ToolTipText = _Hint;
         }
       }
       if (sender is TRadarListItem) {

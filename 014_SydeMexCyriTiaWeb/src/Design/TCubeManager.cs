@@ -431,9 +431,9 @@ namespace SydeMex.CyriTia.Web.Design
           e.CubeDimension.Hierarchies.Add(child);
           // New levels are linked under the user-defined date parent found for their table and
           // field, if one exists.
-          var bliha = GetDateTimeHierarchyFor(child);
-          if ((bliha != null)
-              && (bliha != child) && (!bliha.ChildrenList.Contains(child))) bliha.ChildrenList.Add(child);
+          var dateTimeHierarchy = GetDateTimeHierarchyFor(child);
+          if ((dateTimeHierarchy != null)
+              && (dateTimeHierarchy != child) && (!dateTimeHierarchy.ChildrenList.Contains(child))) dateTimeHierarchy.ChildrenList.Add(child);
         }
         SetPropertyFor(child, e.DataColumn);
         // Returns the level created or reused for the last requested type, or the list item's

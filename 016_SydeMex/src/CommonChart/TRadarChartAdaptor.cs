@@ -153,7 +153,7 @@ namespace SydeMex.CommonChart
       }
     }
 
-    internal IChartAdapter IZalreLin
+    internal IChartAdapter ChartAdapter
     {
       get
       {

@@ -1682,15 +1682,15 @@ namespace SydeMex.WinForms.GridChart
          // The measure is remembered here because the MouseDown handlers of the menu items read it
          // later.
          fSelectedMeasure = AMeasure;
-         SliceChart fDrawerURVF = (SliceChart)_Grid.GetInternalGrid;
+         SliceChart sliceChart = (SliceChart)_Grid.GetInternalGrid;
          TChartSettingSeries PSS = Pool.GetPlotSeriesSettingsFor(AMeasure);
          TChartSettingLayer PSL = Pool.GetPlotLayerSettingsFor(AMeasure);
          Bitmap bm = new Bitmap(9, 9);
          TDrawData DD = new TDrawData(PSS);
          DD.Rect = new Rectangle(Point.Empty, bm.Size);
          int coordcount = 1;
-         Graphics bmll = Graphics.FromImage(bm);
-         bmll.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
+         Graphics graphics = Graphics.FromImage(bm);
+         graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
          ToolStripMenuItem Dd_1 = Grid.InstanceFabrica.GetToolStripMenuItem("Form", false);
          AMenu.ddToolStrip.Items.Add(Dd_1);
          ToolStripMenuItem Dd_2 = Grid.InstanceFabrica.GetToolStripMenuItem("3D", false);
@@ -1698,23 +1698,23 @@ namespace SydeMex.WinForms.GridChart
 
          ToolStripMenuItem DD2 = Grid.InstanceFabrica.GetToolStripMenuItem(new Bitmap(16, 16), false);
          TMarkerType sss = TMarkerType.Bagel;
-         GetItemMarker(fDrawerURVF, sss, PSS.Points.Pseudo3d, PSS, bm, coordcount, Dd_1);
+         GetItemMarker(sliceChart, sss, PSS.Points.Pseudo3d, PSS, bm, coordcount, Dd_1);
          sss = TMarkerType.Square;
-         GetItemMarker(fDrawerURVF, sss, PSS.Points.Pseudo3d, PSS, bm, coordcount, Dd_1);
+         GetItemMarker(sliceChart, sss, PSS.Points.Pseudo3d, PSS, bm, coordcount, Dd_1);
          sss = TMarkerType.Diamond;
-         GetItemMarker(fDrawerURVF, sss, PSS.Points.Pseudo3d, PSS, bm, coordcount, Dd_1);
+         GetItemMarker(sliceChart, sss, PSS.Points.Pseudo3d, PSS, bm, coordcount, Dd_1);
          sss = TMarkerType.Bubble;
-         GetItemMarker(fDrawerURVF, sss, PSS.Points.Pseudo3d, PSS, bm, coordcount, Dd_1);
+         GetItemMarker(sliceChart, sss, PSS.Points.Pseudo3d, PSS, bm, coordcount, Dd_1);
 
-         GetItemMarker(fDrawerURVF, PSS.Points.View, TChartPseudo3dBubbles.cspGlare, PSS, bm, coordcount, Dd_2);
-         GetItemMarker(fDrawerURVF, PSS.Points.View, TChartPseudo3dBubbles.cspGrad, PSS, bm, coordcount, Dd_2);
-         GetItemMarker(fDrawerURVF, PSS.Points.View, TChartPseudo3dBubbles.cspUpDownLight, PSS, bm, coordcount, Dd_2);
-         GetItemMarker(fDrawerURVF, PSS.Points.View, TChartPseudo3dBubbles.cspUpGlare, PSS, bm, coordcount, Dd_2);
+         GetItemMarker(sliceChart, PSS.Points.View, TChartPseudo3dBubbles.cspGlare, PSS, bm, coordcount, Dd_2);
+         GetItemMarker(sliceChart, PSS.Points.View, TChartPseudo3dBubbles.cspGrad, PSS, bm, coordcount, Dd_2);
+         GetItemMarker(sliceChart, PSS.Points.View, TChartPseudo3dBubbles.cspUpDownLight, PSS, bm, coordcount, Dd_2);
+         GetItemMarker(sliceChart, PSS.Points.View, TChartPseudo3dBubbles.cspUpGlare, PSS, bm, coordcount, Dd_2);
          AMenu.ddToolStrip.RefreshSize();
 
       }
 
-      private ToolStripMenuItem GetItemBar(SliceChart fDrawerURVF, TChartBarsStyles TBS, TChartSettingSeries PSS, Bitmap bm, int coordcount, ToolStripMenuItem Dd_1)
+      private ToolStripMenuItem GetItemBar(SliceChart sliceChart, TChartBarsStyles TBS, TChartSettingSeries PSS, Bitmap bm, int coordcount, ToolStripMenuItem Dd_1)
       {
          // Each item renders its own clone, so changing the style of one item never touches the
          // measure's settings or the other items.
@@ -1722,7 +1722,7 @@ namespace SydeMex.WinForms.GridChart
 
          // The image is rendered before the bar style is set, so the icon shows the current style,
          // not the one the item applies.
-         ToolStripMenuItem DD2 = Grid.InstanceFabrica.GetToolStripMenuItem(TCommonGC.GetNewImage(fDrawerURVF, TChartView.pvBar, PSS1, bm.Size, coordcount), false);
+         ToolStripMenuItem DD2 = Grid.InstanceFabrica.GetToolStripMenuItem(TCommonGC.GetNewImage(sliceChart, TChartView.pvBar, PSS1, bm.Size, coordcount), false);
          PSS1.Bars.Pseudo3d = TBS;
          DD2.Tag = PSS1;
          DD2.MouseDown += new MouseEventHandler(DD2_MouseDown);
@@ -1739,11 +1739,11 @@ namespace SydeMex.WinForms.GridChart
             ChangeSeriesBarTypeForMeasure(fSelectedMeasure, (TChartSettingSeries)(mi.Tag));
       }
 
-      private ToolStripMenuItem GetItemMarkerLine(SliceChart fDrawerURVF, TLinesView tmp_view, TChartSettingSeries PSS, Bitmap bm, int coordcount, ToolStripMenuItem Dd_1)
+      private ToolStripMenuItem GetItemMarkerLine(SliceChart sliceChart, TLinesView tmp_view, TChartSettingSeries PSS, Bitmap bm, int coordcount, ToolStripMenuItem Dd_1)
       {
          TChartSettingSeries PSS1 = (TChartSettingSeries)PSS.Clone();
 
-         ToolStripMenuItem DD2 = Grid.InstanceFabrica.GetToolStripMenuItem(TCommonGC.GetNewImage(fDrawerURVF, TChartView.pvLine, PSS1, bm.Size, coordcount), false);
+         ToolStripMenuItem DD2 = Grid.InstanceFabrica.GetToolStripMenuItem(TCommonGC.GetNewImage(sliceChart, TChartView.pvLine, PSS1, bm.Size, coordcount), false);
          PSS1.Lines.View = tmp_view;
          DD2.Tag = PSS1;
          DD2.MouseDown += new MouseEventHandler(DD2i_MouseDown);
@@ -1760,13 +1760,13 @@ namespace SydeMex.WinForms.GridChart
       }
 
 
-      private ToolStripMenuItem GetItemMarker(SliceChart fDrawerURVF, TMarkerType tmpMarker, TChartPseudo3dBubbles TCB, TChartSettingSeries PSS, Bitmap bm, int coordcount, ToolStripMenuItem Dd_1)
+      private ToolStripMenuItem GetItemMarker(SliceChart sliceChart, TMarkerType tmpMarker, TChartPseudo3dBubbles TCB, TChartSettingSeries PSS, Bitmap bm, int coordcount, ToolStripMenuItem Dd_1)
       {
          TChartSettingSeries PSS1 = (TChartSettingSeries)PSS.Clone();
 
          // The image is rendered before the marker and 3D style are set on the clone, so it shows
          // the measure's current look.
-         ToolStripMenuItem DD2 = Grid.InstanceFabrica.GetToolStripMenuItem(TCommonGC.GetNewImage(fDrawerURVF, TChartView.pvPoint, PSS1, bm.Size, coordcount), false);
+         ToolStripMenuItem DD2 = Grid.InstanceFabrica.GetToolStripMenuItem(TCommonGC.GetNewImage(sliceChart, TChartView.pvPoint, PSS1, bm.Size, coordcount), false);
          PSS1.Points.View = tmpMarker;
          PSS1.Points.Pseudo3d = TCB;
          DD2.Tag = PSS1;
@@ -2189,9 +2189,9 @@ namespace SydeMex.WinForms.GridChart
          Graphics bbB = Graphics.FromImage(bm);
          // The 9x9 swatch shows the series fill with a 2 px border in the series border colour.
          bbB.FillRectangle(new SolidBrush(PSS.Background), new Rectangle(0, 0, 9, 9));
-         Pen iosi = new Pen(PSS.BorderColor);
-         iosi.Width = 2;
-         bbB.DrawRectangle(iosi, new Rectangle(1, 1, 7, 7));
+         Pen borderPen = new Pen(PSS.BorderColor);
+         borderPen.Width = 2;
+         bbB.DrawRectangle(borderPen, new Rectangle(1, 1, 7, 7));
          ToolStripMenuItem it = Grid.InstanceFabrica.GetToolStripMenuItem(AChartSeries.UniqueName, bm, false);
          it.ImageScaling = ToolStripItemImageScaling.None;
          it.ImageAlign = ContentAlignment.MiddleCenter;

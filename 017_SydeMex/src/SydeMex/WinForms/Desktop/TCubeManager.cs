@@ -407,8 +407,8 @@ namespace SydeMex.WinForms.Desktop
                 // parents are retried on later ones, and List.Remove ignores absent items.
                 foreach (var eVar in tmpHierDate)
                 {
-                    THierUDdata suxc = e.BITypeSet.FindBy(eVar.BIMembersType);
-                    if (suxc == null)
+                    THierUDdata hierarchyData = e.BITypeSet.FindBy(eVar.BIMembersType);
+                    if (hierarchyData == null)
                     {
                         tmpHierarchy.ChildrenList.Remove(eVar);
                     }
@@ -439,8 +439,8 @@ namespace SydeMex.WinForms.Desktop
             // the lookup below only matches selected types, so they are never reused.
             foreach (var eVar in tmpResChild)
             {
-                THierUDdata suxc = e.BITypeSet.FindBy(eVar.BIMembersType);
-                if (suxc == null)
+                THierUDdata hierarchyData = e.BITypeSet.FindBy(eVar.BIMembersType);
+                if (hierarchyData == null)
                 {
                     e.CubeDimension.Hierarchies.Remove(eVar);
                 }
