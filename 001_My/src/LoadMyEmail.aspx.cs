@@ -141,8 +141,8 @@ public partial class _LoadMyEmail : System.Web.UI.Page, System.Web.SessionState.
     {
         if (Conversions.ToLong(this.lblTimeOut.Text) <= 120000L)
         {
-            this.ProgressCase("Please wait.. Still trying to get the email.. " + Conversions.ToString((double)(((double)Conversions.ToLong(this.lblTimeOut.Text)) / 10000.0)) + "/12", true);
-            this.lblTimeOut.Text = Conversions.ToString((int)(Conversions.ToInteger(this.lblTimeOut.Text) + this.TimerLoadEmail.Interval));
+            this.ProgressCase("Please wait.. Still trying to get the email.. " + Conversions.ToString(((double)Conversions.ToLong(this.lblTimeOut.Text)) / 10000.0) + "/12", true);
+            this.lblTimeOut.Text = Conversions.ToString(Conversions.ToInteger(this.lblTimeOut.Text) + this.TimerLoadEmail.Interval);
             this.spanTimeOut.Visible = false;
             this.TimerLoadEmail.Enabled = true;
         }

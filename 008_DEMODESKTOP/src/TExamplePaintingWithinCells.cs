@@ -124,7 +124,7 @@ namespace DEMO.DESKTOP
 
             // The angle is capped at ±89 so that Tan stays finite. For example, 120 becomes 89.
             int _trend = Restrict((int)trend, -89, 89);
-            double _K = Math.Tan((double)(_trend * Math.PI / 180));
+            double _K = Math.Tan(_trend * Math.PI / 180);
             double _gK = -_K;
 
             int Y0, Y1;
