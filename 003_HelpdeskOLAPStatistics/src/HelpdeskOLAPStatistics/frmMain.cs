@@ -1166,24 +1166,18 @@ namespace HelpdeskOLAPStatistics
 
         private object ReadGridSettings(string strRegField)
         {
-            int hKey = (int)Microsoft.Win32.RegistryHive.CurrentUser;
             string sE = @"Software\PeldeNor\" + modGlobal.strProductCode + @"\GridSettings";
-            string perm = strRegField;
 
             string path = "";
-            object gridSetting = mRegistry.ReadFromRegistry((Microsoft.Win32.RegistryHive)hKey, sE, perm, ref path);
-            return gridSetting;
+            return mRegistry.ReadFromRegistry(Microsoft.Win32.RegistryHive.CurrentUser, sE, strRegField, ref path);
         }
 
         private object ReadChartSettings(string strRegField)
         {
-            int hKey = (int)Microsoft.Win32.RegistryHive.CurrentUser;
             string sE = @"Software\PeldeNor\" + modGlobal.strProductCode + @"\ChartSettings";
-            string perm = strRegField;
 
             string path = "";
-            object chartSetting = mRegistry.ReadFromRegistry((Microsoft.Win32.RegistryHive)hKey, sE, perm, ref path);
-            return chartSetting;
+            return mRegistry.ReadFromRegistry(Microsoft.Win32.RegistryHive.CurrentUser, sE, strRegField, ref path);
         }
 
         private string FontToString(System.Drawing.Font oFont)
