@@ -229,11 +229,10 @@ namespace OLAPSenseLite
             catch (Exception ex)
             {
                 {
-                    ref var withBlock = ref ex;
                     // Setting the project error fills Err, which subGlobalErrorHandler reads for
                     // the description, number and Erl. Err is cleared again once it has been
                     // reported.
-                    ProjectData.SetProjectError(withBlock);
+                    ProjectData.SetProjectError(ex);
                     modErrorHandling.subGlobalErrorHandler(Information.Err().Description, Information.Err().Number, Information.Erl(), "frmMain.subLoadDB");
                     ProjectData.ClearProjectError();
                 }
@@ -285,16 +284,14 @@ namespace OLAPSenseLite
                 ErrSection = 100;
                 // Saving Dimension
                 {
-                    var withBlock = DimCollection;
-                    var enumerator = withBlock.GetEnumerator();
+                    var enumerator = DimCollection.GetEnumerator();
                     {
                         while (enumerator.MoveNext())
                         {
                             TDimension dim = enumerator.Current;
                             ErrSection = 110;
                             {
-                                var withBlock1 = dim.Hierarchies;
-                                var enumerator1 = withBlock1.GetEnumerator();
+                                var enumerator1 = dim.Hierarchies.GetEnumerator();
                                 while (enumerator1.MoveNext())
                                 {
                                     THierarchy h = enumerator1.Current;
@@ -306,12 +303,11 @@ namespace OLAPSenseLite
                                     if (h.State.HasFlag(SydeMex.Common.THierarchyState.hsActive))
                                     {
                                         {
-                                            var withBlock2 = colRows;
                                             ErrSection = 130;
-                                            if (!withBlock2.ContainsKey(h.DisplayName))
+                                            if (!colRows.ContainsKey(h.DisplayName))
                                             {
                                                 ErrSection = 140;
-                                                withBlock2.Add(h.DisplayName, h.DisplayName);
+                                                colRows.Add(h.DisplayName, h.DisplayName);
                                                 ErrSection = 150;
                                             }
                                         }
@@ -331,8 +327,7 @@ namespace OLAPSenseLite
                 ErrSection = 200;
                 // Saving Measures
                 {
-                    var withBlock3 = MeasureCollection;
-                    var enumerator2 = withBlock3.GetEnumerator();
+                    var enumerator2 = MeasureCollection.GetEnumerator();
                     {
                         while (enumerator2.MoveNext())
                         {
@@ -343,12 +338,11 @@ namespace OLAPSenseLite
                             if (M.Visible)
                             {
                                 {
-                                    var withBlock4 = colColumns;
                                     ErrSection = 230;
-                                    if (!withBlock4.ContainsKey(M.DisplayName))
+                                    if (!colColumns.ContainsKey(M.DisplayName))
                                     {
                                         ErrSection = 240;
-                                        withBlock4.Add(M.DisplayName, M.DisplayName);
+                                        colColumns.Add(M.DisplayName, M.DisplayName);
                                         ErrSection = 250;
                                     }
                                 }
@@ -406,11 +400,10 @@ namespace OLAPSenseLite
             catch (Exception ex)
             {
                 {
-                    ref var withBlock5 = ref ex;
                     // Passing ErrSection as the line number makes Erl report the last section
                     // reached. For example, a failure while reading a hierarchy's state reports
                     // 120.
-                    ProjectData.SetProjectError(withBlock5, ErrSection);
+                    ProjectData.SetProjectError(ex, ErrSection);
                     modErrorHandling.subGlobalErrorHandler(Information.Err().Description, Information.Err().Number, Information.Erl(), "frmMain.tsSaveReport_Click");
                     ProjectData.ClearProjectError();
                 }
@@ -483,8 +476,7 @@ namespace OLAPSenseLite
             catch (Exception ex)
             {
                 {
-                    ref var withBlock = ref ex;
-                    ProjectData.SetProjectError(withBlock);
+                    ProjectData.SetProjectError(ex);
                     modErrorHandling.subGlobalErrorHandler(Information.Err().Description, Information.Err().Number, Information.Erl(), "frmMain.InitializeReports");
                     ProjectData.ClearProjectError();
                 }
@@ -538,8 +530,7 @@ namespace OLAPSenseLite
             catch (Exception ex)
             {
                 {
-                    ref var withBlock = ref ex;
-                    ProjectData.SetProjectError(withBlock);
+                    ProjectData.SetProjectError(ex);
                     modErrorHandling.subGlobalErrorHandler(Information.Err().Description, Information.Err().Number, Information.Erl(), "frmMain.LoadUserReports");
                     ProjectData.ClearProjectError();
                 }
@@ -569,8 +560,7 @@ namespace OLAPSenseLite
             catch (Exception ex)
             {
                 {
-                    ref var withBlock = ref ex;
-                    ProjectData.SetProjectError(withBlock);
+                    ProjectData.SetProjectError(ex);
                     modErrorHandling.subGlobalErrorHandler(Information.Err().Description, Information.Err().Number, Information.Erl(), "frmMain.tvReports_NodeMouseClick");
                     ProjectData.ClearProjectError();
                 }
@@ -585,174 +575,173 @@ namespace OLAPSenseLite
                 // Maps a tree key to a preset layout: the first name goes to columns, the second
                 // to rows, and the third is the measure shown. The names must match the display
                 // names given in subLoadDB, and an unknown key leaves the views unchanged.
-                var sKeyLocal = strKey;
-                if (sKeyLocal == "Callers1")
+                if (strKey == "Callers1")
                 {
                     ShowReportGrid2Dimensions1Measure("Caller by Company", "Case Type", "Time Spent (hrs)");
                 }
-                else if (sKeyLocal == "Callers2")
+                else if (strKey == "Callers2")
                 {
                     ShowReportGrid2Dimensions1Measure("Caller by Company", "Case Type", "Average Time Spent (hrs)");
                 }
-                else if (sKeyLocal == "Callers3")
+                else if (strKey == "Callers3")
                 {
                     ShowReportGrid2Dimensions1Measure("Caller by Department", "Case Type", "Time Spent (mins)");
                 }
-                else if (sKeyLocal == "Callers4")
+                else if (strKey == "Callers4")
                 {
                     ShowReportGrid2Dimensions1Measure("Caller by Department", "Case Type", "Average Time Spent (mins)");
                 }
-                else if (sKeyLocal == "Callers5")
+                else if (strKey == "Callers5")
                 {
                     ShowReportGrid2Dimensions1Measure("Caller by Department", "Case Type", "Cases");
                 }
-                else if (sKeyLocal == "Callers6")
+                else if (strKey == "Callers6")
                 {
                     ShowReportGrid2Dimensions1Measure("Caller by Department", "Case Type", "Cost");
                 }
-                else if (sKeyLocal == "Date/Time1")
+                else if (strKey == "Date/Time1")
                 {
                     ShowReportGrid2Dimensions1Measure("Date Created", "Case Type", "Cases");
                 }
-                else if (sKeyLocal == "Date/Time2")
+                else if (strKey == "Date/Time2")
                 {
                     ShowReportGrid2Dimensions1Measure("Date Due", "Case Type", "Cases");
                 }
-                else if (sKeyLocal == "Date/Time3")
+                else if (strKey == "Date/Time3")
                 {
                     ShowReportGrid2Dimensions1Measure("Date Closed", "Case Type", "Cases");
                 }
-                else if (sKeyLocal == "Date/Time4")
+                else if (strKey == "Date/Time4")
                 {
                     ShowReportGrid2Dimensions1Measure("Date Closed", "Case Type", "Cost");
                 }
-                else if (sKeyLocal == "Date/Time5")
+                else if (strKey == "Date/Time5")
                 {
                     ShowReportGrid2Dimensions1Measure("Date Closed", "Case Type", "Time Spent (hrs)");
                 }
-                else if (sKeyLocal == "Date/Time6")
+                else if (strKey == "Date/Time6")
                 {
                     ShowReportGrid2Dimensions1Measure("Date Closed", "Case Type", "Time Spent (mins)");
                 }
-                else if (sKeyLocal == "Date/Time7")
+                else if (strKey == "Date/Time7")
                 {
                     ShowReportGrid2Dimensions1Measure("Date Closed", "Case Type", "Average Time Spent (hrs)");
                 }
-                else if (sKeyLocal == "Date/Time8")
+                else if (strKey == "Date/Time8")
                 {
                     ShowReportGrid2Dimensions1Measure("Date Closed", "Case Type", "Average Time Spent (mins)");
                 }
-                else if (sKeyLocal == "Problems1")
+                else if (strKey == "Problems1")
                 {
                     ShowReportGrid2Dimensions1Measure("Category by Type", "Case Type", "Time Spent (hrs)");
                 }
-                else if (sKeyLocal == "Problems2")
+                else if (strKey == "Problems2")
                 {
                     ShowReportGrid2Dimensions1Measure("Category by Type", "Case Type", "Time Spent (mins)");
                 }
-                else if (sKeyLocal == "Problems3")
+                else if (strKey == "Problems3")
                 {
                     ShowReportGrid2Dimensions1Measure("Category by Type", "Case Type", "Cases");
                 }
-                else if (sKeyLocal == "Problems4")
+                else if (strKey == "Problems4")
                 {
                     ShowReportGrid2Dimensions1Measure("Category by Type", "Case Type", "Cost");
                 }
-                else if (sKeyLocal == "Problems5")
+                else if (strKey == "Problems5")
                 {
                     ShowReportGrid2Dimensions1Measure("Category by Type", "Case Type", "Average Time Spent (hrs)");
                 }
-                else if (sKeyLocal == "Problems6")
+                else if (strKey == "Problems6")
                 {
                     ShowReportGrid2Dimensions1Measure("Category by Type", "Case Type", "Average Time Spent (mins)");
                 }
-                else if (sKeyLocal == "Technicians1")
+                else if (strKey == "Technicians1")
                 {
                     ShowReportGrid2Dimensions1Measure("Technician Name", "Case Type", "Cases");
                 }
-                else if (sKeyLocal == "Technicians2")
+                else if (strKey == "Technicians2")
                 {
                     ShowReportGrid2Dimensions1Measure("Technician Name", "Case Type", "Cost");
                 }
-                else if (sKeyLocal == "Technicians3")
+                else if (strKey == "Technicians3")
                 {
                     ShowReportGrid2Dimensions1Measure("Technician Name", "Case Type", "Time Spent (hrs)");
                 }
-                else if (sKeyLocal == "Technicians4")
+                else if (strKey == "Technicians4")
                 {
                     ShowReportGrid2Dimensions1Measure("Technician Name", "Case Type", "Time Spent (mins)");
                 }
-                else if (sKeyLocal == "Technicians5")
+                else if (strKey == "Technicians5")
                 {
                     ShowReportGrid2Dimensions1Measure("Technician Name", "Case Type", "Average Time Spent (hrs)");
                 }
-                else if (sKeyLocal == "Technicians6")
+                else if (strKey == "Technicians6")
                 {
                     ShowReportGrid2Dimensions1Measure("Technician Name", "Case Type", "Average Time Spent (mins)");
                 }
-                else if (sKeyLocal == "Cases1")
+                else if (strKey == "Cases1")
                 {
                     ShowReportGrid2Dimensions1Measure("Origin", "Case Type", "Cases");
                 }
-                else if (sKeyLocal == "Cases2")
+                else if (strKey == "Cases2")
                 {
                     ShowReportGrid2Dimensions1Measure("Origin", "Case Type", "Time Spent (hrs)");
                 }
-                else if (sKeyLocal == "Cases3")
+                else if (strKey == "Cases3")
                 {
                     ShowReportGrid2Dimensions1Measure("Created By", "Case Type", "Cases");
                 }
-                else if (sKeyLocal == "Cases4")
+                else if (strKey == "Cases4")
                 {
                     // Cases4 to Cases10 pass an empty second name. When no hierarchy has that
                     // display name, only the column hierarchy is placed.
                     ShowReportGrid2Dimensions1Measure("Case Type", "", "Cases");
                 }
-                else if (sKeyLocal == "Cases5")
+                else if (strKey == "Cases5")
                 {
                     ShowReportGrid2Dimensions1Measure("Problem Status", "", "Cases");
                 }
-                else if (sKeyLocal == "Cases6")
+                else if (strKey == "Cases6")
                 {
                     ShowReportGrid2Dimensions1Measure("Problem Status", "", "Time Spent (mins)");
                 }
-                else if (sKeyLocal == "Cases7")
+                else if (strKey == "Cases7")
                 {
                     ShowReportGrid2Dimensions1Measure("Importance", "", "Cases");
                 }
-                else if (sKeyLocal == "Cases8")
+                else if (strKey == "Cases8")
                 {
                     ShowReportGrid2Dimensions1Measure("Importance", "", "Time Spent (mins)");
                 }
-                else if (sKeyLocal == "Cases9")
+                else if (strKey == "Cases9")
                 {
                     ShowReportGrid2Dimensions1Measure("Case Type", "", "Cost");
                 }
-                else if (sKeyLocal == "Cases10")
+                else if (strKey == "Cases10")
                 {
                     ShowReportGrid2Dimensions1Measure("Service Level", "", "Cases");
                 }
-                else if (sKeyLocal == "Assets1")
+                else if (strKey == "Assets1")
                 {
                     ShowReportGrid2Dimensions1Measure("Asset by Asset Type", "Case Type", "Time Spent (hrs)");
                 }
-                else if (sKeyLocal == "Assets2")
+                else if (strKey == "Assets2")
                 {
                     ShowReportGrid2Dimensions1Measure("Asset by Asset Type", "Case Type", "Time Spent (mins)");
                 }
-                else if (sKeyLocal == "Assets3")
+                else if (strKey == "Assets3")
                 {
                     ShowReportGrid2Dimensions1Measure("Asset by Asset Type", "Case Type", "Average Time Spent (hrs)");
                 }
-                else if (sKeyLocal == "Assets4")
+                else if (strKey == "Assets4")
                 {
                     ShowReportGrid2Dimensions1Measure("Asset by Asset Type", "Case Type", "Average Time Spent (mins)");
                 }
-                else if (sKeyLocal == "Assets5")
+                else if (strKey == "Assets5")
                 {
                     ShowReportGrid2Dimensions1Measure("Asset by Asset Type", "Case Type", "Cases");
                 }
-                else if (sKeyLocal == "Assets6")
+                else if (strKey == "Assets6")
                 {
                     ShowReportGrid2Dimensions1Measure("Asset by Asset Type", "Case Type", "Cost");
                 }
@@ -760,8 +749,7 @@ namespace OLAPSenseLite
             catch (Exception ex)
             {
                 {
-                    ref var withBlock = ref ex;
-                    ProjectData.SetProjectError(withBlock);
+                    ProjectData.SetProjectError(ex);
                     modErrorHandling.subGlobalErrorHandler(Information.Err().Description, Information.Err().Number, Information.Erl(), "frmMain.subGridreports");
                     ProjectData.ClearProjectError();
                 }
@@ -804,8 +792,7 @@ namespace OLAPSenseLite
             catch (Exception ex)
             {
                 {
-                    ref var withBlock = ref ex;
-                    ProjectData.SetProjectError(withBlock);
+                    ProjectData.SetProjectError(ex);
                     modErrorHandling.subGlobalErrorHandler(Information.Err().Description, Information.Err().Number, Information.Erl(), "frmMain.ShowReportGrid2Dimensions1Measure");
                     ProjectData.ClearProjectError();
                 }
@@ -845,8 +832,7 @@ namespace OLAPSenseLite
             catch (Exception ex)
             {
                 {
-                    ref var withBlock = ref ex;
-                    ProjectData.SetProjectError(withBlock);
+                    ProjectData.SetProjectError(ex);
                     modErrorHandling.subGlobalErrorHandler(Information.Err().Description, Information.Err().Number, Information.Erl(), "frmMain.ShowReportChart2Dimensions1Measure");
                     ProjectData.ClearProjectError();
                 }
@@ -966,8 +952,7 @@ namespace OLAPSenseLite
             catch (Exception ex)
             {
                 {
-                    ref var withBlock = ref ex;
-                    ProjectData.SetProjectError(withBlock, ErrSection);
+                    ProjectData.SetProjectError(ex, ErrSection);
                     modErrorHandling.subGlobalErrorHandler(Information.Err().Description, Information.Err().Number, Information.Erl(), "frmMain.OpenCustomReport");
                     ProjectData.ClearProjectError();
                 }
@@ -1080,8 +1065,7 @@ namespace OLAPSenseLite
             catch (Exception ex)
             {
                 {
-                    ref var withBlock = ref ex;
-                    ProjectData.SetProjectError(withBlock, ErrSection);
+                    ProjectData.SetProjectError(ex, ErrSection);
                     modErrorHandling.subGlobalErrorHandler(Information.Err().Description, Information.Err().Number, Information.Erl(), "frmMain.ShowReportChartDynamic");
                     ProjectData.ClearProjectError();
                 }
@@ -1169,8 +1153,7 @@ namespace OLAPSenseLite
             catch (Exception ex)
             {
                 {
-                    ref var withBlock = ref ex;
-                    ProjectData.SetProjectError(withBlock, ErrSection);
+                    ProjectData.SetProjectError(ex, ErrSection);
                     modErrorHandling.subGlobalErrorHandler(Information.Err().Description, Information.Err().Number, Information.Erl(), "frmMain.ShowReportGridDynamic");
                     ProjectData.ClearProjectError();
                 }
