@@ -120,45 +120,44 @@ public partial class _LoadCase : Page
     ///<remarks></remarks>
     protected int ResponseTimeInHours(string strResponseTime)
     {
-        string Switch1 = strResponseTime;
         int num = default;
-        if (Operators.CompareString(Switch1, "1-hr", false) == 0)
+        if (Operators.CompareString(strResponseTime, "1-hr", false) == 0)
         {
             num = 1;
         }
-        else if (Operators.CompareString(Switch1, "2-hrs", false) == 0)
+        else if (Operators.CompareString(strResponseTime, "2-hrs", false) == 0)
         {
             num = 2;
         }
-        else if (Operators.CompareString(Switch1, "4-hrs", false) == 0)
+        else if (Operators.CompareString(strResponseTime, "4-hrs", false) == 0)
         {
             num = 4;
         }
-        else if (Operators.CompareString(Switch1, "8-hrs", false) == 0)
+        else if (Operators.CompareString(strResponseTime, "8-hrs", false) == 0)
         {
             num = 8;
         }
-        else if (Operators.CompareString(Switch1, "10-hrs", false) == 0)
+        else if (Operators.CompareString(strResponseTime, "10-hrs", false) == 0)
         {
             num = 10;
         }
-        else if (Operators.CompareString(Switch1, "12-hrs", false) == 0)
+        else if (Operators.CompareString(strResponseTime, "12-hrs", false) == 0)
         {
             num = 12;
         }
-        else if (Operators.CompareString(Switch1, "1-day", false) == 0)
+        else if (Operators.CompareString(strResponseTime, "1-day", false) == 0)
         {
             num = 24;
         }
-        else if (Operators.CompareString(Switch1, "2-days", false) == 0)
+        else if (Operators.CompareString(strResponseTime, "2-days", false) == 0)
         {
             num = 48;
         }
-        else if (Operators.CompareString(Switch1, "4-days", false) == 0)
+        else if (Operators.CompareString(strResponseTime, "4-days", false) == 0)
         {
             num = 96;
         }
-        else if (Operators.CompareString(Switch1, "5-days", false) == 0)
+        else if (Operators.CompareString(strResponseTime, "5-days", false) == 0)
         {
             num = 120;
         }
