@@ -202,7 +202,7 @@ public class _MyCases : System.Web.UI.Page, System.Web.SessionState.IRequiresSes
 			// the resolved flag. Any change in the response file's column order breaks this.
 			ds.ReadXml(strFile);
 			
-            int loopTo = Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(ds.Tables[0].Rows.Count - 1);
+            int loopTo = ds.Tables[0].Rows.Count - 1;
 			System.Web.UI.WebControls.TreeNode TreeNode = null;
 			for (i = 0; i <= loopTo; i++)
 			{

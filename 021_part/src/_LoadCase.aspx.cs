@@ -820,13 +820,13 @@ public partial class _LoadCase : Page
 
 
         objNode = objBody.AppendChild(objXMLDoc.CreateElement("ProblemCategory"));
-        objNode.InnerText = Conversions.ToString(this.ddlProblemCategory.SelectedItem.Text);
+        objNode.InnerText = this.ddlProblemCategory.SelectedItem.Text;
 
         objNode = objBody.AppendChild(objXMLDoc.CreateElement("ProblemType"));
-        objNode.InnerText = Conversions.ToString(this.ddlProblemType.SelectedItem.Text);
+        objNode.InnerText = this.ddlProblemType.SelectedItem.Text;
 
         objNode = objBody.AppendChild(objXMLDoc.CreateElement("Status"));
-        objNode.InnerText = Conversions.ToString(this.ddlStatus.SelectedItem.Text);
+        objNode.InnerText = this.ddlStatus.SelectedItem.Text;
 
         objNode = objBody.AppendChild(objXMLDoc.CreateElement("Priority"));
         objNode.InnerText = Conversions.ToString(this.ddlPriority.SelectedIndex);
