@@ -114,27 +114,27 @@ public partial class _LoadMyEmail : System.Web.UI.Page, System.Web.SessionState.
     protected string fncTicketIDOfMessage(string strSubject)
     {
         string str = "";
-        string str2 = "";
+        string strTicketID = "";
         if (Operators.CompareString(strSubject, "", false) != 0)
         {
-            int num = Strings.InStr(1, strSubject, "[", CompareMethod.Binary);
-            if (num > 0)
+            int intStart = Strings.InStr(1, strSubject, "[", CompareMethod.Binary);
+            if (intStart > 0)
             {
-                int num2 = Strings.InStr((num + 1), strSubject, "]", CompareMethod.Binary);
-                if (num2 > 0)
+                int intEnd = Strings.InStr((intStart + 1), strSubject, "]", CompareMethod.Binary);
+                if (intEnd > 0)
                 {
-                    if (num2 > num)
+                    if (intEnd > intStart)
                     {
-                        str2 = Strings.Trim(Strings.Mid(strSubject, (num + 1), ((num2 - num) - 1)));
-                        if (!Versioned.IsNumeric(str2))
+                        strTicketID = Strings.Trim(Strings.Mid(strSubject, (intStart + 1), ((intEnd - intStart) - 1)));
+                        if (!Versioned.IsNumeric(strTicketID))
                         {
-                            str2 = "";
+                            strTicketID = "";
                         }
                     }
                 }
             }
         }
-        return str2;
+        return strTicketID;
     }
 
     private void WaitForEmail()

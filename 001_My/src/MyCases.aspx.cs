@@ -338,19 +338,19 @@ public class _MyCases : System.Web.UI.Page, System.Web.SessionState.IRequiresSes
 
 		if (Microsoft.VisualBasic.CompilerServices.Operators.CompareString(strSubject, "", false) != 0)
 		{
-			var intPosketStart = Microsoft.VisualBasic.Strings.InStr(1, strSubject, "[", Microsoft.VisualBasic.CompareMethod.Binary);
+			var intBracketStart = Microsoft.VisualBasic.Strings.InStr(1, strSubject, "[", Microsoft.VisualBasic.CompareMethod.Binary);
 
-			if (intPosketStart > 0)
+			if (intBracketStart > 0)
 			{
-				var intPosketEnd = Microsoft.VisualBasic.Strings.InStr(intPosketStart + 1, strSubject, "]", Microsoft.VisualBasic.CompareMethod.Binary);
+				var intBracketEnd = Microsoft.VisualBasic.Strings.InStr(intBracketStart + 1, strSubject, "]", Microsoft.VisualBasic.CompareMethod.Binary);
 
-				if (intPosketEnd > 0)
+				if (intBracketEnd > 0)
 				{
 					// InStr positions are 1-based, so Mid starts one past "[" and takes the
 					// characters up to just before "]".
-					if (intPosketEnd > intPosketStart)
+					if (intBracketEnd > intBracketStart)
 					{
-						strTicketToken = Microsoft.VisualBasic.Strings.Trim(Microsoft.VisualBasic.Strings.Mid(strSubject, intPosketStart + 1, intPosketEnd - intPosketStart - 1));
+						strTicketToken = Microsoft.VisualBasic.Strings.Trim(Microsoft.VisualBasic.Strings.Mid(strSubject, intBracketStart + 1, intBracketEnd - intBracketStart - 1));
 						
 						if (! Microsoft.VisualBasic.CompilerServices.Versioned.IsNumeric(strTicketToken))
 							strTicketToken = "";
