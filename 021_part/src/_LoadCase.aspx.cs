@@ -120,50 +120,49 @@ public partial class _LoadCase : Page
     ///<remarks></remarks>
     protected int ResponseTimeInHours(string strResponseTime)
     {
-        string Switch1 = strResponseTime;
-        int num = default;
-        if (Operators.CompareString(Switch1, "1-hr", false) == 0)
+        int intHours = default;
+        if (Operators.CompareString(strResponseTime, "1-hr", false) == 0)
         {
-            num = 1;
+            intHours = 1;
         }
-        else if (Operators.CompareString(Switch1, "2-hrs", false) == 0)
+        else if (Operators.CompareString(strResponseTime, "2-hrs", false) == 0)
         {
-            num = 2;
+            intHours = 2;
         }
-        else if (Operators.CompareString(Switch1, "4-hrs", false) == 0)
+        else if (Operators.CompareString(strResponseTime, "4-hrs", false) == 0)
         {
-            num = 4;
+            intHours = 4;
         }
-        else if (Operators.CompareString(Switch1, "8-hrs", false) == 0)
+        else if (Operators.CompareString(strResponseTime, "8-hrs", false) == 0)
         {
-            num = 8;
+            intHours = 8;
         }
-        else if (Operators.CompareString(Switch1, "10-hrs", false) == 0)
+        else if (Operators.CompareString(strResponseTime, "10-hrs", false) == 0)
         {
-            num = 10;
+            intHours = 10;
         }
-        else if (Operators.CompareString(Switch1, "12-hrs", false) == 0)
+        else if (Operators.CompareString(strResponseTime, "12-hrs", false) == 0)
         {
-            num = 12;
+            intHours = 12;
         }
-        else if (Operators.CompareString(Switch1, "1-day", false) == 0)
+        else if (Operators.CompareString(strResponseTime, "1-day", false) == 0)
         {
-            num = 24;
+            intHours = 24;
         }
-        else if (Operators.CompareString(Switch1, "2-days", false) == 0)
+        else if (Operators.CompareString(strResponseTime, "2-days", false) == 0)
         {
-            num = 48;
+            intHours = 48;
         }
-        else if (Operators.CompareString(Switch1, "4-days", false) == 0)
+        else if (Operators.CompareString(strResponseTime, "4-days", false) == 0)
         {
-            num = 96;
+            intHours = 96;
         }
-        else if (Operators.CompareString(Switch1, "5-days", false) == 0)
+        else if (Operators.CompareString(strResponseTime, "5-days", false) == 0)
         {
-            num = 120;
+            intHours = 120;
         }
 
-        return num;
+        return intHours;
     }
 
     ///<summary>
@@ -821,13 +820,13 @@ public partial class _LoadCase : Page
 
 
         objNode = objBody.AppendChild(objXMLDoc.CreateElement("ProblemCategory"));
-        objNode.InnerText = Conversions.ToString(this.ddlProblemCategory.SelectedItem.Text);
+        objNode.InnerText = this.ddlProblemCategory.SelectedItem.Text;
 
         objNode = objBody.AppendChild(objXMLDoc.CreateElement("ProblemType"));
-        objNode.InnerText = Conversions.ToString(this.ddlProblemType.SelectedItem.Text);
+        objNode.InnerText = this.ddlProblemType.SelectedItem.Text;
 
         objNode = objBody.AppendChild(objXMLDoc.CreateElement("Status"));
-        objNode.InnerText = Conversions.ToString(this.ddlStatus.SelectedItem.Text);
+        objNode.InnerText = this.ddlStatus.SelectedItem.Text;
 
         objNode = objBody.AppendChild(objXMLDoc.CreateElement("Priority"));
         objNode.InnerText = Conversions.ToString(this.ddlPriority.SelectedIndex);
