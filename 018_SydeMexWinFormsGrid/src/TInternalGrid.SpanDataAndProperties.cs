@@ -129,10 +129,10 @@ namespace SydeMex.WinForms.Grid
 			}
 			// The handlers are copied to a list first because disposing a target or removing its
 			// handler can change OnChangedHandlers while it is being looped over.
-			List<EventHandler> list = new List<EventHandler>(((SydeMex.Common.TOLAPBaseSettings<TGridCells, SydeMex.Common.TSettings>)VisualSettings).OnChangedHandlers);
-			foreach (EventHandler item2 in list)
+			List<EventHandler> handlers = new List<EventHandler>(((SydeMex.Common.TOLAPBaseSettings<TGridCells, SydeMex.Common.TSettings>)VisualSettings).OnChangedHandlers);
+			foreach (EventHandler handler in handlers)
 			{
-				IDisposable disposable = item2.Target as IDisposable;
+				IDisposable disposable = handler.Target as IDisposable;
 				if (disposable != null)
 				{
 					// DashGrid targets stay alive, so only their subscription survives the
@@ -145,7 +145,7 @@ namespace SydeMex.WinForms.Grid
 					disposable.Dispose();
 					continue;
 				}
-				SydeMex.Common.IEventCleaner eventCleaner = item2.Target as SydeMex.Common.IEventCleaner;
+				SydeMex.Common.IEventCleaner eventCleaner = handler.Target as SydeMex.Common.IEventCleaner;
 				if (eventCleaner != null)
 				{
 					eventCleaner.EventHandlerRemover(eventCleaner);
@@ -221,8 +221,8 @@ namespace SydeMex.WinForms.Grid
 			TSpansMemberList tSpansMemberList = CellMemALL[ACol];
 			// The header row is the last fixed row, clamped to the last row when the table has
 			// fewer rows than fixed rows.
-			int num = Math.Min(FixedRows - 1, CellSet.RowCount - 1);
-			ICell cell = ((TCustomOLAPControl)ParentOLAP).CellSet.Cells(ACol, num);
+			int headerRow = Math.Min(FixedRows - 1, CellSet.RowCount - 1);
+			ICell cell = ((TCustomOLAPControl)ParentOLAP).CellSet.Cells(ACol, headerRow);
 			ICubeAddress argAddress;
 			if (cell.CellType == SydeMex.Common.TCellType.ctMember)
 			{
@@ -239,19 +239,19 @@ namespace SydeMex.WinForms.Grid
 				((TCustomSpan)tSpansMemberList[i]).CalcedSizesText = false;
 			}
 			// A result of -1 means no width is remembered for this column.
-			int num2 = FSizingWidths.RememberWidthWithA(ACol, argAddress);
-			if (num2 > -1)
+			int rememberedWidth = FSizingWidths.RememberWidthWithA(ACol, argAddress);
+			if (rememberedWidth > -1)
 			{
-				ColWidths[ACol] = num2;
+				ColWidths[ACol] = rememberedWidth;
 				if (AutoWidthsMode)
 				{
 					SetBoundsTextRectFor(ACol);
-					CalcPaintRect(tSpansMemberList, ACol, ref num2);
-					tSpansMemberList.OptimW = num2;
+					CalcPaintRect(tSpansMemberList, ACol, ref rememberedWidth);
+					tSpansMemberList.OptimW = rememberedWidth;
 				}
 				else
 				{
-					tSpansMemberList.OptimW = num2;
+					tSpansMemberList.OptimW = rememberedWidth;
 				}
 			}
 			else if (AutoWidthsMode)
@@ -265,31 +265,31 @@ namespace SydeMex.WinForms.Grid
 			{
 				tSpansMemberList.OptimW = VisualSettings.DefaultColumnWidth;
 			}
-			int num3 = tSpansMemberList.OptimW;
-			int num4;
+			int columnWidth = tSpansMemberList.OptimW;
+			int valueWidth;
 			if (AutoWidthsMode)
 			{
 				if (ACol >= GridDrawInfo.Horz.FixedCount)
 				{
 					string formattedValue = GetFormattedValue(ParentOLAP, ACol);
-					num3 = Math.Max(num3, WidthByGDIPLUS(formattedValue, VisualSettings.CellData.Font) + 4);
+					columnWidth = Math.Max(columnWidth, WidthByGDIPLUS(formattedValue, VisualSettings.CellData.Font) + 4);
 				}
 			}
 			else if (ACol >= GridDrawInfo.Horz.FixedCount)
 			{
 				string formattedValue2 = GetFormattedValue(ParentOLAP, ACol);
-				num4 = WidthByGDIPLUS(formattedValue2, VisualSettings.CellData.Font);
-				num4 += 4;
-				num3 = Math.Max(num3, num4);
-				CellMemALL[ACol].minWidthColumn = Math.Max(CellMemALL[ACol].minWidthColumn, num3);
+				valueWidth = WidthByGDIPLUS(formattedValue2, VisualSettings.CellData.Font);
+				valueWidth += 4;
+				columnWidth = Math.Max(columnWidth, valueWidth);
+				CellMemALL[ACol].minWidthColumn = Math.Max(CellMemALL[ACol].minWidthColumn, columnWidth);
 			}
 			// Outside auto mode, fixed (header) columns get one extra default width on top of
 			// their measured width.
 			if (!AutoWidthsMode && ACol < GridDrawInfo.Horz.FixedCount)
 			{
-				num3 += VisualSettings.DefaultColumnWidth;
+				columnWidth += VisualSettings.DefaultColumnWidth;
 			}
-			ColWidths[ACol] = num3;
+			ColWidths[ACol] = columnWidth;
 		}
 
 		internal TgMemUserSizing SizingWidths

@@ -101,19 +101,19 @@ namespace SydeMex.Common {
         t = true;
         if (Query(Caption, Text, ref s) == false) return false;
         try {
-          string str1 = s.Trim();
+          string entry = s.Trim();
           // A leading '#' means hexadecimal. For example "#FF" gives 255, and "#" alone fails in
           // Convert.ToInt32 and lands in the catch.
-          if (str1.Length > 0 && str1[0] == '#') {
-            str1 = str1.Remove(0, 1);
-            v = Convert.ToInt32(str1, 16);
+          if (entry.Length > 0 && entry[0] == '#') {
+            entry = entry.Remove(0, 1);
+            v = Convert.ToInt32(entry, 16);
           }
-          else if (str1.Length > 1 && str1[1] == 'x' && str1[0] == '0') {
-            str1 = str1.Remove(0, 2);
-            v = Convert.ToInt32(str1, 16);
+          else if (entry.Length > 1 && entry[1] == 'x' && entry[0] == '0') {
+            entry = entry.Remove(0, 2);
+            v = Convert.ToInt32(entry, 16);
           }
           else
-            v = Convert.ToInt32(str1, 10);
+            v = Convert.ToInt32(entry, 10);
         }
         catch {
           MessageBox.Show(RadarUtils.GetResStr("repInputInvalidValue"), RadarUtils.GetResStr("exprt_InputCaption"), MessageBoxButtons.OK, MessageBoxIcon.Error);

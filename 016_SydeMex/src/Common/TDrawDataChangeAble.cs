@@ -156,45 +156,45 @@ namespace SydeMex.Common
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override int GetHashCode()
         {
-            // XOR combination is order independent apart from the rising num2 salt, which
+            // XOR combination is order independent apart from the rising salt, which
             // separates fields that could hold the same hash. A salt is consumed only when its
             // field is hashed, so a null OutingLight shifts the salts of every later field.
-            int num = 0;
-            int num2 = 0x10;
-            num ^= TCommon.Hash(this.BorderColor);
-            num ^= (num2++) ^ this.Decreases.GetHashCode();
-            num ^= (int)this.FillType;
+            int hash = 0;
+            int salt = 0x10;
+            hash ^= TCommon.Hash(this.BorderColor);
+            hash ^= (salt++) ^ this.Decreases.GetHashCode();
+            hash ^= (int)this.FillType;
             // Font is dereferenced without a null check, so a null Font throws here.
             Font font = this.Font;
-            num ^= Convert.ToInt32(font.Style);
+            hash ^= Convert.ToInt32(font.Style);
             // Point size is scaled by 100 so fractional sizes such as 8.25 and 8.5 hash
             // differently (825 vs 850).
-            num ^= Convert.ToInt32((float)(font.SizeInPoints * 100f));
-            num ^= font.FontFamily.GetHashCode();
-            num ^= font.Height;
-            num ^= (num2++) ^ TCommon.Hash(this.ForeColor);
-            num ^= (num2++) ^ this.Gradient.GetHashCode();
+            hash ^= Convert.ToInt32((float)(font.SizeInPoints * 100f));
+            hash ^= font.FontFamily.GetHashCode();
+            hash ^= font.Height;
+            hash ^= (salt++) ^ TCommon.Hash(this.ForeColor);
+            hash ^= (salt++) ^ this.Gradient.GetHashCode();
             // Null light and 3D-line objects are skipped rather than hashed, matching
             // object.Equals treating two nulls as equal.
             if (this.OutingLight != null)
             {
-                num ^= (num2++) ^ this.OutingLight.GetHashCode();
+                hash ^= (salt++) ^ this.OutingLight.GetHashCode();
             }
             if (this.InnerLight != null)
             {
-                num ^= (num2++) ^ this.InnerLight.GetHashCode();
+                hash ^= (salt++) ^ this.InnerLight.GetHashCode();
             }
-            num ^= (int)this.ImagePosition;
-            num ^= (num2++) ^ TCommon.Hash(this.Background);
+            hash ^= (int)this.ImagePosition;
+            hash ^= (salt++) ^ TCommon.Hash(this.Background);
             if (this.Lines3D != null)
             {
-                num ^= this.Lines3D.GetHashCode();
+                hash ^= this.Lines3D.GetHashCode();
             }
-            num ^= (num2++) ^ TCommon.Hash(this.Outer);
-            num ^= this.Radiuses.GetHashCode();
-            num ^= this.AllowHyphernation.GetHashCode();
-            num ^= this.ImageStretch.GetHashCode();
-            return (num ^ this.TextGap.GetHashCode());
+            hash ^= (salt++) ^ TCommon.Hash(this.Outer);
+            hash ^= this.Radiuses.GetHashCode();
+            hash ^= this.AllowHyphernation.GetHashCode();
+            hash ^= this.ImageStretch.GetHashCode();
+            return (hash ^ this.TextGap.GetHashCode());
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

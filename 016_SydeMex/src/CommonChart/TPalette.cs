@@ -43,17 +43,17 @@ namespace SydeMex.CommonChart {
             // Keeps drawing a and b from -120..120 until the colour is at least 50 away from each
             // of the last five palette entries. With an empty palette the loop body runs once and
             // the minimum stays MaxValue, so the first draw is accepted.
-            double z0 = 0.0;
+            double minDistance = 0.0;
             do {
-                z0 = double.MaxValue;
+                minDistance = double.MaxValue;
                 a.a = -120.0 + (240.0 * this.random.NextDouble());
                 a.b = -120.0 + (240.0 * this.random.NextDouble());
                 for (int i = Math.Max(0, this.colors.Count - 5); i < this.colors.Count; i++) {
-                    double num2 = TLABColor.Distance(a, this.colors[i]);
-                    z0 = Math.Min(z0, num2);
+                    double distance = TLABColor.Distance(a, this.colors[i]);
+                    minDistance = Math.Min(minDistance, distance);
                 }
             }
-            while (z0 < 50.0);
+            while (minDistance < 50.0);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -62,11 +62,11 @@ namespace SydeMex.CommonChart {
                 throw new ArgumentOutOfRangeException("ACount < 4");
             }
             this.colorCount = b;
-            int num = 4;
+            int stepCount = 4;
             // One colour step on the gradient position; with 64 colours this is 1/64, about
             // 0.0156.
-            double num2 = 1f / ((float)this.colorCount);
-            double num3 = 0.0;
+            double colorStep = 1f / ((float)this.colorCount);
+            double position = 0.0;
             // A fixed seed makes each palette kind produce the same colours on every run.
             this.random = new Random(0x80000);
             // The switch reads the field rather than the kind argument, so the argument does not
@@ -100,68 +100,68 @@ namespace SydeMex.CommonChart {
                     return;
                 }
                 case TPaletteKind.pastel: {
-                    num = 8;
-                    double num4 = 1f / ((float)num);
-                    num3 = this.random.NextDouble();
+                    stepCount = 8;
+                    double pastelCycleStep = 1f / ((float)stepCount);
+                    position = this.random.NextDouble();
                     while (this.colors.Count < this.colorCount) {
-                        Color color = this.gradient.ColorBetween(num3);
+                        Color color = this.gradient.ColorBetween(position);
                         // The integer mean of the channels turns the gradient colour into a grey,
                         // so this branch can only yield distinct grey levels, at most 256.
-                        int num5 = ((color.R + color.G) + color.B) / 3;
-                        color = Color.FromArgb(0xff, num5, num5, num5);
+                        int grey = ((color.R + color.G) + color.B) / 3;
+                        color = Color.FromArgb(0xff, grey, grey, grey);
                         if (!this.colors.Contains(color)) {
                             this.colors.Add(color);
-                            num3 += num4 + ((num2 * 1.0) * (1.0 + (1.0 * this.random.NextDouble())));
+                            position += pastelCycleStep + ((colorStep * 1.0) * (1.0 + (1.0 * this.random.NextDouble())));
                         }
                         else {
-                            num3 += num2 * (0.0 + (1.0 * this.random.NextDouble()));
+                            position += colorStep * (0.0 + (1.0 * this.random.NextDouble()));
                         }
                         // Wraps the position back into 0..1 so it stays on the gradient.
-                        while (num3 > 1.0) {
-                            num3 -= 1.0;
+                        while (position > 1.0) {
+                            position -= 1.0;
                         }
                     }
                     return;
                 }
                 case TPaletteKind.grayscale: {
-                    num = 4;
-                    double num6 = 1f / ((float)num);
-                    num3 = this.random.NextDouble();
+                    stepCount = 4;
+                    double grayscaleCycleStep = 1f / ((float)stepCount);
+                    position = this.random.NextDouble();
                     while (this.colors.Count < this.colorCount) {
-                        Color color2 = this.gradient.ColorBetween(num3);
-                        if (!this.colors.Contains(color2)) {
-                            this.colors.Add(color2);
-                            num3 += num6 + ((num2 * 1.0) * (1.0 + (3.0 * this.random.NextDouble())));
+                        Color gradientColor = this.gradient.ColorBetween(position);
+                        if (!this.colors.Contains(gradientColor)) {
+                            this.colors.Add(gradientColor);
+                            position += grayscaleCycleStep + ((colorStep * 1.0) * (1.0 + (3.0 * this.random.NextDouble())));
                         }
                         else {
-                            num3 += num2 * (2.0 + (3.0 * this.random.NextDouble()));
+                            position += colorStep * (2.0 + (3.0 * this.random.NextDouble()));
                         }
                         // Only a single 1.0 is subtracted once the position leaves 0..1, so it is
                         // assumed never to go past 2.
-                        if (!TCommon.InLine(num3, 0.0, 1.0)) {
-                            num3 -= 1.0;
+                        if (!TCommon.InLine(position, 0.0, 1.0)) {
+                            position -= 1.0;
                         }
                     }
                     return;
                 }
             }
-            num = 5;
-            double num7 = 1f / ((float)num);
-            num3 = this.random.NextDouble();
+            stepCount = 5;
+            double cycleStep = 1f / ((float)stepCount);
+            position = this.random.NextDouble();
             while (this.colors.Count < this.colorCount) {
-                Color color3 = this.gradient.ColorBetween(num3);
+                Color brightColor = this.gradient.ColorBetween(position);
                 // Brightening is applied before the duplicate check, so two gradient colours that
                 // brighten to the same RGB count as one.
-                color3 = TCommon.ColorBrightUp(color3, 0.5f);
-                if (!this.colors.Contains(color3)) {
-                    this.colors.Add(color3);
-                    num3 += num7 + (num2 * (0.0 + (4.0 * this.random.NextDouble())));
+                brightColor = TCommon.ColorBrightUp(brightColor, 0.5f);
+                if (!this.colors.Contains(brightColor)) {
+                    this.colors.Add(brightColor);
+                    position += cycleStep + (colorStep * (0.0 + (4.0 * this.random.NextDouble())));
                 }
                 else {
-                    num3 += num2 * (0.0 + (4.0 * this.random.NextDouble()));
+                    position += colorStep * (0.0 + (4.0 * this.random.NextDouble()));
                 }
-                while (num3 > 1.0) {
-                    num3 -= 1.0;
+                while (position > 1.0) {
+                    position -= 1.0;
                 }
             }
         }
@@ -188,34 +188,34 @@ namespace SydeMex.CommonChart {
             if ((ACount < minHarmonicCount) || (ACount > maxHarmonicCount)) {
                 throw new ArgumentException("ACount");
             }
-            List<Color> list = new List<Color>();
-            double z1 = 0.0;
-            double z0 = 0.0;
-            double num3 = double.MaxValue;
-            double num4 = double.MaxValue;
+            List<Color> harmonicColors = new List<Color>();
+            double position = 0.0;
+            double closestPosition = 0.0;
+            double distance = double.MaxValue;
+            double closestDistance = double.MaxValue;
             Color color = AStart;
             // Scans the gradient in 0.01 steps and keeps the position closest to AStart; an exact
             // match is not required.
-            while (z1 < 1.0) {
-                color = this.gradient.ColorBetween(z1);
-                num3 = TCommon.Distance(color, AStart);
-                if (num3 < num4) {
-                    num4 = num3;
-                    z0 = z1;
+            while (position < 1.0) {
+                color = this.gradient.ColorBetween(position);
+                distance = TCommon.Distance(color, AStart);
+                if (distance < closestDistance) {
+                    closestDistance = distance;
+                    closestPosition = position;
                 }
-                z1 += 0.01;
+                position += 0.01;
             }
-            z1 = z0;
+            position = closestPosition;
             // Steps wrap back to the gradient's start, so ACount colours are always returned.
-            double num5 = 1f / ((float)ACount);
+            double step = 1f / ((float)ACount);
             for (int i = 0; i < ACount; i++) {
-                list.Add(this.gradient.ColorBetween(z1));
-                z1 += num5;
-                while (z1 > 1.0) {
-                    z1 -= 1.0;
+                harmonicColors.Add(this.gradient.ColorBetween(position));
+                position += step;
+                while (position > 1.0) {
+                    position -= 1.0;
                 }
             }
-            return list.ToArray();
+            return harmonicColors.ToArray();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

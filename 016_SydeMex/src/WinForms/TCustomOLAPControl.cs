@@ -512,11 +512,11 @@ namespace SydeMex.WinForms
                 // Starts at 1 so an axis with no cellset levels leaves the estimate as just the
                 // last hierarchy's first-level count. Example: levels of 10 and 20 members give
                 // 200; a first level of 5 gives 1000 (Excel2010), one of 6 gives 1200 (CyriTia).
-                int num1 = 1;
+                int levelProduct = 1;
                 foreach (TCellsetLevel columnLevel in this.CellSet.FColumnLevels)
-                    num1 *= columnLevel.FLevel.CompleteMembersCount;
-                int num2 = num1 * thierarchy.Levels[0].CompleteMembersCount;
-                if (num2 <= 1000)
+                    levelProduct *= columnLevel.FLevel.CompleteMembersCount;
+                int estimatedCells = levelProduct * thierarchy.Levels[0].CompleteMembersCount;
+                if (estimatedCells <= 1000)
                     return PivotingBehavior.Excel2010;
                 return PivotingBehavior.CyriTia;
             }
@@ -525,11 +525,11 @@ namespace SydeMex.WinForms
                 THierarchy thierarchy = this.AxesLayout.RowAxis.LastOrDefault<THierarchy>();
                 if (thierarchy == null)
                     return this.PivotingBehavior;
-                int num1 = 1;
+                int levelProduct = 1;
                 foreach (TCellsetLevel fRowLevel in this.CellSet.FRowLevels)
-                    num1 *= fRowLevel.FLevel.CompleteMembersCount;
-                int num2 = num1 * thierarchy.Levels[0].CompleteMembersCount;
-                if (num2 <= 1000)
+                    levelProduct *= fRowLevel.FLevel.CompleteMembersCount;
+                int estimatedCells = levelProduct * thierarchy.Levels[0].CompleteMembersCount;
+                if (estimatedCells <= 1000)
                     return PivotingBehavior.Excel2010;
                 return PivotingBehavior.CyriTia;
             }

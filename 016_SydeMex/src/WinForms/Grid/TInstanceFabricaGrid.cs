@@ -101,13 +101,13 @@ namespace SydeMex.WinForms.Grid
         {
           tPage.Add(tRow);
           tExportBase.Composition.Add(tPage);
-          int num = 0;
-          int num2 = 0;
+          int imageIndex = 0;
+          int left = 0;
           foreach (Image value in legendImages)
           {
             // Images are laid out left to right in one row with a 2-unit gap, e.g. widths 40 and
-            // 30 give Left values 0 and 42; num gives each image its sequence index.
-            TCell_Image item = new TCell_Image(null, tExportBase, new T_Legend(null, tExportBase.Options), num++)
+            // 30 give Left values 0 and 42; imageIndex gives each image its sequence index.
+            TCell_Image item = new TCell_Image(null, tExportBase, new T_Legend(null, tExportBase.Options), imageIndex++)
             {
               View =
                             {
@@ -115,9 +115,9 @@ namespace SydeMex.WinForms.Grid
                                 BorderWidth = 0f
                             },
               Image = value,
-              Left = num2
+              Left = left
             };
-            num2 += item.Width + 2;
+            left += item.Width + 2;
             tRow.Add(item);
           }
         }

@@ -254,9 +254,9 @@ namespace SydeMex.WinForms.GridChart
             {
                 return TChartView.pvPoint;
             }
-            bool flag = AGrid.XAxisMeasure.Value != null;
-            bool flag2 = System.Linq.Enumerable.Any(System.Linq.Enumerable.SelectMany(AGrid.AxesLayout.YAxis, (TMeasureGroup x) => x.ToArray()));
-            if (flag2 && flag)
+            bool hasXMeasure = AGrid.XAxisMeasure.Value != null;
+            bool hasYMeasures = System.Linq.Enumerable.Any(System.Linq.Enumerable.SelectMany(AGrid.AxesLayout.YAxis, (TMeasureGroup x) => x.ToArray()));
+            if (hasYMeasures && hasXMeasure)
             {
                 return TChartView.pvPoint;
             }
@@ -282,11 +282,11 @@ namespace SydeMex.WinForms.GridChart
             if (tMember != null)
             {
                 bool isDate = tMember.Level.Hierarchy.IsDate;
-                if (flag2 && !flag && !isDate)
+                if (hasYMeasures && !hasXMeasure && !isDate)
                 {
                     return TChartView.pvBar;
                 }
-                if (flag2 && !flag && isDate)
+                if (hasYMeasures && !hasXMeasure && isDate)
                 {
                     return TChartView.pvLine;
                 }
@@ -313,11 +313,11 @@ namespace SydeMex.WinForms.GridChart
             if (tMember2 != null)
             {
                 bool isDate2 = tMember2.Level.Hierarchy.IsDate;
-                if (flag && !flag2 && !isDate2)
+                if (hasXMeasure && !hasYMeasures && !isDate2)
                 {
                     return TChartView.pvBar;
                 }
-                if (flag && !flag2 && isDate2)
+                if (hasXMeasure && !hasYMeasures && isDate2)
                 {
                     return TChartView.pvLine;
                 }

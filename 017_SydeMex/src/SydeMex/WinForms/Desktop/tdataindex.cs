@@ -244,19 +244,19 @@ namespace SydeMex.WinForms.Desktop
 			{
 				TDataColumn tDataColumn = fTable.fColumns[fKeyColumn];
 				TDataIndex tDataIndex = this;
-				string text;
+				string fieldNames;
 				if (!(fKeyFields == string.Empty))
 				{
-					string text2 = fKeyFields;
-					string text3 = text2;
+					string keyFields = fKeyFields;
+					string namesSoFar = keyFields;
 					char c = Info.rsFieldSeparator;
-					text = text3 + c + tDataColumn.ColumnName;
+					fieldNames = namesSoFar + c + tDataColumn.ColumnName;
 				}
 				else
 				{
-					text = tDataColumn.ColumnName;
+					fieldNames = tDataColumn.ColumnName;
 				}
-				tDataIndex.fKeyFields = text;
+				tDataIndex.fKeyFields = fieldNames;
 			}
 		}
 
@@ -653,23 +653,23 @@ namespace SydeMex.WinForms.Desktop
 		{
 			// The requested names are joined in the form RebuildFieldNames uses, so the match is
 			// exact in text and order, ignoring case only.
-			string text = "";
+			string joinedNames = "";
 			int SeekPos = 0;
-			for (string text2 = Info.ExtractWord(KeyFields, ref SeekPos); !string.IsNullOrEmpty(text2); text2 = Info.ExtractWord(KeyFields, ref SeekPos))
+			for (string fieldName = Info.ExtractWord(KeyFields, ref SeekPos); !string.IsNullOrEmpty(fieldName); fieldName = Info.ExtractWord(KeyFields, ref SeekPos))
 			{
-				if (text == "")
+				if (joinedNames == "")
 				{
-					text = text2;
+					joinedNames = fieldName;
 					continue;
 				}
-				string text3 = text;
+				string namesSoFar = joinedNames;
 				char c = Info.rsFieldSeparator;
-				text = text3 + c + text2;
+				joinedNames = namesSoFar + c + fieldName;
 			}
 			for (int i = 0; i < Count; i++)
 			{
 				TDataIndex tDataIndex = this[i];
-				if (string.Compare(tDataIndex.fKeyFields, text, StringComparison.CurrentCultureIgnoreCase) == 0)
+				if (string.Compare(tDataIndex.fKeyFields, joinedNames, StringComparison.CurrentCultureIgnoreCase) == 0)
 				{
 					return tDataIndex;
 				}
