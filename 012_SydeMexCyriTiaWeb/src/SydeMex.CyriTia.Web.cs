@@ -290,8 +290,8 @@ namespace SydeMex.CyriTia.Web
 				{
 					return base.ConvertFrom(context, culture, value);
 				}
-				string text = valueStr.Trim();
-				if (text.Length == 0)
+				string trimmed = valueStr.Trim();
+				if (trimmed.Length == 0)
 				{
 					// Empty or blank text yields null, not PointF.Empty, so the caller receives no
 					// point at all.
@@ -305,26 +305,26 @@ namespace SydeMex.CyriTia.Web
 				// Only the first character of the culture's list separator is used to split the
 				// text. Under a culture whose separator is ',', "0, 1" splits into "0" and " 1".
 				char c = culture.TextInfo.ListSeparator[0];
-				string[] array = text.Split(new char[]
+				string[] parts = trimmed.Split(new char[]
 					{
 						c
 					});
-				float[] array2 = new float[array.Length];
+				float[] coordinates = new float[parts.Length];
 				TypeConverter converter = TypeDescriptor.GetConverter(typeof(float));
-				for (int i = 0; i < array2.Length; i++)
+				for (int i = 0; i < coordinates.Length; i++)
 				{
 					// Each part is parsed with the same culture as the separator. A part that is
 					// not a number throws from the float converter before the count check below
 					// runs.
-					array2[i] = (float)converter.ConvertFromString(context, culture, array[i]);
+					coordinates[i] = (float)converter.ConvertFromString(context, culture, parts[i]);
 				}
 				// Exactly two numbers are required. "1" or "1, 2, 3" throws ArgumentException
 				// after parsing.
-				if (array2.Length != 2)
+				if (coordinates.Length != 2)
 				{
 					throw new ArgumentException();
 				}
-				return new PointF(array2[0], array2[1]);
+				return new PointF(coordinates[0], coordinates[1]);
 			}
 
 			public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
@@ -348,11 +348,11 @@ namespace SydeMex.CyriTia.Web
 						// back.
 						string arg = culture.TextInfo.ListSeparator + " ";
 						TypeConverter converter = TypeDescriptor.GetConverter(typeof(float));
-						string[] array2 = new string[2];
-						int num = 0;
-						array2[num++] = converter.ConvertToString(context, culture, point.X);
-						array2[num++] = converter.ConvertToString(context, culture, point.Y);
-						return string.Join(arg, array2);
+						string[] parts = new string[2];
+						int partIndex = 0;
+						parts[partIndex++] = converter.ConvertToString(context, culture, point.X);
+						parts[partIndex++] = converter.ConvertToString(context, culture, point.Y);
+						return string.Join(arg, parts);
 					}
 					
 					// An InstanceDescriptor lets designer serialization rebuild the point through
@@ -388,15 +388,15 @@ namespace SydeMex.CyriTia.Web
 				{
 					throw new ArgumentNullException("propertyValues");
 				}
-				object obj2 = propertyValues["X"];
-				object obj3 = propertyValues["Y"];
+				object x = propertyValues["X"];
+				object y = propertyValues["Y"];
 				// Both X and Y must be present as boxed floats. A double or an int in the
 				// dictionary is rejected rather than converted.
-				if (obj2 == null || obj3 == null || !(obj2 is float) || !(obj3 is float))
+				if (x == null || y == null || !(x is float) || !(y is float))
 				{
 					throw new ArgumentException();
 				}
-				return new PointF((float)obj2, (float)obj3);
+				return new PointF((float)x, (float)y);
 			}
 
 			public override bool GetCreateInstanceSupported(ITypeDescriptorContext context)

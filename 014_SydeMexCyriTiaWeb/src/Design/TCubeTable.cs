@@ -589,17 +589,17 @@ namespace SydeMex.CyriTia.Web.Design
 			// visit stay valid.
 			if (!AifNeed || _WasChanged)
 			{
-				bool flag = false;
-				for (int num2 = tRadarList1.ItemsCount - 1; num2 >= i; num2--)
+				bool removedAny = false;
+				for (int itemIndex = tRadarList1.ItemsCount - 1; itemIndex >= i; itemIndex--)
 				{
-					tRadarListItem = tRadarList1.Item(num2);
-					flag |= tRadarListItem.Tag is bool;
+					tRadarListItem = tRadarList1.Item(itemIndex);
+					removedAny |= tRadarListItem.Tag is bool;
 					if (tRadarListItem.Tag is bool)
 					{
-						tRadarList1.RemoveItem(num2);
+						tRadarList1.RemoveItem(itemIndex);
 					}
 				}
-				if (flag)
+				if (removedAny)
 				{
 					int height = base.Height;
 					base.Height = height;
