@@ -303,37 +303,37 @@ public partial class _LoadMyEmail : System.Web.UI.Page, System.Web.SessionState.
 
     private string GetAttachmentHTML(XmlDocument objXMLFile, string strTagName)
     {
-        int num2;
-        string str = "";
+        int childIndex;
+        string links = "";
          
-        string str2 = "";
+        string attachmentHtml = "";
         XmlNode node = objXMLFile.GetElementsByTagName(strTagName).Item(0);
         if (node != null)
         {
-            XmlNode node2;
-            int num3 = 0;
-            int num = node.ChildNodes.Count - 1;
-            num2 = num3;
-            while (num2 <= num)
+            XmlNode attachmentNode;
+            int firstIndex = 0;
+            int lastIndex = node.ChildNodes.Count - 1;
+            childIndex = firstIndex;
+            while (childIndex <= lastIndex)
             {
-                node2 = node.ChildNodes.Item(num2);
-                if (Operators.CompareString(node2.InnerText, "", false) != 0)
+                attachmentNode = node.ChildNodes.Item(childIndex);
+                if (Operators.CompareString(attachmentNode.InnerText, "", false) != 0)
                 {
-                    if (Operators.CompareString(str, "", false) == 0)
+                    if (Operators.CompareString(links, "", false) == 0)
                     {
-                        str = "<img border='0' src='images/attachment.png'>&nbsp;<a href='Temp\\" + HttpUtility.HtmlEncode(node2.InnerText) + "'>" + HttpUtility.HtmlEncode(this.GetActualAttachmentName(node2.InnerText)) + "</a>";
+                        links = "<img border='0' src='images/attachment.png'>&nbsp;<a href='Temp\\" + HttpUtility.HtmlEncode(attachmentNode.InnerText) + "'>" + HttpUtility.HtmlEncode(this.GetActualAttachmentName(attachmentNode.InnerText)) + "</a>";
                     }
                     else
                     {
-                        str = str + "<br><img border='0' src='images/attachment.png'>&nbsp;<a href='Temp\\" + HttpUtility.HtmlEncode(node2.InnerText) + " '>" + HttpUtility.HtmlEncode(this.GetActualAttachmentName(node2.InnerText)) + "</a>";
+                        links = links + "<br><img border='0' src='images/attachment.png'>&nbsp;<a href='Temp\\" + HttpUtility.HtmlEncode(attachmentNode.InnerText) + " '>" + HttpUtility.HtmlEncode(this.GetActualAttachmentName(attachmentNode.InnerText)) + "</a>";
                     }
                 }
-                num2++;
+                childIndex++;
             }
-            str2 = str;
+            attachmentHtml = links;
         }
         node = null;
-        return str2;
+        return attachmentHtml;
     }
 
     protected bool LoadEmailToForm(string strFile)
