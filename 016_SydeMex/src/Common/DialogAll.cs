@@ -106,8 +106,7 @@ namespace SydeMex.Common
             {
                 AImage = FFindImage.Image;
             }
-            Bitmap RESULT = AImage;
-            return RESULT;
+            return AImage;
         }
     }
 }

@@ -245,8 +245,7 @@ namespace SydeMex.Common
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static Bitmap ImageReplaceRedToColor(Bitmap AImage, Color AColor)
         {
-            Bitmap img = new Bitmap(AImage.Width, AImage.Height);
-            return img;
+            return new Bitmap(AImage.Width, AImage.Height);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -588,8 +587,7 @@ namespace SydeMex.Common
         [System.Diagnostics.DebuggerStepThrough()]
         public static Int32 Distance(Rectangle r1, Rectangle r2)
         {
-            Int32 hold = Distance(TCommon.CenterPoint(r1), TCommon.CenterPoint(r2));
-            return hold;
+            return Distance(TCommon.CenterPoint(r1), TCommon.CenterPoint(r2));
         }//TCommon.Distance
 
         [MethodImpl(MethodImplOptions.NoInlining)]

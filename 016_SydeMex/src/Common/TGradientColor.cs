@@ -294,8 +294,7 @@ namespace SydeMex.Common
             {
                 a *= -1f;
             }
-            int intres = Convert.ToInt32(a * Int32.MaxValue);
-            return intres;
+            return Convert.ToInt32(a * Int32.MaxValue);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -310,8 +309,7 @@ namespace SydeMex.Common
             {
                 a *= -1f;
             }
-            int intres = Convert.ToInt32(a * Int32.MaxValue);
-            return intres;
+            return Convert.ToInt32(a * Int32.MaxValue);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -31,8 +31,7 @@ namespace SydeMex.CommonChart
             X[0, 0] = 1;
             for (int k = 1; k <= FOrder - 1; k++)
                 X[0, k] = Math.Pow(Arg, k);
-            MathLib.LinearAlgebra.Matrix Res = X * Koeffs;
-            return Res[0, 0];
+            return (X * Koeffs)[0, 0];
         }
 
         /// <summary>

@@ -107,8 +107,7 @@ GetLabelSizeF().ToSize();
             if (layer == null) {
                 layer = _ChartAdaptor.Layers[0];
             }
-            TChartView view = layer.ChartView;
-            return GetDiameterfloat(ASeries, ABaseSize, view);
+            return GetDiameterfloat(ASeries, ABaseSize, layer.ChartView);
         }
 
         /// <summary>

@@ -507,8 +507,7 @@ namespace SydeMex.WinForms
         {
             // This adds width in proportion to font size times line height over 200. For example,
             // size 10 and height 20 give 1.
-            int X = Convert.ToInt32(Font.Size * size.Height * 1f / 200);
-            return X;
+            return Convert.ToInt32(Font.Size * size.Height * 1f / 200);
         }
 
         private byte[] GetFontFileData(Font AFont)

@@ -219,8 +219,7 @@ namespace SydeMex.WinForms
         {
             get
             {
-                var members = MembersWithColoredForegroundInternal;
-                return members;
+                return MembersWithColoredForegroundInternal;
             }
         }
 

@@ -48,8 +48,7 @@ namespace SydeMex.WinForms.Grid
 		{
 			get
 			{
-				Size AReal = DBU.StringOnce;
-				return MinSizeUniversal(AReal);
+				return MinSizeUniversal(DBU.StringOnce);
 			}
 		}
 

@@ -389,8 +389,7 @@ namespace SydeMex.WinForms.GridChart
 		}
 		private int CompareSeries(TChartSeries A, TChartSeries B)
 		{
-			int result = GetSeriesIndex(A), B1 = GetSeriesIndex(B);
-			return result - B1;
+			return GetSeriesIndex(A) - GetSeriesIndex(B);
 		}
 		/// <summary>
 		/// Relies on every series in the layer being a TPlotSeriesGrid; a series missing from the
@@ -414,8 +413,7 @@ namespace SydeMex.WinForms.GridChart
 		}
 		private IChartable ConvertIndexToDesc()
 		{
-			TChartSettingsPool p = pool;
-			return p.ConvertToDescriptionable(this);
+			return pool.ConvertToDescriptionable(this);
 		}
 		private void CalculateMaxSumm()
 		{
