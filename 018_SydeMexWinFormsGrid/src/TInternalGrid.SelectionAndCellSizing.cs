@@ -331,8 +331,7 @@ namespace SydeMex.WinForms.Grid
 			sf.FormatFlags = StringFormatFlags.FitBlackBox | StringFormatFlags.MeasureTrailingSpaces;
 			SizeF TrueSize = FG1.MeasureString(Atext, AFont, AWidth, sf);
 			// Rounded up so the text is never cut off by a fractional pixel.
-			Size SizeFormat = Size.Ceiling(TrueSize);
-			return SizeFormat;
+			return Size.Ceiling(TrueSize);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

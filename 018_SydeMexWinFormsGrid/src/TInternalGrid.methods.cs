@@ -297,8 +297,7 @@ namespace SydeMex.WinForms.Grid
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		static internal int IndexOfMember(TMember AMember)
 		{
-			int i = AMember.SiblingsList.IndexOf(AMember);
-			return i;
+			return AMember.SiblingsList.IndexOf(AMember);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

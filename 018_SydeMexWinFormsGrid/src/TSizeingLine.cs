@@ -36,8 +36,7 @@ namespace SydeMex.WinForms.Grid
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override Size GetPreferredSize(Size proposedSize)
         {
-            Size size = new Size(_width, _Grid.Height);
-            return size;
+            return new Size(_width, _Grid.Height);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnLocationChanged(EventArgs e)
