@@ -1499,8 +1499,7 @@ namespace SydeMex.WinForms.Desktop
 		/// </summary>
 		protected override TCubeEngine CreateEngine(TCustomOLAPControl Grid)
 		{
-			TCubeEngine AEngine = new TOLAPEngine(this, Grid);
-			return AEngine;
+			return new TOLAPEngine(this, Grid);
 		}
 
 
