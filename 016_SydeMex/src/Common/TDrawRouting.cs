@@ -420,8 +420,7 @@ namespace SydeMex.Common {
 					FReg.Exclude(reg);
 					g.FillRegion(DrawCaches.GetBrush(ADraw.Outer), FReg);
 				}
-				Region rr = new Region(GP);
-				DrawFillRegion(g, ADraw, rr, GP);
+				DrawFillRegion(g, ADraw, new Region(GP), GP);
 				if (!TGradientColorMarginal.IsNullOrEmpty(ADraw.Shadow)) DrawShadow(g, ADraw.Shadow, R1, radius, tvs);
 				if (!TGradientColorMarginal.IsNullOrEmpty(ADraw.OutingLight)) DrawLightOut(g, ADraw.OutingLight, R1, radius, tvs);
 				if (!TGradientColorMarginal.IsNullOrEmpty(ADraw.InnerLight)) DrawLightInner(g, ADraw.InnerLight, R1, radius, tvs);

@@ -274,8 +274,7 @@ namespace SydeMex.Common
             var res = new List<TPair>();
             for (int i = 0; i < Data.Length; i++)
             {
-                TPair p = new TPair(this, i);
-                res.Add(p);
+                res.Add(new TPair(this, i));
             }
             return res;
         }
@@ -548,8 +547,7 @@ namespace SydeMex.Common
         public override bool Equals(object obj)
         {
             if (obj == null) return false;
-            var t = obj.GetType();
-            if (t != this.GetType()) return false;
+            if (obj.GetType() != this.GetType()) return false;
             var g = (TGradientColor)obj;
             // Data is read here before its null check below, so a null Data on either side throws.
             if (this.Data.Length != g.Data.Length) return false;

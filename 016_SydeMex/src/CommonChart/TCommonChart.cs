@@ -40,8 +40,7 @@ namespace SydeMex.CommonChart
         /// </summary>
         static TCommonChart()
         {
-            Type v = typeof(TCommonChart);
-            ResourceName = new ResourceManager("SydeMex.WinForms.Properties.ResourceCC", Type.GetType(v.ToString()).Assembly);
+            ResourceName = new ResourceManager("SydeMex.WinForms.Properties.ResourceCC", Type.GetType(typeof(TCommonChart).ToString()).Assembly);
         }
 
         internal static System.Drawing.Image GetResBitmap(String ResourceName)

@@ -41,8 +41,7 @@ namespace SydeMex.CommonChart
       Size Result = Size.Empty;
       foreach (TChartLabel cl in RealLabels)
       {
-        Size m1 = cl.Measure(null);
-        Result = TCommon.Max(Result, m1);
+        Result = TCommon.Max(Result, cl.Measure(null));
       }
 
       return Result;

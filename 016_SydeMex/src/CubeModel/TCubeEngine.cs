@@ -161,8 +161,7 @@ namespace SydeMex.WinForms
                 return GetCustomMemberValue(Address, out Value);
             if (measure.FCubeMeasure == null)
                 return false;
-            TMetaLine ml = GetMetaline(Address.FLineID);
-            TLine line = ml.GetLine(Address.FHierID, measure, Address.MeasureMode);
+            TLine line = GetMetaline(Address.FLineID).GetLine(Address.FHierID, measure, Address.MeasureMode);
             if (line == null) return false;
             return line.GetCell(Address, out Value);
         }

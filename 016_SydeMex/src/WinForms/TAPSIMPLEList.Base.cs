@@ -314,8 +314,7 @@ namespace SydeMex.WinForms
 			{
 				if (!item.Visible)
 					continue;
-				Rectangle r = new Rectangle(item.Left, item.Top, item.Width, item.Height);
-				if (r.IntersectsWith(e.ClipRectangle))
+				if (new Rectangle(item.Left, item.Top, item.Width, item.Height).IntersectsWith(e.ClipRectangle))
 					item.Draw(e);
 			}
 		}

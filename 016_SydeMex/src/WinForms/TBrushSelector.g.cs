@@ -127,8 +127,7 @@ namespace SydeMex.WinForms
         {
             if (FColoredMember == null)
                 return;
-            var ba = OLAPToVM_AxisConverter.VmAxisLayout(FInternalGrid.Grid);
-            ba.BackgroundMembers_Add(FColoredMember);
+            OLAPToVM_AxisConverter.VmAxisLayout(FInternalGrid.Grid).BackgroundMembers_Add(FColoredMember);
             UpdateState();
         }
         private TMember GetMember()

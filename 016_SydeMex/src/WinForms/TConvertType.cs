@@ -59,8 +59,7 @@ namespace SydeMex.WinForms
 
         static internal void AddNew(string Description, string Ext, TKey ACT, ImageFormat AIF, Type AType)
         {
-            TConvertType ct = new TConvertType(Description, Ext, ACT, AIF, AType);
-            _Dict.Add(ACT, ct);
+            _Dict.Add(ACT, new TConvertType(Description, Ext, ACT, AIF, AType));
         }
 
         public static TConvertType ctBMP { get { return _Dict[TKey.ctBMP]; } }

@@ -113,8 +113,7 @@ namespace SydeMex.WinForms
             P.Add(null);
             if (Address.Measure != null)
             {
-                TMember mr = fMeasures.FLevel.FindMember(Address.Measure.UniqueName);
-                P.Add(mr);
+                P.Add(fMeasures.FLevel.FindMember(Address.Measure.UniqueName));
             }
             // Each address member and all of its ancestors go into P, so collapsed parent nodes on
             // an axis still match. For example, an address member 2024-Q1 also adds 2024.

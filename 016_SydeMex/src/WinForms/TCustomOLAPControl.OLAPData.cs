@@ -911,14 +911,12 @@ namespace SydeMex.WinForms
 
             for (int j = 0; j < address.LevelsCount; j++)
             {
-                DataColumn m = new DataColumn(address.Levels(j).DisplayName);
-                res.Columns.Add(m);
+                res.Columns.Add(new DataColumn(address.Levels(j).DisplayName));
             }
 
             foreach (TMeasure m in measures)
             {
-                DataColumn dc = new DataColumn(m.DisplayName, typeof(double));
-                res.Columns.Add(dc);
+                res.Columns.Add(new DataColumn(m.DisplayName, typeof(double)));
             }
 
             foreach (TMember m in useMembers)

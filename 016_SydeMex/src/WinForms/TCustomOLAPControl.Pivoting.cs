@@ -46,8 +46,7 @@ namespace SydeMex.WinForms
         internal virtual void Pivoting_Inner(TLevel aLevel, TLayoutArea destArea)
         {
             if (aLevel == null) return;
-            THierarchy h = aLevel.ConvertLevelToHierarchy() ?? aLevel.Hierarchy;
-            Pivoting(h, destArea, 999, TLayoutArea.laNone);
+            Pivoting(aLevel.ConvertLevelToHierarchy() ?? aLevel.Hierarchy, destArea, 999, TLayoutArea.laNone);
         }
     }
 }

@@ -105,8 +105,7 @@ namespace SydeMex.WinForms
         {
             if (ASettings != null)
             {
-                TDrawData dd = new TDrawData(ASettings) { Rect = ARect };
-                TDrawRouting.DrawBackground(g, dd);
+                TDrawRouting.DrawBackground(g, new TDrawData(ASettings) { Rect = ARect });
             }
             else
             {

@@ -429,8 +429,7 @@ namespace SydeMex.WinForms
             {
                 List<string> widthList;
                 int width;
-                Rectangle r = new Rectangle(0, 0, AWidth, 0);
-                TextToLines(Atext, AFont, r, out widthList, out width);
+                TextToLines(Atext, AFont, new Rectangle(0, 0, AWidth, 0), out widthList, out width);
 
                 size.Width = Math.Min(size.Width, AWidth);
 
@@ -560,8 +559,7 @@ namespace SydeMex.WinForms
             else
             {
                 // The handler returns a file path, and the whole file is read as the font data.
-                String fn = OLAPExport.GetFontFile(new TEventGetFontFileArgs(AFont));
-                data = File.ReadAllBytes(fn);
+                data = File.ReadAllBytes(OLAPExport.GetFontFile(new TEventGetFontFileArgs(AFont)));
             }
 
             return data;

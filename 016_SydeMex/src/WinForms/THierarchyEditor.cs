@@ -479,8 +479,7 @@ namespace SydeMex.WinForms
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     private void menu_Click(object sender, EventArgs e)
     {
-      ToolStripMenuItem mi = sender as ToolStripMenuItem;
-      FLevelIndex = tsbComboLevels.DropDownItems.IndexOf(mi);
+      FLevelIndex = tsbComboLevels.DropDownItems.IndexOf(sender as ToolStripMenuItem);
       FillLevelFilter();
       if (FLevelIndex > -1)
         SelectLevelIndex(FLevelIndex);

@@ -160,8 +160,7 @@ namespace SydeMex.WinForms
 
       foreach (var item in CommonHierarchy)
       {
-        var h = olap.Dimensions.FindHierarchy(item.UniqueName);
-        item.RestoreFilter(h);
+        item.RestoreFilter(olap.Dimensions.FindHierarchy(item.UniqueName));
       }
 
       foreach (var item in OwnHierarchy)

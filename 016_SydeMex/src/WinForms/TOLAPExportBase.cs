@@ -452,8 +452,7 @@ namespace SydeMex.WinForms {
 
 		internal void ChangeExcelCellFormat(TCell ACell, CellStyle ACellStyle, ExcelCell ec) {
 			if (FOnGetXlsFormat != null) {
-				TEventGetXlsFormatArgs e = new TEventGetXlsFormatArgs(ACell, ACellStyle, ec);
-				FOnGetXlsFormat(this, e);
+				FOnGetXlsFormat(this, new TEventGetXlsFormatArgs(ACell, ACellStyle, ec));
 			}
 		}
 		TFormatOptionsHTML FOptionsHTML;

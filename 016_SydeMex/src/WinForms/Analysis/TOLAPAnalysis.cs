@@ -954,8 +954,7 @@ namespace SydeMex.WinForms.Analysis
                     // row area.
                     foreach (var m in Measures.VisibleMeasures)
                     {
-                        var fm = Measures.Find(m.UniqueName);
-                        Pivoting(fm, TLayoutArea.laRow);
+                        Pivoting(Measures.Find(m.UniqueName), TLayoutArea.laRow);
                     }
                     EndUpdate();
 

@@ -68,8 +68,7 @@ namespace SydeMex.WinForms.Grid
 
             // This text is replaced two lines down by the KeyShortcut form of the same hot keys.
             tbHotKey.Text = Options.OLAPGridSettings.DrillingHotKeys.ToString();
-            KeyShortcut st = new KeyShortcut(Options.OLAPGridSettings.DrillingHotKeys);
-            tbHotKey.Text = st.ToString();
+            tbHotKey.Text = new KeyShortcut(Options.OLAPGridSettings.DrillingHotKeys).ToString();
 
             tbCurrency.Text = Options.CurrencyFormatString;
             tbEmpty.Text = Options.EmptyCellString;

@@ -101,8 +101,7 @@ namespace SydeMex.WinForms.GridChart
       // shows.
       bool visible = !(List.Dict[aType].Visible);
       this.List.Dict[aType].Visible = visible;
-      TAPSIMLEListAddons tempList = ((TOLAPDockPanelChart)Grid.OLAPDockPanel).ModificatorsSettings.List;
-      tempList.Dict[aType].Visible = visible;
+      ((TOLAPDockPanelChart)Grid.OLAPDockPanel).ModificatorsSettings.List.Dict[aType].Visible = visible;
       this.PerformResize();
     }
 

@@ -92,8 +92,7 @@ namespace SydeMex.WinForms.GridChart
                   }
                   if (col.MemberMarkerType.ContainsKey(m))
                   {
-                    var mm = col.MemberMarkerType[m];
-                    MembersMarkerType.Add(m.UniqueName, mm);
+                    MembersMarkerType.Add(m.UniqueName, col.MemberMarkerType[m]);
                   }
                 }
 

@@ -18,8 +18,7 @@ namespace SydeMex.WinForms.GridChart
 			if (obj == null)
 				return false;
 
-			Type t = obj.GetType();
-			if (this.GetType() != t)
+			if (this.GetType() != obj.GetType())
 				return false;
 
 			System.Collections.IList list = obj as System.Collections.IList;

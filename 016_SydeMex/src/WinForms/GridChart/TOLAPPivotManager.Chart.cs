@@ -1575,8 +1575,7 @@ namespace SydeMex.WinForms.GridChart
 
          if (om is TCalculatedMember)
          {
-            TCalculatedMember m = (TCalculatedMember)om;
-            FillEditCalculatedMember(menu, m);
+            FillEditCalculatedMember(menu, (TCalculatedMember)om);
          }
          TLevel l = om.Level;
          if (l.Hierarchy.AllowFilter)

@@ -35,8 +35,7 @@ namespace SydeMex.WinForms.GridChart
 			cbRefreshScroll.Enabled = false;
 			tbHotKey.Text = Options.OLAPGridSettings.DrillingHotKeys.ToString();
 
-			KeyShortcut sc = new KeyShortcut(Options.OLAPGridSettings.DrillingHotKeys);
-			tbHotKey.Text = sc.ToString();
+			tbHotKey.Text = new KeyShortcut(Options.OLAPGridSettings.DrillingHotKeys).ToString();
 			tbCurrency.Text = Options.CurrencyFormatString;
 			tbEmpty.Text = Options.EmptyCellString;
 
