@@ -251,8 +251,7 @@ namespace SydeMex.WinForms.Desktop
                 r.Height--;
                 r.Width--;
 
-                Pen p = DrawCaches.GetPen(Color.Blue);
-                g.DrawRectangle(p, r);
+                g.DrawRectangle(DrawCaches.GetPen(Color.Blue), r);
             }
         }
         #endregion

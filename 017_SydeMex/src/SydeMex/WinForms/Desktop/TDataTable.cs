@@ -367,8 +367,7 @@ namespace SydeMex.WinForms.Desktop
                     // Each column pair is packed into one UInt16, with the parent ordinal in the
                     // high byte and the child ordinal in the low byte. For example, parent 2 and
                     // child 5 gives 0x0205.
-                    UInt16 tmp = (UInt16) ((rel.fParentColumns[i].fOrdinal << 8) + rel.fChildColumns[i].fOrdinal);
-                    writer.Write(tmp);
+                    writer.Write((UInt16) ((rel.fParentColumns[i].fOrdinal << 8) + rel.fChildColumns[i].fOrdinal));
                 }
             }
         }
@@ -1737,8 +1736,7 @@ namespace SydeMex.WinForms.Desktop
                         if (fSelfRelationColumns == null)
                             fSelfRelationColumns = new List<int>();
 
-                        int i = TStreamUtils.ReadInt32(reader);
-                        fSelfRelationColumns.Add(i);
+                        fSelfRelationColumns.Add(TStreamUtils.ReadInt32(reader));
                         break;
                     case Tags.tgDataTable_DbStreamSize:
                         fDbStreamSize = TStreamUtils.ReadInt64(reader);

@@ -142,8 +142,7 @@ namespace SydeMex.WinForms.Desktop
         internal void RestoreMembers()
         {
             fSerializedData.Position = 0;
-            BinaryReader a = new BinaryReader(fSerializedData);
-            ReadRecords(a);
+            ReadRecords(new BinaryReader(fSerializedData));
             fSerializedData = null;
         }
 
@@ -152,8 +151,7 @@ namespace SydeMex.WinForms.Desktop
         private void OnSerializing(StreamingContext context)
         {
             fSerializedData = new MemoryStream();
-            BinaryWriter a = new BinaryWriter(fSerializedData);
-            WriteRecords(a);
+            WriteRecords(new BinaryWriter(fSerializedData));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -3209,8 +3209,7 @@ namespace SydeMex.WinForms.Desktop
 					data = new byte[Math.Max((int)unpacked.Length, UncompressedBinary) + 4096];
 					Buffer.BlockCopy(unpacked.GetBuffer(), 0, data, 0, (int)unpacked.Length);
 					unpacked.Close();
-					BinaryReader br = new BinaryReader(new MemoryStream(data) { Position = 0 });
-					DoLoadDataSetCustom(br, out UserData);
+					DoLoadDataSetCustom(new BinaryReader(new MemoryStream(data) { Position = 0 }), out UserData);
 				}
 		}
 

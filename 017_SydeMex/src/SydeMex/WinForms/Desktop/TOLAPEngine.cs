@@ -735,8 +735,7 @@ namespace SydeMex.WinForms.Desktop
                 // from the fact row to its master row.
                 if (y.Table != cube.fFactTable)
                 {
-                    List<TDataRelation> QM = cube.GetPathFromFactTable(v.SourceHierarchy);
-                    p = row.GetMasterRow(QM);
+                    p = row.GetMasterRow(cube.GetPathFromFactTable(v.SourceHierarchy));
                 }
                 else
                 {

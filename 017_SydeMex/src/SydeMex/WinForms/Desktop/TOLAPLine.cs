@@ -598,8 +598,7 @@ namespace SydeMex.WinForms.Desktop
         {
           if(p.fHelper != null)
           {
-            double v = (double)p.fValue/(long)p.fHelper;
-            p.fValue = v;
+            p.fValue = (double)p.fValue/(long)p.fHelper;
             p.fHelper = null;
           }
         }
@@ -611,8 +610,7 @@ namespace SydeMex.WinForms.Desktop
         {
           if(p.fHelper != null)
           {
-            double v = TEvaluator.Variance((List<double>)p.fHelper, false);
-            p.fValue = v;
+            p.fValue = TEvaluator.Variance((List<double>)p.fHelper, false);
             p.fHelper = null;
           }
         }
@@ -624,8 +622,7 @@ namespace SydeMex.WinForms.Desktop
         {
           if(p.fHelper != null)
           {
-            double v = TEvaluator.Variance((List<double>)p.fHelper, true);
-            p.fValue = v;
+            p.fValue = TEvaluator.Variance((List<double>)p.fHelper, true);
             p.fHelper = null;
           }
         }
@@ -637,8 +634,7 @@ namespace SydeMex.WinForms.Desktop
         {
           if(p.fHelper != null)
           {
-            double v = TEvaluator.StdDev((List<double>)p.fHelper, false);
-            p.fValue = v;
+            p.fValue = TEvaluator.StdDev((List<double>)p.fHelper, false);
             p.fHelper = null;
           }
         }
@@ -650,8 +646,7 @@ namespace SydeMex.WinForms.Desktop
         {
           if(p.fHelper != null)
           {
-            double v = TEvaluator.StdDev((List<double>)p.fHelper, true);
-            p.fValue = v;
+            p.fValue = TEvaluator.StdDev((List<double>)p.fHelper, true);
             p.fHelper = null;
           }
         }
@@ -663,8 +658,7 @@ namespace SydeMex.WinForms.Desktop
         {
           if(p.fHelper != null)
           {
-            double v = TEvaluator.Median((List<double>)p.fHelper);
-            p.fValue = v;
+            p.fValue = TEvaluator.Median((List<double>)p.fHelper);
             p.fHelper = null;
           }
         }

@@ -527,8 +527,7 @@ namespace SydeMex.WinForms.Desktop
         {
             // The type is set to a plain measure without checking the result; a null result from
             // the manager still shows the measure icon.
-            TCubeMeasure Result = this.FCubeEditor.Manager.AddMeasure(this, new TManagerArgs(this, null));
-            this.FMeasure = Result;
+            this.FMeasure = this.FCubeEditor.Manager.AddMeasure(this, new TManagerArgs(this, null));
             this.ItemsType = TItemsType.itMeasure;
             this.FCubeEditor.CubeTables.FocusedListItem = this;
         }

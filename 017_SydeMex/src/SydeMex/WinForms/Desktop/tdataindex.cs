@@ -247,10 +247,7 @@ namespace SydeMex.WinForms.Desktop
 				string text;
 				if (!(fKeyFields == string.Empty))
 				{
-					string text2 = fKeyFields;
-					string text3 = text2;
-					char c = Info.rsFieldSeparator;
-					text = text3 + c + tDataColumn.ColumnName;
+					text = fKeyFields + Info.rsFieldSeparator + tDataColumn.ColumnName;
 				}
 				else
 				{
@@ -662,9 +659,7 @@ namespace SydeMex.WinForms.Desktop
 					text = text2;
 					continue;
 				}
-				string text3 = text;
-				char c = Info.rsFieldSeparator;
-				text = text3 + c + text2;
+				text = text + Info.rsFieldSeparator + text2;
 			}
 			for (int i = 0; i < Count; i++)
 			{

@@ -178,8 +178,7 @@ namespace SydeMex.WinForms.Desktop
 				string[] files = Directory.GetFiles(randomDirectory);
 				try
 				{
-					string[] array = files;
-					foreach (string path in array)
+					foreach (string path in files)
 					{
 						File.Delete(path);
 					}
