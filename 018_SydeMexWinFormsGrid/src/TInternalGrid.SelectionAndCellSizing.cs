@@ -56,8 +56,7 @@ namespace SydeMex.WinForms.Grid
 			RectangleF r2 = r;
 			r2.Location = new PointF(r.X + 1, r.Y + 1);
 			G.DrawString(sEval, F, new SolidBrush(Color.FromArgb(80, Color.Gray)), r2, sf);
-			Color c = TCommon.ColorBrightDown(VisualSettings.Background, 10);
-			G.DrawString(sEval, F, new SolidBrush(Color.FromArgb(120, c)), r, sf);
+			G.DrawString(sEval, F, new SolidBrush(Color.FromArgb(120, TCommon.ColorBrightDown(VisualSettings.Background, 10))), r, sf);
 		}
 
 		internal TgScrollCalculatedSize ScrollCalcSize
@@ -242,8 +241,7 @@ namespace SydeMex.WinForms.Grid
 					{
 						if (ASelection.Width > 1 || ASelection.Height > 1)
 						{
-							Point P = new Point(c.Rect.Right + 3, c.Rect.Bottom + 3);
-							OIColorer.Location = P;
+							OIColorer.Location = new Point(c.Rect.Right + 3, c.Rect.Bottom + 3);
 							OIColorer.Show();
 						}
 					}
@@ -255,8 +253,7 @@ namespace SydeMex.WinForms.Grid
 		void OICellPool_OnChangeActions(object sender, TEventOIActionMakeArgs e)
 		{
 			InvalideDataRegion();
-			Rectangle R = DataColRowToPixRect(e.Rect);
-			Invalidate(R);
+			Invalidate(DataColRowToPixRect(e.Rect));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

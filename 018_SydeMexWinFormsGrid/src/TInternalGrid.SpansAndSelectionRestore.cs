@@ -872,8 +872,7 @@ namespace SydeMex.WinForms.Grid
 						if (AddToPool)
 						{
 							//  добавить в пул старых ячеек
-							Object tmpC = _CellDataPool[ColRow];
-							if (tmpC == null)
+							if (_CellDataPool[ColRow] == null)
 							{
 								_CellDataPool.Add(ColRow, new WeakReference(CellDT));
 							}

@@ -132,8 +132,7 @@ namespace SydeMex.WinForms.Grid
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnKeyUp(KeyEventArgs e)
         {
-            TEventKeyUpArgs k = new TEventKeyUpArgs(Col, Row, Cells(Col, Row), e);
-            ParentOLAP.KeyUpM(k);
+            ParentOLAP.KeyUpM(new TEventKeyUpArgs(Col, Row, Cells(Col, Row), e));
 
             if (TCommon.PresentParam(ShiftLast, VisualSettings.DrillingHotKeys))
             {
@@ -310,8 +309,7 @@ namespace SydeMex.WinForms.Grid
                     Rectangle rect = new Rectangle(CellUnderMouse.Rect.Right - _CommentImage.Width, CellUnderMouse.Rect.Top, _CommentImage.Width, _CommentImage.Height);
                     if (TCommon.PointInRectReal(MouseLastMove, rect))
                     {
-                        string s = ToolTipHint.GetToolTip(this);
-                        if (s != CellUnderMouse.Comment)
+                        if (ToolTipHint.GetToolTip(this) != CellUnderMouse.Comment)
                         {
                             ToolTipHint.RemoveAll();
                             ToolTipHint.SetToolTip(this, CellUnderMouse.Comment);

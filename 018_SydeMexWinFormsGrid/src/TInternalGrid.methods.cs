@@ -148,8 +148,7 @@ namespace SydeMex.WinForms.Grid
 			
 			if (ParentOLAP.PresentGetPopupMenu)
 			{
-				var r = new TEventPopupMenuArgs(ParentOLAP, FPopupMenu, coord.X, coord.Y);
-				ParentOLAP.GetPopupMenu(r);
+				ParentOLAP.GetPopupMenu(new TEventPopupMenuArgs(ParentOLAP, FPopupMenu, coord.X, coord.Y));
 			}
 
 			// The handler keeps re-enabling the menu in several branches, so this last step
@@ -426,8 +425,7 @@ namespace SydeMex.WinForms.Grid
 			
 			TMemberType MUCType = TMemberType.mtUnknown;
 			TMemberType DraggingType = TMemberType.mtUnknown;
-			System.Drawing.Point P = new Point(e.X, e.Y);
-			System.Drawing.Point ClientP = base.PointToClient(P);
+			System.Drawing.Point ClientP = base.PointToClient(new Point(e.X, e.Y));
 			Hint.Left = ClientP.X + Cursor.Size.Width;
 			Rectangle RH = new Rectangle(Hint.Left, Hint.Top, Hint.Width, Hint.Height);
 			Hint.Top = ClientP.Y + Cursor.Size.Width / 2;

@@ -102,8 +102,7 @@ namespace SydeMex.WinForms.Grid
                 // panel keeps a usable size.
                 if (value.Length == 0)
                 {
-                    var sz = G.MeasureString(RadarUtils.GetResStr("rsRowArea"), this.SettingsPanel.PivotAreaPanels.Font);
-                    Size = sz.ToSize();
+                    Size = G.MeasureString(RadarUtils.GetResStr("rsRowArea"), this.SettingsPanel.PivotAreaPanels.Font).ToSize();
                 }
                 else
                 {
