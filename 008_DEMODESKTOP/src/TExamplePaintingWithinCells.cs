@@ -104,8 +104,7 @@ namespace DEMO.DESKTOP
                 return;
             }
 
-            string S = e.Text;
-            if (S.Length == 0)
+            if (e.Text.Length == 0)
             {
                 e.DrawCell();
                 return;
