@@ -339,8 +339,7 @@ namespace SydeMex.WinForms.Grid
                 {
                     case Keys.Return:
                         {
-                            TEditMode EM = VisualSettings.EditorMode;
-                            if (EM == TEditMode.InputEdit)
+                            if (VisualSettings.EditorMode == TEditMode.InputEdit)
                                 ShowEditor(null);
                             else
                                 OldFocus.Y++;

@@ -95,8 +95,7 @@ namespace SydeMex.WinForms.Grid
         {
             base.OnKeyPress(e);
             ParentOLAP.KeyPressM(e);
-            TEditMode ed = VisualSettings.EditorMode;
-            switch (ed)
+            switch (VisualSettings.EditorMode)
             {
                 case TEditMode.InputEdit:
                     if (char.IsLetterOrDigit(e.KeyChar))

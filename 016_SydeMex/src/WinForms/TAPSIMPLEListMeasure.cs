@@ -40,8 +40,7 @@ namespace SydeMex.WinForms {
 
         // Clearing first keeps a refill from duplicating existing items.
         Clear();
-        TPivotPanelType t = ListType;
-        if (t == TPivotPanelType.pptMeasure) {
+        if (ListType == TPivotPanelType.pptMeasure) {
           AddItemsFrom(Grid.MemberForData, Grid.FLayout);
           NeedToReLayout = true;
         }

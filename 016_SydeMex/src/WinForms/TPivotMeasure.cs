@@ -136,8 +136,7 @@ namespace SydeMex.WinForms
 
         private void Grid_OnGridEvent2(object sender, TGridEventArgs e)
         {
-            TGridEventType eType = e.EventType;
-            if (eType != TGridEventType.geEndUpdate)
+            if (e.EventType != TGridEventType.geEndUpdate)
                 return;
             InitTableMode(e.Grid as TOLAPControlGeneral);
         }

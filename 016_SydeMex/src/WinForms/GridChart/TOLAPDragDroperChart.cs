@@ -377,8 +377,7 @@ namespace SydeMex.WinForms.GridChart
                     TAddonPlaceBoxChanger addonPlaceColor = e.Destination.Data as TAddonPlaceBoxChanger;
                     if (addonPlaceColor != null)
                     {
-                        TAddonType atr = addonPlaceColor.AddonType;
-                        switch (atr)
+                        switch (addonPlaceColor.AddonType)
                         {
                             case TAddonType.ColorFore:
                             case TAddonType.Color:
@@ -688,8 +687,7 @@ namespace SydeMex.WinForms.GridChart
 				e.Effect = DragDropEffects.Copy & e.AllowedEffect;
 
 
-			TPivotPanelType dest = e.Source.PivotPanelType;
-			switch (dest)
+			switch (e.Source.PivotPanelType)
 			{
 				case TPivotPanelType.pptCol :
 				case TPivotPanelType.pptRow :

@@ -75,8 +75,7 @@ namespace SydeMex.WinForms.GridChart
 			// into a specific series type.
 			var cl = chart.GetChartSettingLayer(mg);
 			var cs = chart.GetChartSettingSeries(m);
-			TChartView v = cl.ChartView;
-			switch (v)
+			switch (cl.ChartView)
 			{
 				case TChartView.pvPoint:
 					return SeriesType.Scatter;
