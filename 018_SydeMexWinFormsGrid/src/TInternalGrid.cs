@@ -95,8 +95,7 @@ namespace SydeMex.WinForms.Grid
         {
             base.OnKeyPress(e);
             ParentOLAP.KeyPressM(e);
-            TEditMode ed = VisualSettings.EditorMode;
-            switch (ed)
+            switch (VisualSettings.EditorMode)
             {
                 case TEditMode.InputEdit:
                     if (char.IsLetterOrDigit(e.KeyChar))
@@ -132,8 +131,7 @@ namespace SydeMex.WinForms.Grid
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnKeyUp(KeyEventArgs e)
         {
-            TEventKeyUpArgs k = new TEventKeyUpArgs(Col, Row, Cells(Col, Row), e);
-            ParentOLAP.KeyUpM(k);
+            ParentOLAP.KeyUpM(new TEventKeyUpArgs(Col, Row, Cells(Col, Row), e));
 
             if (TCommon.PresentParam(ShiftLast, VisualSettings.DrillingHotKeys))
             {
@@ -310,8 +308,7 @@ namespace SydeMex.WinForms.Grid
                     Rectangle rect = new Rectangle(CellUnderMouse.Rect.Right - _CommentImage.Width, CellUnderMouse.Rect.Top, _CommentImage.Width, _CommentImage.Height);
                     if (TCommon.PointInRectReal(MouseLastMove, rect))
                     {
-                        string s = ToolTipHint.GetToolTip(this);
-                        if (s != CellUnderMouse.Comment)
+                        if (ToolTipHint.GetToolTip(this) != CellUnderMouse.Comment)
                         {
                             ToolTipHint.RemoveAll();
                             ToolTipHint.SetToolTip(this, CellUnderMouse.Comment);

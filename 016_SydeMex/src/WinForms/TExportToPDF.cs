@@ -429,8 +429,7 @@ namespace SydeMex.WinForms
             {
                 List<string> widthList;
                 int width;
-                Rectangle r = new Rectangle(0, 0, AWidth, 0);
-                TextToLines(Atext, AFont, r, out widthList, out width);
+                TextToLines(Atext, AFont, new Rectangle(0, 0, AWidth, 0), out widthList, out width);
 
                 size.Width = Math.Min(size.Width, AWidth);
 
@@ -507,8 +506,7 @@ namespace SydeMex.WinForms
         {
             // This adds width in proportion to font size times line height over 200. For example,
             // size 10 and height 20 give 1.
-            int X = Convert.ToInt32(Font.Size * size.Height * 1f / 200);
-            return X;
+            return Convert.ToInt32(Font.Size * size.Height * 1f / 200);
         }
 
         private byte[] GetFontFileData(Font AFont)
@@ -561,8 +559,7 @@ namespace SydeMex.WinForms
             else
             {
                 // The handler returns a file path, and the whole file is read as the font data.
-                String fn = OLAPExport.GetFontFile(new TEventGetFontFileArgs(AFont));
-                data = File.ReadAllBytes(fn);
+                data = File.ReadAllBytes(OLAPExport.GetFontFile(new TEventGetFontFileArgs(AFont)));
             }
 
             return data;

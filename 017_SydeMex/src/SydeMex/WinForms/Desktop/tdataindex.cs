@@ -247,10 +247,7 @@ namespace SydeMex.WinForms.Desktop
 				string fieldNames;
 				if (!(fKeyFields == string.Empty))
 				{
-					string keyFields = fKeyFields;
-					string namesSoFar = keyFields;
-					char c = Info.rsFieldSeparator;
-					fieldNames = namesSoFar + c + tDataColumn.ColumnName;
+					fieldNames = fKeyFields + Info.rsFieldSeparator + tDataColumn.ColumnName;
 				}
 				else
 				{
@@ -662,9 +659,7 @@ namespace SydeMex.WinForms.Desktop
 					joinedNames = fieldName;
 					continue;
 				}
-				string namesSoFar = joinedNames;
-				char c = Info.rsFieldSeparator;
-				joinedNames = namesSoFar + c + fieldName;
+				joinedNames = joinedNames + Info.rsFieldSeparator + fieldName;
 			}
 			for (int i = 0; i < Count; i++)
 			{
