@@ -97,7 +97,7 @@ namespace SydeMex.WinForms.Grid {
 
             // The context menu comes from the owning grid's instance factory, so Grid must be set
             // by Init before this line.
-            FPopupMenu = ((TInstanceFabricaBase)this.Grid.InstanceFabrica).GetContextMenu();
+            FPopupMenu = this.Grid.InstanceFabrica.GetContextMenu();
             this.ContextMenuStrip = FPopupMenu;
             FPopupMenu.Opening += new CancelEventHandler(this.PopupCancelEventHandler);
             this.SuspendLayout();
@@ -347,7 +347,7 @@ namespace SydeMex.WinForms.Grid {
                     // Walks from the member up through its parents, so the key holds the whole
                     // path, for example "2024|Q1|Jan|" for a month under a quarter under a year.
                     for (IMemberCell cell = mc; cell != null; cell = cell.Parent) {
-                        k.Append(((ICell)cell).Value + "|"); // полный путь к значению измерения
+                        k.Append(cell.Value + "|"); // полный путь к значению измерения
                     }
 
                     k.Append("|");
@@ -370,7 +370,7 @@ namespace SydeMex.WinForms.Grid {
                 k = new StringBuilder();
 
                 for (IMemberCell cell = hierMem; cell != null; cell = cell.Parent) {
-                    k.Append(((ICell)cell).Value + "|"); // полный путь к значению измерения
+                    k.Append(cell.Value + "|"); // полный путь к значению измерения
                 }
             }
 
@@ -454,7 +454,7 @@ namespace SydeMex.WinForms.Grid {
         #region Property CellSetInternal
         private TCellSet CellSetInternal {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return ((TCustomOLAPControl)ParentOLAP).CellSet; }
+            get { return ParentOLAP.CellSet; }
         }
         #endregion
 

@@ -117,7 +117,7 @@ namespace SydeMex.WinForms.Grid
 
                     // Without hyphenation, text cannot wrap, so the measured width becomes the
                     // column's minimum width.
-                    if (!((ISettingsText)ACell.DBU).AllowHyphernation)
+                    if (!ACell.DBU.AllowHyphernation)
                     {
                         if (CellMemALL[ACell.Col].minWidthColumn < lS.Width)
                         {
@@ -158,9 +158,9 @@ namespace SydeMex.WinForms.Grid
                 CheckChangeDrawProperty(ACell);
             }
 
-            if (((TOLAPControlGeneral)ParentOLAP).PresentPaintCell)
+            if (ParentOLAP.PresentPaintCell)
             {
-                TEventPaintCellArgs lCell = new TEventPaintCellArgs((TOLAPControlGeneral)ParentOLAP, ACell, AContinue);
+                TEventPaintCellArgs lCell = new TEventPaintCellArgs(ParentOLAP, ACell, AContinue);
                 // The handler paints on the canvas the grid is painting (and clips below).
                 lCell.Canvas = Graphics;
                 lCell.FInternalGrid = this;
@@ -175,7 +175,7 @@ namespace SydeMex.WinForms.Grid
                         CanvasClipByCell(ACell);
                     }
 
-                    ((TOLAPControlGeneral)ParentOLAP).PaintCell(lCell);
+                    ParentOLAP.PaintCell(lCell);
 
                     if (!AContinue)
                     {
@@ -680,7 +680,7 @@ namespace SydeMex.WinForms.Grid
                             // column is hidden, the view scrolls forward until the content ends
                             // exactly at the right edge.
                             if ((GridDrawInfo.Horz.LastVisibleCell >= GridDrawInfo.Horz.Count - 1) &&
-                                (WidthAllCellSet - (FixWidth + j + vr) < ((int)ColWidths[FColWidths.Count - 1] / 2)))
+                                (WidthAllCellSet - (FixWidth + j + vr) < (ColWidths[FColWidths.Count - 1] / 2)))
                             {
                                 while (FixWidth + j + vr < WidthAllCellSet)
                                 {
@@ -708,7 +708,7 @@ namespace SydeMex.WinForms.Grid
                                 // under the fixed boundary. If less than half of that column is
                                 // scrolled away, the view scrolls back to its left edge.
                                 while ((FixWidth + j > WidthCumularr[_sw - 1]) &&
-                                    (FixWidth + j - WidthCumularr[_sw - 1] < ((int)(ColWidths[_sw - 1]) / 2)))
+                                    (FixWidth + j - WidthCumularr[_sw - 1] < (ColWidths[_sw - 1] / 2)))
                                 {
                                     if (Math.Abs(WidthCumularr[_sw - 1] - (FixWidth + j)) < 5)
                                     {
@@ -730,7 +730,7 @@ namespace SydeMex.WinForms.Grid
                                 // If more than half of that column is scrolled away, the view
                                 // scrolls forward to the next column's edge.
                                 while ((FixWidth + j < WidthCumularr[_sw]) &&
-                                    (FixWidth + j - WidthCumularr[_sw - 1] > ((int)(ColWidths[_sw - 1]) / 2)))
+                                    (FixWidth + j - WidthCumularr[_sw - 1] > (ColWidths[_sw - 1] / 2)))
                                 {
                                     if (Math.Abs(WidthCumularr[_sw] - (FixWidth + LeftColPix)) < 5)
                                     {
@@ -899,7 +899,7 @@ namespace SydeMex.WinForms.Grid
                             // at the bottom edge. The row index is capped at FRowHeights.Count -
                             // 1.
                             if ((GridDrawInfo.Vert.LastVisibleCell >= GridDrawInfo.Vert.Count - 1) &&
-                                (HeightAllCellSet - (FixHeight + j + vr) < ((Int32)(RowHeights[Math.Min(GridDrawInfo.Vert.LastVisibleCell, FRowHeights.Count - 1)] / 2))))
+                                (HeightAllCellSet - (FixHeight + j + vr) < (RowHeights[Math.Min(GridDrawInfo.Vert.LastVisibleCell, FRowHeights.Count - 1)] / 2)))
                             {
                                 while (FixHeight + j + vr < HeightAllCellSet)
                                 {
@@ -928,7 +928,7 @@ namespace SydeMex.WinForms.Grid
                                 // under the fixed area, using the same half-row rule as for
                                 // columns.
                                 while ((FixHeight + j > HeightCumularr[_sw - 1]) &&
-                                    (FixHeight + j - HeightCumularr[_sw - 1] < ((int)(RowHeights[_sw - 1]) / 2)))
+                                    (FixHeight + j - HeightCumularr[_sw - 1] < (RowHeights[_sw - 1] / 2)))
                                 {
                                     if (Math.Abs(HeightCumularr[_sw - 1] - (FixHeight + j)) < 5)
                                     {
@@ -948,7 +948,7 @@ namespace SydeMex.WinForms.Grid
                                 }
 
                                 while ((FixHeight + j < HeightCumularr[_sw]) &&
-                                    (FixHeight + j - HeightCumularr[_sw - 1] > ((int)(RowHeights[_sw - 1]) / 2)))
+                                    (FixHeight + j - HeightCumularr[_sw - 1] > (RowHeights[_sw - 1] / 2)))
                                 {
                                     if (Math.Abs(HeightCumularr[_sw] - (FixHeight + j)) < 5)
                                     {
@@ -1013,12 +1013,12 @@ namespace SydeMex.WinForms.Grid
                     // Child controls are disposed here, before the base class is disposed.
                     foreach (Control e in Controls)
                     {
-                        IDisposable lD = e as IDisposable;
+                        IDisposable lD = e;
                         if (lD != null)
                             lD.Dispose();
                     }
 
-                    IDisposable lDisposable = FCellMems as IDisposable;
+                    IDisposable lDisposable = FCellMems;
                     if (lDisposable != null)
                         lDisposable.Dispose();
                     FCellMems = null;

@@ -353,7 +353,7 @@ namespace SydeMex.WinForms.Grid
                 OLAPGrid.SetEditText(Args);
 
                 if (Args.AllowWriteBack)
-                    ((IDataCell)Cells(ACol, ARow)).Writeback((object)Args.NewValue, Args.WriteBackMethod);
+                    ((IDataCell)Cells(ACol, ARow)).Writeback(Args.NewValue, Args.WriteBackMethod);
             }
         }
 

@@ -444,7 +444,7 @@ namespace SydeMex.WinForms.Grid
             // The parent control receives the key after the focus has moved, so the cell passed
             // along is the one that is now current.
             using (TEventKeyDownArgs Args = new TEventKeyDownArgs(Cells(Col, Row), e))
-                ((TOLAPControlGeneral)ParentOLAP).KeyDownM(Args);
+                ParentOLAP.KeyDownM(Args);
         }
         /// <summary>
         /// Returns false, without scrolling or focusing, when the target lies outside the data cell
@@ -485,16 +485,16 @@ namespace SydeMex.WinForms.Grid
             MemoryStream Stream = null;
             try
             {
-                oe = new TOLAPExportBase((TCustomOLAPControl)this.ParentOLAP);
-                oe.Options.Assign(((TOLAPControlGeneral)this.ParentOLAP).OLAPExport.Options);
-                oe.ConvertType = ((TOLAPControlGeneral)this.ParentOLAP).OLAPExport.ConvertType;
-                oe.OptionsHTML.Assign(((TOLAPControlGeneral)this.ParentOLAP).OLAPExport.OptionsHTML);
-                oe.OptionsCSV.Assign(((TOLAPControlGeneral)this.ParentOLAP).OLAPExport.OptionsCSV);
-                oe.OptionsImage.Assign(((TOLAPControlGeneral)this.ParentOLAP).OLAPExport.OptionsImage);
-                oe.OptionsPDF.Assign(((TOLAPControlGeneral)this.ParentOLAP).OLAPExport.OptionsPDF);
-                oe.CultureInfo = ((TOLAPControlGeneral)this.ParentOLAP).OLAPExport.CultureInfo;
-                oe.Encoding = ((TOLAPControlGeneral)this.ParentOLAP).OLAPExport.Encoding;
-                oe.Skin = ((TOLAPControlGeneral)this.ParentOLAP).OLAPExport.Skin;
+                oe = new TOLAPExportBase(this.ParentOLAP);
+                oe.Options.Assign(this.ParentOLAP.OLAPExport.Options);
+                oe.ConvertType = this.ParentOLAP.OLAPExport.ConvertType;
+                oe.OptionsHTML.Assign(this.ParentOLAP.OLAPExport.OptionsHTML);
+                oe.OptionsCSV.Assign(this.ParentOLAP.OLAPExport.OptionsCSV);
+                oe.OptionsImage.Assign(this.ParentOLAP.OLAPExport.OptionsImage);
+                oe.OptionsPDF.Assign(this.ParentOLAP.OLAPExport.OptionsPDF);
+                oe.CultureInfo = this.ParentOLAP.OLAPExport.CultureInfo;
+                oe.Encoding = this.ParentOLAP.OLAPExport.Encoding;
+                oe.Skin = this.ParentOLAP.OLAPExport.Skin;
                 Data = new DataObject();
                 Stream = null;
                 // The two text exports both record their failure in First, so a later text failure

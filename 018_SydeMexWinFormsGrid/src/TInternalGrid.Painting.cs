@@ -217,7 +217,7 @@ internal partial class TInternalGrid : TInternalGridGeneral,
             && _DrawingCellUnderMouse == ACell)
         { 
             pm.OverDrawData(AGraphics, 
-                (object)ACell, ACell.DrawData, VisualSettings.ViewUnderMouseData); 
+                ACell, ACell.DrawData, VisualSettings.ViewUnderMouseData); 
         }
         ACell.EnabledSelection = true;
         DrawCommentImage(ACell, AGraphics);
@@ -735,7 +735,7 @@ internal partial class TInternalGrid : TInternalGridGeneral,
         IAPContainer m = this;
         TPivotManager pm = ParentOLAP.PivotManager;
         pm.OverDrawDataBack(AGraphics,
-            (object)(this), m.DrawData);
+            this, m.DrawData);
         DrawTargetDragCell(e.Graphics, e.ClipRectangle);
         m.DrawData.ResetChanges();
         

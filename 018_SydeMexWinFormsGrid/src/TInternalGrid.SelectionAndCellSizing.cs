@@ -189,7 +189,7 @@ namespace SydeMex.WinForms.Grid
 				AOldRect.Size += new Size(1, 1);
 				CellSetInternal.RebuildCellsetTable(ANewRect);
 				TEventSelectionChangedArgs Arg = new TEventSelectionChangedArgs(AOldRect, ANewRect);
-				((TOLAPControlGeneral)ParentOLAP).SelectionChanged(Arg);
+				ParentOLAP.SelectionChanged(Arg);
 				OIShow(ANewRect);
 			}
 		}
@@ -307,7 +307,7 @@ namespace SydeMex.WinForms.Grid
 					TDrawDataChangeAbleCell _Data = d.DrawDataChangeble();
 					_Data.ResetChanges();
 					TDrawDataChangeAble ddc = DrawDataPool.DataSimilarCopy(_Data);
-					((TDrawDataBase)d.DrawData).DrawDataChangeble = ddc;
+					d.DrawData.DrawDataChangeble = ddc;
 				}
 				d.OICell = e.OICell;
 			}
@@ -321,7 +321,7 @@ namespace SydeMex.WinForms.Grid
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private Size SizeByGDIPLUS(string Atext, Font AFont, int AWidth)
 		{
-			if (!((TOLAPControlGeneral)ParentOLAP).IsDockGridMode)
+			if (!ParentOLAP.IsDockGridMode)
 				return Size.Empty;
 			if (Fg == null)
 				Fg = this.CreateGraphics();
@@ -506,7 +506,7 @@ namespace SydeMex.WinForms.Grid
 				DifBorder += VisualSettings.FilteredWidth(next);
 				DifBorder -= next.minAvalW;
 				int IndCalced = 0;
-				TSpanMember t = next as TSpanMember;
+				TSpanMember t = next;
 				if (t != null)
 				{
 					// Any indent counts as at least 9 pixels.

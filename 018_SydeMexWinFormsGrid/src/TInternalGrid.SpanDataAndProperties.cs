@@ -40,11 +40,11 @@ namespace SydeMex.WinForms.Grid
 			}
 			if (FColWidths != null)
 			{
-				((SydeMex.Common.TIntArray)FColWidths).Clear();
+				FColWidths.Clear();
 			}
 			if (FRowHeights != null)
 			{
-				((SydeMex.Common.TIntArray)FRowHeights).Clear();
+				FRowHeights.Clear();
 			}
 			for (int num = base.Controls.Count - 1; num >= 0; num--)
 			{
@@ -110,8 +110,8 @@ namespace SydeMex.WinForms.Grid
 				Invalidate();
 				return;
 			}
-			((SydeMex.Common.TIntArray)FColWidths).Clear();
-			((SydeMex.Common.TIntArray)FRowHeights).Clear();
+			FColWidths.Clear();
+			FRowHeights.Clear();
 			FHeightCumul.Clear();
 			FWidthCumul.Clear();
 			CalcFixedInfo();
@@ -124,7 +124,7 @@ namespace SydeMex.WinForms.Grid
 				if (weakReference.Target != null)
 				{
 					TSpanData tSpanData = (TSpanData)weakReference.Target;
-					((TCustomSpan)tSpanData).Dispose();
+					tSpanData.Dispose();
 				}
 			}
 			// The handlers are copied to a list first because disposing a target or removing its
@@ -222,7 +222,7 @@ namespace SydeMex.WinForms.Grid
 			// The header row is the last fixed row, clamped to the last row when the table has
 			// fewer rows than fixed rows.
 			int num = Math.Min(FixedRows - 1, CellSet.RowCount - 1);
-			ICell cell = ((TCustomOLAPControl)ParentOLAP).CellSet.Cells(ACol, num);
+			ICell cell = ParentOLAP.CellSet.Cells(ACol, num);
 			ICubeAddress argAddress;
 			if (cell.CellType == SydeMex.Common.TCellType.ctMember)
 			{
@@ -236,7 +236,7 @@ namespace SydeMex.WinForms.Grid
 			// Cached text sizes are marked stale so the widths below are measured again.
 			for (int i = 0; i < tSpansMemberList.Count; i++)
 			{
-				((TCustomSpan)tSpansMemberList[i]).CalcedSizesText = false;
+				tSpansMemberList[i].CalcedSizesText = false;
 			}
 			// A result of -1 means no width is remembered for this column.
 			int num2 = FSizingWidths.RememberWidthWithA(ACol, argAddress);

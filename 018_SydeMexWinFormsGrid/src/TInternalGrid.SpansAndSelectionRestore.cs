@@ -338,7 +338,7 @@ namespace SydeMex.WinForms.Grid
 
 			if (!(A == null))
 			{
-				((TCustomOLAPControl)ParentOLAP).GetCellByAddress(A, out R, out C);
+				ParentOLAP.GetCellByAddress(A, out R, out C);
 				res = new Point(C, R);
 				TCommon.RestrictPoint(ref res, InRect);
 			}
@@ -782,8 +782,8 @@ namespace SydeMex.WinForms.Grid
 			TSettings tSettingsCellDataTotal = VisualSettings.CellDataTotal;
 			Col = BCol;
 
-			if (((TCustomOLAPControl)ParentOLAP).CellSet != null)
-				FCellSetInternal = ((TCustomOLAPControl)ParentOLAP).CellSet;
+			if (ParentOLAP.CellSet != null)
+				FCellSetInternal = ParentOLAP.CellSet;
 			if (FSpansDataLists != null)
 			{
 				for (; Col < ECol; Col++)
@@ -865,7 +865,7 @@ namespace SydeMex.WinForms.Grid
 							tdc.ResetChanges();
 							// Reused draw data has its changes reset and is replaced by a pooled
 							// equivalent copy.
-							tdc = (TDrawDataChangeAbleCell)DrawDataPool.DataSimilarCopy(tdc);
+							tdc = DrawDataPool.DataSimilarCopy(tdc);
 							CellDT.DrawData.DrawDataChangeble = tdc;
 						}
 

@@ -249,7 +249,7 @@ namespace SydeMex.WinForms.Grid
                     if (_Cell != null)
                         _IOIChangeAble.Change(_Cell);
                     if(_OICell != null)
-                        _IOIChangeAble.Change((TCustomSpan)_OICell.SpanData);
+                        _IOIChangeAble.Change(_OICell.SpanData);
                 }
             }
             if (_IOIDrawAble != null)

@@ -23,7 +23,7 @@ namespace SydeMex.WinForms.Grid
       get => OLAPToVM_AxisConverter.GetConditionalFormat(this.Grid);
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    internal override TBaseOLAPGridSerializer GetSerializer(bool OnlyGraphicalPart) => new TOLAPGridSerializer((TCustomOLAPControl)this.Grid, OnlyGraphicalPart);
+    internal override TBaseOLAPGridSerializer GetSerializer(bool OnlyGraphicalPart) => new TOLAPGridSerializer(this.Grid, OnlyGraphicalPart);
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal override TAPSIMPLEList GetHierarchyList(TPivotPanelType APivotPanelType)
     {

@@ -201,7 +201,7 @@ namespace SydeMex.WinForms.Grid
 			{
 			// Labels are matched by reference through Tag, so each command has at most one label
 			// while AddSelectionItem is guarded by this lookup.
-			return tsMenu.Items.OfType<ToolStripItem>().FirstOrDefault(x => x.Tag == (a as TLikeExcelCommand));
+			return tsMenu.Items.OfType<ToolStripItem>().FirstOrDefault(x => x.Tag == a);
 			}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private ToolStripLabel CreateSelectionLabel(TLikeExcelCommand a)

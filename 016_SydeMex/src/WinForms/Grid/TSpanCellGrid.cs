@@ -79,7 +79,7 @@ namespace SydeMex.WinForms.Grid
 					txtCellValue = string.Join("\n", lines);
 				}
 
-				Text = (string)txtCellValue;
+				Text = txtCellValue;
 				FAllowHint = true;
 			}
 			DrawData.TextSTART = Text;
