@@ -94,7 +94,7 @@ namespace SydeMex.WinForms.GridChart
         ls.MaxSize = new Size(0, 32767);
         ls.RecomendedSize = ls.MinSize;
 
-        Grid.PivotManager.AssignedDragDropMethods((TAPSIMPLEList)ls);
+        Grid.PivotManager.AssignedDragDropMethods(ls);
 
         ls.AddItemsFrom(a, a);
 

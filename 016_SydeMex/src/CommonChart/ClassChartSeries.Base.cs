@@ -267,13 +267,13 @@ namespace SydeMex.CommonChart
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     IEnumerator<TChartPoint> IEnumerable<TChartPoint>.GetEnumerator()
     {
-      return (IEnumerator<TChartPoint>) this.List.GetEnumerator();
+      return this.List.GetEnumerator();
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     IEnumerator IEnumerable.GetEnumerator()
     {
-      return (IEnumerator) this.List.GetEnumerator();
+      return this.List.GetEnumerator();
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -283,11 +283,11 @@ namespace SydeMex.CommonChart
       if (chartSeries == null)
         return;
       // This uses Settings, so the settings are created first if they were never read.
-      this.Settings.Assign((object) chartSeries.Settings);
+      this.Settings.Assign(chartSeries.Settings);
       this.FReverted = chartSeries.FReverted;
             // The list is shared, not copied, so a change through either series affects both.
             this.FList = chartSeries.FList;
-      this.FModificators.Assign((object) chartSeries.FModificators);
+      this.FModificators.Assign(chartSeries.FModificators);
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

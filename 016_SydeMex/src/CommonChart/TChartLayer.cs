@@ -68,7 +68,7 @@ namespace SydeMex.CommonChart
         }
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
         {
-            return this.SeriesCollection.Series.GetEnumerator() as System.Collections.IEnumerator;
+            return this.SeriesCollection.Series.GetEnumerator();
         }
 
         #endregion

@@ -353,7 +353,7 @@ namespace SydeMex.CommonChart
             // Bar thickness is the group height minus 4 px, split among the series and reduced by
             // the margin percent. For example, height 44, 2 series and margin 20 give 40/2 = 20,
             // then 20 * 0.8 = 16. It is never below 1 px.
-            int diameter = ((int)labelXsize.Height - 4) / Serieses.Count;
+            int diameter = (labelXsize.Height - 4) / Serieses.Count;
             float diameterFloat = ((float)(labelXsize.Height - 4)) / Serieses.Count;
             diameter = Convert.ToInt32(((diameterFloat * (100f - this.SeriesCollection.SettingAllBars.Margin) / 100f)));
             diameter = Math.Max(diameter, 1);
@@ -403,7 +403,7 @@ namespace SydeMex.CommonChart
                                     else
                                         r.X = zero;
 
-                                    r.Width = Math.Abs(x - (int)zero);
+                                    r.Width = Math.Abs(x - zero);
                                     Color colorStyle;
                                     int diam = r.Height;
                                     // SetModified may change the thickness and gives the fill
@@ -532,7 +532,7 @@ namespace SydeMex.CommonChart
                     rect.Y = diametr;
                     // The height is measured from the zero line. For values below zero it becomes
                     // negative, and Normalize turns it into a positive rectangle below the line.
-                    rect.Height = (int)zero - diametr;
+                    rect.Height = zero - diametr;
                     rect = TCommon.Normalize(rect);
                     Size diam;
                     if (diameter < 1)

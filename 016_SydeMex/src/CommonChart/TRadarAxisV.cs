@@ -105,7 +105,7 @@ namespace SydeMex.CommonChart
         // The overhang is measured from label 0; with no labels an empty size is used.
         Size s = RealLabels.Count > 0 ? RealLabels[0].Measure(null) : Size.Empty;
         _AxAdding1 = Convert.ToInt32((double)((double)(s.Width + __LabelMargin) * Math.Cos(Rad) + (double)s.Height * Math.Sin(Rad)));
-        _AxAdding1 = ((int)Math.Max(0, (int)(AxAdding1 - s.Width / 2))) + __LabelMargin;
+        _AxAdding1 = Math.Max(0, AxAdding1 - s.Width / 2) + __LabelMargin;
         _AxAdding2 = 0;
 
         Result.Height += 4;
@@ -122,7 +122,7 @@ namespace SydeMex.CommonChart
         Result.Height += Convert.ToInt32((double)(lSize.Height * Math.Cos(Rad)));
         Size s = RealLabels.Count > 0 ? RealLabels[RealLabels.Count - 1].Measure(null) : Size.Empty;
         _AxAdding2 = Convert.ToInt32((double)((double)(s.Width + __LabelMargin) * Math.Cos(Rad) + (double)s.Height * Math.Sin(Rad)));
-        _AxAdding2 = ((int)Math.Max(0, (int)(AxAdding2 - s.Width / 2))) + __LabelMargin;
+        _AxAdding2 = Math.Max(0, AxAdding2 - s.Width / 2) + __LabelMargin;
         _AxAdding1 = 0;
 
         Result.Height += 4;
@@ -163,7 +163,7 @@ namespace SydeMex.CommonChart
       //Draw Start--------------------------
       Rectangle R = AClip;
       Size tSize = SizeNow;
-      R.Width = (int)tSize.Width;
+      R.Width = tSize.Width;
 
       // Each label is centred in its slot of length LengthLabelNow and drawn inward from the right
       // edge by the label margin.

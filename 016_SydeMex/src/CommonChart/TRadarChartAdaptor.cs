@@ -324,16 +324,16 @@ namespace SydeMex.CommonChart
 
     protected virtual void Close()
     {
-      this.axisX = (TPlotAxisBase)null;
-      this.axisY = (TPlotAxisBase)null;
-      this.chartAdapter = (IChartAdapter)null;
+      this.axisX = null;
+      this.axisY = null;
+      this.chartAdapter = null;
       if (this.layers != null)
         this.layers.Clear();
-      this.layers = (TChartLayers)null;
-      this.settings = (TChartSettingsAppearance)null;
+      this.layers = null;
+      this.settings = null;
       if (this.selected != null)
         this.selected.Clear();
-      this.selected = (List<TChartPoint>)null;
+      this.selected = null;
     }
 
     public bool IsDisposed

@@ -510,7 +510,7 @@ namespace SydeMex.WinForms
             var vgrid = a.Grid as SydeMex.WinForms.Grid.TOLAPGridObsolete;
             if (vgrid != null)
             {
-                var grid = vgrid as SydeMex.WinForms.Grid.TOLAPGridObsolete;
+                var grid = vgrid;
                 return ColoredMemberLegendCellSetR10(a, grid, grid.VM_AxisLayout.ColorBackAxisItem, grid.VM_AxisLayout.MembersWithColoredBackground, grid.VM_AxisLayout.SelectedBackColor, LegendType.Color);
             }
             var chart = a.Grid as TOLAPChartbase;
@@ -966,14 +966,14 @@ namespace SydeMex.WinForms
                 case SizeMode.Hill:
                     ret.Add(new Point(0, (int)(height + gap)));
                     ret.Add(new Point(0, 0));
-                    ret.Add(new Point((int)(width / 2), height));
+                    ret.Add(new Point(width / 2, height));
                     ret.Add(new Point(width, 0));
                     ret.Add(new Point(width, (int)(height + gap)));
                     break;
                 case SizeMode.Pit:
                     ret.Add(new Point(0, (int)(height + gap)));
                     ret.Add(new Point(0, (int)(height + gap)));
-                    ret.Add(new Point((int)(width / 2), 0));
+                    ret.Add(new Point(width / 2, 0));
                     ret.Add(new Point(width, (int)(height + gap)));
                     ret.Add(new Point(width, (int)(height + gap)));
                     break;

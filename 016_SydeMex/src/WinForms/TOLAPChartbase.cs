@@ -171,7 +171,7 @@ namespace SydeMex.WinForms
             [System.Diagnostics.DebuggerStepThrough]
             get
             {
-                return ((SliceChart)this.ChartsInternalGrid).Manager.CommandSet;
+                return this.ChartsInternalGrid.Manager.CommandSet;
             }
         }
 

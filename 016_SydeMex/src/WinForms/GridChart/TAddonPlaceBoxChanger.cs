@@ -243,7 +243,7 @@ namespace SydeMex.WinForms.GridChart
             if (aHierarchy != null)//это не else ичиз за Color
             {
                 // The item shows the first visible level; a hierarchy with none produces no item.
-                TLevel aLevel = (TLevel)aHierarchy.FirstVisibleLevel();
+                TLevel aLevel = aHierarchy.FirstVisibleLevel();
 
                 if (aLevel != null)
                 {

@@ -53,9 +53,9 @@ namespace SydeMex.WinForms.GridChart
         /// </summary>
         public void Init(TListAxis AList)
         {
-            this.Min = (double)AList.StretchMin;
-            this.Max = (double)AList.StretchMax;
-            this.Val = (double)AList.Stretch;
+            this.Min = AList.StretchMin;
+            this.Max = AList.StretchMax;
+            this.Val = AList.Stretch;
         }
 
         /// <summary>

@@ -405,7 +405,7 @@ namespace SydeMex.WinForms.GridChart
                         : (fYLevel != null ? cell.fYMembers : new List<TMember> { null });
                     foreach (TChartArea area in areas)
                     {
-                        IEnumerable<TMeasure> measures = AGroups.Count > 0 ? (IEnumerable<TMeasure>)AGroups[area.fIndex] : new[] { AXMeasure };
+                        IEnumerable<TMeasure> measures = AGroups.Count > 0 ? AGroups[area.fIndex] : new[] { AXMeasure };
                         foreach (TMeasure measure in measures)
                             foreach (TMember colorMember in colorMembers)
                             {

@@ -53,12 +53,12 @@ namespace SydeMex.WinForms.GridChart
 
 		public IEnumerator<TChartCommand> GetEnumerator()
 		{
-			return items.Values.GetEnumerator() as IEnumerator<TChartCommand>;
+			return items.Values.GetEnumerator();
 		}
 
 		IEnumerator IEnumerable.GetEnumerator()
 		{
-			return items.Values.GetEnumerator() as IEnumerator;
+			return items.Values.GetEnumerator();
 		}
 	}
 }

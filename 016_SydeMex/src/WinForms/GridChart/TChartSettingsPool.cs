@@ -185,7 +185,7 @@ namespace SydeMex.WinForms.GridChart
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal TOLAPChartSettingAppearance GetPlotSettingsFor(IChartCell ACell, TChartArea Area)
         {
-            return this.GetPlotSettingsFor((SydeMex.Common.IChartable)this.ConvertToMeasureGroup(ACell, Area));
+            return this.GetPlotSettingsFor(this.ConvertToMeasureGroup(ACell, Area));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -443,7 +443,7 @@ namespace SydeMex.WinForms.GridChart
         private void OnLayerPlotViewChanged(object sender, EventArgs e)
         {
             TChartSettingLayer cl = sender as TChartSettingLayer;
-            ((TOLAPChartbase)this.OLAPChart).ChangePlotViewFor_Addition(cl.ChartView);
+            this.OLAPChart.ChangePlotViewFor_Addition(cl.ChartView);
             foreach (KeyValuePair<SydeMex.Common.IChartable, TOLAPChartSettingAppearance> x in System.Linq.Enumerable.Where(this._plotByMeasureGroup, (KeyValuePair<SydeMex.Common.IChartable, TOLAPChartSettingAppearance> x) => (object)x.Value.LayerSettings == (object)cl))
             {
                 this.SetPrefferedPlotView(x.Key, x.Value.LayerSettings.ChartView);

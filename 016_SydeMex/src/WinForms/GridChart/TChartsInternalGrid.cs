@@ -475,13 +475,13 @@ namespace SydeMex.WinForms.GridChart
                 if (double.IsNaN(min) || double.IsNaN(max)) { min = 0; max = 1; }
                 if (min == max) { min = Math.Min(0, min); max = Math.Max(0, max); if (min == max) max = min + 1; }
                 axis = AHorizontal
-                    ? (TPlotAxis)new TPlotAxisH((SliceChart)this, settings, list, min, max)
+                    ? new TPlotAxisH((SliceChart)this, settings, list, min, max)
                     : new TPlotAxisV(this, settings, list, min, max);
             }
             else
             {
                 axis = AHorizontal
-                    ? (TPlotAxis)new TPlotAxisH((SliceChart)this, settings, list)
+                    ? new TPlotAxisH((SliceChart)this, settings, list)
                     : new TPlotAxisV(this, settings, list);
                 if (AMembers.Count == 0)
                 {

@@ -192,7 +192,7 @@ namespace SydeMex.WinForms.GridChart
         do
         {
           handler2 = handler;
-          SydeMex.CommonChart.HandlerDataChanged<TMember> value2 = (SydeMex.CommonChart.HandlerDataChanged<TMember>)(Delegate)System.Delegate.Combine((System.Delegate)handler2, (System.Delegate)value);
+          SydeMex.CommonChart.HandlerDataChanged<TMember> value2 = (SydeMex.CommonChart.HandlerDataChanged<TMember>)System.Delegate.Combine(handler2, value);
           handler = System.Threading.Interlocked.CompareExchange<SydeMex.CommonChart.HandlerDataChanged<TMember>>(ref this.fOnColorChanged, value2, handler2);
         }
         while ((object)handler != (object)handler2);
@@ -205,7 +205,7 @@ namespace SydeMex.WinForms.GridChart
         do
         {
           handler2 = handler;
-          SydeMex.CommonChart.HandlerDataChanged<TMember> value2 = (SydeMex.CommonChart.HandlerDataChanged<TMember>)(Delegate)System.Delegate.Remove((System.Delegate)handler2, (System.Delegate)value);
+          SydeMex.CommonChart.HandlerDataChanged<TMember> value2 = (SydeMex.CommonChart.HandlerDataChanged<TMember>)System.Delegate.Remove(handler2, value);
           handler = System.Threading.Interlocked.CompareExchange<SydeMex.CommonChart.HandlerDataChanged<TMember>>(ref this.fOnColorChanged, value2, handler2);
         }
         while ((object)handler != (object)handler2);

@@ -246,7 +246,7 @@ namespace SydeMex.WinForms.GridChart
             TMeasure from = a.DataFrom as TMeasure; 
             // The first measure of the destination list identifies its measure group, so an empty
             // list throws here.
-            TMeasure dest = ((a.Destination.Data as TAPSIMPLEListSeries)).Data[0] as TMeasure;
+            TMeasure dest = ((a.Destination.Data as TAPSIMPLEListSeries)).Data[0];
                        
             TMeasureGroup groupMearures = Pool.ConvertToMeasureGroup(dest);
 
@@ -730,7 +730,7 @@ namespace SydeMex.WinForms.GridChart
 				
 				// A series list is identified by its first measure, so an empty list throws.
 				if (asimple != null)
-				    measure = asimple.Data[0] as TMeasure;
+				    measure = asimple.Data[0];
 			}
 
 			if (measure == null)

@@ -230,7 +230,7 @@ namespace SydeMex.WinForms.GridChart
             {
                 // Returns null if there is no format, no grid, or a grid that is not a
                 // TOLAPAnalysis.
-                return fConditionalFormat == null || fConditionalFormat.Grid == null ? null : fConditionalFormat.Grid as TOLAPAnalysis;
+                return fConditionalFormat == null || fConditionalFormat.Grid == null ? null : fConditionalFormat.Grid;
             }
         }
 

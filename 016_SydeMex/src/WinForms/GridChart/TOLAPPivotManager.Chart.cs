@@ -253,7 +253,7 @@ namespace SydeMex.WinForms.GridChart
                String key = Pool.GetUniqueNameFrom(T7_tcs.ChartSeries);
                if (TmpKey == key)
                {
-                  lts.Add((TChartSeries)T7_tcs);
+                  lts.Add(T7_tcs);
                }
             }
          }
@@ -1596,7 +1596,7 @@ namespace SydeMex.WinForms.GridChart
          list.Remove(TMarkerType.None);
          ToolStripMenuItem a = GetToolStripMenuItem2();
          menu.Items.Add(a);
-         ((TOLAPChartbase)Drawer.Grid).CommandSet.Properties[TChartCommandGroup.MarkerTypeForModificator].CallCommand.AssignTo(a);
+         Drawer.Grid.CommandSet.Properties[TChartCommandGroup.MarkerTypeForModificator].CallCommand.AssignTo(a);
          TChartSettingSeries tmpTCSS = new TChartSettingSeries();
          cntnr = sender as IAPContainer;
 

@@ -95,7 +95,7 @@ namespace SydeMex.WinForms.GridChart
 			l.Y = this.DrillParent.Top + xa.Top + xa.ListAxis.Top;
 
 			// Throws InvalidCastException if the grid is not a TOLAPChartbase.
-			TOLAPChartbase chart = (TOLAPChartbase)this.Parent.Grid;
+			TOLAPChartbase chart = this.Parent.Grid;
 
 			TOLAPGridBaseSettings bgs = chart.OLAPGridSettingsGeneral;
 			TOLAPChartSettings s = chart.OLAPChartSettings;

@@ -36,7 +36,7 @@ namespace SydeMex.WinForms.GridChart
         {
             m_Cell = ACell;
             m_CellSet = ACell.CellSet;
-            m_OwnerGrid = (TOLAPChartbase)Parent.Grid;
+            m_OwnerGrid = Parent.Grid;
             // Draw settings are picked by span type, so member, level and other cells can each get
             // their own style from the grid settings.
             TSpanType spanType = m_Cell.ToSpanType();
@@ -327,7 +327,7 @@ namespace SydeMex.WinForms.GridChart
 
         protected virtual void DrawTextDirected(Graphics g, Rectangle Clip)
         {
-            TTextDirection TextDirection = ((TOLAPChartbase)Parent.Grid).OLAPChartSettings.AxisY.TextDirection;
+            TTextDirection TextDirection = Parent.Grid.OLAPChartSettings.AxisY.TextDirection;
             if (TextDirection == TTextDirection.Horizontal)
             {
                 TDrawRouting.DrawTextImage(g, DrawData);

@@ -191,7 +191,7 @@ namespace SydeMex.WinForms.GridChart
     public override void Add(TPTCellCol ACell)
     {
       base.Add(ACell);
-      TOLAPChartSettings ChartSettings = ((TOLAPChartbase)Parent.Grid).OLAPChartSettings;
+      TOLAPChartSettings ChartSettings = Parent.Grid.OLAPChartSettings;
       Size CellSize = Size.Empty;
       Size CellSizeIcons = Size.Empty;
       int wCell = 0;
