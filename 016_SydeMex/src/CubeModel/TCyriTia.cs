@@ -254,7 +254,7 @@ namespace SydeMex.WinForms
         /// <summary>The number of children of each member, in the members' order.</summary>
         internal int[] RetrieveMembersCount(TCustomOLAPControl grid, TMember[] members)
         {
-            return members.Select(m => RetrieveMembersCount(grid, (object)m)).ToArray();
+            return members.Select(m => RetrieveMembersCount(grid, m)).ToArray();
         }
 
         /// <summary>The unique names of a page of those children: a member's own children, or its next level's when it has none.</summary>

@@ -38,22 +38,22 @@ namespace SydeMex.WinForms.Desktop {
         /// never handed to the cube and can be applied again later.
         /// </summary>
         public void SetStateTo(ref TOLAPCube ACube) {
-            ((System.Collections.Generic.List<TCubeMeasure>)(ACube.Measures)).Clear();
-            ((System.Collections.Generic.List<TCubeDimension>)(ACube.Dimensions)).Clear();
+            ACube.Measures.Clear();
+            ACube.Dimensions.Clear();
             foreach (TCubeMeasure measure in this.state.Measures) {
-                ((System.Collections.Generic.List<TCubeMeasure>)(ACube.Measures)).Add(this.CloneMeasure(measure));
+                ACube.Measures.Add(this.CloneMeasure(measure));
             }
             foreach (TCubeDimension dimension in this.state.Dimentions) {
                 TCubeDimension newDimension;
                 newDimension = this.CloneDimension(dimension);
-                ((System.Collections.Generic.List<TCubeDimension>)(ACube.Dimensions)).Add(newDimension);
+                ACube.Dimensions.Add(newDimension);
                 // Hierarchies are read from the stored dimension, not the cloned one, because
                 // CloneDimension copies only the display name and leaves the clone with no
                 // hierarchies of its own.
                 foreach (TCubeHierarchy hierarchy in (System.Collections.Generic.List<TCubeHierarchy>)(dimension.Hierarchies)) {
                     TCubeHierarchy newHierarchy;
                     newHierarchy = this.CloneHierarchy(hierarchy, newDimension);
-                    ((System.Collections.Generic.List<TCubeHierarchy>)(newDimension.Hierarchies)).Add(newHierarchy);
+                    newDimension.Hierarchies.Add(newHierarchy);
                     // Only one level of children is copied; grandchildren of a stored hierarchy
                     // are not rebuilt under newHierarchy.
                     foreach (TCubeHierarchy child in hierarchy.ChildrenList) {
@@ -90,7 +90,7 @@ namespace SydeMex.WinForms.Desktop {
                         hierarchy.Init(dimension);
                     }
                     newHierarchy = this.CloneHierarchy(hierarchy, newDimension);
-                    ((System.Collections.Generic.List<TCubeHierarchy>)(newDimension.Hierarchies)).Add(newHierarchy);
+                    newDimension.Hierarchies.Add(newHierarchy);
                     foreach (TCubeHierarchy child in hierarchy.ChildrenList) {
                         TCubeHierarchy newChild;
                         newChild = this.CloneHierarchy(child, newDimension);

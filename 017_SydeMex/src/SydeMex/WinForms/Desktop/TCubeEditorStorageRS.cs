@@ -57,7 +57,7 @@ namespace SydeMex.WinForms.Desktop
 
       // Anchors sit at the vertical middle of the list item, so the item must be assigned before
       // the first call.
-      Location.Y = ARU.Top + (int)(this._ListItem.Height / 2);
+      Location.Y = ARU.Top + this._ListItem.Height / 2;
 
       TAnchor FOppositeAnchor;
       // The opposite anchor's rectangle is read from its last SetPlace call; until that has run,
@@ -193,8 +193,8 @@ namespace SydeMex.WinForms.Desktop
       else FPointLess = FAnchor2.Location + FOffsetLine;
   
       AGraphics.DrawLine(FBP1, FAnchor1.Location, FPointMinus);
-      AGraphics.DrawLine(FBP, (Point)FPointMinus, (Point)FPointLess);
-      AGraphics.DrawLine(FBP1, (Point)FPointLess, (Point)FAnchor2.Location); 
+      AGraphics.DrawLine(FBP, FPointMinus, FPointLess);
+      AGraphics.DrawLine(FBP1, FPointLess, FAnchor2.Location); 
       
       // The "1" label sits above the stub on the primary-key end, marking the one side of the
       // link.

@@ -196,7 +196,7 @@ namespace SydeMex.WinForms.Desktop
 			fWriter.Write(__FILE_DESCRIPTOR);
 			fWriter.Write(fPageCount);
 			fWriter.Write(fRootPageID);
-			fWriter.Write((Int32)0);
+			fWriter.Write(0);
 			fWriter.Write(fPageSize);
 			fWriter.Write(fMaxKeySize);
 			fWriter.Write(fStreamIndex.IndexName);

@@ -3241,7 +3241,7 @@ namespace SydeMex.WinForms.Desktop
 									{
 										TCustomOLAPControl grid = FEngineList[i].Grid;
 										MemoryStream stream = new MemoryStream();
-										((TOLAPAxisLayoutSerializer)grid.Serializer).WriteXML(stream);
+										grid.Serializer.WriteXML(stream);
 										stream.Position = 0;
 										savepoints.Add(stream);
 									}
@@ -3269,7 +3269,7 @@ namespace SydeMex.WinForms.Desktop
 									{
 										var grid = FEngineList[i].Grid;
 										grid.DoReconnect();
-										((TOLAPAxisLayoutSerializer)grid.Serializer).ReadXML(savepoints[i]);
+										grid.Serializer.ReadXML(savepoints[i]);
 									}
 								}
 								else

@@ -49,7 +49,7 @@ namespace SydeMex.WinForms.Desktop
         for (int i = 0; i < a.LevelsCount; i++)
           total = total * a.Levels(i).CompleteMembersCount;
         if (total <= 300)
-          return ((List<TMember>)MembersList).ToArray();
+          return MembersList.ToArray();
         fSortedData = new Dictionary<string, Dictionary<long, MembersListStorage>>();
       }
 

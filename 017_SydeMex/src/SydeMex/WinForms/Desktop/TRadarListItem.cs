@@ -265,7 +265,7 @@ namespace SydeMex.WinForms.Desktop
 
                 // Only top-level tree nodes are searched; a null dimension matches nothing,
                 // leaving the set empty.
-                TCubeEditorTreeItem dimNode = ((TreeView)this.FCubeEditor.CubeEditorTree).Nodes.Cast<TreeNode>()
+                TCubeEditorTreeItem dimNode = this.FCubeEditor.CubeEditorTree.Nodes.Cast<TreeNode>()
                     .OfType<TCubeEditorTreeItem>().FirstOrDefault(x => dim != null && x.Tag is TCubeDimension && (TCubeDimension)x.Tag == dim);
 
                 if (dimNode != null) // если HierDimen есть
