@@ -633,7 +633,7 @@ namespace SydeMex.WinForms
                 for (int i = 0; i < scan.Length; i++)
                 {
                     var size = MeasureString(scan[i], ACell.View.Font, int.MaxValue);
-                    MaxWidth = Math.Max(MaxWidth, (int)size.Width);
+                    MaxWidth = Math.Max(MaxWidth, size.Width);
                 }
             }
 

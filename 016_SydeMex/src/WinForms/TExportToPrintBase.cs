@@ -62,7 +62,7 @@ namespace SydeMex.WinForms
         internal void OnExportPrefixHandler()
         {
             TConditionalFormat cf = ConditionalFormatOfGrid;
-            TInternalGrid ig = OLAPToVM_AxisConverter.GetSliceGrid(Grid) as TInternalGrid;
+            TInternalGrid ig = OLAPToVM_AxisConverter.GetSliceGrid(Grid);
             if (cf != null && cf.ShowExport && ig != null)
                 ig.OIColorer.MaxMinFromExport(Cells2Dim);
         }
@@ -75,7 +75,7 @@ namespace SydeMex.WinForms
             if (Appea.HasMorePages)
                 return;
             TConditionalFormat cf = ConditionalFormatOfGrid;
-            TInternalGrid ig = OLAPToVM_AxisConverter.GetSliceGrid(Grid) as TInternalGrid;
+            TInternalGrid ig = OLAPToVM_AxisConverter.GetSliceGrid(Grid);
             if (cf != null && cf.ShowExport && ig != null)
                 ig.OIColorer.MaxMinFroGridReset();
         }

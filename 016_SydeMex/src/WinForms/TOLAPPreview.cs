@@ -223,7 +223,7 @@ namespace SydeMex.WinForms
       if (printProvider.GridG is TOLAPControlGeneral)
       {
         allowType = new List<TConvertType>();
-        allowType.AddRange(((TOLAPControlGeneral)printProvider.GridG).AllowedConvertType);
+        allowType.AddRange(printProvider.GridG.AllowedConvertType);
       }
 
       // The order of these calls is the order of the menu.

@@ -94,7 +94,7 @@ namespace SydeMex.WinForms.Grid
 
 		private IOLAPGrid Grid2 { get { return (IOLAPGrid)base.Grid; } }
 
-		public TInternalGrid InternalGridInner { get { return OLAPToVM_AxisConverter.GetSliceGrid(Grid) as TInternalGrid; } }
+		public TInternalGrid InternalGridInner { get { return OLAPToVM_AxisConverter.GetSliceGrid(Grid); } }
 
 		public TConditionalFormat ConditionalFormat { get { return OLAPToVM_AxisConverter.GetConditionalFormat(Grid); } }
 
@@ -277,7 +277,7 @@ namespace SydeMex.WinForms.Grid
 
 		public TConditionalFormat ConditionalFormat { get { return OLAPToVM_AxisConverter.GetConditionalFormat(Grid); } }
 
-		public TInternalGrid InternalGridInner { get { return OLAPToVM_AxisConverter.GetSliceGrid(Grid) as TInternalGrid; } }
+		public TInternalGrid InternalGridInner { get { return OLAPToVM_AxisConverter.GetSliceGrid(Grid); } }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public TExportToPrintGrid(TCustomOLAPControl AGrid, TOLAPExportBase AOLAPExport)
@@ -356,7 +356,7 @@ namespace SydeMex.WinForms.Grid
 					_format.Trimming = StringTrimming.None;
 					_format.FormatFlags |= StringFormatFlags.NoFontFallback;
 					_bound = TE2GDI(_text);
-					_font = TE2GDI(_set as ISettingsText);
+					_font = TE2GDI(_set);
 
 				}
 
