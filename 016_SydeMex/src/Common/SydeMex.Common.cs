@@ -80,7 +80,7 @@ namespace SydeMex.Common {
 		public void SetALL() {
 			IChanged item = null;
 			for (int i = 0; i < fListChanged.Count; i++) {
-				item = fListChanged[i] as IChanged;
+				item = fListChanged[i];
 				item.Changed = false;
 			}
 			fListChanged.Clear();

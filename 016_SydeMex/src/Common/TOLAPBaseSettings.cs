@@ -132,7 +132,7 @@ namespace SydeMex.Common
 					if (LSource.Properties.ContainsKey(ListItem.Key))
 					{
 						// The source value is not checked for null before it is passed to Assign.
-						IAssignable LVal = (IAssignable)LSource[ListItem.Key];
+						IAssignable LVal = LSource[ListItem.Key];
 						((IAssignable)ListItem.Value).Assign(LVal);
 					}
 				}

@@ -39,7 +39,7 @@ namespace SydeMex.WinForms
                 TGridEventArgs e = new TGridEventArgs(this, EventType, Data);
                 foreach (EventHandler<TGridEventArgs> handler in fGridEvent.GetInvocationList())
                 {
-                    (handler as EventHandler<TGridEventArgs>).Invoke(this, e);
+                    handler.Invoke(this, e);
                 }
             }
         }

@@ -82,7 +82,7 @@ namespace SydeMex.WinForms
                 bool flag = this.AsOLAPAnalysis().VM_AxisLayout.IsDefaultGradient(evm);
                 // The editor works on a clone, so evm itself is unchanged until the action runs.
                 VM_ColorGradient clone = evm.Clone();
-                using (TGradientEditorForm gradientEditorForm = new TGradientEditorForm(clone.Model, (string)null, (string)null, 0.0, 100.0, (TOLAPControlGeneral)this.AsOLAPAnalysis()))
+                using (TGradientEditorForm gradientEditorForm = new TGradientEditorForm(clone.Model, (string)null, (string)null, 0.0, 100.0, this.AsOLAPAnalysis()))
                 {
                     gradientEditorForm.OnPreview += new EventHandler(this.GradientEditor_OnPreview);
                     TGradientColor colorGradient = null;
@@ -95,7 +95,7 @@ namespace SydeMex.WinForms
                     // one an earlier preview registered; when the edited item was a default
                     // gradient, the defaults keep a copy of it as it was; then the item takes the
                     // edited stops; within an update, whose end rebuilds the chart with them.
-                    Action action = (Action)(() =>
+                    Action action = () =>
                     {
                         this.BeginUpdate();
                         if (colorGradient != null)
@@ -106,10 +106,10 @@ namespace SydeMex.WinForms
                             this.AsOLAPAnalysis().VM_AxisLayout.ReplaceGradient(model);
                         evm.Assign(new VM_ColorGradient(colorGradient));
                         this.EndUpdate();
-                    });
+                    };
                     // GradientEditor_OnPreview reads the action from Tag, so it must be set before
                     // ShowDialog.
-                    gradientEditorForm.Tag = (object)action;
+                    gradientEditorForm.Tag = action;
                     if (gradientEditorForm.ShowDialog() == DialogResult.OK)
                     {
                         action();
@@ -123,7 +123,7 @@ namespace SydeMex.WinForms
                     // Detaching the handler and clearing Tag drops the form's references to this
                     // control and the closure before the form is disposed.
                     gradientEditorForm.OnPreview -= new EventHandler(this.GradientEditor_OnPreview);
-                    gradientEditorForm.Tag = (object)null;
+                    gradientEditorForm.Tag = null;
                 }
             }
         }
@@ -379,7 +379,7 @@ namespace SydeMex.WinForms
             if (this.fOnAllowDisplayMember == null)
                 return true;
             TAllowDisplayMemberArgs allowDisplayMemberArgs = new TAllowDisplayMemberArgs(address, member, isTotal);
-            this.fOnAllowDisplayMember((object)this, allowDisplayMemberArgs);
+            this.fOnAllowDisplayMember(this, allowDisplayMemberArgs);
             return allowDisplayMemberArgs.Allow;
         }
 
@@ -389,7 +389,7 @@ namespace SydeMex.WinForms
         {
             // Returns null, not a range, when the address lacks a measure or a measure mode.
             if (address.Measure == null || address.MeasureMode == null)
-                return (Tuple<double, double>)null;
+                return null;
             return this.FEngine.GetMetaline(address.FLineID).GetLine(address.FHierID, address.Measure, address.MeasureMode).GetRange();
         }
 
@@ -417,16 +417,16 @@ namespace SydeMex.WinForms
             if (this.DesignMode)
             {
                 System.Data.DataRow row = table.NewRow();
-                row[0] = (object)"a";
-                row[1] = (object)"5";
+                row[0] = "a";
+                row[1] = "5";
                 table.Rows.Add(row);
                 row = table.NewRow();
-                row[0] = (object)"b";
-                row[1] = (object)"10";
+                row[0] = "b";
+                row[1] = "10";
                 table.Rows.Add(row);
                 row = table.NewRow();
-                row[0] = (object)"c";
-                row[1] = (object)"15";
+                row[0] = "c";
+                row[1] = "15";
                 table.Rows.Add(row);
             }
             table.EndInit();
@@ -451,7 +451,7 @@ namespace SydeMex.WinForms
         [MethodImpl(MethodImplOptions.NoInlining)]
         IList IListSource.GetList()
         {
-            return (IList)this.fCellSetTable.DefaultView;
+            return this.fCellSetTable.DefaultView;
         }
 
         internal bool IsDesignMode
@@ -670,7 +670,7 @@ namespace SydeMex.WinForms
                 return false;
             ExceptionHandlerEventArs exceptionHandlerEventArs = new ExceptionHandlerEventArs(ex, this.CellSet.latestState);
             if (this.fError != null)
-                this.fError((object)this, exceptionHandlerEventArs);
+                this.fError(this, exceptionHandlerEventArs);
             if (!exceptionHandlerEventArs.Handled)
                 ExceptionHandlerForm.ShowException(ex);
             return exceptionHandlerEventArs.Handled;
@@ -686,7 +686,7 @@ namespace SydeMex.WinForms
         {
             // Measures are searched before hierarchies, so a measure wins when both share the
             // unique name.
-            IDescriptionable desc = (IDescriptionable)this.Measures.Find(uniqueName);
+            IDescriptionable desc = this.Measures.Find(uniqueName);
             if (desc != null)
                 return desc;
             return Dimensions.FindHierarchy(uniqueName);
@@ -763,9 +763,9 @@ namespace SydeMex.WinForms
                     tmeasure.Close();
                 }
                 this.fMeasures.Clear();
-                this.fMeasures.FGrid = (TOLAPControlGeneral)null;
+                this.fMeasures.FGrid = null;
             }
-            this.fMeasures = (TMeasures)null;
+            this.fMeasures = null;
             if (this.FDimensions != null)
             {
                 // Hierarchies are reset while their dimension still points at this grid; the
@@ -774,40 +774,40 @@ namespace SydeMex.WinForms
                 {
                     foreach (THierarchy thierarchy in fdimension.Hierarchies)
                         thierarchy.ResetHierarchy();
-                    fdimension.FGrid = (TOLAPControlGeneral)null;
+                    fdimension.FGrid = null;
                 }
                 this.FDimensions.Clear();
-                this.FDimensions.FGrid = (TOLAPControlGeneral)null;
+                this.FDimensions.FGrid = null;
             }
-            this.FDimensions = (TDimensions)null;
+            this.FDimensions = null;
             if (this.FEngine != null)
             {
                 this.FEngine.Clear();
-                this.FEngine.FGrid = (TOLAPControlGeneral)null;
-                this.FEngine = (TCubeEngine)null;
+                this.FEngine.FGrid = null;
+                this.FEngine = null;
             }
             this.fSavedCellsetRect = Rectangle.Empty;
             this.FActive = false;
             if (this.FCellSet != null)
             {
                 this.FCellSet.Dispose();
-                this.FCellSet = (TCellSet)null;
+                this.FCellSet = null;
             }
             if (this.fHistory != null)
             {
                 this.fHistory.Close();
-                this.fHistory = (HistoryManager)null;
+                this.fHistory = null;
             }
             if (this.FLayout != null)
             {
                 this.FLayout.Clear();
-                this.FLayout.fGrid = (TOLAPControlGeneral)null;
-                this.FLayout = (TAxesLayout)null;
+                this.FLayout.fGrid = null;
+                this.FLayout = null;
             }
             this.FilteredHierarchiesClear();
-            this.FFilteredHierarchies = (List<THierarchy>)null;
+            this.FFilteredHierarchies = null;
             this.FilteredLevelsClear();
-            this.FFilteredLevels = (List<TLevel>)null;
+            this.FFilteredLevels = null;
             // Handlers are removed from a ToArray snapshot, so the loop stays valid even if
             // unsubscribing alters the list.
             if (this._OnGridEvent != null)
@@ -816,10 +816,10 @@ namespace SydeMex.WinForms
                     this.OnGridEvent -= eventHandler;
                 this._OnGridEvent.Clear();
             }
-            this._OnGridEvent = (List<EventHandler<TGridEventArgs>>)null;
+            this._OnGridEvent = null;
             if (this.fCellSetTable != null)
                 this.fCellSetTable.Dispose();
-            this.fCellSetTable = (System.Data.DataTable)null;
+            this.fCellSetTable = null;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

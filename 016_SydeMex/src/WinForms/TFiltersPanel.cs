@@ -293,7 +293,7 @@ namespace SydeMex.WinForms
 			bind = null;
 			dataRowCells = null;
 
-			var mg = (fOLAP as TOLAPControlGeneral).OLAPPivotAppearanceGeneral as TOLAPPivotAppearance;
+			var mg = (fOLAP as TOLAPControlGeneral).OLAPPivotAppearanceGeneral;
 			// A gradient fill uses its first colour as the flat grid background.
 			if (mg.PivotList.FillType == TFillType.gtUsual)
 				lGrid.BackgroundColor = mg.PivotList.Background;

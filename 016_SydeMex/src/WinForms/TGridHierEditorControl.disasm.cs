@@ -766,7 +766,7 @@ namespace SydeMex.WinForms
 			{
 				// Members without a parent are counted one at a time. This Add is reached only
 				// when the key is absent.
-				count = fGrid.Cube.RetrieveMembersCount(fGrid, (object)member);
+				count = fGrid.Cube.RetrieveMembersCount(fGrid, member);
 				fChildrenCounts.Add(member.UniqueName, count);
 			}
 			return count;

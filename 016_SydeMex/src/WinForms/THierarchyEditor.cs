@@ -780,7 +780,7 @@ namespace SydeMex.WinForms
       if (HierarchyLimit && Page > -1)
       {
         THierNode pnode = CreatePagingNode(count, Page);
-        nodes.Add((TreeNode)pnode);
+        nodes.Add(pnode);
       }
       hierTree1.EndUpdate();
     }

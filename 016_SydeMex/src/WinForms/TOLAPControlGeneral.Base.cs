@@ -312,7 +312,7 @@ namespace SydeMex.WinForms
             // Only these three hierarchy icons use the white-transparent variant of the bitmap.
             // The resource name is the enum member's own name.
             foreach (TImages _t in new[] { TImages.hoAttribute, TImages.hoUserDefined, TImages.hoParentChild })
-                AImageList.Images.Add(_t.ToString(), (Image)TCommonWF.GetResBitmapTransparentWhite(_t.ToString()));
+                AImageList.Images.Add(_t.ToString(), TCommonWF.GetResBitmapTransparentWhite(_t.ToString()));
             foreach (TImages _t in new[] { TImages.CalcHierarchy, TImages.CalcMeasure, TImages.hoEmpty })
                 AImageList.Images.Add(_t.ToString(), TCommonWF.GetResBitmap(_t.ToString()));
             AImageList.Images.Add(TImages.NewDocument.ToString(), TCommon.GetResBitmap("NewDocument"));

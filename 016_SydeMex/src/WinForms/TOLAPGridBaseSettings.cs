@@ -86,9 +86,9 @@ namespace SydeMex.WinForms
 			
 			// The three mouse-over templates are TSettingsSelect, because their getters cast to
 			// that type.
-			Properties.Add(TGridCells.MouseOver, (TSettings)new TSettingsSelect());
-			Properties.Add(TGridCells.MouseOverCellLevel, (TSettings)new TSettingsSelect());
-			Properties.Add(TGridCells.MouseOverCellMember, (TSettings)new TSettingsSelect());
+			Properties.Add(TGridCells.MouseOver, new TSettingsSelect());
+			Properties.Add(TGridCells.MouseOverCellLevel, new TSettingsSelect());
+			Properties.Add(TGridCells.MouseOverCellMember, new TSettingsSelect());
 
 			// Each resource bitmap is cloned so that the MakeTransparent call in the setter
 			// changes a private copy and not the object GetResBitmap returned.

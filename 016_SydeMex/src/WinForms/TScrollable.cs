@@ -30,7 +30,7 @@ namespace SydeMex.WinForms
 		{
 			base.Child_Resize(sender, e);
 			// The inner slice is stretched to fill the child.
-			if (Child.Controls.Count > 0 && (object)Child.Controls[0] is SliceBase)
+			if (Child.Controls.Count > 0 && Child.Controls[0] is SliceBase)
 			{
 				Child.Controls[0].Width = Child.Width;
 				Child.Controls[0].Height = Child.Height;

@@ -78,7 +78,7 @@ namespace SydeMex.WinForms
                 DrawValue(MyBitmap, CellValue.Value, r);
                 // Steps down by the taller of label and value plus the gap, matching the height
                 // added in the measuring pass.
-                r.Y = (int)r.Y + Math.Max(headerSizes[0].Height, valueSizes[0].Height) + 2;
+                r.Y = r.Y + Math.Max(headerSizes[0].Height, valueSizes[0].Height) + 2;
                 headerSizes.RemoveAt(0);
                 valueSizes.RemoveAt(0);
             }

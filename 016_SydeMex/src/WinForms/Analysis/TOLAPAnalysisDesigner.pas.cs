@@ -96,7 +96,7 @@ namespace SydeMex.WinForms.Analysis
 		    // Reached for every click that passes the null checks, so the designer records a
 		    // change even when only a link was opened; cs is used without a null check.
 		    IComponentChangeService cs = this.GetService(typeof(IComponentChangeService)) as IComponentChangeService;
-		    cs.OnComponentChanged((object) gridForm, null, null, null);
+		    cs.OnComponentChanged(gridForm, null, null, null);
 		  }
 		}
 
@@ -134,7 +134,7 @@ namespace SydeMex.WinForms.Analysis
 				IComponentChangeService cs = this.GetService(typeof(IComponentChangeService)) as IComponentChangeService;
 			    // Announcing the change before refreshing lets the smart-tag panel show the values
 			    // the dialog just set.
-			    cs.OnComponentChanged((object) gridForm, null, null, null);
+			    cs.OnComponentChanged(gridForm, null, null, null);
 				DesignerActionUIService service = 
 					 component.Site.GetService(
 					 typeof(DesignerActionUIService)) as
