@@ -56,8 +56,7 @@ namespace SydeMex.WinForms.Grid
 			RectangleF r2 = r;
 			r2.Location = new PointF(r.X + 1, r.Y + 1);
 			G.DrawString(sEval, F, new SolidBrush(Color.FromArgb(80, Color.Gray)), r2, sf);
-			Color c = TCommon.ColorBrightDown(VisualSettings.Background, 10);
-			G.DrawString(sEval, F, new SolidBrush(Color.FromArgb(120, c)), r, sf);
+			G.DrawString(sEval, F, new SolidBrush(Color.FromArgb(120, TCommon.ColorBrightDown(VisualSettings.Background, 10))), r, sf);
 		}
 
 		internal TgScrollCalculatedSize ScrollCalcSize
@@ -189,7 +188,7 @@ namespace SydeMex.WinForms.Grid
 				AOldRect.Size += new Size(1, 1);
 				CellSetInternal.RebuildCellsetTable(ANewRect);
 				TEventSelectionChangedArgs Arg = new TEventSelectionChangedArgs(AOldRect, ANewRect);
-				((TOLAPControlGeneral)ParentOLAP).SelectionChanged(Arg);
+				ParentOLAP.SelectionChanged(Arg);
 				OIShow(ANewRect);
 			}
 		}
@@ -242,8 +241,7 @@ namespace SydeMex.WinForms.Grid
 					{
 						if (ASelection.Width > 1 || ASelection.Height > 1)
 						{
-							Point P = new Point(c.Rect.Right + 3, c.Rect.Bottom + 3);
-							OIColorer.Location = P;
+							OIColorer.Location = new Point(c.Rect.Right + 3, c.Rect.Bottom + 3);
 							OIColorer.Show();
 						}
 					}
@@ -255,8 +253,7 @@ namespace SydeMex.WinForms.Grid
 		void OICellPool_OnChangeActions(object sender, TEventOIActionMakeArgs e)
 		{
 			InvalideDataRegion();
-			Rectangle R = DataColRowToPixRect(e.Rect);
-			Invalidate(R);
+			Invalidate(DataColRowToPixRect(e.Rect));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -307,7 +304,7 @@ namespace SydeMex.WinForms.Grid
 					TDrawDataChangeAbleCell _Data = d.DrawDataChangeble();
 					_Data.ResetChanges();
 					TDrawDataChangeAble ddc = DrawDataPool.DataSimilarCopy(_Data);
-					((TDrawDataBase)d.DrawData).DrawDataChangeble = ddc;
+					d.DrawData.DrawDataChangeble = ddc;
 				}
 				d.OICell = e.OICell;
 			}
@@ -321,7 +318,7 @@ namespace SydeMex.WinForms.Grid
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private Size SizeByGDIPLUS(string Atext, Font AFont, int AWidth)
 		{
-			if (!((TOLAPControlGeneral)ParentOLAP).IsDockGridMode)
+			if (!ParentOLAP.IsDockGridMode)
 				return Size.Empty;
 			if (Fg == null)
 				Fg = this.CreateGraphics();
@@ -331,8 +328,7 @@ namespace SydeMex.WinForms.Grid
 			sf.FormatFlags = StringFormatFlags.FitBlackBox | StringFormatFlags.MeasureTrailingSpaces;
 			SizeF TrueSize = FG1.MeasureString(Atext, AFont, AWidth, sf);
 			// Rounded up so the text is never cut off by a fractional pixel.
-			Size SizeFormat = Size.Ceiling(TrueSize);
-			return SizeFormat;
+			return Size.Ceiling(TrueSize);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -506,7 +502,7 @@ namespace SydeMex.WinForms.Grid
 				DifBorder += VisualSettings.FilteredWidth(next);
 				DifBorder -= next.minAvalW;
 				int IndCalced = 0;
-				TSpanMember t = next as TSpanMember;
+				TSpanMember t = next;
 				if (t != null)
 				{
 					// Any indent counts as at least 9 pixels.

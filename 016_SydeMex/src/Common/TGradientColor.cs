@@ -274,8 +274,7 @@ namespace SydeMex.Common
             var res = new List<TPair>();
             for (int i = 0; i < Data.Length; i++)
             {
-                TPair p = new TPair(this, i);
-                res.Add(p);
+                res.Add(new TPair(this, i));
             }
             return res;
         }
@@ -294,8 +293,7 @@ namespace SydeMex.Common
             {
                 a *= -1f;
             }
-            int intres = Convert.ToInt32(a * Int32.MaxValue);
-            return intres;
+            return Convert.ToInt32(a * Int32.MaxValue);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -310,8 +308,7 @@ namespace SydeMex.Common
             {
                 a *= -1f;
             }
-            int intres = Convert.ToInt32(a * Int32.MaxValue);
-            return intres;
+            return Convert.ToInt32(a * Int32.MaxValue);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -550,8 +547,7 @@ namespace SydeMex.Common
         public override bool Equals(object obj)
         {
             if (obj == null) return false;
-            var t = obj.GetType();
-            if (t != this.GetType()) return false;
+            if (obj.GetType() != this.GetType()) return false;
             var g = (TGradientColor)obj;
             // Data is read here before its null check below, so a null Data on either side throws.
             if (this.Data.Length != g.Data.Length) return false;

@@ -185,7 +185,7 @@ namespace SydeMex.WinForms.GridChart
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal TOLAPChartSettingAppearance GetPlotSettingsFor(IChartCell ACell, TChartArea Area)
         {
-            return this.GetPlotSettingsFor((SydeMex.Common.IChartable)this.ConvertToMeasureGroup(ACell, Area));
+            return this.GetPlotSettingsFor(this.ConvertToMeasureGroup(ACell, Area));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -254,9 +254,9 @@ namespace SydeMex.WinForms.GridChart
             {
                 return TChartView.pvPoint;
             }
-            bool flag = AGrid.XAxisMeasure.Value != null;
-            bool flag2 = System.Linq.Enumerable.Any(System.Linq.Enumerable.SelectMany(AGrid.AxesLayout.YAxis, (TMeasureGroup x) => x.ToArray()));
-            if (flag2 && flag)
+            bool hasXMeasure = AGrid.XAxisMeasure.Value != null;
+            bool hasYMeasures = System.Linq.Enumerable.Any(System.Linq.Enumerable.SelectMany(AGrid.AxesLayout.YAxis, (TMeasureGroup x) => x.ToArray()));
+            if (hasYMeasures && hasXMeasure)
             {
                 return TChartView.pvPoint;
             }
@@ -282,11 +282,11 @@ namespace SydeMex.WinForms.GridChart
             if (tMember != null)
             {
                 bool isDate = tMember.Level.Hierarchy.IsDate;
-                if (flag2 && !flag && !isDate)
+                if (hasYMeasures && !hasXMeasure && !isDate)
                 {
                     return TChartView.pvBar;
                 }
-                if (flag2 && !flag && isDate)
+                if (hasYMeasures && !hasXMeasure && isDate)
                 {
                     return TChartView.pvLine;
                 }
@@ -313,11 +313,11 @@ namespace SydeMex.WinForms.GridChart
             if (tMember2 != null)
             {
                 bool isDate2 = tMember2.Level.Hierarchy.IsDate;
-                if (flag && !flag2 && !isDate2)
+                if (hasXMeasure && !hasYMeasures && !isDate2)
                 {
                     return TChartView.pvBar;
                 }
-                if (flag && !flag2 && isDate2)
+                if (hasXMeasure && !hasYMeasures && isDate2)
                 {
                     return TChartView.pvLine;
                 }
@@ -443,7 +443,7 @@ namespace SydeMex.WinForms.GridChart
         private void OnLayerPlotViewChanged(object sender, EventArgs e)
         {
             TChartSettingLayer cl = sender as TChartSettingLayer;
-            ((TOLAPChartbase)this.OLAPChart).ChangePlotViewFor_Addition(cl.ChartView);
+            this.OLAPChart.ChangePlotViewFor_Addition(cl.ChartView);
             foreach (KeyValuePair<SydeMex.Common.IChartable, TOLAPChartSettingAppearance> x in System.Linq.Enumerable.Where(this._plotByMeasureGroup, (KeyValuePair<SydeMex.Common.IChartable, TOLAPChartSettingAppearance> x) => (object)x.Value.LayerSettings == (object)cl))
             {
                 this.SetPrefferedPlotView(x.Key, x.Value.LayerSettings.ChartView);

@@ -253,7 +253,7 @@ namespace SydeMex.WinForms.GridChart
                String key = Pool.GetUniqueNameFrom(T7_tcs.ChartSeries);
                if (TmpKey == key)
                {
-                  lts.Add((TChartSeries)T7_tcs);
+                  lts.Add(T7_tcs);
                }
             }
          }
@@ -1575,8 +1575,7 @@ namespace SydeMex.WinForms.GridChart
 
          if (om is TCalculatedMember)
          {
-            TCalculatedMember m = (TCalculatedMember)om;
-            FillEditCalculatedMember(menu, m);
+            FillEditCalculatedMember(menu, (TCalculatedMember)om);
          }
          TLevel l = om.Level;
          if (l.Hierarchy.AllowFilter)
@@ -1596,7 +1595,7 @@ namespace SydeMex.WinForms.GridChart
          list.Remove(TMarkerType.None);
          ToolStripMenuItem a = GetToolStripMenuItem2();
          menu.Items.Add(a);
-         ((TOLAPChartbase)Drawer.Grid).CommandSet.Properties[TChartCommandGroup.MarkerTypeForModificator].CallCommand.AssignTo(a);
+         Drawer.Grid.CommandSet.Properties[TChartCommandGroup.MarkerTypeForModificator].CallCommand.AssignTo(a);
          TChartSettingSeries tmpTCSS = new TChartSettingSeries();
          cntnr = sender as IAPContainer;
 

@@ -1499,8 +1499,7 @@ namespace SydeMex.WinForms.Desktop
 		/// </summary>
 		protected override TCubeEngine CreateEngine(TCustomOLAPControl Grid)
 		{
-			TCubeEngine AEngine = new TOLAPEngine(this, Grid);
-			return AEngine;
+			return new TOLAPEngine(this, Grid);
 		}
 
 
@@ -3210,8 +3209,7 @@ namespace SydeMex.WinForms.Desktop
 					data = new byte[Math.Max((int)unpacked.Length, UncompressedBinary) + 4096];
 					Buffer.BlockCopy(unpacked.GetBuffer(), 0, data, 0, (int)unpacked.Length);
 					unpacked.Close();
-					BinaryReader br = new BinaryReader(new MemoryStream(data) { Position = 0 });
-					DoLoadDataSetCustom(br, out UserData);
+					DoLoadDataSetCustom(new BinaryReader(new MemoryStream(data) { Position = 0 }), out UserData);
 				}
 		}
 
@@ -3241,7 +3239,7 @@ namespace SydeMex.WinForms.Desktop
 									{
 										TCustomOLAPControl grid = FEngineList[i].Grid;
 										MemoryStream stream = new MemoryStream();
-										((TOLAPAxisLayoutSerializer)grid.Serializer).WriteXML(stream);
+										grid.Serializer.WriteXML(stream);
 										stream.Position = 0;
 										savepoints.Add(stream);
 									}
@@ -3269,7 +3267,7 @@ namespace SydeMex.WinForms.Desktop
 									{
 										var grid = FEngineList[i].Grid;
 										grid.DoReconnect();
-										((TOLAPAxisLayoutSerializer)grid.Serializer).ReadXML(savepoints[i]);
+										grid.Serializer.ReadXML(savepoints[i]);
 									}
 								}
 								else

@@ -265,7 +265,7 @@ namespace SydeMex.WinForms.Desktop
 
                 // Only top-level tree nodes are searched; a null dimension matches nothing,
                 // leaving the set empty.
-                TCubeEditorTreeItem dimNode = ((TreeView)this.FCubeEditor.CubeEditorTree).Nodes.Cast<TreeNode>()
+                TCubeEditorTreeItem dimNode = this.FCubeEditor.CubeEditorTree.Nodes.Cast<TreeNode>()
                     .OfType<TCubeEditorTreeItem>().FirstOrDefault(x => dim != null && x.Tag is TCubeDimension && (TCubeDimension)x.Tag == dim);
 
                 if (dimNode != null) // если HierDimen есть
@@ -527,8 +527,7 @@ namespace SydeMex.WinForms.Desktop
         {
             // The type is set to a plain measure without checking the result; a null result from
             // the manager still shows the measure icon.
-            TCubeMeasure Result = this.FCubeEditor.Manager.AddMeasure(this, new TManagerArgs(this, null));
-            this.FMeasure = Result;
+            this.FMeasure = this.FCubeEditor.Manager.AddMeasure(this, new TManagerArgs(this, null));
             this.ItemsType = TItemsType.itMeasure;
             this.FCubeEditor.CubeTables.FocusedListItem = this;
         }
