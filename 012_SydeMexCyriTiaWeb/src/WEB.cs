@@ -307,9 +307,9 @@ namespace SydeMex.CyriTia.Web {
             FrameworkElement res = null;
             // The temporary Canvas wrapper gives XamlWriter one root to save, and root.Children[0]
             // then picks out the copy.
-            Canvas unicum = new Canvas();
-            unicum.Children.Add(element);
-            string s = GetStringFromWEB(unicum);
+            Canvas canvas = new Canvas();
+            canvas.Children.Add(element);
+            string s = GetStringFromWEB(canvas);
             root = (Canvas)XamlReader.Parse(s);
             res = (FrameworkElement)root.Children[0];
             // Detaches the copy from the parsed root so the caller can add it to a new parent.

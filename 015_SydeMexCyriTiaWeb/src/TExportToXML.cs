@@ -572,8 +572,8 @@ namespace SydeMex.CyriTia.Web
                         }
                     break;
                 case TCellType.ctData:
-                    IDataCell vvv = c as IDataCell;
-                    if (vvv.IsTotal)
+                    IDataCell dataCell = c as IDataCell;
+                    if (dataCell.IsTotal)
                     {
                         v = OLAPExport.Options.CellDataTotalView.Clone();
                     }

@@ -468,8 +468,8 @@ namespace SydeMex.CyriTia.Web
                         foreach (TreeNode lNode in lFolderTreeNode.SL.Values)
                             lFolderTreeNode.Node.ChildNodes.Add(lNode);
                     }
-                    foreach (TreeNode lree in lLeftHiers.Values)
-                        lCaption.ChildNodes.Add(lree);
+                    foreach (TreeNode hierarchyNode in lLeftHiers.Values)
+                        lCaption.ChildNodes.Add(hierarchyNode);
                 }
             }
 

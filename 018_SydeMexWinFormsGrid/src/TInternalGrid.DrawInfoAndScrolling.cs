@@ -68,14 +68,14 @@ namespace SydeMex.WinForms.Grid
                 // other cells get only the default sizes.
                 if ((AutoWidthsMode && !MustBCheck) || ((ACell.Cell != null) && (ACell.Cell.CellType == TCellType.ctLevel)))
                 {
-                    Int32 wided;
+                    Int32 width;
 
-                    wided = ColWidths[ACell.Col];
+                    width = ColWidths[ACell.Col];
 
                     if (TCommonGrid.PresentDataBIT(ACell.SpanType))
                     {
                         SetBoundsTextRect(ACell, true);
-                        SetPaintTextRect(ACell, wided);
+                        SetPaintTextRect(ACell, width);
                     }
                     else
                     {
@@ -86,9 +86,9 @@ namespace SydeMex.WinForms.Grid
                         {
                             // Member cells get extra room (minAvalW) before the text layout, and
                             // the drill buttons are then placed at the cell's location.
-                            wided += lSpan.minAvalW;
+                            width += lSpan.minAvalW;
                             SetBoundsTextRect(lSpan, true);
-                            SetPaintTextRect(lSpan, wided);
+                            SetPaintTextRect(lSpan, width);
                             Point lP = ACell.Rect.Location;
                             CalcRectBtnOnCell(lSpan, lP);
                         }

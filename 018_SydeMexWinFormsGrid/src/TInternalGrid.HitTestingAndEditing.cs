@@ -53,7 +53,7 @@ namespace SydeMex.WinForms.Grid
         {
             Int32 i;
             Int32 j;
-            Int32 jjj;
+            Int32 firstIndex;
             Int32 kk;
             Int32 jj;
 
@@ -103,10 +103,10 @@ namespace SydeMex.WinForms.Grid
 
                     for (i = 0; i <= jj; i++)
                     {
-                        jjj = 0;
+                        firstIndex = 0;
                         kk = CellMemALL[i].Count - 1;
 
-                        for (j = jjj; j <= kk; j++)
+                        for (j = firstIndex; j <= kk; j++)
                         {
                             ACell = CellMemALL[i][j];
 
@@ -530,7 +530,7 @@ namespace SydeMex.WinForms.Grid
         [MethodImpl(MethodImplOptions.NoInlining)]
         Point ColRowUnderMouse(Int32 X, Int32 Y)
         {
-            Int32 tsi = 0;
+            Int32 inset = 0;
             Point Pnt;
             Rectangle Re;
 
@@ -571,11 +571,11 @@ namespace SydeMex.WinForms.Grid
 
             if (CellUnderMouse != null)
             {
-                tsi = 2;
+                inset = 2;
                 Re = new Rectangle(CellUnderMouse.Left - LocX, CellUnderMouse.Top - TopRowPix,
                     CellUnderMouse.Width, CellUnderMouse.Height);
 
-                Re = TCommon.RectAdd(Re, tsi, tsi, -tsi, -tsi);
+                Re = TCommon.RectAdd(Re, inset, inset, -inset, -inset);
 
                 if (X > Re.Left && X < Re.Right)
                     Result.X = -1;
@@ -807,33 +807,33 @@ namespace SydeMex.WinForms.Grid
             Boolean Result = false;
             TEventDrawCellArgs mr = null;
 
-            IDataCell dddd = ACell.Cell as IDataCell;
-            if (dddd != null)
+            IDataCell dataCell = ACell.Cell as IDataCell;
+            if (dataCell != null)
             {
-                Boolean Rmg = !String.IsNullOrEmpty(dddd.FontFamily);
-                Boolean MarginLeft_TOP = dddd.FontSize != null;
-                Boolean Rmt = dddd.FontStyle != null;
+                Boolean hasFontFamily = !String.IsNullOrEmpty(dataCell.FontFamily);
+                Boolean hasFontSize = dataCell.FontSize != null;
+                Boolean hasFontStyle = dataCell.FontStyle != null;
 
-                if (Rmg || MarginLeft_TOP || Rmt)
+                if (hasFontFamily || hasFontSize || hasFontStyle)
                 {
                     mr = new TEventDrawCellArgs(ParentOLAP, ACell);
-                    mr.Font = new Font(Rmg ? dddd.FontFamily : mr.Font.FontFamily.Name,
-                                        MarginLeft_TOP ? (float)dddd.FontSize : mr.Font.Size,
-                                        Rmt ? (FontStyle)dddd.FontStyle : mr.Font.Style);
+                    mr.Font = new Font(hasFontFamily ? dataCell.FontFamily : mr.Font.FontFamily.Name,
+                                        hasFontSize ? (float)dataCell.FontSize : mr.Font.Size,
+                                        hasFontStyle ? (FontStyle)dataCell.FontStyle : mr.Font.Style);
                 }
 
-                if (dddd.ForeColor != Color.Empty)
+                if (dataCell.ForeColor != Color.Empty)
                 {
                     mr = mr ?? new TEventDrawCellArgs(ParentOLAP, ACell);
 
-                    mr.ForeColor = dddd.ForeColor;
+                    mr.ForeColor = dataCell.ForeColor;
                 }
 
-                if (dddd.BackColor != Color.Empty)
+                if (dataCell.BackColor != Color.Empty)
                 {
                     mr = mr ?? new TEventDrawCellArgs(ParentOLAP, ACell);
 
-                    mr.BackColor = dddd.BackColor;
+                    mr.BackColor = dataCell.BackColor;
                 }
 
                 if (mr != null)
@@ -849,18 +849,18 @@ namespace SydeMex.WinForms.Grid
         [MethodImpl(MethodImplOptions.NoInlining)]
         Boolean DoDrawCell(TCustomSpan ACell, Boolean Result, TEventDrawCellArgs Arg)
         {
-            TEventDrawCellArgs mrrr = Arg ?? new TEventDrawCellArgs(ParentOLAP, ACell);
+            TEventDrawCellArgs args = Arg ?? new TEventDrawCellArgs(ParentOLAP, ACell);
 
             try
             {
-                ParentOLAP.DrawCell(mrrr);
+                ParentOLAP.DrawCell(args);
 
-                Result = mrrr.Modify;
+                Result = args.Modify;
                 ACell.CalcedSizesText = Result && ACell.CalcedSizesText;
             }
             finally
             {
-                mrrr.Dispose();
+                args.Dispose();
             }
 
             return Result;

@@ -612,8 +612,8 @@ namespace SydeMex.WinForms.Grid
 			if (ParentOLAP.Mode == OLAPGridMode.gmQueryResult)
 				return "000000000";
 
-			ICell ddd = G.CellSet.Cells(ACol, G.CellSet.FixedRows - 1);
-			IMemberCell ms=ddd as IMemberCell;
+			ICell cell = G.CellSet.Cells(ACol, G.CellSet.FixedRows - 1);
+			IMemberCell ms=cell as IMemberCell;
 			if (ms == null)
 				return "";
 			if (ms.Level == null)

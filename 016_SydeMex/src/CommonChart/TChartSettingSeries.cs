@@ -162,9 +162,9 @@ namespace SydeMex.CommonChart
     [MethodImplAttribute(MethodImplOptions.NoInlining)]
     internal Object Clone()
     {
-      TChartSettingSeries rrr = new TChartSettingSeries();
-      rrr.Assign(this);
-      return rrr;
+      TChartSettingSeries copy = new TChartSettingSeries();
+      copy.Assign(this);
+      return copy;
     }
 
     [MethodImplAttribute(MethodImplOptions.NoInlining)]
