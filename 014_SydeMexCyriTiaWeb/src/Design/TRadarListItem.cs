@@ -246,7 +246,7 @@ namespace SydeMex.CyriTia.Web.Design
 			// The level set is rebuilt on every click from the hierarchies currently in the
 			// dimension's tree node.
 			_BIMembersTypeSet.Clear();
-			bool NotFoundTypeSolomon = true;
+			bool noUserDefinedHierarchy = true;
 			if (Hierarchy != null)
 			{
 				TCubeDimension PdimHierarchyDatetime = Hierarchy.Dimension;
@@ -296,7 +296,7 @@ namespace SydeMex.CyriTia.Web.Design
 						{
 							if (LH.Origin == THierarchyOrigin.hoUserDefined)
 							{
-								NotFoundTypeSolomon = false;
+								noUserDefinedHierarchy = false;
 							}
 						}
 					}
@@ -307,7 +307,7 @@ namespace SydeMex.CyriTia.Web.Design
 			// empty.
 			if (_BIMembersTypeSet.Count == 0)
 			{
-				if (NotFoundTypeSolomon)
+				if (noUserDefinedHierarchy)
 				{
 					TCubeEditorTool.ResetDefaultBIMembers(ref _BIMembersTypeSet);
 				}

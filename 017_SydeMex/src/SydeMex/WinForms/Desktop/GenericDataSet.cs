@@ -98,16 +98,16 @@ namespace SydeMex.WinForms.Desktop
             }
         }
 
-        private bool wF_ModelClasses = false;
+        private bool fModelClassesInit = false;
         internal List<DataTable> fFilledTablesList;
 
         private bool ModelClassesInit
         {
-            get { return wF_ModelClasses; }
+            get { return fModelClassesInit; }
             set
             {
-                if (wF_ModelClasses == value) return;
-                wF_ModelClasses = value;
+                if (fModelClassesInit == value) return;
+                fModelClassesInit = value;
             }
         }
 
