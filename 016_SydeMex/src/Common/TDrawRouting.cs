@@ -230,9 +230,9 @@ namespace SydeMex.Common {
 			return (GraphicsPath)GetRoundedGraphicsPath(ARect, ARS).Clone();
 		}
 
-		public static GraphicsPath GetGraphicsPath(Rectangle ARect,TRadiuses ARS, TMarkerType tvs) {
+		public static GraphicsPath GetGraphicsPath(Rectangle ARect,TRadiuses ARS, TMarkerType markerType) {
 			GraphicsPath GP = new GraphicsPath();
-			switch(tvs) {
+			switch(markerType) {
 				case TMarkerType.Square: { GP = GetRoundedGraphicsPathNew(ARect,ARS); break; }
 				case TMarkerType.Bubble: {
 					GP.AddEllipse(ARect);
@@ -347,19 +347,19 @@ namespace SydeMex.Common {
 				R = TCommon.RectDecrease(R, ADraw.Decreases);
 
 				GraphicsPath FPath = new GraphicsPath();
-				Rectangle tvr = R1;
-				tvr.Inflate(-1,-1);//в 3Д рамку входит в область прямоугольника
-				tvr.Width += 1;//для заполнения внутренности
-				tvr.Height += 1;
-				// R grows by 1 like tvr, so the shadow and outer-light rect lines up with the
+				Rectangle interior = R1;
+				interior.Inflate(-1,-1);//в 3Д рамку входит в область прямоугольника
+				interior.Width += 1;//для заполнения внутренности
+				interior.Height += 1;
+				// R grows by 1 like interior, so the shadow and outer-light rect lines up with the
 				// filled interior.
 				R.Width += 1;
 				R.Height += 1;
 				// A zero-size rectangle is not added, so the path stays empty and the fill paints
 				// nothing.
-				if(tvr.Width != 0 && tvr.Height != 0) FPath.AddRectangle(tvr);
+				if(interior.Width != 0 && interior.Height != 0) FPath.AddRectangle(interior);
 				ADraw.GraphicsPath = FPath;
-				using(Region reg = new Region(tvr)) {
+				using(Region reg = new Region(interior)) {
 					Region Clip = null;
 					if(ADraw.ClipInPaint) {
 						Clip = g.Clip;
@@ -374,7 +374,7 @@ namespace SydeMex.Common {
 					DrawFillRegion(g, ADraw, reg, FPath);
 					if(!TGradientColorMarginal.IsNullOrEmpty(ADraw.Shadow)) DrawShadow(g,ADraw.Shadow,R, new TRadiuses(0), TMarkerType.Square);
 					if(!TGradientColorMarginal.IsNullOrEmpty(ADraw.OutingLight)) DrawLightOut(g, ADraw.OutingLight,R, new TRadiuses(0), TMarkerType.Square);
-					if(!TGradientColorMarginal.IsNullOrEmpty(ADraw.InnerLight)) DrawLightInner(g, ADraw.InnerLight, tvr, new TRadiuses(0), TMarkerType.Square);
+					if(!TGradientColorMarginal.IsNullOrEmpty(ADraw.InnerLight)) DrawLightInner(g, ADraw.InnerLight, interior, new TRadiuses(0), TMarkerType.Square);
 
 					// A null saved clip means the caller had none, so it is reset instead of
 					// assigned.
@@ -391,7 +391,7 @@ namespace SydeMex.Common {
 			}
 		}
 
-		private static void DrawRadiusRectangle(Graphics g, IDrawData ADraw, TMarkerType tvs) {
+		private static void DrawRadiusRectangle(Graphics g, IDrawData ADraw, TMarkerType markerType) {
 			Rectangle R1 = ADraw.Rect;
 			TRadiuses radius = new TRadiuses(0);
 			using (Region FReg = new Region(R1)) {
@@ -409,7 +409,7 @@ namespace SydeMex.Common {
 					}
 					if (!TCommon.Invalide(R.Size)) ADraw.GraphicsPath = GetRoundedGraphicsPathNew(R, radius);
 				}
-				GraphicsPath GP = GetGraphicsPath(R1, radius, tvs);
+				GraphicsPath GP = GetGraphicsPath(R1, radius, markerType);
 
 				GraphicsPath grap = (GraphicsPath)GP.Clone();
 				ADraw.GraphicsPath = grap;
@@ -421,9 +421,9 @@ namespace SydeMex.Common {
 					g.FillRegion(DrawCaches.GetBrush(ADraw.Outer), FReg);
 				}
 				DrawFillRegion(g, ADraw, new Region(GP), GP);
-				if (!TGradientColorMarginal.IsNullOrEmpty(ADraw.Shadow)) DrawShadow(g, ADraw.Shadow, R1, radius, tvs);
-				if (!TGradientColorMarginal.IsNullOrEmpty(ADraw.OutingLight)) DrawLightOut(g, ADraw.OutingLight, R1, radius, tvs);
-				if (!TGradientColorMarginal.IsNullOrEmpty(ADraw.InnerLight)) DrawLightInner(g, ADraw.InnerLight, R1, radius, tvs);
+				if (!TGradientColorMarginal.IsNullOrEmpty(ADraw.Shadow)) DrawShadow(g, ADraw.Shadow, R1, radius, markerType);
+				if (!TGradientColorMarginal.IsNullOrEmpty(ADraw.OutingLight)) DrawLightOut(g, ADraw.OutingLight, R1, radius, markerType);
+				if (!TGradientColorMarginal.IsNullOrEmpty(ADraw.InnerLight)) DrawLightInner(g, ADraw.InnerLight, R1, radius, markerType);
 				// The 3D lines are clipped to the shape, so they follow rounded corners instead of
 				// sticking out past them.
 				DrawClipperBorder3DRect(g, R1, reg, ADraw.Lines3D);
@@ -449,14 +449,14 @@ namespace SydeMex.Common {
 			if(reg.RightTop == 0) Areg.RightTop = Dflt;
 			else Areg.RightTop = reg.RightTop;
 		}
-		public static void DrawShadow(Graphics g, TGradientColorMarginal Shadow, Rectangle Rect, TRadiuses radius,TMarkerType tvs) {
+		public static void DrawShadow(Graphics g, TGradientColorMarginal Shadow, Rectangle Rect, TRadiuses radius,TMarkerType markerType) {
 			if(Rect.IsEmpty) return;
 			if(Shadow == null) return;
 			TGradientColorMarginal Shaddow = Shadow;
 			Shaddow.Offset = Shadow.Offset;
 			// A shadow with no offset is drawn as an outer glow.
 			if(Shaddow.Offset.X == 0 && Shaddow.Offset.Y == 0) {
-				DrawLightOut(g, Shadow, Rect, radius, tvs);
+				DrawLightOut(g, Shadow, Rect, radius, markerType);
 				return;
 			}
 
@@ -502,14 +502,14 @@ namespace SydeMex.Common {
 			GraphicsPath Light4 = new GraphicsPath();
 			TRadiuses reg = new TRadiuses(0);
 			TRadiuses newReg = new TRadiuses(0);
-			if(tvs != TMarkerType.Bubble) {
+			if(markerType != TMarkerType.Bubble) {
 				// Bubbles keep their ellipse. Other shapes get corners no larger than 3 px or half
 				// the shadow's shorter side.
 				UnionTRadiuses(reg, radius, Convert.ToInt32(Math.Min(3.0d, 0.5 * Math.Min(R3.Width, R3.Height))));
 			}
-			Light1 = GetGraphicsPath(_Rect, radius, tvs);
-			GraphicsPath newLight1 = GetGraphicsPath(TCommon.ToRectangle(R3), radius,tvs);
-			Light2 = GetGraphicsPath(TCommon.ToRectangle(R3), reg, tvs);
+			Light1 = GetGraphicsPath(_Rect, radius, markerType);
+			GraphicsPath newLight1 = GetGraphicsPath(TCommon.ToRectangle(R3), radius,markerType);
+			Light2 = GetGraphicsPath(TCommon.ToRectangle(R3), reg, markerType);
 			Region Reg = new Region(newLight1);
 			// The solid part is the shadow shape minus its gradient edge and minus the control
 			// itself, so the shadow never paints over the shape.
@@ -532,8 +532,8 @@ namespace SydeMex.Common {
 				}
 			}
 		}
-		public static void DrawLightInner(Graphics g, TGradientColorMarginal InnerLight, Rectangle Rect, TRadiuses radius, TMarkerType tvs) {
-			if(Rect.Width == 0 || Rect.Height == 0 || tvs == TMarkerType.None) return;
+		public static void DrawLightInner(Graphics g, TGradientColorMarginal InnerLight, Rectangle Rect, TRadiuses radius, TMarkerType markerType) {
+			if(Rect.Width == 0 || Rect.Height == 0 || markerType == TMarkerType.None) return;
 			TGradientColorMarginal Light = InnerLight;
 			Light.Offset = InnerLight.Offset;
 			int lightWidth = 0;
@@ -570,7 +570,7 @@ namespace SydeMex.Common {
 			PointF FocusScales = new PointF((float)R1.Width / Rect.Width, (float)R1.Height / Rect.Height);
 			//корректировка углов
 			TRadiuses reg = new TRadiuses(0), newReg = new TRadiuses(0);
-			if(tvs != TMarkerType.Bubble) {
+			if(markerType != TMarkerType.Bubble) {
 				// A zero corner radius becomes half the glow width, so the glow follows a softly
 				// rounded inner edge.
 				UnionTRadiuses(newReg, radius, Convert.ToInt32(lightWidth / 2));
@@ -578,10 +578,10 @@ namespace SydeMex.Common {
 			}
 			GraphicsPath Light1 = new GraphicsPath(), Light2 = new GraphicsPath(), Light3 = new GraphicsPath();
 			R1 = new Rectangle(0, 0, 0, 0);
-			Light1 = GetGraphicsPath(R1, reg, tvs);
+			Light1 = GetGraphicsPath(R1, reg, markerType);
 			if(0.5 * Math.Min(R1.Width, R1.Height) <= reg.RightTop) Light1.Reset();
-			GraphicsPath newLight1 = GetGraphicsPath(Rect, radius, tvs);
-			Light2 = GetGraphicsPath(Rect, newReg, tvs);
+			GraphicsPath newLight1 = GetGraphicsPath(Rect, radius, markerType);
+			Light2 = GetGraphicsPath(Rect, newReg, markerType);
 			Region Reg = new Region(newLight1);
 			Reg.Exclude(Light2);
 			// The ring between the shape and its rounded inner copy is painted in the first
@@ -603,7 +603,7 @@ namespace SydeMex.Common {
 				g.FillRegion(Brush, Reg2);
 			}
 		}
-		public static void DrawLightOut(Graphics g, TGradientColorMarginal OutLight, Rectangle Rect, TRadiuses radius, TMarkerType tvs) {
+		public static void DrawLightOut(Graphics g, TGradientColorMarginal OutLight, Rectangle Rect, TRadiuses radius, TMarkerType markerType) {
 
 		}
 		public static void DrawBackground(Graphics g, IDrawData DrawBack) {
@@ -617,22 +617,22 @@ namespace SydeMex.Common {
 			DrawBack.Rect = rect;
 			DrawBackground(g, DrawBack, marker);
 		}
-		public static void DrawBackground(Graphics g, IDrawData DrawBack, TMarkerType tvs) {
+		public static void DrawBackground(Graphics g, IDrawData DrawBack, TMarkerType markerType) {
 			// A square with no rounded corners takes the rectangular fast path. Every other case
 			// goes to DrawRadiusRectangle or to the outline markers.
-			if(DrawBack.Radiuses != null && DrawBack.Radiuses.CornersRound == TCornersRound.crNone&&tvs==TMarkerType.Square) {
+			if(DrawBack.Radiuses != null && DrawBack.Radiuses.CornersRound == TCornersRound.crNone&&markerType==TMarkerType.Square) {
 				DrawRect(g,DrawBack);
 				return;
 			}
 
-			if(tvs == TMarkerType.Diamond || tvs == TMarkerType.Square || tvs == TMarkerType.Bubble ||tvs==TMarkerType.None) {
-				DrawRadiusRectangle(g, DrawBack,tvs);
+			if(markerType == TMarkerType.Diamond || markerType == TMarkerType.Square || markerType == TMarkerType.Bubble ||markerType==TMarkerType.None) {
+				DrawRadiusRectangle(g, DrawBack,markerType);
 			}
 			else {
-				DrawMarker(g, DrawBack, tvs);
+				DrawMarker(g, DrawBack, markerType);
 			}
 		}
-		private static void DrawMarker(Graphics g, IDrawData DrawBack, TMarkerType tvs) {
+		private static void DrawMarker(Graphics g, IDrawData DrawBack, TMarkerType markerType) {
 			DrawBack.GraphicsPath = new GraphicsPath();
 			// Outline markers are stroked with the Background colour at BorderWidth.
 			// ADraw.GraphicsPath gets a fresh path holding the shape's outline for later use.
@@ -642,7 +642,7 @@ namespace SydeMex.Common {
 			// High-quality smoothing is only for the marker strokes. The caller's mode is put back
 			// at the end.
 			g.SmoothingMode = SmoothingMode.HighQuality;
-			switch(tvs){
+			switch(markerType){
 				case TMarkerType.Bagel:{
 					g.DrawEllipse(p, DrawBack.Rect);
 					DrawBack.GraphicsPath.AddEllipse(DrawBack.Rect);
