@@ -32,11 +32,11 @@ namespace SydeMex.Common
         {
             // Equality is taken before LoadToClone overwrites this object; comparing afterwards
             // would always find the two equal and Changed would never fire.
-            bool flag = !this.Equals(DBU);
+            bool differs = !this.Equals(DBU);
             // Every property setter below raises its own property notice when a value differs, so
             // one assignment can raise several of those plus the single Changed call.
             TDrawDataChangeAble.LoadToClone(this, DBU);
-            if (flag)
+            if (differs)
             {
                 this.Changed(this, EventArgs.Empty);
             }
@@ -63,77 +63,77 @@ namespace SydeMex.Common
             // Shadow and the two alignments are compared here but not hashed, while BorderWidth,
             // StringFormat and Shadow are missing from this comparison; objects differing only in
             // those still count as equal.
-            TDrawDataChangeAble ble = (TDrawDataChangeAble)obj;
-            if (!object.Equals(this.Background, ble.Background))
+            TDrawDataChangeAble other = (TDrawDataChangeAble)obj;
+            if (!object.Equals(this.Background, other.Background))
             {
                 return false;
             }
-            if (!object.Equals(this.BorderColor, ble.BorderColor))
+            if (!object.Equals(this.BorderColor, other.BorderColor))
             {
                 return false;
             }
-            if (!object.Equals(this.ForeColor, ble.ForeColor))
+            if (!object.Equals(this.ForeColor, other.ForeColor))
             {
                 return false;
             }
-            if (!object.Equals(this.Outer, ble.Outer))
+            if (!object.Equals(this.Outer, other.Outer))
             {
                 return false;
             }
-            if (!object.Equals(this.OutingLight, ble.OutingLight))
+            if (!object.Equals(this.OutingLight, other.OutingLight))
             {
                 return false;
             }
-            if (!object.Equals(this.Shadow, ble.Shadow))
+            if (!object.Equals(this.Shadow, other.Shadow))
             {
                 return false;
             }
-            if (!object.Equals(this.InnerLight, ble.InnerLight))
+            if (!object.Equals(this.InnerLight, other.InnerLight))
             {
                 return false;
             }
-            if (!object.Equals(this.AllowHyphernation, ble.AllowHyphernation))
+            if (!object.Equals(this.AllowHyphernation, other.AllowHyphernation))
             {
                 return false;
             }
-            if (!object.Equals(this.FillType, ble.FillType))
+            if (!object.Equals(this.FillType, other.FillType))
             {
                 return false;
             }
-            if (!object.Equals(this.Font, ble.Font))
+            if (!object.Equals(this.Font, other.Font))
             {
                 return false;
             }
-            if (!TRadiuses.Equals(this.Radiuses, ble.Radiuses))
+            if (!TRadiuses.Equals(this.Radiuses, other.Radiuses))
             {
                 return false;
             }
-            if (!object.Equals(this.Decreases, ble.Decreases))
+            if (!object.Equals(this.Decreases, other.Decreases))
             {
                 return false;
             }
-            if (!TGradientColor.Equals(this.Gradient, ble.Gradient))
+            if (!TGradientColor.Equals(this.Gradient, other.Gradient))
             {
                 return false;
             }
-            if (!object.Equals(this.ImagePosition, ble.ImagePosition))
+            if (!object.Equals(this.ImagePosition, other.ImagePosition))
             {
                 return false;
             }
-            if (!object.Equals(this.ImageStretch, ble.ImageStretch))
+            if (!object.Equals(this.ImageStretch, other.ImageStretch))
             {
                 return false;
             }
             // StringAlignment is an enum, so plain != compares values without boxing.
-            if (this.AlignLine != ble.AlignLine)
+            if (this.AlignLine != other.AlignLine)
             {
                 return false;
             }
-            if (this.AlignText != ble.AlignText)
+            if (this.AlignText != other.AlignText)
             {
                 return false;
             }
-            if (!object.Equals(this.Lines3D, ble.Lines3D) || !object.Equals(this.TextGap, ble.TextGap))
+            if (!object.Equals(this.Lines3D, other.Lines3D) || !object.Equals(this.TextGap, other.TextGap))
             {
                 return false;
             }
