@@ -158,8 +158,8 @@ namespace SydeMex.WinForms
                 if (FOLAPPanelSettings == null)
                 {
                     FOLAPPanelSettings = new TOLAPPanelSettings();
-                    TSkinFactoryBase _k = InstanceFabrica.GetSkinFactory();
-                    FOLAPPanelSettings.Assign(_k.DefaultSettings.OLAPPanelSettings, true);
+                    TSkinFactoryBase skinFactory = InstanceFabrica.GetSkinFactory();
+                    FOLAPPanelSettings.Assign(skinFactory.DefaultSettings.OLAPPanelSettings, true);
                     FOLAPPanelSettings.Init(this);
                 }
                 // Init runs again whenever Grid is unset. An object assigned through the setter is
@@ -311,13 +311,13 @@ namespace SydeMex.WinForms
             AImageList.Images.Add(TImages.FolderDimen.ToString(), TCommonWF.GetResBitmap("FolderDimen"));
             // Only these three hierarchy icons use the white-transparent variant of the bitmap.
             // The resource name is the enum member's own name.
-            foreach (TImages _t in new[] { TImages.hoAttribute, TImages.hoUserDefined, TImages.hoParentChild })
-                AImageList.Images.Add(_t.ToString(), TCommonWF.GetResBitmapTransparentWhite(_t.ToString()));
-            foreach (TImages _t in new[] { TImages.CalcHierarchy, TImages.CalcMeasure, TImages.hoEmpty })
-                AImageList.Images.Add(_t.ToString(), TCommonWF.GetResBitmap(_t.ToString()));
+            foreach (TImages image in new[] { TImages.hoAttribute, TImages.hoUserDefined, TImages.hoParentChild })
+                AImageList.Images.Add(image.ToString(), TCommonWF.GetResBitmapTransparentWhite(image.ToString()));
+            foreach (TImages image in new[] { TImages.CalcHierarchy, TImages.CalcMeasure, TImages.hoEmpty })
+                AImageList.Images.Add(image.ToString(), TCommonWF.GetResBitmap(image.ToString()));
             AImageList.Images.Add(TImages.NewDocument.ToString(), TCommon.GetResBitmap("NewDocument"));
-            foreach (TImages _t in new[] { TImages.hoInfoAttribute, TImages.AllMembers, TImages.Level1, TImages.Level2, TImages.Level3, TImages.Level4, TImages.Level5 })
-                AImageList.Images.Add(_t.ToString(), TCommonWF.GetResBitmap(_t.ToString()));
+            foreach (TImages image in new[] { TImages.hoInfoAttribute, TImages.AllMembers, TImages.Level1, TImages.Level2, TImages.Level3, TImages.Level4, TImages.Level5 })
+                AImageList.Images.Add(image.ToString(), TCommonWF.GetResBitmap(image.ToString()));
         }
 
         /// <summary>
@@ -519,15 +519,15 @@ namespace SydeMex.WinForms
             // Both settings objects start as copies of the skin factory defaults. Dock settings
             // are made here only in dock mode; otherwise the OLAPDockSettings getter creates them
             // on first read.
-            TSkinFactoryBase _k = InstanceFabrica.GetSkinFactory();
+            TSkinFactoryBase skinFactory = InstanceFabrica.GetSkinFactory();
             if (IsDockGridMode)
             {
                 FOLAPDockSettings = new TOLAPDockSettings();
-                FOLAPDockSettings.Assign(_k.DefaultSettings.OLAPDockSettings, true);
+                FOLAPDockSettings.Assign(skinFactory.DefaultSettings.OLAPDockSettings, true);
             }
             
             FOLAPPanelSettings = new TOLAPPanelSettings();
-            FOLAPPanelSettings.Assign(_k.DefaultSettings.OLAPPanelSettings, true);
+            FOLAPPanelSettings.Assign(skinFactory.DefaultSettings.OLAPPanelSettings, true);
 
             // The backing field starts false, so this assignment passes the equality guard and
             // raises the ShowToolbox change notification.
@@ -617,11 +617,11 @@ namespace SydeMex.WinForms
         {
             // The export object is shared and kept between calls, so the ConvertType and
             // Options.Selection set here stay on it afterwards.
-            TOLAPExportBase _k = OLAPExport;
-            _k.ConvertType = AConvertType;
-            _k.Options.Selection = ASelection;
+            TOLAPExportBase export = OLAPExport;
+            export.ConvertType = AConvertType;
+            export.Options.Selection = ASelection;
 
-            _k.ExportTo(AStream, AConvertType, ASelection);
+            export.ExportTo(AStream, AConvertType, ASelection);
         }
 
         /// <summary>
@@ -642,10 +642,10 @@ namespace SydeMex.WinForms
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ExportTo(String AFileName, TConvertType AConvertType, Rectangle ASelection)
         {
-            TOLAPExportBase _k = OLAPExport;
-            _k.ConvertType = AConvertType;
-            _k.Options.Selection = ASelection;
-            _k.ExportTo(AFileName, AConvertType, ASelection);
+            TOLAPExportBase export = OLAPExport;
+            export.ConvertType = AConvertType;
+            export.Options.Selection = ASelection;
+            export.ExportTo(AFileName, AConvertType, ASelection);
         }
         #endregion END! Export
 
@@ -657,9 +657,9 @@ namespace SydeMex.WinForms
             // Only MDX mode has this dialog. Other modes return false without showing anything.
             if (Mode == OLAPGridMode.gmQueryResult)
             {
-                using (TSettingsDialogBase _k = InstanceFabrica.GetSettingsDialog())
+                using (TSettingsDialogBase dialog = InstanceFabrica.GetSettingsDialog())
                 {
-                    Boolean result = _k.ShowDialogInternal();                    
+                    Boolean result = dialog.ShowDialogInternal();                    
                     // SkinNowPresentSkin is set to the opposite of the dialog result. The dialog
                     // is disposed when the using block ends.
                     SkinNowPresentSkin = !result;
@@ -712,8 +712,8 @@ namespace SydeMex.WinForms
                 if (FOLAPDockSettings == null)
                 {
                     FOLAPDockSettings = new TOLAPDockSettings();
-                    TSkinFactoryBase _k = InstanceFabrica.GetSkinFactory();
-                    FOLAPDockSettings.Assign(_k.DefaultSettings.OLAPDockSettings, true);
+                    TSkinFactoryBase skinFactory = InstanceFabrica.GetSkinFactory();
+                    FOLAPDockSettings.Assign(skinFactory.DefaultSettings.OLAPDockSettings, true);
                 }
                 return FOLAPDockSettings;
             }
@@ -1607,16 +1607,16 @@ namespace SydeMex.WinForms
 
             t.BackColor = TCommon.GetColor(OLAPControlSettingsGeneral.MenuToolStrip);
             
-            TOLAPControl _k = null;
+            TOLAPControl quickFilterControl = null;
             // The quick filter menu is restyled only in dock mode, and only once the _DockPanel
             // field is set.
             if (IsDockGridMode && _DockPanel != null)
-                _k = OLAPDockPanel.DockQuickFilter.QuickFilter.QuickFilterControl.OlapControl;
+                quickFilterControl = OLAPDockPanel.DockQuickFilter.QuickFilter.QuickFilterControl.OlapControl;
             
-            if (_k != null)
+            if (quickFilterControl != null)
             {
-                _k.tsMenu.RenderMode = ToolStripRenderMode.System;
-                _k.tsMenu.BackColor = TCommon.GetColor(OLAPControlSettingsGeneral.MenuToolStrip);
+                quickFilterControl.tsMenu.RenderMode = ToolStripRenderMode.System;
+                quickFilterControl.tsMenu.BackColor = TCommon.GetColor(OLAPControlSettingsGeneral.MenuToolStrip);
             }
         }
 
@@ -1736,11 +1736,11 @@ namespace SydeMex.WinForms
         private IEnumerable<IDockContent> GetPivotControlsEnumerable()
         {
             // Goes through every TPivotType value and skips the types that have no dock content.
-            foreach (TPivotType _k in TCommon.GetStructFields<TPivotType>())
+            foreach (TPivotType pivotType in TCommon.GetStructFields<TPivotType>())
             {
-                IDockContent _t = GetDockContent(_k);
-                if (_t == null) continue;
-                yield return _t;
+                IDockContent dockContent = GetDockContent(pivotType);
+                if (dockContent == null) continue;
+                yield return dockContent;
             }
         }
 
@@ -1751,21 +1751,21 @@ namespace SydeMex.WinForms
             // extracted at call time rather than when the caller enumerates. Each non-null dock
             // content is expected to implement IMediator. RestoredPivotControls clears the flag
             // again.
-            var _r = new List<IMediator>();
-            foreach (var _k in GetPivotControlsEnumerable())
+            var mediators = new List<IMediator>();
+            foreach (var dockContent in GetPivotControlsEnumerable())
             {
-                var _t = _k as IMediator;
-                _t.IsExtracted = true;
-                _r.Add(_t);
+                var mediator = dockContent as IMediator;
+                mediator.IsExtracted = true;
+                mediators.Add(mediator);
             }
-            return _r;
+            return mediators;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal void RestoredPivotControls()
         {
-            foreach (var _k in GetPivotControlsEnumerable())
-                (_k as IMediator).IsExtracted = false;
+            foreach (var dockContent in GetPivotControlsEnumerable())
+                (dockContent as IMediator).IsExtracted = false;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1878,11 +1878,11 @@ namespace SydeMex.WinForms
             {
                 if (olapToolStrip_OutterInner.IsDisposed)
                     return;
-                Boolean _k = olapToolStrip_OutterInner.Visible;
+                Boolean wasVisible = olapToolStrip_OutterInner.Visible;
                 olapToolStrip_OutterInner.Visible = false;
                 olapToolStrip_OutterInner.Parent = OLAPDockPanel.DockGrid.pnToolbox;
                 olapToolStrip_OutterInner.BackColor = olapToolStrip_OutterInner.Parent.BackColor;
-                olapToolStrip_OutterInner.Visible = _k;
+                olapToolStrip_OutterInner.Visible = wasVisible;
                 OLAPDockPanel.DockGrid.pnToolbox.Show();
             }
         }
@@ -2255,17 +2255,17 @@ namespace SydeMex.WinForms
             {
                 if (tmp_Handler != null)
                 {
-                    TToolbox _k = Toolbox as TToolbox;
-                    if (_k != null)
-                        _k.OnBeforeClick(sender, e, ATB);
+                    TToolbox toolbox = Toolbox as TToolbox;
+                    if (toolbox != null)
+                        toolbox.OnBeforeClick(sender, e, ATB);
                     try
                     {
                         tmp_Handler(sender, e);
                     }
                     finally
                     {
-                        if (_k != null)
-                            _k.OnAfterClick(sender, e, ATB);
+                        if (toolbox != null)
+                            toolbox.OnAfterClick(sender, e, ATB);
                     }
                 }
             };
