@@ -61,11 +61,11 @@ namespace SydeMex.WinForms
 				return;
 			}
 			// This is the Y of the diagonal from the bottom-left to the top-right corner at the
-			// clicked X. With 17x17 bars and a click 5 px right of r.Left, zzz is r.Top + 12. A
+			// clicked X. With 17x17 bars and a click 5 px right of r.Left, diagonalY is r.Top + 12. A
 			// click above that jumps to the start, otherwise to the end.
-			double zzz = -(1.0 * VScrollBar.Width / HScrollBar.Height) * (e.X - r.Left) + r.Top + HScrollBar.Height;
+			double diagonalY = -(1.0 * VScrollBar.Width / HScrollBar.Height) * (e.X - r.Left) + r.Top + HScrollBar.Height;
 			SuspendLayout();
-			if (zzz > e.Y)
+			if (diagonalY > e.Y)
 			{
 				VScrollBar.Value = 0;
 				HScrollBar.Value = 0;
