@@ -27,7 +27,7 @@ namespace SydeMex.WinForms
 		private DataGridViewImageColumn lcFilterEdit;
 		private DataGridViewImageColumn lcFilterEnd;
 		private TDrawDataAdvanced dataRowCells;
-		private TDrawDataAdvanced bind;
+		private TDrawDataAdvanced headerCells;
 		private IList<VM_Filter> fList = new List<VM_Filter>();
 		#endregion
 
@@ -147,11 +147,11 @@ namespace SydeMex.WinForms
 			{
 				fList = fOLAP.GetFilterAsIDescriptionableList(((TOLAPAnalysis)fOLAP).AllowSharedFilter);
 
-				foreach (IDescriptionable MFC in fList)
+				foreach (IDescriptionable filter in fList)
 				{
 					lGrid.Rows.Add(new object[] {
-					  MFC.DisplayName
-					, MFC.Description
+					  filter.DisplayName
+					, filter.Description
 					, fbmpEdit
 					, fbmpClear
 				});
@@ -256,16 +256,16 @@ namespace SydeMex.WinForms
 		{
 			get
 			{
-				if (bind == null)
+				if (headerCells == null)
 				{
 					var mg = this.Grid as TOLAPControlGeneral;
-					bind = new TDrawDataAdvanced(mg.OLAPGridSettingsGeneral.CellLevel);
+					headerCells = new TDrawDataAdvanced(mg.OLAPGridSettingsGeneral.CellLevel);
 					// Unsubscribing first keeps the handler attached once, since both lazy
 					// properties hook the same event.
 					mg.OLAPPivotAppearanceGeneral.OnChanged -= new EventHandler(Appearance_OnChanged);
 					mg.OLAPPivotAppearanceGeneral.OnChanged += new EventHandler(Appearance_OnChanged);
 				}
-				return bind;
+				return headerCells;
 			}
 		}
 
@@ -290,7 +290,7 @@ namespace SydeMex.WinForms
 		{
 			// Nulling the caches makes HeaderCells and DataRowCells recreate themselves from the
 			// new settings.
-			bind = null;
+			headerCells = null;
 			dataRowCells = null;
 
 			var mg = (fOLAP as TOLAPControlGeneral).OLAPPivotAppearanceGeneral;
