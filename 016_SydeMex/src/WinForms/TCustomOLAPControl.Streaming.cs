@@ -298,7 +298,7 @@ namespace SydeMex.WinForms
         /// The grid-state XML is written only when GridState or Appearance is requested. The user
         /// data and EOT are always written.
         /// </summary>
-        private void WriteForRegularness(BinaryWriter writer, TStreamContent lContent, byte[] userData)
+        private void WriteCommonStream(BinaryWriter writer, TStreamContent lContent, byte[] userData)
         {
             TStreamUtils.WriteTag(writer, Tags.tgCommonStream);
             
@@ -360,7 +360,7 @@ namespace SydeMex.WinForms
             Int64 lStreamSize = 0;
             writer.Write(lStreamSize);
 
-            WriteForRegularness(writer, lContent, userData);
+            WriteCommonStream(writer, lContent, userData);
 
             long lAfterPosition = writer.BaseStream.Position;
             writer.BaseStream.Seek(lPrevPosition, SeekOrigin.Begin);
@@ -389,7 +389,7 @@ namespace SydeMex.WinForms
             MemoryStream mr = new MemoryStream();
             BinaryWriter writerRaw = new BinaryWriter(mr);
 
-            WriteForRegularness(writerRaw, lContent, userData);
+            WriteCommonStream(writerRaw, lContent, userData);
 
             // Convert.ToInt32 throws OverflowException if the body is longer than int.MaxValue
             // bytes.
@@ -453,7 +453,7 @@ namespace SydeMex.WinForms
 
             if (lProps.CompressionMethod == (int)TStreamCompressionMethod.scmCustom)
             {
-                ReadForRegularness(reader, out lUserData);
+                ReadCommonStream(reader, out lUserData);
             }
             else if (lProps.CompressionMethod == (int)TStreamCompressionMethod.scmBuiltIn)
             {
@@ -478,11 +478,11 @@ namespace SydeMex.WinForms
                 uncompressedData.Position = 0;
 
                 BinaryReader readerUncompressed = new BinaryReader(uncompressedData);
-                ReadForRegularness(readerUncompressed, out lUserData);
+                ReadCommonStream(readerUncompressed, out lUserData);
             }
         }
 
-        private void ReadForRegularness(BinaryReader reader, out byte[] lUserData)
+        private void ReadCommonStream(BinaryReader reader, out byte[] lUserData)
         {
             TStreamUtils.CheckTag(reader, Tags.tgCommonStream);
             bool lReadCube = false;
