@@ -276,9 +276,9 @@ namespace SydeMex.WinForms.Grid {
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static TColorSchemes Parse(string AAbout) { 
             foreach (TKey key in items.Keys) {
-                TColorSchemes ex = items[key];
-                if (ex.ToString() == AAbout) {
-                    return ex;
+                TColorSchemes scheme = items[key];
+                if (scheme.ToString() == AAbout) {
+                    return scheme;
                 }
             }
             return Rainbow;

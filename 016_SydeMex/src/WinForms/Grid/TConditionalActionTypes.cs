@@ -39,13 +39,13 @@ namespace SydeMex.WinForms.Grid
    while (reader.NodeType != XmlNodeType.EndElement)
    {
 	  reader.ReadStartElement("item");
-	  TConditionalAction Comment = (TConditionalAction)C_serializer.Deserialize(reader);
+	  TConditionalAction action = (TConditionalAction)C_serializer.Deserialize(reader);
 			
 	  reader.ReadEndElement();
 	  // Moves past whitespace so the loop condition sees the next item or the end element.
 	  reader.MoveToContent();
 			
-	  base.Add(Comment);
+	  base.Add(action);
    }
   }
 

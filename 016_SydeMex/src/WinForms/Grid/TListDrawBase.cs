@@ -130,10 +130,10 @@ namespace SydeMex.WinForms.Grid
         protected void AssignContent(Object p, IDrawData dd)
         {
             // Only strings and images are shown; any other content leaves the draw data unchanged.
-            String fds = p as String;
-            if (fds != null)
+            String text = p as String;
+            if (text != null)
             {
-                dd.DrawingText = fds;
+                dd.DrawingText = text;
                 return;
             }
             Image image = p as Image;

@@ -70,7 +70,7 @@ namespace SydeMex.WinForms.Grid
         {
             TOIOptionValue j = (TOIOptionValue)this.Option;
             double PartReal = base.PartReal;
-            ISettings g1 = j.ConvertAction(this, ref PartReal);
+            ISettings settings = j.ConvertAction(this, ref PartReal);
             double fSize;
             // A minimum width of 5% keeps a bar visible at part 0; part 0.5 gives 0.525 of the
             // width.
@@ -83,7 +83,7 @@ namespace SydeMex.WinForms.Grid
             ARect.Inflate(-3, -3);
             ARect.X -= 2;
             ARect.Width = Convert.ToInt32(ARect.Width * fSize);
-            if (g1 == null)
+            if (settings == null)
             {
                 // Without handler settings, the bar is filled with a horizontal gradient across
                 // all colour stops.
@@ -94,9 +94,9 @@ namespace SydeMex.WinForms.Grid
             }
             else
             {
-                TDrawDataAdvanced acompress = new TDrawDataAdvanced(g1);
-                acompress.Rect = ARect;
-                TDrawRouting.DrawBackground(g, acompress);
+                TDrawDataAdvanced drawData = new TDrawDataAdvanced(settings);
+                drawData.Rect = ARect;
+                TDrawRouting.DrawBackground(g, drawData);
             }
         }
 
@@ -106,7 +106,7 @@ namespace SydeMex.WinForms.Grid
             TOIOptionValue j = (TOIOptionValue)this.Option;
             Rectangle ARect = new Rectangle(0, 0, AElem.width, AElem.height);
             double PartReal = base.PartReal;
-            ISettings g1 = j.ConvertAction(this, ref PartReal);
+            ISettings settings = j.ConvertAction(this, ref PartReal);
             double fSize;
             fSize = PartReal * 0.95 + 0.05;
             if (_SlotMinSize[_SlotIndex] != Size.Empty && _SlotMaxSize[_SlotIndex] != Size.Empty)
@@ -119,13 +119,13 @@ namespace SydeMex.WinForms.Grid
             ARect.X-=3;
             ARect.Width = Convert.ToInt32(ARect.Width * fSize);
             rectangleElement Backg = new rectangleElement(AElem.coordX + 1, AElem.coordY + 2, AElem.coordX + ARect.Width, AElem.coordY + ARect.Height, new pdfColor(Option.ConvertTo(this, 0)), new pdfColor(Option.ConvertTo(this, 1)));
-            if (g1 != null)
+            if (settings != null)
             {
                 Color x;
-                if (g1.FillType == TFillType.gtUsual)
-                    x = g1.Background;
+                if (settings.FillType == TFillType.gtUsual)
+                    x = settings.Background;
                 else
-                    x = g1.Gradient.From;
+                    x = settings.Gradient.From;
                 // With handler settings, the end colour is the plain background, or the gradient
                 // start when a gradient is used.
                 Backg = new rectangleElement(AElem.coordX + 1, AElem.coordY + 2, AElem.coordX + ARect.Width, AElem.coordY + ARect.Height, new pdfColor(Option.ConvertTo(this, 0)), new pdfColor(x));

@@ -470,20 +470,20 @@ namespace SydeMex.WinForms.Grid
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal void Assign(object o)
     {
-      TOICellsPool hashtable = o as TOICellsPool;
-      if (hashtable == null)
+      TOICellsPool source = o as TOICellsPool;
+      if (source == null)
         throw (new ArgumentException("Only derived TOICellsPool enabled"));
 
       FHashTable.Clear();
       // Copies cell references, not the cells themselves, so both pools share the same TOICell
       // objects.
-      foreach (DictionaryEntry entry in hashtable.FHashTable)
+      foreach (DictionaryEntry entry in source.FHashTable)
       {
         FHashTable.Add(entry.Key, entry.Value);
       }
 
       FPerformedActionsList.Clear();
-      foreach (TConditionalAction oiAction in hashtable.FPerformedActionsList)
+      foreach (TConditionalAction oiAction in source.FPerformedActionsList)
       {
         TConditionalAction action = new TConditionalAction(oiAction.Rect);
         foreach (TOICell cell in oiAction.Cells)

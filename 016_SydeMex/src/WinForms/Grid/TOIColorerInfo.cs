@@ -103,7 +103,7 @@ namespace SydeMex.WinForms.Grid
 			Bitmap Bitmap1 = new Bitmap(24, 24);
 			Graphics G = Graphics.FromImage(Bitmap1);
 			G.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
-			bool respond = false;
+			bool drawn = false;
 			Pen penBlack = new Pen(System.Drawing.Color.Black);
 			SolidBrush spbBlack = new SolidBrush(System.Drawing.Color.Black);
 			TActionMakerStats stat;
@@ -118,7 +118,7 @@ namespace SydeMex.WinForms.Grid
 			{
 				if (stat.ActionType == typeof(TOIActionBackColor))
 				{
-					respond = true;
+					drawn = true;
 					// The brush runs bottom to top, so the colour at 0 appears at the bottom of
 					// the icon.
 					LinearGradientBrush gradbr = new LinearGradientBrush(new Point(0, 23), new Point(0, 0), option.ConvertTo(null, 0), option.ConvertTo(null, 1));
@@ -128,7 +128,7 @@ namespace SydeMex.WinForms.Grid
 
 				if (stat.ActionType == typeof(TOIActionForeColor))
 				{
-					respond = true;
+					drawn = true;
 					LinearGradientBrush gradbr = new LinearGradientBrush(new Point(0, 0), new Point(0, 23), option.ConvertTo(null, 0), option.ConvertTo(null, 1));
 					gradbr.InterpolationColors = TGradientColor.ColorBlend(option.Data);
 					G.DrawString("T", SystemFonts.DefaultFont, gradbr, 4f, 4f, StringFormat.GenericTypographic);
@@ -136,7 +136,7 @@ namespace SydeMex.WinForms.Grid
 
 				if (stat.ActionType == typeof(TOIActionBar))
 				{
-					respond = true;
+					drawn = true;
 					Color[] ac = option.Data;
 
 					LinearGradientBrush gradbr = null;
@@ -169,7 +169,7 @@ namespace SydeMex.WinForms.Grid
 			// 1, and marks thresholds with vertical lines.
 			if (AAction.GetType().BaseType == typeof(TActionMakerOrder))
 			{
-				respond = true;
+				drawn = true;
 				G.DrawLine(Pens.Black, new Point(2, 0), new Point(2, 22));
 				G.DrawLine(Pens.Black, new Point(0, 24), new Point(22, 24));
 
@@ -251,7 +251,7 @@ namespace SydeMex.WinForms.Grid
 				G.DrawPath(Pens.Black, gp);
 			}
 
-			if (!respond)
+			if (!drawn)
 			{
 				return null;
 			}

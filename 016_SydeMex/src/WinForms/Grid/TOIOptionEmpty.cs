@@ -47,13 +47,13 @@ namespace SydeMex.WinForms.Grid
                 return Value_Value;
             }
         }
-        TConditionalAction Paren_t;
+        TConditionalAction Parent_Value;
         public TConditionalAction Parent
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return Paren_t;
+                return Parent_Value;
             }
         }
 
@@ -70,15 +70,15 @@ namespace SydeMex.WinForms.Grid
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                if (Paren_t == null)
+                if (Parent_Value == null)
                     return null;
-                return Paren_t.Command;
+                return Parent_Value.Command;
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public TOIActionEmpty(TConditionalAction AOwner, double AValue, double APart)
         {
-            Paren_t = AOwner;
+            Parent_Value = AOwner;
             // Parts above 1 are clamped to 1; negative parts are kept as they are.
             if (APart > 1)
             {
@@ -105,7 +105,7 @@ namespace SydeMex.WinForms.Grid
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected virtual void Close()
         {
-            Paren_t = null;
+            Parent_Value = null;
         }
     }
     class TOIAction<T> : TOIActionEmpty

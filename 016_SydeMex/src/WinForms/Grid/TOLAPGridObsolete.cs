@@ -308,13 +308,13 @@ namespace SydeMex.WinForms.Grid
 		{
 			TLayoutArea ALayout = AxesLayout.MeasureLayout;
 			TMeasurePosition AMPos = AxesLayout.MeasurePosition;
-			TrsMeasurePos FCOS = OLAPGridSettings.MeasurePos;
+			TrsMeasurePos measurePos = OLAPGridSettings.MeasurePos;
 
 			InstanceFabrica.GetSkinFactory().AssignTo(this, ast);
 
 			AxesLayout.MeasureLayout = ALayout;
 			AxesLayout.MeasurePosition = AMPos;
-			OLAPGridSettings.MeasurePos = FCOS;
+			OLAPGridSettings.MeasurePos = measurePos;
 			
 			RefreshToolboxes();
 			Refresh();
@@ -390,11 +390,11 @@ namespace SydeMex.WinForms.Grid
 
 		internal static void RefreshPanelsControls(Panel APanel)
 		{
-			foreach (Control jd in APanel.Controls)
+			foreach (Control control in APanel.Controls)
 			{
-				var DDU = jd as TgAreaButton;
-				if (DDU == null || DDU.Controls.Count <= 0) continue;
-				((TgFilterButton) DDU.Controls[0]).Invalidate();
+				var areaButton = control as TgAreaButton;
+				if (areaButton == null || areaButton.Controls.Count <= 0) continue;
+				((TgFilterButton) areaButton.Controls[0]).Invalidate();
 			}
 			
 		}
@@ -1025,10 +1025,10 @@ namespace SydeMex.WinForms.Grid
 
 		internal override bool GetCellText(int ACol, int ARow, out string AText)
 		{
-			var od = InternalGridInner.GetCellFabrica(ACol, ARow);
-			if (od != null)
+			var cell = InternalGridInner.GetCellFabrica(ACol, ARow);
+			if (cell != null)
 			{
-				AText = od.Text;
+				AText = cell.Text;
 				return true;
 			}
 			AText = string.Empty;

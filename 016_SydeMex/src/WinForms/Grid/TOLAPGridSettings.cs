@@ -410,10 +410,10 @@ namespace SydeMex.WinForms.Grid
         void ConditionalFormat_OnMindSelectionChanged(object sender, EventArgs e)
         {
             if (FConditionalFormat.Grid == null) return;
-            var xc = FConditionalFormat.SelectionMode;
+            var selectionMode = FConditionalFormat.SelectionMode;
             // Selection-based modes leave the menu as it is; every other mode rebuilds it, and
             // the rules already applied stay.
-            if (xc == TConditionalSelectionMode.LeftButton || xc == TConditionalSelectionMode.RightButton) 
+            if (selectionMode == TConditionalSelectionMode.LeftButton || selectionMode == TConditionalSelectionMode.RightButton) 
                 return;
             FConditionalFormat.Grid.InternalGridInner.OIColorer.FillItems();
         }
