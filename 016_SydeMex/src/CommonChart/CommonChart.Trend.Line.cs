@@ -74,13 +74,13 @@ namespace SydeMex.CommonChart
             Res[0].YAsDouble = Function(Res[0].XAsDouble);
             Res[1].YAsDouble = Function(Res[1].XAsDouble);
 
-            foreach (KeyValuePair<Object, int> Object in MembersIndex)
+            foreach (KeyValuePair<Object, int> Member in MembersIndex)
             {
                 // Ends landing on category numbers get the category value as X.
-                if (!Double.IsNaN(Res[0].XAsDouble) && (Object.Value == Convert.ToInt32(Res[0].XAsDouble)))
-                    Res[0].X = Object.Key;
-                if (!Double.IsNaN(Res[1].XAsDouble) && (Object.Value == Convert.ToInt32(Res[1].XAsDouble)))
-                    Res[1].X = Object.Key;
+                if (!Double.IsNaN(Res[0].XAsDouble) && (Member.Value == Convert.ToInt32(Res[0].XAsDouble)))
+                    Res[0].X = Member.Key;
+                if (!Double.IsNaN(Res[1].XAsDouble) && (Member.Value == Convert.ToInt32(Res[1].XAsDouble)))
+                    Res[1].X = Member.Key;
             }
             if (Invert)
             {

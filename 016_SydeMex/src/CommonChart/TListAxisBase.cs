@@ -140,7 +140,7 @@ namespace SydeMex.CommonChart
       FList.ForEach(a => FSize = TCommon.Max(FSize, a.SizeStart));
       // Length is the sum of the current widths of horizontal plots, or the current heights of
       // vertical ones, across the whole list.
-      FList.ForEach(FList_Action);
+      FList.ForEach(AddToLength);
 
       // BeforCumulInit runs after Length and AxisSize are known but before the offsets are
       // rebuilt, so overrides can see both.
@@ -170,7 +170,7 @@ namespace SydeMex.CommonChart
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    void FList_Action(TPlotAxisBase a)
+    void AddToLength(TPlotAxisBase a)
     {
       if (FDirection == TAxisDirection.adHorizontal)
         FLength += a.GetWidthNow;

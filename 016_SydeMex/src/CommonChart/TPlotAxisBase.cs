@@ -26,7 +26,7 @@ namespace SydeMex.CommonChart
       fListAxis.Add(this);
       fRealLabels = new TChartLabels(this);
       fCharts = new List<TRadarChartAdaptor>();
-      Zoom1 = new TStretch(this);
+      fStretch = new TStretch(this);
       fBackground = SystemColors.Control;
       // Subscribing an empty handler keeps fOnChangedAxisSize non-null from construction on.
       OnChangedAxisSize += EventChangedAxisSize;
@@ -153,11 +153,11 @@ namespace SydeMex.CommonChart
     public double Zoom
     {
       [MethodImpl(MethodImplOptions.NoInlining)]
-      get { return Zoom1.Value; }
+      get { return fStretch.Value; }
       [MethodImpl(MethodImplOptions.NoInlining)]
       set
       {
-        Zoom1.Value = value;
+        fStretch.Value = value;
         // A zoom change alters every derived length, so cached sizes are dropped.
         ResetSizeCache();
       }
@@ -177,40 +177,40 @@ namespace SydeMex.CommonChart
     [MethodImpl(MethodImplOptions.NoInlining)]
     internal double GetStretchZoom()
     {
-      return Zoom1.Value;
+      return fStretch.Value;
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     internal double GetStretchZoomMAX()
     {
-      return Zoom1.ValueMAX;
+      return fStretch.ValueMAX;
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     internal double GetStretchZoomMIN()
     {
-      return Zoom1.ValueMIN;
+      return fStretch.ValueMIN;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     internal bool CanStretchByZoom(double AZoom)
     {
-      return Zoom1.CanStretchByZoom(AZoom);
+      return fStretch.CanStretchByZoom(AZoom);
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     internal void SetStretch(double AZoom)
     {
-      Zoom1.SetStretch(AZoom);
+      fStretch.SetStretch(AZoom);
       ResetSizeCache();
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     internal void SetStretchDirect(double AValue)
     {
-      Zoom1.SetStretchDirect(AValue);
+      fStretch.SetStretchDirect(AValue);
       ResetSizeCache();
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     internal void StretchReset()
     {
-      Zoom1.Reset();
+      fStretch.Reset();
       // Discrete axes have no scope, so only the stretch is reset for them.
       if (ItsContunues)
         Scope.Reset();
@@ -219,7 +219,7 @@ namespace SydeMex.CommonChart
     [MethodImpl(MethodImplOptions.NoInlining)]
     internal bool CanDoIt(TChartsGAction AAction)
     {
-      return Zoom1.CanStretchBy(AAction);
+      return fStretch.CanStretchBy(AAction);
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     internal void InitScope()
@@ -422,7 +422,7 @@ namespace SydeMex.CommonChart
       get
       {
         // The total label length scales with zoom. For example, 400 at zoom 1.5 gives 600.
-        return Convert.ToInt32(_LengthLabelsStart * Zoom1.Value);
+        return Convert.ToInt32(_LengthLabelsStart * fStretch.Value);
       }
     }
     public int LengthLabelStart
@@ -873,8 +873,8 @@ namespace SydeMex.CommonChart
       // The offset is measured from the centre value of the first label. It is scaled by the
       // distance between the upper ends of the first and last segments, which maps to the pixel
       // distance between those labels' left edges.
-      double mitem = (l1.Segment.Y + l1.Segment.X) / 2d;
-      double dx = (data - mitem) / (l2.Segment.Y - l1.Segment.Y);
+      double firstCentre = (l1.Segment.Y + l1.Segment.X) / 2d;
+      double dx = (data - firstCentre) / (l2.Segment.Y - l1.Segment.Y);
       if (double.IsNaN(dx))
         return false;
       left = Convert.ToInt32(pos1 + sz / 2 + dx * (pos2 - pos1));
@@ -967,7 +967,7 @@ namespace SydeMex.CommonChart
       fScopeStored;
 
     Color fBackground;
-    TStretch Zoom1;
+    TStretch fStretch;
 
     bool fZeroPresent = false;
     #endregion
