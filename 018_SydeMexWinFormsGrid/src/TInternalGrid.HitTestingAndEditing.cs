@@ -283,10 +283,10 @@ namespace SydeMex.WinForms.Grid
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal void UpdateEditor(Char? AStartChar)
         {
-            Rectangle mrRRR = DataRectColRow;
-            mrRRR.Width++;
-            mrRRR.Height++;
-            if (!mrRRR.Contains(new Point(Col, Row)))
+            Rectangle editableRect = DataRectColRow;
+            editableRect.Width++;
+            editableRect.Height++;
+            if (!editableRect.Contains(new Point(Col, Row)))
                 return;
 
             FInplaceCol = Col;

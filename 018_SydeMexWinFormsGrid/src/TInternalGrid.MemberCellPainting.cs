@@ -390,7 +390,7 @@ namespace SydeMex.WinForms.Grid
 		internal void DrawMemberText(TSpanMember ACell, Graphics ACanvas, TSettings ACCS)
 		{
 			IDrawData DrInfo = ACell.DrawData;
-			Color CorPark = DrInfo.ForeColor;
+			Color savedForeColor = DrInfo.ForeColor;
 			// Right margin is kept free for the filter button and the hierarchy close button; when
 			// both are present their widths add up.
 			if (ACell.FilterButton != null)
@@ -408,7 +408,7 @@ namespace SydeMex.WinForms.Grid
 			if (CellSource != null && ACell == CellSource)
 				DrInfo.ForeColor = TCommon.ColorBrightDown(DrInfo.ForeColor, 90);
 			TDrawRouting.DrawTextImage(ACanvas, DrInfo);
-			DrInfo.ForeColor = CorPark;
+			DrInfo.ForeColor = savedForeColor;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void DrawMemberCell(TSpanMember ACell, Graphics AGraphics, TDrawArgs e, TDrawPartCell ADPC)

@@ -526,28 +526,28 @@ namespace SydeMex.WinForms.Grid
 			// once the gap is 4 pixels or less.
 			if (ColMemCount <= NumberOfTotal)
 			{
-				int LowLos;
-				int HiGos;
-				TSearchHelp ToRetLow_HighosTil, ToRetLowLos;
-				LowLos = WidthOptimumFoerThisColMember;
-				HiGos = Math.Min(Amax, __MaxColWidth);
-				ToRetLowLos = SearchHelpForWidth(HiGos, Amax, ACellMem);
-				while (LowLos < HiGos - 4)
+				int lowWidth;
+				int highWidth;
+				TSearchHelp midResult, highResult;
+				lowWidth = WidthOptimumFoerThisColMember;
+				highWidth = Math.Min(Amax, __MaxColWidth);
+				highResult = SearchHelpForWidth(highWidth, Amax, ACellMem);
+				while (lowWidth < highWidth - 4)
 				{
-					ii = (HiGos + LowLos) / 2;
-					ToRetLow_HighosTil = SearchHelpForWidth(ii, Amax, ACellMem);
-					if (ToRetLowLos.mark <= ToRetLow_HighosTil.mark)
+					ii = (highWidth + lowWidth) / 2;
+					midResult = SearchHelpForWidth(ii, Amax, ACellMem);
+					if (highResult.mark <= midResult.mark)
 					{
-						HiGos = ii;
-						ToRetLowLos = SearchHelpForWidth(HiGos, Amax, ACellMem);
+						highWidth = ii;
+						highResult = SearchHelpForWidth(highWidth, Amax, ACellMem);
 					}
 					else
-						LowLos = ii;
+						lowWidth = ii;
 
 				}
 
 				// 2 extra pixels are added on top of the chosen width.
-				ARealWidthIfCan = Math.Max(HiGos, AGoodWidth) + 2;
+				ARealWidthIfCan = Math.Max(highWidth, AGoodWidth) + 2;
 			}
 			else
 			{
