@@ -67,11 +67,11 @@ namespace SydeMex.WinForms.Grid
 				return;
 
 			FTextChanging = true;
-			string uu = Text;
+			string text = Text;
 			// The grid may rewrite the text through the ref argument; the result is written back
 			// into the box.
-			Grid.ChangeInPlaceEditorText(ref uu);
-			Text = uu;
+			Grid.ChangeInPlaceEditorText(ref text);
+			Text = text;
 			FTextChanging = false;
 		}
 
