@@ -295,7 +295,7 @@ namespace SydeMex.WinForms.GridChart
 
 
 			int dataStart = (_DrawData.Rect.Right + _DrawData.Rect.Left)/2;
-			bool vall = TCommon.InLine(e.X, dataStart - _DrawData.Rect.Width/3, dataStart + _DrawData.Rect.Width/3) ;
+			bool nearMiddle = TCommon.InLine(e.X, dataStart - _DrawData.Rect.Width/3, dataStart + _DrawData.Rect.Width/3) ;
 
 			TDrawDataAdvanced current = GridChart.ChartsInternalGrid.Manager.FocusedContainer as TDrawDataAdvanced;
 			TGradientColor gg = GridChart.ChartsInternalGrid.VM_AxisLayout.SelectedBackColor.Model;

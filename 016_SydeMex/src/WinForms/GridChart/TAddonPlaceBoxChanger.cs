@@ -263,7 +263,7 @@ namespace SydeMex.WinForms.GridChart
 
             if (itemRet != null)
             {
-                TAPSIMPLEListItemBtn qq = itemRet;
+                TAPSIMPLEListItemBtn itemButton = itemRet;
 
                 TDrawDataAdvanced ddModificator;
                 if (ParentList.SettingsModificator != null)
@@ -277,7 +277,7 @@ namespace SydeMex.WinForms.GridChart
                 // Sample text makes the item height that of one modifier text line.
                 ddModificator.TextSTART = "09-AZ";
 
-                ((IAPContainer)qq).RecomendedSize = new Size(0, ddModificator.MinSize.Height);
+                ((IAPContainer)itemButton).RecomendedSize = new Size(0, ddModificator.MinSize.Height);
             }
             return itemRet;
         }

@@ -12,16 +12,16 @@ namespace SydeMex.WinForms.GridChart
 		/// <summary> Axis. </summary>
 		TPlotAxis FAxis;
 		/// <summary> The parent element is a grid. </summary>
-		SliceChart FBits;
+		SliceChart FGrid;
 		Size FLabelSize;
 		/// <summary> Creates an axis title from the grid. </summary>
 		public TLabelGridTitleStack(SliceChart AGrid, TPlotAxis Axis, IList<IDescriptionable> AList)
 			: base(Axis.Settings.Title, AList)
 		{
-			FAxis = Axis; FBits = AGrid; FLabelSize = Size.Empty;
+			FAxis = Axis; FGrid = AGrid; FLabelSize = Size.Empty;
 			// Any icon change in the settings pool invalidates this title so its legend icons are
 			// redrawn.
-			FBits.SettingsPool.OnIconChanged += new System.EventHandler(SettingsPoolIconChanged);
+			FGrid.SettingsPool.OnIconChanged += new System.EventHandler(SettingsPoolIconChanged);
 		}
 		/// <summary> Gets the drawing data. </summary>
 		protected override TDrawDataAdvanced GetDrawDataAdvanced(ISettings ASettings)
@@ -45,10 +45,10 @@ namespace SydeMex.WinForms.GridChart
 		{
 			TMeasure FItem = ADesc as TMeasure;
 			if (FItem == null) throw new System.ArgumentOutOfRangeException("not a TMeasure !!!");
-			TChartSettingSeries _chartSettings = FBits.SettingsPool.GetPlotSeriesSettingsFor(FItem);
+			TChartSettingSeries _chartSettings = FGrid.SettingsPool.GetPlotSeriesSettingsFor(FItem);
 			TMarkerType _old = _chartSettings.Points.View;
 			_chartSettings.Points.View = TMarkerType.Bubble;
-			var _result = TCommonGC.GetNewImage(FBits, TChartView.pvPoint, _chartSettings, new Size(10, 10),2);
+			var _result = TCommonGC.GetNewImage(FGrid, TChartView.pvPoint, _chartSettings, new Size(10, 10),2);
 			// Put back at once so the series' own settings stay as they were.
 			_chartSettings.Points.View = _old;
 			var bitmap = new Bitmap(16, 16);

@@ -23,7 +23,7 @@ namespace SydeMex.WinForms.GridChart
          // Unsubscribes from the same events the constructor attached, so the chart stops calling
          // back into this manager once it is disposed.
          Drawer.ColorsPool.OnColorChanged -= new HandlerDataChanged<TMember>(DoWhenMemberPivotChange );
-         Drawer.OnMeasureGroupUnderMouseChange -= new EventHandler(OnMeasureUnderMarc);
+         Drawer.OnMeasureGroupUnderMouseChange -= new EventHandler(OnMeasureGroupUnderMouseChanged);
          // The drawer field is cleared only after both handlers are detached, because the Drawer
          // property reads this field.
          fDrawer = null;
@@ -39,14 +39,14 @@ namespace SydeMex.WinForms.GridChart
          // the chart through the Drawer property.
          fDrawer = aSliceChart;
          fDrawer.ColorsPool.OnColorChanged += new HandlerDataChanged<TMember>(DoWhenMemberPivotChange);
-         fDrawer.OnMeasureGroupUnderMouseChange += new EventHandler(OnMeasureUnderMarc);
+         fDrawer.OnMeasureGroupUnderMouseChange += new EventHandler(OnMeasureGroupUnderMouseChanged);
       }
 
       /// <summary>
       /// Called when the measure group under the mouse changes; it restarts the adaptive menu's
       /// delay timer at 25% image transparency.
       /// </summary>
-      void OnMeasureUnderMarc(object sender, EventArgs e)
+      void OnMeasureGroupUnderMouseChanged(object sender, EventArgs e)
       {
          // While the mouse is over an adaptor, the adaptive menu is detached from its parent so it
          // does not stay shown over the old group.
@@ -63,9 +63,9 @@ namespace SydeMex.WinForms.GridChart
       /// </summary>
       private void DoWhenMemberPivotChange(object sender, TEventDataChanged<TMember> arg)
       {
-         foreach (TPlotAxis Xtop in Drawer.ListX)
+         foreach (TPlotAxis xAxis in Drawer.ListX)
          {
-            foreach (TChartAdaptor adaptor in Xtop.Charts)
+            foreach (TChartAdaptor adaptor in xAxis.Charts)
             {
                adaptor.InvalidateImage();
             }
@@ -438,7 +438,7 @@ namespace SydeMex.WinForms.GridChart
          }
       }
 
-      private void ChangeTroubleVisibility(IChartable Area)
+      private void ChangeShadowVisibility(IChartable Area)
       {
          TOLAPChartSettingAppearance SA = Pool.GetPlotSettingsFor(Area);
          SA.ShowShadow = !SA.ShowShadow;
@@ -1343,8 +1343,8 @@ namespace SydeMex.WinForms.GridChart
       /// </summary>
       internal bool OnlyPointView()
       {
-         TChartAxesLayout AreaUNUSED = Grid.AxesLayout;
-         if ((AreaUNUSED.fXAxisMeasure != null) && (AreaUNUSED.fYAxisMeasures.Count > 0))
+         TChartAxesLayout axesLayout = Grid.AxesLayout;
+         if ((axesLayout.fXAxisMeasure != null) && (axesLayout.fYAxisMeasures.Count > 0))
          {
             return true;
          }
@@ -1696,14 +1696,14 @@ namespace SydeMex.WinForms.GridChart
          AMenu.ddToolStrip.Items.Add(Dd_2);
 
          ToolStripMenuItem DD2 = Grid.InstanceFabrica.GetToolStripMenuItem(new Bitmap(16, 16), false);
-         TMarkerType sss = TMarkerType.Bagel;
-         GetItemMarker(sliceChart, sss, PSS.Points.Pseudo3d, PSS, bm, coordcount, Dd_1);
-         sss = TMarkerType.Square;
-         GetItemMarker(sliceChart, sss, PSS.Points.Pseudo3d, PSS, bm, coordcount, Dd_1);
-         sss = TMarkerType.Diamond;
-         GetItemMarker(sliceChart, sss, PSS.Points.Pseudo3d, PSS, bm, coordcount, Dd_1);
-         sss = TMarkerType.Bubble;
-         GetItemMarker(sliceChart, sss, PSS.Points.Pseudo3d, PSS, bm, coordcount, Dd_1);
+         TMarkerType markerType = TMarkerType.Bagel;
+         GetItemMarker(sliceChart, markerType, PSS.Points.Pseudo3d, PSS, bm, coordcount, Dd_1);
+         markerType = TMarkerType.Square;
+         GetItemMarker(sliceChart, markerType, PSS.Points.Pseudo3d, PSS, bm, coordcount, Dd_1);
+         markerType = TMarkerType.Diamond;
+         GetItemMarker(sliceChart, markerType, PSS.Points.Pseudo3d, PSS, bm, coordcount, Dd_1);
+         markerType = TMarkerType.Bubble;
+         GetItemMarker(sliceChart, markerType, PSS.Points.Pseudo3d, PSS, bm, coordcount, Dd_1);
 
          GetItemMarker(sliceChart, PSS.Points.View, TChartPseudo3dBubbles.cspGlare, PSS, bm, coordcount, Dd_2);
          GetItemMarker(sliceChart, PSS.Points.View, TChartPseudo3dBubbles.cspGrad, PSS, bm, coordcount, Dd_2);
@@ -1810,10 +1810,10 @@ namespace SydeMex.WinForms.GridChart
 
       private void a_MouseUp(object sender, MouseEventArgs e)
       {
-         ToolStripMenuItem T71 = sender as ToolStripMenuItem;
-         if (T71 == null)
+         ToolStripMenuItem menuItem = sender as ToolStripMenuItem;
+         if (menuItem == null)
             return;
-         if (T71.DropDown.Items.Count == 0)
+         if (menuItem.DropDown.Items.Count == 0)
          {
             // Clicking an item with no drop-down runs a command, so the adaptive menu is closed.
             Grid.ChartsInternalGrid.AdaptiveMenu.Parent = null;
@@ -2180,17 +2180,17 @@ namespace SydeMex.WinForms.GridChart
       /// <param name="AChartSeries">Серия</param>
       public void FillContextMenuForSeries(ToolStripDropDownMenu menu, TOLAPChartSeries AChartSeries)
       {
-         TMeasureGroup Xtop = GetMeasureGroup(AChartSeries);
-         TChartView cView = Pool.GetPlotLayerSettingsFor(Xtop).ChartView;
+         TMeasureGroup measureGroup = GetMeasureGroup(AChartSeries);
+         TChartView cView = Pool.GetPlotLayerSettingsFor(measureGroup).ChartView;
 
          TChartSettingSeries PSS = Pool.GetPlotSeriesSettingsFor(AChartSeries, false);
          Bitmap bm = new Bitmap(9, 9);
-         Graphics bbB = Graphics.FromImage(bm);
+         Graphics graphics = Graphics.FromImage(bm);
          // The 9x9 swatch shows the series fill with a 2 px border in the series border colour.
-         bbB.FillRectangle(new SolidBrush(PSS.Background), new Rectangle(0, 0, 9, 9));
+         graphics.FillRectangle(new SolidBrush(PSS.Background), new Rectangle(0, 0, 9, 9));
          Pen borderPen = new Pen(PSS.BorderColor);
          borderPen.Width = 2;
-         bbB.DrawRectangle(borderPen, new Rectangle(1, 1, 7, 7));
+         graphics.DrawRectangle(borderPen, new Rectangle(1, 1, 7, 7));
          ToolStripMenuItem it = Grid.InstanceFabrica.GetToolStripMenuItem(AChartSeries.UniqueName, bm, false);
          it.ImageScaling = ToolStripItemImageScaling.None;
          it.ImageAlign = ContentAlignment.MiddleCenter;
@@ -2202,7 +2202,7 @@ namespace SydeMex.WinForms.GridChart
          iMI.Click +=
             delegate
             {
-               ChangeSeriesBackColor(Xtop, AChartSeries);
+               ChangeSeriesBackColor(measureGroup, AChartSeries);
             };
          DD1.DropDownItems.Add(iMI);
 
@@ -2211,7 +2211,7 @@ namespace SydeMex.WinForms.GridChart
          iMI.Click +=
             delegate
             {
-               ChangeSeriesBorderColor(Xtop, AChartSeries);
+               ChangeSeriesBorderColor(measureGroup, AChartSeries);
             };
 
 
@@ -2220,7 +2220,7 @@ namespace SydeMex.WinForms.GridChart
          iMI.Click +=
             delegate
             {
-               ChangeSeriesSize(Xtop, AChartSeries);
+               ChangeSeriesSize(measureGroup, AChartSeries);
             };
 
 
@@ -2239,7 +2239,7 @@ namespace SydeMex.WinForms.GridChart
                   iMI.Click +=
                      delegate
                      {
-                        ChangeSeriesLineType(Xtop, AChartSeries, TLinesView.Line);
+                        ChangeSeriesLineType(measureGroup, AChartSeries, TLinesView.Line);
                      };
 
                   it.DropDownItems.Add(iMI);
@@ -2249,7 +2249,7 @@ namespace SydeMex.WinForms.GridChart
                   iMI.Click +=
                      delegate
                      {
-                        ChangeSeriesLineType(Xtop, AChartSeries, TLinesView.Spline);
+                        ChangeSeriesLineType(measureGroup, AChartSeries, TLinesView.Spline);
                      };
 
                   it.DropDownItems.Add(iMI);
@@ -2260,7 +2260,7 @@ namespace SydeMex.WinForms.GridChart
                   iMI.Click +=
                      delegate
                      {
-                        ChangeSeriesLineType(Xtop, AChartSeries, TLinesView.Step);
+                        ChangeSeriesLineType(measureGroup, AChartSeries, TLinesView.Step);
                      };
 
                   it.DropDownItems.Add(iMI);
@@ -2273,14 +2273,14 @@ namespace SydeMex.WinForms.GridChart
                   iMI.Click +=
                      delegate
                      {
-                        ChangeSeriesPointType(Xtop, AChartSeries, TMarkerType.Bagel);
+                        ChangeSeriesPointType(measureGroup, AChartSeries, TMarkerType.Bagel);
                      };
                   it.DropDownItems.Add(iMI);
                   iMI = Grid.InstanceFabrica.GetToolStripMenuItem("Boamond", false);
                   iMI.Click +=
                      delegate
                      {
-                        ChangeSeriesPointType(Xtop, AChartSeries, TMarkerType.Diamond);
+                        ChangeSeriesPointType(measureGroup, AChartSeries, TMarkerType.Diamond);
                      };
                   it.DropDownItems.Add(iMI);
                   iMI = Grid.InstanceFabrica.GetToolStripMenuItem("Square", false);
@@ -2288,7 +2288,7 @@ namespace SydeMex.WinForms.GridChart
                   iMI.Click +=
                      delegate
                      {
-                        ChangeSeriesPointType(Xtop, AChartSeries, TMarkerType.Square);
+                        ChangeSeriesPointType(measureGroup, AChartSeries, TMarkerType.Square);
                      };
 
                   it.DropDownItems.Add(iMI);
@@ -2297,7 +2297,7 @@ namespace SydeMex.WinForms.GridChart
                   iMI.Click +=
                      delegate
                      {
-                        ChangeSeriesPointType(Xtop, AChartSeries, TMarkerType.Bubble);
+                        ChangeSeriesPointType(measureGroup, AChartSeries, TMarkerType.Bubble);
                      };
 
                   it.DropDownItems.Add(iMI);
