@@ -209,26 +209,26 @@ namespace SydeMex.WinForms.GridChart
       /// </summary>
       bool EqualsAxes(IChartable a, IChartable b)
       {
-         TMeasureGroup T7_MG0 = a as TMeasureGroup;
-         TMeasure T7_M0 = a as TMeasure;
-         TMeasureGroup T7_MG1 = b as TMeasureGroup;
-         TMeasure T7_M1 = b as TMeasure;
+         TMeasureGroup groupA = a as TMeasureGroup;
+         TMeasure measureA = a as TMeasure;
+         TMeasureGroup groupB = b as TMeasureGroup;
+         TMeasure measureB = b as TMeasure;
 
-         if ((T7_M0 != null) && (T7_M1 != null))
+         if ((measureA != null) && (measureB != null))
          {
-            return T7_M0 == T7_M1;
+            return measureA == measureB;
          }
-         if ((T7_MG0 != null) && (T7_MG1 != null))
+         if ((groupA != null) && (groupB != null))
          {
-            return T7_MG0 == T7_MG1;
+            return groupA == groupB;
          }
-         if ((T7_MG0 != null) && (T7_M1 != null))
+         if ((groupA != null) && (measureB != null))
          {
-            return T7_MG0.Contains(T7_M1);
+            return groupA.Contains(measureB);
          }
-         if ((T7_MG1 != null) && (T7_M0 != null))
+         if ((groupB != null) && (measureA != null))
          {
-            return T7_MG1.Contains(T7_M0);
+            return groupB.Contains(measureA);
          }
          return false;
 
@@ -246,14 +246,14 @@ namespace SydeMex.WinForms.GridChart
       {
          List<TChartSeries> lts = new List<TChartSeries>();
          String TmpKey = Pool.GetUniqueNameFrom(b);
-         foreach (TChartAdaptor T7_dta in GetAdaptors(a))
+         foreach (TChartAdaptor adaptor in GetAdaptors(a))
          {
-            foreach (TPlotSeriesGrid T7_tcs in T7_dta.AllSeries)
+            foreach (TPlotSeriesGrid plotSeries in adaptor.AllSeries)
             {
-               String key = Pool.GetUniqueNameFrom(T7_tcs.ChartSeries);
+               String key = Pool.GetUniqueNameFrom(plotSeries.ChartSeries);
                if (TmpKey == key)
                {
-                  lts.Add(T7_tcs);
+                  lts.Add(plotSeries);
                }
             }
          }
@@ -310,11 +310,11 @@ namespace SydeMex.WinForms.GridChart
          SA.ShowShadow = !SA.ShowShadow;
          bool ShadowPlot = SA.ShowShadow;
 
-         foreach (TChartAdaptor T7_dta in GetAdaptors(Area))
+         foreach (TChartAdaptor adaptor in GetAdaptors(Area))
          {
 
-            T7_dta.PlotSettings.ShowShadow = ShadowPlot;
-            T7_dta.InvalidateImage();
+            adaptor.PlotSettings.ShowShadow = ShadowPlot;
+            adaptor.InvalidateImage();
 
          }
       }
@@ -380,9 +380,9 @@ namespace SydeMex.WinForms.GridChart
          Drawer.BeginUpdate();
          Pool.GetPlotLayerSettingsFor(Area).AllBars.View = ABarsView;
          List<TChartAdaptor> ForBarView = new List<TChartAdaptor>();
-         foreach (TChartAdaptor T7_dta in this.GetAdaptors(Area))
+         foreach (TChartAdaptor adaptor in this.GetAdaptors(Area))
          {
-            ForBarView.Add(T7_dta);
+            ForBarView.Add(adaptor);
          }
          Drawer.InvalidateCharts(ForBarView);
          TEventChartGridArgs earg = null;
@@ -428,12 +428,12 @@ namespace SydeMex.WinForms.GridChart
       #region Point
       private void ChangeMarkerBagelPseudo3boll(IChartable Area, TChartBarsStyles APseudoBubble)
       {
-         foreach (TChartAdaptor T7_dta in GetAdaptors(Area))
+         foreach (TChartAdaptor adaptor in GetAdaptors(Area))
          {
-            foreach (TChartSeries T7_ts in T7_dta.AllSeriesByPlotView(TChartView.pvBar))
+            foreach (TChartSeries series in adaptor.AllSeriesByPlotView(TChartView.pvBar))
             {
-               T7_ts.Settings.Bars.Pseudo3d = APseudoBubble;
-               T7_dta.InvalidateImage();
+               series.Settings.Bars.Pseudo3d = APseudoBubble;
+               adaptor.InvalidateImage();
             }
          }
       }
@@ -443,11 +443,11 @@ namespace SydeMex.WinForms.GridChart
          TOLAPChartSettingAppearance SA = Pool.GetPlotSettingsFor(Area);
          SA.ShowShadow = !SA.ShowShadow;
          bool ShadowPlot = SA.ShowShadow;
-         foreach (TChartAdaptor T7_dta in GetAdaptors(Area))
+         foreach (TChartAdaptor adaptor in GetAdaptors(Area))
          {
 
-            T7_dta.PlotSettings.ShowShadow = ShadowPlot;
-            T7_dta.InvalidateImage();
+            adaptor.PlotSettings.ShowShadow = ShadowPlot;
+            adaptor.InvalidateImage();
 
          }
       }
@@ -519,9 +519,9 @@ namespace SydeMex.WinForms.GridChart
       {
          TChartSettingAxis a = GetSettingAxis(APlotAxis);
          a.Background = DialogAll.ShowDialog(a.Background);
-         foreach (TPlotAxis T7_pa in APlotAxis.ListAxis)
+         foreach (TPlotAxis axis in APlotAxis.ListAxis)
          {
-            T7_pa.AxisSettings.Background = a.Background;
+            axis.AxisSettings.Background = a.Background;
          }
       }
       #endregion
@@ -545,9 +545,9 @@ namespace SydeMex.WinForms.GridChart
          Color C = PS.Background;
          DialogAll.ShowDialog(ref C);
          PS.Background = C;
-         foreach (TChartAdaptor T7_dta in GetAdaptors(Area))
+         foreach (TChartAdaptor adaptor in GetAdaptors(Area))
          {
-            T7_dta.InvalidateImage();
+            adaptor.InvalidateImage();
          }
       }
      
@@ -561,14 +561,14 @@ namespace SydeMex.WinForms.GridChart
          else
             PS.HatchVertical.Color = C;
 
-         foreach (TChartAdaptor T7_dta in GetAdaptors(Area))
+         foreach (TChartAdaptor adaptor in GetAdaptors(Area))
          {
             if (AHorizontal)
-               T7_dta.PlotSettings.HatchHorizontal.Color = C;
+               adaptor.PlotSettings.HatchHorizontal.Color = C;
             else
-               T7_dta.PlotSettings.HatchVertical.Color = C;
+               adaptor.PlotSettings.HatchVertical.Color = C;
             
-            T7_dta.InvalidateImage();
+            adaptor.InvalidateImage();
          }
       }
       void ChangeHatchs_Show(IChartable Area, bool AHorizontal)
@@ -579,14 +579,14 @@ namespace SydeMex.WinForms.GridChart
          else
             PS.HatchVertical.Show = !PS.HatchVertical.Show;
 
-         foreach (TChartAdaptor T7_dta in GetAdaptors(Area))
+         foreach (TChartAdaptor adaptor in GetAdaptors(Area))
          {
             if (AHorizontal)
-               T7_dta.PlotSettings.HatchHorizontal.Show = !T7_dta.PlotSettings.HatchHorizontal.Show;
+               adaptor.PlotSettings.HatchHorizontal.Show = !adaptor.PlotSettings.HatchHorizontal.Show;
             else
-               T7_dta.PlotSettings.HatchVertical.Show = !T7_dta.PlotSettings.HatchVertical.Show;
+               adaptor.PlotSettings.HatchVertical.Show = !adaptor.PlotSettings.HatchVertical.Show;
             
-            T7_dta.InvalidateImage();
+            adaptor.InvalidateImage();
          }
       }
       internal void ChangeHatchLineType(IChartable AChartArea, System.Drawing.Drawing2D.DashStyle ADashStyle, bool AHorizontal)
@@ -597,14 +597,14 @@ namespace SydeMex.WinForms.GridChart
          else
             PS.HatchVertical.DashStyle = ADashStyle;
 
-         foreach (TChartAdaptor T7_dta in GetAdaptors(AChartArea))
+         foreach (TChartAdaptor adaptor in GetAdaptors(AChartArea))
          {
             if (AHorizontal)
-               T7_dta.PlotSettings.HatchHorizontal.DashStyle = ADashStyle;
+               adaptor.PlotSettings.HatchHorizontal.DashStyle = ADashStyle;
             else
-               T7_dta.PlotSettings.HatchVertical.DashStyle = ADashStyle;
+               adaptor.PlotSettings.HatchVertical.DashStyle = ADashStyle;
             
-            T7_dta.InvalidateImage();
+            adaptor.InvalidateImage();
          }
       }
 
@@ -831,12 +831,12 @@ namespace SydeMex.WinForms.GridChart
          TDrawData DD = new TDrawData(new SydeMex.Common.TSettings() { Background = System.Drawing.Color.FromArgb(6, 118, 248), BorderColor = System.Drawing.Color.FromArgb(6, 118, 248) });
          DD.Model.BorderWidth = 2;
          DD.Rect = new Rectangle(new Point(5, 5), new Size(10, 10));
-         foreach (TLineAndMarker T7_l in Grid.ChartsInternalGrid.PlotSeriesSettingsPool.MarkerLine)
+         foreach (TLineAndMarker lineAndMarker in Grid.ChartsInternalGrid.PlotSeriesSettingsPool.MarkerLine)
          {
             TChartSettingsTransformer sct = new TChartSettingsTransformer();
             // The marker template is cloned per entry so each command's transformer keeps its own
             // marker after the loop moves on.
-            TChartSettingPoint p1 = (TChartSettingPoint)T7_l.LinesPoint.Clone();
+            TChartSettingPoint p1 = (TChartSettingPoint)lineAndMarker.LinesPoint.Clone();
             sct.OnSeriesSettingsTransformer =
                delegate(object sender, TEventSettingsTransformerArgs<TChartSettingSeries> e)
                {
@@ -846,7 +846,7 @@ namespace SydeMex.WinForms.GridChart
                   e.Value.PointOnLine.Assign(p1);
                };
 
-            TMarkerType tmp_marker = T7_l.LinesPoint.View;
+            TMarkerType tmp_marker = lineAndMarker.LinesPoint.View;
             TChartCommandView chcomm = new TChartCommandView();
             chcomm.GetEnabled = delegate(TChartCommand a)
             {
@@ -857,7 +857,7 @@ namespace SydeMex.WinForms.GridChart
             };
             chcomm.DisplayName = TCommonChart.GetStringCHART("mnMarker" + tmp_marker.ToString());
             chcomm.Description = chcomm.DisplayName;
-            PSS.Points.View = T7_l.LinesPoint.View;
+            PSS.Points.View = lineAndMarker.LinesPoint.View;
             System.Drawing.Color clr = DD.Background;
             // Enabled is read once while the menu is built, so the icon is greyed by the state at
             // that moment. DD stays dark grey for every later icon in this loop.
@@ -900,10 +900,10 @@ namespace SydeMex.WinForms.GridChart
          DD = new TDrawData(new SydeMex.Common.TSettings() { Background = System.Drawing.Color.FromArgb(6, 118, 248), BorderColor = System.Drawing.Color.FromArgb(6, 118, 248) });
          DD.Model.BorderWidth = 2;
          DD.Rect = new Rectangle(new Point(5, 5), new Size(10, 10));
-         foreach (TLineAndMarker T7_l in Grid.ChartsInternalGrid.PlotSeriesSettingsPool.MarkerLine)
+         foreach (TLineAndMarker lineAndMarker in Grid.ChartsInternalGrid.PlotSeriesSettingsPool.MarkerLine)
          {
             TChartSettingsTransformer sct = new TChartSettingsTransformer();
-            TChartSettingPoint p1 = (TChartSettingPoint)T7_l.LinesPoint.Clone();
+            TChartSettingPoint p1 = (TChartSettingPoint)lineAndMarker.LinesPoint.Clone();
             sct.OnSeriesSettingsTransformer =
                delegate(object sender, TEventSettingsTransformerArgs<TChartSettingSeries> e)
                {
@@ -911,7 +911,7 @@ namespace SydeMex.WinForms.GridChart
                   e.Value.Points.Assign(p1);
                   e.Value.PointOnLine.Assign(p1);
                };
-            TMarkerType tmp_marker = T7_l.LinesPoint.View;
+            TMarkerType tmp_marker = lineAndMarker.LinesPoint.View;
             TChartCommandView chcomm = new TChartCommandView();
             chcomm.GetEnabled = delegate(TChartCommand a)
             {
@@ -920,7 +920,7 @@ namespace SydeMex.WinForms.GridChart
             };
             chcomm.DisplayName = TCommonChart.GetStringCHART("mnMarker" + tmp_marker.ToString());
             chcomm.Description = chcomm.DisplayName;
-            PSS.Points.View = T7_l.LinesPoint.View;
+            PSS.Points.View = lineAndMarker.LinesPoint.View;
             System.Drawing.Color clr = DD.Background;
             if (!chcomm.Enabled)
             {
@@ -1401,26 +1401,26 @@ namespace SydeMex.WinForms.GridChart
          List<TChartSettingSeries> MyList = new List<TChartSettingSeries>();
 
          List<TChartAdaptor> forPaletteChange = new List<TChartAdaptor>();
-         foreach (TChartAdaptor T7_dta in this.GetAdaptors(Area))
+         foreach (TChartAdaptor adaptor in this.GetAdaptors(Area))
          {
-            forPaletteChange.Add(T7_dta);
+            forPaletteChange.Add(adaptor);
          }
-         foreach (TChartAdaptor T7_dta in forPaletteChange)
+         foreach (TChartAdaptor adaptor in forPaletteChange)
          {
-            T7_dta.PlotSettings.PaletteType = aPK;
+            adaptor.PlotSettings.PaletteType = aPK;
             // The free-colour counter is reset per adaptor, so each chart starts the palette from
             // its first colour.
             CP.ResetFreeColor(Drawer, Area);
-            foreach (TChartLayer TmpLayer in T7_dta.Layers)
+            foreach (TChartLayer TmpLayer in adaptor.Layers)
             {
-               foreach (TChartSeries T7_series in TmpLayer)
+               foreach (TChartSeries series in TmpLayer)
                {
-                  CP.SetNextFreeColor(Drawer, T7_series.Settings);
+                  CP.SetNextFreeColor(Drawer, series.Settings);
                   // Series settings can be shared between adaptors, so each one is collected once
                   // and Changed fires once for it.
-                  if (!MyList.Contains(T7_series.Settings))
+                  if (!MyList.Contains(series.Settings))
                   {
-                     MyList.Add(T7_series.Settings);
+                     MyList.Add(series.Settings);
 
                   }
 
@@ -2585,9 +2585,9 @@ namespace SydeMex.WinForms.GridChart
          {
             PSS.Background = cdMyDialo;
             PSS.Changed();
-            foreach (TChartAdaptor T7_da in AGrid.ChartsInternalGrid.GetAdaptors(null))
+            foreach (TChartAdaptor adaptor in AGrid.ChartsInternalGrid.GetAdaptors(null))
             {
-               T7_da.InvalidateImage();
+               adaptor.InvalidateImage();
             }
 
             bool c_n = false;
