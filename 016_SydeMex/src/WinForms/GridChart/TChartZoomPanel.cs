@@ -107,10 +107,10 @@ namespace SydeMex.WinForms.GridChart
       TDrawRouting.DrawBackground(g, DrawMarker_XmY);
     }
 
-    void DrawTextData(Graphics g, IDrawData DrawData, TTextDirection AdrawPane)
+    void DrawTextData(Graphics g, IDrawData DrawData, TTextDirection ATextDirection)
     {
       TDrawRouting.DrawBackground(g, DrawData);
-      TDrawRouting.DrawTextImageByDirection(g, DrawData, AdrawPane);
+      TDrawRouting.DrawTextImageByDirection(g, DrawData, ATextDirection);
     }
 
     public TChartZoomPanel(SliceChart AGrid): this()

@@ -537,23 +537,23 @@ namespace SydeMex.WinForms.GridChart
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ScaleAxisTo(SliceChart AGrid, TListAxis axis, double PlanStretch)
             {
-            TValues sqd = new TValues();
-            sqd.Max = axis.GetMaxStretch();
-            sqd.Min = axis.GetMinStretch();
-            sqd.Val = PlanStretch;
-            TCommon.RestrictDouble(ref sqd.Val, sqd.Min, sqd.Max);
-            if (sqd.IsInvalide)
+            TValues stretch = new TValues();
+            stretch.Max = axis.GetMaxStretch();
+            stretch.Min = axis.GetMinStretch();
+            stretch.Val = PlanStretch;
+            TCommon.RestrictDouble(ref stretch.Val, stretch.Min, stretch.Max);
+            if (stretch.IsInvalide)
                 return;
-            if (double.IsNaN(sqd.Val))
+            if (double.IsNaN(stretch.Val))
                 return;
-            TCommon.RestrictDouble(ref sqd.Val, sqd.Min, sqd.Max);
+            TCommon.RestrictDouble(ref stretch.Val, stretch.Min, stretch.Max);
             if (axis.Direction == TAxisDirection.adHorizontal)
                 {
-                AGrid.DoScaleToValues(TChartsGAction.ZoomChange, sqd.Val, double.NaN);
+                AGrid.DoScaleToValues(TChartsGAction.ZoomChange, stretch.Val, double.NaN);
                 }
             else
                 {
-                AGrid.DoScaleToValues(TChartsGAction.ZoomChange, double.NaN, sqd.Val);
+                AGrid.DoScaleToValues(TChartsGAction.ZoomChange, double.NaN, stretch.Val);
                 }
             }
 

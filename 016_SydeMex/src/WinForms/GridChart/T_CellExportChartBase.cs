@@ -175,16 +175,16 @@ namespace SydeMex.WinForms.GridChart
                         }
                         return result;
                     case TChartGridZone.gzCharts:
-                        int result6 = this.row;
+                        int chartRow = this.row;
                         if (this._Point != null)
                         {
-                            result6 = this._Point.Row;
+                            chartRow = this._Point.Row;
                         }
-                        return result6;
+                        return chartRow;
                     case TChartGridZone.gzCellRow:
                         if (this._Point != null)
                         {
-                            int result8 = 0;
+                            int exportRow = 0;
                             var member = this as T_CellExportMemberChart;
                             // A row header spans every measure copy of its rows. Example:
                             // FixedRows 3, 2 measures, a member starting at source row 5 has index
@@ -192,8 +192,8 @@ namespace SydeMex.WinForms.GridChart
                             ICell cell = this.CellSet.Cells(this._Point.ColReal, this._Point.RowReal);
                             int index = cell.StartRow - this.CellSet.FixedRows;
                             int yAxisMasures = member.CellSet.GetYAxisMeasures();
-                            result8 = cell.StartRow + (index * (yAxisMasures - 1));
-                            return result8;
+                            exportRow = cell.StartRow + (index * (yAxisMasures - 1));
+                            return exportRow;
                         }
                         return this.row;
                     case TChartGridZone.gzCellColumn:
