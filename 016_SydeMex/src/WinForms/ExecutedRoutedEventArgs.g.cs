@@ -11,13 +11,13 @@ namespace SydeMex.WinForms
         private object __Source;
 
         public object Source { get { return __Source; } }
-        public ExecutedRoutedEventArgs(object vm_gc)
+        public ExecutedRoutedEventArgs(object AParameter)
         {
-            Parameter = vm_gc;
+            Parameter = AParameter;
         }
 
-        public ExecutedRoutedEventArgs(object ASource, object vm_gc)
-            : this(vm_gc)
+        public ExecutedRoutedEventArgs(object ASource, object AParameter)
+            : this(AParameter)
         {
             __Source = ASource;
         }

@@ -69,8 +69,8 @@ namespace SydeMex.WinForms
 		/// <summary>
 		/// Clears memory on delete
 		/// </summary>
-		/// <param name="afi">Is execution from Dispose</param>
-		private void Dispose(bool afi)
+		/// <param name="disposing">Is execution from Dispose</param>
+		private void Dispose(bool disposing)
 		{
 			// The flag is ignored: cleanup goes to the base Dispose whether the call came from
 			// Dispose or not.
