@@ -931,12 +931,12 @@ namespace SydeMex.WinForms
             Image banner = new Bitmap(50, 20);
             Graphics g = Graphics.FromImage(banner);
 
-            var red1 = Color.FromArgb(255, 30, 104, 229);
-            var red2 = Color.FromArgb(255, 71, 153, 245);
+            var darkBlue = Color.FromArgb(255, 30, 104, 229);
+            var lightBlue = Color.FromArgb(255, 71, 153, 245);
 
          
             LinearGradientBrush grad = new LinearGradientBrush(new Rectangle(0, 0, 30, 20),
-                red1, red2, LinearGradientMode.Vertical);
+                darkBlue, lightBlue, LinearGradientMode.Vertical);
             g.FillPolygon(grad, makeSizeArrows(a, banner.Width, banner.Height));
             return banner;
         }

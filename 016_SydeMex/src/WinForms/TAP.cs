@@ -564,8 +564,8 @@ namespace SydeMex.WinForms
     {
       ContextMenuStrip LResult = base.FillContextMenu(AItem);
 
-      IAPDragItem LitemRule = AItem as IAPDragItem;
-      Grid.PivotManager.FillContextMenuForHierarchy(LResult, LitemRule);
+      IAPDragItem LDragItem = AItem as IAPDragItem;
+      Grid.PivotManager.FillContextMenuForHierarchy(LResult, LDragItem);
 
       return LResult;
     }

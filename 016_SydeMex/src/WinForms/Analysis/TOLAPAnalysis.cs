@@ -638,11 +638,11 @@ namespace SydeMex.WinForms.Analysis
             // replaced by the palette commands.
             if (CommandSet.Properties.Count == 0) return;
             AMenu.DropDownItems.Clear();
-            TChartCommandCollection l22F =
+            TChartCommandCollection paletteCommands =
                 CommandSet.Properties[TChartCommandGroup.Palettes];
-            l22F.CallCommand.AssignTo(AMenu, false);
+            paletteCommands.CallCommand.AssignTo(AMenu, false);
             AMenu.DropDown.SuspendLayout();
-            foreach (TChartCommand item in l22F)
+            foreach (TChartCommand item in paletteCommands)
             {
                 ToolStripMenuItem m = InstanceFabrica.GetToolStripMenuItem();
                 item.AssignTo(m, false);
