@@ -266,15 +266,15 @@ namespace SydeMex.WinForms.Desktop {
     /// other type is ignored.
     /// </summary>
     private void MarkAllNonActually(object AData) {
-      TCubeDimension thn = AData as TCubeDimension;
-      if (thn == null)
+      TCubeDimension dimension = AData as TCubeDimension;
+      if (dimension == null)
         return;
       TRadarListItem tli = null;
       foreach (Control ctr in CubeTables.Controls) {
         TCubeTable ct = ctr as TCubeTable;
-        foreach (Control ctrct in ct.RadarList.Controls) {
-          tli = ctrct as TRadarListItem;
-          if (tli.Hierarchy!= null && thn.Hierarchies.Contains(tli.Hierarchy)) {
+        foreach (Control itemControl in ct.RadarList.Controls) {
+          tli = itemControl as TRadarListItem;
+          if (tli.Hierarchy!= null && dimension.Hierarchies.Contains(tli.Hierarchy)) {
             tli.Tag = true;
             ct = null;
           }
@@ -1180,9 +1180,9 @@ namespace SydeMex.WinForms.Desktop {
               if (dim != null) {
                 // This finds the user-defined hierarchy that currently holds the dragged child, so
                 // it can be removed from there.
-                foreach (TCubeHierarchy thud in dim.Hierarchies)
-                  if (thud.ChildrenList.Contains(ch)) {
-                    chChild = thud;
+                foreach (TCubeHierarchy owner in dim.Hierarchies)
+                  if (owner.ChildrenList.Contains(ch)) {
+                    chChild = owner;
                     break;
                   }
               }

@@ -584,7 +584,7 @@ namespace SydeMex.CyriTia.Web.Design
         }
       }
       {
-        TCubeHierarchy Lookin = null;
+        TCubeHierarchy reserveHierarchy = null;
         if (e.CubeHierarchy.Origin == THierarchyOrigin.hoUserDefined) e.CubeHierarchy.ChildrenList.Clear();
         var li = _CubeEditor.GetItemsByData(e.CubeHierarchy);
         // For a user date item, another breakdown level on the same table and field is looked for
@@ -597,7 +597,7 @@ namespace SydeMex.CyriTia.Web.Design
                 && (ch.FDisplayField == e.CubeHierarchy.FDisplayField) && (ch.BIMembersType != TBIMembersType.ltNone)
                 && (!object.ReferenceEquals(ch, e.CubeHierarchy)))
             {
-              Lookin = ch;
+              reserveHierarchy = ch;
               break;
             }
           }
@@ -617,8 +617,8 @@ namespace SydeMex.CyriTia.Web.Design
                     // Items are marked for removal unless they are date emulators that can move to
                     // the replacement level; emulators with no replacement are also removed from
                     // the list.
-                    if ((!ri.DateTimeEmulator) || (Lookin == null)) ri.Tag = true;
-                    if ((ri.DateTimeEmulator) && (Lookin == null))
+                    if ((!ri.DateTimeEmulator) || (reserveHierarchy == null)) ri.Tag = true;
+                    if ((ri.DateTimeEmulator) && (reserveHierarchy == null))
                     {
                       ri.Tag = true;
                       ri.RemoveSelf();
@@ -636,9 +636,9 @@ namespace SydeMex.CyriTia.Web.Design
               }
               if (li != null)
               {
-                if (Lookin != null)
+                if (reserveHierarchy != null)
                 {
-                  li.Hierarchy = Lookin;
+                  li.Hierarchy = reserveHierarchy;
                   _CubeEditor.CubeTables.FocusedListItem = e.RadarListItem;
                 }
                 else
@@ -653,7 +653,7 @@ namespace SydeMex.CyriTia.Web.Design
               RefreshInfoAttributes(dim, e.CubeHierarchy);
               AfterManaring(this, new TEventAfterManageringArgs());
               // Returns the replacement level, or null when none was found.
-              return Lookin;
+              return reserveHierarchy;
             }
           }
         }
