@@ -339,9 +339,9 @@ namespace SydeMex.WinForms.Desktop
             fCube.CheckHierarchyTables();
 
             IEnumerable<string> used = GetUsedTableNames();
-            List<TDataTable> what = new List<TDataTable>();
+            List<TDataTable> tablesLeft = new List<TDataTable>();
             
-            what.AddRange(fTables);
+            tablesLeft.AddRange(fTables);
 
             // Reset so that relations can be marked as resolved again while the tables are read in
             // this pass.
@@ -351,15 +351,15 @@ namespace SydeMex.WinForms.Desktop
             // Each pass removes exactly one table, either one that is unused or one that can now
             // be read, and then starts over. If a pass removes nothing, the remaining tables depend
             // on each other, and the first of them other than the fact table is read anyway.
-            while (what.Count > 0)
+            while (tablesLeft.Count > 0)
             {
-                int countBeforePass = what.Count;
-                for (int b = 0; b < what.Count; b++ )
+                int countBeforePass = tablesLeft.Count;
+                for (int b = 0; b < tablesLeft.Count; b++ )
                 {
-                    TDataTable table = what[b];
+                    TDataTable table = tablesLeft[b];
                     if (!used.Contains(table.TableName))
                     {
-                        what.RemoveAt(b);
+                        tablesLeft.RemoveAt(b);
                         break;
                     }
 
@@ -368,14 +368,14 @@ namespace SydeMex.WinForms.Desktop
                     if (!table.CanBeReadByActual(used)) continue;
 
                     table.ReadTable(false, false);
-                    what.RemoveAt(b);
+                    tablesLeft.RemoveAt(b);
                     break;
                 }
-                if (what.Count == countBeforePass)
+                if (tablesLeft.Count == countBeforePass)
                 {
-                    TDataTable table = what.Find(t => t != fCube.fFactTable) ?? what[0];
+                    TDataTable table = tablesLeft.Find(t => t != fCube.fFactTable) ?? tablesLeft[0];
                     table.ReadTable(false, false);
-                    what.Remove(table);
+                    tablesLeft.Remove(table);
                 }
             }
 

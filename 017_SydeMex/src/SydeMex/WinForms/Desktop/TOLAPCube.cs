@@ -3181,12 +3181,12 @@ namespace SydeMex.WinForms.Desktop
 						throw new OlapCubeException(RadarUtils.GetResStr("rsInvalidStreamFormat"));
 					byte[] data = new byte[CompressedBinary];
 					reader.Read(data, 0, CompressedBinary);
-					MemoryStream tarif_stream = new MemoryStream(data);
-					tarif_stream.Position = 0;
+					MemoryStream compressedStream = new MemoryStream(data);
+					compressedStream.Position = 0;
 
 					// Uncompress
 					DeflateStream stream =
-						new DeflateStream(tarif_stream, CompressionMode.Decompress);
+						new DeflateStream(compressedStream, CompressionMode.Decompress);
 
 					// Decompression stops after the declared length plus 4096 bytes, so an
 					// inflated payload larger than its header claims cannot grow the buffer
