@@ -191,8 +191,8 @@ namespace SydeMex.WinForms.Desktop
             for (int i = 0; i < MembersA.Count; i++)
             {
                 TLevel index = line.Levels[i];
-                TMember qc = record.fMembers[index.FCubeLevel.fID].RetrieveGridMember(index);
-                _MeetsFilters = qc.FVisible;
+                TMember member = record.fMembers[index.FCubeLevel.fID].RetrieveGridMember(index);
+                _MeetsFilters = member.FVisible;
                 if (!_MeetsFilters) return;
 
                 // Each level's member must lie under every restricting member of the same
@@ -201,9 +201,9 @@ namespace SydeMex.WinForms.Desktop
                 {
                     foreach (TMember y in Restriction)
                     {
-                        if (qc.Level.Hierarchy == y.Level.Hierarchy)
+                        if (member.Level.Hierarchy == y.Level.Hierarchy)
                         {
-                            if (!y.IsAncestorFor(qc)) return;
+                            if (!y.IsAncestorFor(member)) return;
                         }
                     }
                 }
@@ -211,7 +211,7 @@ namespace SydeMex.WinForms.Desktop
                 // The member is lifted to the line's depth for this level. A null result means the
                 // record has no member at that depth, and it is skipped.
                 int _depth = line.fDepthes[i];
-                _MeetsFilters = ((MembersA[i] = qc.GetParentMember(_depth)) != null);
+                _MeetsFilters = ((MembersA[i] = member.GetParentMember(_depth)) != null);
                 if (!_MeetsFilters) return;
             }
 
@@ -257,8 +257,8 @@ namespace SydeMex.WinForms.Desktop
             for (int i = 0; i < MembersA.Count; i++)
             {
                 TLevel index = line.Levels[i];
-                TMember qc = record.fMembers[index.FCubeLevel.fID].RetrieveGridMember(index);
-                _MeetsFilters = qc.FVisible;
+                TMember member = record.fMembers[index.FCubeLevel.fID].RetrieveGridMember(index);
+                _MeetsFilters = member.FVisible;
                 if (!_MeetsFilters) return;
 
                 HashSet<TMember> mlist;
@@ -270,12 +270,12 @@ namespace SydeMex.WinForms.Desktop
                     int cs = 0;
                     foreach (TMember iv in mlist)
                     {
-                        if (qc.Level.Hierarchy == iv.Level.Hierarchy)
+                        if (member.Level.Hierarchy == iv.Level.Hierarchy)
                         {
                             // cs counts the same-hierarchy members that are not ancestors. Finding
                             // one ancestor resets the count and stops the loop, so the record is
                             // kept.
-                            if (!iv.IsAncestorFor(qc))
+                            if (!iv.IsAncestorFor(member))
                             { cs++; }
                             else { cs = 0; break; }
                         }
@@ -289,7 +289,7 @@ namespace SydeMex.WinForms.Desktop
                 }
 
                 int _depth = line.fDepthes[i];
-                _MeetsFilters = ((MembersA[i] = qc.GetParentMember(_depth)) != null);
+                _MeetsFilters = ((MembersA[i] = member.GetParentMember(_depth)) != null);
                 if (!_MeetsFilters) return;
             }
 
@@ -543,8 +543,8 @@ namespace SydeMex.WinForms.Desktop
                 for (int i = 0; i < iv.LevelsCount; i++)
                 {
                     TLevel lv = iv.Levels(i);
-                    TMember qc = _Record.fMembers[lv.CubeLevel.ID].RetrieveGridMember(lv);
-                    if (!iv.Members(i).IsAncestorFor(qc)) { MeetsConditions = false; break; }
+                    TMember member = _Record.fMembers[lv.CubeLevel.ID].RetrieveGridMember(lv);
+                    if (!iv.Members(i).IsAncestorFor(member)) { MeetsConditions = false; break; }
                 }
             }
 
@@ -625,18 +625,18 @@ namespace SydeMex.WinForms.Desktop
 
             foreach (TCubeDimension iv in cv.Dimensions)
             {
-                foreach (TCubeHierarchy qc in iv.Hierarchies)
+                foreach (TCubeHierarchy hierarchy in iv.Hierarchies)
                 {
                     // The measures hierarchy is skipped because measures were already added above.
-                    foreach (TCubeLevel rq in qc.Levels)
+                    foreach (TCubeLevel level in hierarchy.Levels)
                     {
-                        TDataTable d = cv.fDataSet.Tables[rq.SourceHierarchy.DataTable];
+                        TDataTable d = cv.fDataSet.Tables[level.SourceHierarchy.DataTable];
                         string _HierarchyField;
                         // For levels calculated by rows, the column is looked up by the level's
                         // display name instead of the hierarchy's display field.
-                        if (rq.SourceHierarchy.CalculatedByRows)
-                        { _HierarchyField = rq.DisplayName; }
-                        else { _HierarchyField = rq.SourceHierarchy.DisplayField; }
+                        if (level.SourceHierarchy.CalculatedByRows)
+                        { _HierarchyField = level.DisplayName; }
+                        else { _HierarchyField = level.SourceHierarchy.DisplayField; }
 
                         TDataColumn op = d.Columns[_HierarchyField];
 
@@ -647,7 +647,7 @@ namespace SydeMex.WinForms.Desktop
                             // _Columns and _Levels are filled together, so the same index refers
                             // to the same level in both lists in ProcessDataRowEx.
                             _Columns.Add(op);
-                            _Levels.Add(rq);
+                            _Levels.Add(level);
                             DataColumn _OC2 = new DataColumn(op.FullyQualifiedColumnName, op.DataType);
                             _OC2.Caption = op.FullColumnName;
                             if (op.DataType == typeof(String))
@@ -704,8 +704,8 @@ namespace SydeMex.WinForms.Desktop
                 for (int i = 0; i < iv.LevelsCount; i++)
                 {
                     TLevel lv = iv.Levels(i);
-                    TMember qc = _Record.fMembers[lv.CubeLevel.ID].RetrieveGridMember(lv);
-                    if (!iv.Members(i).IsAncestorFor(qc)) { MeetsConditions = false; break; }
+                    TMember member = _Record.fMembers[lv.CubeLevel.ID].RetrieveGridMember(lv);
+                    if (!iv.Members(i).IsAncestorFor(member)) { MeetsConditions = false; break; }
                 }
             }
 
