@@ -180,10 +180,10 @@ public class _OtherCases : System.Web.UI.Page, System.Web.SessionState.IRequires
 
         //Intialize the list by reading the given xml file from Bin
         string fn = System.IO.Path.Combine(Server.MapPath("."), "Bin", strXMLName);
-        System.IO.FileInfo tel = new System.IO.FileInfo(fn);
+        System.IO.FileInfo listFile = new System.IO.FileInfo(fn);
         // If the file is missing, the list stays empty with no CHOOSE item, so SelectedIndex is -1
         // and the search is refused.
-        if (tel.Exists)
+        if (listFile.Exists)
         {
             ds.ReadXml(fn);
 
@@ -202,7 +202,7 @@ public class _OtherCases : System.Web.UI.Page, System.Web.SessionState.IRequires
                 ddl.Items.Add(li);
             }
         }
-        tel = null;
+        listFile = null;
     }
 
     /// <summary>
