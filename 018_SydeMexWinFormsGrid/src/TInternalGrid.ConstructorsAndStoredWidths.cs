@@ -199,12 +199,12 @@ namespace SydeMex.WinForms.Grid {
         private class TDragOverData {
             private TDragOperation _DragOperation;
             private TDragCellType _DragCellType;
-            public TDragOverData(TDragOperation AM1, TDragCellType ADragCellType) {
-                _DragOperation = AM1;
+            public TDragOverData(TDragOperation ADragOperation, TDragCellType ADragCellType) {
+                _DragOperation = ADragOperation;
                 _DragCellType = ADragCellType;
             }
 
-            public TDragOperation Invoke {
+            public TDragOperation DragOperation {
                 get {
                     return _DragOperation;
                 }

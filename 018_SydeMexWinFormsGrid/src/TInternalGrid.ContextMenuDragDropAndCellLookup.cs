@@ -368,7 +368,7 @@ namespace SydeMex.WinForms.Grid
 			// The action chosen during drag-over runs only if the last drag-over accepted the
 			// drop. A drop with effect None does nothing beyond resetting the hover state.
 			if (_DragOverData != null && e.Effect != DragDropEffects.None)
-				_DragOverData.Invoke(MemberForDrag, NewTarget);
+				_DragOverData.DragOperation(MemberForDrag, NewTarget);
 			GridState = TrsGridState.gsNormal;
 			if (ParentOLAP.PresentDragCell)
 				Refresh();

@@ -57,28 +57,28 @@ namespace SydeMex.WinForms.Grid
 			FGridDrawInfo = new TgGridDrawInfo();
 		}
 
-		EventHandler ak;
+		EventHandler FOnUpDatingSpanData;
 
 		internal event EventHandler OnUpDatingSpanData
 		{
 			[MethodImpl(MethodImplOptions.Synchronized | MethodImplOptions.NoInlining)]
 			add
 			{
-				ak += value;
+				FOnUpDatingSpanData += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized | MethodImplOptions.NoInlining)]
 			remove
 			{
-				ak -= value;
+				FOnUpDatingSpanData -= value;
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal void UpDatingSpanData(EventArgs e)
 		{
-			if (ak != null)
+			if (FOnUpDatingSpanData != null)
 			{
-				ak(this, e);
+				FOnUpDatingSpanData(this, e);
 			}
 		}
 

@@ -5,11 +5,11 @@ using System.Drawing;
 
 namespace SydeMex.WinForms.Grid {
     /// <summary>
-    /// Label hint that can draw an arrow tail of height Shakelength above the text; the tail is
+    /// Label hint that can draw an arrow tail of height TailLength above the text; the tail is
     /// built as a window region.
     /// </summary>
     internal abstract class TrsCustomHint : Label {
-        protected int Shakelength = 10;
+        protected int TailLength = 10;
 
         private Point FOffset;
         private System.Drawing.Drawing2D.GraphicsPath FTailPath;     //Tail region path
@@ -23,9 +23,9 @@ namespace SydeMex.WinForms.Grid {
             Visible = false;
             BorderStyle = BorderStyle.FixedSingle;
             AutoSize = true;
-            // Keeps the control at least as wide as the tail's 2*Shakelength base and as tall as
+            // Keeps the control at least as wide as the tail's 2*TailLength base and as tall as
             // the tail, so the region stays well formed.
-            MinimumSize = new Size(2 * Shakelength - 2, Shakelength - 2);
+            MinimumSize = new Size(2 * TailLength - 2, TailLength - 2);
         }
 
         public Point Offset {
@@ -59,7 +59,7 @@ namespace SydeMex.WinForms.Grid {
             }
             FTextSize = ret;
             // Adds the tail height plus a 4-pixel pad, e.g. text 60x15 with tail 10 gives 64x29.
-            ret.Height += Shakelength + 4;
+            ret.Height += TailLength + 4;
             ret.Width += 4;
             return ret;
         }
@@ -71,7 +71,7 @@ namespace SydeMex.WinForms.Grid {
                 return;
             }
             System.Drawing.Drawing2D.GraphicsPath path = new System.Drawing.Drawing2D.GraphicsPath();
-            int sh = Shakelength;
+            int sh = TailLength;
             // Outline starts at the top-left tip, runs along the tail top to the body's right
             // edge, round the body, and back up the left side to the tip.
             Point[] coord = new Point[] { new Point(0, 0), new Point(2 * sh, sh), new Point(Width, sh), new Point(Width, Height), new Point(0, Height), new Point(0, sh), new Point(sh / 2, sh), new Point(0, 0) };
@@ -100,7 +100,7 @@ namespace SydeMex.WinForms.Grid {
             Rectangle r2 = ClientRectangle;
             r2.Height = FTextSize.Height;
             // Text is drawn below the tail: tail height plus 2 pixels.
-            r2.Y += Shakelength + 2;
+            r2.Y += TailLength + 2;
             StringFormat sf2 = StringFormat.GenericTypographic;
             sf2.Alignment = StringAlignment.Center;
             sf2.LineAlignment = StringAlignment.Center;
