@@ -130,7 +130,7 @@ namespace SydeMex.WinForms.GridChart
 
         public override int Height {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { int summ = 0; foreach (int kol in _Heights.List) summ += kol; return summ; }
+            get { int summ = 0; foreach (int height in _Heights.List) summ += height; return summ; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             protected set { }
         }

@@ -164,8 +164,8 @@ namespace SydeMex.WinForms.GridChart
 
          // True when the view actually changes; the preferred-view update, the chart invalidation
          // and the state-change event all run only then.
-         bool covered = ChartSettings.ChartView != APlotView;
-         if (covered)
+         bool viewChanged = ChartSettings.ChartView != APlotView;
+         if (viewChanged)
          {
             // Icon-change notifications are batched so the preferred view and the ChartView
             // assignment raise a single icon update.
@@ -179,7 +179,7 @@ namespace SydeMex.WinForms.GridChart
          }
 
 
-         if (covered)
+         if (viewChanged)
          {
             Drawer.InvalidateCharts(this.GetAdaptors(Area));
          }
@@ -193,7 +193,7 @@ namespace SydeMex.WinForms.GridChart
 
 
          TEventChartGridArgs<TChartView> earg = TEventChartGridArgs<TChartView>.NEWChangePlotView(Area, APlotView, forView.ToArray());
-         if (covered)
+         if (viewChanged)
          {
             Drawer.EndChangeState(earg);
          }

@@ -129,9 +129,9 @@ namespace SydeMex.WinForms.GridChart
 					// different axes, so the upper index is capped to this axis.
 					max = Math.Min(plabel.Axis.RealLabels.Count - 1, max); // Ensure the value does not exceed
 
-					for (int association = min; association <= max; association++)
+					for (int labelIndex = min; labelIndex <= max; labelIndex++)
 					{
-						data = plabel.Axis.RealLabels[association].Data;
+						data = plabel.Axis.RealLabels[labelIndex].Data;
 						ListData.Add(data);
 					}
 				}
