@@ -66,11 +66,11 @@ namespace SydeMex.WinForms.Analysis
         {
           page.Add(pRow);
           exporter.Composition.Add(page);
-          int gg = 0;
+          int imageColumn = 0;
           int leftAdd = 0;
           foreach (var img in images)
           {
-            var t = new GridChart.TCell_Image(null, exporter, new GridChart.T_Legend(null, exporter.Options), gg++);
+            var t = new GridChart.TCell_Image(null, exporter, new GridChart.T_Legend(null, exporter.Options), imageColumn++);
             t.View.BorderColor = System.Drawing.Color.Transparent;
             t.View.BorderWidth = 0;
             t.Image = img;

@@ -1336,8 +1336,8 @@ namespace SydeMex.WinForms.Analysis
 
         TOLAPDragDroperChart dragDroperChart;
         TOLAPDragDroper dragDroperGrid;
-        internal TOLAPDragDroperChart DroperDroperChart => dragDroperChart ?? (dragDroperChart = new TOLAPDragDroperChart(this));
-        internal TOLAPDragDroper DroperDroperGrid => dragDroperGrid ?? (dragDroperGrid = new TOLAPDragDroper(this));
+        internal TOLAPDragDroperChart DragDroperChart => dragDroperChart ?? (dragDroperChart = new TOLAPDragDroperChart(this));
+        internal TOLAPDragDroper DragDroperGrid => dragDroperGrid ?? (dragDroperGrid = new TOLAPDragDroper(this));
 
         public override void EndChange(TGridEventType EventType, params object[] Data)
         {
@@ -1447,11 +1447,11 @@ namespace SydeMex.WinForms.Analysis
                 // Creating the chart manager also creates the chart control if it does not exist
                 // yet, because the manager is bound to it.
                 if (_SliceChart == null) _SliceChart = CreateSliceChart();
-                return managerChart = new TOLAPPivotManagerChart(this, DroperDroperChart, _SliceChart);
+                return managerChart = new TOLAPPivotManagerChart(this, DragDroperChart, _SliceChart);
             }
         }
 
-        internal TOLAPPivotManager ManagerGrid => managerGrid ?? (managerGrid = new TOLAPPivotManager(this, DroperDroperGrid, VM_AxisLayout));
+        internal TOLAPPivotManager ManagerGrid => managerGrid ?? (managerGrid = new TOLAPPivotManager(this, DragDroperGrid, VM_AxisLayout));
 
         internal override TPivotManager PivotManager
         {
@@ -1557,7 +1557,7 @@ namespace SydeMex.WinForms.Analysis
                 return result;
             }
 
-            TChartAxis ag;
+            TChartAxis axisData;
             if (AxesLayout.fYAxisMeasures != null)
             {
                 for (int i = 0; i < AxesLayout.fYAxisMeasures.Count; i++)
@@ -1573,9 +1573,9 @@ namespace SydeMex.WinForms.Analysis
                                 if (TCommon.InLine(i, 0, CS.YAxesDescriptor.ChartAreas.Count - 1))
                                 {
                                     TChartAxisDescriptor AreaDescriptor = CS.YAxesDescriptor.ChartAreas[i];
-                                    ag = AreaDescriptor.AxisData;
-                                    result.Start = ag.Min;
-                                    result.End = ag.Max;
+                                    axisData = AreaDescriptor.AxisData;
+                                    result.Start = axisData.Min;
+                                    result.End = axisData.Max;
                                 }
                             }
                             // A measure found on a Y axis returns here even if no area data was
@@ -1588,23 +1588,23 @@ namespace SydeMex.WinForms.Analysis
 
             if (AxesLayout.fXAxisMeasure == AMeasure)
             {
-                ag = CS.XAxisDescriptor.AxisData;
-                result.Start = ag.Min;
-                result.End = ag.Max;
+                axisData = CS.XAxisDescriptor.AxisData;
+                result.Start = axisData.Min;
+                result.End = axisData.Max;
                 return result;
             }
             if (AxesLayout.fColorAxisItem == AMeasure)
             {
-                ag = CS.ColorAxisDescriptor.AxisData;
-                result.Start = ag.Min;
-                result.End = ag.Max;
+                axisData = CS.ColorAxisDescriptor.AxisData;
+                result.Start = axisData.Min;
+                result.End = axisData.Max;
                 return result;
             }
             if (AxesLayout.fSizeAxisItem == AMeasure)
             {
-                ag = CS.SizeAxisDescriptor.AxisData;
-                result.Start = ag.Min;
-                result.End = ag.Max;
+                axisData = CS.SizeAxisDescriptor.AxisData;
+                result.Start = axisData.Min;
+                result.End = axisData.Max;
                 return result;
             }
             return result;
