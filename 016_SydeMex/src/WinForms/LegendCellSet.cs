@@ -108,25 +108,25 @@ namespace SydeMex.WinForms
             }
             if (b == LegendType.Color)
             {
-                return ColoredMemberLegendCellSetR10(a, b);
+                return ColoredMemberLegendCellSet(a, b);
             }
 
             if (b == LegendType.ColorFore)
             {
-                return ForeColoratedMemberLegendCellSetR14(a, b);
+                return ForeColoratedMemberLegendCellSet(a, b);
             }
 
             if (b == LegendType.Size)
             {
-                result = SizeMemberLegendCellSetR10(a, b);
+                result = SizeMemberLegendCellSet(a, b);
             }
             else if (b == LegendType.Shape)
             {
-                result = ShapeMemberLegendCellSetR10(a, b);
+                result = ShapeMemberLegendCellSet(a, b);
             }
             else if (b == LegendType.Details)
             {
-                result = DetailsLegendCellSetR10(a, b);
+                result = DetailsLegendCellSet(a, b);
             }
 
             return result;
@@ -137,7 +137,7 @@ namespace SydeMex.WinForms
         /// Details legend for charts. Null when the grid is not a chart or has no details axis
         /// items.
         /// </summary>
-        static LegendCellSet DetailsLegendCellSetR10(TOLAPExportBase a,LegendType aLegendType)
+        static LegendCellSet DetailsLegendCellSet(TOLAPExportBase a,LegendType aLegendType)
         {
             var chart = a.Grid as TOLAPChartbase;
             var oLAPChartbase = chart;
@@ -152,14 +152,14 @@ namespace SydeMex.WinForms
                 return null;
             }
 
-            return DetailsMemberLegendCellSetR10(chart, vmDetailsAxisLayout.DetailsAxisItems);
+            return DetailsMemberLegendCellSet(chart, vmDetailsAxisLayout.DetailsAxisItems);
         }
 
         /// <summary>
         /// One column of names under a caption row. The caption cell is stored under both (0,0) and
         /// (1,0).
         /// </summary>
-        static LegendCellSet DetailsMemberLegendCellSetR10(TOLAPChartbase a,IEnumerable<IDescriptionable> AMembers)
+        static LegendCellSet DetailsMemberLegendCellSet(TOLAPChartbase a,IEnumerable<IDescriptionable> AMembers)
         {
             var ret = new LegendCellSet(a, null, LegendType.Details);
 
@@ -195,7 +195,7 @@ namespace SydeMex.WinForms
         /// <summary>
         /// Shape legend. Null when the grid is not a chart or no shape axis item is set.
         /// </summary>
-        static LegendCellSet ShapeMemberLegendCellSetR10(TOLAPExportBase a,LegendType aLegendType)
+        static LegendCellSet ShapeMemberLegendCellSet(TOLAPExportBase a,LegendType aLegendType)
         {
             var chart = a.Grid as TOLAPChartbase;
             var oLAPChartbase = chart;
@@ -209,13 +209,13 @@ namespace SydeMex.WinForms
             {
                 return null;
             }
-            return ShapeMemberLegendCellSetR10(a, chart, vmShapeAxisLayout.ShapeAxisItem, vmShapeAxisLayout.ShapeAxisItems, null, LegendType.Shape);
+            return ShapeMemberLegendCellSet(a, chart, vmShapeAxisLayout.ShapeAxisItem, vmShapeAxisLayout.ShapeAxisItems, null, LegendType.Shape);
         }
 
         /// <summary>
         /// Size legend. Null when the grid is not a chart or no size axis item is set.
         /// </summary>
-        static LegendCellSet SizeMemberLegendCellSetR10(TOLAPExportBase a,LegendType aLegendType)
+        static LegendCellSet SizeMemberLegendCellSet(TOLAPExportBase a,LegendType aLegendType)
         {
             var chart = a.Grid as TOLAPChartbase;
             var oLAPChartbase = chart;
@@ -230,7 +230,7 @@ namespace SydeMex.WinForms
                 return null;
             }
 
-            return SizeMemberLegendCellSetR10(chart, vmSizeAxisLayout.SizeAxisItem, vmSizeAxisLayout.SizeAxisItems, LegendType.Size);
+            return SizeMemberLegendCellSet(chart, vmSizeAxisLayout.SizeAxisItem, vmSizeAxisLayout.SizeAxisItems, LegendType.Size);
         }
 
         /// <summary>
@@ -267,14 +267,14 @@ namespace SydeMex.WinForms
         /// Foreground legend. It is built only when some member has a coloured foreground or the
         /// fore axis item is a measure.
         /// </summary>
-        static LegendCellSet ForeColoratedMemberLegendCellSetR14(TOLAPExportBase a,LegendType aLegendType)
+        static LegendCellSet ForeColoratedMemberLegendCellSet(TOLAPExportBase a,LegendType aLegendType)
         {
             var vmAxisLayout = OLAPToVM_AxisConverter.VmForeAxisLayout(a.Grid);
             if (vmAxisLayout != null)
             {
                 if ((vmAxisLayout.MembersWithColoredForeground.Any()) || (vmAxisLayout.ColorForeAxisItem != null && vmAxisLayout.ColorForeAxisItem.AsMeasure != null))
                 {
-                    return ColoredMemberLegendCellSetR10(a, a.Grid, vmAxisLayout.ColorForeAxisItem, vmAxisLayout.MembersWithColoredForeground, vmAxisLayout.SelectedForeColor, LegendType.ColorFore);
+                    return ColoredMemberLegendCellSet(a, a.Grid, vmAxisLayout.ColorForeAxisItem, vmAxisLayout.MembersWithColoredForeground, vmAxisLayout.SelectedForeColor, LegendType.ColorFore);
                 }
             }
             return null;
@@ -505,13 +505,13 @@ namespace SydeMex.WinForms
         /// The obsolete grid keeps its own layout and is checked first. Charts take their layout
         /// from the converter.
         /// </summary>
-        static LegendCellSet ColoredMemberLegendCellSetR10(TOLAPExportBase a,LegendType aLegendType)
+        static LegendCellSet ColoredMemberLegendCellSet(TOLAPExportBase a,LegendType aLegendType)
         {
             var vgrid = a.Grid as SydeMex.WinForms.Grid.TOLAPGridObsolete;
             if (vgrid != null)
             {
                 var grid = vgrid;
-                return ColoredMemberLegendCellSetR10(a, grid, grid.VM_AxisLayout.ColorBackAxisItem, grid.VM_AxisLayout.MembersWithColoredBackground, grid.VM_AxisLayout.SelectedBackColor, LegendType.Color);
+                return ColoredMemberLegendCellSet(a, grid, grid.VM_AxisLayout.ColorBackAxisItem, grid.VM_AxisLayout.MembersWithColoredBackground, grid.VM_AxisLayout.SelectedBackColor, LegendType.Color);
             }
             var chart = a.Grid as TOLAPChartbase;
             var VM_AxisLayout = OLAPToVM_AxisConverter.VmAxisLayout(chart);
@@ -519,7 +519,7 @@ namespace SydeMex.WinForms
             {
                 if ((VM_AxisLayout.MembersWithColoredBackground.Any()) || (VM_AxisLayout.ColorBackAxisItem != null && VM_AxisLayout.ColorBackAxisItem.AsMeasure != null))
                 {
-                    return ColoredMemberLegendCellSetR10(a, chart, VM_AxisLayout.ColorBackAxisItem, VM_AxisLayout.MembersWithColoredBackground, VM_AxisLayout.SelectedBackColor, LegendType.Color);
+                    return ColoredMemberLegendCellSet(a, chart, VM_AxisLayout.ColorBackAxisItem, VM_AxisLayout.MembersWithColoredBackground, VM_AxisLayout.SelectedBackColor, LegendType.Color);
                 }
             }
             return null;
@@ -529,7 +529,7 @@ namespace SydeMex.WinForms
         /// Next comes a hierarchy item with its member list. Last comes a measure with a gradient.
         /// For any other item it returns null.
         /// </summary>
-        private static LegendCellSet ColoredMemberLegendCellSetR10(TOLAPExportBase a,TCustomOLAPControl AOLAPControl, VM_Descriptionable AItem,IEnumerable<VM_ColoredMember> AMembers,VM_ColorGradient AGradient, LegendType aLegendType)
+        private static LegendCellSet ColoredMemberLegendCellSet(TOLAPExportBase a,TCustomOLAPControl AOLAPControl, VM_Descriptionable AItem,IEnumerable<VM_ColoredMember> AMembers,VM_ColorGradient AGradient, LegendType aLegendType)
         {
             LegendCellSet ret = null;
             if (AMembers != null && AMembers.Any())
@@ -831,7 +831,7 @@ namespace SydeMex.WinForms
         /// Size legend. A hierarchy gives one blue swatch per member, sized by that member. A
         /// measure gives rows from the size addon controls. For any other item it returns null.
         /// </summary>
-        static  LegendCellSet SizeMemberLegendCellSetR10(TOLAPChartbase chart, VM_Descriptionable AItem, IEnumerable<VM_SizeMember> AMembers,  LegendType aLegendType)
+        static  LegendCellSet SizeMemberLegendCellSet(TOLAPChartbase chart, VM_Descriptionable AItem, IEnumerable<VM_SizeMember> AMembers,  LegendType aLegendType)
         {
             var ret = new LegendCellSet(chart, AItem.Model, aLegendType);
             if (AItem.IsHierarchy)
@@ -988,7 +988,7 @@ namespace SydeMex.WinForms
         /// Shape legend. Only a hierarchy item gives rows, each with a marker image and a member
         /// name. For any other item it returns null.
         /// </summary>
-        static LegendCellSet ShapeMemberLegendCellSetR10(TOLAPExportBase a,TOLAPChartbase chart, VM_Descriptionable AItem, IEnumerable<VM_ShapeMember> AMembers, object AModel, LegendType aLegendType)
+        static LegendCellSet ShapeMemberLegendCellSet(TOLAPExportBase a,TOLAPChartbase chart, VM_Descriptionable AItem, IEnumerable<VM_ShapeMember> AMembers, object AModel, LegendType aLegendType)
         {
             var ret = new LegendCellSet(chart, AItem.Model, aLegendType);
 
