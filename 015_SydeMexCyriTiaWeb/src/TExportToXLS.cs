@@ -100,7 +100,7 @@ namespace SydeMex.CyriTia.Web
             base.Export(AComposition);
             foreach(TPage page in AComposition)
             {
-                ExcelWorksheetCollection stables = this._doc.Worksheets;
+                ExcelWorksheetCollection worksheets = this._doc.Worksheets;
                 int index = AComposition.IndexOf(page);
                 // The sheet name is a format string whose {0} receives the page number counted
                 // from one. An empty option falls back to the resource default.
@@ -109,7 +109,7 @@ namespace SydeMex.CyriTia.Web
                 {
                     sheetName = RadarUtils.GetResStr("xlsSheetDef");
                 }
-                ExcelWorksheet pageSheet = stables.Add(string.Format(sheetName, index + 1));
+                ExcelWorksheet pageSheet = worksheets.Add(string.Format(sheetName, index + 1));
                 pageSheet.ViewOptions.ShowSheetHeaders = true;
                 page.Tag = pageSheet;
                 this.ExportPage(page);
