@@ -311,7 +311,7 @@ namespace SydeMex.CyriTia.Web
 			}
 		}
 
-		private void ap(object sender, EventArgs E)
+		private void ApplyPopupStylesAndRebindCube(object sender, EventArgs E)
 		{
 			try
 			{

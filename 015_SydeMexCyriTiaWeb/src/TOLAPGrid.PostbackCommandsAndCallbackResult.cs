@@ -35,21 +35,21 @@ namespace SydeMex.CyriTia.Web
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void WritePagerText(HtmlTextWriter writer, IMemberCell mc, string cellid)
         {
-            T_MemberCell LC_nc = mc as T_MemberCell;
+            T_MemberCell memberCell = mc as T_MemberCell;
             writer.Write(RadarUtils.GetResStr("strPage", fPreferredLang) + ": ");
-            int cnt = LC_nc.SiblingsCount;
+            int cnt = memberCell.SiblingsCount;
             int remainder;
             // Page count rounds up: (cnt - 1) div LinesInPage + 1, so 25 siblings at 10 lines per
             // page give 24 div 10 + 1 = 3 pages, and 20 siblings give exactly 2. A count of zero
             // gives 0 pages, and a LinesInPage of zero throws DivideByZeroException.
-            int pagecount = Math.DivRem(cnt - 1, LC_nc.FNode.FLevel.FLevel.PagerSettings.LinesInPage, out remainder) + 1;
-            int currpage = LC_nc.CurrentPage;
+            int pagecount = Math.DivRem(cnt - 1, memberCell.FNode.FLevel.FLevel.PagerSettings.LinesInPage, out remainder) + 1;
+            int currpage = memberCell.CurrentPage;
             // The stored page can point past the end once the sibling list has shrunk, so the cell
             // is paged back to the first page before any links are written; otherwise every link
             // would be built around a page that no longer exists.
             if (currpage > pagecount)
             {
-                LC_nc.PageTo(1);
+                memberCell.PageTo(1);
                 currpage = 1;
             }
             // With fewer than 9 pages every page number is written, and the current one is plain

@@ -422,8 +422,8 @@ namespace SydeMex.CyriTia.Web {
 					// RENDER_CONTEXT_MENU answer. The generated reference has "arg" replaced with
 					// "transmit", so the menu argument comes from the client function's parameter.
 					string s_showmenu_link = Page.ClientScript.GetCallbackEventReference(this, "'RENDER_CONTEXT_MENU|'+arg", "do_callb", "'RENDER_CONTEXT_MENU'", "do_callb_error", false);
-					string s_showmenu_course = "function showmenu(a,b,transmit){var obj=" + s_showmenu_link.Replace("arg", "transmit") + ";}";
-					Page.ClientScript.RegisterClientScriptBlock(typeof(TOLAPGrid), "basicmenufunc", s_showmenu_course, true);
+					string s_showmenu_script = "function showmenu(a,b,transmit){var obj=" + s_showmenu_link.Replace("arg", "transmit") + ";}";
+					Page.ClientScript.RegisterClientScriptBlock(typeof(TOLAPGrid), "basicmenufunc", s_showmenu_script, true);
 
 
 
