@@ -66,11 +66,11 @@ namespace DEMO.MSAS
                 if (cell.CellType == SydeMex.Common.TCellType.ctData)
                 {
                     SydeMex.WinForms.IDataCell test = (SydeMex.WinForms.IDataCell)cell;
-                    ToolStripMenuItem TrueMenu = new ToolStripMenuItem();
+                    ToolStripMenuItem RootMenu = new ToolStripMenuItem();
                     // Create root item
-                    TrueMenu.Text = "Exploring this cell";
+                    RootMenu.Text = "Exploring this cell";
                     // Add items to context menu
-                    e.Popup.Items.Add(TrueMenu);
+                    e.Popup.Items.Add(RootMenu);
                     // Create subItems by measures and levels
                     ToolStripMenuItem MenuItem;
                     // The address may have no measure. Then only the level items are listed under
@@ -80,7 +80,7 @@ namespace DEMO.MSAS
                         MenuItem = new ToolStripMenuItem();
                         MenuItem.Text = "Measure: " + test.Address.Measure.DisplayName;
                         // Create and fill measures subMenu
-                        TrueMenu.DropDown.Items.Add(MenuItem);
+                        RootMenu.DropDown.Items.Add(MenuItem);
                     }
                     // Levels
                     for (int i = 0; i < test.Address.LevelsCount; i++)
@@ -90,7 +90,7 @@ namespace DEMO.MSAS
                         // Member" for each level on the cell's address.
                         MenuItem.Text = test.Address.Levels(i).DisplayName + ": " + test.Address.Members(i).DisplayName;
                         // Create and fill levels subItems
-                        TrueMenu.DropDown.Items.Add(MenuItem);
+                        RootMenu.DropDown.Items.Add(MenuItem);
                     }
                 }
 	    
