@@ -478,11 +478,11 @@ public partial class _LoadEmail: System.Web.UI.Page
     {
         if (!((JoinedList ?? "") == ""))
         {
-            var arts = Strings.Split(JoinedList, strSeparator, -1, CompareMethod.Binary);
+            var parts = Strings.Split(JoinedList, strSeparator, -1, CompareMethod.Binary);
 
 
             string s;
-            foreach (string s_loopVariable in arts)
+            foreach (string s_loopVariable in parts)
             {
                 s = s_loopVariable;
                 if (!((s ?? "") == ""))
