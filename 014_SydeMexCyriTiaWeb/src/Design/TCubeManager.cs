@@ -352,7 +352,7 @@ namespace SydeMex.CyriTia.Web.Design
     {
       var parent = e.RadarListItem.Hierarchy;
       var listRemove = new List<TCubeHierarchy>();
-      var detAssapDelete = new List<TCubeHierarchy>();
+      var childrenToRemove = new List<TCubeHierarchy>();
       // First pass detaches generated levels for this column whose breakdown type is no longer
       // requested.
       foreach (var tchsrc in e.CubeDimension.Hierarchies)
@@ -361,14 +361,14 @@ namespace SydeMex.CyriTia.Web.Design
         {
           if ((sh.FDataTable == e.DataColumn_Table_TableName) && (GetDisplayField(sh, e) == e.DataColumn_Caption) && (sh.Origin == THierarchyOrigin.hoAttribute)
               && (sh.CalculatedByRows))
-            detAssapDelete.Add(sh);
+            childrenToRemove.Add(sh);
         }
-        // detAssapDelete is never cleared, so entries found under earlier hierarchies are checked
+        // childrenToRemove is never cleared, so entries found under earlier hierarchies are checked
         // again against each later one.
-        foreach (var tchh in detAssapDelete)
+        foreach (var tchh in childrenToRemove)
         {
-          var omd = e.BITypeSet.FindBy(tchh.BIMembersType);
-          if (omd == null)
+          var hierarchyData = e.BITypeSet.FindBy(tchh.BIMembersType);
+          if (hierarchyData == null)
             tchsrc.ChildrenList.Remove(tchh);
         }
       }
@@ -376,8 +376,8 @@ namespace SydeMex.CyriTia.Web.Design
       // whether or not a data column is present.
       foreach (var tchsrc in e.CubeDimension.Hierarchies)
       {
-        var nmd = (e.DataColumn == null) && (e.RadarListItem.ItemsType == TItemsType.itUDDateTime) && (e.RadarListItem.DateTimeEmulator);
-        if ((e.DataColumn != null) || nmd)
+        var isEmulator = (e.DataColumn == null) && (e.RadarListItem.ItemsType == TItemsType.itUDDateTime) && (e.RadarListItem.DateTimeEmulator);
+        if ((e.DataColumn != null) || isEmulator)
         {
           if ((tchsrc.FDataTable == e.DataColumn_Table_TableName) && (GetDisplayField(tchsrc, e) == e.DataColumn_Caption) && (tchsrc.Origin == THierarchyOrigin.hoAttribute)
               && (tchsrc.CalculatedByRows))
@@ -390,8 +390,8 @@ namespace SydeMex.CyriTia.Web.Design
       // Only levels whose type left the requested set are removed; kept ones are reused below.
       foreach (var ch in listRemove)
       {
-        var omd = e.BITypeSet.FindBy(ch.BIMembersType);
-        if (omd == null)
+        var hierarchyData = e.BITypeSet.FindBy(ch.BIMembersType);
+        if (hierarchyData == null)
           e.CubeDimension.Hierarchies.Remove(ch);
       }
       {
@@ -500,9 +500,9 @@ namespace SydeMex.CyriTia.Web.Design
     {
       // For a user date item with no data column, a hierarchy without display field is matched by
       // the column caption.
-      var nmd = (e.DataColumn == null) && (e.RadarListItem.ItemsType == TItemsType.itUDDateTime);
+      var isEmulator = (e.DataColumn == null) && (e.RadarListItem.ItemsType == TItemsType.itUDDateTime);
       if (h.FDisplayField != null) return h.FDisplayField;
-      if (nmd) return e.DataColumn_Caption;
+      if (isEmulator) return e.DataColumn_Caption;
       return null;
     }
     [MethodImpl(MethodImplOptions.NoInlining)]

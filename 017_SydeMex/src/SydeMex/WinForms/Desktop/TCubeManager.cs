@@ -398,7 +398,7 @@ namespace SydeMex.WinForms.Desktop
                 foreach (TCubeHierarchy yearHier in tmpHierarchy.ChildrenList)
                 {
                     if ((yearHier.FDataTable == e.DataColumn_Table_TableName) &&
-                        (testHier(yearHier, e) == e.DataColumn_Caption) &&
+                        (GetDisplayField(yearHier, e) == e.DataColumn_Caption) &&
                         (yearHier.Origin == THierarchyOrigin.hoAttribute) && yearHier.CalculatedByRows)
                         tmpHierDate.Add(yearHier);
                 }
@@ -417,19 +417,19 @@ namespace SydeMex.WinForms.Desktop
 
             foreach (TCubeHierarchy tmpHierarchy in e.CubeDimension.Hierarchies)
             {
-                // Both branches apply the same test. testHier supplies the caption for emulator
+                // Both branches apply the same test. GetDisplayField supplies the caption for emulator
                 // items with a null field.
                 if (e.DataColumn != null || (e.DataColumn == null && e.RadarListItem.ItemsType == TItemsType.itUDDateTime && e.RadarListItem.DateTimeEmulator))
                 {
                     if ((tmpHierarchy.FDataTable == e.DataColumn_Table_TableName) &&
-                        (testHier(tmpHierarchy, e) == e.DataColumn_Caption) &&
+                        (GetDisplayField(tmpHierarchy, e) == e.DataColumn_Caption) &&
                         (tmpHierarchy.Origin == THierarchyOrigin.hoAttribute) && tmpHierarchy.CalculatedByRows)
                         tmpResChild.Add(tmpHierarchy);
                 }
                 else
                 {
                     if ((tmpHierarchy.FDataTable == e.DataColumn_Table_TableName) &&
-                       (testHier(tmpHierarchy, e) == e.DataColumn_Caption) &&
+                       (GetDisplayField(tmpHierarchy, e) == e.DataColumn_Caption) &&
                        (tmpHierarchy.Origin == THierarchyOrigin.hoAttribute) && tmpHierarchy.CalculatedByRows)
                         tmpResChild.Add(tmpHierarchy);
                 }
@@ -561,7 +561,7 @@ namespace SydeMex.WinForms.Desktop
         /// <param name="a">The ACubeHierarchy.</param>
         /// <param name="e">The e.</param>
         /// <returns>System.String.</returns>
-        private string testHier(TCubeHierarchy a, TManagerArgs e)
+        private string GetDisplayField(TCubeHierarchy a, TManagerArgs e)
         {
             // True for emulator items, which have no backing data column. In that case the caption
             // stands in for a null display field.
@@ -779,14 +779,14 @@ namespace SydeMex.WinForms.Desktop
             {
                 // The matches are collected first because removing from InfoAttributes while
                 // enumerating it would fail.
-                List<TInfoAttribute> ss = new List<TInfoAttribute>();
+                List<TInfoAttribute> matches = new List<TInfoAttribute>();
                 foreach (TInfoAttribute inf in ch.InfoAttributes)
                 {
                     if (inf.UniqueName == b.UniqueName)
-                        ss.Add(inf);
+                        matches.Add(inf);
                 }
 
-                foreach (TInfoAttribute inf in ss)
+                foreach (TInfoAttribute inf in matches)
                     ch.InfoAttributes.Remove(inf);
             }
         }
