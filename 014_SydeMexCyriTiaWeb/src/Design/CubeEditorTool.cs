@@ -282,7 +282,7 @@ namespace SydeMex.CyriTia.Web.Design
 {
   internal class TArrow
   {
-    private static Size _Rack;
+    private static Size _OffsetLine;
     private TCubeEditor _CubeEditor;
     private TAnchor _Anchor1;
     private TAnchor _Anchor2;
@@ -315,7 +315,7 @@ namespace SydeMex.CyriTia.Web.Design
  
     static TArrow()
     {
-      TArrow._Rack = new Size(20, 0);
+      TArrow._OffsetLine = new Size(20, 0);
     }
  
     public TArrow(TCubeEditor ACubeEditor)
@@ -345,13 +345,13 @@ namespace SydeMex.CyriTia.Web.Design
       // Each end gets a 20-pixel horizontal stub pointing away from its table. An anchor at
       // (100,50) on the left side gives a stub end at (80,50).
       if (this._Anchor1.AnchorSide == TAnchorSide.asToLeft)
-        this._p1 = this._Anchor1.Location - TArrow._Rack;
+        this._p1 = this._Anchor1.Location - TArrow._OffsetLine;
       else
-        this._p1 = this._Anchor1.Location + TArrow._Rack;
+        this._p1 = this._Anchor1.Location + TArrow._OffsetLine;
       if (this._Anchor2.AnchorSide == TAnchorSide.asToLeft)
-        this._p2 = this._Anchor2.Location - TArrow._Rack;
+        this._p2 = this._Anchor2.Location - TArrow._OffsetLine;
       else
-        this._p2 = this._Anchor2.Location + TArrow._Rack;
+        this._p2 = this._Anchor2.Location + TArrow._OffsetLine;
       AGraphics.DrawLine(thinPen, this._Anchor1.Location, this._p1);
       AGraphics.DrawLine(thickPen, this._p1, this._p2);
       AGraphics.DrawLine(thinPen, this._p2, this._Anchor2.Location);

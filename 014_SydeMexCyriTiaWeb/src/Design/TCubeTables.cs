@@ -413,8 +413,8 @@ namespace SydeMex.CyriTia.Web.Design
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal void AutoPlaced(bool AutoPlace)
 		{
-			int Ht = 26;
-			int Wd = 5;
+			int MaxH = 26;
+			int MaxB = 5;
 			const int Indent = 10;
 			SuspendLayout();
 			TCubeTablePositions Positions = _Cube.CubeTablePositions;
@@ -436,8 +436,8 @@ namespace SydeMex.CyriTia.Web.Design
 					}
 					else
 					{
-						Table.Location = new System.Drawing.Point(Ht, 5);
-						Ht += Table.Width + 26;
+						Table.Location = new System.Drawing.Point(MaxH, 5);
+						MaxH += Table.Width + 26;
 					}
 				}
 			}
@@ -448,15 +448,15 @@ namespace SydeMex.CyriTia.Web.Design
 					// Automatic layout stacks tables downward in columns; when the next table
 					// would pass the panel's bottom, a new column starts 24 pixels right of the
 					// last table.
-					if (Wd + Indent > Height - Table.Height)
+					if (MaxB + Indent > Height - Table.Height)
 					{
-						Wd = 5;
-						Table.Left = Ht;
-						Ht = Table.Right + 24;
+						MaxB = 5;
+						Table.Left = MaxH;
+						MaxH = Table.Right + 24;
 					}
-					Table.Left = Ht;
-					Table.Top = Wd + Indent;
-					Wd = Table.Bottom;
+					Table.Left = MaxH;
+					Table.Top = MaxB + Indent;
+					MaxB = Table.Bottom;
 				}
 			}
 

@@ -184,17 +184,17 @@ namespace SydeMex.WinForms.Desktop
       FAnchor1.Location.X = FAnchor1.AnchorSide == TAnchorSide.asToLeft ? FAnchor1._LastRect.Left : FAnchor1._LastRect.Right;
       FAnchor2.Location.X = FAnchor2.AnchorSide == TAnchorSide.asToLeft ? FAnchor2._LastRect.Left : FAnchor2._LastRect.Right;
 
-      System.Drawing.Pen FBP = new Pen(Brushes.Black, 1);
-      System.Drawing.Pen FBP1 = new Pen(Brushes.Black, .75f);
+      System.Drawing.Pen thickPen = new Pen(Brushes.Black, 1);
+      System.Drawing.Pen thinPen = new Pen(Brushes.Black, .75f);
  
       if (FAnchor1.AnchorSide == TAnchorSide.asToLeft) FPointMinus = FAnchor1.Location - FOffsetLine;
       else FPointMinus = FAnchor1.Location + FOffsetLine;
       if (FAnchor2.AnchorSide == TAnchorSide.asToLeft) FPointLess = FAnchor2.Location - FOffsetLine;
       else FPointLess = FAnchor2.Location + FOffsetLine;
   
-      AGraphics.DrawLine(FBP1, FAnchor1.Location, FPointMinus);
-      AGraphics.DrawLine(FBP, FPointMinus, FPointLess);
-      AGraphics.DrawLine(FBP1, FPointLess, FAnchor2.Location); 
+      AGraphics.DrawLine(thinPen, FAnchor1.Location, FPointMinus);
+      AGraphics.DrawLine(thickPen, FPointMinus, FPointLess);
+      AGraphics.DrawLine(thinPen, FPointLess, FAnchor2.Location); 
       
       // The "1" label sits above the stub on the primary-key end, marking the one side of the
       // link.
@@ -218,8 +218,8 @@ namespace SydeMex.WinForms.Desktop
       }
       FPoint2.X = FPoint1.X;
 
-      AGraphics.DrawLine(FBP1, FPoint, FPoint1);
-      AGraphics.DrawLine(FBP1, FPoint, FPoint2); 
+      AGraphics.DrawLine(thinPen, FPoint, FPoint1);
+      AGraphics.DrawLine(thinPen, FPoint, FPoint2); 
 
       FAnchor1.DrawImage(AGraphics, FPointMinus);
       FAnchor2.DrawImage(AGraphics, FPointLess);

@@ -461,13 +461,13 @@ namespace SydeMex.WinForms.Desktop
         }
       }
 
-      int Ay = 0;
+      int NumCount = 0;
       foreach(GenericDataColumn AItemDataColumn in ATable.DataTable.Columns) {
         if (Info.IsNumeric(AItemDataColumn.DataType)) { 
-          Ay ++;
+          NumCount ++;
         }
       }
-      if(Ay == 0) {
+      if(NumCount == 0) {
         AItsRecommended = false;
       }
       return AItsRecommended;
