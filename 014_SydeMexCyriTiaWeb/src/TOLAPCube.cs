@@ -2394,10 +2394,10 @@ namespace SydeMex.CyriTia.Web
             TStreamUtils.WriteURCFHeader(writer, GetProductID(), TCyriTia.VersionNumber, (byte)0);
 
             long p0 = writer.BaseStream.Position;
-            long p_1 = 0;
+            long size = 0;
             // This reserves an 8-byte long as a length placeholder. It is back-patched once the
             // body is written, which is why the stream must support seeking.
-            writer.Write(p_1);
+            writer.Write(size);
 
             this.WriteCommonPart(writer, UserData);
 
@@ -2407,8 +2407,8 @@ namespace SydeMex.CyriTia.Web
             // The placeholder length excludes its own 8 bytes, so it counts only the body. For
             // example, if the placeholder starts at 100 and the body ends at 1108, the value
             // written is 1108 - 100 - 8 = 1000.
-            p_1 = p - p0 - 8;
-            writer.Write(p_1);
+            size = p - p0 - 8;
+            writer.Write(size);
             writer.BaseStream.Seek(p, SeekOrigin.Begin);
         }
 
@@ -2423,8 +2423,8 @@ namespace SydeMex.CyriTia.Web
             TStreamUtils.WriteURCFHeader(writer, GetProductID(), TCyriTia.VersionNumber, (byte)1);
 
             long p0 = writer.BaseStream.Position;
-            long p_1 = 0;
-            writer.Write(p_1);
+            long size = 0;
+            writer.Write(size);
 
             MemoryStream s1 = new MemoryStream();
             BinaryWriter w1 = new BinaryWriter(s1);
@@ -2435,7 +2435,7 @@ namespace SydeMex.CyriTia.Web
             // the decompression buffer. Convert.ToInt32 throws if the serialized body exceeds
             // Int32.MaxValue bytes.
             int iSize = Convert.ToInt32(s1.Length);
-            byte[] b2increase = s1.ToArray();
+            byte[] data = s1.ToArray();
             w1.Close();
             s1.Close();
             s1 = null;
@@ -2445,7 +2445,7 @@ namespace SydeMex.CyriTia.Web
             // final block without closing s2. s2.Length is read only after Close, which is when it
             // is complete.
             DeflateStream w2 = new DeflateStream(s2, CompressionMode.Compress, true);
-            w2.Write(b2increase, 0, b2increase.Length);
+            w2.Write(data, 0, data.Length);
             w2.Flush();
             w2.Close();
 
@@ -2463,8 +2463,8 @@ namespace SydeMex.CyriTia.Web
 
             // The placeholder is back-patched the same way as in the uncompressed writer. Here the
             // length covers the two Int32 size fields plus the deflated bytes.
-            p_1 = p - p0 - 8;
-            writer.Write(p_1);
+            size = p - p0 - 8;
+            writer.Write(size);
             writer.BaseStream.Seek(p, SeekOrigin.Begin);
         }
 
@@ -2522,7 +2522,7 @@ namespace SydeMex.CyriTia.Web
         {
             TStreamUtils.CheckTag(reader, Tags.tgCommonStream);
 
-            bool featured_cube = false;
+            bool cubeDataRead = false;
             UserData = null;
 
             List<Stream> list_streams = new List<Stream>();
@@ -2535,7 +2535,7 @@ namespace SydeMex.CyriTia.Web
                     switch (tg)
                     {
                         case Tags.tgCommonStream_OLAPCube:
-                            featured_cube = true;
+                            cubeDataRead = true;
                             // When the cube is already active, each grid's axis layout is saved as
                             // XML before the stream overwrites the cube. The layouts are replayed
                             // at comCommonEnd, matched to grids by their index in FEngineList.
@@ -2562,7 +2562,7 @@ namespace SydeMex.CyriTia.Web
                         case Tags.tgCommonStream_EOT:
                             break_ = true;
 
-                            if (featured_cube)
+                            if (cubeDataRead)
                             {
                                 if (this.Active)
                                 {

@@ -204,12 +204,12 @@ namespace SydeMex.WinForms.Desktop
 			//fill the rest of the header with 0xFF
 			uint len = (uint) (512 - fStream.Position);
 			if(len > 0){
-				byte[] fread = new byte[(int) len];
+				byte[] padding = new byte[(int) len];
 				for(int i = 0; i < len; i++){
-					fread[i] = 0xFF;
+					padding[i] = 0xFF;
 				}
-				fWriter.Write(fread);
-				fread = null;
+				fWriter.Write(padding);
+				padding = null;
 			}
 		}
 		#endregion
