@@ -425,9 +425,9 @@ namespace SydeMex.CyriTia.Web
 			List<long> keys = new List<long>();
 			foreach (long k in ALine.fLineData.Keys)
 			{
-				var kk = ALine.fLineData[k];
+				var pair = ALine.fLineData[k];
 
-				bool Result = Info.MeetsMeasureFilter(kk.fValue, Column.fDataType, MF);
+				bool Result = Info.MeetsMeasureFilter(pair.fValue, Column.fDataType, MF);
 				if (!Result)
 					keys.Add(k);
 			}

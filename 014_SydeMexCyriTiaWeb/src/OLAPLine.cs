@@ -121,16 +121,16 @@ namespace SydeMex.CyriTia.Web
 
 			// vL holds a mixed-radix weight for each fixed level and -1 for the listed level. With
 			// fixed levels of 10 and 5 members the weights are 1 and 10, so members 3 and 2 give
-			// dwh 3 + 2*10 = 23.
+			// addressOffset 3 + 2*10 = 23.
 			long[] vL = new long[a.LevelsCount];
             long v = 1;
-            long dwh = 0;
+            long addressOffset = 0;
             for (int i = 0; i < a.LevelsCount; i++)
             {
                 TLevel l = a.Levels(i);
                 if (l != MembersList[0].Level)
                 {
-                    dwh += a.Members(i).ID * v;
+                    addressOffset += a.Members(i).ID * v;
 
                     vL[i] = v;
                     v *= l.CompleteMembersCount;
@@ -173,7 +173,7 @@ namespace SydeMex.CyriTia.Web
             }
 
             MembersListStorage mls = null;
-            if (!storage.TryGetValue(dwh, out mls))
+            if (!storage.TryGetValue(addressOffset, out mls))
             {
                 // An empty list means no stored cell has these fixed members.
                 return new List<TMember>();

@@ -841,18 +841,18 @@ namespace SydeMex.CyriTia.Web
                                     Append(Info.rsMemberDelimiter));
 
                         // uniqueness for composite hierarchies too
-                        StringBuilder compUnScr = new StringBuilder();
+                        StringBuilder compositeUniqueName = new StringBuilder();
                         if (level.Hierarchy.Dimension != null)
-                            compUnScr.Append(Info.rsLeftBracket).
+                            compositeUniqueName.Append(Info.rsLeftBracket).
                                 Append(level.Hierarchy.Dimension.DisplayName);
-                        compUnScr.Append(Info.rsRightBracket).
+                        compositeUniqueName.Append(Info.rsRightBracket).
                             Append(Info.rsMemberDelimiter).
                             Append(Info.rsLeftBracket);
-                        compUnScr.Append(level.Hierarchy.DisplayName).
+                        compositeUniqueName.Append(level.Hierarchy.DisplayName).
                                  Append(Info.rsRightBracket).
                             Append(Info.rsMemberDelimiter);
-                        compUnScr.Append(UniqueMemberNameBuilder);
-                        string UniqueMemberName = compUnScr.ToString();
+                        compositeUniqueName.Append(UniqueMemberNameBuilder);
+                        string UniqueMemberName = compositeUniqueName.ToString();
 
                         // A fact row that points at a non-leaf row of a parent/child table carries
                         // data on a parent. Depending on MembersWithData this throws, skips the

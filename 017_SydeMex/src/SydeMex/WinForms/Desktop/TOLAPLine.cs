@@ -40,7 +40,7 @@ namespace SydeMex.WinForms.Desktop
     [MethodImpl(MethodImplOptions.NoInlining)]
     internal override IEnumerable<TMember> GetMembersList(ICubeAddress a, TMembers MembersList)
     {
-      Dictionary<long, MembersListStorage> WordsByLength = null;
+      Dictionary<long, MembersListStorage> storage = null;
       // When the product of member counts across the address levels is 300 or less, the whole list
       // is returned unfiltered and no index is built.
       if (fSortedData == null)
@@ -63,10 +63,10 @@ namespace SydeMex.WinForms.Desktop
           sb.Append(LevelA.ID + "|");
       }
       string Levels = sb.ToString();
-      if (!fSortedData.TryGetValue(Levels, out WordsByLength))
+      if (!fSortedData.TryGetValue(Levels, out storage))
       {
-        WordsByLength = new Dictionary<long, MembersListStorage>();
-        fSortedData.Add(Levels, WordsByLength);
+        storage = new Dictionary<long, MembersListStorage>();
+        fSortedData.Add(Levels, storage);
       }
 
       // Mixed-radix weights for the fixed levels; the listed level gets -1. For two fixed levels
@@ -88,7 +88,7 @@ namespace SydeMex.WinForms.Desktop
       }
 
       //Need to populate sort keys?
-      if (WordsByLength.Count == 0)
+      if (storage.Count == 0)
       {
         // Each stored cell goes to the bucket of its fixed-level combination, and that bucket
         // records the member ID of the listed level.
@@ -103,10 +103,10 @@ namespace SydeMex.WinForms.Desktop
             else
               MemKey = lidx[i];
           MembersListStorage Lst;
-          if (!WordsByLength.TryGetValue(c, out Lst))
+          if (!storage.TryGetValue(c, out Lst))
           {
             Lst = new MembersListStorage();
-            WordsByLength.Add(c, Lst);
+            storage.Add(c, Lst);
           }
 
           Lst.ids.Add(MemKey);
@@ -115,7 +115,7 @@ namespace SydeMex.WinForms.Desktop
 
       MembersListStorage Lst2 = null;
       // No bucket for this combination means no cell with data, so an empty list is returned.
-      if (!WordsByLength.TryGetValue(c0, out Lst2))
+      if (!storage.TryGetValue(c0, out Lst2))
         return new List<TMember>();
       else
         return Lst2.GetList(((List<TMember>)MembersList)[0].Level);
