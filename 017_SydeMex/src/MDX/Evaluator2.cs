@@ -65,11 +65,11 @@ namespace MDX
                 return Convert.ToDouble(v);
             }
 
-            var mbname = ToMember(value);
+            var member = ToMember(value);
 
-            if(mbname != null)
+            if(member != null)
             {
-                var v = fEvaluator.SiblingValue(mbname);
+                var v = fEvaluator.SiblingValue(member);
 
                 if(v == null)
                     return null;
