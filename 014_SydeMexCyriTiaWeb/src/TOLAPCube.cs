@@ -2391,7 +2391,7 @@ namespace SydeMex.CyriTia.Web
             if (!Active)
                 throw new OlapCubeException(OLAPRes.rsecCantSaveInactiveCube);
 
-            TStreamUtils.WriteURCFHeader(writer, GetProductID(), TCyriTia.VersionNumber, (byte)0);
+            TStreamUtils.WriteURCFHeader(writer, GetProductID(), TCyriTia.VersionNumber, (byte)TStreamCompressionMethod.scmCustom);
 
             long p0 = writer.BaseStream.Position;
             long size = 0;
@@ -2420,7 +2420,7 @@ namespace SydeMex.CyriTia.Web
             if (!Active)
                 throw new OlapCubeException(OLAPRes.rsecCantSaveInactiveCube);
 
-            TStreamUtils.WriteURCFHeader(writer, GetProductID(), TCyriTia.VersionNumber, (byte)1);
+            TStreamUtils.WriteURCFHeader(writer, GetProductID(), TCyriTia.VersionNumber, (byte)TStreamCompressionMethod.scmBuiltIn);
 
             long p0 = writer.BaseStream.Position;
             long size = 0;
