@@ -145,6 +145,6 @@ namespace SydeMex.WinForms
 		/// Printing Margins are in hundredths of an inch, so 10 mm becomes 39 after rounding.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal static System.Drawing.Printing.Margins MarginTo100Inches(Padding APad, TMeasureUnits AFrom) { var er = TExportCommon.PaddingTo(APad, AFrom, TMeasureUnits.muPrintDot); return new Margins(er.Left, er.Top, er.Right, er.Bottom); }
+		internal static System.Drawing.Printing.Margins MarginTo100Inches(Padding APad, TMeasureUnits AFrom) { var padding = TExportCommon.PaddingTo(APad, AFrom, TMeasureUnits.muPrintDot); return new Margins(padding.Left, padding.Top, padding.Right, padding.Bottom); }
 	}
 }

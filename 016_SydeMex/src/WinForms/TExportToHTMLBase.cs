@@ -254,21 +254,21 @@ namespace SydeMex.WinForms
         /// </summary>
         private String GetTextByFormat(TTextFormat ATF, System.Drawing.Color ABGColor, String AText)
         {
-            StringBuilder SBDCS = new StringBuilder();
+            StringBuilder attributes = new StringBuilder();
             switch (ATF.AlignText)
             {
                 case StringAlignment.Center:
-                    SBDCS.Append(" align=\"center\"");
+                    attributes.Append(" align=\"center\"");
                     break;
                 case StringAlignment.Far:
-                    SBDCS.Append(" align=\"right\"");
+                    attributes.Append(" align=\"right\"");
                     break;
                 case StringAlignment.Near:
-                    SBDCS.Append(" align=\"left\"");
+                    attributes.Append(" align=\"left\"");
                     break;
             }
 
-            SBDCS.Append(" bgcolor=" + ColorToHTML(ABGColor));
+            attributes.Append(" bgcolor=" + ColorToHTML(ABGColor));
             String Style = String.Empty;
             // This matches exact style combinations only. For example, Bold|Underline matches no
             // case, so no style tag is added.
@@ -297,7 +297,7 @@ namespace SydeMex.WinForms
 
             // Convert.ToInt32 rounds half to even, so a size of 10.5 becomes 10 and 11.5 becomes
             // 12.
-            AText = String.Format("<font face=\"{0}, sans-serif\" size=\"{1}\" color=\"{2}\"{3}>{4}</font>", ATF.Font.FontFamily.Name, Convert.ToInt32(ATF.Font.Size), ColorToHTML(ATF.ForeColor), SBDCS.ToString(), AText);
+            AText = String.Format("<font face=\"{0}, sans-serif\" size=\"{1}\" color=\"{2}\"{3}>{4}</font>", ATF.Font.FontFamily.Name, Convert.ToInt32(ATF.Font.Size), ColorToHTML(ATF.ForeColor), attributes.ToString(), AText);
             return AText;
         }
 
@@ -361,22 +361,22 @@ namespace SydeMex.WinForms
             if (Str1.Length == 0)
                 Str1 = "&nbsp;";
 
-            StringBuilder SBDCS = new StringBuilder();
+            StringBuilder attributes = new StringBuilder();
             switch (View.AlignText)
             {
                 case StringAlignment.Center:
-                    SBDCS.Append(" align=\"center\"");
+                    attributes.Append(" align=\"center\"");
                     break;
                 case StringAlignment.Far:
-                    SBDCS.Append(" align=\"right\"");
+                    attributes.Append(" align=\"right\"");
                     break;
                 case StringAlignment.Near:
-                    SBDCS.Append(" align=\"left\"");
+                    attributes.Append(" align=\"left\"");
                     break;
             }
 
             // The background is written as an unquoted hex value, such as bgcolor=#FF8000.
-            SBDCS.Append(" bgcolor=" + ColorToHTML(View.Background));
+            attributes.Append(" bgcolor=" + ColorToHTML(View.Background));
             String Style = "";
             switch (View.Font.Style)
             {
@@ -407,7 +407,7 @@ namespace SydeMex.WinForms
             if (ACell.Image != null && _FileName != null)
                 Str1 = "<img src=\"" + SavePicture(ACell.Image) + "\">" + Str1;
             // Spans are always written, so a plain cell gets colspan="1" rowspan="1".
-            WriteTag("td", Str1, "colspan=\"" + ACell.ColSpan.ToString() + "\" rowspan=\"" + ACell.RowSpan.ToString() + "\"" + SBDCS.ToString());
+            WriteTag("td", Str1, "colspan=\"" + ACell.ColSpan.ToString() + "\" rowspan=\"" + ACell.RowSpan.ToString() + "\"" + attributes.ToString());
         }
     }
 } 

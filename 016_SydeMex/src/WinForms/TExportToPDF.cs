@@ -366,9 +366,9 @@ namespace SydeMex.WinForms
 
             // The header occupies the top padding band. Its bottom is at page height minus top
             // padding, because Y counts from the bottom.
-            Rectangle HeadRead = new Rectangle(FPDFPadding.Left, pageSize.Height - FPDFPadding.Top, pageSize.Width - FPDFPadding.Horizontal, FPDFPadding.Top);
-            HeadRead = Rectangle.Inflate(HeadRead, -3, -3);
-            DrawTextOnPDF(doc, FormatPDF.Header.Header, FormatPDF.Header, HeadRead, FormatPDF.Header.ForeColor);
+            Rectangle HeaderRect = new Rectangle(FPDFPadding.Left, pageSize.Height - FPDFPadding.Top, pageSize.Width - FPDFPadding.Horizontal, FPDFPadding.Top);
+            HeaderRect = Rectangle.Inflate(HeaderRect, -3, -3);
+            DrawTextOnPDF(doc, FormatPDF.Header.Header, FormatPDF.Header, HeaderRect, FormatPDF.Header.ForeColor);
 
             // The format text receives the 1-based page number as {0} and the total page count as
             // {1}.

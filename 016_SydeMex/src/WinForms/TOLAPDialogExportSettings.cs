@@ -997,11 +997,11 @@ namespace SydeMex.WinForms
 		private void tsbFontColontitle_Click(object sender, EventArgs e)
 		{
 			THeaderFormat fr = InstancePrintOption.OptionsPDF.Header;
-			Color matrix = fr.ForeColor;
+			Color foreColor = fr.ForeColor;
 			// Font and colour are edited together, and the colour comes back through the ref
 			// argument.
-			fr.Font = DialogAll.ShowDialog(fr.Font, ref matrix);
-			fr.ForeColor = matrix;
+			fr.Font = DialogAll.ShowDialog(fr.Font, ref foreColor);
+			fr.ForeColor = foreColor;
 			UpdateTextBoxFonts();
 			pnColontitle.Invalidate();
 		}

@@ -277,7 +277,7 @@ namespace SydeMex.WinForms
         AMenuExport.DropDown.Items.Add(new ToolStripSeparator());
     }
 
-    private ToolStripMenuItem CreateExportMenuItem(ToolStripDropDownButton AMenuExport, EventHandler ALickAction, TConvertType type, Image AImage)
+    private ToolStripMenuItem CreateExportMenuItem(ToolStripDropDownButton AMenuExport, EventHandler AClickAction, TConvertType type, Image AImage)
     {
       // Types not allowed by the grid get no item. The null result is not used by the callers.
       if (allowType != null && !allowType.Contains(type))
@@ -285,7 +285,7 @@ namespace SydeMex.WinForms
 
       ToolStripMenuItem item = new ToolStripMenuItem(type.Description);
       item.Name = "tms" + type.Extention;
-      item.Click += ALickAction;
+      item.Click += AClickAction;
       // miExportClick reads the export type back from Tag.
       item.Tag = type;
       item.Image = type.Icon;
