@@ -16,8 +16,8 @@ namespace SydeMex.WinForms
 		private Image fbmpEdit;
 		private String repResetFilter;
 		private String rsEditFilter;
-		private TPropertyForClass<IDescriptionable> EmpObj = new TPropertyForClass<IDescriptionable>();
-		private Point PO = Point.Empty;
+		private TPropertyForClass<IDescriptionable> activeItem = new TPropertyForClass<IDescriptionable>();
+		private Point mouseDownPoint = Point.Empty;
 		private bool dragAvaliable = false;
 		private TCustomOLAPControl fOLAP;
 		private System.ComponentModel.IContainer components;
@@ -56,22 +56,22 @@ namespace SydeMex.WinForms
 		{
 			// Clearing here keeps the next press from acting on the item of an earlier drag or
 			// menu.
-			EmpObj.Value = null;
+			activeItem.Value = null;
 		}
 
 		private void lGrid_MouseDown(object sender, MouseEventArgs e)
 		{
-			PO = e.Location;
-			// The menu acts on the item that the last mouse move over a row put into EmpObj.
-			if (EmpObj.Value != null)
+			mouseDownPoint = e.Location;
+			// The menu acts on the item that the last mouse move over a row put into activeItem.
+			if (activeItem.Value != null)
 				if (e.Button == MouseButtons.Right)
 				{
 					var CMS = new ContextMenuStrip();
-					if (EmpObj.Value is TMeasure)
+					if (activeItem.Value is TMeasure)
 					{
 						(this.Grid as TOLAPControlGeneral).PivotManager.FillContextMenuForMeasure(CMS,this);
 					}
-					if (EmpObj.Value is THierarchy)
+					if (activeItem.Value is THierarchy)
 					{
 						(this.Grid as TOLAPControlGeneral).PivotManager.FillContextMenuForHierarchy(CMS, this);
 					}
@@ -84,7 +84,7 @@ namespace SydeMex.WinForms
 		{
 			// Dragging only counts once the pointer is more than 2 pixels from the press point, so
 			// a plain click does not start a drag.
-			dragAvaliable = TCommon.Distance(e.Location, PO) > 2;
+			dragAvaliable = TCommon.Distance(e.Location, mouseDownPoint) > 2;
 			var hit = lGrid.HitTest(e.X, e.Y);
 			TMeasure M = null;
 			THierarchy H = null;
@@ -95,12 +95,12 @@ namespace SydeMex.WinForms
 				H = fList[hit.RowIndex].Model as THierarchy;
 			}
 
-			// EmpObj keeps its previous item when the pointer is over a row without a measure or
+			// activeItem keeps its previous item when the pointer is over a row without a measure or
 			// hierarchy; only mouse-up clears it.
-			if (M != null) EmpObj.Value = M;
-			if (H != null) EmpObj.Value = H;
+			if (M != null) activeItem.Value = M;
+			if (H != null) activeItem.Value = H;
 
-			if (EmpObj.Value != null)
+			if (activeItem.Value != null)
 				if (e.Button == MouseButtons.Left)
 					(this.Grid as TOLAPControlGeneral).PivotManager.DoDrag(this);
 		}
@@ -206,11 +206,11 @@ namespace SydeMex.WinForms
 
 		private void lGrid_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
 		{
-			var zE = lGrid.Rows[e.RowIndex].Cells[e.ColumnIndex];
+			var cell = lGrid.Rows[e.RowIndex].Cells[e.ColumnIndex];
 			if (e.ColumnIndex == 2)
-				zE.ToolTipText = rsEditFilter;
+				cell.ToolTipText = rsEditFilter;
 			if (e.ColumnIndex == 3)
-				zE.ToolTipText = repResetFilter;
+				cell.ToolTipText = repResetFilter;
 		}
 
 		private void lGrid_CellClick(object sender, DataGridViewCellEventArgs e)
@@ -223,8 +223,8 @@ namespace SydeMex.WinForms
 				H = fList[e.RowIndex].Model as THierarchy;
 			}
 
-			if (M != null) EmpObj.Value = M;
-			if (H != null) EmpObj.Value = H;
+			if (M != null) activeItem.Value = M;
+			if (H != null) activeItem.Value = H;
 
 
 			if (e.ColumnIndex == 3) // Clear filter
@@ -326,7 +326,7 @@ namespace SydeMex.WinForms
 		{
 			get
 			{
-				return EmpObj.Value;
+				return activeItem.Value;
 			}
 		}
 		DragDropEffects IAPDragItem.DoDragDrop(Object data, DragDropEffects allowedEffects)

@@ -60,7 +60,7 @@ namespace SydeMex.WinForms
 
             _Image = new Bitmap(_Bounds.Width, _Bounds.Height);
             Rectangle r = new Rectangle();
-            Graphics MyBitmap = Graphics.FromImage(_Image);
+            Graphics graphics = Graphics.FromImage(_Image);
 
             // The size lists were filled in the same order as _CellValues. Removing the first
             // entry after each row keeps index 0 matched to the current row.
@@ -69,13 +69,13 @@ namespace SydeMex.WinForms
                 r.X = 0;
                 r.Width = headerSizes[0].Width;
                 r.Height = headerSizes[0].Height;
-                DrawValue(MyBitmap, CellValue.Header, r);
+                DrawValue(graphics, CellValue.Header, r);
                 r.Width = valueSizes[0].Width;
                 r.Height = valueSizes[0].Height;
                 // Values start after the widest label plus the gap, so all values line up in one
                 // column whatever each label's own width.
                 r.X = this.HeaderWidth + 2;
-                DrawValue(MyBitmap, CellValue.Value, r);
+                DrawValue(graphics, CellValue.Value, r);
                 // Steps down by the taller of label and value plus the gap, matching the height
                 // added in the measuring pass.
                 r.Y = r.Y + Math.Max(headerSizes[0].Height, valueSizes[0].Height) + 2;
