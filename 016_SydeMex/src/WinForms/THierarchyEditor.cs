@@ -369,8 +369,8 @@ namespace SydeMex.WinForms
           tsbComboLevels.DropDownItems.Add(mi);
           break;
         case THierarchyOrigin.hoParentChild:
-          TCubeHierarchy IOHier = FHierarchy.CubeHierarchy;
-          if (IOHier == null || FHierarchy.Levels.Count > 0)
+          TCubeHierarchy cubeHierarchy = FHierarchy.CubeHierarchy;
+          if (cubeHierarchy == null || FHierarchy.Levels.Count > 0)
           {
             foreach (TLevel item in FHierarchy.Levels)
             {
@@ -380,7 +380,7 @@ namespace SydeMex.WinForms
           }
           else
           {
-            foreach (string s in IOHier.FMDXLevelNames)
+            foreach (string s in cubeHierarchy.FMDXLevelNames)
             {
               mi = AddDDLevel(FHierarchy.Levels[0], s);
               tsbComboLevels.DropDownItems.Add(mi);
@@ -547,8 +547,8 @@ namespace SydeMex.WinForms
     void Node_NextPage(object sender, TEventPageChangeArgs e)
     {
       hierTree1.BeginUpdate();
-      THierNode te = (sender as THierNodeLink).Parent as THierNode;
-      TreeNodeCollection nodes = te.Nodes;
+      THierNode parentNode = (sender as THierNodeLink).Parent as THierNode;
+      TreeNodeCollection nodes = parentNode.Nodes;
       int Page = e.NowPage;
       if (Page == -1)
       {
@@ -556,12 +556,12 @@ namespace SydeMex.WinForms
         InputBox.InputValue(RadarUtils.GetResStr("exprt_InputCaption"), string.Format(RadarUtils.GetResStr("repHierarhyEditorInputValue"), e.MaxPage.ToString()), "", "", ref Page, 1, e.MaxPage + 1);
         Page--;
       }
-      BuildNext(te, Page, true);
+      BuildNext(parentNode, Page, true);
       // In single-select mode the current member stays selected on the new page only if that page
       // contains it. Otherwise the selection is cleared.
-      if (te != null && Current != null && !cbMultiSelect.Checked)
+      if (parentNode != null && Current != null && !cbMultiSelect.Checked)
       {
-        THierNode nodeCurrent = GetCheckedNode(te, Current.Member);
+        THierNode nodeCurrent = GetCheckedNode(parentNode, Current.Member);
         if (nodeCurrent != null)
         {
           Current = nodeCurrent;
@@ -1935,8 +1935,8 @@ namespace SydeMex.WinForms
     private ToolStripSeparator toolStripSeparator3;
     private ToolStripMenuItem tsbReset;
     private ToolStripDropDownButton tsbComboLevels;
-    private ToolStripMenuItem sdafToolStripMenuItem;
-    private ToolStripMenuItem asdfToolStripMenuItem1;
+    private ToolStripMenuItem tsmiLevelSample1;
+    private ToolStripMenuItem tsmiLevelSample2;
     private Panel panel1;
     private ToolStrip toolStrip1;
     private TToolStripTextBox tstFilter;
@@ -1990,8 +1990,8 @@ namespace SydeMex.WinForms
       panel4 = new Panel();
       toolStrip2 = new ToolStrip();
       tsbComboLevels = new ToolStripDropDownButton();
-      sdafToolStripMenuItem = new ToolStripMenuItem();
-      asdfToolStripMenuItem1 = new ToolStripMenuItem();
+      tsmiLevelSample1 = new ToolStripMenuItem();
+      tsmiLevelSample2 = new ToolStripMenuItem();
       toolStripSeparator2 = new ToolStripSeparator();
       tsbFilterMain = new ToolStripDropDownButton();
       tsbByCaption = new ToolStripMenuItem();
@@ -2205,22 +2205,22 @@ namespace SydeMex.WinForms
       // tsbComboLevels
       // 
       tsbComboLevels.BackColor = SystemColors.Window;
-      tsbComboLevels.DropDownItems.AddRange(new ToolStripItem[] { sdafToolStripMenuItem, asdfToolStripMenuItem1 });
+      tsbComboLevels.DropDownItems.AddRange(new ToolStripItem[] { tsmiLevelSample1, tsmiLevelSample2 });
       tsbComboLevels.Name = "tsbComboLevels";
       tsbComboLevels.Size = new Size(85, 22);
       tsbComboLevels.Text = "Name of level";
       // 
-      // sdafToolStripMenuItem
+      // tsmiLevelSample1
       // 
-      sdafToolStripMenuItem.Name = "sdafToolStripMenuItem";
-      sdafToolStripMenuItem.Size = new Size(106, 22);
-      sdafToolStripMenuItem.Text = "sdaf";
+      tsmiLevelSample1.Name = "sdafToolStripMenuItem";
+      tsmiLevelSample1.Size = new Size(106, 22);
+      tsmiLevelSample1.Text = "sdaf";
       // 
-      // asdfToolStripMenuItem1
+      // tsmiLevelSample2
       // 
-      asdfToolStripMenuItem1.Name = "asdfToolStripMenuItem1";
-      asdfToolStripMenuItem1.Size = new Size(106, 22);
-      asdfToolStripMenuItem1.Text = "asdf";
+      tsmiLevelSample2.Name = "asdfToolStripMenuItem1";
+      tsmiLevelSample2.Size = new Size(106, 22);
+      tsmiLevelSample2.Text = "asdf";
       // 
       // toolStripSeparator2
       // 
