@@ -247,15 +247,15 @@ namespace SydeMex.WinForms.Grid
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void DrawImageCentered(System.Drawing.Graphics graphics, Image Image, Rectangle ACell)
+		private void DrawImageCentered(System.Drawing.Graphics graphics, Image Image, Rectangle ABounds)
 		{
 			if(Image == null)
 				return;
 
 			// The image is centred by integer division. An image larger than the cell gets a
 			// negative offset and overflows evenly on both sides.
-			int x = ACell.X + (ACell.Width - Image.Width) / 2;
-			int y = ACell.Y + (ACell.Height - Image.Height) / 2;
+			int x = ABounds.X + (ABounds.Width - Image.Width) / 2;
+			int y = ABounds.Y + (ABounds.Height - Image.Height) / 2;
 
 			graphics.DrawImage(Image, x, y);
 		}

@@ -40,9 +40,9 @@ namespace SydeMex.WinForms.Grid
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         Image IOLAPGridSettings.BmpByTypeBtn(
-        TPossibleDrillActions Kind, bool p1, bool p2) 
+        TPossibleDrillActions Kind, bool focused, bool enabled) 
         {
-            return BmpByTypeBtn(Kind, p1, p2);
+            return BmpByTypeBtn(Kind, focused, enabled);
 		}
 
  

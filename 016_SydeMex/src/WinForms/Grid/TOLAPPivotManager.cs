@@ -100,10 +100,10 @@ namespace SydeMex.WinForms.Grid
 				Process.Start(uri.AbsoluteUri);
 		}
 		
-		private void PopupMenu_DataCells(ContextMenuStrip a, IDataCell b)
+		private void PopupMenu_DataCells(ContextMenuStrip APopupMenu, IDataCell ACell)
 		{
 			ToolStripMenuItemGrid tmi = new ToolStripMenuItemGrid();
-			a.Items.Add(tmi);
+			APopupMenu.Items.Add(tmi);
 			tmi.Text = RadarUtils.GetResStr("rspSortAscending");
 			// An ascending or descending item is marked only while a column is sorted; -1 as the
 			// sorted column means no value sorting.
@@ -112,24 +112,24 @@ namespace SydeMex.WinForms.Grid
 			tmi.Click += PMSortAsc;
 			
 			tmi = new ToolStripMenuItemGrid();
-			a.Items.Add(tmi);
+			APopupMenu.Items.Add(tmi);
 			tmi.Text = RadarUtils.GetResStr("rspSortDescending");
 			if((CellSet.ValueSortedColumn >= 0) && (CellSet.ValueSortingDirection == TValueSortingDirection.sdDescending))
 				tmi.RadioCheck = true;
 			tmi.Click += PMSortDesc;
 			
 			tmi = new ToolStripMenuItemGrid();
-			a.Items.Add(tmi);
+			APopupMenu.Items.Add(tmi);
 			tmi.Text = RadarUtils.GetResStr("rspSortAbsence");
 			tmi.Click += PMSortAbsence;
 			tmi.RadioCheck = (CellSet.ValueSortedColumn == -1);
 			
-			TMeasure measure = b.Address.Measure;
+			TMeasure measure = ACell.Address.Measure;
 			if(measure != null)
 			{
-				if(b.RowMember != null)
+				if(ACell.RowMember != null)
 				{
-					IMemberCell mc = b.RowMember;
+					IMemberCell mc = ACell.RowMember;
 					mc = mc.HierarchyMemberCell;
 					if((mc != null) && (mc.Member != null))
 					{
@@ -138,14 +138,14 @@ namespace SydeMex.WinForms.Grid
 						// passed on instead.
 						if((mc.Member.CubeMember != null) && (mc.Member.CubeMember.FMDXLevelIndex >= 0))
 							levelName = mc.Member.CubeMember.ParentLevel.Hierarchy.FMDXLevelNames[mc.Member.CubeMember.FMDXLevelIndex];
-						FillFilterMenu(mc.Member.Level, levelName, measure, a);
+						FillFilterMenu(mc.Member.Level, levelName, measure, APopupMenu);
 					}
 				}
 				
-				AddSeparator(a.Items);
+				AddSeparator(APopupMenu.Items);
 				
 				ToolStripMenuItem showAs = Grid.InstanceFabrica.GetToolStripMenuItem();
-				a.Items.Add(showAs);
+				APopupMenu.Items.Add(showAs);
 				showAs.Text = RadarUtils.GetResStr("repShowAs");
 				showAs.Image = fbmpShowModes;
 				// Layout is suspended while one item per show mode is added and resumed once at
@@ -164,19 +164,19 @@ namespace SydeMex.WinForms.Grid
 				showAs.DropDown.ResumeLayout();
 			}
 			
-			FillIntelligenceMenu(a, b.Address);
+			FillIntelligenceMenu(APopupMenu, ACell.Address);
 			
 			// Drill-through entries are added only in grid cellset mode.
 			if(Grid.CellsetMode == TCellsetMode.cmGrid)
-				RadarUtils.FillDrillthroughMenu(b, a, () => Grid.InstanceFabrica.GetToolStripMenuItem());
+				RadarUtils.FillDrillthroughMenu(ACell, APopupMenu, () => Grid.InstanceFabrica.GetToolStripMenuItem());
 		}
 		
-		private void PopupMenu_MemberCells(ContextMenuStrip a, IMemberCell b)
+		private void PopupMenu_MemberCells(ContextMenuStrip APopupMenu, IMemberCell ACell)
 		{
 			ToolStripMenuItem tmi_pagingMemberCells = new ToolStripMenuItem(RadarUtils.GetResStr("rsAllowPaging"));
 			tmi_pagingMemberCells.Checked = Grid.AllowPaging;
 			tmi_pagingMemberCells.Click += delegate(object sender_, EventArgs e_){ this.Grid.AllowPaging = !this.Grid.AllowPaging; };
-			a.Items.Add(tmi_pagingMemberCells);
+			APopupMenu.Items.Add(tmi_pagingMemberCells);
 		}
 		
 		// заполнить команды для группы страниц

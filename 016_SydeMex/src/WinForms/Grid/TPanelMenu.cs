@@ -459,7 +459,7 @@ namespace SydeMex.WinForms.Grid
 
     internal class SliceGrid : TInternalGrid
     {
-        public SliceGrid(TOLAPControlGeneral arg) : base(arg)
+        public SliceGrid(TOLAPControlGeneral AGrid) : base(AGrid)
         {
         }
 
