@@ -118,17 +118,17 @@ GetLabelSizeF().ToSize();
         /// <returns></returns>
         protected virtual float GetDiameterfloat(TChartSeries ASeries, Size ABaseSize, TChartView AView) {
             TChartView view = AView;
-            TSeriesScale format = null;
+            TSeriesScale scale = null;
             switch (view) {
                 case TChartView.pvBar:
-                    format = _ChartAdaptor.Settings.Chart.LayerSettings.AllBars.Scale; 
+                    scale = _ChartAdaptor.Settings.Chart.LayerSettings.AllBars.Scale; 
                     break;
                 case TChartView.pvLine:
                     //Мы не будем менять диаметр линии исходя из значения в точке!
-                    format = ASeries.Settings.Lines.Scale;
+                    scale = ASeries.Settings.Lines.Scale;
                     break;
                 case TChartView.pvPoint:
-                    format = ASeries.Settings.Points.Scale;
+                    scale = ASeries.Settings.Points.Scale;
                     break;
                 default:
                     // Only bar, line and point views have a scale setting; any other view, such as
@@ -138,7 +138,7 @@ GetLabelSizeF().ToSize();
             float res = 1;
             float zoom = 1;
             // Without ScaleByZoom the zoom stays 1 and marker size does not follow stretching.
-            if (format.ScaleByZoom) {
+            if (scale.ScaleByZoom) {
                 double zoomx = _ChartAdaptor.AxisX.GetStretchZoom();
                 double zoomy = _ChartAdaptor.AxisY.GetStretchZoom();
                 // Zoom starts as the larger of the two axis stretches and is then capped by each
@@ -153,18 +153,18 @@ GetLabelSizeF().ToSize();
                     zoom = Convert.ToSingle(Math.Min(zoom, zoomy));
                 }
             }
-            switch (format.WidthUnit) {
+            switch (scale.WidthUnit) {
                 case TWidthUnit.Percent: {
                         Size Size = ABaseSize;
                         // An empty base size means the caller wants a size based on the label
                         // cell, or on the pixel width alone when zoom scaling is off.
                         if (Size.IsEmpty) {
-                            if (format.ScaleByZoom) {
+                            if (scale.ScaleByZoom) {
                                 Size = GetLabelSize();
                             } else {
                                 Size = Size.Empty;
                             }
-                            int i = Convert.ToInt32(format.WidthPixel * zoom);
+                            int i = Convert.ToInt32(scale.WidthPixel * zoom);
                             if (Size.Width == 0) {
                                 Size.Width = i;
                             }
@@ -174,16 +174,16 @@ GetLabelSizeF().ToSize();
                             // With no base size, the smaller side of the label cell (or the pixel
                             // width times zoom when a side is zero) is divided by 1.618, so 50
                             // percent of a 40 by 30 cell gives 0.5 * 30 / 1.618, about 9.3.
-                            res = (format.WidthPercent / 100F * Math.Min(Size.Width, Size.Height) / 1.618F);
+                            res = (scale.WidthPercent / 100F * Math.Min(Size.Width, Size.Height) / 1.618F);
                         } else {
                             // With an explicit base size the percentage applies to its smaller
                             // side directly, so 50 percent of 40 by 30 gives 15.
-                            res = (format.WidthPercent / 100F * Math.Min(Size.Width, Size.Height));
+                            res = (scale.WidthPercent / 100F * Math.Min(Size.Width, Size.Height));
                         }
                     }
                     break;
                 case TWidthUnit.Pixel: {
-                        res = format.WidthPixel * zoom;
+                        res = scale.WidthPixel * zoom;
                     }
                     break;
                 default:

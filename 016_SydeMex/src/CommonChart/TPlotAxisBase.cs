@@ -121,11 +121,11 @@ namespace SydeMex.CommonChart
     private void MakeCellsInScope()
     {
       RealLabels.Clear();
-      foreach (double id in Scope.GetContinuesLabelValues())
+      foreach (double labelValue in Scope.GetContinuesLabelValues())
       {
         // Rounding to 10 decimals removes step-accumulation noise, for example 0.30000000000000004
         // becomes 0.3. This keeps label text short and lets exact comparisons with 0 succeed.
-        double real = Math.Round(id, 10);
+        double real = Math.Round(labelValue, 10);
         TChartLabel newLabel = GetContunuesLabel(real, Scope.Step);
         RealLabels.Add(newLabel);
       }
