@@ -175,7 +175,7 @@ namespace SydeMex.WinForms
         void Dispose();
         event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         event EventHandler AllowSelectionChanged;
-        Image BmpByTypeBtn(TPossibleDrillActions Kind, bool p1, bool p2);
+        Image BmpByTypeBtn(TPossibleDrillActions Kind, bool focused, bool enabled);
         /// <summary>
         /// Only a getter is required, so callers of this interface cannot change the size.
         /// </summary>

@@ -42,9 +42,9 @@ namespace SydeMex.WinForms.Analysis
             }
         }
 
-        Image IOLAPGridSettings.BmpByTypeBtn(TPossibleDrillActions Kind, bool p1, bool p2)
+        Image IOLAPGridSettings.BmpByTypeBtn(TPossibleDrillActions Kind, bool focused, bool enabled)
         {
-            return this.BmpByTypeBtn(Kind, p1, p2);
+            return this.BmpByTypeBtn(Kind, focused, enabled);
         }
 
         /// <summary>
