@@ -41,8 +41,8 @@ namespace SydeMex.CyriTia.Silverlight
                 dependentAxisType = axisTypeDictionary[AxisOrientation.X];
             }
 
-			// Only the two mixed cases create or reuse axes; when both types match, no axis is
-			// requested here.
+			// The two mixed cases and the all-numeric case create or reuse axes; when both types
+			// are Category, no axis is requested here.
 			if (independentAxisType == AxisType.Category && dependentAxisType == AxisType.Linear)
 			{
 				// In this case the category axis sits on Y and the range axis on X, the reverse of
@@ -73,6 +73,34 @@ namespace SydeMex.CyriTia.Silverlight
 					categoryAxis.Orientation = AxisOrientation.X;
 					return categoryAxis;
 				}, (IAxis axis) => axis as IRangeAxis != null && ((IRangeAxis)axis).Origin != null &&
+					axis.Orientation == AxisOrientation.Y, delegate
+					{
+						IRangeAxis rangeAxis = CreateRangeAxisFromData(firstDataPoint.DependentValue);
+						rangeAxis.Orientation = AxisOrientation.Y;
+						DisplayAxis displayAxis = rangeAxis as DisplayAxis;
+						if (displayAxis != null)
+						{
+							displayAxis.ShowGridLines = true;
+						}
+						return rangeAxis;
+					});
+			}
+			// Both directions are numeric: a range axis on X from the first independent value and
+			// one on Y from the first dependent value.
+			if (independentAxisType == AxisType.Linear && dependentAxisType == AxisType.Linear)
+			{
+				GetAxes(firstDataPoint, (IAxis axis) => axis as IRangeAxis != null && ((IRangeAxis)axis).Origin != null &&
+					axis.Orientation == AxisOrientation.X, delegate
+					{
+						IRangeAxis rangeAxis = CreateRangeAxisFromData(firstDataPoint.IndependentValue);
+						rangeAxis.Orientation = AxisOrientation.X;
+						DisplayAxis displayAxis = rangeAxis as DisplayAxis;
+						if (displayAxis != null)
+						{
+							displayAxis.ShowGridLines = true;
+						}
+						return rangeAxis;
+					}, (IAxis axis) => axis as IRangeAxis != null && ((IRangeAxis)axis).Origin != null &&
 					axis.Orientation == AxisOrientation.Y, delegate
 					{
 						IRangeAxis rangeAxis = CreateRangeAxisFromData(firstDataPoint.DependentValue);
