@@ -345,8 +345,8 @@ namespace SydeMex.CyriTia.Web
 
 		void IStreamedObject.WriteStream(BinaryWriter writer, Object options)
 		{ 
-			// A null option means no data; this method does not write the index data block in
-			// either case.
+			// A null option means no data; true also writes the side file's contents as the index
+			// data block.
 			bool NeedData = (options != null) && (bool)options;
 			TStreamUtils.WriteTag(writer, Tags.tgDataIndex);
 			TStreamUtils.WriteTag(writer, Tags.tgDataIndex_IndexName);
@@ -359,6 +359,13 @@ namespace SydeMex.CyriTia.Web
 			{
 				TStreamUtils.WriteTag(writer, Tags.tgDataIndex_KeyColumn);
 				TStreamUtils.WriteInt32(writer, fKeyColumns[i]);
+			}
+			if (NeedData)
+			{
+				// WriteStream opens the side file, or makes an empty one when there is none yet;
+				// the file is closed after the copy, so the next reader or writer reopens it.
+				TStreamUtils.WriteStream(writer, WriteStream, Tags.tgDataIndex_Stream);
+				CloseFiles();
 			}
 			TStreamUtils.WriteTag(writer, Tags.tgDataIndex_EOT);
 		}
