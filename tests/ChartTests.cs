@@ -185,6 +185,15 @@ namespace Tests
         }
 
         [Fact]
+        public void TheSeriesImageAdapterOfAChartArea_DrawsItsBars()
+        {
+            AmountByRegion();
+            TChartAdaptor area = All(chart).OfType<SliceChart>().Single().GetAdaptors(null).Single();
+            using (Bitmap b = (Bitmap)((IImagable)new TSeriesImageAdapter(area)).Image)
+                Assert.Equal(3, Runs(b, SeriesColour).Count);
+        }
+
+        [Fact]
         public void ThePointAndLineViews_DrawAMarkerAtEachValue_TheLineJoiningThem()
         {
             AmountByRegion(TChartView.pvPoint);

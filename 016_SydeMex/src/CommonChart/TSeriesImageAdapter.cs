@@ -28,6 +28,7 @@ namespace SydeMex.CommonChart
         public TSeriesImageAdapter(TRadarChartAdaptor AChartAdaptor) : this()
         {
             _adaptor = AChartAdaptor;
+            _layers = AChartAdaptor.Layers;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
