@@ -563,6 +563,20 @@ WebForm_DoCallback('OLAPGrid1', '" + command + "', null, null, null, false);", s
         }
 
         [Fact]
+        public void LevelFilterDialogClosesEachCellRowAndTable()
+        {
+            using (WebSite site = new WebSite("CyriTiaSample", Sample))
+            {
+                CookieContainer session = new CookieContainer();
+                string page = site.Request("CyriTiaSample/OLAPGrid.aspx", null, null, session);
+                // Filters on caption, begins with: a condition other than first ten left a cell open
+                string dialog = Answer(ChooseFromMenu(site, session, page, page, "North", "ftOnCaption|fcStartsWith"));
+                foreach (string tag in new[] { "td", "tr", "table" })
+                    Assert.Equal(Regex.Matches(dialog, "<" + tag + "[ >]").Count, Regex.Matches(dialog, "</" + tag + ">").Count);
+            }
+        }
+
+        [Fact]
         public void HideAndShowOnlyCommandsOfAMemberLeaveTheMembersTheySay()
         {
             using (WebSite site = new WebSite("CyriTiaSample", Sample))

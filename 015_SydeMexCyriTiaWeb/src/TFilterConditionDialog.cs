@@ -54,12 +54,12 @@ namespace SydeMex.CyriTia.Web
 
             tw.RenderBeginTag(HtmlTextWriterTag.Tr);
             
-            tw.RenderBeginTag(HtmlTextWriterTag.Td);
             // The first-ten condition renders a bracket select, a count box, a second bracket
             // select and an "and" label instead of the condition caption and value box used by
             // every other condition.
             if (filter.FilterCondition == TOLAPFilterCondition.fcFirstTen)
             {
+                tw.RenderBeginTag(HtmlTextWriterTag.Td);
                 HtmlSelect sel1 = new HtmlSelect();
                 sel1.ID = "_s1";
                 ListItem lit = new ListItem(RadarUtils.GetResStr("rs_Brackets_Open", grid.fPreferredLang), "(");
