@@ -846,5 +846,15 @@ namespace Tests
             Application.DoEvents();
             Assert.True(Inner.OIColorer.Visible);
         }
+
+        [Fact]
+        public void RemoveAllHandlersLeavesNoHandler()
+        {
+            EventHandler h = delegate { };
+            h += delegate { };
+            Delegate d = h;
+            TCommon.RemoveAllHandlers(ref d);
+            Assert.Null(d);
+        }
     }
 }

@@ -712,15 +712,15 @@ namespace SydeMex.Common
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [System.Diagnostics.DebuggerStepThrough()]
-        public static void RemoveAllHandlers(Delegate e)
+        public static void RemoveAllHandlers(ref Delegate e)
         {
             if (e != null)
             {
-                // Delegate.Remove returns a new delegate and does not change e, and the result is
-                // discarded here.
+                // Delegate.Remove returns a new delegate and does not change e, so e is passed by
+                // ref and takes each result.
                 foreach (System.Delegate d in e.GetInvocationList())
                 {
-                    System.Delegate.Remove(e, d);
+                    e = System.Delegate.Remove(e, d);
                 }
             }
         }
