@@ -856,5 +856,12 @@ namespace Tests
             TCommon.RemoveAllHandlers(ref d);
             Assert.Null(d);
         }
+
+        [Fact]
+        public void AnUnsetSerializedAlignmentIsNotReadAsRight()
+        {
+            Assert.Equal(TSerializedAlignment.NotSet, default(TSerializedAlignment));
+            Assert.NotEqual(TSerializedAlignment.Right, TSerializedAlignment.NotSet);
+        }
     }
 }

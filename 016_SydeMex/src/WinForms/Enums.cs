@@ -357,7 +357,7 @@ namespace SydeMex.WinForms
         BottomLeft = 256,
         BottomCenter = 512,
         BottomRight = 1024,
-        NotSet = 64,
+        NotSet = 0,
         Left = 16,
         Center = 32,
         Right = 64,
