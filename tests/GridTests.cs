@@ -863,5 +863,25 @@ namespace Tests
             Assert.Equal(TSerializedAlignment.NotSet, default(TSerializedAlignment));
             Assert.NotEqual(TSerializedAlignment.Right, TSerializedAlignment.NotSet);
         }
+
+        [Fact]
+        public void AfterADrillOnARowScrolledAboveTheTop_TheRestoredViewStartsAtThatRow()
+        {
+            form.Height = 220;
+            grid.BeginUpdate();
+            grid.Pivoting(H("Goods"), TLayoutArea.laRow, 0);
+            grid.Pivoting(H("Region"), TLayoutArea.laRow, 1);
+            grid.Measures.FindByDisplayName("Amount").Visible = true;
+            grid.EndUpdate();
+            Application.DoEvents();
+            TInternalGrid inner = Inner;
+            int first = grid.CellSet.FixedRows;
+            // scrolled two rows down, then a drill on the row header of the first row remembered
+            // and the view restored, as after the drill's rebuild
+            inner.TopRowPix = inner.HeightCumularr[first + 2] - inner.FixedHeight;
+            inner.SelectionToMem(TPossibleDrillActions.esNextLevel, new Point(0, first));
+            inner.ReStoreSelection(TGridEventType.geEndUpdate);
+            Assert.Equal(inner.HeightCumularr[first] - inner.FixedHeight, inner.TopRowPix);
+        }
     }
 }

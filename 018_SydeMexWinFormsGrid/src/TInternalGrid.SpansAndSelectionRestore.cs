@@ -399,9 +399,6 @@ namespace SydeMex.WinForms.Grid
 			{
 				FCurrent = RememberM(MemPosition.CurrentPoint, DataRectColRow);
 			}
-			// Setting LastOperation also writes the current selection back into MemPosition
-			// through SelectionToMem.
-			LastOperation = TGridEventType.geDrillAction;
 
 			Rectangle t;
 			// The fixed-area selection is clamped to the region it was saved from.
@@ -449,6 +446,9 @@ namespace SydeMex.WinForms.Grid
 			LeftColPix = WidthCumularr[Math.Max(GridDrawInfo.Horz.FixedCount, Pos)] - FixedWidth;
 			Pos = Math.Min(TopLeft.Y, HeightCumularr.Count - 1);
 			TopRowPix = HeightCumularr[Math.Max(GridDrawInfo.Vert.FixedCount, Pos)] - FixedHeight;
+			// Setting LastOperation also writes the current selection back into MemPosition
+			// through SelectionToMem, so it comes after everything restored from MemPosition.
+			LastOperation = TGridEventType.geDrillAction;
 			switch (MemPosition.GridEventType)
 			{
 				case TGridEventType.geEndUpdate:

@@ -263,9 +263,6 @@ namespace SydeMex.WinForms.Grid {
                 OeCEBoTTFrI = (TPointClass)RememberM(MemPosition.AnchorPoint, DataRectColRow);
             if (YjuEBY7iGBF.X == ColCount - 1 || YjuEBY7iGBF.X == RowCount - 1)
                 YjuEBY7iGBF = RememberM(MemPosition.CurrentPoint, DataRectColRow);
-            // Setting LastOperation also runs SelectionToMem, so the memory is captured again from
-            // the restored anchor and current points before the fixed-area points are restored.
-            LastOperation = SydeMex.Common.TGridEventType.geDrillAction;
 
             System.Drawing.Rectangle fixRect;
             switch (MemPosition.FixRegion) {
@@ -312,6 +309,9 @@ namespace SydeMex.WinForms.Grid {
             LeftColPix = WidthCumularr[System.Math.Max(GridDrawInfo.Horz.FixedCount, index)] - FixedWidth;
             index = System.Math.Min(topLeft.Y, HeightCumularr.Count - 1);
             TopRowPix = HeightCumularr[System.Math.Max(GridDrawInfo.Vert.FixedCount, index)] - FixedHeight;
+            // Setting LastOperation also runs SelectionToMem, so the memory is captured again only
+            // after everything restored from it.
+            LastOperation = SydeMex.Common.TGridEventType.geDrillAction;
 
             SydeMex.Common.TGridEventType eventType = MemPosition.GridEventType;
             // The selection is repainted only when the memory came from a refresh or a drill
