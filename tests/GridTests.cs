@@ -883,5 +883,20 @@ namespace Tests
             inner.ReStoreSelection(TGridEventType.geEndUpdate);
             Assert.Equal(inner.HeightCumularr[first] - inner.FixedHeight, inner.TopRowPix);
         }
+
+        [Fact]
+        public void TheChartExportCellSetGivesEveryCellUpToItsCounts()
+        {
+            Layout();
+            TCellSet cs = grid.CellSet;
+            SydeMex.WinForms.GridChart.TCellSetExport export = new SydeMex.WinForms.GridChart.TCellSetExport(cs);
+            for (int row = 0; row < export.RowCount; row++)
+                for (int col = 0; col < export.ColumnCount; col++)
+                {
+                    // the added axis column and row are empty, the other cells are the slice's
+                    string expected = col == cs.FixedColumns || row == cs.RowCount ? "" : cs[col < cs.FixedColumns ? col : col - 1, row].Value;
+                    Assert.Equal(expected, export.Cells(col, row).Value);
+                }
+        }
     }
 }

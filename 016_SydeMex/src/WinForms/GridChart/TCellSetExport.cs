@@ -3,8 +3,9 @@ using System.Drawing;
 namespace SydeMex.WinForms.GridChart
 {
 	/// <summary>
-	/// Wraps a cell set and reports one more column and row, for the chart axes. Cells still come
-	/// straight from the wrapped set, with the same indexes.
+	/// Wraps a cell set and reports one more column and row, for the chart axes: the last fixed
+	/// column and the last row are empty cells, and the columns after the added one are the
+	/// wrapped set's columns one to the left.
 	/// </summary>
 	class TCellSetExport : ICellSet
 	{
@@ -51,7 +52,9 @@ namespace SydeMex.WinForms.GridChart
 
 		public ICell Cells(int Column, int Row)
 		{
-			return FCellSet.Cells(Column, Row);
+			if (Column == FixedColumns - 1 || Row == RowCount - 1)
+				return new TCellSetEmptyCell(FCellSet, Column, Row);
+			return FCellSet.Cells(Column < FixedColumns ? Column : Column - 1, Row);
 		}
 
 		public int ColumnCount
