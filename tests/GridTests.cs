@@ -898,5 +898,17 @@ namespace Tests
                     Assert.Equal(expected, export.Cells(col, row).Value);
                 }
         }
+
+        [Fact]
+        public void AFunctionStripOfTwoItemsIsTwoCellsWide()
+        {
+            using (TAdaptiveMenu menu = new TAdaptiveMenu(new TSettings()))
+            {
+                foreach (string s in new[] { "A", "B" })
+                    menu.ddToolStrip.Items.Add(new ToolStripButton(s) { AutoSize = false, Size = new Size(30, 20) });
+                menu.ddToolStrip.RefreshSize();
+                Assert.Equal(new Size(2 * 32, 22), menu.ddToolStrip.Size);
+            }
+        }
     }
 }

@@ -93,7 +93,8 @@ namespace SydeMex.WinForms
             if (Math.Sqrt(Items.Count - 1) > Convert.ToInt32(Math.Sqrt(Items.Count - 1)))
                 iColumns++;
 
-            iColumns = 4;
+            // The strip is one row with a cell for each item; the square grid above is not used.
+            iColumns = Items.Count;
             iLength = 1;
 
             // Example: 30x20 items in 4 columns and 1 row give 4*(30+2) = 128 by 1*(20+2) = 22.
