@@ -202,6 +202,20 @@ namespace Tests
             Assert.Contains("This case list is extracted on", list.Text);
         }
 
+        [Fact]
+        public void AnotherCustomersCaseDoesNotOpenByItsEntryId()
+        {
+            SubmitSupportRequest("hal@example.com", "Mail bounces");
+            string entryId = EntryId(OpenMyCase("hal@example.com", 1));
+
+            CookieContainer other = new CookieContainer();
+            new WebPage(site, other, "My/login.aspx").Post(null, null, "txtEmail", "ivy@example.com", "btnLogin", "Log in");
+            WebPage theirCase = new WebPage(site, other, "My/loadmycase.aspx?id=1&entryid=" + entryId).Tick("TimerLoadCase", "Please wait");
+            Assert.Contains("Invalid case request!", theirCase.Text);
+            Assert.DoesNotContain("It jams on every page.", theirCase.Text);
+            Assert.DoesNotContain("cmdDelete", theirCase.Html);
+        }
+
         static string EntryId(WebPage myCase)
         {
             string link = myCase.Html.Substring(myCase.Html.IndexOf("entryid=") + 8);

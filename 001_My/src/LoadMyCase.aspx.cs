@@ -580,6 +580,14 @@ protected void RequestCaseNumber(string strCaseNumber)
 
         try
         {
+            //only the customer who logged the case sees it; another's case keeps no entry id to save or cancel
+            if (string.Compare(GetTagValueFromXMLDocument(objXMLFile, "CallerEmail"), (string)Session["CustomerSession"], StringComparison.OrdinalIgnoreCase) != 0)
+            {
+                lblCaseEntryID.Text = "";
+                ProgressCase("Invalid case request!", false);
+                return strResult;
+            }
+
             //get elements
             lblCaseNumber.Text = GetTagValueFromXMLDocument(objXMLFile, "CaseNumber");
             spanCaseBody.InnerHtml = GetTagValueFromXMLDocument(objXMLFile, "Description");
