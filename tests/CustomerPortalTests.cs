@@ -216,6 +216,30 @@ namespace Tests
             Assert.DoesNotContain("cmdDelete", theirCase.Html);
         }
 
+        [Fact]
+        public void MarkupInACaseIsShownAsTextOrCleanedFormatting()
+        {
+            // a case the helpdesk made from a caller's e-mail
+            File.WriteAllText(Path.Combine(CustomerPortalSite.Folder, "Temp", "SupportRequest_mail.xml"),
+                "<SupportRequest><Operation>SCO_NEWCASE</Operation><CallerEmail>jo@example.com</CallerEmail><Subject>Toner &lt;b&gt;low&lt;/b&gt;</Subject>" +
+                "<Description>Pages are &lt;b onclick=\"jam()\"&gt;pale&lt;/b&gt;.</Description></SupportRequest>");
+            Answered();
+
+            WebPage list = Open("login.aspx").Post(null, null, "txtEmail", "jo@example.com", "btnLogin", "Log in").Tick("TimerListAllMyCases", "Please wait");
+            Assert.Contains("[1] - Toner <b>low</b>", list.Text);
+            list.Post("tvMyCases", list.PostBackArgument("[1] - Toner <b>low</b>"));
+            WebPage myCase = new WebPage(site, browser, list.Link("hlOpenCase").Replace("?id=1&", "?id=1%26amp%3B&"));
+            Assert.Contains("getting case 1&amp;", myCase.Text);
+            Answered();
+            myCase = new WebPage(site, browser, list.Link("hlOpenCase")).Tick("TimerLoadCase", "Please wait");
+            Assert.Contains("Toner <b>low</b>", myCase.Text);
+            Assert.Contains("Pages are <b>pale</b>.", myCase.Html);
+
+            WebPage status = Open("CaseStatus.aspx");
+            status.Post(null, null, "txtEmail", "jo@example.com", "txtCaseID", "1", "btnSubmit", "Submit").Tick("TimerStatus", "Please wait");
+            Assert.Contains("Pages are <b>pale</b>.", status.Html);
+        }
+
         static string EntryId(WebPage myCase)
         {
             string link = myCase.Html.Substring(myCase.Html.IndexOf("entryid=") + 8);

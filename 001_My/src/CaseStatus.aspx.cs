@@ -11,6 +11,7 @@ using System.Security.Principal;
 using System.Security;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
+using Ganss.Xss;
 
 public partial class _CaseStatus : System.Web.UI.Page 
 {
@@ -129,7 +130,7 @@ public partial class _CaseStatus : System.Web.UI.Page
                 spanType.InnerText = GetTagValueFromXMLDocument(objXMLFile, "ProblemType");
                 spanCreatedOn.InnerText = GetTagValueFromXMLDocument(objXMLFile, "CreatedOn");
                 spanDepartment.InnerText = GetTagValueFromXMLDocument(objXMLFile, "CallerDepartment");
-                spanDescription.InnerHtml = GetTagValueFromXMLDocument(objXMLFile, "Description");
+                spanDescription.InnerHtml = new HtmlSanitizer().Sanitize(GetTagValueFromXMLDocument(objXMLFile, "Description"));
                 spanDueDate.InnerText = GetTagValueFromXMLDocument(objXMLFile, "DueDate");
                 spanLastWorkedOn.InnerText = GetTagValueFromXMLDocument(objXMLFile, "LastWorkedOn");
                 spanOngoingResolved.InnerHtml = "<font size='3'><b>" + GetTagValueFromXMLDocument(objXMLFile, "CaseFlag") + "</b></font>";

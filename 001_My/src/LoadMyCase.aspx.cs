@@ -14,6 +14,7 @@ using System.IO;
 using System.Xml;
 using System.Xml.Xsl;
 using InnovaStudio;
+using Ganss.Xss;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 
@@ -208,14 +209,14 @@ public partial class _LoadMyCase : System.Web.UI.Page
                 {
                     TimerLoadCase.Enabled = false;
                     ProgressCase("", true);
-                    ProgressCase("Case " + strCaseNumber + " loaded from SupportCalls folder <b>(" + GetDateStampOfFile(strListXMLFile) + "</b>)", false);
+                    ProgressCase("Case " + HttpUtility.HtmlEncode(strCaseNumber) + " loaded from SupportCalls folder <b>(" + GetDateStampOfFile(strListXMLFile) + "</b>)", false);
                     LoadCaseToForm(strListXMLFile);
                 }
                 else
                 {
                     if (Conversions.ToLong(lblTimeOut.Text) <= 120000)
                     {
-                        ProgressCase("Please wait.. Still trying to get case " + strCaseNumber + "......", true);
+                        ProgressCase("Please wait.. Still trying to get case " + HttpUtility.HtmlEncode(strCaseNumber) + "......", true);
                         lblTimeOut.Text = Conversions.ToString(Conversions.ToInteger(lblTimeOut.Text) + TimerLoadCase.Interval);
                         spanTimeOutCase.Visible = false;
                         TimerLoadCase.Enabled = true;
@@ -254,7 +255,7 @@ protected void RequestCaseNumber(string strCaseNumber)
                 return;
             }
 
-            ProgressCase("Please wait.. getting case " + strCaseNumber, true);
+            ProgressCase("Please wait.. getting case " + HttpUtility.HtmlEncode(strCaseNumber), true);
             DeleteMyCasesXML(strListXMLFile);
             ResetForm();
             CreateXMLRequest(false, "SCO_CASE_LOAD", lblCaseEntryID.Text);
@@ -590,9 +591,9 @@ protected void RequestCaseNumber(string strCaseNumber)
 
             //get elements
             lblCaseNumber.Text = GetTagValueFromXMLDocument(objXMLFile, "CaseNumber");
-            spanCaseBody.InnerHtml = GetTagValueFromXMLDocument(objXMLFile, "Description");
+            spanCaseBody.InnerHtml = new HtmlSanitizer().Sanitize(GetTagValueFromXMLDocument(objXMLFile, "Description"));
             txtNotes.Text = GetTagValueFromXMLDocument(objXMLFile, "Notes");
-            spanCaseSubject.InnerHtml = GetTagValueFromXMLDocument(objXMLFile, "Subject");
+            spanCaseSubject.InnerText = GetTagValueFromXMLDocument(objXMLFile, "Subject");
             txtCreatedBy.Text = GetTagValueFromXMLDocument(objXMLFile, "CreatedBy");
             txtDateCreated.Text = Conversions.ToString(StringToDate(GetTagValueFromXMLDocument(objXMLFile, "DateCreated")));
             txtLastModified.Text =  Conversions.ToString( StringToDate(GetTagValueFromXMLDocument(objXMLFile, "LastModified")));

@@ -210,7 +210,7 @@ public class _MyCases : System.Web.UI.Page, System.Web.SessionState.IRequiresSes
                     Microsoft.VisualBasic.CompilerServices.Conversions.ToString(
                         Microsoft.VisualBasic.CompilerServices.Operators.ConcatenateObject(
                             Microsoft.VisualBasic.CompilerServices.Operators.ConcatenateObject(ds.Tables[0].Rows[i][4]," - "),
-                            ds.Tables[0].Rows[i][0])));
+                            System.Web.HttpUtility.HtmlEncode(Microsoft.VisualBasic.CompilerServices.Conversions.ToString(ds.Tables[0].Rows[i][0])))));
 
 				TreeNode.Value = Microsoft.VisualBasic.CompilerServices.Conversions.ToString(ds.Tables[0].Rows[i][3]);
 				
