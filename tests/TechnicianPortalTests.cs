@@ -266,6 +266,15 @@ namespace Tests
         }
 
         [Fact]
+        public void MarkupInACaseNumberOrSubjectIsShownAsText()
+        {
+            SignIn();
+            portal.NewCase("Toner &lt;b&gt;low&lt;/b&gt;", "alice@example.com");
+            Assert.Contains("] - Toner <b>low</b>", Search("Select by keyword", "txtKeyword", "Toner").Text);
+            Assert.Contains("getting case 7&amp;", Open("Technicians/loadcase.aspx?id=7%26amp%3B&entryid=none").Text);
+        }
+
+        [Fact]
         public void DisplaysAnEmailOfTheHistoryRepliesForwardsAndSends()
         {
             portal.NewCase("Phone has no dial tone", "alice@example.com");

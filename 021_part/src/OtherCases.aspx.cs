@@ -265,7 +265,7 @@ public class _OtherCases : System.Web.UI.Page, System.Web.SessionState.IRequires
             {
                 // Column 4, then column 0, forms the node text. fncTicketIDOfMessage later reads
                 // the case number from this text, so it needs the "[number]" form.
-                tnChild = new TreeNode(ds.Tables[0].Rows[i][4].ToString() + " - " + ds.Tables[0].Rows[i][0].ToString());
+                tnChild = new TreeNode(ds.Tables[0].Rows[i][4].ToString() + " - " + HttpUtility.HtmlEncode(ds.Tables[0].Rows[i][0].ToString()));
                 // Column 3 becomes the node value and is sent as entryid when the case is opened.
                 tnChild.Value = ds.Tables[0].Rows[i][3].ToString();
                 // Column 2 is the resolved flag. It picks the open or resolved icon.

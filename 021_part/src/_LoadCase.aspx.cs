@@ -420,14 +420,14 @@ public partial class _LoadCase : Page
                 {
                     TimerLoadCase.Enabled = false;
                     ProgressCase("");
-                    ProgressCase("Case " + strCaseNumber + " loaded from SupportCalls folder <b>(" + GetDateStampOfFile(strTempFile) + @"</b>)", false);
+                    ProgressCase("Case " + HttpUtility.HtmlEncode(strCaseNumber) + " loaded from SupportCalls folder <b>(" + GetDateStampOfFile(strTempFile) + @"</b>)", false);
                     LoadCaseToForm(strTempFile);
                 }
                 else
                 {
                     if (Conversions.ToLong(lblTimeOut.Text) <= 120000d)
                     {
-                        ProgressCase("Please wait.. Still trying to get case " + strCaseNumber + @"......");
+                        ProgressCase("Please wait.. Still trying to get case " + HttpUtility.HtmlEncode(strCaseNumber) + @"......");
                         lblTimeOut.Text = Conversions.ToString(Conversions.ToInteger(lblTimeOut.Text) + TimerLoadCase.Interval);
                         spanTimeOutCase.Visible = false;
                         TimerLoadCase.Enabled = true;
@@ -467,7 +467,7 @@ public partial class _LoadCase : Page
                 string strBossEmail = lblTechnicianEmail.Text;
                 string strTempFile = GetTempFilePath(strCaseNumber + @".xml");
 
-                ProgressCase("Please wait.. getting case " + strCaseNumber);
+                ProgressCase("Please wait.. getting case " + HttpUtility.HtmlEncode(strCaseNumber));
                 DeleteMyCasesXML(strTempFile);
                 ResetForm();
                 CreateXMLRequest(false, "SCO_CASE_LOAD", lblCaseEntryID.Text);
