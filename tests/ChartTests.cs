@@ -1037,5 +1037,29 @@ namespace Tests
                     System.IO.File.Delete(file);
                 }
         }
+
+        [Fact]
+        public void APaletteChosenWhileNoChartIsShown_EndsTheChartsUpdate()
+        {
+            // the chart a region, the shippers along X; every region hidden: no X axis; the
+            // toolbox's palette button, its second palette
+            chart.BeginUpdate();
+            chart.PivotingLast(H("Region"), TLayoutArea.laColumn);
+            chart.PivotingLast(H("Shipper"), TLayoutArea.laColumn);
+            chart.Pivoting(Amount, TLayoutArea.laRow);
+            chart.EndUpdate();
+            Application.DoEvents();
+            chart.BeginUpdate();
+            foreach (TMember m in H("Region").Levels[0].Members)
+                m.Visible = false;
+            chart.EndUpdate();
+            Application.DoEvents();
+            SliceChart plot = All(chart).OfType<SliceChart>().Single();
+            Assert.Equal(0, plot.ListX.Count);
+            ToolStripSplitButton palettes = (ToolStripSplitButton)All(chart).OfType<ToolStrip>().Select(s => Item(s.Items, "ApplyPaletteButton")).First(i => i != null);
+            palettes.DropDownItems[1].PerformClick();
+            Application.DoEvents();
+            Assert.Equal(0, (int)typeof(TChartsInternalGrid).GetField("FUpdateCount", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(plot));
+        }
     }
 }

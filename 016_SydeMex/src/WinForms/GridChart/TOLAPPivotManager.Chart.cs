@@ -1382,14 +1382,14 @@ namespace SydeMex.WinForms.GridChart
       /// </summary>
       void ChangeColorPalette(IChartable Area, TPaletteKind aPK)
       {
-         // The early return when ListX is empty happens after BeginUpdate, so in that case no
-         // EndUpdate follows.
-         Drawer.BeginUpdate();
-
+         // The early return when ListX is empty comes before BeginUpdate, so no update is left
+         // open.
          if (Drawer.ListX.Count == 0)
          {
             return;
          }
+         Drawer.BeginUpdate();
+
          TColorsPool CP = Drawer.ColorsPool;
 
          // Chart palette colours are stored here and restored at the end, because SetNextFreeColor
