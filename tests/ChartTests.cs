@@ -1061,5 +1061,17 @@ namespace Tests
             Application.DoEvents();
             Assert.Equal(0, (int)typeof(TChartsInternalGrid).GetField("FUpdateCount", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(plot));
         }
+
+        [Fact]
+        public void AnAxisLabelsDrillButtons_AreHitWhereTheyAreDrawn()
+        {
+            AmountByRegion();
+            SliceChart plot = All(chart).OfType<SliceChart>().Single();
+            TChartLabel north = plot.ListX.SelectMany(a => a.RealLabels).First(l => l.Data is TMember && ((TMember)l.Data).DisplayName == "North");
+            TPTDrillLabel buttons = TPTDrillLabel.CreateDrillCell(plot, north);
+            // the first (collapse) button is drawn at the label's place in the chart
+            Point p = new Point(north.BoundsAbsolete.Left + buttons.Left + 3, north.BoundsAbsolete.Top + buttons.Top + 3);
+            Assert.Equal(TPossibleDrillActions.esCollapsed, buttons.Actions(p));
+        }
     }
 }

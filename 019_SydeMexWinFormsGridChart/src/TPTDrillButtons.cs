@@ -126,10 +126,11 @@ namespace SydeMex.WinForms.GridChart
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public SydeMex.Common.TPossibleDrillActions Actions(Point ALocation)
+        public virtual SydeMex.Common.TPossibleDrillActions Actions(Point ALocation)
         {
             // The point is converted to parent-relative coordinates to match the stored
-            // rectangles. The first rectangle containing it wins.
+            // rectangles. The first rectangle containing it wins. A parent drawn at further
+            // offsets takes them off first in its override.
             ALocation.X -= DrillParent.Left;
             ALocation.Y -= DrillParent.Top;
 
@@ -349,6 +350,17 @@ namespace SydeMex.WinForms.GridChart
                     _Bounds.Height = bmp.Height;
                 }
             }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override SydeMex.Common.TPossibleDrillActions Actions(Point ALocation)
+        {
+            // The buttons are drawn shifted by the axis and list-axis offsets as well (see Draw),
+            // so those are taken off the point before the label-relative test.
+            SydeMex.CommonChart.TPlotAxisBase axis = DrillParent.Axis;
+            ALocation.X -= axis.Left + axis.ListAxis.Left;
+            ALocation.Y -= axis.Top + axis.ListAxis.Top;
+            return base.Actions(ALocation);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

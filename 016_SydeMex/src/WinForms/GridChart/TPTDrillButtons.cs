@@ -125,10 +125,11 @@ namespace SydeMex.WinForms.GridChart
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public TPossibleDrillActions Actions(Point ALocation)
+		public virtual TPossibleDrillActions Actions(Point ALocation)
 		{
 			// Turns the chart point into parent-relative coordinates to match the stored
-			// rectangles. Example: parent at (100, 40), click at (105, 45) gives (5, 5).
+			// rectangles. Example: parent at (100, 40), click at (105, 45) gives (5, 5). A parent
+			// drawn at further offsets takes them off first in its override.
 			ALocation.X = ALocation.X - this.DrillParent.Left;
 			ALocation.Y = ALocation.Y - this.DrillParent.Top;
 

@@ -80,6 +80,16 @@ namespace SydeMex.WinForms.GridChart
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override TPossibleDrillActions Actions(Point ALocation)
+		{
+			// The buttons are drawn shifted by the axis and list-axis offsets as well (see Draw),
+			// so those are taken off the chart point before the label-relative test.
+			TPlotAxisBase xa = this.DrillParent.Axis;
+			ALocation.Offset(-(xa.Left + xa.ListAxis.Left), -(xa.Top + xa.ListAxis.Top));
+			return base.Actions(ALocation);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void Draw(Graphics g, Rectangle ARect)
 		{
 			// The clip is cleared so buttons drawn outside the clip rectangle the caller set stay
