@@ -1073,5 +1073,23 @@ namespace Tests
             Point p = new Point(north.BoundsAbsolete.Left + buttons.Left + 3, north.BoundsAbsolete.Top + buttons.Top + 3);
             Assert.Equal(TPossibleDrillActions.esCollapsed, buttons.Actions(p));
         }
+
+        [Fact]
+        public void TheSizeOfAChart_WidensItsOwnColumnBehindTheFixedOnes()
+        {
+            chart.BeginUpdate();
+            chart.PivotingLast(H("Region"), TLayoutArea.laColumn);
+            chart.PivotingLast(H("Shipper"), TLayoutArea.laColumn);
+            chart.Pivoting(Amount, TLayoutArea.laRow);
+            chart.EndUpdate();
+            Application.DoEvents();
+            SliceChart plot = All(chart).OfType<SliceChart>().Single();
+            TCellSet cs = chart.CellSet;
+            int last = cs.ColumnCount - 1;
+            Assert.True(cs.FixedColumns > 0);
+            int width = new TSizeManagerColumn(plot, last).Value;
+            new TSizeManagerChart(plot, last, cs.FixedRows).Value = new Size(width * 2, new TSizeManagerRow(plot, cs.FixedRows).Value);
+            Assert.InRange(new TSizeManagerColumn(plot, last).Value, width * 2 - 2, width * 2 + 2);
+        }
     }
 }

@@ -43,9 +43,9 @@ namespace SydeMex.WinForms.GridChart
 				int w = value.Width;
 				int h = value.Height;
 				
-				// Indexed by the column's raw index, which for data columns is the fixed-offset
-				// position, not the chart index used by TSizeManagerColumn.
-				double w_newstretch = w / (double) FGrid.ListX[FColumn.index].LengthLabelsStart;
+				// The column's raw index counts the fixed columns; the X axis is found at its chart
+				// index, as TSizeManagerColumn does. The row's index is a chart index already.
+				double w_newstretch = w / (double) FGrid.ListX[FColumn.index - FGrid.Grid.CellSet.FixedColumns].LengthLabelsStart;
 				double h_newstretch = h / (double) FGrid.ListY[FRow.index].LengthLabelsStart;
 				
                 TCommon.RestrictDouble(ref w_newstretch, FGrid.ListX.StretchMin, FGrid.ListX.StretchMax);
