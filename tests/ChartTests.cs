@@ -1038,6 +1038,15 @@ namespace Tests
                 }
         }
 
+        /// <summary>The context menu of the measure's item in the panel of the area.</summary>
+        ContextMenuStrip MeasureMenu(TMeasure m, Func<TAPSIMPLEList, bool> panel)
+        {
+            TAPSIMPLEList list = All(chart).OfType<TAPSIMPLEList>().Single(l => l.Visible && panel(l) && l.APControls.Any(i => ((IAPDragItem)i).Data == m));
+            IAPContainer item = list.APControls.Single(i => ((IAPDragItem)i).Data == m);
+            GridTests.Raise(list, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, item.Left + item.Width / 2, item.Top + item.Height / 2, 0));
+            return list.FillContextMenu(item);
+        }
+
         [Fact]
         public void APaletteChosenWhileNoChartIsShown_EndsTheChartsUpdate()
         {
@@ -1090,6 +1099,33 @@ namespace Tests
             int width = new TSizeManagerColumn(plot, last).Value;
             new TSizeManagerChart(plot, last, cs.FixedRows).Value = new Size(width * 2, new TSizeManagerRow(plot, cs.FixedRows).Value);
             Assert.InRange(new TSizeManagerColumn(plot, last).Value, width * 2 - 2, width * 2 + 2);
+        }
+
+        [Fact]
+        public void AMeasuresTrend_LeftFromItsTimeOnX_GivesNoOtherMeasuresSeriesItsType()
+        {
+            // Amount alone across the regions: its trend, linear
+            chart.BeginUpdate();
+            chart.PivotingLast(H("Region"), TLayoutArea.laRow);
+            chart.Pivoting(Amount, TLayoutArea.laColumn);
+            chart.EndUpdate();
+            Application.DoEvents();
+            ToolStripMenuItem add = MenuItem(MeasureMenu(Amount, l => l.ListType == TPivotPanelType.pptCol), "Trend add");
+            add.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == "Trend line").PerformClick();
+            Application.DoEvents();
+
+            // Orders against Amount, Orders' trend quadratic
+            TMeasure orders = chart.Measures.FindByDisplayName("Orders");
+            chart.BeginUpdate();
+            chart.Pivoting(orders, TLayoutArea.laRow);
+            chart.EndUpdate();
+            Application.DoEvents();
+            add = MenuItem(MeasureMenu(orders, l => true), "Trend add");
+            add.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == "Trend quadratic").PerformClick();
+            Application.DoEvents();
+            // a chart a region, each with Orders' trend
+            Assert.Equal(new TrendType?[] { TrendType.Quadre, TrendType.Quadre, TrendType.Quadre },
+                All(chart).OfType<SliceChart>().Single().GetAdaptors(null).SelectMany(a => a.Trends.Values).Select(t => t.TrendType).ToArray());
         }
     }
 }

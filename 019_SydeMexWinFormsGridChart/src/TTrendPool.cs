@@ -100,14 +100,14 @@ namespace SydeMex.WinForms.GridChart
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal TTrendBind GetBind(TChartSeries AChartSeries)
 		{
-			// The axis bind is looked up before each bind's own test, so when it exists it
-			// overrides every series match. With an empty pool the loop body never runs and null
-			// is returned.
+			// The axis bind is looked up before each bind's own test, and is returned when the
+			// series is of the X-axis measure too. With an empty pool the loop body never runs and
+			// null is returned.
 			foreach (var bind in _Pool)
 			{
 				//axis bind has priority
 				var axisBind = GetBind(_Grid.GridChart.AxesLayout.XAxis);
-				if (axisBind != null)
+				if (axisBind != null && axisBind.IsValidBindTo(AChartSeries))
 					return axisBind;
 
 				if (bind.IsValidBindTo(AChartSeries))

@@ -126,7 +126,7 @@ namespace SydeMex.WinForms.GridChart
       foreach (TTrendBind cTBase in fBinds)
       {
         TTrendBind r = GetBind(OLAPToVM_AxisConverter.GetChartAxesLayout(fGrid).XAxis);
-        if (r != null) return r;
+        if (r != null && r.IsValidBindTo(AChartSeries)) return r;
         if (cTBase.IsValidBindTo(AChartSeries))
           return cTBase;
       }
