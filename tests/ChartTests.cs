@@ -185,6 +185,15 @@ namespace Tests
         }
 
         [Fact]
+        public void TheSeriesImageAdapterOfAChartArea_DrawsItsBars()
+        {
+            AmountByRegion();
+            TChartAdaptor area = All(chart).OfType<SliceChart>().Single().GetAdaptors(null).Single();
+            using (Bitmap b = (Bitmap)((IImagable)new TSeriesImageAdapter(area)).Image)
+                Assert.Equal(3, Runs(b, SeriesColour).Count);
+        }
+
+        [Fact]
         public void ThePointAndLineViews_DrawAMarkerAtEachValue_TheLineJoiningThem()
         {
             AmountByRegion(TChartView.pvPoint);
@@ -1036,6 +1045,96 @@ namespace Tests
                 {
                     System.IO.File.Delete(file);
                 }
+        }
+
+        /// <summary>The context menu of the measure's item in the panel of the area.</summary>
+        ContextMenuStrip MeasureMenu(TMeasure m, Func<TAPSIMPLEList, bool> panel)
+        {
+            TAPSIMPLEList list = All(chart).OfType<TAPSIMPLEList>().Single(l => l.Visible && panel(l) && l.APControls.Any(i => ((IAPDragItem)i).Data == m));
+            IAPContainer item = list.APControls.Single(i => ((IAPDragItem)i).Data == m);
+            GridTests.Raise(list, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, item.Left + item.Width / 2, item.Top + item.Height / 2, 0));
+            return list.FillContextMenu(item);
+        }
+
+        [Fact]
+        public void APaletteChosenWhileNoChartIsShown_EndsTheChartsUpdate()
+        {
+            // the chart a region, the shippers along X; every region hidden: no X axis; the
+            // toolbox's palette button, its second palette
+            chart.BeginUpdate();
+            chart.PivotingLast(H("Region"), TLayoutArea.laColumn);
+            chart.PivotingLast(H("Shipper"), TLayoutArea.laColumn);
+            chart.Pivoting(Amount, TLayoutArea.laRow);
+            chart.EndUpdate();
+            Application.DoEvents();
+            chart.BeginUpdate();
+            foreach (TMember m in H("Region").Levels[0].Members)
+                m.Visible = false;
+            chart.EndUpdate();
+            Application.DoEvents();
+            SliceChart plot = All(chart).OfType<SliceChart>().Single();
+            Assert.Equal(0, plot.ListX.Count);
+            ToolStripSplitButton palettes = (ToolStripSplitButton)All(chart).OfType<ToolStrip>().Select(s => Item(s.Items, "ApplyPaletteButton")).First(i => i != null);
+            palettes.DropDownItems[1].PerformClick();
+            Application.DoEvents();
+            Assert.Equal(0, (int)typeof(TChartsInternalGrid).GetField("FUpdateCount", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(plot));
+        }
+
+        [Fact]
+        public void AnAxisLabelsDrillButtons_AreHitWhereTheyAreDrawn()
+        {
+            AmountByRegion();
+            SliceChart plot = All(chart).OfType<SliceChart>().Single();
+            TChartLabel north = plot.ListX.SelectMany(a => a.RealLabels).First(l => l.Data is TMember && ((TMember)l.Data).DisplayName == "North");
+            TPTDrillLabel buttons = TPTDrillLabel.CreateDrillCell(plot, north);
+            // the first (collapse) button is drawn at the label's place in the chart
+            Point p = new Point(north.BoundsAbsolete.Left + buttons.Left + 3, north.BoundsAbsolete.Top + buttons.Top + 3);
+            Assert.Equal(TPossibleDrillActions.esCollapsed, buttons.Actions(p));
+        }
+
+        [Fact]
+        public void TheSizeOfAChart_WidensItsOwnColumnBehindTheFixedOnes()
+        {
+            chart.BeginUpdate();
+            chart.PivotingLast(H("Region"), TLayoutArea.laColumn);
+            chart.PivotingLast(H("Shipper"), TLayoutArea.laColumn);
+            chart.Pivoting(Amount, TLayoutArea.laRow);
+            chart.EndUpdate();
+            Application.DoEvents();
+            SliceChart plot = All(chart).OfType<SliceChart>().Single();
+            TCellSet cs = chart.CellSet;
+            int last = cs.ColumnCount - 1;
+            Assert.True(cs.FixedColumns > 0);
+            int width = new TSizeManagerColumn(plot, last).Value;
+            new TSizeManagerChart(plot, last, cs.FixedRows).Value = new Size(width * 2, new TSizeManagerRow(plot, cs.FixedRows).Value);
+            Assert.InRange(new TSizeManagerColumn(plot, last).Value, width * 2 - 2, width * 2 + 2);
+        }
+
+        [Fact]
+        public void AMeasuresTrend_LeftFromItsTimeOnX_GivesNoOtherMeasuresSeriesItsType()
+        {
+            // Amount alone across the regions: its trend, linear
+            chart.BeginUpdate();
+            chart.PivotingLast(H("Region"), TLayoutArea.laRow);
+            chart.Pivoting(Amount, TLayoutArea.laColumn);
+            chart.EndUpdate();
+            Application.DoEvents();
+            ToolStripMenuItem add = MenuItem(MeasureMenu(Amount, l => l.ListType == TPivotPanelType.pptCol), "Trend add");
+            add.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == "Trend line").PerformClick();
+            Application.DoEvents();
+
+            // Orders against Amount, Orders' trend quadratic
+            TMeasure orders = chart.Measures.FindByDisplayName("Orders");
+            chart.BeginUpdate();
+            chart.Pivoting(orders, TLayoutArea.laRow);
+            chart.EndUpdate();
+            Application.DoEvents();
+            add = MenuItem(MeasureMenu(orders, l => true), "Trend add");
+            add.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == "Trend quadratic").PerformClick();
+            Application.DoEvents();
+            // a chart a region, each with Orders' trend
+            Assert.Equal(new TrendType?[] { TrendType.Quadre, TrendType.Quadre, TrendType.Quadre },
+                All(chart).OfType<SliceChart>().Single().GetAdaptors(null).SelectMany(a => a.Trends.Values).Select(t => t.TrendType).ToArray());
         }
     }
 }

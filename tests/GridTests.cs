@@ -846,5 +846,69 @@ namespace Tests
             Application.DoEvents();
             Assert.True(Inner.OIColorer.Visible);
         }
+
+        [Fact]
+        public void RemoveAllHandlersLeavesNoHandler()
+        {
+            EventHandler h = delegate { };
+            h += delegate { };
+            Delegate d = h;
+            TCommon.RemoveAllHandlers(ref d);
+            Assert.Null(d);
+        }
+
+        [Fact]
+        public void AnUnsetSerializedAlignmentIsNotReadAsRight()
+        {
+            Assert.Equal(TSerializedAlignment.NotSet, default(TSerializedAlignment));
+            Assert.NotEqual(TSerializedAlignment.Right, TSerializedAlignment.NotSet);
+        }
+
+        [Fact]
+        public void AfterADrillOnARowScrolledAboveTheTop_TheRestoredViewStartsAtThatRow()
+        {
+            form.Height = 220;
+            grid.BeginUpdate();
+            grid.Pivoting(H("Goods"), TLayoutArea.laRow, 0);
+            grid.Pivoting(H("Region"), TLayoutArea.laRow, 1);
+            grid.Measures.FindByDisplayName("Amount").Visible = true;
+            grid.EndUpdate();
+            Application.DoEvents();
+            TInternalGrid inner = Inner;
+            int first = grid.CellSet.FixedRows;
+            // scrolled two rows down, then a drill on the row header of the first row remembered
+            // and the view restored, as after the drill's rebuild
+            inner.TopRowPix = inner.HeightCumularr[first + 2] - inner.FixedHeight;
+            inner.SelectionToMem(TPossibleDrillActions.esNextLevel, new Point(0, first));
+            inner.ReStoreSelection(TGridEventType.geEndUpdate);
+            Assert.Equal(inner.HeightCumularr[first] - inner.FixedHeight, inner.TopRowPix);
+        }
+
+        [Fact]
+        public void TheChartExportCellSetGivesEveryCellUpToItsCounts()
+        {
+            Layout();
+            TCellSet cs = grid.CellSet;
+            SydeMex.WinForms.GridChart.TCellSetExport export = new SydeMex.WinForms.GridChart.TCellSetExport(cs);
+            for (int row = 0; row < export.RowCount; row++)
+                for (int col = 0; col < export.ColumnCount; col++)
+                {
+                    // the added axis column and row are empty, the other cells are the slice's
+                    string expected = col == cs.FixedColumns || row == cs.RowCount ? "" : cs[col < cs.FixedColumns ? col : col - 1, row].Value;
+                    Assert.Equal(expected, export.Cells(col, row).Value);
+                }
+        }
+
+        [Fact]
+        public void AFunctionStripOfTwoItemsIsTwoCellsWide()
+        {
+            using (TAdaptiveMenu menu = new TAdaptiveMenu(new TSettings()))
+            {
+                foreach (string s in new[] { "A", "B" })
+                    menu.ddToolStrip.Items.Add(new ToolStripButton(s) { AutoSize = false, Size = new Size(30, 20) });
+                menu.ddToolStrip.RefreshSize();
+                Assert.Equal(new Size(2 * 32, 22), menu.ddToolStrip.Size);
+            }
+        }
     }
 }
