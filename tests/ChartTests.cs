@@ -1056,17 +1056,23 @@ namespace Tests
             return list.FillContextMenu(item);
         }
 
-        [Fact]
-        public void APaletteChosenWhileNoChartIsShown_EndsTheChartsUpdate()
+        /// <summary>A chart a region, the shippers along X, Amount on the rows.</summary>
+        void AmountByRegionAndShipper()
         {
-            // the chart a region, the shippers along X; every region hidden: no X axis; the
-            // toolbox's palette button, its second palette
             chart.BeginUpdate();
             chart.PivotingLast(H("Region"), TLayoutArea.laColumn);
             chart.PivotingLast(H("Shipper"), TLayoutArea.laColumn);
             chart.Pivoting(Amount, TLayoutArea.laRow);
             chart.EndUpdate();
             Application.DoEvents();
+        }
+
+        [Fact]
+        public void APaletteChosenWhileNoChartIsShown_EndsTheChartsUpdate()
+        {
+            // the chart a region, the shippers along X; every region hidden: no X axis; the
+            // toolbox's palette button, its second palette
+            AmountByRegionAndShipper();
             chart.BeginUpdate();
             foreach (TMember m in H("Region").Levels[0].Members)
                 m.Visible = false;
@@ -1095,12 +1101,7 @@ namespace Tests
         [Fact]
         public void TheSizeOfAChart_WidensItsOwnColumnBehindTheFixedOnes()
         {
-            chart.BeginUpdate();
-            chart.PivotingLast(H("Region"), TLayoutArea.laColumn);
-            chart.PivotingLast(H("Shipper"), TLayoutArea.laColumn);
-            chart.Pivoting(Amount, TLayoutArea.laRow);
-            chart.EndUpdate();
-            Application.DoEvents();
+            AmountByRegionAndShipper();
             SliceChart plot = All(chart).OfType<SliceChart>().Single();
             TCellSet cs = chart.CellSet;
             int last = cs.ColumnCount - 1;
