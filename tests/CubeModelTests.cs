@@ -554,5 +554,18 @@ namespace Tests
                 Assert.Equal(25.0, D(cells["Grand Total/"]));
             }
         }
+
+        [Fact]
+        public void AWorkingDirectoryReadBack_HasTheSavedCustomFolder()
+        {
+            TWorkingDirectory saved = new TWorkingDirectory { UseSystemTemp = false, CustomDirectory = "/tmp/cube-work" };
+            System.IO.MemoryStream ms = new System.IO.MemoryStream();
+            ((IStreamedObject)saved).WriteStream(new System.IO.BinaryWriter(ms), null);
+            ms.Position = 0;
+            TWorkingDirectory read = new TWorkingDirectory();
+            ((IStreamedObject)read).ReadStream(new System.IO.BinaryReader(ms), null);
+            Assert.Equal("/tmp/cube-work/", read.GetDirectory());
+        }
+
     }
 }

@@ -238,14 +238,20 @@ namespace SydeMex.WinForms.Desktop
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		void IStreamedObject.ReadStream(BinaryReader reader, object options)
 		{
-			// Every stored value is skipped, so loading keeps this instance's current settings and
-			// random folder.
+			// The flag and custom folder are restored through their setters; the stored random
+			// folder is skipped, as each instance keeps its own.
 			TStreamUtils.CheckTag(reader, Tags.tgWorkingDirectory);
 			bool flag = false;
 			while (!flag)
 			{
 				switch (TStreamUtils.ReadTag(reader))
 				{
+				case Tags.tgWorkingDirectory_UseSystemTemp:
+					UseSystemTemp = TStreamUtils.ReadBoolean(reader);
+					break;
+				case Tags.tgWorkingDirectory_CustomDirectory:
+					CustomDirectory = TStreamUtils.ReadString(reader);
+					break;
 				case Tags.tgWorkingDirectory_EOT:
 					flag = true;
 					break;
