@@ -567,5 +567,40 @@ namespace Tests
             Assert.Equal("/tmp/cube-work/", read.GetDirectory());
         }
 
+        public class ShopData : DataSet
+        {
+            public class SalesDataTable : DataTable { public SalesDataTable() : base("Sales") { } }
+            public ShopData() { Tables.Add(new SalesDataTable()); }
+        }
+
+        [System.ComponentModel.DataObject, System.ComponentModel.Designer("Sales")]
+        public class SalesAdapter : System.ComponentModel.Component
+        {
+            [System.ComponentModel.DataObjectMethod(System.ComponentModel.DataObjectMethodType.Fill)]
+            public int Fill(ShopData.SalesDataTable table) { return 0; }
+        }
+
+        // a designer's site: its type discovery gives the Sales adapter
+        class DesignSite : System.ComponentModel.ISite, System.ComponentModel.Design.ITypeDiscoveryService
+        {
+            public System.ComponentModel.IComponent Component { get { return null; } }
+            public System.ComponentModel.IContainer Container { get { return null; } }
+            public bool DesignMode { get { return true; } }
+            public string Name { get; set; }
+            public object GetService(Type t) { return t == typeof(System.ComponentModel.Design.ITypeDiscoveryService) ? this : null; }
+            public System.Collections.ICollection GetTypes(Type baseType, bool excludeGlobalTypes) { return new[] { typeof(SalesAdapter) }; }
+        }
+
+        [Fact]
+        public void ATypedDataSetChosenInTheDesigner_GetsItsTablesAdapters()
+        {
+            using (TOLAPCube shop = new TOLAPCube())
+            {
+                shop.Site = new DesignSite();
+                shop.DataSet = typeof(ShopData).AssemblyQualifiedName;
+                Assert.Equal(new[] { "Sales " + typeof(SalesAdapter).FullName + " Fill" },
+                    shop.TableAdapters.Select(a => a.TableName + " " + a.AdapterType + " " + a.MethodName));
+            }
+        }
     }
 }

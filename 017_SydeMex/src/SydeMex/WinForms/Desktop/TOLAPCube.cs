@@ -2224,7 +2224,8 @@ namespace SydeMex.WinForms.Desktop
 
 		/// <summary>
 		/// Rebuilds the table adapter list by reflection: from the data set's assembly when one is
-		/// set, else from every loaded assembly. This scan runs only when there is no Site.
+		/// set, else from every loaded assembly; with a Site (design time), from the types the
+		/// designer's type discovery service gives.
 		/// </summary>
 		internal void InitTableAdapterInfo(List<string> NestedTables)
 		{
@@ -2254,6 +2255,12 @@ namespace SydeMex.WinForms.Desktop
 						tableAdaptersMethods.AddRange(s);
 					}
 				}
+			}
+			else
+			{
+				var typeService = (System.ComponentModel.Design.ITypeDiscoveryService)Site.GetService(typeof(System.ComponentModel.Design.ITypeDiscoveryService));
+				var s = typeService.GetTypes(typeof(Component), true).Cast<Type>().Select(x => FindMethodToFill(NestedTables, x)).Where(x => x != default(MethodInfo));
+				tableAdaptersMethods.AddRange(s);
 			}
 
 			#endregion
