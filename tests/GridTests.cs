@@ -770,6 +770,20 @@ namespace Tests
         }
 
         [Fact]
+        public void F2OnADataCellShowsTheTextAGetEditTextHandlerGives()
+        {
+            // only a get-edit-text handler attached, no set-edit-text one
+            grid.OLAPGridSettings.AllowEditing = true;
+            grid.OnGetEditText += (s, e) => e.Text = "fifteen";
+            Layout();
+            ICell cell = Cell("15");
+            Inner.Col = cell.StartColumn;
+            Inner.Row = cell.StartRow;
+            Raise(Inner, "OnKeyDown", new KeyEventArgs(Keys.F2));
+            Assert.Equal("fifteen", All<TgInplaceEdit>(grid).Single().Text);
+        }
+
+        [Fact]
         public void DrillthroughListsTheFactRowsOfTheCellWithAColumnALevel()
         {
             Layout();

@@ -374,7 +374,7 @@ namespace SydeMex.WinForms.Grid
 
             FInplaceEditor.StartText = Result;
 
-            if (OLAPGrid != null && OLAPGrid.PresentSetEditText)
+            if (OLAPGrid != null && OLAPGrid.PresentGetEditText)
             {
                 TEventGetEditTextArgs Args = new TEventGetEditTextArgs(ParentOLAP,
                     ACol, ARow, Result, VisualSettings.AllowEditing);

@@ -335,7 +335,7 @@ namespace SydeMex.WinForms.Grid
 			// StartText is recorded before handlers run, so SetEditText later receives both the
 			// original text and the edited text.
 			wDqEzI2oQtt.StartText = text;
-			if ( OLAPGrid != null  && OLAPGrid.PresentSetEditText ) {
+			if ( OLAPGrid != null  && OLAPGrid.PresentGetEditText ) {
 				TEventGetEditTextArgs args = new TEventGetEditTextArgs(ParentOLAP, ACol, ARow, text, VisualSettings.AllowEditing);
 				
 				OLAPGrid.GetEditText(args);
