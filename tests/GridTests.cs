@@ -899,6 +899,23 @@ namespace Tests
         }
 
         [Fact]
+        public void PageDownInAGridWithOnlyTheVerticalBarShowsTheLastRowWhole()
+        {
+            form.Height = 228;
+            grid.BeginUpdate();
+            grid.Pivoting(H("Goods"), TLayoutArea.laRow, 0);
+            grid.Pivoting(H("Region"), TLayoutArea.laRow, 1);
+            grid.Measures.FindByDisplayName("Amount").Visible = true;
+            grid.EndUpdate();
+            Application.DoEvents();
+            TInternalGrid inner = Inner;
+            Assert.False(inner.ScrollBarH.Visible);
+            // one page from the top reaches past the end: the last row then shows whole
+            Raise(inner, "OnKeyDown", new KeyEventArgs(Keys.Next));
+            Assert.InRange(inner.HeightAllCellSet - inner.TopRowPix, 1, inner.Height);
+        }
+
+        [Fact]
         public void TheChartExportCellSetGivesEveryCellUpToItsCounts()
         {
             Layout();

@@ -77,24 +77,24 @@ namespace SydeMex.WinForms.Grid
 		{
 			int MaxCol = 0;
 			int heightScr, widthScr;
-			if (ScrollBarV.Visible)
+			if (ScrollBarH.Visible)
 				heightScr = ScrollBarH.Height;
 			else
 				heightScr = 0;
-			if (ScrollBarH.Visible)
+			if (ScrollBarV.Visible)
 				widthScr = ScrollBarV.Width;
 			else
 				widthScr = 0;
 			Point sz = new Point(0, 0);
 			if (Width - widthScr < WidthAllCellSet)
-				WidthCumularr.FindNearest(out MaxCol, Math.Max(WidthAllCellSet - Width - widthScr + FGridDrawInfo.Horz.FixedBoundary, 0));
+				WidthCumularr.FindNearest(out MaxCol, Math.Max(WidthAllCellSet - (Width - widthScr) + FGridDrawInfo.Horz.FixedBoundary, 0));
 			else
 				MaxCol = FGridDrawInfo.Horz.FixedCount;
 			MaxCol = Math.Max(MaxCol, 0);
 			sz.X = MaxCol;
 			MaxCol = 0;
 			if (Height - heightScr < HeightAllCellSet)
-				HeightCumularr.FindNearest(out MaxCol, Math.Max(HeightAllCellSet - Height - heightScr + FGridDrawInfo.Vert.FixedBoundary, 0));
+				HeightCumularr.FindNearest(out MaxCol, Math.Max(HeightAllCellSet - (Height - heightScr) + FGridDrawInfo.Vert.FixedBoundary, 0));
 			else
 				MaxCol = FGridDrawInfo.Vert.FixedCount;
 			MaxCol = Math.Max(MaxCol, 0);
