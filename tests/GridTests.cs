@@ -899,6 +899,21 @@ namespace Tests
         }
 
         [Fact]
+        public void AMeasureCaptionInALargeFontKeepsItsColumnNearTheCaptionsWidth()
+        {
+            // the caption Amount spans two header rows lower than its one line: no width makes it
+            // fit, so its column keeps the width its text needs (it grew to the 512 pixel maximum)
+            grid.OLAPGridSettings[TGridCells.Member].Font = new Font(FontFamily.GenericSansSerif, 40);
+            grid.BeginUpdate();
+            grid.Pivoting(H("Goods"), TLayoutArea.laRow, 0);
+            grid.Pivoting(H("Region"), TLayoutArea.laRow, 1);
+            grid.Measures.FindByDisplayName("Amount").Visible = true;
+            grid.EndUpdate();
+            Application.DoEvents();
+            Assert.InRange(Inner.ColWidths[Cell("Amount").StartColumn], 1, 400);
+        }
+
+        [Fact]
         public void PageDownInAGridWithOnlyTheVerticalBarShowsTheLastRowWhole()
         {
             form.Height = 228;

@@ -562,9 +562,10 @@ namespace SydeMex.WinForms.Grid
 
 		/// <summary>
 		/// Grows ARecomWidth one pixel at a time while any member's single-line text plus vertical
-		/// padding is taller than the member. Setting i to -1 restarts the scan so every member is
-		/// checked at the new width. Growth stops at __MaxColWidth. Row heights only ever grow
-		/// here.
+		/// padding is taller than the member (so its text cannot wrap) and that line plus
+		/// horizontal padding is wider than ARecomWidth. Setting i to -1 restarts the scan so every
+		/// member is checked at the new width. Growth stops at __MaxColWidth. Row heights only ever
+		/// grow here.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void CalcPaintRect(TSpansMemberList ASMemList, int ACol, ref int ARecomWidth)
@@ -584,7 +585,7 @@ namespace SydeMex.WinForms.Grid
 				Size sm = sp.MinSize;
 				if (sp.RowSpan == 1)
 					RowHeights[sp.Row] = Math.Max(RowHeights[sp.Row], sm.Height);
-				if (dd.StringOnce.Height + z.Vertical > sp.Height)
+				if (dd.StringOnce.Height + z.Vertical > sp.Height && dd.StringOnce.Width + z.Horizontal > ARecomWidth)
 					if (ARecomWidth < __MaxColWidth)
 					{
 						ARecomWidth++;
