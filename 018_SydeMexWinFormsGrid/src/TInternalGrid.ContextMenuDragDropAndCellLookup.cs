@@ -381,7 +381,7 @@ namespace SydeMex.WinForms.Grid
 			if (!HintNearCursor.Visible)
 			{
 				var sz = CellUnderMouse.DBU.StringOnce;
-				HintNearCursor.ActivateHint(new Point(XY.X + 3 + Cursor.Clip.Width, XY.Y + 3 + Cursor.Clip.Height),
+				HintNearCursor.ActivateHint(new Point(XY.X + 3 + Cursor.Size.Width, XY.Y + 3 + Cursor.Size.Height),
 					new Point(Math.Min(sz.Width, CellUnderMouse.RectText.Right - CellUnderMouse.RectText.Left) + 2, sz.Height), 
 					CellUnderMouse.Text, CellUnderMouse.SpanType);
 			}
