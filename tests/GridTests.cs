@@ -770,6 +770,20 @@ namespace Tests
         }
 
         [Fact]
+        public void F2OnADataCellShowsTheTextAGetEditTextHandlerGives()
+        {
+            // only a get-edit-text handler attached, no set-edit-text one
+            grid.OLAPGridSettings.AllowEditing = true;
+            grid.OnGetEditText += (s, e) => e.Text = "fifteen";
+            Layout();
+            ICell cell = Cell("15");
+            Inner.Col = cell.StartColumn;
+            Inner.Row = cell.StartRow;
+            Raise(Inner, "OnKeyDown", new KeyEventArgs(Keys.F2));
+            Assert.Equal("fifteen", All<TgInplaceEdit>(grid).Single().Text);
+        }
+
+        [Fact]
         public void DrillthroughListsTheFactRowsOfTheCellWithAColumnALevel()
         {
             Layout();
@@ -882,6 +896,38 @@ namespace Tests
             inner.SelectionToMem(TPossibleDrillActions.esNextLevel, new Point(0, first));
             inner.ReStoreSelection(TGridEventType.geEndUpdate);
             Assert.Equal(inner.HeightCumularr[first] - inner.FixedHeight, inner.TopRowPix);
+        }
+
+        [Fact]
+        public void AMeasureCaptionInALargeFontKeepsItsColumnNearTheCaptionsWidth()
+        {
+            // the caption Amount spans two header rows lower than its one line: no width makes it
+            // fit, so its column keeps the width its text needs (it grew to the 512 pixel maximum)
+            grid.OLAPGridSettings[TGridCells.Member].Font = new Font(FontFamily.GenericSansSerif, 40);
+            grid.BeginUpdate();
+            grid.Pivoting(H("Goods"), TLayoutArea.laRow, 0);
+            grid.Pivoting(H("Region"), TLayoutArea.laRow, 1);
+            grid.Measures.FindByDisplayName("Amount").Visible = true;
+            grid.EndUpdate();
+            Application.DoEvents();
+            Assert.InRange(Inner.ColWidths[Cell("Amount").StartColumn], 1, 400);
+        }
+
+        [Fact]
+        public void PageDownInAGridWithOnlyTheVerticalBarShowsTheLastRowWhole()
+        {
+            form.Height = 228;
+            grid.BeginUpdate();
+            grid.Pivoting(H("Goods"), TLayoutArea.laRow, 0);
+            grid.Pivoting(H("Region"), TLayoutArea.laRow, 1);
+            grid.Measures.FindByDisplayName("Amount").Visible = true;
+            grid.EndUpdate();
+            Application.DoEvents();
+            TInternalGrid inner = Inner;
+            Assert.False(inner.ScrollBarH.Visible);
+            // one page from the top reaches past the end: the last row then shows whole
+            Raise(inner, "OnKeyDown", new KeyEventArgs(Keys.Next));
+            Assert.InRange(inner.HeightAllCellSet - inner.TopRowPix, 1, inner.Height);
         }
 
         [Fact]
