@@ -185,6 +185,22 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void OnlyAFilteredHierarchysPivotPanelShowsTheFilteredIcon()
+        {
+            using (WebSite site = new WebSite("CyriTiaSample", Sample))
+            {
+                CookieContainer session = new CookieContainer();
+                string page = site.Request("CyriTiaSample/OLAPGrid.aspx", null, null, session);
+                Assert.Matches("\\[Region\\][^>]*/chl.png", page);
+                Callback(site, session, page, "HIERARCHY|[Region]");
+                Callback(site, session, page, "HIERARCHY|CHECK|[Region].[Region].[North]|0");
+                string answer = Callback(site, session, page, "HIERARCHY|OK");
+                Assert.Matches("\\[Region\\][^>]*/chlfl.png", answer);
+                Assert.Matches("\\[Product\\][^>]*/chl.png", answer);
+            }
+        }
+
         // The answer of a callback as the page's callback function hands it on (after the event validation field).
         static string Answer(string response)
         {

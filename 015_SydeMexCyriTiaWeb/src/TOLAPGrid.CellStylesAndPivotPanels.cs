@@ -283,7 +283,7 @@ namespace SydeMex.CyriTia.Web
 
                 // The filtered icon is shown when either the hierarchy's own filter or a level
                 // filter is active. Otherwise the plain icon is used.
-                String image3 = hier.Filtered || hier.FilteredByLevelFilters ? image : image2;
+                String image3 = hier.Filtered || hier.FilteredByLevelFilters ? image2 : image;
 
                 // The click handler, pointer cursor and tooltip are added only when both filtering
                 // and the hierarchy editor are allowed. Otherwise the icon renders as a plain,
