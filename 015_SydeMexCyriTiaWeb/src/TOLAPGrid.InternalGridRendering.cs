@@ -451,7 +451,7 @@ namespace SydeMex.CyriTia.Web
 						writer.RenderEndTag();
 						writer.RenderEndTag();
 						writer.RenderEndTag();
-						if ( mc.Indent > 0 ) 
+						if ( !mc.IsPager && mc.Indent > 0 ) 
 						{
 							writer.RenderEndTag();
 						}
