@@ -1087,6 +1087,13 @@ namespace Tests
         }
 
         [Fact]
+        public void TheGrayscalePalette_IsGrey_ThePastelOneIsNot()
+        {
+            Assert.All(new TPalette(TPaletteKind.grayscale), c => Assert.True(c.R == c.G && c.G == c.B));
+            Assert.Contains(new TPalette(TPaletteKind.pastel), c => c.R != c.G || c.G != c.B);
+        }
+
+        [Fact]
         public void AnAxisLabelsDrillButtons_AreHitWhereTheyAreDrawn()
         {
             AmountByRegion();

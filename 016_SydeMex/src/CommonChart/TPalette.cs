@@ -99,9 +99,9 @@ namespace SydeMex.CommonChart {
                     }
                     return;
                 }
-                case TPaletteKind.pastel: {
+                case TPaletteKind.grayscale: {
                     stepCount = 8;
-                    double pastelCycleStep = 1f / ((float)stepCount);
+                    double grayscaleCycleStep = 1f / ((float)stepCount);
                     position = this.random.NextDouble();
                     while (this.colors.Count < this.colorCount) {
                         Color color = this.gradient.ColorBetween(position);
@@ -111,7 +111,7 @@ namespace SydeMex.CommonChart {
                         color = Color.FromArgb(0xff, grey, grey, grey);
                         if (!this.colors.Contains(color)) {
                             this.colors.Add(color);
-                            position += pastelCycleStep + ((colorStep * 1.0) * (1.0 + (1.0 * this.random.NextDouble())));
+                            position += grayscaleCycleStep + ((colorStep * 1.0) * (1.0 + (1.0 * this.random.NextDouble())));
                         }
                         else {
                             position += colorStep * (0.0 + (1.0 * this.random.NextDouble()));
@@ -123,15 +123,15 @@ namespace SydeMex.CommonChart {
                     }
                     return;
                 }
-                case TPaletteKind.grayscale: {
+                case TPaletteKind.pastel: {
                     stepCount = 4;
-                    double grayscaleCycleStep = 1f / ((float)stepCount);
+                    double pastelCycleStep = 1f / ((float)stepCount);
                     position = this.random.NextDouble();
                     while (this.colors.Count < this.colorCount) {
                         Color gradientColor = this.gradient.ColorBetween(position);
                         if (!this.colors.Contains(gradientColor)) {
                             this.colors.Add(gradientColor);
-                            position += grayscaleCycleStep + ((colorStep * 1.0) * (1.0 + (3.0 * this.random.NextDouble())));
+                            position += pastelCycleStep + ((colorStep * 1.0) * (1.0 + (3.0 * this.random.NextDouble())));
                         }
                         else {
                             position += colorStep * (2.0 + (3.0 * this.random.NextDouble()));
