@@ -116,6 +116,15 @@ namespace Tests
             Assert.NotNull(form.TolapGrid1.Measures.FindByDisplayName("Average Time Spent (mins)"));
         }
 
+        [Fact]
+        public void CallersByCompany_HasTheCallersUnderTheirCompany()
+        {
+            LoadDatabase();
+
+            THierarchy callers = form.TolapGrid1.Dimensions.FindHierarchyByDisplayName("Caller by Company");
+            Assert.Equal(new[] { "Caller Company", "Caller Name" }, callers.Levels.Select(l => l.DisplayName));
+        }
+
         string[] Members(string hierarchy)
         {
             THierarchy h = form.TolapGrid1.Dimensions.FindHierarchyByDisplayName(hierarchy);

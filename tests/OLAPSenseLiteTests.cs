@@ -100,6 +100,15 @@ namespace Tests
         }
 
         [Fact]
+        public void CallersByCompany_HasTheCallersUnderTheirCompany()
+        {
+            ClickReport("Callers1");
+
+            var callers = form.TolapGrid1.Dimensions.FindHierarchyByDisplayName("Caller by Company");
+            Assert.Equal(new[] { "Caller Company", "Caller Name" }, callers.Levels.Select(l => l.DisplayName));
+        }
+
+        [Fact]
         public void ClosedDateCases_CountsTheCasesByTheYearClosed()
         {
             ClickReport("Date/Time3");

@@ -221,11 +221,11 @@ namespace HelpdeskOLAPStatistics
                     cube.AddHierarchy("Callers", Mytable, "CallerEmail", "", "Caller Email");
                     lvl1 = cube.AddHierarchy("Callers", Mytable, "CallerDepartment", "", "Caller Department");
                     var lvl22 = cube.AddHierarchy("Callers", Mytable, "CallerCompany", "", "Caller Company");
-                    // Both caller composites use Caller Department as their top level. lvl1 is
-                    // reused from the department hierarchy, so these two lines must stay after it
-                    // is assigned.
+                    // Both caller composites have Caller Name (lvl2) under their top level, Caller
+                    // Department (lvl1) or Caller Company (lvl22), so these two lines must stay
+                    // after those are assigned.
                     cube.MakeUpCompositeHierarchy("Callers", "Caller by Department", new[] { lvl1, lvl2 });
-                    cube.MakeUpCompositeHierarchy("Callers", "Caller by Company", new[] { lvl1, lvl22 });
+                    cube.MakeUpCompositeHierarchy("Callers", "Caller by Company", new[] { lvl22, lvl2 });
 
                     // Dimension "Technician"
                     cube.AddDimension("Technician");

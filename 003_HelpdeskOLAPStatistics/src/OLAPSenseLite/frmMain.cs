@@ -157,8 +157,8 @@ namespace OLAPSenseLite
                     CompanyHierarchy = Cube.AddHierarchy("Callers", Mytable, "CallerCompany", "", "Caller Company");
                     // Levels follow array order: Caller Department above Caller Name.
                     Cube.MakeUpCompositeHierarchy("Callers", "Caller by Department", new TCubeHierarchy[] { CallerHierarchy, ProblemHierarchy });
-                    // Levels follow array order: Caller Department above Caller Company.
-                    Cube.MakeUpCompositeHierarchy("Callers", "Caller by Company", new TCubeHierarchy[] { CallerHierarchy, CompanyHierarchy });
+                    // Levels follow array order: Caller Company above Caller Name.
+                    Cube.MakeUpCompositeHierarchy("Callers", "Caller by Company", new TCubeHierarchy[] { CompanyHierarchy, ProblemHierarchy });
 
                     // Creating Hierarchy for Technician 
                     Cube.AddDimension("Technician");
