@@ -165,7 +165,7 @@ namespace SydeMex.CyriTia.Silverlight
         /// <summary>
         /// Writes Arg as a single entry at maximum compression. A non-null AResult on entry selects
         /// byte output and is replaced with the whole archive; a null AResult returns the archive
-        /// read as text instead.
+        /// as Base64 text instead.
         /// </summary>
         internal static string ZipString(byte[] Arg, ref byte[] AResult)
         {
@@ -198,7 +198,7 @@ namespace SydeMex.CyriTia.Silverlight
                             msOut.Read(AResult, 0, AResult.Length);
                         }
                         else
-                            res = sr.ReadToEnd();
+                            res = Convert.ToBase64String(msOut.ToArray());
                     }
                 }
             }
@@ -213,7 +213,7 @@ namespace SydeMex.CyriTia.Silverlight
 
         /// <summary>
         /// Inflates every entry in turn; with several entries only the last one survives in the
-        /// result, since each pass overwrites it. A null ABytes makes the text in arg be the
+        /// result, since each pass overwrites it. A null ABytes makes the Base64 text in arg be the
         /// archive source.
         /// </summary>
         internal static string UnZipString(string arg, byte[] ABytes, ref byte[] AResult)
@@ -222,9 +222,8 @@ namespace SydeMex.CyriTia.Silverlight
             MemoryStream msIn = new MemoryStream();
             if (ABytes == null)
             {
-                StreamWriter sw = new StreamWriter(msIn);
-                sw.Write(arg);
-                sw.Flush();
+                byte[] archive = Convert.FromBase64String(arg);
+                msIn.Write(archive, 0, archive.Length);
             }
             else
                 msIn.Write(ABytes, 0, ABytes.Length);

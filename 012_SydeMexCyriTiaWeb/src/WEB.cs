@@ -138,7 +138,7 @@ namespace SydeMex.CyriTia.Web {
                             compressedStream.Read(AResult, 0, AResult.Length);
                         }
                         else {
-                            result = reader.ReadToEnd();
+                            result = Convert.ToBase64String(compressedStream.ToArray());
                         }
                     }
                 }
@@ -158,9 +158,8 @@ namespace SydeMex.CyriTia.Web {
             string result = String.Empty;
             var compressedStream = new MemoryStream();
             if (ABytes == null) {
-                var streamWriter = new StreamWriter(compressedStream);
-                streamWriter.Write(arg);
-                streamWriter.Flush();
+                byte[] archive = Convert.FromBase64String(arg);
+                compressedStream.Write(archive, 0, archive.Length);
             }
             else
                 compressedStream.Write(ABytes, 0, ABytes.Length);
