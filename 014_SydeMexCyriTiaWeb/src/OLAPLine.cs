@@ -809,11 +809,11 @@ namespace SydeMex.CyriTia.Web
             this.fSortedData = null;
             Cache cache = fM.FGrid.Page == null ? null : fM.FGrid.Page.Cache;
             // The old cache entry is removed and a fresh key made whenever a page exists or a key
-            // was issued earlier. With no page but an old key, cache is null here, so Remove would
-            // throw.
+            // was issued earlier. With no page there is no cache: the old entry is left to expire
+            // and the fresh key is not stored, so no later read finds the old values under it.
             if (fM.FGrid.Page != null | this.fCacheKey != null)
             {
-                if (this.fCacheKey != null)
+                if (this.fCacheKey != null && cache != null)
                 {
                     cache.Remove(this.fCacheKey);
                 }
@@ -934,7 +934,7 @@ namespace SydeMex.CyriTia.Web
             // The cached min and max range no longer match the new values and are rebuilt on the
             // next GetRange.
             this.FRange = null;
-            if (fM.FGrid.Page != null | this.fCacheKey != null)
+            if (cache != null)
             {
                 // Stored with a five-minute sliding expiration; if the entry expires,
                 // CheckLineAlive finds nothing and the line starts over empty.
