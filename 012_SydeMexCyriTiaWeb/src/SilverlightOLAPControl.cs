@@ -286,7 +286,7 @@ namespace SydeMex.CyriTia.Web
             }
             catch (System.Exception GuessWhat)
             {
-                if (GuessWhat == callbackException) throw;
+                if (GuessWhat == callbackException || !DesignMode && !Page.IsCallback) throw;
                 callbackException = GuessWhat;
             }
         }

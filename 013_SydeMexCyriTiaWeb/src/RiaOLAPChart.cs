@@ -449,7 +449,7 @@ namespace SydeMex.CyriTia.Web
             }
             catch (Exception ex)
             {
-                if (ex == callbackException) throw;
+                if (ex == callbackException || !DesignMode && !Page.IsCallback) throw;
                 callbackException = ex;
             }
         }

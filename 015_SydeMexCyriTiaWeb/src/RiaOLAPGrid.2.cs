@@ -340,7 +340,7 @@ namespace SydeMex.CyriTia.Web
             }
             catch (Exception e2)
             {
-                if (e2 == callbackException)
+                if (e2 == callbackException || !DesignMode && !Page.IsCallback)
                     throw;
                 callbackException = e2;
             }

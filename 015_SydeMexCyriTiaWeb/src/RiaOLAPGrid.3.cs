@@ -323,7 +323,7 @@ namespace SydeMex.CyriTia.Web
             }
             catch (Exception ex)
             {
-                if (ex == callbackException)
+                if (ex == callbackException || !DesignMode && !Page.IsCallback)
                     throw;
                 callbackException = ex;
             }

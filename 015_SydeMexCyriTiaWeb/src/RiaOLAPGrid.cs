@@ -415,7 +415,7 @@ namespace SydeMex.CyriTia.Web
       }
       catch (Exception ex)
       {
-        if (ex == callbackException)
+        if (ex == callbackException || !DesignMode && !Page.IsCallback)
           throw;
         this.callbackException = ex;
       }
