@@ -249,7 +249,7 @@ protected override void OnMouseMove(System.Windows.Forms.MouseEventArgs e)
             return;
         if (e.Button != MouseButtons.Left)
             return;
-        // The close button is hit-tested in item coordinates.
+        // The close button is hit-tested in list coordinates, as the buttons above.
         if (FCloseButton.Bounds.Contains(e.Location))
         {
             FCloseButton.Click(this, TAPContainer.GetMouseArgs(e, this, base._DrawData.Rect.Top));
