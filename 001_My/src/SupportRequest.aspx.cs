@@ -285,6 +285,8 @@ public class _SupportRequest : System.Web.UI.Page
         }
         catch (Exception exp)
         {
+            lblCaseWarning.Text = "Unable to send the support request. Please try again.";
+            lblCaseWarning.Visible = true;
         }
     }
     /// <summary>

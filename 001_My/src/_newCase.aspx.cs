@@ -187,6 +187,8 @@ public partial class _newCase : System.Web.UI.Page
 
 		catch (Exception ex)
 		{
+			lblCaseWarning.Text = "Unable to send the new case. Please try again.";
+			lblCaseWarning.Visible = true;
 		}
 
 	}
@@ -284,7 +286,7 @@ public partial class _newCase : System.Web.UI.Page
 
 		objNode = SupportRequest.AppendChild(objXMLDoc.CreateElement("ProblemCategory"));
 		// SelectedItem is read without a null check. If a list has no items, this throws, and the
-		// exception is swallowed by the catch in btnSubmit_Click.
+		// catch in btnSubmit_Click tells the user the case was not sent.
 		objNode.InnerText = ddlProblemCategory.SelectedItem.Text.Trim();
 		objNode = SupportRequest.AppendChild(objXMLDoc.CreateElement("ProblemType"));
 		objNode.InnerText = ddlProblemType.SelectedItem.Text.Trim();
