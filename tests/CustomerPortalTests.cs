@@ -191,6 +191,38 @@ namespace Tests
         }
 
         [Fact]
+        public void ACaseStatusCaseListOrCaseFoundHalfWrittenIsShownOnceWhole()
+        {
+            SubmitSupportRequest("kim@example.com", "Printer jams");
+            WebPage status = Open("CaseStatus.aspx").Post(null, null, "txtEmail", "kim@example.com", "txtCaseID", "1", "btnSubmit", "Submit");
+            Answered();
+            HalfWrittenThenWhole(status, "CaseStatus_1.xml", "TimerStatus");
+            Assert.Contains("Printer jams", status.Text);
+
+            WebPage list = Open("login.aspx").Post(null, null, "txtEmail", "kim@example.com", "btnLogin", "Log in");
+            Answered();
+            HalfWrittenThenWhole(list, "MyCases_kim@example.com.xml", "TimerListAllMyCases");
+            Assert.Contains("[1] - Printer jams", list.Text);
+
+            list.Post("tvMyCases", list.PostBackArgument("[1] - Printer jams"));
+            WebPage myCase = new WebPage(site, browser, list.Link("hlOpenCase"));
+            Answered();
+            HalfWrittenThenWhole(myCase, "1.xml", "TimerLoadCase");
+            Assert.Contains("It jams on every page.", myCase.Text);
+        }
+
+        /// <summary>Lets the page's timer find its reply half-written once, then whole.</summary>
+        static void HalfWrittenThenWhole(WebPage page, string reply, string timer)
+        {
+            reply = Path.Combine(CustomerPortalSite.Folder, "Temp", reply);
+            string whole = File.ReadAllText(reply);
+            File.WriteAllText(reply, whole.Substring(0, whole.Length / 2));
+            page.Post(timer, "");
+            File.WriteAllText(reply, whole);
+            page.Tick(timer, "Please wait");
+        }
+
+        [Fact]
         public void RefreshedMyCasesSaysWhenTheListWasExtracted()
         {
             SubmitSupportRequest("gus@example.com", "Printer jams");

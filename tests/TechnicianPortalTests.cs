@@ -154,6 +154,28 @@ namespace Tests
         }
 
         [Fact]
+        public void ACaseListFoundHalfWrittenIsReadAgainAndOneWithoutItsColumnsIsReported()
+        {
+            portal.NewCase("Fan rattles", "dora@example.com");
+            SignIn();
+            string list = Path.Combine(portal.Folder, "Temp", "OtherCases_tech@example.com.xml");
+            WebPage page = Open("Technicians/OtherCases.aspx");
+            page.Post("ddlSelectCasesType", "", "ddlSelectCasesType", "Select by keyword");
+            page.Post("", "", "txtKeyword", "Fan rattles", "cmdLoadList", "Load List");
+            portal.WaitForHelpdesk();
+            string whole = File.ReadAllText(list);
+            File.WriteAllText(list, whole.Substring(0, whole.Length / 2));
+            page.Post("TimerListAllMyCases", "");
+            File.WriteAllText(list, whole);
+            Assert.Contains("] - Fan rattles", page.Tick("TimerListAllMyCases", "Please wait").Text);
+
+            page.Post("", "", "cmdLoadList", "Load List");
+            portal.WaitForHelpdesk();
+            File.WriteAllText(list, "<Cases><Case><Subject>Fan rattles</Subject></Case></Cases>");
+            Assert.Contains("Unable to read the case list.", page.Tick("TimerListAllMyCases", "Please wait").Text);
+        }
+
+        [Fact]
         public void OpensACaseChangesItsFieldsAndSubmits()
         {
             portal.NewCase("Monitor flickers", "alice@example.com");

@@ -103,9 +103,22 @@ public partial class _CaseStatus : System.Web.UI.Page
                 }
             }
         }
-        catch (Exception)
+        catch (Exception ex)
         {
             TimerStatus.Enabled = false;
+            // a reply still being written is read again on the next tick, within the same wait
+            if ((ex is IOException || ex is XmlException) && Convert.ToInt64(lblTimeOut.Text) <= 120000)
+            {
+                ProgressStatus("Please wait.. Still processing....");
+                lblTimeOut.Text = (Convert.ToInt32(lblTimeOut.Text) + TimerStatus.Interval).ToString();
+                TimerStatus.Enabled = true;
+            }
+            else
+            {
+                ProgressStatus("Unable to read the case status. Please try again.", false);
+                lblTimeOut.Text = "0";
+                tableStatusSearch.Visible = true;
+            }
         }
     }
 

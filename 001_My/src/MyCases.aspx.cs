@@ -241,8 +241,13 @@ public class _MyCases : System.Web.UI.Page, System.Web.SessionState.IRequiresSes
 			MyCasesTreeRootnode = null;
 			TreeNode = null;
 		}
-		catch (System.Exception)
+		catch (System.Exception ex)
 		{
+			// A file still being written goes to the tick, which reads it again; other faults are shown.
+			if (ex is System.IO.IOException || ex is System.Xml.XmlException)
+				throw;
+			ProgressMyCases("Unable to read the case list. Please try again.");
+			busyMyCases.Visible = false;
 		}
 	}
 	
@@ -414,6 +419,15 @@ public class _MyCases : System.Web.UI.Page, System.Web.SessionState.IRequiresSes
 			catch (System.Exception ex)
 			{
 				lblMessage.Text = "Send failure: " + ex.ToString() + "\r\n" + strListXMLFile;
+				// A list file still being written is read again on the next tick, within the same wait.
+				if (ex is System.IO.IOException || ex is System.Xml.XmlException)
+				{
+					bool blnWait = Microsoft.VisualBasic.CompilerServices.Conversions.ToLong(lblTimeOut.Text) <= 120000L;
+					ProgressMyCases(blnWait ? "Still trying.. Please wait..." : "Unable to read the case list. Please try again.");
+					busyMyCases.Visible = blnWait;
+					lblTimeOut.Text = blnWait ? Microsoft.VisualBasic.CompilerServices.Conversions.ToString(Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(lblTimeOut.Text) + TimerListAllMyCases.Interval) : "0";
+					TimerListAllMyCases.Enabled = blnWait;
+				}
 			}
 		}
 	}

@@ -299,7 +299,10 @@ public class _OtherCases : System.Web.UI.Page, System.Web.SessionState.IRequires
         }
         catch (Exception ex)
         {
-            // pass stuff
+            // A file still being written goes to the tick, which reads it again; other faults are shown.
+            if (ex is System.IO.IOException || ex is System.Xml.XmlException)
+                throw;
+            ProgressMyCases("Unable to read the case list. Please try again.", false);
         }
 
     }
@@ -522,6 +525,14 @@ public class _OtherCases : System.Web.UI.Page, System.Web.SessionState.IRequires
                 lblMessage.Text = "Send failure: " + ex.ToString() + "\r\n" + strOutXMLName;
 
                 // Something went wrong!. Still continue
+                // A result file still being written is read again on the next tick, within the same wait.
+                if (ex is System.IO.IOException || ex is System.Xml.XmlException)
+                {
+                    bool blnWait = Convert.ToInt64(lblTimeOut.Text) <= 120000;
+                    ProgressMyCases(blnWait ? "Still trying.. Please wait..." : "Unable to read the case list. Please try again.", blnWait);
+                    lblTimeOut.Text = blnWait ? Convert.ToString(Convert.ToInt32(lblTimeOut.Text) + TimerListAllMyCases.Interval) : "0";
+                    TimerListAllMyCases.Enabled = blnWait;
+                }
             }
         }
 

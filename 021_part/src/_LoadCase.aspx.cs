@@ -445,6 +445,15 @@ public partial class _LoadCase : Page
             {
 
                 TimerLoadCase.Enabled = false;
+                // a case file still being written is read again on the next tick, within the same wait
+                if ((ex is IOException || ex is XmlException) && Conversions.ToLong(lblTimeOut.Text) <= 120000d)
+                {
+                    ProgressCase("Please wait.. Still trying to get case " + HttpUtility.HtmlEncode(lblSelectedCaseNumber.Text) + @"......");
+                    lblTimeOut.Text = Conversions.ToString(Conversions.ToInteger(lblTimeOut.Text) + TimerLoadCase.Interval);
+                    TimerLoadCase.Enabled = true;
+                }
+                else
+                    ProgressCase("Unable to read the case. Please try again.", false);
             }
         }
         else
