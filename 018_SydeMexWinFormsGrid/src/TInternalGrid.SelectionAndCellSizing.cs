@@ -77,24 +77,24 @@ namespace SydeMex.WinForms.Grid
 		{
 			int MaxCol = 0;
 			int heightScr, widthScr;
-			if (ScrollBarV.Visible)
+			if (ScrollBarH.Visible)
 				heightScr = ScrollBarH.Height;
 			else
 				heightScr = 0;
-			if (ScrollBarH.Visible)
+			if (ScrollBarV.Visible)
 				widthScr = ScrollBarV.Width;
 			else
 				widthScr = 0;
 			Point sz = new Point(0, 0);
 			if (Width - widthScr < WidthAllCellSet)
-				WidthCumularr.FindNearest(out MaxCol, Math.Max(WidthAllCellSet - Width - widthScr + FGridDrawInfo.Horz.FixedBoundary, 0));
+				WidthCumularr.FindNearest(out MaxCol, Math.Max(WidthAllCellSet - (Width - widthScr) + FGridDrawInfo.Horz.FixedBoundary, 0));
 			else
 				MaxCol = FGridDrawInfo.Horz.FixedCount;
 			MaxCol = Math.Max(MaxCol, 0);
 			sz.X = MaxCol;
 			MaxCol = 0;
 			if (Height - heightScr < HeightAllCellSet)
-				HeightCumularr.FindNearest(out MaxCol, Math.Max(HeightAllCellSet - Height - heightScr + FGridDrawInfo.Vert.FixedBoundary, 0));
+				HeightCumularr.FindNearest(out MaxCol, Math.Max(HeightAllCellSet - (Height - heightScr) + FGridDrawInfo.Vert.FixedBoundary, 0));
 			else
 				MaxCol = FGridDrawInfo.Vert.FixedCount;
 			MaxCol = Math.Max(MaxCol, 0);
@@ -562,9 +562,10 @@ namespace SydeMex.WinForms.Grid
 
 		/// <summary>
 		/// Grows ARecomWidth one pixel at a time while any member's single-line text plus vertical
-		/// padding is taller than the member. Setting i to -1 restarts the scan so every member is
-		/// checked at the new width. Growth stops at __MaxColWidth. Row heights only ever grow
-		/// here.
+		/// padding is taller than the member (so its text cannot wrap) and that line plus
+		/// horizontal padding is wider than ARecomWidth. Setting i to -1 restarts the scan so every
+		/// member is checked at the new width. Growth stops at __MaxColWidth. Row heights only ever
+		/// grow here.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void CalcPaintRect(TSpansMemberList ASMemList, int ACol, ref int ARecomWidth)
@@ -584,7 +585,7 @@ namespace SydeMex.WinForms.Grid
 				Size sm = sp.MinSize;
 				if (sp.RowSpan == 1)
 					RowHeights[sp.Row] = Math.Max(RowHeights[sp.Row], sm.Height);
-				if (dd.StringOnce.Height + z.Vertical > sp.Height)
+				if (dd.StringOnce.Height + z.Vertical > sp.Height && dd.StringOnce.Width + z.Horizontal > ARecomWidth)
 					if (ARecomWidth < __MaxColWidth)
 					{
 						ARecomWidth++;
