@@ -653,13 +653,14 @@ namespace Grid
 				{
 					RowHeights[CS.Row] = Math.Max(RowHeights[CS.Row], minSize.Height);
 				}
-				if (drawData.StringOnce.Height + padding.Vertical > CS.Height)
+				if (drawData.StringOnce.Height + padding.Vertical > CS.Height && drawData.StringOnce.Width + padding.Horizontal > width)
 				{
 					if (width < __MaxColWidth && CS.Height != 0)
 					{
 						// Widens by one pixel and restarts the scan from the first span (the loop
 						// increment turns -1 into 0). This repeats until every span's one-line
-						// text plus vertical padding fits its height, or the width reaches
+						// text plus vertical padding fits its height or its one line plus
+						// horizontal padding fits the width, or the width reaches
 						// __MaxColWidth. Spans of zero height never force widening.
 						width++;
 						index = -1;
