@@ -769,6 +769,40 @@ namespace Tests
             Assert.Equal(new Rectangle(cell.StartColumn, cell.StartRow, 1, 1), Inner.Selection);
         }
 
+        /// <summary>Clicks the middle of the cell with Shift held (Mono's keyboard state).</summary>
+        void ShiftClick(TCustomSpan span)
+        {
+            object keyboard = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Keyboard", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            byte[] keys = (byte[])keyboard.GetType().GetField("key_state_table", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(keyboard);
+            Rectangle r = span.Rect;
+            Point p = new Point(r.Left + r.Width / 2, r.Top + r.Height / 2);
+            keys[(int)Keys.ShiftKey] = 0x80;
+            try
+            {
+                Raise(Inner, "OnMouseMove", Mouse(MouseButtons.None, 0, p));
+                Raise(Inner, "OnMouseDown", Mouse(MouseButtons.Left, 1, p));
+                Raise(Inner, "OnMouseUp", Mouse(MouseButtons.Left, 1, p));
+            }
+            finally
+            {
+                keys[(int)Keys.ShiftKey] = 0;
+            }
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void AShiftClickOnARowOrColumnHeaderSelectsThatWholeRowOrColumn()
+        {
+            // they ran down the first data column and across the first data row
+            Layout();
+            TInternalGrid inner = Inner;
+            ShiftClick(MemberSpan("North"));
+            Assert.Equal(new Rectangle(inner.FixedCols, Cell("North").StartRow, inner.ColCount - inner.FixedCols, 1), inner.Selection);
+            // the Amount caption under Veg, down to the last header row
+            ShiftClick(inner.CellByColRow(Cell("Veg").StartColumn, Cell("Veg").StartRow + 1));
+            Assert.Equal(new Rectangle(Cell("Veg").StartColumn, inner.FixedRows, 1, inner.RowCount - inner.FixedRows), inner.Selection);
+        }
+
         [Fact]
         public void F2OnADataCellShowsTheTextAGetEditTextHandlerGives()
         {

@@ -638,7 +638,7 @@ namespace SydeMex.WinForms.Grid
                                         {
                                             GridState = TrsGridState.gsSelectingRows;
                                             MoveCurrent(FixedCols, Td1.Y, true, true);
-                                            MoveAnchor(new Point(FixedCols, RowCount - 1));
+                                            MoveAnchor(new Point(ColCount - 1, Td1.Y));
                                         }
                                         break;
                                     case TInternalGridSelectionMode.Columns:
@@ -647,7 +647,7 @@ namespace SydeMex.WinForms.Grid
                                         {
                                             GridState = TrsGridState.gsSelectingCols;
                                             MoveCurrent(Td1.X, FixedRows, true, true);
-                                            MoveAnchor(new Point(ColCount - 1, FixedRows));
+                                            MoveAnchor(new Point(Td1.X, RowCount - 1));
                                         }
                                         break;
                                     default:

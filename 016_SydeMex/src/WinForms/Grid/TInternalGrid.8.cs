@@ -134,13 +134,13 @@ namespace SydeMex.WinForms.Grid
                                             case TInternalGridSelectionMode.Rows:
 
                                                 // Whole-row selection needs Shift and at least two
-                                                // non-fixed columns. It selects from the first data
-                                                // column to the last row.
+                                                // non-fixed columns. It selects the clicked row from
+                                                // the first data column to the last column.
                                                 if ((FixedCols < ColCount - 1) && ((Control.ModifierKeys == Keys.Shift)))
                                                 {
                                                     GridState = TrsGridState.gsSelectingRows;
                                                     CellSelect(FixedCols, pnt.Y, true, true);
-                                                    CellSelectEndRC(new Point(FixedCols, RowCount - 1));
+                                                    CellSelectEndRC(new Point(ColCount - 1, pnt.Y));
                                                 }
                                                 break;
                                             case TInternalGridSelectionMode.Columns:
@@ -149,7 +149,7 @@ namespace SydeMex.WinForms.Grid
                                                 {
                                                     GridState = TrsGridState.gsSelectingCols;
                                                     CellSelect(pnt.X, FixedRows, true, true);
-                                                    CellSelectEndRC(new Point(ColCount - 1, FixedRows));
+                                                    CellSelectEndRC(new Point(pnt.X, RowCount - 1));
                                                 }
                                                 break;
 
