@@ -427,6 +427,36 @@ namespace Tests
             Assert.Equal(all.Skip(1).Take(2), PrintedPages(1, 2));
         }
 
+        /// <summary>The pages printing sends to the printer (here a preview), for a print range.</summary>
+        int PagesSentToThePrinter(System.Drawing.Printing.PrintRange range, int from, int to)
+        {
+            using (TPrintDocumentOnly doc = new TPrintDocumentOnly(grid.OLAPExport))
+            {
+                System.Drawing.Printing.PreviewPrintController controller = new System.Drawing.Printing.PreviewPrintController();
+                doc.PrintController = controller;
+                doc.PrinterSettings.PrintRange = System.Drawing.Printing.PrintRange.SomePages;
+                doc.PrinterSettings.FromPage = from;
+                doc.PrinterSettings.ToPage = to;
+                doc.PrinterSettings.PrintRange = range;
+                doc.Print();
+                return controller.GetPreviewPageInfo().Length;
+            }
+        }
+
+        [Fact]
+        public void PrintingARangeOrAllPages_SendsThePagesOfTheDocumentOnly()
+        {
+            RegionsGrid(120);
+            int count = PrintedPages().Length;
+
+            // a range past the last page (the page count shrank with the paper the dialog chose):
+            // pages past the end were printed, the grid's failing on the first of them
+            Assert.Equal(2, PagesSentToThePrinter(System.Drawing.Printing.PrintRange.SomePages, count - 2, count + 1));
+            // All after a range from the second page (the dialog leaves the range's first page):
+            // the first page was left out, and a page past the end printed
+            Assert.Equal(count, PagesSentToThePrinter(System.Drawing.Printing.PrintRange.AllPages, 1, count - 1));
+        }
+
         [Fact]
         public void ThePreviewsLastPageButtonAndPageBox_GoToThePageAskedFor()
         {

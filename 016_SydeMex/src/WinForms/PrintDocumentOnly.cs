@@ -96,8 +96,9 @@ namespace SydeMex.WinForms
       this.FExport.InitExportToPrint();
       this.FExport.ExportPrint.Export();
       this.FCountPage = FExport.ExportPrint.CountPage;
-      // Page counting starts at FromPage.
-      this.fActiveToPrint = FPageSettings.PrinterSettings.FromPage;
+      // Page counting starts at FromPage for a range, and at the first page (0) for all pages (the
+      // print dialog leaves FromPage as the last range set it).
+      this.fActiveToPrint = FPageSettings.PrinterSettings.PrintRange == PrintRange.AllPages ? 0 : FPageSettings.PrinterSettings.FromPage;
 
       base.OnBeginPrint(e);
     }
@@ -125,7 +126,8 @@ namespace SydeMex.WinForms
       if (prt == PrintRange.SomePages || prt == System.Drawing.Printing.PrintRange.CurrentPage)
       {
         // After the increment, fActiveToPrint - 1 is this page. Pages below FromPage are skipped,
-        // and the run stops once ToPage has been printed.
+        // and the run stops once ToPage or the document's last page has been printed; a page
+        // past the last is not drawn.
         this.PrintedPage = this.fActiveToPrint;
         CalcedPageCountOnPrint();
 
@@ -135,10 +137,10 @@ namespace SydeMex.WinForms
           doPrint = false;
         }
 
-        if (this.fActiveToPrint > ps.ToPage)
+        if (this.fActiveToPrint > ps.ToPage || this.fActiveToPrint >= this.CountPages)
         {
           ppea.HasMorePages = false;
-          if (this.fActiveToPrint - 1 > ps.ToPage)
+          if (this.fActiveToPrint - 1 > ps.ToPage || this.fActiveToPrint > this.CountPages)
           {
             doPrint = false;
           }
