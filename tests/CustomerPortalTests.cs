@@ -211,6 +211,24 @@ namespace Tests
             Assert.Contains("It jams on every page.", myCase.Text);
         }
 
+        [Fact]
+        public void ACaseWithoutImportanceOpensAndOneThatCannotBeReadSaysSo()
+        {
+            SubmitSupportRequest("lou@example.com", "Mail bounces");
+            WebPage list = Open("login.aspx").Post(null, null, "txtEmail", "lou@example.com", "btnLogin", "Log in").Tick("TimerListAllMyCases", "Please wait");
+            list.Post("tvMyCases", list.PostBackArgument("[1] - Mail bounces"));
+            WebPage myCase = new WebPage(site, browser, list.Link("hlOpenCase"));
+            Answered();
+            string reply = Path.Combine(CustomerPortalSite.Folder, "Temp", "1.xml");
+            File.WriteAllText(reply, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(reply), "<Importance>\\d*</Importance>", ""));
+            Assert.Contains("It jams on every page.", myCase.Tick("TimerLoadCase", "Please wait").Text);
+
+            myCase = new WebPage(site, browser, list.Link("hlOpenCase"));
+            Answered();
+            File.WriteAllText(reply, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(reply), "<IsResolved>\\w*</IsResolved>", ""));
+            Assert.Contains("Unable to read the case.", myCase.Tick("TimerLoadCase", "Please wait").Text);
+        }
+
         /// <summary>Lets the page's timer find its reply half-written once, then whole.</summary>
         static void HalfWrittenThenWhole(WebPage page, string reply, string timer)
         {

@@ -222,6 +222,29 @@ namespace Tests
         }
 
         [Fact]
+        public void OpensACaseWithATechnicianNotListedOrWithoutDueDateAndImportanceAndSaysWhenItCannot()
+        {
+            SignIn();
+            portal.NewCase("Badge reader beeps", "alice@example.com", "carl.tech@example.com");
+            Assert.Contains("id=\"TableCase\"", OpenCase("Badge reader beeps").Html);
+
+            portal.NewCase("Badge reader blinks", "alice@example.com");
+            WebPage search = Search("Select by keyword", "txtKeyword", "Badge reader blinks");
+            string number = Regex.Match(search.Text, "\\[(\\d+)\\] - Badge reader blinks").Groups[1].Value;
+            search.Post("tvMyCases", search.PostBackArgument("[" + number + "] - Badge reader blinks"));
+            WebPage page = Open(search.Link("hlOpenCase"));
+            portal.WaitForHelpdesk();
+            string reply = Path.Combine(portal.Folder, "Temp", number + ".xml");
+            File.WriteAllText(reply, Regex.Replace(File.ReadAllText(reply), "<(DueDate|Importance)>[^<]*</\\1>", ""));
+            Assert.Contains("id=\"TableCase\"", page.Tick("TimerLoadCase", "Please wait").Html);
+
+            page = Open(search.Link("hlOpenCase"));
+            portal.WaitForHelpdesk();
+            File.WriteAllText(reply, Regex.Replace(File.ReadAllText(reply), "<IsResolved>[^<]*</IsResolved>", ""));
+            Assert.Contains("Unable to read the case.", page.Tick("TimerLoadCase", "Please wait").Text);
+        }
+
+        [Fact]
         public void RefreshedCaseListsEachChoiceOnce()
         {
             portal.NewCase("Docking station not charging", "alice@example.com");

@@ -631,7 +631,8 @@ protected void RequestCaseNumber(string strCaseNumber)
             txtProblemCategory.Text = GetTagValueFromXMLDocument(objXMLFile, "ProblemCategory");
             txtProblemType.Text = GetTagValueFromXMLDocument(objXMLFile, "ProblemType");
             txtProblemStatus.Text = GetTagValueFromXMLDocument(objXMLFile, "Status");
-            ddlPriority.SelectedIndex = Conversions.ToInteger(GetTagValueFromXMLDocument(objXMLFile, "Importance"));
+            if (GetTagValueFromXMLDocument(objXMLFile, "Importance") != "")
+                ddlPriority.SelectedIndex = Conversions.ToInteger(GetTagValueFromXMLDocument(objXMLFile, "Importance"));
 
             //asset details
             txtAssetName.Text = GetTagValueFromXMLDocument(objXMLFile, "AssetName");
@@ -673,6 +674,7 @@ protected void RequestCaseNumber(string strCaseNumber)
         }
         catch (Exception ex)
         {           
+            ProgressCase("Unable to read the case. Please try again.", false);
         }
         objXMLFile = null;
 

@@ -1411,7 +1411,8 @@ public partial class _LoadCase : Page
             fillProblemType(this.ddlProblemCategory.SelectedItem.Text);
             this.SetSafeValue(ref this.ddlProblemType, GetTagValueFromXMLDocument(objXMLFile, "ProblemType"));
             this.SetSafeValue(ref this.ddlStatus, GetTagValueFromXMLDocument(objXMLFile, "Status"));
-            this.ddlPriority.SelectedIndex = Conversions.ToInteger(GetTagValueFromXMLDocument(objXMLFile, "Importance"));
+            if (Operators.CompareString(GetTagValueFromXMLDocument(objXMLFile, "Importance"), "", false) != 0)
+                this.ddlPriority.SelectedIndex = Conversions.ToInteger(GetTagValueFromXMLDocument(objXMLFile, "Importance"));
 
             this.SetSafeValue(ref this.ddlAssetName, GetTagValueFromXMLDocument(objXMLFile, "AssetName"));
             if (ddlAssetName.SelectedIndex == 0)
@@ -1438,8 +1439,11 @@ public partial class _LoadCase : Page
             this.txtMyField3.Text = GetTagValueFromXMLDocument(objXMLFile, "CustomField3");
             this.SetSafeValue(ref this.ddlMyField4, GetTagValueFromXMLDocument(objXMLFile, "CustomField4"));
 
-            this.calDueDate.SelectedDate = Conversions.ToDate(GetTagValueFromXMLDocument(objXMLFile, "DueDate"));
-            this.calDueDate.VisibleDate = Conversions.ToDate(GetTagValueFromXMLDocument(objXMLFile, "DueDate"));
+            if (Operators.CompareString(GetTagValueFromXMLDocument(objXMLFile, "DueDate"), "", false) != 0)
+            {
+                this.calDueDate.SelectedDate = Conversions.ToDate(GetTagValueFromXMLDocument(objXMLFile, "DueDate"));
+                this.calDueDate.VisibleDate = Conversions.ToDate(GetTagValueFromXMLDocument(objXMLFile, "DueDate"));
+            }
             this.SetSafeValue(ref this.ddlSLA, GetTagValueFromXMLDocument(objXMLFile, "SLA"));
 
             //Single or multiple technicians
@@ -1451,7 +1455,7 @@ public partial class _LoadCase : Page
             {
                 if (Strings.InStr(strValue, @"/", CompareMethod.Binary) > 0)
                     strValue = Strings.Trim(System.Convert.ToString(Strings.Left(strValue, Strings.InStr(strValue, @"/", CompareMethod.Binary) - 1)));
-                this.ddlTechnicians.SelectedValue = strValue;
+                this.SetSafeValue(ref this.ddlTechnicians, strValue);
             }
 
             this.lblTotalTimeSpent.Text = GetTagValueFromXMLDocument(objXMLFile, "TimeSpent");
@@ -1472,6 +1476,7 @@ public partial class _LoadCase : Page
         }
         catch (Exception ex)
         {
+            ProgressCase("Unable to read the case. Please try again.", false);
         }
 
         objXMLFile = null;
