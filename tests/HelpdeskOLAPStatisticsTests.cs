@@ -157,6 +157,25 @@ namespace Tests
         }
 
         [Fact]
+        public void PredefinedViewOfTimeSpent_ShowsTheTotalTime_AndImportanceIsAveraged()
+        {
+            LoadDatabase();
+            PredefinedView("Technicians4");
+
+            Assert.Equal("Technician Name | Case Type | Time Spent (mins)", OlapCells.Layout(form.TolapGrid1));
+            Dictionary<string, double?> cells = OlapCells.Values(form.TolapGrid1);
+            Assert.Equal(75, cells["Bob/Incident"]);
+            Assert.Equal(195, cells["Grand Total/Grand Total"]);
+
+            // the user shows the cases' importance (1 on each) instead
+            form.TolapGrid1.BeginUpdate();
+            form.TolapGrid1.Measures.FindByDisplayName("Time Spent (mins)").Visible = false;
+            form.TolapGrid1.Measures.FindByDisplayName("Importance").Visible = true;
+            form.TolapGrid1.EndUpdate();
+            Assert.Equal(1, OlapCells.Values(form.TolapGrid1)["Grand Total/Grand Total"]);
+        }
+
+        [Fact]
         public void ViewSavedAsAFile_IsLoadedBackFromTheFile()
         {
             LoadDatabase();

@@ -184,15 +184,16 @@ namespace HelpdeskOLAPStatistics
                     // handler expects.
                     measure = cube.AddCalculatedMeasure(Mytable, typeof(double), "Time Spent (hrs)");
                     measure.DefaultFormat = "";
-                    // Avg is set explicitly on these measures. The plain column measures added
-                    // without an AggregateFunction keep the cube's default.
-                    measure.AggregateFunction = TFunction.stAverage;
+                    // The time spent is summed (the Average Time Spent measures average it), the
+                    // importance averaged. The plain column measures added without an
+                    // AggregateFunction keep the cube's default.
+                    measure.AggregateFunction = TFunction.stSum;
                     measure = cube.AddMeasure(Mytable, "TimeSpent", "Time Spent (mins)");
                     measure.DefaultFormat = "";
-                    measure.AggregateFunction = TFunction.stAverage;
+                    measure.AggregateFunction = TFunction.stSum;
                     measure = cube.AddMeasure(Mytable, "Importance", "Importance");
                     measure.DefaultFormat = "";
-                    measure.AggregateFunction = TFunction.stSum;
+                    measure.AggregateFunction = TFunction.stAverage;
                     // "Cases" sums the CaseNumber column, so the figure is a count only if each
                     // row carries 1 in that column.
                     measure = cube.AddMeasure(Mytable, "CaseNumber", "Cases");
