@@ -170,16 +170,16 @@ namespace SydeMex.CyriTia.Web
 
                 base.OnInit(e);
 
-                // The cube is looked up again in PreLoad, after the state has been restored, so
-                // that control state is ready before the cube is linked. A missing cube ends the
-                // handler early.
+                // The cube is looked up in PreLoad, after the state has been restored, so
+                // that control state is ready before the cube is linked. A cube already set ends
+                // the handler early.
                 if (Page != null && !DesignMode)
                     Page.PreLoad += delegate
                     {
                         try
                         {
                             EnsureStateRestored();
-                            if (Cube == null)
+                            if (Cube != null)
                                 return;
 
                             TCyriTia cube;

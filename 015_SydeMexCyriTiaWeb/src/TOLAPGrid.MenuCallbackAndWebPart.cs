@@ -325,9 +325,9 @@ namespace SydeMex.CyriTia.Web
 				mnu_cf.DynamicMenuStyle.CopyFrom(_fPopupStyle);
 
 				EnsureStateRestored();
-				// The cube reference is replaced by looking the control up by CubeID, first on the
-				// page and then recursively; if neither lookup finds it, Cube becomes null.
-				if (Cube != null)
+				// With no cube, the cube is looked up by CubeID, first on the page and then
+				// recursively; a cube already set is kept.
+				if (Cube == null)
 				{
 					TCyriTia _c = Page.FindControl(CubeID) as TCyriTia;
 					if (_c == null)
