@@ -282,6 +282,37 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void AGradientPreviewedInTheEditor_GoesAgainOnCancel()
+        {
+            AmountByRegion();
+            chart.BeginUpdate();
+            chart.Pivoting(Amount, TLayoutArea.laColor);
+            chart.EndUpdate();
+            chart.ShowModificatorsSettings = true;
+            Application.DoEvents();
+            TAddonPanelChangerSettings legend = All(chart).OfType<TAddonPanelChangerSettings>().Single(c => c.Visible);
+            IAPContainer strip = legend.APControls.OfType<TAPSIMPLEAddonSettingsGradient>().Single();
+            bool previewed = false;
+            using (Dialogs dialogs = new Dialogs(f =>
+            {
+                Dialogs.All(f).OfType<TGradientEditor>().Single().Gradient = new TGradientColor(Color.Magenta, Color.Magenta, Color.Magenta);
+                Dialogs.Click(f, "Preview");
+                using (Bitmap b = Plot())
+                    previewed = Runs(b, Color.Magenta).Count == 3;
+                Dialogs.Click(f, "Cancel");
+                return true;
+            }))
+            {
+                GridTests.Raise(legend, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 2, strip.Left + strip.Width / 2, strip.Top + strip.Height / 2, 0));
+                Assert.Empty(dialogs.Messages);
+            }
+            Application.DoEvents();
+            Assert.True(previewed);
+            using (Bitmap b = Plot())
+                Assert.Equal(0, Count(b, Color.Magenta));
+        }
+
         /// <summary>Drags the hierarchy's or measure's node of the cube tree onto the target.</summary>
         void DragFromTree(object item, Control target)
         {
@@ -932,6 +963,23 @@ namespace Tests
         }
 
         [Fact]
+        public void TheSizeLegendOfEqualValues_ShowsThemUnscaled()
+        {
+            // the shippers each with two orders: the size scale runs from 2 to 2
+            chart.BeginUpdate();
+            chart.PivotingLast(H("Shipper"), TLayoutArea.laColumn);
+            chart.Pivoting(Amount, TLayoutArea.laRow);
+            chart.GetChartSettingLayer(Amount).ChartView = TChartView.pvPoint;
+            chart.Pivoting(chart.Measures.FindByDisplayName("Orders"), TLayoutArea.laSize);
+            chart.EndUpdate();
+            chart.ShowModificatorsSettings = true;
+            Application.DoEvents();
+            TAddonPanelChangerSettings sizes = All(chart).OfType<TAddonPanelChangerSettings>().Single(c => c.AddonType == TAddonType.Size && c.Visible);
+            Assert.All(sizes.APControls.Select(i => i.DrawData.TextSTART), t => Assert.Equal("2-2", t));
+            Assert.Equal(0, new TPlotAxisInitiator(2, 2, 5).GetCountMax());
+        }
+
+        [Fact]
         public void WithMorePanelsThanTheWindowHolds_EachXAxisSpansItsPanelWithItsLabelsDrawn()
         {
             // a chart a region, Amount against Orders, in a window too narrow for the three
@@ -1143,6 +1191,19 @@ namespace Tests
             // a chart a region, each with Orders' trend
             Assert.Equal(new TrendType?[] { TrendType.Quadre, TrendType.Quadre, TrendType.Quadre },
                 All(chart).OfType<SliceChart>().Single().GetAdaptors(null).SelectMany(a => a.Trends.Values).Select(t => t.TrendType).ToArray());
+        }
+
+        [Fact]
+        public void AssigningASeries_CopiesThePointsIntoAListOfItsOwn()
+        {
+            TChartSeries source = new TChartSeries();
+            source.Add("North", 10.0);
+            TChartSeries copy = new TChartSeries();
+            copy.Assign(source);
+            copy.Add("South", 7.0);
+            source.Clear();
+            Assert.Equal(new object[] { "North", "South" }, copy.List.Select(p => p.X).ToArray());
+            Assert.All(copy.List, p => Assert.Same(copy, p.ChartSeries));
         }
     }
 }

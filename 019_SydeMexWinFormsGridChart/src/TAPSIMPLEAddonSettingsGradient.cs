@@ -320,10 +320,14 @@ namespace SydeMex.WinForms.GridChart
 						gradEditor.OnPreview += new EventHandler(GradientEditor_OnPreview);
 
 						if (gradEditor.ShowDialog() != DialogResult.OK)
+						{
+							// The preview handler has already applied changes live, so Cancel
+							// puts back the gradient that was selected before the dialog.
+							if (GridChart.ChartsInternalGrid.VM_AxisLayout.SelectedBackColor.Model != gg)
+								UpDate(gg);
 							break;
+						}
 
-						// The preview handler has already applied changes live. Cancel breaks out
-						// without restoring the gradient that existed before the preview.
 						UpDate(gradEditor.ReturnGradient);
 						break;
 

@@ -285,8 +285,10 @@ namespace SydeMex.CommonChart
       // This uses Settings, so the settings are created first if they were never read.
       this.Settings.Assign(chartSeries.Settings);
       this.FReverted = chartSeries.FReverted;
-            // The list is shared, not copied, so a change through either series affects both.
-            this.FList = chartSeries.FList;
+      // The points are copied into a list of this series' own, each copy owned by this series.
+      this.FList = new List<TChartPoint>();
+      foreach (TChartPoint point in chartSeries.FList)
+        this.Add(new TChartPoint { X = point.X, Y = point.Y, Tag = point.Tag, LabelX = point.LabelX, LabelY = point.LabelY, _MSize = point._MSize, _MColor = point._MColor, _Visiblity = point._Visiblity });
       this.FModificators.Assign(chartSeries.FModificators);
     }
 

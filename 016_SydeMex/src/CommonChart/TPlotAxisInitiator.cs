@@ -246,10 +246,14 @@ namespace SydeMex.CommonChart
             double step = range / count;
             TPlotAxisInitiator.DigitSet rangeDigits = new TPlotAxisInitiator.DigitSet(range);
             TPlotAxisInitiator.DigitSet minDigits = new TPlotAxisInitiator.DigitSet(min);
-            // A zero range gives no digits; min, max and count stay in their scaled and rounded
-            // form and _step is not set.
+            // A zero range gives no digits; min and max go back to the input unscaled (equal ends
+            // round to themselves), count stays, and the smallest step is the hundred the ends
+            // were rounded to, unscaled, so GetCountMax gives 0.
             if (rangeDigits.Count == 0)
             {
+                min = originalMin;
+                max = originalMax;
+                this._stepMin = 100d / System.Math.Pow(10d, (double)scale);
                 return;
             }
             // A leading range digit of 5 or more gives one step per leading unit; a smaller one
